@@ -1,0 +1,30 @@
+using System;
+
+namespace SOLRITOR.Communication.Interfaces
+    {
+    // delegates
+    // Trace data event handler
+    public delegate void dTraceEventHandler(byte[] _data);
+    // test failure event handler
+    public delegate void dTraceErrorEventHandler( cError _error);
+    ///////////////////////////////////////////////////////////////////////////
+    // INTERFACE CLASS iTrace
+    ///////////////////////////////////////////////////////////////////////////
+    public interface iTrace
+        {
+        // Trace start
+        void Start();
+        // Trace stop
+        void Stop();
+        // Set trace parameters
+        bool SetParameters( eTracePort _port, UInt32 _sourceMask, byte _level);
+
+        // Set memory dump  _length - 0 no dump
+        bool SetMemoryDump(UInt32 _period, UInt32 _address, byte _length);
+        
+        // Trace data events
+        event dTraceEventHandler OnTrace;
+        // Trace error event
+        event dTraceErrorEventHandler OnTraceError;
+        }
+    }

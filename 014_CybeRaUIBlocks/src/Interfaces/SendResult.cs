@@ -1,0 +1,14 @@
+namespace CybeRa.UIBlocks.Interfaces
+{
+    /// <summary>
+    /// Where a message ended up after sending, or why it did not.
+    /// </summary>
+    public enum SendResult
+    {
+        Outbox,
+        Phone,
+        Failed,
+        NoNumber,
+        Exception
+    }
+}

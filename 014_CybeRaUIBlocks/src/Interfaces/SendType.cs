@@ -1,0 +1,10 @@
+namespace CybeRa.UIBlocks.Interfaces
+{
+    /// <summary>
+    /// Routing choice for sending a message.
+    /// </summary>
+    public enum SendType
+    {
+        Outbox, DirectPhone, Auto
+    }
+}

@@ -1,0 +1,8 @@
+namespace CybeRa.UIBlocks.Interfaces
+{
+    public enum eCallChange
+    {
+        Added,
+        Stopped
+    }
+}

@@ -1,0 +1,12 @@
+namespace UpdateTool.PackageObjectLibrary
+{
+    public class cConstants
+    {
+        #region constants
+        /// <summary>
+        /// Filter delimiter.
+        /// </summary>
+        public const char FILTER_DELIMITER = ',';
+        #endregion constants
+    }
+}

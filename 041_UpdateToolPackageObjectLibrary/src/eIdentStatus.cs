@@ -1,0 +1,17 @@
+namespace UpdateTool.PackageObjectLibrary
+{
+  /// <summary>
+  /// stored values means - NOT what to do with the value.
+  /// can be assigned to structure member status - WHAT TO DO with the value must be determined by readin package file ePackageType
+  /// </summary>
+  public enum eIdentStatus
+  {
+    /// <summary>
+    /// Numeric values are explicit and must stay stable for stored packages.
+    /// </summary>
+    write = 0,
+    delete = 1,
+    keepTheSame = 2,
+    writeUpdateToolOnly = 3,
+  };
+}

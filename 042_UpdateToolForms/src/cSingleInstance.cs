@@ -1,0 +1,34 @@
+using System;
+using System.Threading;
+
+namespace UpdateTool.Forms
+{
+    /// <summary>
+    /// To check if application is already opened
+    /// </summary>
+    public class cSingleInstance
+    {
+        private Mutex _mutex;
+
+        public cSingleInstance(Guid guid)
+        {
+            _mutex = new Mutex(false, guid.ToString());
+        }
+
+        public void Dispose()
+        {
+            _mutex.ReleaseMutex();
+            _mutex.Close();
+        }
+
+        public bool IsRunning
+        {
+            get
+            {
+                // Tries to take the named mutex for 10 ms. If it cannot, another holder owns it,
+                // so IsRunning returns true.
+                return !_mutex.WaitOne(10, true);
+            }
+        }
+    }
+}
