@@ -13,5 +13,6 @@ namespace UpdateTool.PackageObjectLibrary
     delete = 1,
     keepTheSame = 2,
     writeUpdateToolOnly = 3,
+    writeAndUpdateMemory = 4,
   };
 }
