@@ -14,7 +14,7 @@ namespace SOLRITOR.Communication
         private static string SEARCHING_DIRECTORY
             = AppDomain.CurrentDomain.BaseDirectory;
 
-        private const string PLUGIN_FILE_MASK = "SolriTor.Devices.*.dll";
+        private const string PLUGIN_FILE_MASK = "SOLRITOR.Devices.*.dll";
         private string deviceModel;
         private string syviRexProtocol;
 

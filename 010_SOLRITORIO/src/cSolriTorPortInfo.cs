@@ -9,7 +9,12 @@ namespace SOLRITOR.IO
 		SERIAL_PORT = 0,
 		USBIO_PORT = 1,
 		REMOTE_PORT = 2,
-		TCP_PORT = 3
+		TCP_PORT = 3,
+		// other names the callers use for the same port kinds
+		SERIAL = SERIAL_PORT,
+		SOLRITOR_COM_SERIAL_PORT = SERIAL_PORT,
+		USB = USBIO_PORT,
+		USBIO = USBIO_PORT
 	}
 
 	#endregion
@@ -56,6 +61,8 @@ namespace SOLRITOR.IO
 		HW_TESTER = 0x8008,
 		HC25_CINTERION = 0x8009,
 		GDP04I3G = 0x800B,
+		GDP04i = GDP04I,
+		GDP04i3G = GDP04I3G,
 	}
 
 	public enum eCinterionUSB_PID
@@ -86,6 +93,27 @@ namespace SOLRITOR.IO
 		BOOTLOADER_PROTOCOL = 0x04,
 		GSMModule_PROTOCOL = 0x08,
 		MASSSTORAGE_PROTOCOL = 0x10,
+		// names the device manager and the update tool use
+		NA = 0,
+		BOOTLOADER = BOOTLOADER_PROTOCOL,
+		Bootloader = BOOTLOADER_PROTOCOL,
+		UT_Bootloader = BOOTLOADER_PROTOCOL,
+		DEVICE_MASK_BOOTLOADER = BOOTLOADER_PROTOCOL,
+		IO_MODULE = JABLOSUITE_PROTOCOL,
+		SOLRITOR = JABLOSUITE_PROTOCOL,
+		JABLO_APPLICATION = JABLOSUITE_PROTOCOL,
+		ATCOMMANDS = GSMModule_PROTOCOL,
+		JABLO_PHONE = 0x20,
+		TEST = 0x40,
+		SERIAL = 0x80,
+		OBEX = 0x100,
+		UPDATE = 0x200,
+		NenaUSB = 0x400,
+		NenaCybeRaUSB = 0x800,
+		JTMCP = 0x1000,
+		JTMCP_UT = 0x2000,
+		UT_Basic_Bypass = 0x4000,
+		DEVICE_MASK_ALL = 0x7FFF,
 	}
 
 	public interface iSolriTorUSBPortInfo : iSolriTorPortInfo, iPortInfo

@@ -5,8 +5,6 @@ using System.IO.Ports;
 namespace SOLRITOR.IO.SerialPort
 {
 	#region delegates
-	public delegate void dSerialPortCommunicationEventHandler(object sender, cSerialPortCommunicationEventArgs e);
-	public delegate void dSerialPortInfoEventHandler(object sender, cSerialPortInfoEventArgs e);
 	#endregion
 
 	#region cRS232PortException

@@ -103,7 +103,7 @@ namespace SOLRITOR.IO.USBIOPort
 
 			try
 			{ 				
-				sDeviceDescriptor deviceDescriptor=deviceLink.GetDeviceDescriptor(ref Status);
+				sDeviceDescriptor deviceDescriptor=deviceLink.GetDeviceDescriptor(out Status);
 				checkStatusCode("GetDeviceDescriptor", Status);
 				retVal.deviceDescriptor = deviceDescriptor;
 
