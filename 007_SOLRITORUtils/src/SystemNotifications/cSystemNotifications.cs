@@ -7,7 +7,7 @@ namespace SOLRITOR.Utils.SystemNotifications
     /// Reports session lock/unlock, suspend/resume and the end of the session, taken from
     /// Microsoft.Win32.SystemEvents.
     /// </summary>
-    public class cSystemNotifications : IDisposable
+    public class cSystemNotifications
     {
         public event EventHandler SessionLock;
         public event EventHandler SessionUnlock;
@@ -47,13 +47,6 @@ namespace SOLRITOR.Utils.SystemNotifications
         {
             if (_handler != null)
                 _handler(this, EventArgs.Empty);
-        }
-
-        public void Dispose()
-        {
-            SystemEvents.SessionSwitch -= new SessionSwitchEventHandler(SystemEvents_SessionSwitch);
-            SystemEvents.PowerModeChanged -= new PowerModeChangedEventHandler(SystemEvents_PowerModeChanged);
-            SystemEvents.SessionEnding -= new SessionEndingEventHandler(SystemEvents_SessionEnding);
         }
     }
 }

@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using SOLRITOR.Utils;
+using SOLRITOR.Utils.FileDownloader;
+using SOLRITOR.Utils.SingleInstanceApplication;
+using SOLRITOR.Utils.SMS;
+using Xunit;
+
+namespace CybeRa.Tests
+{
+    public class UtilsTests
+    {
+        // 007 cPDU: SMS-SUBMIT in 7-bit (known packing of "hellohello") and, split into parts, in UCS2.
+        [Fact]
+        public void Pdu_EncodesSubmitAndDecodesItBack()
+        {
+            cPDU pdu = cPDU.MakePDU("hellohello", eSMSFormat.SMS_7BIT, "+46708251358", 1, 1, 0);
+            Assert.Equal("0001000B916407281553F800000AE8329BFD4697D9EC37", cConversion.ConvertByteArray2String(pdu.PDUData));
+            cPDU back = cPDU.Decode(cConversion.ConvertByteArray2String(pdu.PDUData));
+            Assert.Equal("+46708251358", back.PhoneNumber);
+            Assert.Equal("hellohello", back.Message);
+            Assert.False(back.InParts);
+
+            string text = new string('\u010D', 100);      // not 7-bit: two UCS2 parts of 66 + 34
+            Assert.False(cPDU.IsText7BitCompatible(text));
+            byte count = cPDU.MessageCount(text);
+            Assert.Equal(2, count);
+            string first = cPDU.GetNextMessagePart(text, false, count);
+            Assert.Equal(66, first.Length);
+            cPDU part = cPDU.Decode(cConversion.ConvertByteArray2String(cPDU.MakePDU(first, eSMSFormat.SMS_UCS2, "123", 1, count, 0x1234).PDUData));
+            Assert.Equal(eSMSFormat.UCS2, part.Format);
+            Assert.Equal(first, part.Message);
+            Assert.Equal("123", part.PhoneNumber);
+            Assert.True(part.InParts);
+            Assert.Equal(0x1234, part.InPartsID);
+            Assert.Equal(1, part.Part);
+            Assert.Equal(2, part.TotalParts);
+        }
+
+        // 007 cPDU: a received SMS-DELIVER with service centre, sender and time stamp.
+        [Fact]
+        public void Pdu_DecodesKnownDeliver()
+        {
+            cPDU pdu = cPDU.Decode("07911326040000F0040B911346610089F60000208062917314080CC8F71D14969741F977FD07");
+            Assert.Equal("+31624000000", pdu.ServiceCenter);
+            Assert.Equal("+31641600986", pdu.PhoneNumber);
+            Assert.Equal(new DateTime(2002, 8, 26, 19, 37, 41), pdu.TimeStamp);
+            Assert.Equal(eSMSFormat.TEXT7, pdu.Format);
+            Assert.Equal("How are you?", pdu.Message);
+        }
+
+        // 007 cConversion: time texts and value limits used by the device configuration screens.
+        [Fact]
+        public void Conversion_TimesAndLimits()
+        {
+            Assert.Equal("01:15", cConversion.ConvertMinutes2HHMM(75));
+            Assert.Equal(75, cConversion.ConvertHHMM2Minutes("01:15"));
+            Assert.Equal(0, cConversion.ConvertHHMM2Minutes(""));
+            Assert.Equal("02:05", cConversion.ConvertSeconds2MMSS(125));
+            Assert.Equal(125, cConversion.ConvertMMSS2Seconds("02:05"));
+            Assert.Equal(0, cConversion.ReturnValueLimited(-3, 0, 20));
+            Assert.Equal(20, cConversion.ReturnValueLimited(25, 0, 20));
+            Assert.Equal(7, cConversion.ReturnValueLimited(7, 0, 20));
+        }
+
+        class Enforcer : MarshalByRefObject, ISingleInstanceEnforcer
+        {
+            public object Received;
+            public void OnMessageReceived(MessageEventArgs e) { Received = e.Message; }
+            public void OnNewInstanceCreated(EventArgs e) { }
+            public bool OnWatchDogTestReceived(out string _report) { _report = "ok"; return true; }
+            public bool OnGetProcessName(out string _processName, out string _executablePath) { _processName = "p"; _executablePath = "x"; return true; }
+            public bool OnGetApplicationInfo(out string _info) { _info = "i"; return true; }
+            public bool IsWatchDog { get { return false; } }
+        }
+
+        // 007 SingleInstanceTracker: the second instance is not first and its arguments reach the first one.
+        [Fact]
+        public void SingleInstanceTracker_SecondInstanceMessagesFirst()
+        {
+            Enforcer enforcer = new Enforcer();
+            string name = "Local\\CYBERA.TEST{" + Guid.NewGuid().ToString("N") + "}";
+            using (SingleInstanceTracker first = new SingleInstanceTracker(name, () => enforcer, true))
+            {
+                Assert.True(first.IsFirstInstance);
+                using (SingleInstanceTracker second = new SingleInstanceTracker(name, () => new Enforcer(), true))
+                {
+                    Assert.False(second.IsFirstInstance);
+                    second.SendMessageToFirstInstance(new string[] { "/TRAY" });
+                    string report = null;
+                    Assert.True(second.WatchDogTest(ref report));
+                    Assert.Equal("ok", report);
+                }
+            }
+            Assert.Equal(new string[] { "/TRAY" }, (string[])enforcer.Received);
+        }
+
+        // 007 cFileDownloader: a file is fetched over HTTP from 127.0.0.1 with progress and completion.
+        [Fact]
+        public void FileDownloader_DownloadsFromHttp()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            byte[] content = new byte[20000];
+            new Random(1).NextBytes(content);
+            string dir = Path.Combine(Path.GetTempPath(), "CybeRaUtilsTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            try
+            {
+                Thread server = new Thread(() =>
+                {
+                    HttpListenerContext ctx = listener.GetContext();
+                    ctx.Response.ContentLength64 = content.Length;
+                    ctx.Response.OutputStream.Write(content, 0, content.Length);
+                    ctx.Response.Close();
+                });
+                server.Start();
+
+                cFileDownloader downloader = new cFileDownloader();
+                DownloadEventArgs lastProgress = null;
+                DownloadCompleteEventArgs complete = null;
+                downloader.ProgressChanged += (s, e) => lastProgress = e;
+                downloader.DownloadComplete += (s, e) => complete = e;
+                downloader.Download("http://127.0.0.1:" + port + "/update.bin", dir, "update.bin");
+                server.Join();
+
+                Assert.True(complete.Success, complete.Message);
+                Assert.Equal(100, lastProgress.PercentDone);
+                Assert.Equal(Path.Combine(dir, "update.bin"), downloader.DownloadingTo);
+                Assert.Equal(content, File.ReadAllBytes(downloader.DownloadingTo));
+            }
+            finally
+            {
+                listener.Close();
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
