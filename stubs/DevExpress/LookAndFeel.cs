@@ -13,13 +13,24 @@ namespace DevExpress.LookAndFeel
     public class UserLookAndFeel
     {
         static UserLookAndFeel defaultLookAndFeel;
-        public static UserLookAndFeel Default { get { return defaultLookAndFeel ?? (defaultLookAndFeel = new UserLookAndFeel(null)); } }
+        public static UserLookAndFeel Default { get { if (defaultLookAndFeel == null) defaultLookAndFeel = new UserLookAndFeel(null); return defaultLookAndFeel; } }
 
         LookAndFeelStyle style = LookAndFeelStyle.Skin;
         string skinName = "DevExpress Style";
         bool useDefault = true;
 
-        public UserLookAndFeel(object owner) { Owner = owner; }
+        static readonly System.Collections.Generic.List<WeakReference> followers = new System.Collections.Generic.List<WeakReference>();
+
+        public UserLookAndFeel(object owner)
+        {
+            Owner = owner;
+            if (defaultLookAndFeel != null || owner != null)
+                lock (followers)
+                {
+                    if (followers.Count % 256 == 255) followers.RemoveAll(w => !w.IsAlive);
+                    followers.Add(new WeakReference(this));
+                }
+        }
         public object Owner { get; private set; }
 
         public event EventHandler StyleChanged;
@@ -32,7 +43,19 @@ namespace DevExpress.LookAndFeel
 
         public void SetSkinStyle(string skinName) { useDefault = false; style = LookAndFeelStyle.Skin; SkinName = skinName; }
 
-        internal void OnStyleChanged() { if (StyleChanged != null) StyleChanged(this, EventArgs.Empty); }
+        /// <summary>Raises StyleChanged; a change of Default reaches every look and feel that follows it.</summary>
+        internal void OnStyleChanged()
+        {
+            if (StyleChanged != null) StyleChanged(this, EventArgs.Empty);
+            if (this != defaultLookAndFeel) return;
+            System.Collections.Generic.List<UserLookAndFeel> live = new System.Collections.Generic.List<UserLookAndFeel>();
+            lock (followers)
+            {
+                followers.RemoveAll(w => !w.IsAlive);
+                foreach (WeakReference w in followers) { UserLookAndFeel l = w.Target as UserLookAndFeel; if (l != null && l != this && l.useDefault) live.Add(l); }
+            }
+            foreach (UserLookAndFeel l in live) if (l.StyleChanged != null) l.StyleChanged(l, EventArgs.Empty);
+        }
     }
 
     /// <summary>Component holding the application's default look and feel (UserLookAndFeel.Default).</summary>

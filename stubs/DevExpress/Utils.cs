@@ -82,7 +82,8 @@ namespace DevExpress.Utils
         public Color BackColor { get { return backColor; } set { backColor = value; options.UseBackColor = true; OnChanged(); } }
         public Color BackColor2 { get { return backColor2; } set { backColor2 = value; OnChanged(); } }
         public Color BorderColor { get { return borderColor; } set { borderColor = value; options.UseBorderColor = true; OnChanged(); } }
-        public Font Font { get { return font ?? Control.DefaultFont; } set { font = value; options.UseFont = value != null; OnChanged(); } }
+        public Font Font { get { Font f = font ?? Control.DefaultFont; return FontStyleDelta == FontStyle.Regular ? f : new Font(f, f.Style | FontStyleDelta); } set { font = value; options.UseFont = value != null; OnChanged(); } }
+        public FontStyle FontStyleDelta { get; set; }
         public LinearGradientMode GradientMode { get; set; }
         public Image Image { get { return image; } set { image = value; options.UseImage = value != null; OnChanged(); } }
         public object ImageList { get; set; }
@@ -163,7 +164,7 @@ namespace DevExpress.Utils
     }
 
     /// <summary>A list of images addressed by index or key.</summary>
-    public class ImageCollection : Component
+    public class ImageCollection : Component, ISupportInitialize
     {
         public class ImageCollectionImages : IEnumerable
         {
@@ -197,6 +198,8 @@ namespace DevExpress.Utils
         public ImageCollectionImages Images { get { return images; } }
         public Size ImageSize { get; set; }
         public Color TransparentColor { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
 
         /// <summary>Designer image data; null (no data) leaves the collection as it is.</summary>
         public ImageCollectionStreamer ImageStream
