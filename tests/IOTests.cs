@@ -1,0 +1,159 @@
+using System;
+using System.IO;
+using System.Text;
+using LangSupport;
+using SOLRITOR.Devices;
+using SOLRITOR.IO;
+using SOLRITOR.IO.SerialPort;
+using SOLRITOR.Utils;
+using SOLRITOR.Utils.Ini;
+using UpdateTool.PackageObjectLibrary;
+using Xunit;
+
+namespace CybeRa.Tests
+{
+    public class IOTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "CybeRaIOTests_" + Guid.NewGuid().ToString("N"));
+
+        public IOTests() { Directory.CreateDirectory(dir); }
+        public void Dispose() { Directory.Delete(dir, true); }
+
+        // 010: a port found by the USB enumeration is identified from its hardware id.
+        [Fact]
+        public void SerialPortInfo_DecodesVendorProductAndProtocolFromHardwareId()
+        {
+            DEVICE_INFO di = new DEVICE_INFO();
+            di.hardwareId = @"USB\VID_16D6&PID_8007&REV_0401&MI_00";
+            di.deviceName = "COM7";
+            cCybeRaSerialPortInfo port = new cCybeRaSerialPortInfo(new cSerialPortInfo(di));
+            Assert.Equal((ushort)0x16D6, port.USBVID);
+            Assert.Equal(eSolritorUSB_PID.BTP06, port.PID);
+            Assert.Equal(eDeviceProtocol.JABLOSUITE_PROTOCOL, port.Protocol);
+            Assert.Equal("COM7", port.PortId);
+
+            di.hardwareId = @"USB\VID_16D6&PID_8004&REV_0300";
+            Assert.Equal(eDeviceProtocol.BOOTLOADER_PROTOCOL, new cCybeRaSerialPortInfo(new cSerialPortInfo(di)).Protocol);
+
+            di.hardwareId = @"ACPI\PNP0501";   // no USB id: nothing decoded, no protocol
+            cCybeRaSerialPortInfo plain = new cCybeRaSerialPortInfo(new cSerialPortInfo(di));
+            Assert.Equal((ushort)0, plain.USBVID);
+            Assert.Equal((eDeviceProtocol)0, plain.Protocol);
+        }
+
+        // 007: an INI text is read, one value changed, and written back whole and as changes only.
+        [Fact]
+        public void Ini_ReadChangeAndWriteBack()
+        {
+            cIniData ini = new cIniData(Encoding.UTF8.GetBytes("[Net]\r\nHost= 127.0.0.1 \r\nPort=80\r\n"));
+            Assert.Equal("127.0.0.1", ini["net"]["host"].Value);
+            Assert.False(ini.Changed);
+
+            ini["NET"]["PORT"].Value = "8080";
+            Assert.True(ini.Changed);
+            Assert.Equal("[NET]\r\nPORT=8080\r\n\r\n", ini.ToStringChangesOnly());
+
+            cIniData reread = new cIniData(Encoding.UTF8.GetBytes(ini.ToString()));
+            Assert.Equal("8080", reread["NET"]["PORT"].Value);
+            Assert.Equal("127.0.0.1", reread["NET"]["HOST"].Value);
+        }
+
+        // 012: demo phone-book data is saved to an XML file and loaded back.
+        [Fact]
+        public void DemoContacts_SavedAndLoaded()
+        {
+            Contacts contacts = new Contacts();
+            DemoContact c = new DemoContact();
+            c.LUID = 3;
+            c.FirstName = "Jan";
+            c.LastName = "Novak";
+            c.PhoneMobile = "+420123456789";
+            contacts.ContactList.Add(c);
+            string file = Path.Combine(dir, "contacts.xml");
+
+            Assert.True(contacts.SaveToFile(file, out Exception saveError), saveError?.ToString());
+            Assert.True(Contacts.LoadFromFile(file, out Contacts loaded));
+
+            DemoContact l = Assert.Single(loaded.ContactList);
+            Assert.Equal(3, l.LUID);
+            Assert.Equal("Novak", l.LastName);
+            Assert.Equal("+420123456789", l.PhoneMobile);
+            Assert.False(Contacts.LoadFromFile(Path.Combine(dir, "missing.xml"), out loaded));
+        }
+
+        // 039: texts come from the translation file of the asked language; unknown ids show the id.
+        [Fact]
+        public void TextEngine_ReadsTranslationFileOfLanguage()
+        {
+            string prefix = Path.Combine(dir, "texts");
+            File.WriteAllText(prefix + ".cs-CZ.transl", "Version=1.0,Language=cs-CZ\r\nJT_Hello=Ahoj\\nsvete\r\nJT_Exit=Konec\r\n");
+
+            TextEngine engine = new TextEngine();
+            Assert.True(engine.LoadFile(prefix, "cs-CZ"));
+            Assert.Equal("cs-CZ", engine.Language);
+            Assert.Equal("Ahoj\nsvete", engine.GetText("JT_Hello"));
+            Assert.Equal("JT_Missing", engine.GetText("JT_Missing"));
+        }
+
+        // 041: identificators read from the device are checked against a package's filters.
+        [Fact]
+        public void Identificators_FromDeviceCheckedAgainstPackageFilter()
+        {
+            cIdentificators device = cIdentificators.ParseIdentificators(new byte[] {
+                0x01, 6, (byte)'G', (byte)'D', (byte)'P', (byte)'-', (byte)'0', (byte)'4',
+                0x20, 3, (byte)'1', (byte)'.', (byte)'2',
+                0xFF });
+            Assert.Equal("GDP-04", device[eIdentId.Device].Value);
+            Assert.Equal("1.2", device[eIdentId.Firmware_Main].Value);
+
+            cIdentificators package = new cIdentificators();
+            package.Add(new cIdentNew(eIdentId.Device, "", "^GDP-04$", "", eIdentStatus.keepTheSame));
+            Assert.True(package.CheckIdentificators(device));
+
+            package[eIdentId.Device] = new cIdentNew(eIdentId.Device, "", "^EYE-02$", "", eIdentStatus.keepTheSame);
+            Assert.False(package.CheckIdentificators(device, out string message));
+            Assert.Contains("GDP-04", message);
+        }
+
+        // 041: joining device and package identificators follows each package ident's status.
+        [Fact]
+        public void Identificators_JoinFollowsPackageStatus()
+        {
+            cIdentificators device = new cIdentificators();
+            device.Add(new cIdentNew(eIdentId.Firmware_Main, "1.0", "", "", eIdentStatus.keepTheSame));
+            device.Add(new cIdentNew(eIdentId.CustomerId, "7", "", "", eIdentStatus.keepTheSame));
+            device.Add(new cIdentNew(eIdentId.AudioMenuMemory, "AM,1.0,100,1", "", "", eIdentStatus.keepTheSame));
+            cIdentificators package = new cIdentificators();
+            package.Add(new cIdentNew(eIdentId.Firmware_Main, "2.0", "", "", eIdentStatus.writeAndUpdateMemory));
+            package.Add(new cIdentNew(eIdentId.CustomerId, "", "", "", eIdentStatus.delete));
+
+            cIdentificators joined = cIdentificators.JoinIdentificators(device, package, ePackageType.FIRMWARE);
+
+            Assert.Equal("2.0", joined[eIdentId.Firmware_Main].Value);
+            Assert.Null(joined[eIdentId.CustomerId]);
+            Assert.Null(joined[eIdentId.AudioMenuMemory]);   // virtual memory ident not in the new firmware
+        }
+
+        class cTestPlugInManager : cBasicPlugInManager
+        {
+            public cTestPlugInManager(string _directory, string _mask) : base(_directory, "iCybeRaPortInterface", _mask) { }
+            protected override bool checkPlugIn(Type _typ) { return !_typ.IsAbstract && !_typ.IsInterface; }
+        }
+
+        // 007: the plug-in manager finds, by file mask and interface name, a plug-in in a folder.
+        [Fact]
+        public void PlugInManager_FindsPlugInByMaskAndInterface()
+        {
+            File.Copy(typeof(iCybeRaPortInterface).Assembly.Location, Path.Combine(dir, "SOLRITOR.Devices.Port.dll"));
+            File.WriteAllText(Path.Combine(dir, "SOLRITOR.Devices.Broken.dll"), "not an assembly");
+
+            cTestPlugInManager manager = new cTestPlugInManager(dir, "SOLRITOR.Devices.*.dll");
+            Assert.True(manager.ExistPlugin());
+            Assert.Equal(Path.Combine(dir, "SOLRITOR.Devices.Port.dll"), manager.PlugInFileName);
+            object plugIn = manager.GetPlugin(new object[0]);
+            Assert.NotNull(plugIn.GetType().GetInterface("iCybeRaPortInterface"));
+
+            Assert.False(new cTestPlugInManager(dir, "CybeRa.UIBlocks*.dll").ExistPlugin());
+        }
+    }
+}
