@@ -33,6 +33,9 @@ namespace SOLRITOR.IO.SerialPort
 		private dSerialPortInfoEventHandler e_Error;
 		private dSerialPortInfoEventHandler e_Info;
 		private dDisconnected e_DeviceDisconnected;
+		// Mono raises no DataReceived for serial ports: there a thread raises it (as cUSBIOSerialPort does, args null)
+		private SerialDataReceivedEventHandler e_DataReceived;
+		private static readonly bool onMono = Type.GetType("Mono.Runtime") != null;
         #endregion
 		#endregion
 
@@ -81,6 +84,26 @@ namespace SOLRITOR.IO.SerialPort
 			// an open handle.
 			DtrEnable = true;
 			RtsEnable = true;
+			if (onMono)
+			{
+				System.Threading.Thread dataReceivedThread = new System.Threading.Thread(raiseDataReceived);
+				dataReceivedThread.IsBackground = true;
+				dataReceivedThread.Start();
+			}
+		}
+		private void raiseDataReceived()
+		{
+			try
+			{
+				while (IsOpen)
+				{
+					if (e_DataReceived != null && BytesToRead > 0)
+						e_DataReceived(this, null);
+					System.Threading.Thread.Sleep(10);
+				}
+			}
+			catch (InvalidOperationException) { }	// closed meanwhile
+			catch (System.IO.IOException) { }
 		}
 		/// <summary>
 		/// Never throws; every failure is reported through the Error event instead, so callers may
@@ -139,7 +162,8 @@ namespace SOLRITOR.IO.SerialPort
 			this.DataBits = 8;
 			this.StopBits = StopBits.One;
 			this.Handshake = Handshake.None;
-			this.DiscardNull = false;
+			if (!onMono)	// Mono's DiscardNull throws NotImplementedException; false is the default anyway
+				this.DiscardNull = false;
 			this.PortName = (string)portInfo.PortId;
 		}
 		public void Write(byte[] _buffer, int _offset, int _count)
@@ -269,8 +293,8 @@ namespace SOLRITOR.IO.SerialPort
 		/// </summary>
 		event SerialDataReceivedEventHandler iCybeRaPortInterface.DataReceived
 		{
-			add { base.DataReceived += value; }
-			remove { base.DataReceived-= value; }
+			add { base.DataReceived += value; e_DataReceived += value; }
+			remove { base.DataReceived-= value; e_DataReceived -= value; }
 		}
 		#endregion
 	}

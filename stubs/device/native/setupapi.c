@@ -1,0 +1,200 @@
+/* Stand-in for the Windows SetupAPI (setupapi.dll) and registry (advapi32.dll) calls that 010 SOLRITOR.IO's
+ * cSetupDiWin32Wrapper.EnumDevices makes; built as libsetupapi.so and libadvapi32.so beside SOLRITOR.IO.dll,
+ * where Mono looks for them. Only the called members exist, with the handle types the caller declares.
+ * The devices present are read, like Windows does, from the machine registry: Mono's file-backed one
+ * (MONO_REGISTRY_PATH, or <Mono config dir>/mono/registry), key SYSTEM\CurrentControlSet\Enum\<bus>\<id>\<instance>
+ * with the values ClassGUID, HardwareID, FriendlyName, DeviceDesc, Mfg, LocationInformation and Driver
+ * (-> SYSTEM\CurrentControlSet\Control\Class\<Driver>, value AttachedTo for modems). A device stand-in
+ * (stubs/device) writes these keys while it runs (and its process id: once that process is gone, the device is
+ * no longer present). No keys: no devices. */
+#define _GNU_SOURCE
+#include <ctype.h>
+#include <dlfcn.h>
+#include <errno.h>
+#include <signal.h>
+#include <glob.h>
+#include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <strings.h>
+
+typedef struct { uint32_t cbSize; unsigned char ClassGuid[16]; uint32_t DevInst; uint32_t Reserved; } DEVINFO_DATA;
+
+#define MAX_SETS 16
+#define MAX_DEVICES 32
+#define MAX_KEYS 64
+#define INVALID_HANDLE 0xFFFFFFFFu
+
+static struct { int used; int count; char dirs[MAX_DEVICES][512]; unsigned char guid[16]; } sets[MAX_SETS];
+static char keys[MAX_KEYS][1024];
+static unsigned next_key;
+
+/* Windows' fixed setup class GUIDs of the two classes the caller asks for. */
+static const struct { const char *name; const char *guid; } classes[] = {
+	{ "ports", "{4D36E978-E325-11CE-BFC1-08002BE10318}" },
+	{ "modem", "{4D36E96D-E325-11CE-BFC1-08002BE10318}" },
+};
+
+static void guid_to_text(const unsigned char *g, char *s)
+{
+	sprintf(s, "{%02X%02X%02X%02X-%02X%02X-%02X%02X-%02X%02X-%02X%02X%02X%02X%02X%02X}",
+		g[3], g[2], g[1], g[0], g[5], g[4], g[7], g[6], g[8], g[9], g[10], g[11], g[12], g[13], g[14], g[15]);
+}
+
+static void text_to_guid(const char *s, unsigned char *g)
+{
+	unsigned v[16];
+	sscanf(s, "{%2x%2x%2x%2x-%2x%2x-%2x%2x-%2x%2x-%2x%2x%2x%2x%2x%2x}",
+		&v[3], &v[2], &v[1], &v[0], &v[5], &v[4], &v[7], &v[6], &v[8], &v[9], &v[10], &v[11], &v[12], &v[13], &v[14], &v[15]);
+	for (int i = 0; i < 16; i++) g[i] = (unsigned char)v[i];
+}
+
+/* Folder of HKLM in Mono's registry store (Mono keeps key names in lower case). */
+static int machine_root(char *out, size_t n)
+{
+	const char *store = getenv("MONO_REGISTRY_PATH");
+	if (store && *store) return snprintf(out, n, "%s/LocalMachine", store) < (int)n;
+	const char *(*config_dir)(void) = (const char *(*)(void))dlsym(RTLD_DEFAULT, "mono_get_config_dir");
+	if (!config_dir || !config_dir()) return 0;
+	return snprintf(out, n, "%s/mono/registry/LocalMachine", config_dir()) < (int)n;
+}
+
+/* Reads a string value of a key folder; returns its length, or -1 when there is none. */
+static int reg_read(const char *keydir, const char *name, char *out, size_t n)
+{
+	char path[700], pattern[300], text[65536];
+	snprintf(path, sizeof path, "%s/values.xml", keydir);
+	FILE *f = fopen(path, "r");
+	if (!f) return -1;
+	size_t len = fread(text, 1, sizeof text - 1, f);
+	fclose(f);
+	text[len] = 0;
+	snprintf(pattern, sizeof pattern, "name=\"%s\"", name);
+	char *p = strstr(text, pattern);
+	if (!p) return -1;
+	char *gt = strchr(p, '>');
+	if (!gt || gt - p < 13 || strncmp(gt - 13, "type=\"string\"", 13) != 0) return -1;
+	static const char *entities[][2] = { { "&lt;", "<" }, { "&gt;", ">" }, { "&amp;", "&" }, { "&quot;", "\"" }, { "&apos;", "'" } };
+	size_t o = 0;
+	for (p = gt + 1; *p && *p != '<' && o + 1 < n; ) {
+		int done = 0;
+		for (int i = 0; i < 5 && !done; i++)
+			if (strncmp(p, entities[i][0], strlen(entities[i][0])) == 0) { out[o++] = entities[i][1][0]; p += strlen(entities[i][0]); done = 1; }
+		if (!done) out[o++] = *p++;
+	}
+	out[o] = 0;
+	return (int)o;
+}
+
+int SetupDiClassGuidsFromNameA(const char *ClassName, unsigned char *ClassGuidList, uint32_t ClassGuidListSize, uint32_t *RequiredSize)
+{
+	for (size_t i = 0; i < sizeof classes / sizeof classes[0]; i++)
+		if (ClassName && strcasecmp(ClassName, classes[i].name) == 0) {
+			*RequiredSize = 1;
+			if (ClassGuidListSize >= 1) text_to_guid(classes[i].guid, ClassGuidList);
+			return 1;
+		}
+	*RequiredSize = 0;
+	return 0;
+}
+
+uint32_t SetupDiGetClassDevsA(const unsigned char *ClassGuid, uint32_t Enumerator, void *hwndParent, uint32_t Flags)
+{
+	char root[512], pattern[600], wanted[40], cls[64], pid[32];
+	int s;
+	for (s = 0; s < MAX_SETS && sets[s].used; s++) ;
+	if (s == MAX_SETS || !machine_root(root, sizeof root)) return 0;
+	sets[s].used = 1;
+	sets[s].count = 0;
+	memcpy(sets[s].guid, ClassGuid, 16);
+	guid_to_text(ClassGuid, wanted);
+	snprintf(pattern, sizeof pattern, "%s/system/currentcontrolset/enum/*/*/*/values.xml", root);
+	glob_t g;
+	if (glob(pattern, 0, NULL, &g) == 0) {
+		for (size_t i = 0; i < g.gl_pathc && sets[s].count < MAX_DEVICES; i++) {
+			char *dir = sets[s].dirs[sets[s].count];
+			snprintf(dir, 512, "%s", g.gl_pathv[i]);
+			*strrchr(dir, '/') = 0;
+			if (reg_read(dir, "ClassGUID", cls, sizeof cls) <= 0 || strcasecmp(cls, wanted) != 0) continue;
+			/* a device stand-in that ended without unplugging (killed) is not present */
+			if (reg_read(dir, "StandInProcessId", pid, sizeof pid) > 0 && kill(atoi(pid), 0) != 0 && errno == ESRCH) continue;
+			sets[s].count++;
+		}
+		globfree(&g);
+	}
+	return (uint32_t)s + 1;
+}
+
+int SetupDiDestroyDeviceInfoList(uint32_t DeviceInfoSet)
+{
+	if (DeviceInfoSet < 1 || DeviceInfoSet > MAX_SETS) return 0;
+	sets[DeviceInfoSet - 1].used = 0;
+	return 1;
+}
+
+static const char *device_dir(uint32_t set, const DEVINFO_DATA *d)
+{
+	if (set < 1 || set > MAX_SETS || !sets[set - 1].used || d->DevInst >= (uint32_t)sets[set - 1].count) return NULL;
+	return sets[set - 1].dirs[d->DevInst];
+}
+
+int SetupDiEnumDeviceInfo(uint32_t DeviceInfoSet, uint32_t MemberIndex, DEVINFO_DATA *DeviceInfoData)
+{
+	if (DeviceInfoSet < 1 || DeviceInfoSet > MAX_SETS || MemberIndex >= (uint32_t)sets[DeviceInfoSet - 1].count) return 0;
+	DeviceInfoData->DevInst = MemberIndex;
+	memcpy(DeviceInfoData->ClassGuid, sets[DeviceInfoSet - 1].guid, 16);
+	return 1;
+}
+
+int SetupDiGetDeviceRegistryProperty(uint32_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, uint32_t Property,
+	uint32_t *PropertyRegDataType, char *PropertyBuffer, uint32_t PropertyBufferSize, uint32_t *RequiredSize)
+{
+	static const char *names[] = { [0x0] = "DeviceDesc", [0x1] = "HardwareID", [0xB] = "Mfg", [0xC] = "FriendlyName",
+		[0xD] = "LocationInformation", [0xE] = "PhysicalDeviceObjectName" };
+	char value[1024];
+	const char *dir = device_dir(DeviceInfoSet, DeviceInfoData);
+	if (!dir || Property >= sizeof names / sizeof names[0] || !names[Property]) return 0;
+	int len = reg_read(dir, names[Property], value, sizeof value);
+	if (len < 0) return 0;
+	*RequiredSize = (uint32_t)len + 1;
+	*PropertyRegDataType = 1; /* REG_SZ */
+	if (!PropertyBuffer || PropertyBufferSize < (uint32_t)len + 1) return 0;
+	memcpy(PropertyBuffer, value, (size_t)len + 1);
+	return 1;
+}
+
+uint32_t SetupDiOpenDevRegKey(uint32_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, uint32_t Scope, uint32_t HwProfile,
+	uint32_t KeyType, int samDesired)
+{
+	char root[512], driver[256];
+	const char *dir = device_dir(DeviceInfoSet, DeviceInfoData);
+	if (!dir) return INVALID_HANDLE;
+	unsigned k = next_key++ % MAX_KEYS;
+	if (KeyType == 2) { /* DIREG_DRV: the driver key the Driver value names */
+		if (reg_read(dir, "Driver", driver, sizeof driver) <= 0 || !machine_root(root, sizeof root)) return INVALID_HANDLE;
+		for (char *c = driver; *c; c++) *c = *c == '\\' ? '/' : (char)tolower((unsigned char)*c);
+		snprintf(keys[k], sizeof keys[k], "%s/system/currentcontrolset/control/class/%s", root, driver);
+	} else { /* DIREG_DEV */
+		snprintf(keys[k], sizeof keys[k], "%s/device parameters", dir);
+	}
+	return k + 1;
+}
+
+int RegQueryValueExA(uint32_t hKey, const char *lpValueName, void *lpReserved, uint32_t *lpType, char *lpData, uint32_t *lpcbData)
+{
+	char value[1024];
+	if (hKey < 1 || hKey > MAX_KEYS) return 6; /* ERROR_INVALID_HANDLE */
+	int len = reg_read(keys[hKey - 1], lpValueName, value, sizeof value);
+	if (len < 0) return 2; /* ERROR_FILE_NOT_FOUND */
+	*lpType = 1;
+	if (!lpData || *lpcbData < (uint32_t)len + 1) { *lpcbData = (uint32_t)len + 1; return 234; /* ERROR_MORE_DATA */ }
+	memcpy(lpData, value, (size_t)len + 1);
+	*lpcbData = (uint32_t)len + 1;
+	return 0;
+}
+
+int RegCloseKey(uint32_t hKey)
+{
+	return hKey >= 1 && hKey <= MAX_KEYS ? 0 : 6;
+}
