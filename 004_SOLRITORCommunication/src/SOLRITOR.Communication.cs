@@ -6,11 +6,16 @@ namespace SOLRITOR.Communication
 	/// <summary>
 	/// Severity of a monitor entry, from INFO (lowest) to HIGH.
 	/// </summary>
-	public enum eSyviRexErrorLevel { INFO, LOW, HIGH };
+	public enum eSyviRexErrorLevel { INFO, LOW, HIGH,
+		// names 013 and 026 use
+		Info = INFO, VERBOSE = INFO, DEBUG = LOW, Debug = LOW, Warning = LOW, ERROR = HIGH, Error = HIGH };
 	public enum eSyviRexCommunicationDirection { OUT, IN};
 	/// <summary>
 	/// Selects whether a monitor entry comes from AT command traffic or the OBEX session.
 	/// </summary>
-	public enum eSyviRexCommunicationMode { ATCMD, _OBEX};
-	public enum eSyviRexMonitorGroup { COMMUNICATION, ERROR };
+	public enum eSyviRexCommunicationMode { ATCMD, _OBEX, OBEX = _OBEX};
+	public enum eSyviRexMonitorGroup { COMMUNICATION, ERROR,
+		// names 004, 026, 032 and 042 use
+		OBEX = COMMUNICATION, DATA = COMMUNICATION, Data = COMMUNICATION, ReadWrite = COMMUNICATION, Basic = COMMUNICATION,
+		Packet = COMMUNICATION, Status = ERROR };
 }

@@ -552,7 +552,7 @@ namespace SOLRITOR.Communication
         /// <param name="_communicationRequest">request to call</param>
         /// <param name="_params">parameters for request</param>
         /// <returns>request result</returns>
-        protected virtual object runOBEXCommunication(dCommunicationRequest _communicationRequest, object[] _params)
+        protected virtual object runOBEXCommunication(dCommunicationRequest _communicationRequest, params object[] _params)
         {
             object result = null;
             return runOBEXCommunication(_communicationRequest, _params, ref result);
@@ -614,7 +614,7 @@ namespace SOLRITOR.Communication
         /// <param name="_communicationRequest">request to call</param>
         /// <param name="_params">parameters for request</param>
         /// <returns>request result</returns>
-        protected virtual object runOBEXCommunication_DoNotStopObexSession(dCommunicationRequest _communicationRequest, object[] _params)
+        protected virtual object runOBEXCommunication_DoNotStopObexSession(dCommunicationRequest _communicationRequest, params object[] _params)
         {
             object result = null;
             return runOBEXCommunication_DoNotStopObexSession(_communicationRequest, _params, ref result);
@@ -668,7 +668,7 @@ namespace SOLRITOR.Communication
         /// <param name="_communicationRequest">request to call</param>
         /// <param name="_params">communication request parameters</param>
         /// <returns>request result</returns>
-        protected virtual object runATCommunication(dCommunicationRequest _communicationRequest, object[] _params)
+        protected virtual object runATCommunication(dCommunicationRequest _communicationRequest, params object[] _params)
         {
             object result = null;
             return runATCommunication(_communicationRequest, _params, ref result);
@@ -1110,6 +1110,13 @@ namespace SOLRITOR.Communication
             // Always sent with full-control access and the flag at index 5 set to true.
             return (cATResponse)this.runATCommunication(new dCommunicationRequest(sendATCommand),
                 new object[] { _command, eATClientAccessLevel.FULL_CONTROL, _responseMask, _repeateMask, _timeOut, true, _attempts });
+        }
+        /// <summary>
+        /// Sends AT command to device with the default 3 repetitions.
+        /// </summary>
+        public virtual cATResponse SendATCommand(string _command, eATResponse _responseMask, eATResponse _repeateMask, int _timeOut)
+        {
+            return SendATCommand(_command, _responseMask, _repeateMask, _timeOut, 3);
         }
         #endregion
         /// <summary>

@@ -1,12 +1,10 @@
 using System;
 using CybeRa.UIBlocks.Interfaces;
-using LOG4NET;
+using static CybeRa.UIBlocks.LOG4NET;
 using System.Reflection;
 using CybeRa.UIBlocks.UIBlockManager;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.Interfaces.Log;
-using CybeRa.UIBlocks.Interfaces.Settings;
-using CybeRa.UIBlocks.Interfaces.Text;
 
 namespace CybeRa.UIBlocks
 {

@@ -238,6 +238,13 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 			this.Enabled = eATClientState.ENABLED_FULL_CONTROL;
 		}
 
+		/// <summary>
+		/// Constructor without log monitor
+		/// </summary>
+		public cATClient(iCybeRaPortInterface _port) : this(_port, null)
+		{
+		}
+
         #endregion
 
         #region IDisposable Members
@@ -527,6 +534,12 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		/// <param name="_accessLeven">AccessLevel needed for response</param> 
 		/// <param name="_dataFilter">FilterBeginOfData</param>
 		/// </summary>
+		protected cATResponse sendATCommand(string _command, eATResponse _responseMask, int _timeOut,
+			bool _addEndOfLine, eATClientAccessLevel _accessLevel)
+		{
+			return sendATCommand(_command, _responseMask, _timeOut, _addEndOfLine, _accessLevel, null);
+		}
+
 		protected cATResponse sendATCommand(string _command, eATResponse _responseMask, int _timeOut,
 			bool _addEndOfLine, eATClientAccessLevel _accessLevel, string _dataFilter)
 		{
@@ -1048,6 +1061,12 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		}
 
 		public cATResponse SendATCommand(string _command, eATClientAccessLevel _accessLevel,
+			eATResponse _responseMask, int _timeOut)
+		{
+			return SendATCommand(_command, _accessLevel, _responseMask, _timeOut, true);
+		}
+
+		public cATResponse SendATCommand(string _command, eATClientAccessLevel _accessLevel,
 			eATResponse _responseMask, string _customResponse, int _timeOut, bool _addEndOfLine)
 		{
 			this.customResponse = _customResponse;
@@ -1060,6 +1079,12 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 			// Cleared after the send so a later command does not match the old custom text.
 			this.customResponse = null;
 			return result;
+		}
+
+		public cATResponse SendATCommandRepeated(string _command, eATClientAccessLevel _accessLevel,
+			eATResponse _responseMask, eATResponse _repeateMask)
+		{
+			return SendATCommandRepeated(_command, _accessLevel, _responseMask, _repeateMask, AT_RESPONSE_FAST_TIMEOUT, true);
 		}
 
 		public cATResponse SendATCommandRepeated(string _command, eATClientAccessLevel _accessLevel,

@@ -452,7 +452,7 @@ namespace SOLRITOR.Communication.ATCOMMANDS
         /// </summary>
         /// <param name="_storage"></param>
         /// <returns></returns>
-        public override bool SetSIMPhoneBookStorageType(cATClient.eATClientPhoneBookMemoryStorageType _storage)
+        public override bool SetSIMPhoneBookStorageType(eATClientPhoneBookMemoryStorageType _storage)
         {
             // Any failure surfaces as an exception from the property setter, so this method
             // returns true whenever it returns at all.
@@ -465,7 +465,7 @@ namespace SOLRITOR.Communication.ATCOMMANDS
         /// </summary>
         /// <param name="_storageInfo"></param>
         /// <returns></returns>
-        public override eErrorCodeSIMPhoneBook GetPhoneBookMemoryStorageInfo(out cATClient.sATClientPhoneBookMemoryStorageInfo _storageInfo)
+        public override eErrorCodeSIMPhoneBook GetPhoneBookMemoryStorageInfo(out sATClientPhoneBookMemoryStorageInfo _storageInfo)
         {
             _storageInfo = null;
             cATResponse atResponse;
@@ -503,7 +503,7 @@ namespace SOLRITOR.Communication.ATCOMMANDS
                 return eErrorCodeSIMPhoneBook.ERROR;
             }
 
-            cATClient.sATClientPhoneBookMemoryStorageInfo storageInfo = new sATClientPhoneBookMemoryStorageInfo();
+            sATClientPhoneBookMemoryStorageInfo storageInfo = new sATClientPhoneBookMemoryStorageInfo();
             // Enum.Parse throws if the module reports a storage code that has no enum member.
             storageInfo.activeType = (eATClientPhoneBookMemoryStorageType)Enum.Parse(typeof(eATClientPhoneBookMemoryStorageType), perfectMatch.Groups[1].Value);
             storageInfo.totalRecords = Convert.ToInt32(perfectMatch.Groups[3].Value);
@@ -549,7 +549,7 @@ namespace SOLRITOR.Communication.ATCOMMANDS
         /// </summary>
         /// <param name="_storageTypes"></param>
         /// <returns></returns>
-        public override eErrorCodeSIMPhoneBook GetSIMPhoneBookSupportedTypes(out cATClient.eATClientPhoneBookMemoryStorageType[] _storageTypes)
+        public override eErrorCodeSIMPhoneBook GetSIMPhoneBookSupportedTypes(out eATClientPhoneBookMemoryStorageType[] _storageTypes)
         {
             _storageTypes = null;
             cATResponse atResponse;

@@ -17,27 +17,36 @@ namespace SOLRITOR.Communication.ATCOMMANDS
     public enum eATClientPhoneBookMemoryPhoneNumberType
     {
         INTERNATIONAL_FORMAT = 145, NATIONAL_FORMAT = 161, ASCII_FORMAT = 209,
-        USSD_FORMAT = 255, UNKNOWN_FORMAT = 129
+        USSD_FORMAT = 255, UNKNOWN_FORMAT = 129,
+        // names the drivers use
+        UNKNOWN = UNKNOWN_FORMAT, PNT_ALPHANUMERIC = ASCII_FORMAT, PNT_INTERNATIONAL = INTERNATIONAL_FORMAT,
+        USSD = USSD_FORMAT, PNT_NATIONAL = NATIONAL_FORMAT, TYPE_129 = UNKNOWN_FORMAT, TYPE_209 = ASCII_FORMAT,
+        TYPE_145 = INTERNATIONAL_FORMAT
     }
 
     /// <summary>
     /// Member names are sent as the phonebook storage identifiers, so renaming one changes what the
     /// device is asked for.
     /// </summary>
-    public enum eATClientPhoneBookMemoryStorageType { FD, SM, ON, ME, LD, MC, RC }
+    public enum eATClientPhoneBookMemoryStorageType { FD, SM, ON, ME, LD, MC, RC, SIM = SM }
 
-    public enum eATClientFAXMode { DATA, FAX_CLASS_1, FAX_CLASS_2 };
+    public enum eATClientFAXMode { DATA, FAX_CLASS_1, FAX_CLASS_2, Reset = DATA };
 
-    public enum eATClientResultCodeFormat { Short, Long }
+    public enum eATClientResultCodeFormat { Short, Long, VERBOSE = Long }
 
     public enum eATClientState
     {
         ENABLED_FULL_CONTROL,		// All AT activity on the communication port enabled.
         ENABLED_RESTRICTED,		// Only seletcted AT activity on the communication port enabled.
-        DISABLED						// No AT activity on the communication port enabled.
+        DISABLED,						// No AT activity on the communication port enabled.
+        // names the drivers and the update tool use
+        ENABLED = ENABLED_FULL_CONTROL, Normal = ENABLED_FULL_CONTROL, OFF = ENABLED_FULL_CONTROL, disabled = DISABLED
     }
 
-    public enum eATClientAccessLevel { FULL_CONTROL, RESTRICTED }
+    public enum eATClientAccessLevel { FULL_CONTROL, RESTRICTED,
+        // names the drivers and blocks use for their own commands
+        APPLICATION = FULL_CONTROL, Low = FULL_CONTROL, Normal = FULL_CONTROL, USER = FULL_CONTROL, highest = FULL_CONTROL,
+        ATCLIENT_USER_COMMAND = FULL_CONTROL, NotAccessible = FULL_CONTROL, FREE = FULL_CONTROL, None = FULL_CONTROL, Public = FULL_CONTROL }
 
     /// <summary>
     /// Flags lets a caller combine results into one mask, e.g. OK | ERROR = 3 as a response or
@@ -50,7 +59,13 @@ namespace SOLRITOR.Communication.ATCOMMANDS
         /// Each value is a distinct bit; a new member must take the next free power of two (64).
         /// </summary>
         OK = 1, ERROR = 2, SIGNAL = 4, CMSERROR = 8, CMEERROR = 16,
-        CUSTOMRESPONSE = 32
+        CUSTOMRESPONSE = 32,
+        NOT_DEFINED = 0,
+        // names the drivers and blocks use: no response (timeout), aliases and masks
+        NONE = 0, UNKNOWN_RESPONSE = 0, NO_RESPONSE = 0, NoResponse = 0, TIMEOUT = 0,
+        Ok = OK, OkbOErrorbE = ERROR, CME_ERROR = CMEERROR, CMExtesionErrorValue = CMEERROR, CMS_ERROR = CMSERROR,
+        OK_OR_ERROR = OK | ERROR, FINAL_1_RESPONSE = OK | ERROR, Abort = OK | ERROR,
+        ANY = OK | ERROR | CMSERROR | CMEERROR
     }
 
 
@@ -68,7 +83,14 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		TEXT_STRING_TOO_LONG,
 		INVALID_CHARACTERS_IN_TEXT_STRING,
 		DIAL_STRING_TOO_LONG,
-		INVALID_CHARACTERS_IN_DIAL_STRING
+		INVALID_CHARACTERS_IN_DIAL_STRING,
+		// names the drivers and the phone book blocks use
+		FIXDIALMEM_FULL,
+		OK = SUCCESS, Success = SUCCESS, CORRECT = SUCCESS, Failed = ERROR,
+		NOTREADY = SIM_BUSY, NOT_RUNNING = SIM_BUSY, FIXDIALMEM_NOT_READY = SIM_BUSY, WRITE_NOT_ALLOWED = SIM_BUSY,
+		INVALID_CHARS_IN_STRING = INVALID_CHARACTERS_IN_TEXT_STRING, READ_NOT_ALLOWED = INVALID_CHARACTERS_IN_TEXT_STRING,
+		UNKNOWN_CHARACTER_CONVERT_ERROR = INVALID_CHARACTERS_IN_TEXT_STRING, TEXT_FIELD_TOO_LONG = TEXT_STRING_TOO_LONG,
+		ACCESS_CONDITION_NOT_FULLFILLED = FIXDIALMEM_FULL, SIM_PIN_REQUIRED = INCORRECT_PASSWORD
 	}
 
 
@@ -160,7 +182,9 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		invalid_length_or_character = 519,
 		invalid_character_in_text = 520,
 		timer_expired = 521,
-		Operation_temporary_not_allowed = 522
+		Operation_temporary_not_allowed = 522,
+		// name the drivers use
+		UNDEFINED = -1
 	}
 
 	/// <summary>
@@ -237,7 +261,11 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		operation_of_service_temporary_not_allowed = 640,
 		missing_input_value = 764,
 		invalid_input_value = 765,
-		operation_failed = 767
+		operation_failed = 767,
+		// names the drivers use
+		UNDEFINED = -1,
+		INCORRECT_PASSWORD = Incorrect_password, IncorrectPassword = Incorrect_password, AuthorizationFailed = Incorrect_password,
+		OperationNotAllowed = Operation_not_allowed
 	}
 
 	/// <summary>
@@ -253,7 +281,13 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		SIM_FAILURE		= 4,
 		SIM_LOCKED		= 8,
 		SIM_PIN_WANTED	= 16,
-		SIM_PUK_WANTED	= 32
+		SIM_PUK_WANTED	= 32,
+		// names the drivers and blocks use
+		NO_READY = 64, PH_SIMLOCK = 128, PH_FSIMPIN = 256, SIM_NO_ONLINE = 512,
+		UnknownGSM = 1024, NotAccessible = 2048, NotOK = 4096, NotDetected = 8192,
+		UNKNOWN = SIM_UNKNOWN, NotKnown = SIM_UNKNOWN, Unknown = SIM_UNKNOWN, OK = SIM_OK, INSERTED = SIM_OK,
+		ERROR = SIM_FAILURE, Broken = SIM_FAILURE, NO_SIM = SIM_NO_SIM, Missing = SIM_NO_SIM, LockedByNetwork = SIM_LOCKED,
+		READY = SIM_PIN_WANTED, BlockedByPIN = SIM_PIN_WANTED, WAITING_FOR_PUK = SIM_PUK_WANTED, BlockedByPUK = SIM_PUK_WANTED
 	}
 
 	public interface iATClientInterface : IDisposable

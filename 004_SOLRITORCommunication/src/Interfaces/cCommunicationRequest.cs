@@ -11,7 +11,10 @@ namespace SOLRITOR.Communication.Interfaces
         public enum eCommunicationResult
         {
             OK,
-            ERROR
+            ERROR,
+            // names 013 and 020 use
+            Ok = OK, SUCCESSFULL = OK, FINISHED = OK,
+            Error = ERROR, FAILED = ERROR, Failed = ERROR, Failure = ERROR, FAILURE = ERROR, NegativeAck = ERROR, FailedComError = ERROR
         }
 
         public enum eCommunicationType
@@ -27,6 +30,20 @@ namespace SOLRITOR.Communication.Interfaces
             GET_AUDIOMENU_LIST,
             GET_PGXY,
             SET_PGXY,
+            // names 013 and 020 use
+            None = -1,
+            GetParameters = GET_CONFIG, ConfigurationRead = GET_CONFIG, configuration = GET_CONFIG, READ = GET_CONFIG, READ_CONFIGURATION = GET_CONFIG,
+            GetConfiguration = GET_CONFIG_FORCE_REFRESH, ConfigurationReadForced = GET_CONFIG_FORCE_REFRESH,
+            GetNextPriorityConfig = GET_CONFIG_FORCE_REFRESH, RCT_SAVE_CONFIGURATION_TO_FILE = GET_CONFIG_FORCE_REFRESH,
+            SaveConfiguration = SET_CONFIG, ConfigurationWrite = SET_CONFIG, configurationSet = SET_CONFIG, WRITE = SET_CONFIG,
+            WRITE_CONFIGURATION = SET_CONFIG, Configuration_write = SET_CONFIG, ConfigChange = SET_CONFIG, Save = SET_CONFIG,
+            GetEventMask = GET_EVENTMASK, GetEvents = GET_EVENTMASK, READ_EVENT_MASK = GET_EVENTMASK,
+            SetRealTimeClock = SET_DATETIME, SetClock = SET_DATETIME, SetDateTime = SET_DATETIME,
+            GetRealTimeClock = GET_DATETIME, GetClock = GET_DATETIME, READ_CURRENT_DATETIME = GET_DATETIME,
+            FactoryReset = FACTORY_RESET,
+            GetLanguages = GET_LANGUAGE_LIST, READ_LANGUAGE_LIST = GET_LANGUAGE_LIST,
+            GetAudio = GET_AUDIOMENU_LIST, GetAudioMenu = GET_AUDIOMENU_LIST, READ_AUDIO_MENU_LIST = GET_AUDIOMENU_LIST,
+            GetPGXY = GET_PGXY, READ_PGXY_STATE = GET_PGXY, SetPGXY = SET_PGXY, WRITE_PGXY_STATE = SET_PGXY,
         }
 
         private eCommunicationType comType;

@@ -46,7 +46,9 @@ namespace SOLRITOR.Communication.Interfaces
     public delegate void dTraceErrorEventHandler(object sender, cTraceErrorEventArgs e);
     public delegate void dTraceEventHandler(object sender, cTraceEventArgs e);
 
-    public enum eConfigurationChangedSource { Internal, External}
+    public enum eConfigurationChangedSource { Internal, External,
+        // names 013 and 020 use: loaded by the driver itself, or changed on the device
+        INTERNAL = Internal, IML = Internal, EXTERNAL = External, DEVICE = External, DeviceIFChanged = External }
 
     /// <summary>
     /// The device state values are ordinal; FS_NONE is 0 and the default.
@@ -64,13 +66,21 @@ namespace SOLRITOR.Communication.Interfaces
         FS_EXIT_DELAY,
         FS_START_BOOTLOADER,
         FS_GENERATE_TEST_EVENT,
-        FS_CONFIG
+        FS_CONFIG,
+        // names 013, 020, 023 and 025 use
+        OffMode = FS_NONE, DisArmed = FS_DISARMED, Alarm = FS_ARMED, Armed = FS_ARMED, Service = FS_TEST,
+        STATE_MAINTENANCE = FS_TEST, USB = FS_USB, MassStorage = FS_USB, MASS_STORAGE = FS_USB, LearnRF = FS_LEARN,
+        LowPower = FS_LOW_POWER_ARMED, EntryAlarmDelay = FS_ENTRANCE_DELAY, DisarmingExitDelay = FS_EXIT_DELAY,
+        BOOTLOADER = FS_START_BOOTLOADER, Report = FS_GENERATE_TEST_EVENT, Configuration = FS_CONFIG, Setup = FS_CONFIG,
+        On = FS_CONFIG, CP = FS_CONFIG, COMPORTER = FS_CONFIG
     }
 
     /// <summary>
     /// The values start at 1, so a default of 0 is not one of the results.
     /// </summary>
-    public enum eCPStateResult { OK = 1, AUTHORIZATION_ERROR = 2, COMMUNICATION_ERROR = 3 }
+    public enum eCPStateResult { OK = 1, AUTHORIZATION_ERROR = 2, COMMUNICATION_ERROR = 3,
+        // names 013, 020 and 023 use
+        SUCCESSFULL = OK, Ok = OK, PASSWORD_NEEDED = AUTHORIZATION_ERROR, AuthorizationError = AUTHORIZATION_ERROR, Error = COMMUNICATION_ERROR }
 
     public enum eCallErrorCode { NO_DIAL_TONE, BUSY, NO_CARRIER }
 
@@ -84,7 +94,9 @@ namespace SOLRITOR.Communication.Interfaces
         GPRS = 1,
         EDGE = 2,
         UMTS = 3,
-        HSxD = 4
+        HSxD = 4,
+        // names 005 and 023 use
+        NotAvailable = UNKNOWN, Disconnected = OFF, GPRSConnected = GPRS, EDGEConnected = EDGE
     }
 
     public enum eObexMethod { GET, PUT }
@@ -96,8 +108,15 @@ namespace SOLRITOR.Communication.Interfaces
     {
         _160_120 = 2,
         _320_240 = 1,
-        _640_480 = 0
+        _640_480 = 0,
+        // names 013, 020 and 036 use
+        R160x120 = _160_120, QQVGA_160x120 = _160_120, QVGA_160_120 = _160_120, CIF = _160_120, IMG80x45 = _160_120,
+        R320x240 = _320_240, eR320x240 = _320_240, QVGA_320x240 = _320_240, VGA_320_240 = _320_240, QVGA = _320_240, D1 = _320_240,
+        R640x480 = _640_480, VGA_640x480 = _640_480, VGA = _640_480, SD = _640_480, SQUARE120_120 = _640_480
     }
 
-    public enum eSDCardResult { DISK_NOT_ACCESSABLE, INTERNAL_ERROR, CANCELED, OK }
+    public enum eSDCardResult { DISK_NOT_ACCESSABLE, INTERNAL_ERROR, CANCELED, OK,
+        // names 013 and 025 use
+        WRITE_PROTECT, FILE_NOT_FOUND, FILE_ACCESS_DENIED, DONT_CONNECTED,
+        ok = OK, FINISH = OK, DISK_NOT_MOUNTED = DISK_NOT_ACCESSABLE }
 }

@@ -8,7 +8,7 @@ namespace SOLRITOR.Communication.Interfaces
 	/// </summary>
 	public enum eTraceLevel { ERR_HI, ERR_LO, WRN_HI, WRN_LO, TRC_HI, TRC_LO, DEEP_TRC, LRG_DATA }
 
-	public enum eTracePort { NONE, UART, USB }
+	public enum eTracePort { NONE, UART, USB, AUX, CONSOLE, ETHERNET }
 
 	/// <summary>
 	/// Gives raw access to the port; LockPort and UnlockPort are meant to be called as a pair

@@ -6,8 +6,6 @@ using SOLRITOR.Communication.OBEX;
 namespace SOLRITOR.Communication.Interfaces
     {
     // delegates
-    // SMS received
-    public delegate void dSMSEventHandler(UInt32 _count);
     ///////////////////////////////////////////////////////////////////////////
     // INTERFACE CLASS iSMSStore
     ///////////////////////////////////////////////////////////////////////////

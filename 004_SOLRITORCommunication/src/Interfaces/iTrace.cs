@@ -3,10 +3,6 @@ using System;
 namespace SOLRITOR.Communication.Interfaces
     {
     // delegates
-    // Trace data event handler
-    public delegate void dTraceEventHandler(byte[] _data);
-    // test failure event handler
-    public delegate void dTraceErrorEventHandler( cError _error);
     ///////////////////////////////////////////////////////////////////////////
     // INTERFACE CLASS iTrace
     ///////////////////////////////////////////////////////////////////////////

@@ -10,8 +10,6 @@ using SOLRITOR.Communication.OBEX;
 using SOLRITOR.Communication.ATCOMMANDS;
 
 using SOLRITOR.Utils.Ini;
-using SOLRITOR.Utils.Events;
-using SOLRITOR.Utils.Parser.Csv;
 
 using SOLRITOR.Communication;
 
@@ -367,7 +365,9 @@ namespace SOLRITOR.Communication.Interfaces
 		GLASSBREAK = 8,
 		NOISE = 16,
 		TILT = 32,
-		DOOR = 64
+		DOOR = 64,
+		// names 013 and 023 use
+		MIP = MOVE, MOTION = MOVE, SHOCK = TOUCH, SHAKE = TOUCH, GBS = GLASSBREAK, GLASS_BREAK = GLASSBREAK
 	}
 }
 

@@ -27,6 +27,7 @@ namespace SOLRITOR.Communication.OBEX
         AT_CE_NOANSW = 2,
         AT_CE_NOCARR = 3,
         AT_CE_NODIAL = 4,
+        RESTRICTION = 5,
         }
 
     // Call line
@@ -41,6 +42,12 @@ namespace SOLRITOR.Communication.OBEX
         GSM = 1,
         FIXED_LINE = 2,
         VOIP = 3,
+        INTERNAL = 4,
+        EmulatedBluetooth = 5,
+        VirtualSIM = 6,
+        LoacalGateway = 7,
+        // name 015 uses
+        Default = DEFAULT,
         }
 
     // Call line mask
@@ -50,6 +57,8 @@ namespace SOLRITOR.Communication.OBEX
         GSM = 1,
         FIXED_LINE = 2,
         VOIP = 4,
+        // name 005 uses
+        MT1T2 = GSM | FIXED_LINE,
         }
 
     // Call list type
@@ -58,6 +67,10 @@ namespace SOLRITOR.Communication.OBEX
         IN = 0,
         OUT = 1,
         MISSED = 2,
+        // names 023 uses
+        ITEM_IN = IN,
+        ITEM_OUT = OUT,
+        ITEM_MISSED = MISSED,
         }
 
     // Call mode
@@ -109,6 +122,14 @@ namespace SOLRITOR.Communication.OBEX
         {
         FirstName_LastName = 0,
         LastName_FirstName = 1,
+        // names 012 uses
+        Default = FirstName_LastName,
+        PreferSurnameLast = LastName_FirstName,
+        // names 003, 015, 016 and 023 use
+        FIRSTNAME_LASTNAME = FirstName_LastName, FirstNameLastName = FirstName_LastName, FirstnameSurname = FirstName_LastName,
+        GivenFirst = FirstName_LastName, firstName = FirstName_LastName, FirstName = FirstName_LastName,
+        LASTNAME_FIRSTNAME = LastName_FirstName, LNFN = LastName_FirstName, LastNameFirstName = LastName_FirstName,
+        SurnameFirtname = LastName_FirstName, FamilyGiven = LastName_FirstName, FNO_LastAndFirstName = LastName_FirstName,
         }
 
     // OBEX header code
@@ -167,6 +188,9 @@ namespace SOLRITOR.Communication.OBEX
         /// </summary>
         INTERNAL = 1,
         EXTERNAL = 0,
+        // names 042 uses for the languages in the device's own memory
+        Internal = INTERNAL, Memory = INTERNAL, INTERNAL_MEMORY = INTERNAL, INT_VOLATILE = INTERNAL,
+        FLASH = INTERNAL, LANG_FLASH = INTERNAL,
         }
 
     // Line selection mode
@@ -183,6 +207,11 @@ namespace SOLRITOR.Communication.OBEX
         {
         IN = 0,
         OUT = 1,
+        RECEIVED_MESSAGES = IN,
+        // names 023 and 031 use
+        Inbox = IN,
+        MLT_Inbox = IN,
+        SentPhone = OUT,
         }
 
     // Phone number type
@@ -206,6 +235,12 @@ namespace SOLRITOR.Communication.OBEX
         CAR = 512,
         ISDN = 1024,
         VIDEO = 2048,
+        // names 012 uses
+        UNKNOWN = PREF,
+        BUSINESS = WORK,
+        CELLULAR = CELL,
+        // names 001, 003 and 028 use
+        MOBILE = CELL, Cell = CELL, Home = HOME, Office = WORK, Work = WORK, AUDIO = VOICE, GENERIC = PREF,
         }
 
     // OBEX request code
@@ -272,6 +307,9 @@ namespace SOLRITOR.Communication.OBEX
         Database_Full = 96,
         Database_Locked = 97,
         Write_Error_Verification_Failed = 98,
+        // names 013 uses
+        OBEX_RESP_CONTINUE = Continue,
+        OBEX_RESP_OK = Success,
         }
 
     // Operation result
@@ -321,5 +359,8 @@ namespace SOLRITOR.Communication.OBEX
         v1 = 1,
         v2 = 2,
         v3 = 3,
+        VERSION_1 = v1,
+        VERSION_2 = v2,
+        VERSION_3 = v3,
         }
     }

@@ -59,7 +59,10 @@ namespace SOLRITOR.Communication.OBEX
         /// </summary>
         public enum eEventClass
         {
-            ALARMS, STATUS_CHANGES, TROUBLES, ALERTS, SMS, CALLS, SYSTEM_REPORTS
+            ALARMS, STATUS_CHANGES, TROUBLES, ALERTS, SMS, CALLS, SYSTEM_REPORTS,
+            // names 025 uses
+            ALARM = ALARMS, TROUBLE = TROUBLES, STATUSCHANGE = STATUS_CHANGES, NORMAL = STATUS_CHANGES, ALERT = ALERTS,
+            INFO = ALERTS, CALL = CALLS, SYSTEMREPORT = SYSTEM_REPORTS, PROTOCOL = SYSTEM_REPORTS
         }
 
         /// <summary>

@@ -14,7 +14,9 @@ namespace SOLRITOR.Communication.OBEX
         /// </summary>
         public enum eFormated
         {
-            UNKNOWN = -1, NO, YES
+            UNKNOWN = -1, NO, YES,
+            // names 013 and 042 use
+            Formated = YES, Successfull = YES, Yes = YES
         };
 
         bool inserted;

@@ -181,7 +181,7 @@ namespace SOLRITOR.Communication.OBEX
             string line;
             while ((line = _reader.ReadLine()) != null)
             {
-                b += line + "\n";
+                strContent += line + "\n";
                 cVPropertyParser p = new cVPropertyParser(line);
                 if (p.Name == "END" && p.Value == NAME)
                     break;

@@ -17,7 +17,9 @@ namespace SOLRITOR.Communication.OBEX
         public enum eSMSSupport  
         {
             RECEIVING_SUPPORTED = 2,
-            SENDING_SUPPORTED = 1
+            SENDING_SUPPORTED = 1,
+            // names 023 uses
+            None = 0, Send = SENDING_SUPPORTED, Receive = RECEIVING_SUPPORTED
         }
         string address = "";
         string name = "";

@@ -118,7 +118,7 @@ namespace CybeRa.UIBlocks.Dialogs
         /*! Method wihich have to be overrided and have to return images for header image. */
         protected virtual Image getImage_Header()
         {
-            return global::CybeRa.UIBlocks.Properties.Resources.talmeren_32x32;
+            return global::CybeRa.UIBlocks.Properties.Resources.jablogo_32x32;
         }
 
         /*! Method wihich can be overrided to add special report subject. */

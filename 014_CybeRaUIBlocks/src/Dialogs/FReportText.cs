@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using CybeRa.UIBlocks.TextManager;
-using LOG4NET;
+using static CybeRa.UIBlocks.LOG4NET;
 
 namespace CybeRa.UIBlocks.Dialogs
 {

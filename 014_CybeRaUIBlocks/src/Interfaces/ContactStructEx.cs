@@ -1,6 +1,5 @@
 using System.Data.SQLite;
 
-using RALRANOR.COM;
 using TransEng;
 
 using CybeRa.UIBlocks;

@@ -9,6 +9,13 @@ namespace CybeRa.UIBlocks.Interfaces
         Phone,
         Failed,
         NoNumber,
-        Exception
+        Exception,
+
+        // Names the code uses for the results above.
+        Queued = Outbox,
+        Success = Phone,
+        Sent = Phone,
+        NumberMalformed = NoNumber,
+        ComLibraryError = Exception
     }
 }

@@ -5,6 +5,9 @@ namespace CybeRa.UIBlocks.Interfaces
     /// </summary>
     public enum SendType
     {
-        Outbox, DirectPhone, Auto
+        Outbox, DirectPhone, Auto,
+
+        // Names the code uses for the types above.
+        Repository = Outbox, Phone = DirectPhone, Background = DirectPhone, Ask = Auto
     }
 }

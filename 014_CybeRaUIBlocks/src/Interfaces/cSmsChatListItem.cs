@@ -1,7 +1,6 @@
 using System;
 
 
-using SOLRITOR.Communication.SMS;
 
 namespace CybeRa.UIBlocks.Interfaces
 {

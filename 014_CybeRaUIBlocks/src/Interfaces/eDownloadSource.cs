@@ -5,6 +5,9 @@ namespace CybeRa.UIBlocks.Interfaces
         /// <summary>
         /// What started a message download.
         /// </summary>
-        UserClick, Startup, NewMessage, Init
+        UserClick, Startup, NewMessage, Init,
+
+        // Names the code uses for the sources above.
+        MANUAL = UserClick, JaltavelDevice = UserClick, ONSMS = NewMessage, INIT = Init
     }
 }

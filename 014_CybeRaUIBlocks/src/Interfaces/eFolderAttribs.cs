@@ -13,6 +13,16 @@ namespace CybeRa.UIBlocks.Interfaces
         AcceptFromOtherType = 8,
         InPhone = 16,
         All = 31,
-        AllExceptInPhone = 15
+        AllExceptInPhone = 15,
+        VISIBLE = 32,
+        DELETABLE = 64,
+        RENAMABLE = 128,
+
+        // Names the code uses for the attributes above.
+        SystemFolder = Constant,
+        CanMkdir = SubfoldersAllowed,
+        CUSTOM_ORDER = AcceptFromSameType,
+        LIMIT_RECEIVED_SMS = AcceptFromOtherType,
+        eSmsEvenLess = InPhone
     }
 }

@@ -12,6 +12,21 @@ namespace CybeRa.UIBlocks.Interfaces
         LOW=1,
         MIDDLE=2,
         HIGH=3,
-        HIGHEST=4
+        HIGHEST=4,
+
+        // Names the blocks use for the priorities above.
+        Development = LOW,
+        Maintenance = LOW,
+        NORMAL_LOWER = LOW,
+        eMidLowPriority = LOW,
+        Medium = MIDDLE,
+        normal = MIDDLE,
+        eMidPriority = MIDDLE,
+        P2 = MIDDLE,
+        DEVICE = MIDDLE,
+        DEVICE_CONFIGURATION = MIDDLE,
+        APPLICATION = MIDDLE,
+        PREFERRED = HIGH,
+        TOP = HIGHEST
     }
 }

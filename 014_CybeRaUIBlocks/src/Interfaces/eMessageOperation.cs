@@ -6,6 +6,7 @@ namespace CybeRa.UIBlocks.Interfaces
     public enum eMessageOperation
     {
         Copy,
-        Move
+        Move,
+        MOVE = Move
     }
 }

@@ -6,6 +6,10 @@ namespace CybeRa.UIBlocks.Interfaces
     public enum eSmsChatListItemContactType
     {
         SMS,
-        Call
+        Call,
+
+        // Names the code uses for the types above.
+        eContact = SMS,
+        CALLHISTORY = Call
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using LOG4NET;
+using static CybeRa.UIBlocks.LOG4NET;
 using System.Reflection;
 using System.IO;
 using System.Windows.Forms;

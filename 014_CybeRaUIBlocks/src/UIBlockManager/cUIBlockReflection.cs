@@ -4,7 +4,7 @@ using System.Reflection;
 using System.IO;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.Log;
-using LOG4NET;
+using static CybeRa.UIBlocks.LOG4NET;
 
 namespace CybeRa.UIBlocks.UIBlockManager
 {

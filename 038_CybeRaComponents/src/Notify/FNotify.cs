@@ -149,7 +149,7 @@ namespace CybeRa.Components.Notify
         // member overrides
 
         // Shows notify form
-        public override void Show()
+        public new void Show()
         {
             // Data is applied before base.Show, so the first paint already shows it and Shown sees
             // the final closeTimeOut.
@@ -278,7 +278,13 @@ namespace CybeRa.Components.Notify
         HEADERPRESSED,  // Dialog closed due to header pressed.
         TEXTPRESSED,    // Dialog closed due to text pressed.
         TIMEOUT,        // Dialog closed due to time out.
-        ACTIONPRESSED   // Dialog closed due to action button pressed.
+        ACTIONPRESSED,  // Dialog closed due to action button pressed.
+        MOUSE_CLICK = TEXTPRESSED,  // Dialog closed by a click on its text.
+        CLOSE_CLICK = CANCELED,     // Dialog closed by its close button.
+        CloseButton = CANCELED,
+        Manual = CANCELED,
+        TimeOut = TIMEOUT,
+        Timeout = TIMEOUT
     }
 
     // Type of the FNotifyFormClosed event handler

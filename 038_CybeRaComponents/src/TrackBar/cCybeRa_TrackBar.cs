@@ -33,7 +33,11 @@ namespace CybeRa.Components.TrackBar
             /// <summary>
             /// The trackBar will limit the value.
             /// </summary>
-        LIMITS
+        LIMITS,
+        Simple = NORMAL,
+        Centered = CENTERED,
+        MACTrackBar = DEFINED_COLORS,
+        movingMarkerAtValueStart = LIMITS
     }
 
 }

@@ -22,7 +22,13 @@ namespace CybeRa.UIBlocks.Interfaces.Configuration
         High = 4,
         Middle = 3,
         Low = 2,
-        Lowest = 1
+        Lowest = 1,
+
+        // Names the code uses for the priorities above.
+        FORCED = Maximum,
+        HIGH = High,
+        NORMAL = Middle,
+        LOW = Low
     }
 
     
@@ -35,7 +41,14 @@ namespace CybeRa.UIBlocks.Interfaces.Configuration
         Int    = 0,
         String = 1,
         Bool   = 2,
-        Void   = 3
+        Void   = 3,
+
+        // Names the code uses for the types above. Void also stands for entries that hold no
+        // value of their own: visual components and hidden entries.
+        INT = Int, Int32 = Int, INTEGER = Int, PT_INTEGER = Int,
+        STRING = String, TEXT = String, PATH = String, Choice = String, NonVolatile = String, PT_HEX = String,
+        BOOL = Bool, BOOLEAN = Bool, Boolean = Bool, PT_BOOLEAN = Bool,
+        Generic = Void, VISUAL_COMPONENT = Void, Hidden = Void, LABEL_AND_BUTTON = Void
     }
 
     /// <summary>
@@ -53,7 +66,16 @@ namespace CybeRa.UIBlocks.Interfaces.Configuration
         CheckBox = 3,
         DropDown = 4,
         Label_plus_Button = 5,
-        Button            = 6
+        Button            = 6,
+
+        // Names the code uses for the views above.
+        None = Invisible, Default = Invisible, GridView = Invisible,
+        TextBox = EditBox, PVTInt = EditBox,
+        EditSpin = SpinEdit, PVTSpinEdit = SpinEdit,
+        PVTBoolean = CheckBox,
+        PVTEnum = DropDown, EditableComboBox = DropDown,
+        LabelPlusButton = Label_plus_Button, LABEL_PLUS_BUTTON = Label_plus_Button, PVTLabelPlusButton = Label_plus_Button,
+        PVTButton = Button
     }
 
     /// <summary>

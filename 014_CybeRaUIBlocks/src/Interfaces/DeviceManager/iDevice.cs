@@ -5,8 +5,8 @@ using System.Drawing;
 using UpdateTool.PackageObjectLibrary;
 using SOLRITOR.IO;
 using UpdateTool.Library;
-using UpdateTool.Library.SupportFaults;
 using CybeRa.UIBlocks.Interfaces.UpdateTool;
+using eSoftwareDownloadAccessRight = CybeRa.UIBlocks.Interfaces.UpdateTool.eSoftwareDownloadAccessRight;
 
 namespace CybeRa.UIBlocks.Interfaces.DeviceManager
 {

@@ -19,6 +19,17 @@ namespace CybeRa.UIBlocks.Interfaces.DeviceManager
         AUTHORIZATION_FAILED           = 3,
         DRIVER_DOESNT_EXIST			 = 4,
         CRITICAL_ERROR_INDICATOR		 = 5,              
+        DEVICE_CONNECT_ERROR           = 6,
+
+        // Names the code uses for the codes above.
+        None = SUCCESS,
+        DeviceInitializationFailed = DRIVER_INICIALIZATION_FAILED,
+        DEVICE_COM_ERROR = DRIVER_INICIALIZATION_FAILED,
+        AuthorizationFailed = AUTHORIZATION_FAILED,
+        DriverComponentNotFound = DRIVER_DOESNT_EXIST,
+        DEVICE_NOT_SUPPORTED = DRIVER_DOESNT_EXIST,
+        UnknownDevice = DRIVER_DOESNT_EXIST,
+        ErrorIndicatorsShown = CRITICAL_ERROR_INDICATOR
     }
 
     /// <summary>
@@ -33,7 +44,15 @@ namespace CybeRa.UIBlocks.Interfaces.DeviceManager
         CONNECTED,
         DISCONNECTED,
         CONNECTING,
-        DISCONNECTING
+        DISCONNECTING,
+
+        // Names the code uses for the states above.
+        Connected = CONNECTED,
+        IsConnected = CONNECTED,
+        Disconnected = DISCONNECTED,
+        NotConnected = DISCONNECTED,
+        Connecting = CONNECTING,
+        Disconnecting = DISCONNECTING
     };
 
     /// <summary>
@@ -44,7 +63,25 @@ namespace CybeRa.UIBlocks.Interfaces.DeviceManager
         ONLINE              =   1,
         OFFLINE             =   2,
         CONNECTIONERROR     =   3,
-        COMMUNICATIONERROR  =   4
+        COMMUNICATIONERROR  =   4,
+        // States nothing in this tree sets.
+        USB_CONFLICT        =   5,
+        OnlineNoAuth        =   6,
+        W4UPGRADE           =   7,
+
+        // Names the code uses for the states above.
+        Ready = ONLINE, Online = ONLINE, OnLine = ONLINE, CONNECTED = ONLINE, Connected = ONLINE,
+        lsConnected = ONLINE, LS_Online = ONLINE, LS_ONLINE = ONLINE, ELS_Online = ONLINE,
+        ON = ONLINE, UP = ONLINE, up = ONLINE, LS_UP = ONLINE, Ok = ONLINE, ConnectionOk = ONLINE,
+        Active = ONLINE, Opened = ONLINE, IDLE = ONLINE, Operational = ONLINE, I = ONLINE,
+        SYSTEM_AVAILABLE = ONLINE, LINE_STATE_DEVICE_ONLINE = ONLINE, eAuthorizedConnected = ONLINE,
+        OnlineAuth = ONLINE, luOnLine = ONLINE, negotiated = ONLINE, InUse = ONLINE,
+        LineStateEngaged = ONLINE, ONLINE_UNLOCKED = ONLINE,
+        Offline = OFFLINE, down = OFFLINE, Closed = OFFLINE, SYSTEM_GONE = OFFLINE, UNDEFINIED = OFFLINE,
+        ConnectionError = CONNECTIONERROR,
+        CommunicationError = COMMUNICATIONERROR, COMError = COMMUNICATIONERROR, COMERROR = COMMUNICATIONERROR,
+        ERROR = COMMUNICATIONERROR, LS_ONLINEINTERRUPTED = COMMUNICATIONERROR,
+        luOnLineNotTrusted = OnlineNoAuth
     };
 
     /// <summary>
@@ -55,7 +92,13 @@ namespace CybeRa.UIBlocks.Interfaces.DeviceManager
     {
         Offline   	     =   1,
         Online		     =   2,
-        ComError	     =   4  
+        ComError	     =   4,
+
+        // Names the device uses for the events above; NothingToInvoke is none of them.
+        NothingToInvoke      =   0,
+        Disconnected         =   Offline,
+        DeviceResetted       =   Online,
+        InvokeConnectionError =  ComError
     };
 
     /// <summary>

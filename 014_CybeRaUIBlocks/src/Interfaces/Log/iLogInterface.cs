@@ -12,7 +12,13 @@ namespace CybeRa.UIBlocks.Interfaces.Log
         Error = 4,
         Warning = 3,
         Info = 2,
-        Data= 1
+        Data= 1,
+
+        // Names the blocks use for the levels above.
+        ERROR = Error, error = Error, eError = Error, logERROR = Error, exception = Error, Urgent = Error,
+        WARNING = Warning, LL_WARNING = Warning,
+        INFO = Info, info = Info, LL_INFO = Info, normal = Info, NORMAL = Info, Log = Info,
+        DEBUG = Data, Debug = Data, debug = Data, DEBUG_INFO = Data, Full = Data
     }
 
     /// <summary>

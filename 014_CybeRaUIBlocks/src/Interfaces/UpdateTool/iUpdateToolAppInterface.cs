@@ -10,7 +10,12 @@ namespace CybeRa.UIBlocks.Interfaces.UpdateTool
     {
         USER                =   0,
         BETA_TESTER         =   1,
-        SOLRITOR            =   2
+        SOLRITOR            =   2,
+
+        // Names the code uses for the rights above.
+        NONE_RIGHT = USER,
+        BETA_RIGHT = BETA_TESTER,
+        SHOW_INVIS_PRODUCTION = SOLRITOR
     }
     
     /// <summary>

@@ -11,7 +11,12 @@ namespace CybeRa.UIBlocks.Interfaces.Video
         OK				= 0,
         DEVICE_BUSY     = 1,
         ERROR           = 2,
-        NONE            = 3
+        NONE            = 3,
+        TCP_error       = 4,
+
+        // Names the code uses for the results above.
+        Invalid_frame = ERROR,
+        Repetitive_frame = NONE
     };
 
     /// <summary>
