@@ -13,6 +13,11 @@ namespace UpdateTool.Library
 {
     public class cFirmware
     {
+        /// <summary>
+        /// State of a processing step, given as the value of the step's progress bar (0-100).
+        /// </summary>
+        public enum ePrsStatus { INPROGRESS = 50, DONE = 100 }
+
         private ArrayList v_firmwareCompareLog = new ArrayList();
         /// <summary>
         /// Vratit log z poslendiho porovnavani identifikatoru

@@ -14,6 +14,11 @@ namespace UpdateTool.PackageObjectLibrary
         {
         }
 
+        public cIdentNew(eIdentId _id, string _value, string _filter, string _name)
+            : this(_id, _value, _filter, _name, eIdentStatus.keepTheSame)
+        {
+        }
+
         public cIdentNew(eIdentId _id, string _value, string _filter, string _name, eIdentStatus _status)
         {
             this._SetId(_id);

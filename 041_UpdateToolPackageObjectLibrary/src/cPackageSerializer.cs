@@ -104,6 +104,9 @@ namespace UpdateTool.PackageObjectLibrary
                 startIndex += bytesRead;
             }
 
+            // Serialize pads the XML with zero bytes to whole DES blocks; they are cut off here, as
+            // the XML reader rejects them.
+            while (fout.Length > 0 && ((MemoryStream)fout).GetBuffer()[fout.Length - 1] == 0) fout.SetLength(fout.Length - 1);
             fout.Position = 0;
             return fout;
         }

@@ -8,6 +8,9 @@ namespace UpdateTool.PackageObjectLibrary
         FIXED = 0,
         VARIABLE = 1,
         VIRTUAL = 2,
+        DevDefined = 3,
+        Header = 4,
+        Fixed = 5,
 	}
 
 }

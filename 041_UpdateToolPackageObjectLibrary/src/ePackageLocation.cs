@@ -6,7 +6,10 @@ namespace UpdateTool.PackageObjectLibrary
     public enum ePackageLocation
     {
         LOCAL,
-        SERVER
+        SERVER,
+        File = LOCAL,
+        Web = SERVER,
+        UpdateToolFolder = LOCAL
     }
 
 }

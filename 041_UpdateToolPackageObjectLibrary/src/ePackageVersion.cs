@@ -11,5 +11,6 @@ namespace UpdateTool.PackageObjectLibrary
 		v_1_0_0_3,
 		v_2_0_0_3,
         v_3_0_0_3,
+        SoftwareUpdate,
 	}
 }

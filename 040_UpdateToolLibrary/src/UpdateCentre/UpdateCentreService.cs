@@ -62,7 +62,7 @@ namespace UpdateTool.Library.UpdateCentre {
         
         /// <remarks/>
         public UpdateCentreService() {
-            this.Url = "http://update.devicevendor.example/default.asmx";
+            this.Url = System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"] ?? "http://update.devicevendor.example/default.asmx";
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;
