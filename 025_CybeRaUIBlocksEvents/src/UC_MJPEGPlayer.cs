@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
+using DevExpress.Utils;
 
 using SOLRITOR.Utils;
 

@@ -328,7 +328,7 @@ namespace CybeRa.UIBlocks.Events
                     }
                     else
                     {
-                        eSDCardResult result = eventStore.GetEventMediaDescriptorFile(this.MediaCounter, ref mdsFileContent);
+                        eSDCardResult result = eventStore.GetEventMediaDescriptorFile(this.MediaCounter, out mdsFileContent);
                         switch (result)
                         {
                             case eSDCardResult.DISK_NOT_MOUNTED:

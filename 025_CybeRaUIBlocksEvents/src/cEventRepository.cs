@@ -2,7 +2,7 @@ using System;
 
 using System.Data;
 using System.Data.SQLite;
-using CybeRa.Components.DatabaseRepository;
+using SOLRITOR.Utils.DatabaseRepository;
 using SOLRITOR.Communication.OBEX;
 
 namespace CybeRa.UIBlocks.Events

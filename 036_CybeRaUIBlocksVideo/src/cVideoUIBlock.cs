@@ -9,16 +9,13 @@ using System.Xml.Serialization;
 using CybeRa.UIBlocks.Video.Properties;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.Video;
-using CybeRa.UIBlocks.Interfaces.StatusBar;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.TextManager;
-using CybeRa.UIBlocks.Interfaces.Xml;
 using SOLRITOR.Communication.Interfaces;
 using System.IO;
 using System.Diagnostics;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 using SOLRITOR.Communication;
-using CybeRa.UIBlocks.Interfaces.FileStore;
 
 namespace CybeRa.UIBlocks.Video
 {

@@ -11,6 +11,15 @@ using System.Windows.Forms;
 namespace DevExpress.Utils
 {
     public enum DefaultBoolean { True, False, Default }
+    /// <summary>A column option typed bool by older callers and DefaultBoolean by newer ones; takes either.</summary>
+    public struct OptionBoolean
+    {
+        readonly bool value;
+        OptionBoolean(bool _value) { value = _value; }
+        public static implicit operator OptionBoolean(bool _value) { return new OptionBoolean(_value); }
+        public static implicit operator OptionBoolean(DefaultBoolean _value) { return new OptionBoolean(_value != DefaultBoolean.False); }
+        public static implicit operator bool(OptionBoolean _value) { return _value.value; }
+    }
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }
     public enum WordWrap { Default, NoWrap, Wrap }

@@ -23,9 +23,9 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowIncrementalSearch { get; set; }
         public bool AllowMove { get; set; }
         public bool AllowSize { get; set; }
-        public bool AllowSort { get; set; }
-        public bool AllowGroup { get; set; }
-        public bool AllowMerge { get; set; }
+        public OptionBoolean AllowSort { get; set; }
+        public OptionBoolean AllowGroup { get; set; }
+        public OptionBoolean AllowMerge { get; set; }
         public bool AllowShowHide { get; set; }
         public bool ShowInCustomizationForm { get; set; }
         public bool ShowCaption { get; set; }

@@ -4,6 +4,10 @@ using System.Windows.Forms;
 
 namespace SOLRITOR.Communication.OBEX
 {
+    /// <summary>Media file types an event has; events read from the database give None.</summary>
+    [Flags]
+    public enum eMediaFileTypeMask { None = 0 }
+
     /// <summary>
     /// An event descriptor.
     /// </summary>
@@ -40,6 +44,11 @@ namespace SOLRITOR.Communication.OBEX
             this.mediaCounter = _mediaCounter;
             this.mediaReference = _mediaReference;
 
+        }
+
+        public cEvent(string _structureVersion, uint _counter, uint __class, DateTime _timeStamp, int _code, int _source, uint _reference, uint _mediaCounter, uint _mediaReference, eMediaFileTypeMask _mediaFileTypes)
+            : this(_structureVersion, _counter, __class, _timeStamp, _code, _source, _reference, _mediaCounter, _mediaReference)
+        {
         }
 
         public string StructureVersion

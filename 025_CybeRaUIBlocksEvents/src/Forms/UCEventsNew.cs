@@ -9,7 +9,6 @@ using CybeRa.Components.ProgressWindow;
 
 using SOLRITOR.Communication;
 using SOLRITOR.Communication.OBEX;
-using SOLRITOR.Communication.Process;
 using SOLRITOR.Communication.Interfaces;
 using CybeRa.UIBlocks.TextManager;
 using CybeRa.UIBlocks.Interfaces.Log;

@@ -49,7 +49,7 @@ namespace CybeRa.UIBlocks.Tracer.Forms
             // back as a default struct with a null nazev.
             taskU = cTextSoub.aTask[Convert.ToInt16(fe.Task)];
             sourceU = cTextSoub.aSource[Convert.ToInt16(fe.Source)];
-            levelU = cTextSoub.aLevel[fe.Level];
+            levelU = cTextSoub.aLevel[(int)fe.Level];
             eventU = cTextSoub.aEvent[Convert.ToInt16(fe.Source), Convert.ToInt16(fe.Event)];
             chBoxChar = fbool;
         }
