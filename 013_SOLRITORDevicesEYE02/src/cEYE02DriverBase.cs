@@ -7,8 +7,6 @@ using System.Runtime.CompilerServices;
 using SOLRITOR.Communication;
 using SOLRITOR.Communication.Interfaces;
 using SOLRITOR.Utils.Ini;
-using SOLRITOR.Utils.Files;
-using SOLRITOR.Utils.Extensions;
 using SOLRITOR.Devices.EYE02.Configuration;
 
 namespace SOLRITOR.Devices.EYE02

@@ -7,9 +7,10 @@ using System.Reflection;
 using System.Drawing;
 using System.Threading;
 
-using SOLRITOR.IO.Port;
 using SOLRITOR.Utils.SMS;
 using SOLRITOR.Utils.DriveInfo;
+using SOLRITOR.Utils;
+using SOLRITOR.Communication;
 using SOLRITOR.Communication.OBEX;
 using SOLRITOR.Communication.ATCOMMANDS;
 using SOLRITOR.Devices.EYE02.OBEX;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using SOLRITOR.Communication;
-using SOLRITOR.Communication.cBasicDriver;
+using static SOLRITOR.Communication.cBasicDriver;
 using SOLRITOR.Communication.Interfaces;
 using System.Threading;
 using SOLRITOR.Communication.OBEX;

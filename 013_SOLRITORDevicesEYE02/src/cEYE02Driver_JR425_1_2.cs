@@ -1,6 +1,6 @@
 using System;
 using SOLRITOR.Communication.Interfaces;
-using SOLRITOR.Communication.cBasicDriver;
+using static SOLRITOR.Communication.cBasicDriver;
 using SOLRITOR.Devices.EYE02.OBEX;
 
 namespace SOLRITOR.Devices.EYE02

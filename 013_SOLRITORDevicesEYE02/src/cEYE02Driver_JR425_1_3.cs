@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SOLRITOR.Communication.ATCOMMANDS;
-using SOLRITOR.Communication.cBasicDriver;
+using static SOLRITOR.Communication.cBasicDriver;
 using SOLRITOR.Devices.EYE02.OBEX;
 using SOLRITOR.Communication.OBEX;
 using SOLRITOR.Communication.Interfaces;

@@ -2,7 +2,7 @@ using System;
 using SOLRITOR.Communication.Interfaces;
 using SOLRITOR.Devices.EYE02.OBEX;
 using SOLRITOR.Communication.OBEX;
-using SOLRITOR.Communication.cBasicDriver;
+using static SOLRITOR.Communication.cBasicDriver;
 
 namespace SOLRITOR.Devices.EYE02
 {

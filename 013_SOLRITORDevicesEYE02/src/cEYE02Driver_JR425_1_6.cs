@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using SOLRITOR.Communication.Interfaces;
-using SOLRITOR.Communication.cBasicDriver;
+using static SOLRITOR.Communication.cBasicDriver;
 using SOLRITOR.Devices.EYE02.OBEX;
 using SOLRITOR.Communication.OBEX;
 

@@ -6,13 +6,8 @@ using SOLRITOR.Communication.OBEX;
 using SOLRITOR.Devices.EYE02.Configuration;
 using SOLRITOR.Devices.EYE02.OBEX;
 
-using JCEvent = SOLRITOR.Communication.Event;
 using SOLRITOR.Utils;
-using SOLRITOR.Utils.Log;
 using SOLRITOR.IO;
-using SOLRITOR.Communication.Exceptions;
-using SOLRITOR.Devices.EYE02.Management;
-using SOLRITOR.Devices.EYE02.Configuration.ConfigurationSource;
 
 namespace SOLRITOR.Devices.EYE02
 {

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using SOLRITOR.Communication;
 using SOLRITOR.Communication.OBEX;
-using SOLRITOR.Utils.Check;
-using SOLRITOR.Communication.Messages;
 using SOLRITOR.IO;
 
 namespace SOLRITOR.Devices.EYE02

@@ -856,7 +856,7 @@ namespace GDP04Driver
       string pinType = null;
       // pinType stays null if the reply has no code, which falls through to the fixed 3 and 8
       // below.
-      cATClientSiemens.PARSE_CSPIC_CODE(atResponse, ref pinType);
+      cATClientSiemens.PARSE_CSPIC_CODE(atResponse, out pinType);
 
       int result = 0;
 
@@ -865,7 +865,7 @@ namespace GDP04Driver
       {
         atCommand = string.Format("AT^SPIC=\"SC\"");
         atResponse = this.SendATCommand(atCommand, eATResponse.OK, eATResponse.ERROR, 3000);
-        if (!cATClientSiemens.PARSE_CSPIC_RESULT(atResponse, ref result))
+        if (!cATClientSiemens.PARSE_CSPIC_RESULT(atResponse, out result))
           return false;
 
         _attemptsPIN = result;
@@ -879,7 +879,7 @@ namespace GDP04Driver
         atCommand = string.Format("AT^SPIC=\"SC\"");
         atResponse = this.SendATCommand(atCommand, eATResponse.OK, eATResponse.ERROR, 3000);
 
-        if (!cATClientSiemens.PARSE_CSPIC_RESULT(atResponse, ref result))
+        if (!cATClientSiemens.PARSE_CSPIC_RESULT(atResponse, out result))
           return false;
 
         _attemptsPIN = 0;
@@ -913,7 +913,7 @@ namespace GDP04Driver
       atResponse = this.SendATCommand(atCommand, eATResponse.OK, eATResponse.ERROR, 3000);
 
       string pinType = null;
-      cATClientSiemens.PARSE_CSPIC_CODE(atResponse, ref pinType);
+      cATClientSiemens.PARSE_CSPIC_CODE(atResponse, out pinType);
 
       int result = 0;
 
@@ -922,7 +922,7 @@ namespace GDP04Driver
       {
         atCommand = string.Format("AT^SPIC=\"PS\"");
         atResponse = this.SendATCommand(atCommand, eATResponse.OK, eATResponse.ERROR, 3000);
-        if (!cATClientSiemens.PARSE_CSPIC_RESULT(atResponse, ref result))
+        if (!cATClientSiemens.PARSE_CSPIC_RESULT(atResponse, out result))
           return false;
 
         _attemptsPIN = result;
@@ -935,7 +935,7 @@ namespace GDP04Driver
         atCommand = string.Format("AT^SPIC=\"PS\"");
         atResponse = this.SendATCommand(atCommand, eATResponse.OK, eATResponse.ERROR, 3000);
 
-        if (!cATClientSiemens.PARSE_CSPIC_RESULT(atResponse, ref result))
+        if (!cATClientSiemens.PARSE_CSPIC_RESULT(atResponse, out result))
           return false;
 
         _attemptsPIN = 0;

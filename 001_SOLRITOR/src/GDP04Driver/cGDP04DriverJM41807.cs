@@ -9,8 +9,6 @@ using SOLRITOR.Communication.OBEX;
 using SOLRITOR.Devices.Configuration;
 using SOLRITOR.Devices.GDP04.ATCOMMANDS;
 using SOLRITOR.Devices.GDP04.OBEX;
-using SOLRITOR.IO.Logging;
-using SOLRITOR.IO.Ports;
 using ATCOMMANDS = SOLRITOR.Communication.ATCOMMANDS;
 
 namespace GDP04Driver
@@ -1024,14 +1022,14 @@ namespace GDP04Driver
          atRslt = SendATCommandDirectly2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
 
          string rsltString = null;
-         cATClientSiemens.PARSE_CSPIC_CODE(atRslt, ref rsltString);
+         cATClientSiemens.PARSE_CSPIC_CODE(atRslt, out rsltString);
          int attempts = 0;
          if (rsltString == "SIM PIN")
          {
             atCommand = string.Format("AT^SPIC=\"SC\"", new object[] { });
             atRslt = SendATCommandDirectly2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
 
-            if (!cATClientSiemens.PARSE_CSPIC_RESULT(atRslt, ref attempts))
+            if (!cATClientSiemens.PARSE_CSPIC_RESULT(atRslt, out attempts))
                return false;
 
             _attemptsPIN = attempts;
@@ -1044,7 +1042,7 @@ namespace GDP04Driver
             atCommand = string.Format("AT^SPIC=\"SC\"", new object[] { });
             atRslt = SendATCommandDirectly2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
 
-            if (!cATClientSiemens.PARSE_CSPIC_RESULT(atRslt, ref attempts))
+            if (!cATClientSiemens.PARSE_CSPIC_RESULT(atRslt, out attempts))
                return false;
 
             _attemptsPIN = 0;
@@ -1074,7 +1072,7 @@ namespace GDP04Driver
          atRslt = SendATCommandDirectly2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
 
          string rsltString = null;
-         cATClientSiemens.PARSE_CSPIC_CODE(atRslt, ref rsltString);
+         cATClientSiemens.PARSE_CSPIC_CODE(atRslt, out rsltString);
          int attempts = 0;
          if (rsltString == "SIM PIN2")
          {
@@ -1082,7 +1080,7 @@ namespace GDP04Driver
             atCommand = string.Format("AT^SPIC=\"PS\"", new object[] { });
             atRslt = SendATCommandDirectly2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
 
-            if (!cATClientSiemens.PARSE_CSPIC_RESULT(atRslt, ref attempts))
+            if (!cATClientSiemens.PARSE_CSPIC_RESULT(atRslt, out attempts))
                return false;
 
             _attemptsPIN = attempts;
@@ -1094,7 +1092,7 @@ namespace GDP04Driver
             atCommand = string.Format("AT^SPIC=\"PS\"", new object[] { });
             atRslt = SendATCommandDirectly2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
 
-            if (!cATClientSiemens.PARSE_CSPIC_RESULT(atRslt, ref attempts))
+            if (!cATClientSiemens.PARSE_CSPIC_RESULT(atRslt, out attempts))
                return false;
 
             _attemptsPIN = 0;

@@ -1,6 +1,5 @@
 using System;
 using SOLRITOR.Communication.Interfaces;
-using SOLRITOR.IO.Ports;
 using SOLRITOR.Communication;
 using SOLRITOR.Communication.OBEX;
 using SOLRITOR.Communication.ATCOMMANDS;

@@ -25,10 +25,6 @@ namespace SOLRITOR.Devices.EYE02.Configuration
     {
         _3fps = 0, _1fps,_0_5fps,_0_2fps
     }
-    public enum eResolution
-    {
-        _640_480 = 0, _320_240,_160_120
-    }
     public enum eCameraFilter
     {
         OFF = 0, Hz50, Hz60

@@ -1,9 +1,8 @@
 using System;
 
-using SOLRITOR.Communication.Connection;
-using SOLRITOR.Communication.Connection.Impl;
 
 using SOLRITOR.Utils.Ini;
+using SOLRITOR.Communication.Interfaces;
 
 namespace SOLRITOR.Devices.EYE02.Configuration
 {

@@ -1,6 +1,7 @@
 using System;
 
 using SOLRITOR.Utils.Ini;
+using SOLRITOR.Communication.Interfaces;
 
 namespace SOLRITOR.Devices.EYE02.Configuration
 {

@@ -24,14 +24,14 @@ namespace SOLRITOR.Devices.EYE02.Configuration
     public class cGroupGroup_v1 : cGroupBase
     {
         private int id;
-        private cEventList eventList;
+        private cGroupEventList eventList;
 
         public int Id
         {
             get { return id; }
         }
 
-        public cEventList EventList 
+        public cGroupEventList EventList 
         {
             get { return eventList; }
         }
@@ -57,7 +57,7 @@ namespace SOLRITOR.Devices.EYE02.Configuration
             id = _id;
 
             String enabledEvents = _iniGroup[GROUP_NAME].Value;
-            eventList = new cEventList(enabledEvents, _texts);
+            eventList = new cGroupEventList(enabledEvents, _texts);
         }
 
 		/// <summary>
@@ -78,9 +78,9 @@ namespace SOLRITOR.Devices.EYE02.Configuration
     /// Event numbers are 1-based text indexes: text 0 is event 1. Building stops at the first blank
     /// text, so later texts are never listed.
     /// </summary>
-    public class cEventList : List<cEvent>
+    public class cGroupEventList : List<cGroupEvent>
     {
-        public cEventList(String _enabledEvents, cTextGroup _texts)
+        public cGroupEventList(String _enabledEvents, cTextGroup _texts)
         {
             // Spaces are removed so "1, 4" and "1,4" parse the same; numbers with no matching text
             // are dropped.
@@ -106,7 +106,7 @@ namespace SOLRITOR.Devices.EYE02.Configuration
                     break;
                 }
 
-                Add(new cEvent(qTexts + 1, _texts[qTexts], curEvEnabled));
+                Add(new cGroupEvent(qTexts + 1, _texts[qTexts], curEvEnabled));
             }
         }
 
@@ -116,7 +116,7 @@ namespace SOLRITOR.Devices.EYE02.Configuration
 			{
 				String enableds = "";
 
-				foreach (cEvent ev in this)
+				foreach (cGroupEvent ev in this)
 				{
 					if (ev.Enabled)
 					{
@@ -130,13 +130,13 @@ namespace SOLRITOR.Devices.EYE02.Configuration
 
     }
 
-    public class cEvent
+    public class cGroupEvent
     {
         private int id;
         private String text;
         private bool enabled;
 
-        public cEvent(int _id, String _text, bool _enabled)
+        public cGroupEvent(int _id, String _text, bool _enabled)
         {
             id = _id;
             text = _text;

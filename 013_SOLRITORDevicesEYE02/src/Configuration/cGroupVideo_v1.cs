@@ -2,6 +2,7 @@ using System;
 
 using SOLRITOR.Utils;
 using SOLRITOR.Utils.Ini;
+using SOLRITOR.Communication.Interfaces;
 
 namespace SOLRITOR.Devices.EYE02.Configuration
 {

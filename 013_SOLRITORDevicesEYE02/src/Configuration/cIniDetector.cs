@@ -1,7 +1,5 @@
 using System;
 
-using SOLRITOR.Communication.Connection;
-using SOLRITOR.Communication.Connection.Impl;
 
 using SOLRITOR.Utils.Ini;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using SOLRITOR.Communication.Connection;
-using SOLRITOR.Communication.Connection.Impl;
 
 using SOLRITOR.Utils.Ini;
 

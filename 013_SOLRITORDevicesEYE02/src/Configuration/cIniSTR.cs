@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using SOLRITOR.Communication.Connection;
-using SOLRITOR.Communication.Connection.Impl;
 
 using SOLRITOR.Utils.Ini;
 

@@ -10,6 +10,15 @@ namespace SOLRITOR.Devices.EYE02.OBEX
     /// </summary>
     internal enum eVStreamCommand
     {
-        DISABLE_STREAMING = 0, ENABLE_STREAMING, SET_RESOLUTION, SET_COMPRESSION
+        DISABLE_STREAMING = 0, ENABLE_STREAMING, SET_RESOLUTION, SET_COMPRESSION,
+        SETRESOLUTION = SET_RESOLUTION, SETCOMPRESSION = SET_COMPRESSION
+    };
+
+    /// <summary>
+    /// JPEG picture size byte sent with the vstream set-resolution command.
+    /// </summary>
+    internal enum ePictureSize
+    {
+        VGA = 0, QVGA, CIF
     };
 }

@@ -813,6 +813,12 @@ namespace SOLRITOR.Devices.EYE02.OBEX
         
         public System.EventHandler SDCardReadFileProgress;
 
+        /// <summary>
+        /// OBEX area of the external SD card; WriteFile and GetFile(name, out data) put it in front
+        /// of the name themselves.
+        /// </summary>
+        protected const String SDArea = "sdcard";
+
 		/// <summary>
 		/// Read file from external SD card
 		/// </summary>

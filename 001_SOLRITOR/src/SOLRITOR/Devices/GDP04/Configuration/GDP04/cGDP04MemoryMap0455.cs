@@ -1,4 +1,3 @@
-using SOLRITOR.Communication.Configuration;
 using System.IO;
 using System.Reflection;
 using SOLRITOR.Communication.Interfaces;

@@ -1,5 +1,4 @@
 using System;
-using SOLRITOR.Communication.Configuration;
 using System.IO;
 using System.Reflection;
 using SOLRITOR.Communication.Interfaces;
