@@ -9,7 +9,7 @@ using CybeRa.UIBlocks.Interfaces;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using CybeRa.UIBlocks.TextManager;
-using CybeRa.UIBlocks.LOG4NET;
+using static CybeRa.UIBlocks.LOG4NET;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Base;
 

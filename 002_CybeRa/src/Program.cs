@@ -5,13 +5,11 @@ using SOLRITOR.Utils.SingleInstanceApplication;
 using DevExpress.XtraEditors;
 using CybeRa.Components.Dialogs.UnhandledExceptionDlg;
 using log4net.Core;
-using CybeRa.Components.TranslateAdapter;
 using System.Diagnostics;
 using log4net;
 using log4net.Layout;
 using log4net.Appender;
 using SOLRITOR.Communication;
-using RalraNor.UI.Blocks.Core.UpdateCore;
 using System.Net;
 
 
@@ -27,6 +25,9 @@ namespace CybeRa
         [STAThread]
         static void Main(string[] _parameters) {
             parameters = _parameters;
+            // Sets up the windowing system on this UI thread before the splash screen thread does:
+            // under Mono the thread that does it first receives the quit message of ExitThread.
+            Application.EnableVisualStyles();
 
             exDlg = new cCybeRaUnhandledExceptionDialog();
             exDlg.RegisterUnhadledExceptionWindow();

@@ -9,7 +9,7 @@ using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.TextManager;
 using CybeRa.UIBlocks.Configuration.Forms;
 
-using LOG4NET;
+using static CybeRa.UIBlocks.LOG4NET;
 
 namespace CybeRa.UIBlocks.Configuration
 {

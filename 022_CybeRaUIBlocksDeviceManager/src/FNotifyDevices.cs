@@ -9,7 +9,6 @@ using CybeRa.UIBlocks.TextManager;
 using SOLRITOR.Utils;
 using CybeRa.Components.Notify;
 
-using SOLRITOR.IO.Database;
 using SOLRITOR.Communication;
 
 namespace CybeRa.UIBlocks.DeviceManager

@@ -849,7 +849,7 @@ namespace CybeRa.UIBlocks.DeviceManager
     /// Get info about available updates 
     /// </summary>
     /// <returns></returns>
-    public cPackage[] GetAvailableUpdates(out bool _criticalUpdate, eSoftwareDownloadAccessRight _accessRights)
+    public cPackage[] GetAvailableUpdates(out bool _criticalUpdate, Interfaces.UpdateTool.eSoftwareDownloadAccessRight _accessRights)
       {
       _criticalUpdate = this.criticalUpdate;
       // The result is cached in packages until GoOffline or Disconnect clears it. While the cache
@@ -875,7 +875,7 @@ namespace CybeRa.UIBlocks.DeviceManager
           {
           // An empty result leaves packages as an empty array, which is not null, so later calls
           // return that empty array without asking the server again.
-          packages = cUpdateCentre.CheckUpdates(identificators, "v_[1-3]_0_0_3", SerialNumber, out packageName, out _criticalUpdate, _accessRights);
+          packages = cUpdateCentre.CheckUpdates(identificators, "v_[1-3]_0_0_3", SerialNumber, out packageName, out _criticalUpdate, (eSoftwareDownloadAccessRight)_accessRights);
           this.criticalUpdate = _criticalUpdate;
           }
         catch (Exception e)
@@ -1089,7 +1089,7 @@ namespace CybeRa.UIBlocks.DeviceManager
       if (this.IsDemoDevice)
         {
         cDeviceDriverPlugInManager m = new cDeviceDriverPlugInManager(Type, CommunicationProtocol);
-        communicationLibrary = m.GetPlugin() as iBasicDevice;
+        communicationLibrary = m.GetPlugin(new object[0]) as iBasicDevice;
         if (communicationLibrary != null)
           deviceInfo = communicationLibrary.GetDeviceInfo();
         else
@@ -1113,7 +1113,7 @@ namespace CybeRa.UIBlocks.DeviceManager
       // Half a second pause between closing the old library and opening the new one on the same
       // port.
       Thread.Sleep(500);
-      communicationLibrary = m2.GetPlugin() as iBasicDevice;
+      communicationLibrary = m2.GetPlugin(new object[0]) as iBasicDevice;
       if (communicationLibrary != null)
         {
         communicationLibrary.OnDisconnected += new SOLRITOR.Communication.Interfaces.dCommunicationPortDisconnected(deviceInterface_OnDisconnected);
@@ -1398,7 +1398,7 @@ namespace CybeRa.UIBlocks.DeviceManager
         DeviceConnecting(this, new Interfaces.DeviceManager.cDeviceEventArgs(this));
 
       cDeviceDriverPlugInManager m3 = new cDeviceDriverPlugInManager(this.type, this.comProtocol);
-      communicationLibrary = m3.GetPlugin() as iBasicDevice;
+      communicationLibrary = m3.GetPlugin(new object[0]) as iBasicDevice;
 
       if (communicationLibrary == null)
         connectionError = IDeviceManager.eConnectionErrorCode.DriverComponentNotFound;

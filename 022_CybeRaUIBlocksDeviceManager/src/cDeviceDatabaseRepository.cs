@@ -6,7 +6,7 @@ using System.IO;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.Log;
 
-using CybeRa.Components.DatabaseRepository;
+using SOLRITOR.Utils.DatabaseRepository;
 using SOLRITOR.IO;
 
 namespace CybeRa.UIBlocks.DeviceManager

@@ -4,7 +4,6 @@ using System.Threading;
 using SOLRITOR.IO;
 using SOLRITOR.IO.SerialPort;
 using SOLRITOR.IO.USBIOPort;
-using CybeRa.UIBlocks.Database;
 using CybeRa.UIBlocks.Interfaces.Log;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 
@@ -149,10 +148,10 @@ namespace CybeRa.UIBlocks.DeviceManager
 					//device list changed - save changes in db
 					deviceList.SaveDeviceList();
 					//refresh list
-					eDeviceListUpdateResult updateResult = deviceList.UpdateDeviceList(deviceInfos, out newDeviceConnected);
-					// A NOT_CONNECTED result retries with a fresh enumeration, up to 3 attempts in
-					// total.
-					if (updateResult != eDeviceListUpdateResult.NOT_CONNECTED)
+					cDeviceList.eUpdateDeviceListResult updateResult = deviceList.UpdateDeviceList(deviceInfos, out newDeviceConnected);
+					// A COM_RESET_PERFORMED result retries with a fresh enumeration, up to 3 attempts
+					// in total.
+					if (updateResult != cDeviceList.eUpdateDeviceListResult.COM_RESET_PERFORMED)
 					{
 						break;
 					}

@@ -8,7 +8,6 @@ using System.Collections;
 using DevExpress.XtraEditors;
 using CybeRa.UIBlocks.DeviceManager.Forms;
 using UpdateTool.Library;
-using UpdateTool.PackageInfo;
 using SOLRITOR.Communication;
 using SOLRITOR.Communication.Interfaces;
 using UpdateTool.PackageObjectLibrary;

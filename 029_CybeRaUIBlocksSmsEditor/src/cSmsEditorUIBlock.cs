@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using SolriTor.Communication.Components.SMS;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.SmsRepository;
@@ -10,7 +9,6 @@ using DevExpress.XtraBars;
 using CybeRa.UIBlocks.TextManager;
 using SOLRITOR.Communication.Interfaces;
 using SOLRITOR.Utils;
-using CybeRa.UIBlocks.SmsRepository.SmsDbUtils;
 using TransEng;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;

@@ -812,6 +812,20 @@ namespace CybeRa.UIBlocks.SmsManager
 
             return shortForm == noLengthConstraint;
         }
+
+        /// <summary>
+        /// Copies or moves the selected messages into the folder, one message at a time.
+        /// </summary>
+        private void CopyMove(iFolder folder, eMessageOperation operation)
+        {
+            delMsgOperation msgOperation;
+            if (operation == eMessageOperation.Copy)
+                msgOperation = new delMsgOperation(msgRep.CopyMessage);
+            else
+                msgOperation = new delMsgOperation(msgRep.MoveMessage);
+            foreach (iMessage message in PrepareDragDropData())
+                msgOperation(message, folder);
+        }
         #endregion
         #region Delegates
         delegate void delMsgOperation(iMessage message, iFolder folder);

@@ -282,8 +282,9 @@ namespace CybeRa.UIBlocks.SmsRepository
         #endregion
         #region Folder
         /// <summary>
-        /// Assigning a non-filter folder also records it as the original location; filter folders
-        /// change only FolderID.
+        /// Assigning a folder other than a filter or the Deleted folder also records it as the
+        /// original location, where RestoreMessage returns a deleted message; filter and Deleted
+        /// folders change only FolderID.
         /// </summary>
         public iFolder Folder
         {
@@ -294,7 +295,7 @@ namespace CybeRa.UIBlocks.SmsRepository
                 if(folder != null)
                 {
                     folderId = value.ID;
-                    if(folder.Type != eFolderType.Filter)
+                    if(folder.Type != eFolderType.Filter && folder.Type != eFolderType.Deleted)
                     {
                         if (folder.Path != null)
                             originalPath = folder.Path;

@@ -794,15 +794,13 @@ namespace CybeRa.UIBlocks.SmsRepository
                 SOLRITOR.Communication.Interfaces.iSMSStoreAdvanced1 advancedSmsStore =
                     (SOLRITOR.Communication.Interfaces.iSMSStoreAdvanced1)smsStore;
 
-                long id;
-
                 foreach (DataRow dr in msgTableIn.Rows)
+                // SmsID holds the phone ids of all parts of the message.
+                foreach (uint id in FetchMessage(dr).SmsID)
                 {
-                    // SmsID is read as long and narrowed to the phone's uint id.
-                    id = (long)dr["SmsID"];
                     try
                     {
-                        advancedSmsStore.DeleteSMS((uint)id);
+                        advancedSmsStore.DeleteSMS(id);
                     }
                     catch (SOLRITOR.Communication.ComLibraryException e)
                     {

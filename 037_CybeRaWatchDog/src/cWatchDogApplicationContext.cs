@@ -91,9 +91,9 @@ namespace CybeRa.WatchDog
 
         private void loadSkins()
         {
-            // Registers the skin parameter with a default of "Black"; LEAVE_CURRENT_VALUE keeps
-            // any value already stored.
-            configuration.RegisterInvisibleParameter(CONST_SKINS_GROUP_NAME, CONST_SKINS_PARAM_SELECTED_SKIN, CybeRa.UIBlocks.Interfaces.Configuration.eParameterSetAction.LEAVE_CURRENT_VALUE, CybeRa.UIBlocks.Interfaces.Configuration.eParameterType.TEXT, @"Black");
+            // Registers the skin parameter with a default of "Black"; version 1, the one CybeRa
+            // registers it with, keeps any value already stored.
+            configuration.RegisterInvisibleParameter(CONST_SKINS_GROUP_NAME, CONST_SKINS_PARAM_SELECTED_SKIN, 1, CybeRa.UIBlocks.Interfaces.Configuration.eParameterType.TEXT, @"Black");
 
             // Form skins must be enabled before the skin name is set for skinned forms to pick it
             // up.
@@ -147,7 +147,7 @@ namespace CybeRa.WatchDog
             if (jtProcessName != null)
             {
                 // Kills every process with that name, not just the one that failed the test.
-                Process[] p = Process.GetProcessesByName(jtProcessName);
+                Process[] p = cProcesses.GetProcessesByName(jtProcessName);
                 if (p != null)
                 {
                     foreach (Process process in p)
@@ -207,7 +207,7 @@ namespace CybeRa.WatchDog
                     try
                     {
                         // Proverka dali da trgne CybeRa.WatchDog
-                        if (Process.GetProcessesByName(@"CybeRa").Length == 0 && Process.GetProcessesByName(@"CybeRa.vshost").Length == 0)
+                        if (cProcesses.GetProcessesByName(@"CybeRa").Length == 0 && Process.GetProcessesByName(@"CybeRa.vshost").Length == 0)
                         {
                             ExitThread();
                             return;

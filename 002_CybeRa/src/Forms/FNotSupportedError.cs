@@ -11,7 +11,7 @@ using DevExpress.XtraEditors;
 
 namespace CybeRa.Forms
 {
-    using CybeRa.UIBlocks.LOG4NET;
+    using static CybeRa.UIBlocks.LOG4NET;
 
     /// <summary>
     /// Error dialog shown for a device that is not supported. It offers an automatic update through

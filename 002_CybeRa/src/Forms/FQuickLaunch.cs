@@ -319,7 +319,7 @@ namespace CybeRa.Forms
             this.NBC_Menu = new NavBarControl();
             this.TTC_Anchor = new ToolTipController(this.components);
             this.BW_DeviceConnector = new BackgroundWorker();
-            this.cMenuItemListBindingSource.BeginInit();
+            ((ISupportInitialize)this.cMenuItemListBindingSource).BeginInit();
             this.PC_Top.BeginInit();
             this.PC_Top.SuspendLayout();
             this.NBC_Menu.BeginInit();
@@ -380,7 +380,7 @@ namespace CybeRa.Forms
             this.TTC_Anchor.SetSuperTip(this, null);
             this.Text = "APP_NAME";
             base.Shown += new EventHandler(this.FQuickLaunch_Shown);
-            this.cMenuItemListBindingSource.EndInit();
+            ((ISupportInitialize)this.cMenuItemListBindingSource).EndInit();
             this.PC_Top.EndInit();
             this.PC_Top.ResumeLayout(false);
             this.NBC_Menu.EndInit();

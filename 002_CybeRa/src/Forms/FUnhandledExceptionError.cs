@@ -14,7 +14,7 @@ using CybeRa.Properties;
 
 namespace CybeRa.Forms
 {
-    using CybeRa.UIBlocks.LOG4NET;
+    using static CybeRa.UIBlocks.LOG4NET;
 
     /// <summary>
     /// Crash dialog. The user picks close, restart or continue, and the caller reads the choice

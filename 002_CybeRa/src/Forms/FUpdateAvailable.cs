@@ -6,7 +6,6 @@ using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.Interfaces.Log;
 using CybeRa.UIBlocks.Interfaces.UpdateTool;
-using CybeRa.UIBlocks.Interfaces.ApplicationMessages;
 using System.Diagnostics;
 using SOLRITOR.Utils.FileDownloader;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CybeRa.UIBlocks.LOG4NET;
+using static CybeRa.UIBlocks.LOG4NET;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Dialogs;
 using CybeRa.UIBlocks.TextManager;

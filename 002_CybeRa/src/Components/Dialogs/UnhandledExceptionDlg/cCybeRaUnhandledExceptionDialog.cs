@@ -11,7 +11,7 @@ using DevExpress.XtraEditors;
 
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.TextManager;
-using CybeRa.UIBlocks.LOG4NET;
+using static CybeRa.UIBlocks.LOG4NET;
 using CybeRa.UIBlocks.Interfaces.Log;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;

@@ -1,0 +1,149 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Windows.Forms;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.DeviceTextRepository;
+using CybeRa.UIBlocks.Interfaces;
+using CybeRa.UIBlocks.Interfaces.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.Log;
+using CybeRa.UIBlocks.Terminal;
+using CybeRa.UIBlocks.TextManager;
+using SOLRITOR.Communication.Interfaces;
+using Xunit;
+
+namespace CybeRa.Tests
+{
+    /// <summary>
+    /// Test double of an interface: each call is answered by the given function (null for the others).
+    /// </summary>
+    class cBlocksDouble<T> : RealProxy
+    {
+        readonly Func<IMethodCallMessage, object> answer;
+        cBlocksDouble(Func<IMethodCallMessage, object> _answer) : base(typeof(T)) { answer = _answer; }
+        public override IMessage Invoke(IMessage _msg)
+        {
+            IMethodCallMessage call = (IMethodCallMessage)_msg;
+            return new ReturnMessage(answer(call), null, 0, call.LogicalCallContext, call);
+        }
+        public static T Make(Func<IMethodCallMessage, object> _answer) { return (T)new cBlocksDouble<T>(_answer).GetTransparentProxy(); }
+    }
+
+    // 032: the terminal block's menu item opens FTerminal on a GDP-04 stand-in (stubs/device) connected by its
+    // driver; Send puts the command line through the driver's iATCommands and shows the device's answer.
+    // Needs bin/libptymodem.so preloaded (LD_PRELOAD), as DeviceStandInTests.
+    public class BlocksTests_Terminal
+    {
+        [Fact]
+        public void Terminal_SendsATCommandThroughTheDriverAndShowsTheAnswer()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "BlocksTests_Terminal_" + Guid.NewGuid().ToString("N"));
+            string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.exe") + "\" GDP-04");
+            start.UseShellExecute = false;
+            start.RedirectStandardInput = start.RedirectStandardOutput = true;
+            Process standIn = Process.Start(start);
+            try
+            {
+                Assert.StartsWith("READY ", standIn.StandardOutput.ReadLine());
+                string database = Path.Combine(dir, "CybeRa.sqlite");
+                cDeviceListManager manager = new cDeviceListManager("Data Source=" + database, database, cBlocksDouble<iLogInterface>.Make(c => null));
+                AutoResetEvent listChanged = new AutoResetEvent(false);
+                manager.DeviceListChanged += delegate { listChanged.Set(); };
+                manager.ForceRefresh();
+                Assert.True(listChanged.WaitOne(30000), "no device list after the scan");
+                cDevice device = (cDevice)manager.DeviceList[0];
+                device.Connect();
+                Assert.True(device.Connected);
+
+                Form form = null;
+                iApplicationFrameInterface frame = cBlocksDouble<iApplicationFrameInterface>.Make(c =>
+                    c.MethodName == "get_ShowTerminal" ? (object)true
+                    : c.MethodName == "CreateForm" ? form = ((dCreateFormHandler)c.GetArg(0))()
+                    : null);
+                cTerminalUIBlock block = new cTerminalUIBlock();
+                block.SetDevice(device);
+                block.SetRequestedInterface(frame);
+                Assert.True(block.Ready);
+                cMenuItem item = block.MenuItemList[0];
+                Assert.True(item.Visible);
+                item.MenuItemClickHandler(item, new cMenuItemClickEventArgs(null, null, false, item));
+
+                form.Controls.Find("TB_Command", true)[0].Text = "AT+CGMI";
+                ((Button)form.Controls.Find("BT_Send", true)[0]).PerformClick();
+                Control response = form.Controls.Find("TB_Response", true)[0];
+                for (DateTime end = DateTime.Now.AddSeconds(20); !response.Text.StartsWith("Result") && DateTime.Now < end; Thread.Sleep(20))
+                    Application.DoEvents();
+                // "Result: OK" (Mono also names the zero-valued members of the flags enum before OK)
+                Assert.EndsWith(" OK", response.Text.Split('\r', '\n')[0]);
+                form.Close();
+                device.Disconnect();
+            }
+            finally
+            {
+                standIn.StandardInput.Close();
+                standIn.WaitForExit(10000);
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+
+    // 024: the text repository block loads the device's text groups (iTexts) into its SQLite table; a later
+    // start without a live device serves them from the table, an empty text by its shortcut's translation.
+    public class BlocksTests_TextRepository
+    {
+        class cTexts : iTexts
+        {
+            public cZeroTextGroup GetZeroTextGroup() { return new cZeroTextGroup(new ArrayList { "TEXTS", "1.0", "0,3" }); }
+            public cTextGroup GetTextGroup(ushort _groupId, bool _shortcuts)
+            {
+                Assert.Equal(3, _groupId);
+                return new cTextGroup(_shortcuts ? new ArrayList { "ZONES", "", "JT_ZONE" } : new ArrayList { "ZONES", "Kitchen", "" }, _groupId);
+            }
+        }
+
+        static cTextRepositoryUIBlock startBlock(string _database, eLineState _lineState, object _interface)
+        {
+            cTextRepositoryUIBlock block = new cTextRepositoryUIBlock();
+            block.ApplicationDatabaseConnectionString = "Data Source=" + _database;
+            block.SetDevice(cBlocksDouble<iDevice>.Make(c =>
+                c.MethodName == "get_Connected" ? (object)true : c.MethodName == "get_LineState" ? (object)_lineState : c.MethodName == "get_Id" ? (object)7 : null));
+            block.SetRequestedInterface(_interface);
+            block.Start();
+            return block;
+        }
+
+        [Fact]
+        public void TextRepository_StoresDeviceTextsAndReadsThemBackFromTheTable()
+        {
+            string database = Path.Combine(Path.GetTempPath(), "BlocksTests_Texts_" + Guid.NewGuid().ToString("N") + ".sqlite");
+            try
+            {
+                cTextRepositoryUIBlock block = startBlock(database, eLineState.CONNECTED, new cTexts());
+                Assert.True(block.Ready);
+                Assert.True(block.Load());
+                block.Stop();
+
+                iTextManager textManager = cBlocksDouble<iTextManager>.Make(c => c.MethodName == "GetText" ? "Zone" : null);
+                cTextRepositoryUIBlock again = startBlock(database, eLineState.UNDEFINIED, textManager);
+                Assert.True(again.Load());
+                Assert.Equal(2, again.GetTextCount(3));
+                Assert.Equal("Kitchen", again.GetText(3, 0));
+                Assert.Equal("Zone", again.GetText(3, 1));
+            }
+            finally
+            {
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                File.Delete(database);
+            }
+        }
+    }
+}
