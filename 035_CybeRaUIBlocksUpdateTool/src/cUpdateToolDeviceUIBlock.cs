@@ -169,7 +169,7 @@ namespace CybeRa.UIBlocks._UpdateTool
             try
             {
                 UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(_mainForm,
-                            _textManager.TextEngine, devicePath, _device.AuthorizationPassword, _updateAccessRights, _updateToolLogEnabled, _logStoreDirectory, false, _updateToolUseSDCard, _device.ShortDescription);
+                            _textManager.TextEngine, devicePath, _device.AuthorizationPassword, (UpdateTool.Library.eSoftwareDownloadAccessRight)_updateAccessRights, _updateToolLogEnabled, _logStoreDirectory, false, _updateToolUseSDCard, _device.ShortDescription);
             }
             catch (System.Exception)
             {

@@ -159,7 +159,7 @@ namespace CybeRa.UIBlocks._UpdateTool
                 // No authorization password and an empty description are passed, since a
                 // bootloader has no device session.
                 UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(applicationFrame.MainForm,
-                        textManager.TextEngine, bootloader.DevicePath, null, applicationFrame.UpdateAccessRights, applicationFrame.UpdateToolLogEnabled, dataDirectory, false, applicationFrame.UpdateToolUseSDCard, "");
+                        textManager.TextEngine, bootloader.DevicePath, null, (UpdateTool.Library.eSoftwareDownloadAccessRight)applicationFrame.UpdateAccessRights, applicationFrame.UpdateToolLogEnabled, dataDirectory, false, applicationFrame.UpdateToolUseSDCard, "");
             }
             finally
             {
@@ -206,7 +206,7 @@ namespace CybeRa.UIBlocks._UpdateTool
                 UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool_ForBootloadersOnly(
                                                                                 _e.ParentForm,
                                                                                 textManager.TextEngine,
-                                                                                applicationFrame.UpdateAccessRights,
+                                                                                (UpdateTool.Library.eSoftwareDownloadAccessRight)applicationFrame.UpdateAccessRights,
                                                                                 applicationFrame.UpdateToolLogEnabled,
                                                                                 dataDirectory, false, "");
                 cUpdateToolInfo.UPDATE_TOOL_STARTED = false;
@@ -236,7 +236,7 @@ namespace CybeRa.UIBlocks._UpdateTool
 
             // 24 is passed as the first argument to the service query unchanged.
             result = UpdateTool.Library.cUpdateCentre.CheckPCSoftwareUpdates(24,
-                                                                             _currentVersion, out lastVersion, _updateCentreRights, _deviceTypes, out _criticalError);
+                                                                             _currentVersion, out lastVersion, (UpdateTool.Library.UpdateCentre.eSoftwareDownloadAccessRight)_updateCentreRights, _deviceTypes, out _criticalError);
 
             if (result)
             {

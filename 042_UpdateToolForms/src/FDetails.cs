@@ -3,7 +3,6 @@
 using System;
 using System.Windows.Forms;
 
-using UpdateTool.Function;
 using SOLRITOR.Utils;
 
 #endregion

@@ -6,7 +6,6 @@ using SOLRITOR;
 using SOLRITOR.IO;
 using SOLRITOR.Utils;
 
-using UpdateTool.Function;
 using UpdateTool.Library;
 using UpdateTool.PackageObjectLibrary;
 #endregion

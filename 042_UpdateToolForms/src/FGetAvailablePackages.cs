@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 
 using UpdateTool.Library;
 using UpdateTool.PackageObjectLibrary;
-using UpdateTool.Forms.UControls;
 using SOLRITOR.Communication;
 using SOLRITOR.Communication.OBEX;
 using UpdateCentreService = UpdateTool.Library.UpdateCentre.UpdateCentreService;
@@ -112,14 +111,14 @@ namespace UpdateTool.Forms
                 // keep the same member names.
                 cPackageNew[] packages = cWebServiceConversion.PackageNewArray_Web2Base(downloadCentreService.AvialablePackages_Beta(
                                             idents, "[1-3]_0_0_[3-9]", (UpdateTool.Library.UpdateCentre.ePackageType)Enum.Parse(typeof(UpdateTool.Library.UpdateCentre.ePackageType), _type.ToString()),
-                                            cSerialPort.Instance.UpdateAccessRights));
+                                            (UpdateTool.Library.UpdateCentre.eSoftwareDownloadAccessRight)cSerialPort.Instance.UpdateAccessRights));
                 if (packages == null)
                     return null;
 
                 result = new cPackageFile[packages.Length];
                 for (int i = 0; i < result.Length; i++)
                 {
-                    UpdateTool.Library.UpdateCentre.cIdentNew[] idents_new = downloadCentreService.GetIdentificators_message(packages[i].Id, ref error_message);
+                    UpdateTool.Library.UpdateCentre.cIdentNew[] idents_new = downloadCentreService.GetIdentificators_message(packages[i].Id, out error_message);
                     // A package whose identificators cannot be fetched leaves a null slot. Callers
                     // skip nulls. The message box is shown from the worker thread without an
                     // owner.

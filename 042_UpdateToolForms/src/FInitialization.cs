@@ -145,7 +145,7 @@ namespace UpdateTool.Forms {
 
 			try {
 				if (!oc.Connected) {
-					if (!cBasicDriver.StartObex(oc, atc, ref s)) {
+					if (!cBasicDriver.StartObex(oc, atc, out s, TransEng.cLogging.Instance)) {
 						result = eInitializeResult.COMMUNICATION_FAILURE;
 						return false;
 					}
@@ -169,7 +169,7 @@ namespace UpdateTool.Forms {
 				finally {
 					// OBEX is stopped before the adapter check, because that check goes through AT
 					// commands.
-					cBasicDriver.StopObex(oc, atc);
+					cBasicDriver.StopObex(oc, atc, TransEng.cLogging.Instance);
 				}
 
 				// requested identifications are not supported in older products
@@ -275,7 +275,7 @@ namespace UpdateTool.Forms {
 			cDataStore.Instance.DevInfo[eDevParamId.IMEI] = null;
 
 			string strIMEI;
-			if (cDataStore.Instance.BootloaderProtocol >= eDeviceProtocol.BOOTLOADER && cSerialPort.Instance.GetSerial(out strIMEI)) {
+			if (cDataStore.Instance.BootloaderProtocol >= eBootloaderProtocol.TypeADvanced && cSerialPort.Instance.GetSerial(out strIMEI)) {
 				cDataStore.Instance.DevInfo[eDevParamId.IMEI] = strIMEI;
 				return true;
 			}
@@ -511,7 +511,7 @@ namespace UpdateTool.Forms {
 					cObexClient oc = new cObexClient(cSerialPort.Instance.SerialPort);
 
 					string s = null;
-					if (cBasicDriver.StartObex(oc, atc, ref s)) {
+					if (cBasicDriver.StartObex(oc, atc, out s, TransEng.cLogging.Instance)) {
 						try {
 							cDeviceInfo deviceInfo;
 							try {
@@ -523,7 +523,7 @@ namespace UpdateTool.Forms {
 							cDataStore.Instance.DevInfo[eDevParamId.IMEI] = deviceInfo.SerialNumber;
 						}
 						finally {
-							cBasicDriver.StopObex(oc, atc);
+							cBasicDriver.StopObex(oc, atc, TransEng.cLogging.Instance);
 						}
 					}
 					return false;
@@ -575,7 +575,7 @@ namespace UpdateTool.Forms {
             // automatic authorization using stored password
             if (cSerialPort.Instance.DeviceAuthorizationPassword != null) {
                 try {
-                    if (t.Authorize(cSerialPort.Instance.DeviceAuthorizationPassword, ref Level)) {
+                    if (t.Authorize(cSerialPort.Instance.DeviceAuthorizationPassword, out Level)) {
                         if (Level >= LevelRequiredForFirmware) {
                             return true;
                         }
@@ -589,7 +589,7 @@ namespace UpdateTool.Forms {
             }
             // authorization without password
             try {
-                if (t.Authorize("", ref Level)) {
+                if (t.Authorize("", out Level)) {
                     if (Level >= LevelRequiredForFirmware) {
                         return true;
                     }
@@ -605,7 +605,7 @@ namespace UpdateTool.Forms {
             if (askForPassword()) {
                 try {
                     // A wrong password is not retried; the step fails with AUTHORIZATION_ERROR.
-                    if (!t.Authorize(password, ref Level)) {
+                    if (!t.Authorize(password, out Level)) {
                         result = eInitializeResult.AUTHORIZATION_ERROR;
                         cLogWriter.Instance.WriteLog("Authorization failed: wrong password");
                         return false;
@@ -778,7 +778,7 @@ namespace UpdateTool.Forms {
 							// interface.
 							if (pm.ExistPlugin()) {
 								driver.Close(false);
-								iBasicDevice instance = (iBasicDevice)pm.GetPlugin();
+								iBasicDevice instance = (iBasicDevice)pm.GetPlugin(new object[0]);
 								if (instance != null) {
 									cDataStore.Instance.DeviceInterface = instance;
 									initialized = cDataStore.Instance.DeviceInterface.Initialize(cSerialPort.Instance.SerialPort, false, false);

@@ -182,7 +182,7 @@ namespace UpdateTool.Forms
             fGetAllAvailablePackages.ShowDialog(this);
             // The server error message is shown only on request. The table is rebuilt afterwards
             // whatever the result.
-            if (_showServerConnectionError && fGetAllAvailablePackages.Result == eGetAvailablePackagesResult.ServerOrConnectionError)
+            if (_showServerConnectionError && fGetAllAvailablePackages.Result == eGetAvalablePackagesResult.ServerOrConnectionError)
             {
                 MessageBox.Show(this, cResourceReader.Instance.GetText("UT0407"), "UpdateTool", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
             }

@@ -398,7 +398,7 @@ namespace UpdateTool.Forms
         {
             FGetAvailablePackages frmGetAvailable = new FGetAvailablePackages(_automatically, _packageType2ExcludeFromAutomatic);
             frmGetAvailable.ShowDialog(this);
-            if (frmGetAvailable.Result == eGetAvailablePackagesResult.ERROR)
+            if (frmGetAvailable.Result == eGetAvalablePackagesResult.ERROR)
             {
                 MessageBox.Show(this, cResourceReader.Instance.GetText("UT0207"), "UpdateTool", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }

@@ -5,7 +5,6 @@ using System.Timers;
 using System.Windows.Forms;
 
 using UpdateTool.Library;
-using UpdateTool.PackageObjectLibrary.IODataStructures;
 using SOLRITOR.Utils;
 
 using DevExpress.XtraEditors.Controls;

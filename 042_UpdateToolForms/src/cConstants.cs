@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using UpdateTool.Library;
 using UpdateTool.PackageObjectLibrary;
 using SOLRITOR.Utils;
-using SOLRITOR.IO.Devices;
 
 namespace UpdateTool.Forms
 {

@@ -27,7 +27,12 @@ namespace UpdateTool.Forms
   public enum eGetAvalablePackagesResult
   {
     CONNECTION_TO_UPDATE_SERVER_FAILED = 0,
-    SUCCESS
+    SUCCESS,
+    // names of the failure in other versions of the forms
+    FAILED = CONNECTION_TO_UPDATE_SERVER_FAILED,
+    Fail = CONNECTION_TO_UPDATE_SERVER_FAILED,
+    ERROR = CONNECTION_TO_UPDATE_SERVER_FAILED,
+    ServerOrConnectionError = CONNECTION_TO_UPDATE_SERVER_FAILED
   }
   ;
 

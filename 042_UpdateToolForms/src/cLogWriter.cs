@@ -5,8 +5,6 @@ using System.Windows.Forms;
 
 namespace UpdateTool.Forms
 {
-    public delegate void dDetailsChanged(object _sender, EventArgs _e);
-
     //
     // Class to write data to log
     //

@@ -11,6 +11,7 @@ using UpdateTool.Library;
 using SOLRITOR.Communication;
 using SOLRITOR.Communication.OBEX;
 using UpdateTool.PackageObjectLibrary;
+using cConversion = UpdateTool.Library.cConversion;
 
 namespace UpdateTool.Forms
 {

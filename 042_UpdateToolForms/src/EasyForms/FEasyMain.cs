@@ -11,12 +11,9 @@ using SOLRITOR.Utils;
 using SOLRITOR.IO;
 using SOLRITOR.Communication.OBEX;
 
-using UpdateTool.DeviceIO;
 using UpdateTool.Library;
-using UpdateTool.Library.TestingUtilities;
 using UpdateTool.PackageObjectLibrary;
 
-using UpdateTool.Forms.EasyForms.Non_Standard_Controls;
 
 
 
@@ -158,7 +155,7 @@ namespace UpdateTool.Forms.EasyForms
 
                     // find all avaible camera on the PC by all protocols
                     iSolriTorPortInfo[] connectedDevices = 
-                        UpdateTool.DeviceIO.cDeviceEnum.GET_CONNECTED_DEVICES_UT();
+                        cDeviceEnum.GET_CONNECTED_DEVICES_UT();
 
                     bool deviceSelected = false;
                                       
@@ -209,7 +206,7 @@ namespace UpdateTool.Forms.EasyForms
                         else if (cSerialPort.Instance.PortInfo.Protocol != eDeviceProtocol.UT_Bootloader)
                         {
                             // register with the camera
-                            if (!UpdateTool.Library.cInitializationMethods.OpenPort())
+                            if (!cInitializationMethods.OpenPort())
                             {
                                 cDataStore.Instance.ErrorMessage = cResourceReader.Instance.GetText("UT0603"); // "unable to open communication port"
                             }
@@ -227,7 +224,7 @@ namespace UpdateTool.Forms.EasyForms
 
                             // Reset Bootloader
                             eProcessingStatus initializeCommandLayerResult =
-                                UpdateTool.Library.cInitializationMethods.ConnectBootloader();
+                                cInitializationMethods.ConnectBootloader();
 
                             if (initializeCommandLayerResult == eProcessingStatus.Success)
                             {

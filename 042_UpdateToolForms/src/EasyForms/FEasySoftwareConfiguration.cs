@@ -8,11 +8,9 @@ using DevExpress.XtraEditors.Repository;
 using System.Windows.Forms;
 
 using UpdateTool.Forms;
-using UpdateTool.Forms.ServerSelector;
 using UpdateTool.Forms.Properties;
 
 using UpdateTool.Library;
-using UpdateTool.Library.Data;
 using UpdateTool.PackageObjectLibrary;
 
 using SOLRITOR.Communication.OBEX;
@@ -836,7 +834,7 @@ namespace UpdateTool.Forms.EasyForms
             FGetAvailablePackages frm = new FGetAvailablePackages(_automatically, _packageType2ExcludeFromAutomatic);
             frm.ShowDialog(this);
 
-            if (frm.Result == eGetAvailablePackagesResult.Fail)
+            if (frm.Result == eGetAvalablePackagesResult.Fail)
             {
                 MessageBox.Show
                 (

@@ -5,7 +5,6 @@ using System.Drawing;
 using UpdateTool.PackageObjectLibrary;
 using SOLRITOR.Communication.OBEX;
 using UpdateTool.Library;
-using SOLRITOR.Communication.RDS;
 using SOLRITOR.Communication;
 
 namespace UpdateTool.Forms.EasyForms

@@ -15,7 +15,7 @@ namespace UpdateTool.Forms.EasyForms
       // Reading the serial number needs the TypeADvanced bootloader protocol or newer. Older
       // bootloaders leave the serial number unchanged and the method returns false.
       if (cDataStore.Instance.BootloaderProtocol
-        >= SOLRITOR.IO.eBootloaderProtocol.TypeADvanced)
+        >= eBootloaderProtocol.TypeADvanced)
       {
         if (cSerialPort.Instance.GetSerial(out imei))
         {
@@ -364,7 +364,7 @@ namespace UpdateTool.Forms.EasyForms
               basicDriver.Close(false);
 
               SOLRITOR.Communication.Interfaces.iBasicDevice driver
-                = (SOLRITOR.Communication.Interfaces.iBasicDevice)manager.GetPlugin();
+                = (SOLRITOR.Communication.Interfaces.iBasicDevice)manager.GetPlugin(new object[0]);
               if (driver != null)
               {
                 cDataStore.Instance.DeviceInterface = driver;
@@ -738,7 +738,7 @@ namespace UpdateTool.Forms.EasyForms
 
         string imei;
         if (cDataStore.Instance.BootloaderProtocol
-           >= SOLRITOR.IO.eBootloaderProtocol.TypeADvanced)
+           >= eBootloaderProtocol.TypeADvanced)
         {
           if (cSerialPort.Instance.GetSerial(out imei))
           {

@@ -8,6 +8,7 @@ using SOLRITOR.Utils.FileDownloader;
 using UpdateTool.Library;
 using UpdateTool.Library.UpdateCentre;
 using UpdateTool.PackageObjectLibrary;
+using cPackageNew = UpdateTool.Library.cPackageNew;
 
 namespace UpdateTool.Forms.EasyForms
 {

@@ -132,7 +132,7 @@ namespace UpdateTool.Forms.EasyForms
                 // The type is converted by enum name as well, so every ePackageType member must
                 // also exist in the UpdateCentre enum.
                 newPackages = cWebServiceConversion.PackageNewArray_Web2Base(downloadCentreService.AvialablePackages_Beta(
-                    identNewArray2, "[1-3]_0_0_[3-9]", (UpdateTool.Library.UpdateCentre.ePackageType)Enum.Parse(typeof(UpdateTool.Library.UpdateCentre.ePackageType), _type.ToString()), cSerialPort.Instance.UpdateAccessRights));
+                    identNewArray2, "[1-3]_0_0_[3-9]", (UpdateTool.Library.UpdateCentre.ePackageType)Enum.Parse(typeof(UpdateTool.Library.UpdateCentre.ePackageType), _type.ToString()), (UpdateTool.Library.UpdateCentre.eSoftwareDownloadAccessRight)cSerialPort.Instance.UpdateAccessRights));
 
                 // A null answer counts as a connection failure, not as an empty list.
                 if (newPackages == null)
@@ -146,7 +146,7 @@ namespace UpdateTool.Forms.EasyForms
                 // server packages later.
                 for (int i = 0; i < packages.Length; i++)
                 {
-                    UpdateTool.Library.UpdateCentre.cIdentNew[] idents = downloadCentreService.GetIdentificators_message(newPackages[i].Id, ref message);
+                    UpdateTool.Library.UpdateCentre.cIdentNew[] idents = downloadCentreService.GetIdentificators_message(newPackages[i].Id, out message);
                     if (idents != null)
                     {
                         cIdentificators _newIdents = new cIdentificators(cWebServiceConversion.IdentNewArray_Web2Base(idents));

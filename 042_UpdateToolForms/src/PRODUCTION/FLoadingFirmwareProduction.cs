@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TransEng;
 using UpdateTool.Library;
-using SOLRITOR.IO.USHELL;
 using SOLRITOR.Communication;
-using SOLRITOR.Serial;
 
 namespace UpdateTool.Forms.PRODUCTION
 {

@@ -277,7 +277,7 @@ namespace UpdateTool.Forms.PRODUCTION
 
 			try
 			{
-				if (false == cBasicDriver.StartObex(obexClient, atClient, ref errorMessage, null))
+				if (false == cBasicDriver.StartObex(obexClient, atClient, out errorMessage, null))
 				{
 					return false;
 				}
@@ -328,7 +328,7 @@ namespace UpdateTool.Forms.PRODUCTION
 			{
 				try
 				{
-					if (false == cBasicDriver.StartObex(obexClient, atClient, ref errorMessage, null))
+					if (false == cBasicDriver.StartObex(obexClient, atClient, out errorMessage, null))
 					{
 						return false;
 					}

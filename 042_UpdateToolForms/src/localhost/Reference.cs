@@ -16,6 +16,181 @@ namespace UpdateTool.Forms.localhost {
     public delegate void GetLatestPackageTreeCompletedEventHandler(object sender, GetLatestPackageTreeCompletedEventArgs e);
     
     /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="UpdateLibrarySoap", Namespace="http://update.example")]
+    public partial class UpdateLibrary : System.Web.Services.Protocols.SoapHttpClientProtocol {
+        
+        /// <remarks/>
+        public UpdateLibrary() {
+            this.Url = global::UpdateTool.Forms.Properties.Settings.Default.UpdateToolForms_localhost_UpdateLibrary;
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://update.example/GetFullPackageTree", RequestNamespace="http://update.example", ResponseNamespace="http://update.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public update GetFullPackageTree(cIdentNew[] identificators, string supportedPackageVersions, eSoftwareDownloadAccessRight accessRight) {
+            object[] results = this.Invoke("GetFullPackageTree", new object[] {
+                        identificators,
+                        supportedPackageVersions,
+                        accessRight});
+            return ((update)(results[0]));
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://update.example")]
+    public partial class cIdentNew {
+        
+        private int idField;
+        
+        private string nameField;
+        
+        private eIdentStatus statusField;
+        
+        private string valueField;
+        
+        private string filterField;
+        
+        private bool fixedField;
+        
+        /// <remarks/>
+        public int Id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public eIdentStatus Status {
+            get {
+                return this.statusField;
+            }
+            set {
+                this.statusField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Filter {
+            get {
+                return this.filterField;
+            }
+            set {
+                this.filterField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool Fixed {
+            get {
+                return this.fixedField;
+            }
+            set {
+                this.fixedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://update.example", IncludeInSchema=false)]
+    public enum ItemChoiceType0 {
+        
+        /// <remarks/>
+        appCoreFileName,
+        
+        /// <remarks/>
+        appCoreVersion,
+        
+        /// <remarks/>
+        basicIFVersion,
+        
+        /// <remarks/>
+        bootbCore,
+        
+        /// <remarks/>
+        bootBcoreVersion,
+        
+        /// <remarks/>
+        bootCoreVersion,
+        
+        /// <remarks/>
+        customerIdent,
+        
+        /// <remarks/>
+        hWConfigurationIdent,
+        
+        /// <remarks/>
+        keyStoreVersion,
+        
+        /// <remarks/>
+        obexIFVersion,
+        
+        /// <remarks/>
+        secBootVersion,
+        
+        /// <remarks/>
+        softDeviceName,
+        
+        /// <remarks/>
+        supportedFlashIdent,
+        
+        /// <remarks/>
+        updateToolIdent,
+        
+        /// <remarks/>
+        updateToolIdent2,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://update.example", IncludeInSchema=false)]
+    public enum ItemChoiceType1 {
+        
+        /// <remarks/>
+        architecture,
+        
+        /// <remarks/>
+        language,
+        
+        /// <remarks/>
+        variant,
+        
+        /// <remarks/>
+        version,
+    }
+    
+    /// <remarks/>
     [System.SerializableAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.5420")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://update.example")]
@@ -213,7 +388,7 @@ namespace UpdateTool.Forms.localhost {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(DataType="unsignedLong")]
+        [System.Xml.Serialization.XmlElementAttribute(DataType="long")]
         public long size {
             get {
                 return this.sizeField;
@@ -445,7 +620,7 @@ namespace UpdateTool.Forms.localhost {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(DataType="unsignedLong")]
+        [System.Xml.Serialization.XmlElementAttribute(DataType="long")]
         public long size {
             get {
                 return this.sizeField;
