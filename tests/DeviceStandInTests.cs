@@ -9,6 +9,9 @@ using SOLRITOR.Communication;
 using SOLRITOR.Communication.Interfaces;
 using Xunit;
 
+// The stand-in devices, the registry path and the WinForms tests share process-wide state: run the classes one by one.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CybeRa.Tests
 {
     // 022 + 010 + 004 + drivers: a stand-in device (stubs/device) on a pseudo-terminal is found by the device
