@@ -94,7 +94,7 @@ namespace CybeRa.UIBlocks.CallHistory
         {
             // Both conditions are required: an online line and the same id that was read in the
             // constructor.
-            if (device.LineState.ToString() == "ONLINE")
+            if (device.LineState == eLineState.ONLINE)
             {
                 if (this.idDevice == device.Id.ToString()) //pokud se neliší serial
                 {

@@ -8,7 +8,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Threading;
-using CybeRa.UIBlocks.Utilities;
 using CybeRa.UIBlocks.AddressBook;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
@@ -486,7 +485,7 @@ namespace CybeRa.UIBlocks.PhoneBookFD {
       if (!phoneBookFD.LockState(out lock_state)) {
         return;
       }
-      sPhoneBookFDInfo tmpPhoneBookFDInfo = phoneBookFD.PhoneBookFDInfo;
+      SOLRITOR.Communication.ATCOMMANDS.sATClientPhoneBookMemoryStorageInfo tmpPhoneBookFDInfo = phoneBookFD.PhoneBookFDInfo;
       phoneBookFD.FormSimStatus(false);
       string Sim_pin2;
       FPIN2 fpin2 = new FPIN2(phoneBookFD, textManager);

@@ -376,9 +376,9 @@ namespace CybeRa.UIBlocks.PhoneBookFD
 
         public void SetDeviceStatus(string _stav)
         {
-            // Only the exact string "ONLINE" turns the device on. Any other text, including null,
+            // Only the name of the ONLINE line state turns the device on. Any other text, including null,
             // turns it off.
-            if (_stav == "ONLINE")
+            if (_stav == eLineState.ONLINE.ToString())
                 deviceOn = true;
             else
                 deviceOn = false;

@@ -8,7 +8,7 @@ namespace CybeRa.UIBlocks.PhoneBookFD
     /// Plug-in block for the main window that shows the fixed-dialling phone book of the connected
     /// phone's SIM and rebuilds its data when the device line state changes.
     /// </summary>
-    public class cPhoneBookFdUIBlock : cUIWindowDevice, CybeRa.UIBlocks.PhoneBookFD.iFDNFormInterface, CybeRa.UIBlocks.Interfaces.SIM.SubFormInterface
+    public class cPhoneBookFdUIBlock : cUIWindowDevice, CybeRa.UIBlocks.iFDNFormInterface, CybeRa.UIBlocks.Interfaces.SIM.SubFormInterface
     {
         private TextManager.iTextManager textManager = null;
         private SOLRITOR.Communication.Interfaces.iSIMPhoneBook simPhoneBook = null;
@@ -18,7 +18,7 @@ namespace CybeRa.UIBlocks.PhoneBookFD
         private CybeRa.UIBlocks.Interfaces.iAddressBookInterface addressBook = null;
         private iCallManager callManager = null;
         private Interfaces.Configuration.iConfigurationAPP configManager = null;
-        private CybeRa.UIBlocks.Interfaces.iAddressBookFormInterface abForm = null;
+        private CybeRa.UIBlocks.iAddressBookFormInterface abForm = null;
         private iAddressBookSyncFormInterface absForm = null;
         private iSIMFormInterface simForm = null;
         private iApplicationFrameInterface appFrameInterface = null;
@@ -180,7 +180,7 @@ namespace CybeRa.UIBlocks.PhoneBookFD
         /// </summary>
         protected override cCybeRaUserControl createUserControl()
         {
-            FPhoneBookFD.IFs IF = new FPhoneBookFD.IFs();
+            IFs IF = new IFs();
             IF._textManager = textManager;
             IF._dbAddressBook = this.addressBook;
             IF._device = this.device;

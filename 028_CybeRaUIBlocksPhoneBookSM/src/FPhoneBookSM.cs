@@ -489,7 +489,7 @@ namespace CybeRa.UIBlocks.PhoneBookSM {
                 eFormatedNameOrder _formattedNameEnum = Support.GetNameOrderFromString(_formattedNameStr);
 
                 _formattedName = gridView.GetDataRow(_focuserRow[0])["formattedName"] as string;
-                ContactData.DeparseFormatedName(_formattedName, out _firstName, out _lastName, _formattedNameEnum);
+                ContactData.DeparseFormatedName(_formattedName, ref _firstName, ref _lastName, _formattedNameEnum);
                 _contact.FirstName = _firstName;
                 _contact.LastName = _lastName;
                 // Only the name and the mobile number are copied. The SIM position is not kept.

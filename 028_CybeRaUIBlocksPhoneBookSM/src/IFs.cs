@@ -1,4 +1,3 @@
-using SOLRITOR.Communication.DeviceManager;
 using SOLRITOR.Communication.Interfaces;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.Configuration;

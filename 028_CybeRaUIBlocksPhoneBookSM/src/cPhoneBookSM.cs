@@ -142,7 +142,7 @@ namespace CybeRa.UIBlocks.PhoneBookSM
 
 		public void SetDeviceStatus(string _stav)
 		{
-			if (_stav == "ONLINE")
+			if (_stav == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE.ToString())
 			{
 				deviceOn = true;
 			}

@@ -4,7 +4,6 @@ using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.TextManager;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using SOLRITOR.Communication.Interfaces;
-using SOLRITOR.AddressBooks.ReadWrite;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 

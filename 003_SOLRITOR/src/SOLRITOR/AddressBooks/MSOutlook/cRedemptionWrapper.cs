@@ -132,7 +132,7 @@ namespace SOLRITOR.AddressBooks.MSOutlook
 					this.logedOn = false;
 					// The COM session is released explicitly and a collection is forced so the
 					// underlying MAPI objects are freed now.
-					Marshal.ReleaseComObject(session);
+					if (Marshal.IsComObject(session)) Marshal.ReleaseComObject(session);
 					this.session = null;
 					System.GC.Collect();
 				}
