@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 using System.Drawing;
-using SOLRITOR.Communication.Devices;
 using SOLRITOR.Communication.Interfaces;
 
 namespace CybeRa.UIBlocks.DeviceState.Forms

@@ -109,5 +109,18 @@ namespace UpdateTool.PackageObjectLibrary
         vJPlusIdentifikators = 0x152,
         vLanguageISOCode = 0x153,
         vPremierAudioMenuIdenficators = 0x154,
+        // Names the device-state panels (023) use for the ids above.
+        Software = Firmware_Main,
+        Keyboard = Keyboard_software,
+        HardwareRevision = Hardware,
+        FirmwareRevision = Firmware_Main,
+        BuildNumber = Firmware_Build,
+        FontsType = Keyboard_software,
+        BootloaderRevision = Bootloader,
+        DEVICE = Hardware,
+        DEVICEVERSION = Firmware_Main,
+        BUILD = Firmware_Build,
+        INTERFACEVERSION = Keyboard_software,
+        BOOTLOADER = Bootloader,
     };
 }

@@ -74,8 +74,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public GridOptionsBehavior() { Editable = AllowAddRows = AllowDeleteRows = true; }
         public bool Editable { get; set; }
-        public bool AllowAddRows { get; set; }
-        public bool AllowDeleteRows { get; set; }
+        public DevExpress.Utils.OptionBoolean AllowAddRows { get; set; }
+        public DevExpress.Utils.OptionBoolean AllowDeleteRows { get; set; }
         public bool KeepFocusedRowOnUpdate { get; set; }
     }
     public class GridOptionsSelection

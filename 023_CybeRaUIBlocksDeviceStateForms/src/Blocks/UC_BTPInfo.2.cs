@@ -4,47 +4,23 @@ using System.Windows.Forms;
 using SOLRITOR.Communication.Interfaces;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using SOLRITOR.Communication.OBEX;
+using static SOLRITOR.Communication.OBEX.cVBatery;
+using static SOLRITOR.Communication.OBEX.cVGSMState;
 using System.Diagnostics;
 using CybeRa.UIBlocks.Interfaces.Log;
 using CybeRa.UIBlocks.TextManager;
-using PackageObjectLibrary;
+using UpdateTool.PackageObjectLibrary;
 using System.Data;
-using Obex.Devices.Jablotron;
 
 
 
 namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
   {
-  public partial class UC_BTPInfo : CybeRa.UIBlocks.Forms.Blocks.UC_Empty
+  public partial class UC_BTPInfo : UC_Empty
     {
 
-    /// <summary>
-    /// Control heights in pixels for the collapsed panel and the panel with details expanded.
-    /// </summary>
-    private const int NORMALSIZE = 110;
-    private const int EXTENDEDSIZE = 320;
-
-
-    #region Vnitřní proměnné
-    cCybeRaUserControl cybeRaUserControl;
-    iIdentification identInteface;
-    /// <summary>
-    /// Parsed identifiers cached by loadData; null means not loaded yet.
-    /// </summary>
-    cIdentificators identificators;
-    iDisplayManagement _displayManager;
-    iBateryStateInterface _battery;
-    iGSMModuleStateInterface _GSMModuleState;
-    iPairedHandsfreeDevices _pairedHFDevice;
-    iLogInterface _loger;
-    private bool _advancedMode;
-    #endregion
     #region Properties
 
-    /// <summary>
-    /// Callback supplied by the container, invoked after the panel height changes.
-    /// </summary>
-    private dNoParam dRefreshBlock;
 
     /// <summary>
     /// Getter/Setter pro _GSMModuleState. Při změně interface se odregistruje delegát 

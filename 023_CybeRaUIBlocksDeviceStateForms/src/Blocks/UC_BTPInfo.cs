@@ -10,10 +10,7 @@ using DevExpress.XtraLayout;
 using SOLRITOR.Communication.Interfaces;
 using SOLRITOR.Devices;
 using CybeRa.UIBlocks.Interfaces.Log;
-using CybeRa.UIBlocks.UI;
-using CybeRa.UIBlocks.UI.c001_DeviceProfile;
-using CybeRa.UIBlocks.UI.Untouchable.Forms.Common.PropertiesBoxSystem;
-using PackageObjectLibrary;
+using UpdateTool.PackageObjectLibrary;
 
 namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 {

@@ -454,7 +454,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 						if ( this._PhoneBook != null )
 						{
 							ContactStruct cs = new ContactStruct();
-							this._PhoneBook.GetContactForPhoneNum( VCard.PhoneNumbers[ 0 ].PhoneNumber, ref cs ); 
+							this._PhoneBook.GetContactForPhoneNum( VCard.PhoneNumbers[ 0 ].PhoneNumber, out cs ); 
 							// The card's FormattedName is overwritten with the address-book name,
 							// and an empty result falls back to the number.
 							VCard.FormattedName = ContactData.ComposeFormatedName( cs.FirstName, cs.LastName, eFormatedNameOrder.FirstName );

@@ -10,7 +10,7 @@ using SOLRITOR.Utils;
 
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
-using PackageObjectLibrary;
+using UpdateTool.PackageObjectLibrary;
 using CybeRa.UIBlocks.Interfaces.UpdateTool;
 
 namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks

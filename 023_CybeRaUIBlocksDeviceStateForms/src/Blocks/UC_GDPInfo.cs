@@ -12,7 +12,7 @@ using CybeRa.UIBlocks.TextManager;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.ModemConfiguration;
 using SOLRITOR.Utils;
-using PackageObjectLibrary;
+using UpdateTool.PackageObjectLibrary;
 using System.Drawing;
 using SOLRITOR.Communication.ATCOMMANDS;
 

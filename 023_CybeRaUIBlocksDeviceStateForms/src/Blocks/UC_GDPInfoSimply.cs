@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Threading;
-using SOLRITOR.Device;
 using CybeRa.UIBlocks.TextManager;
 using CybeRa.UIBlocks.Interfaces;
 using SOLRITOR.Communication.Interfaces;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.TextManager;
-using SOLRITOR.Device;
 using SOLRITOR.Communication.Interfaces;
 using CybeRa.UIBlocks.Interfaces;
 using SOLRITOR.Communication.OBEX;
@@ -128,7 +127,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                         ref PduStr);
 
                     ContactStruct Contact = new ContactStruct();
-                    _PhoneBook.GetContactForPhoneNum(SMSMsg.PhoneNumber, ref Contact);
+                    _PhoneBook.GetContactForPhoneNum(SMSMsg.PhoneNumber, out Contact);
                     Sender = ContactData.ComposeFormatedName(Contact.FirstName, Contact.LastName, eFormatedNameOrder.FNO_LastAndFirstName);
                     // Only an empty composed name falls back to the raw phone number.
                     if (Sender == String.Empty)

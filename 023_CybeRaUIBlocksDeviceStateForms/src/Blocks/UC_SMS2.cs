@@ -272,7 +272,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             {
                 // The same ContactStruct is passed by ref for every message. The name is taken
                 // from whatever the lookup leaves in it for this number.
-                _PhoneBook.GetContactForPhoneNum(item.NumberString, ref cc);
+                _PhoneBook.GetContactForPhoneNum(item.NumberString, out cc);
                 string fname = AddressBook.ContactData.ComposeFormatedName(cc.FirstName, cc.LastName,
                     default(SOLRITOR.Communication.OBEX.eFormatedNameOrder));
 

@@ -233,7 +233,7 @@ namespace CybeRa.UIBlocks.DeviceState
                         deviceStateUserControl.Device = device;
                         deviceStateUserControl.SmsEditor = this.smsEditor;
 
-                        deviceStateUserControl.SetRefreshedDeviceInterface(
+                        deviceStateUserControl.SetRefreshedDeviceInterface(new object[] {
                             device.CommunicationLibrary,
                             updateToolInterface,
                             addressBookInterface,
@@ -243,7 +243,7 @@ namespace CybeRa.UIBlocks.DeviceState
                             smsManager,
                             pairedHFDevices,
                             modemConfig
-                        );
+                        });
                     }
                     break;
             }
@@ -265,6 +265,7 @@ namespace CybeRa.UIBlocks.DeviceState
                 applicationFrame,
                 deviceConfiguration,
                 this.config,
+                new object[] {
                 device.CommunicationLibrary,
                 updateToolInterface,
                 addressBookInterface,
@@ -275,7 +276,7 @@ namespace CybeRa.UIBlocks.DeviceState
                 smsRepository,
                 _loger,
                 modemConfig
-            );
+            });
 
 
         }
