@@ -38,6 +38,8 @@ namespace SOLRITOR.Devices.Configuration
         /// Unspecified communication error.
         /// </summary>
         Error,
+        // Names the GDP-04 and BTP-06 configuration windows use for the values above.
+        CANCELED = Canceled, ABORTED = Canceled, FINISHED = Finished, ERR_TIMEOUT = TimeOut, ERROR = Error,
     };
 
     /// <summary>

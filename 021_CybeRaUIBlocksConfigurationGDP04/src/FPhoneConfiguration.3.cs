@@ -21,13 +21,10 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraTab;
 using SOLRITOR.IO;
 using SOLRITOR.Communication;
-using SOLRITOR.Communication.GDP;
 using SOLRITOR.Utils;
 using SOLRITOR.Devices.GDP04.Configuration;
-using SOLRITOR.Communication.Basic;
 using SOLRITOR.Devices.Configuration;
-using RalraNor.Components;
-using PackageObjectLibrary;
+using UpdateTool.PackageObjectLibrary;
 
 #endregion Using
 
@@ -443,9 +440,9 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
 
             // Only the 0A55 layout carries a language list; every other layout shows the
             // not-available text.
-            if (memoryMap is cGDP04MemoryMap0A55)
+            if (memoryMap is Gdp04MemoryMap2645)
             {
-                cVLangArray lngArray = (gdpMemoryMap as cGDP04MemoryMap0A55).Languages;
+                cVLangArray lngArray = (gdpMemoryMap as Gdp04MemoryMap2645).Languages;
                 
                 if (lngArray != null)
                 {
@@ -472,9 +469,9 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
 
         private void fillLanguage()
         {
-            if (memoryMap is cGDP04MemoryMap0A55)
+            if (memoryMap is Gdp04MemoryMap2645)
             {
-                cGDP04MemoryMap0A55 gdpMemoryMap = memoryMap as cGDP04MemoryMap0A55;
+                Gdp04MemoryMap2645 gdpMemoryMap = memoryMap as Gdp04MemoryMap2645;
 
                 // When the device cannot switch languages the whole group is hidden and the combo
                 // box is left untouched.

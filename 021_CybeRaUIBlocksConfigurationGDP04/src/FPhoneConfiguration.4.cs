@@ -4,7 +4,7 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Diagnostics;
 using System.Windows.Forms;
-using PackageObjectLibrary;
+using UpdateTool.PackageObjectLibrary;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraBars;
 using DevExpress.LookAndFeel;
@@ -17,15 +17,11 @@ using SOLRITOR.Utils;
 using SOLRITOR.IO;
 using SOLRITOR.Devices.Configuration;
 using SOLRITOR.Devices.GDP04.Configuration;
-using SOLRITOR.Devices.Protocol;
+using SOLRITOR.Devices.GDP04.Configuration.GDP04;
+using SOLRITOR.Communication.OBEX;
 using CybeRa.UIBlocks;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
-using CybeRa.UIBlocks.Models;
-using CybeRa.UIBlocks.Resources.Setup;
-using CybeRa.UIBlocks.Interfaces.UpdateForms;
-using CybeRa.UIBlocks.Resources.ResourceManager;
-using CybeRa.Components.XtraAboutExtended;
 
 namespace CybeRa.UIBlocks.Configuration.GDP04 {
 	public partial class FPhoneConfiguration : cCybeRaUserControl {
@@ -36,7 +32,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 			// filled after a failed first connect. Other requests only update the form while the
 			// line stays open.
 			if (communicationRequest == eCommunicationRequest.INITCFG || 
-			    device.LineState == DeviceManager.eLineState.Opened) {
+			    device.LineState == Interfaces.DeviceManager.eLineState.Opened) {
 			
 				switch (communicationRequest) {
 					case eCommunicationRequest.LOADCFG:
@@ -80,7 +76,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 				}
 			}
 			setBTApplyCorrectState();
-			BT_Refresh1.Enabled = (device.LineState == DeviceManager.eLineState.Opened);
+			BT_Refresh1.Enabled = (device.LineState == Interfaces.DeviceManager.eLineState.Opened);
 			this.TC_Configuration.Enabled = true;
 			this.BEI_ProgressBar.Visibility = BarItemVisibility.Never;
 		}
@@ -214,8 +210,8 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 		}
 
 		private void device_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e) {
-			Debug.Print("device_DeviceLineStateChanged: " + _e.OldState + " " + _e.NewState);
-			if (device.LineState == DeviceManager.eLineState.Opened) {
+			Debug.Print("device_DeviceLineStateChanged: " + _e.Device.LineState);
+			if (device.LineState == Interfaces.DeviceManager.eLineState.Opened) {
 				// Every time the line opens, the time difference is checked again and the
 				// configuration is initialised again.
 				CheckTimeDiff = true;
@@ -674,5 +670,91 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 		}
 
 
+			/// <summary>
+		/// Fills the controls from the memory maps: texts always; with a map, the information
+		/// page, the language list, the clock and the switches; with a radio map, its outputs,
+		/// panic numbers and remote controls. fillingForm keeps saveForm from writing half-filled
+		/// controls back.
+		/// </summary>
+		private void fillForm() {
+			fillingForm = true;
+			try {
+				fillTexts();
+				if (memoryMap == null)
+					return;
+				fillInformationPage();
+				fillLanguage();
+				if (memoryMap is cGDP04MemoryMap0255) {
+					DateTime clock = (memoryMap as cGDP04MemoryMap0255).RealTimeClock;
+					DT_RealTimeClock.Value = (clock != DateTime.MinValue) ? clock : DateTime.Now;
+					// Once per connection the clock is compared with the PC clock; more than 30
+					// minutes apart, the user is led to the button that sets it.
+					if (CheckTimeDiff) {
+						CheckTimeDiff = false;
+						if (Math.Abs((DT_RealTimeClock.Value - DateTime.Now).TotalMinutes) > 30) {
+							XtraMessageBox.Show(this, getText("CF0904"), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+							TC_Configuration.SelectedTabPage = TP_PhoneSettings;
+							BT_CurrentTimeDE.Select();
+						}
+					}
+				} else {
+					GB_DateTime.Visible = false;
+				}
+				if (memoryMap[MEM_STRU_SWITCHES] != null && memoryMap[MEM_STRU_SWITCHES].Structure is sSwitches1155_GDP04IW) {
+					sSwitches1155_GDP04IW switches = (sSwitches1155_GDP04IW)memoryMap[MEM_STRU_SWITCHES].Structure;
+					TB_BackLightACMAC.Value = switches.FullBackLightAC;
+					TB_BackLightBatteryMAC.Value = switches.FullBackLightBAT;
+					TB_BackLightDimmedACMAC.Value = switches.DimmedBackLightAC;
+					TB_BackLightDimmedBatteryMAC.Value = switches.DimmedBackLightBAT;
+					TB_ContrastMAC.Value = switches.LCD_Contrast;
+					CB_ShowNetName.Checked = switches.ShowNetName;
+					CB_StatusReports.Checked = switches.StatusReport;
+					CB_KeyboardAutorepeate.Checked = switches.KeyboardTiming;
+					CB_AutopowerON.Checked = switches.AutoACOn;
+					CB_LongSMSConfirmation.Checked = switches.AskIfMoreSMS;
+					CB_AutomaticSMSErasing.Checked = switches.AutoFreeSMSStorage;
+					CB_HeadSetSwitch.Checked = switches.HSS_Active > 0;
+				}
+				if (radioMemoryMap != null) {
+					if (radioMemoryMap[RFMEM_STRU_FLAGS] != null)
+						ReloadRFPgs();
+					if (radioMemoryMap[RFMEM_STRU_NUMBERS] != null)
+						ReloadRFPhoneNumbers();
+					if (radioMemoryMap[RFMEM_STRU_DEVICES] != null)
+						ReloadRFRemoteControlers();
+				}
+			} finally {
+				fillingForm = false;
+			}
+		}
+
+		/// <summary>
+		/// Writes the controls back into the memory map structures that fillForm read; the clock
+		/// and the language go to the map itself. Does nothing while fillForm is running.
+		/// </summary>
+		private void saveForm() {
+			if (fillingForm || memoryMap == null)
+				return;
+			if (memoryMap[MEM_STRU_SWITCHES] != null && memoryMap[MEM_STRU_SWITCHES].Structure is sSwitches1155_GDP04IW) {
+				sSwitches1155_GDP04IW switches = (sSwitches1155_GDP04IW)memoryMap[MEM_STRU_SWITCHES].Structure;
+				switches.FullBackLightAC = TB_BackLightACMAC.Value;
+				switches.FullBackLightBAT = TB_BackLightBatteryMAC.Value;
+				switches.DimmedBackLightAC = TB_BackLightDimmedACMAC.Value;
+				switches.DimmedBackLightBAT = TB_BackLightDimmedBatteryMAC.Value;
+				switches.LCD_Contrast = (byte)TB_ContrastMAC.Value;
+				switches.ShowNetName = CB_ShowNetName.Checked;
+				switches.StatusReport = CB_StatusReports.Checked;
+				switches.KeyboardTiming = CB_KeyboardAutorepeate.Checked;
+				switches.AutoACOn = CB_AutopowerON.Checked;
+				switches.AskIfMoreSMS = CB_LongSMSConfirmation.Checked;
+				switches.AutoFreeSMSStorage = CB_AutomaticSMSErasing.Checked;
+				switches.HSS_Active = (byte)(CB_HeadSetSwitch.Checked ? 1 : 0);
+				memoryMap[MEM_STRU_SWITCHES].Structure = switches;
+			}
+			if (memoryMap is cGDP04MemoryMap0255)
+				(memoryMap as cGDP04MemoryMap0255).RealTimeClock = DT_RealTimeClock.Value;
+			if (memoryMap is Gdp04MemoryMap2645 && CB_LanguagesDX.SelectedItem is cVLang)
+				(memoryMap as Gdp04MemoryMap2645).SelectedLanguage = (CB_LanguagesDX.SelectedItem as cVLang).Id;
+		}
 	}
 }

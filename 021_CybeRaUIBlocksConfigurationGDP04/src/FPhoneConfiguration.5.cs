@@ -14,7 +14,6 @@ using SOLRITOR.Utils;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using SOLRITOR.Devices.Configuration;
 using CybeRa.UIBlocks.Interfaces.ModemConfiguration;
-using CybeRa.UIBlocks.TCPIP;
 
 namespace CybeRa.UIBlocks.Configuration.GDP04
 {

@@ -214,9 +214,8 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
 
         private void BrowseBut_Click(object sender, EventArgs e)
         {
-            // Passes the stored number, not the text typed in the box. The box is then overwritten
-            // with whatever the address book returns.
-            addressBook.ChoicePhoneNumFromAddressBook(this, ref _PhoneNumber);
+            // The box is overwritten with whatever the address book returns.
+            addressBook.ChoicePhoneNumFromAddressBook(this, out _PhoneNumber);
             PhoneNumberTE.Text = this._PhoneNumber;
         }
 

@@ -16,12 +16,6 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
     private iTextManager textManager;
 
     /// <summary>
-    /// Delegate to check name uniqueness
-    /// </summary>
-    /// <param name="_name"></param>
-    /// <returns></returns>
-    public delegate bool dCheckName(string _name, int _index);
-    /// <summary>
     /// Event to check name uniqueness
     /// </summary>
     public dCheckName IsNameUnique;

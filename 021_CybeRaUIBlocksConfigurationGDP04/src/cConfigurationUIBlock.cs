@@ -93,7 +93,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
       // At Position 0
       menuItemList.Add(new cMenuItem(textManager, eMenuType.TOOLBAR, eMenuItemPriority.NORMAL_LOWER, global::CybeRa.UIBlocks.Configuration.GDP04.Properties.Resources.config_gdp04, "CF0703", showForm, null));
 
-      device.DeviceLineStateChanged += new DeviceManager.dDeviceLineStateChanged(device_DeviceLineStateChanged);
+      device.DeviceLineStateChanged += new Interfaces.DeviceManager.dDeviceLineStateChanged(device_DeviceLineStateChanged);
     }
 
     /// <summary>
@@ -101,12 +101,12 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
     /// </summary>
     /// <param name="_sender"></param>
     /// <param name="_e"></param>
-    private void device_DeviceLineStateChanged(object _sender, DeviceManager.cDeviceEventArgs _e)
+    private void device_DeviceLineStateChanged(object _sender, Interfaces.DeviceManager.cDeviceEventArgs _e)
     {
       // Only ONLINE_UNLOCKED enables the form; every other line state disables it.
       switch (_e.Device.LineState)
       {
-        case DeviceManager.eLineState.ONLINE_UNLOCKED:
+        case Interfaces.DeviceManager.eLineState.ONLINE_UNLOCKED:
 
           if (this.phoneConfigurationForm != null)
           {

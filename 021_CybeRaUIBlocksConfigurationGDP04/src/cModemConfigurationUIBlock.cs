@@ -10,7 +10,6 @@ using CybeRa.UIBlocks.Interfaces.ModemConfiguration;
 using CybeRa.UIBlocks.Configuration.GDP04.Properties;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
-using CybeRa.UIBlocks.TCPIP;
 using SOLRITOR.Utils;
 
 namespace CybeRa.UIBlocks.Configuration.GDP04
@@ -155,7 +154,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
                 // stored value.
                 if (imsi == string.Empty && device.CommunicationLibrary is SOLRITOR.Communication.Interfaces.iGSMNetworkInfo)
                 {
-                    (device.CommunicationLibrary as SOLRITOR.Communication.Interfaces.iGSMNetworkInfo).GetIMSI(ref imsi);
+                    (device.CommunicationLibrary as SOLRITOR.Communication.Interfaces.iGSMNetworkInfo).GetIMSI(out imsi);
                 }
             
                 if ((imsi != null && imsi != string.Empty) || (bool)_showInternetConfigurationWithNoIMSI)

@@ -88,7 +88,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
             }
             // For this PID the vendor-wide search runs first and the CybeRa enumeration is the
             // fallback. Neither search compares the requested port's parent path.
-            if (requestedPortInfo is iSolriTorUSBPortInfo && (requestedPortInfo as iSolriTorUSBPortInfo).PID == 32779)
+            if (requestedPortInfo is iSolriTorUSBPortInfo && (int)(requestedPortInfo as iSolriTorUSBPortInfo).PID == 32779)
             {
                 cSerialPortInfo[] foundSerialPortInfos = cSerialPortInfo.FindVendorUSBCommunicationDevices(new String[]{"modem"}, 7725, 0);
                 if ((foundSerialPortInfos != null) && (foundSerialPortInfos.Length > 0))
@@ -107,7 +107,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
                 {
                     foreach (iSolriTorUSBPortInfo portInfo in foundSolriTorPortInfo)
                     {
-                        if (portInfo.PortType == ePortType.SOLRITOR_COM_SERIAL_PORT && portInfo.PID == 32777)
+                        if (portInfo.PortType == ePortType.SOLRITOR_COM_SERIAL_PORT && (int)portInfo.PID == 32777)
                         {
                             cInterfaces.Instance.PortInfo = portInfo;
                             return;
@@ -230,7 +230,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
         /// </summary>
         public void SaveModemAPN(string _apn)
         {
-            cSetupDiWin32Wrapper.SetModemAPN(cInterfaces.Instance.PortInfo.PortId, _apn);
+            cSetupDiWin32Wrapper.SetModemAPN((string)cInterfaces.Instance.PortInfo.PortId, _apn);
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
 
             // The APN is read from the modem, not from the entry. A null APN becomes empty and
             // double quotes are stripped, so "\"internet\"" gives internet.
-            cSetupDiWin32Wrapper.GetModemAPN(cInterfaces.Instance.PortInfo.PortId, out _apn);
+            cSetupDiWin32Wrapper.GetModemAPN((string)cInterfaces.Instance.PortInfo.PortId, out _apn);
             if (_apn == null)
             {
                 _apn = "";

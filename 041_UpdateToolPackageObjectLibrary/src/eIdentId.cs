@@ -39,6 +39,10 @@ namespace UpdateTool.PackageObjectLibrary
         AudioMenuList = 0x101,
         IID001_PACKAGEID = 0x102,
         BOOTLOADER_PROTOCOL = UpdateProtocol,
+        // Names the GDP-04 and BTP-06 configuration windows use for the ids above.
+        APP_SW_VERSION = Firmware_Main, APP_BUILD_VERSION = Firmware_Build, APP_BOOTLOADER_VERSION = Bootloader,
+        APP_KEYBOARD_VERSION = Keyboard_software, APP_BOARD_VERSION = Hardware,
+        IDENT_02_HARDWARE = Hardware, IDENT_04_KLAVESNICE = Keyboard_software, IDENT_10_BOOTLOADER_VERSION = Bootloader, IDENT_20_SW_VERSION = Firmware_Main,
         // Names the other versions of the update tool use; their device ids are not known here.
         APPLICATION_HEX_FW = 0x110,
         AUDIO_MENU_LANGUAGE = 0x111,

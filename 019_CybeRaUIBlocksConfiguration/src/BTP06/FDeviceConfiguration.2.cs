@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CybeRa.Common;
 using SOLRITOR.Devices.BTP06;
-using CybeRa.Common.DDC;
-using JablotSuite.Common.Configuration.DDC;
 using SOLRITOR.Devices;
 
 namespace CybeRa.UIBlocks.Configuration.BTP06

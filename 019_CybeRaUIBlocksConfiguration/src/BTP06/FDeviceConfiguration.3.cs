@@ -19,13 +19,12 @@ using SOLRITOR.Communication.OBEX;
 using CybeRa.UIBlocks.TextManager;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
+using CybeRa.Components;
 
-using PackageObjectLibrary;
-using JabTool.Components;
+using UpdateTool.PackageObjectLibrary;
 using SOLRITOR.Devices.BTP06.Configuration;
 
 using CybeRa.UIBlocks.Configuration.EYE02.Forms;
-using CybeRa.UIBlocks.Configuration.GNOMEMF;
 
 namespace CybeRa.UIBlocks.Configuration.BTP06
 {

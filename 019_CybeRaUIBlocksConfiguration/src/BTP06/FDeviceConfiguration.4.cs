@@ -19,9 +19,7 @@ using SOLRITOR.Devices.BTP06;
 using SOLRITOR.Devices.BTP06.Configuration;
 using SOLRITOR.Devices.Configuration;
 using SOLRITOR.Utils;
-using SOLRITOR.Utils.Collections;
 
-using Trans;
 
 namespace CybeRa.UIBlocks.Configuration.BTP06
 {
@@ -38,7 +36,7 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
                 // Texts are filled first, so labels are set even when the device is disconnected
                 // or has no memory map.
                 this.fillTexts();
-                if (this.device.LineState == DeviceManager.eLineState.Connected)
+                if (this.device.LineState == Interfaces.DeviceManager.eLineState.Connected)
                 {
                     if (this.memoryMap != null)
                     {
@@ -336,9 +334,9 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
                         {
                             if (this.pairedDevMemoryMap[i] != null)
                             {
-                                if (this.pairedDevMemoryMap[i]["Main"] != null && this.pairedDevMemoryMap[i]["Main"].Structure is sMobileMain29AA)
+                                if (this.pairedDevMemoryMap[i]["Main"] != null && this.pairedDevMemoryMap[i]["Main"].Structure is sMobileMain2CAA)
                                 {
-                                    sMobileMain29AA main = (sMobileMain29AA)this.pairedDevMemoryMap[i]["Main"].Structure;
+                                    sMobileMain2CAA main = (sMobileMain2CAA)this.pairedDevMemoryMap[i]["Main"].Structure;
                                     switch (i)
                                     {
                                         case 0:
@@ -612,9 +610,9 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
                     {
                         if (pairedDevMemoryMap[i] != null)
                         {
-                            if (this.pairedDevMemoryMap[i]["Main"] != null && this.pairedDevMemoryMap[i]["Main"].Structure is sMobileMain29AA)
+                            if (this.pairedDevMemoryMap[i]["Main"] != null && this.pairedDevMemoryMap[i]["Main"].Structure is sMobileMain2CAA)
                             {
-                                sMobileMain29AA main = (sMobileMain29AA)this.pairedDevMemoryMap[i]["Main"].Structure;
+                                sMobileMain2CAA main = (sMobileMain2CAA)this.pairedDevMemoryMap[i]["Main"].Structure;
                                 switch (i)
                                 {
                                     case 0:
@@ -732,7 +730,7 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
             {
                 if (this.memoryMap == null)
                     return;
-                if (this.device.LineState != DeviceManager.eLineState.Connected)
+                if (this.device.LineState != Interfaces.DeviceManager.eLineState.Connected)
                     return;
             }
 
@@ -762,7 +760,7 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
         {
             bool enable;
 
-            if (this.device.LineState != DeviceManager.eLineState.Connected)
+            if (this.device.LineState != Interfaces.DeviceManager.eLineState.Connected)
                 enable = false;
             else
             {

@@ -13,14 +13,9 @@ using SOLRITOR.Communication;
 using SOLRITOR.Communication.Interfaces;
 using SOLRITOR.Devices.BTP06.Configuration;
 using SOLRITOR.Devices.Configuration;
-using CybeRa.Components.Notification;
-using CybeRa.Exceptions;
 using CybeRa.UIBlocks.Configuration.EYE02.Forms;
-using CybeRa.UIBlocks.Exceptions;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.TextManager;
-using CybeRa.UIBlocks.Forms;
-using SOLRITOR.Devices.BTP06.InputChecker;
 
 #endregion
 

@@ -3,18 +3,12 @@ using System.Windows.Forms;
 using SOLRITOR.Devices.Configuration;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
-using CybeRa.UIBlocks.Extensions.DateTime;
-using CybeRa.UIBlocks.ValidationRules;
-using SOLRITOR.Communication.OutSessionModes;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraBars.Localization;
 using SOLRITOR.Communication;
-using CybeRa.UIBlocks.Extensions.String;
-using CybeRa.UIBlocks.Extensions;
 using SOLRITOR.Devices.BTP06.Configuration;
 using CybeRa.UIBlocks.TextManager;
-using CybeRa.UIBlocks.Interfaces.Loader;
 using SOLRITOR.Utils;
 
 namespace CybeRa.UIBlocks.Configuration.BTP06

@@ -5,14 +5,11 @@ using System.Configuration;
 using System.Reflection;
 using System.Threading;
 using SOLRITOR.Communication.Interfaces;
-using SOLRITOR.Devices.Communication.BTP06.Protocol;
-using CybeRa.Exceptions;
 using CybeRa.UIBlocks.Configuration.EYE02.Forms;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.TextManager;
 using SOLRITOR.Communication;
-using SOLRITOR.Devices.Communication.AI0200;
 
 #endregion
 

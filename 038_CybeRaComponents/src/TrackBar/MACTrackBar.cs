@@ -44,6 +44,8 @@ namespace CybeRa.Components.TrackBar
 		private int trackLineHeight = 8;
 		private TickStyle tickStyle = TickStyle.None;
 		private TickStyle textTickStyle = TickStyle.None;
+		private int tickFrequency = 0;
+		private int largeChange = 5;
 		private bool mouseClickReactionEnabled = true;
 
 		public event ValueChangedHandler ValueChanged;
@@ -119,6 +121,10 @@ namespace CybeRa.Components.TrackBar
 		public int TrackLineHeight { get { return trackLineHeight; } set { trackLineHeight = value; Invalidate(); } }
 		public TickStyle TickStyle { get { return tickStyle; } set { tickStyle = value; Invalidate(); } }
 		public TickStyle TextTickStyle { get { return textTickStyle; } set { textTickStyle = value; Invalidate(); } }
+		/// <summary>Values between two ticks; 0 spreads about 20 ticks over the range.</summary>
+		public int TickFrequency { get { return tickFrequency; } set { tickFrequency = value; Invalidate(); } }
+		/// <summary>Step of the Page Up / Page Down keys.</summary>
+		public int LargeChange { get { return largeChange; } set { largeChange = value; } }
 
 		/// <summary>
 		/// When false, mouse clicks and drags do not move the tracker; the owner handles them.
@@ -223,7 +229,7 @@ namespace CybeRa.Components.TrackBar
 			if (tickStyle == TickStyle.None && textTickStyle == TickStyle.None)
 				return;
 
-			int step = Math.Max(1, (maximum - minimum) / 20);
+			int step = tickFrequency > 0 ? tickFrequency : Math.Max(1, (maximum - minimum) / 20);
 			using (Pen p = new Pen(tickColor))
 			using (SolidBrush textBrush = new SolidBrush(ForeColor))
 			{
@@ -302,6 +308,10 @@ namespace CybeRa.Components.TrackBar
 				setValueByUser(minimum);
 			else if (e.KeyCode == Keys.End)
 				setValueByUser(maximum);
+			else if (e.KeyCode == Keys.PageDown)
+				setValueByUser(trackValue - largeChange);
+			else if (e.KeyCode == Keys.PageUp)
+				setValueByUser(trackValue + largeChange);
 		}
 
 		protected override void OnEnabledChanged(EventArgs e)
