@@ -22,6 +22,729 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
 {
     public partial class FPhoneConfiguration : cCybeRaUserControl
     {
+/* An older version of this class, left out of the build (see README):
+        public const int BW_BACKGROUND_OPERATION_GETCONFIG = 0;
+        public const int BW_BACKGROUND_OPERATION_SETCONFIG = 1;
+
+        private const int CHANNEL_X = 0;
+        private const int CHANNEL_Y = 1;
+
+        private const int TONE_LIMIT = 1;
+
+        private bool m_DataModified;
+        private bool m_CPUModified;
+        private bool m_ReadOperation;
+       
+        private GDP04DeviceHandler m_DeviceHandler;
+        private GDP04Device m_Device;
+        private GDP04Config m_Config;
+        private cRFDeviceAddList m_CLRFDevices;
+        private cRFDevice[] m_RFDevices;
+        private DateTime m_AppDateTime;
+        private ConfigFrame_GDP04 m_MDLConfigInformation;
+        private DDList m_DDLanguages;
+
+        #region Methods
+
+        void FPhoneConfiguration_Load(object sender, EventArgs e)
+        {
+            // Created on load so the worker always has a frame to fill; the worker must not start
+            // before this.
+            m_MDLConfigInformation = new ConfigFrame_GDP04();
+
+            ReloadLanguageCaptions();
+        }
+
+        private bool prevClickWASapply;
+
+        #endregion
+
+        #region UI events
+
+        #region Toolbar
+
+        private void BT_Apply_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (m_DataModified || m_CPUModified)
+            {
+                if (m_DeviceHandler.PortOpenFlag == false)
+                {
+                    // Ak sa spravili zmeny v konfiguracii, je treba nepostupvat dalej a donutit cloveka otvorit spojenie ...
+                    MessageBox.Show(String.Format(JT_SR.GetString("IMP_DEVCOMMISSINGPORT"), m_Config.Device.CommPort.Port), JT_SR.GetString("MBX_DEVCOMMERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                try
+                {
+                    m_ReadOperation = false;
+                    // RunWorkerAsync throws InvalidOperationException if the worker is still busy,
+                    // which the catch below logs; in that case both flags are left as they were.
+                    BW_Communication.RunWorkerAsync(BW_BACKGROUND_OPERATION_SETCONFIG);
+                    // Cleared right after queuing, not on completion, so a failed write still
+                    // leaves the panel looking unmodified.
+                    m_DataModified = false;
+
+                    // Zavola aktualizaciu konfiguracie aj vo frameworku.
+                    OnConfigurationModified(new cCybeRaUserControl.OnConfigurationModifiedEventArgs(m_Config));
+                }
+                catch (Exception e1)
+                {
+                    UDebug.Error.AddException(e1, String.Format("Exception occured while writing configuration for MI-6-HS device located on serial port {0}.", m_Config.Device.CommPort.Port));
+                }
+            }
+            else   //already sent but reply did not came
+                if (prevClickWASapply)
+                {
+                    {
+                        if (m_DeviceHandler.PortOpenFlag == false)
+                        {
+                            // Ak sa spravili zmeny v konfiguracii, je treba nepostupvat dalej a donutit cloveka otvorit spojenie ...
+                            MessageBox.Show(String.Format(JT_SR.GetString("IMP_DEVCOMMISSINGPORT"), m_Config.Device.CommPort.Port), JT_SR.GetString("MBX_DEVCOMMERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
+                        try
+                        {
+                            m_ReadOperation = false;
+                            BW_Communication.RunWorkerAsync(BW_BACKGROUND_OPERATION_SETCONFIG);
+                            m_DataModified = false;
+                            m_CPUModified = false;
+                            // Zavola aktualizaciu konfiguracie aj vo frameworku.
+                            OnConfigurationModified(new cCybeRaUserControl.OnConfigurationModifiedEventArgs(m_Config));
+                        }
+                        catch (Exception e1)
+                        {
+                            UDebug.Error.AddException(e1, String.Format("Exception occured while writing configuration for GDP04 device located on serial port {0}.", m_Config.Device.CommPort.Port));
+                        }
+                    }
+                }
+            // The flag flips on every click, whichever branch ran, so when nothing is marked
+            // modified only every second click resends the configuration.
+            prevClickWASapply = !prevClickWASapply;
+        }
+
+        private void BT_Refresh_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (m_DeviceHandler.PortOpenFlag == false)
+            {
+                // Ak sa spravili zmeny v konfiguracii, je treba nepostupvat dalej a donutit cloveka otvorit spojenie ...
+                MessageBox.Show(String.Format(JT_SR.GetString("IMP_DEVCOMMISSINGPORT"), m_Config.Device.CommPort.Port), JT_SR.GetString("MBX_DEVCOMMERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            try
+            {
+                ReadConfigAsynch(); // Dat sa na spracovanie do BW komunikacie
+            }
+            catch (Exception e1)
+            {
+                UDebug.Error.AddException(e1, String.Format("Exception occured while reading or writing configuration for MI-6-HS device located on serial port {0}.", m_Config.Device.CommPort.Port));
+            }
+        }
+
+        #endregion
+
+        #region delete
+
+        private void emergencySMSTE_EditValueChanging(object sender, ChangingEventArgs e)
+        {
+            if (e.NewValue != null)
+            {
+                // Text longer than 10 characters is rejected before it reaches the control.
+                if (((String) e.NewValue).Length > 10)
+                {
+                    e.Cancel = true;
+                }
+                else
+                {
+                    // Marks the panel modified before the GSM check below, so a refused edit still
+                    // enables Apply.
+                    SomeValueChanged(sender, e);
+                    // Once the old text passes the GSM format check, a new text that fails it is
+                    // refused, so edits cannot leave the GSM character set.
+                    if ((e.OldValue != null) && cGSMTextTranslator.isGSMFormat(Encoding.ASCII.GetBytes((String) e.OldValue)))
+                    {
+                        if (!cGSMTextTranslator.isGSMFormat(Encoding.ASCII.GetBytes((String) e.NewValue)))
+                            e.Cancel = true;
+                    }
+                }
+            }
+            else
+                e.Cancel = true;
+        }
+
+        private void SomeValueChanged(object sender, EventArgs e)
+        {
+            // Changes raised while a read fills the controls must not count as user edits.
+            if (m_ReadOperation == false)
+            {
+                BT_Apply.Enabled = true;
+                m_DataModified = true;
+            }
+        }
+
+        #endregion
+
+        #endregion
+
+        #region Reading/writing configuration
+
+        /// <summary>
+        /// Streda, 28 Jan 2015
+        /// Metoda slúži na vytvorenie inštancie objektu triedy GDP04Config.
+        /// </summary>
+        public override void CreateConfigInstance()
+        {
+            m_CPUModified = false;
+            m_Config = new GDP04Config();
+        }
+
+        /// <summary>
+        /// Štvrtok, 4 Dec 2014
+        /// Vykoná implementáciu daného rozhrania. Implementáciou je
+        /// vytvorenie zrkadlového objektu -> "klon", ktorý bude reprezentovať
+        /// dané zariadenie. Klon sa vždy synchronizuje po uspešnom prevedení
+        /// príkazu / funkcie, na základe čoho sa określi aktuálny stav zariadenia
+        /// s jeho rekonštrukciou na strane SW.
+        /// </summary>
+        /// <param name="config">Pointer deklarujúci bázovú triedu GDP04Config
+        ///                      a jej private member -> m_Config.Device</param>
+        public override void CreateDeviceFromConfig(cGalsanixConfigBase config)
+        {
+            // The handler is built from the incoming config and the device taken from it, so
+            // m_Device and m_Config always describe the same configuration.
+            m_DeviceHandler = new GDP04DeviceHandler((GDP04Config)config);         // Podla vybraneho typu da aj typ navratovy ...
+            m_Device = m_DeviceHandler.Device;
+            m_Config = (GDP04Config)config;                                                      // Pretypuje config zo vstupu na typ zariadenia ...
+            m_CPUModified = false;
+        }
+
+        /// <summary>
+        /// Pondelok, 2 Feb 2015
+        /// </summary>
+        public override void ReadConfigAsynch()
+        {
+            // Set before the worker starts so that values pushed into the controls by the
+            // completion handler are not taken as edits.
+            m_ReadOperation = true;
+            BW_Communication.RunWorkerAsync(BW_BACKGROUND_OPERATION_GETCONFIG);
+            // Cleared as soon as the read is queued, before any data arrives.
+            m_CPUModified = false;
+        }
+
+        public override bool IsConfigModified()
+        {
+            // Reports true when either user edits or values from the settings window are pending.
+            return ((m_DataModified == true) || (m_CPUModified == true));
+        }
+
+        #endregion
+
+        #region Work with language specific items
+
+        public override void ReloadLanguageCaptions()
+        {
+            // Reloade captions ...
+            this.RPG_Config.Text = JT_SR.GetString("T_RPG_Config");
+
+            this.BT_Apply.Caption = JT_SR.GetString("T_BT_Apply");
+            this.BT_Refresh1.Caption = JT_SR.GetString("T_BT_Refresh");
+
+            this.TP_PhoneInfo.Text = JT_SR.GetString("T_TP_PhoneInformation");
+            this.TP_PhoneSettings.Text = JT_SR.GetString("T_TP_PhoneSettings");
+            this.TP_Volume.Text = JT_SR.GetString("T_TP_Volume");
+            this.TP_Display.Text = JT_SR.GetString("T_TP_Display");
+            this.TP_Advanced.Text = JT_SR.GetString("T_TP_Advanced");
+
+            this.GB_BasicInfo.Text = JT_SR.GetString("T_GB_BasicInfo");
+            this.GB_CommunicationInfo.Text = JT_SR.GetString("T_GB_CommunicationInfo");
+            this.GB_LanguagesInfo.Text = JT_SR.GetString("T_GB_LanguagesInfo");
+
+            this.L_Software.Text= JT_SR.GetString("T_L_Software");
+            this.L_Bootloader.Text = JT_SR.GetString("T_L_Bootloader");
+            this.L_Build.Text = JT_SR.GetString("T_L_Build");
+            this.L_ComProtocol.Text = JT_SR.GetString("T_L_ComProtocol");
+            this.L_Hardware.Text = JT_SR.GetString("T_L_Hardware");
+            this.L_IMEI.Text = JT_SR.GetString("T_L_IMEI");
+            this.L_GSMVersion.Text = JT_SR.GetString("T_L_GSMVersion");
+            this.L_Keyboard.Text = JT_SR.GetString("T_L_Keyboard");
+            this.L_Languages.Text = JT_SR.GetString("T_L_Languages");
+
+            this.GB_DateTime.Text = JT_SR.GetString("T_GB_DateTime");
+            this.GB_Language.Text = JT_SR.GetString("T_GB_Language");
+            this.L_SelectLanguage.Text = JT_SR.GetString("T_L_SelectLanguage");
+
+            this.SB_ConfigureInternet.Text = JT_SR.GetString("T_SB_ConfigureInternet");
+
+            this.L_DateTime.Text = JT_SR.GetString("T_L_DateTime");
+
+            this.GB_MessageSettings.Text = JT_SR.GetString("T_GB_MessageSettings");
+            this.L_SMSCentre.Text = JT_SR.GetString("T_L_SMSCentre");
+            this.L_Validity.Text = JT_SR.GetString("T_L_Validity");
+            this.CB_StatusReports.Text = JT_SR.GetString("T_CB_StatusReports");
+
+            this.GB_General.Text = JT_SR.GetString("T_GB_General");
+            this.CB_SilentMode.Text = JT_SR.GetString("T_CB_SilentMode");
+
+            this.GB_KeyBoard.Text = JT_SR.GetString("T_GB_KeyBoard");
+            this.L_KeyboardSounds.Text = JT_SR.GetString("T_L_KeyboardSounds");
+
+            this.GB_Ring.Text = JT_SR.GetString("T_GB_Ring");
+            this.L_RING_VOLUME.Text = JT_SR.GetString("L_RING_VOLUME");
+            this.L_RING_MELODY.Text = JT_SR.GetString("L_RING_MELODY");
+            this.L_RING_MAX.Text = JT_SR.GetString("T_L_Max");
+            this.L_RING_MIN.Text = JT_SR.GetString("T_L_Min");
+
+            this.GB_SMS.Text = JT_SR.GetString("T_GB_SMS");
+            this.L_SMS_VOLUME.Text = JT_SR.GetString("T_L_SMS_VOLUME");
+            this.L_SMS_MELODY.Text = JT_SR.GetString("T_L_SMS_MELODY");
+            this.L_SMS_MAX.Text = JT_SR.GetString("T_L_Max");
+            this.L_SMS_MIN.Text = JT_SR.GetString("T_L_Min");
+
+            this.GB_HANDY.Text = JT_SR.GetString("T_GB_HANDY");
+            this.L_HANDSET_SPEAKER.Text = JT_SR.GetString("T_L_Speaker");
+            this.L_HANDSET_MICROPHONE.Text = JT_SR.GetString("T_L_Microphone");
+            this.L_HANDSET_TONES.Text = JT_SR.GetString("T_L_Tones");
+            this.L_HANDSET_MAX.Text = JT_SR.GetString("T_L_Max");
+            this.L_HANDSET_MIN.Text = JT_SR.GetString("T_L_Min");
+
+            this.GB_HANDSFREE.Text = JT_SR.GetString("T_GB_HANDSFREE");
+            this.L_HANDSFREE_SPEAKER.Text = JT_SR.GetString("T_L_Speaker");
+            this.L_HANDSFREE_MICROPHONE.Text = JT_SR.GetString("T_L_Microphone");
+            this.L_HANDSFREE_TONES.Text = JT_SR.GetString("T_L_Tones");
+            this.L_HANDSFREE_MAX.Text = JT_SR.GetString("T_L_Max");
+            this.L_HANDSFREE_MIN.Text = JT_SR.GetString("T_L_Min");
+
+            this.GB_EXTERNAL_PHONE.Text = JT_SR.GetString("T_GB_EXTERNAL_PHONE");
+            this.L_EXT_SPEAKER.Text = JT_SR.GetString("T_L_Speaker");
+            this.L_EXT_MICROPHONE.Text = JT_SR.GetString("T_L_Microphone");
+            this.L_EXT_TONES.Text = JT_SR.GetString("T_L_Tones");
+            this.L_EXT_MAX.Text = JT_SR.GetString("T_L_Max");
+            this.L_EXT_MIN.Text = JT_SR.GetString("T_L_Min");
+
+            this.GB_ContrastSettings.Text = JT_SR.GetString("T_GB_ContrastSettings");
+            this.L_Contrast.Text = JT_SR.GetString("T_L_Contrast");
+            this.L_MaxContrast.Text = JT_SR.GetString("T_L_Max");
+            this.L_MinContrast.Text = JT_SR.GetString("T_L_Min");
+
+            this.GB_BackLight.Text = JT_SR.GetString("T_GB_BackLight");
+            this.L_AC.Text = JT_SR.GetString("T_L_AC");
+            this.L_Battery.Text = JT_SR.GetString("T_L_Battery");
+            this.L_DimmedAC.Text = JT_SR.GetString("T_L_DimmedAC");
+            this.L_DimmedBattery.Text = JT_SR.GetString("T_L_DimmedBattery");
+            this.L_MaxDisplay.Text = JT_SR.GetString("T_L_Max");
+            this.L_MinDisplay.Text = JT_SR.GetString("T_L_Min");
+
+            this.CB_ShowNetName.Text = JT_SR.GetString("T_CB_ShowNetName");
+
+            this.CB_AutomaticSMSErasing.Text = JT_SR.GetString("T_CB_AutomaticSMSErasing");
+            this.CB_AutopowerON.Text = JT_SR.GetString("T_CB_AutopowerON");
+            this.CB_HeadSetConnected.Text = JT_SR.GetString("T_CB_HeadSetConnected");
+            this.CB_HeadSetSwitch.Text = JT_SR.GetString("T_CB_HeadSetSwitch");
+            this.CB_KeyboardAutorepeate.Text = JT_SR.GetString("T_CB_KeyboardAutorepeate");
+            this.CB_LongSMSConfirmation.Text = JT_SR.GetString("T_CB_LongSMSConfirmation");
+
+            // Reload DDLs ...
+            m_DDLanguages.Translate();
+
+            this.CB_LanguagesDX.Properties.Items.Clear();
+            this.CB_LanguagesDX.Properties.Items.AddRange(m_DDLanguages.GetValuesArray());
+            this.CB_LanguagesDX.Text = m_DDLanguages.GetItemText((int)GDP04Config.GDP04Language.Default);
+
+            this.CB_KeyboardSoundsDX.Properties.Items.Clear();
+            this.CB_KeyboardSoundsDX.Properties.Items.AddRange(DDListCollection.GetDDL(DDLLanguage.KeyboardSounds));
+            // Minus one because the list index is zero-based and the enum value is one-based.
+            this.CB_KeyboardSoundsDX.Text = ((DDList)CB_KeyboardSoundsDX.Properties.Items).GetItemText((int)GDP04Config.GDP04KeyboardSounds.Default - 1);
+
+            this.CB_ValidityDX.Properties.Items.Clear();
+            this.CB_ValidityDX.Properties.Items.AddRange(DDListCollection.GetDDL(DDLLanguage.ValidityTime));
+            this.CB_ValidityDX.Text = ((DDList)CB_ValidityDX.Properties.Items).GetItemText((int)GDP04Config.GDP04ValidityTime.Default);
+        }
+
+        #endregion
+
+        private void InitRefreshValues()
+        {
+            this.L_SoftwareV.Text = JT_SR.GetString("C_NOT_SPECIFIED");
+            this.L_BootloaderV.Text = JT_SR.GetString("C_NOT_SPECIFIED");
+            this.L_BuildV.Text = JT_SR.GetString("C_NOT_SPECIFIED");
+            this.L_ComProtocolV.Text = JT_SR.GetString("C_NOT_SPECIFIED");
+            this.L_HardwareV.Text = JT_SR.GetString("C_NOT_SPECIFIED");
+            this.L_IMEIV.Text = JT_SR.GetString("C_NOT_SPECIFIED");
+            this.L_GSMVersionV.Text = JT_SR.GetString("C_NOT_SPECIFIED");
+            this.L_KeyboardV.Text = JT_SR.GetString("C_NOT_SPECIFIED");
+            this.L_LanguagesV.Text = JT_SR.GetString("C_NOT_SPECIFIED");
+
+            this.CB_SilentMode.Checked = true;
+            this.CB_ShowNetName.Checked = true;
+            this.CB_StatusReports.Checked = true;
+
+            this.CB_AutomaticSMSErasing.Checked = true;
+            this.CB_AutopowerON.Checked = true;
+            this.CB_HeadSetConnected.Checked = true;
+            this.CB_HeadSetSwitch.Checked = true;
+            this.CB_KeyboardAutorepeate.Checked = true;
+            this.CB_LongSMSConfirmation.Checked = true;
+
+            // Preset to TONE_LIMIT, 1, before device values arrive; the inline comments note that
+            // out-of-range values make the track bar throw.
+            this.TB_EXT_TONESMAC.Value = TONE_LIMIT;            // je min v C# limit, ktory je mozne nastavit, preto ak nastavime max na back light hodnotu, tak to vyhodi vynimku
+
+            this.TB_HANDSFREE_TONESMAC.Value = TONE_LIMIT;      // je min v C# limit, ktory je mozne nastavit, preto ak nastavime max na back light hodnotu, tak to vyhodi vynimku
+
+            this.TB_HANDSET_TONESMAC.Value = TONE_LIMIT;        // je min v C# limit, ktory je mozne nastavit, preto ak nastavime max na back light hodnotu, tak to vyhodi vynimku
+
+            this.TB_SMS_VOLUMEMAC.Value = TONE_LIMIT;
+
+            this.TB_RING_VOLUMEMAC.Value = TONE_LIMIT;
+        }
+
+        #region Events (delete)
+
+        private void ProgrammableChannel_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.m_ReadOperation == false)
+            {
+                // The button turns green only when it becomes checked while red; any other change
+                // turns it red.
+                if ((((CheckButton)sender).Checked == true) && (((CheckButton)sender).Appearance.BackColor == Color.Tomato))
+                {
+                    ((CheckButton)sender).Appearance.BackColor = Color.LimeGreen;
+                }
+                else
+                {
+                    ((CheckButton)sender).Appearance.BackColor = Color.Tomato;
+                }
+
+                // Any sender other than the X button is treated as channel Y.
+                if (((CheckButton)sender) == this.PgXChBut)
+                {
+                    // Index 0 is channel X and index 1 channel Y, matching CHANNEL_X and
+                    // CHANNEL_Y.
+                    m_Config.ProgrammableChannelsUsage[0] = this.PgXChBut.Checked;
+                }
+                else
+                {
+                    m_Config.ProgrammableChannelsUsage[1] = this.PgYChBut.Checked;
+                }
+
+                m_DataModified = true;
+                BT_Apply.Enabled = true;
+            }
+        }
+
+        private void ProgrammableChannel_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.m_ReadOperation == false)
+            {
+                if (sender == this.PgXCBox)
+                {
+                    ReconfigureProgrammableChannels(sender, CHANNEL_X);
+                }
+                else
+                {
+                    ReconfigureProgrammableChannels(sender, CHANNEL_Y);
+                }
+
+                m_DataModified = true;
+                BT_Apply.Enabled = true;
+            }
+        }
+
+        private void AddPhoneBut_Click(object sender, EventArgs e)
+        {
+            // The width leaves room for a vertical scroll bar and the panel padding on both sides;
+            // each new number is placed 31 pixels down, below the add button panel.
+            ControlExtended.AddControl(new PhoneNumber(), new Size(this.SC_PhoneNumbersList.Size.Width - SystemInformation.VerticalScrollBarWidth - this.panelControl1.Padding.Left * 2, 220), new Point(2, 31), this.SC_PhoneNumbersList, true);
+        }
+
+        #endregion
+
+        #region BW events
+
+        /// <summary>
+        /// Streda, 3 Dec 2014
+        /// BW event: Loop, ktory vykonava "background" operacie. Table of codes: 0: Get config,
+        /// 1: Set config, 2: Baudrate, 3: Set config + factory defaults.
+        /// Pondelok, 2 Feb 2015
+        /// </summary>
+        void BW_Communication_DoWork(object sender, DoWorkEventArgs e)
+        {
+            // Must be cleared before each pass so the frame is rebuilt from current device data,
+            // for reads and writes alike.
+            m_MDLConfigInformation.IsRead = false;         // je potrebne nagenerovat aktualne data pre zariadenie => jeho stav / config (vid cGDP04Config::UpdateBasicDevInfoFrame)
+            if ((int)e.Argument == BW_BACKGROUND_OPERATION_GETCONFIG)
+            {
+                this.m_Device.GetFrame_GDP04(this.m_MDLConfigInformation);
+                this.m_Device.GetFrame0x200(eAdressingMode.BSN);                             // Not work with installation at all
+
+                // Fixed room for 255 devices, indexed from zero relative to each location's base
+                // address; a later location overwrites slots filled by an earlier one.
+                m_RFDevices = new cRFDevice[0xFF];
+                cRFDeviceAddList rfDevList = new cRFDeviceAddList();
+                int baseRFAddr, noOfRFDevs;
+                List<int> list = m_Device.GetExternalRFDevListAddress();
+
+                #region reading external devs
+
+                foreach (int control in list)
+                {
+                    m_Device.GetFrame0x210(eAdressingMode.BSN, control);
+
+                    baseRFAddr = m_Device.MoreLocations.RFLocations[control].BaseRFAddress;
+                    noOfRFDevs = m_Device.MoreLocations.RFLocations[control].NumOfRFDevices;
+
+                    // Walks addresses baseRFAddr to baseRFAddr + noOfRFDevs - 1; with base 16 and
+                    // 3 devices that is 16, 17 and 18, stored at slots 0, 1 and 2.
+                    for (int i = baseRFAddr; i < baseRFAddr + noOfRFDevs; i++)
+                    {
+                        m_Device.GetFrame0x213(0, 0, i); // akutalizuje device na vsetky ulozene RFzariadenia v moreLocations.lstRFLocations => vytiahne kazdy RF dev -> ID a type, ignoruje description. prva hodnota RF pointera smeruje k LocationControl, kde je ulozena informacia o danom RF dev, a druha informacia v tomto prevode je informacia o RF dev family code (ID kod)
+
+                        m_RFDevices[i - baseRFAddr] = m_Device.RFDevicesOnLocation.RFAddressSpace.PointerToRFDeviceAtAddr(i); // zo vsetkych list-ov v RFAddressSpace-e vytiahne specificky RF dev na danej adrese
+                        // Every device read back must carry a positive ID code.
+                        TDLib.AssertX(m_RFDevices[i - baseRFAddr].IDCode > 0, APPLICATION_MODULE_NAME, "Gon 1");
+
+                        rfDevList.Add(m_RFDevices[i - baseRFAddr]);                          // zoradi vsetky RF dev zariadenia na BUS-e a ulozi do listu
+                    }
+                }
+                #endregion
+
+                // The device list is published only while the port is still open, so a dropped
+                // link keeps the previous list.
+                if (m_Device.PortOpenFlag == true)
+                {
+                    this.m_Device.GetFrame_Channel0(0);    // 8 programmable val (vid teams "Mi-6-INT+ parameters")
+                    this.m_Device.GetFrame_Channel1(1);
+
+                    this.m_CLRFDevices = rfDevList;
+                }
+            }
+            else
+            {
+                // Every argument other than GETCONFIG writes the main frame; the channel frames
+                // and the final device update follow only for SETCONFIG.
+                this.m_Device.SetFrame_GDP04(this.m_MDLConfigInformation, true);
+                if ((int)e.Argument == BW_BACKGROUND_OPERATION_SETCONFIG)
+                {
+                    this.m_Device.SetFrame_Channel0(0, m_MDLConfigInformation.ProgrammableChannelsModes[0], m_MDLConfigInformation.ProgrammableChannelsUsage[0]);
+                    this.m_Device.SetFrame_Channel1(1, m_MDLConfigInformation.ProgrammableChannelsModes[1], m_MDLConfigInformation.ProgrammableChannelsUsage[1]);
+                    this.m_Device.UpdateModifiedConfig(OutputStationLib.UpdateMode.UM_WRITE_TO_DEVICE);
+                }
+            }
+            // The argument is echoed as the result so the completion handler knows which operation
+            // finished.
+            e.Result = e.Argument;
+        }
+
+        private void BW_Communication_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error == null)
+            {
+                // Controls are filled from the device for both reads and writes, so after Apply
+                // the panel shows what the device model now holds.
+                if (((int)e.Result == BW_BACKGROUND_OPERATION_GETCONFIG) || ((int)e.Result == BW_BACKGROUND_OPERATION_SETCONFIG))
+                {
+                    this.L_SoftwareV.Text = m_Device.SWVersion.Version.Instruction;
+                    this.L_BootloaderV.Text = m_Device.BootLoaderVersion.Version.Instruction;
+                    this.L_BuildV.Text = m_Device.MCUVersion.BuildNumber.ToString();
+                    this.L_ComProtocolV.Text = m_Device.SWVersion.Version.Instruction;
+                    this.L_HardwareV.Text = m_Device.HWVersion.Version.Instruction;
+                    this.L_IMEIV.Text = m_MDLConfigInformation.IMEI;
+                    this.L_GSMVersionV.Text = m_MDLConfigInformation.GSMSWVersion;
+                    this.L_KeyboardV.Text = m_MDLConfigInformation.KeyboardVer.ToString("X4");
+                    this.L_LanguagesV.Text = m_MDLConfigInformation.LanguageVersion.ToString();
+
+                    // Placed 5 pixels below the communication box, whose height is fixed in the
+                    // designer.
+                    this.GB_LanguagesInfo.Location = new Point(this.GB_LanguagesInfo.Location.X, this.GB_CommunicationInfo.Bottom + 5);
+
+                    // Set current date
+                    m_AppDateTime = m_MDLConfigInformation.BaseDateTime.ToDateTime;
+
+                    this.DT_RealTimeClock.Value = m_AppDateTime;
+
+                    this.CB_LanguagesDX.Text = ((DDList)CB_LanguagesDX.Properties.Items).GetItemText(m_MDLConfigInformation.Language);
+                    // Called by hand because setting Text above may not raise SelectedIndexChanged
+                    // when the index is unchanged.
+                    CB_LanguagesDX_SelectedIndexChanged(null, new EventArgs());
+
+                    this.TB_SMSCentreNr.Text = m_MDLConfigInformation.SMSCenterNumber.ToString();
+                    this.CB_ValidityDX.Text = ((DDList)CB_ValidityDX.Properties.Items).GetItemText(m_MDLConfigInformation.ValidityPeriod);
+                    this.CB_StatusReports.Checked = m_MDLConfigInformation.SMSStatusReport;
+
+                    this.CB_SilentMode.Checked = m_MDLConfigInformation.SilentMode;
+
+                    // The keyboard sounds list is zero-based while the stored value is one-based,
+                    // so 1 maps to the first item; ReloadLanguageCaptions uses the same offset.
+                    this.CB_KeyboardSoundsDX.Text = ((DDList)CB_KeyboardSoundsDX.Properties.Items).GetItemText(m_MDLConfigInformation.KeyboardClicks - 1);
+
+                    this.TB_RING_VOLUMEMAC.Value = m_MDLConfigInformation.Tunes.RingVolume;
+                    NUD_RING_MELODYDX.Text = m_MDLConfigInformation.Tunes.RingMelody.ToString();
+
+                    this.TB_SMS_VOLUMEMAC.Value = m_MDLConfigInformation.Tunes.SMSVolume;
+                    NUD_SMS_MELODYDX.Text = m_MDLConfigInformation.Tunes.SMSMelody.ToString();
+
+                    this.TB_HANDSET_SPEAKERMAC.Value = m_MDLConfigInformation.Tunes.InternalHandsetSpeaker;
+                    this.TB_HANDSET_MICROPHONEMAC.Value = m_MDLConfigInformation.Tunes.InternalHandsetMicrophone;
+                    this.TB_HANDSET_TONESMAC.Value = m_MDLConfigInformation.Tunes.InternalHandsetTones;
+
+                    this.TB_HANDSFREE_SPEAKERMAC.Value = m_MDLConfigInformation.Tunes.SpeakerPhone;
+                    this.TB_HANDSFREE_MICROPHONEMAC.Value = m_MDLConfigInformation.Tunes.MicrophonePhone;
+                    this.TB_HANDSFREE_TONESMAC.Value = m_MDLConfigInformation.Tunes.SpeakerPhoneTones;
+
+                    this.TB_EXT_SPEAKERMAC.Value = m_MDLConfigInformation.Tunes.ExternalSpeaker;
+                    this.TB_EXT_MICROPHONEMAC.Value = m_MDLConfigInformation.Tunes.ExternalMicrophone;
+                    this.TB_EXT_TONESMAC.Value = m_MDLConfigInformation.Tunes.ExternalTones;
+
+                    this.TB_ContrastMAC.Value = m_MDLConfigInformation.Tunes.Contrast;
+                    this.TB_BackLightACMAC.Value = m_MDLConfigInformation.Tunes.BackLightAC;
+                    this.TB_BackLightBatteryMAC.Value = m_MDLConfigInformation.Tunes.BackLightBattery;
+                    this.TB_BackLightDimmedACMAC.Value = m_MDLConfigInformation.Tunes.BackLightDimmedAC;
+                    this.TB_BackLightDimmedBatteryMAC.Value = m_MDLConfigInformation.Tunes.BackLightDimmedBattery;
+
+                    this.CB_ShowNetName.Checked = m_MDLConfigInformation.ShowNetName;
+                    this.CB_AutomaticSMSErasing.Checked = m_MDLConfigInformation.AutoErasingSMS;
+                    this.CB_AutopowerON.Checked = m_MDLConfigInformation.AutoPowerOn;
+                    this.CB_HeadSetConnected.Checked = m_MDLConfigInformation.HeadSet;
+                    this.CB_HeadSetSwitch.Checked = m_MDLConfigInformation.HeadSetSwitch;
+                    this.CB_KeyboardAutorepeate.Checked = m_MDLConfigInformation.KeyboardAutorepeat;
+                    this.CB_LongSMSConfirmation.Checked = m_MDLConfigInformation.LongSMSConfirmation;
+                    this.emergencySMSTE.Text = m_MDLConfigInformation.SOSText;
+
+                    // Each parsed number gets a row 190 pixels below the previous one, starting at
+                    // 31 under the add button; index counts every entry, so an entry that fails to
+                    // parse still leaves a gap.
+                    long myNumber = 0;
+                    int index = -1;
+                    foreach (string tmpNum in m_MDLConfigInformation.EmergencyPhoneNumbers)
+                    {
+                        index ++;
+                        if (long.TryParse(tmpNum, out myNumber))
+                            ControlExtended.AddControl(new PhoneNumber(index, Convert.ToInt64(tmpNum)),
+                                new Point(2, 31 + index * 190),
+                                this.SC_PhoneNumbersList,
+                                true);
+                    }
+                    
+                    // With no external devices read, one empty entry is added as if the add button
+                    // had been pressed.
+                    if (m_CLRFDevices.Items.Count == 0)
+                        AddRFDevBut_Click(null, new EventArgs());
+                    else
+                    {
+                        for (int i = 0; i < m_CLRFDevices.Items.Count; i++)
+                        {
+                            ucExternalDevice ed = new ucExternalDevice();
+                            ed.RFId = m_CLRFDevices.Items[i].Address;
+                            ed.SerialNumber = m_CLRFDevices.Items[i].SerialNumber;
+                            if (m_CLRFDevices.Items[i].Type == eRFDevice.Perimeter)
+                                ed.RFDevType = ucExternalDevice.eRFDevType.PerimeterDevice;
+                            else
+                                ed.RFDevType = ucExternalDevice.eRFDevType.Keyboard;
+                            int ctrlLoc;
+                            RFDeviceLocation rfLoc;
+                            m_Device.GetRFDeviceLocation(m_CLRFDevices.Items[i].Address, out ctrlLoc, out rfLoc);
+                            ed.RFLocation = rfLoc;
+                            ed.Criticality = m_CLRFDevices.Items[i].Priority;
+                            ed.ControlLocation = ctrlLoc;
+
+                            // Rows are stacked at a fixed step given by
+                            // ucExternalDevice.THEPTRICKIS.
+                            ControlExtended.AddControl(ed, new Point(0, i * ucExternalDevice.THEPTRICKIS), this.xtraScrollableControl1, true);
+                        }
+                    }
+                }
+
+                InitFrame();
+                this.NameLbl.Location = new Point(this.PgXChBut.Right + 5, this.NameLbl.Location.Y);
+
+                // Only a read resets the modified flags and error label; after a write they keep
+                // whatever Apply left.
+                if (m_ReadOperation)
+                {
+                    LC_Error.Text = string.Empty;
+                    m_DataModified = false;
+                    m_ReadOperation = false;
+                    m_CPUModified = false;
+                    UInt64 addr = m_Device.Address.BSN;
+                    string imei = this.L_IMEIV.Text;
+                    // The window is created here and its event is hooked so that closing it with
+                    // exit copies its values back through SetCPUConfigValues.
+                    ucHSPWindow tmp = new ucHSPWindow(addr, imei);  //pozor, vola locationAround a inShutdown => da sa poslat na CC aj LocAround aj shutDown za riadok => spravit halfSleepPulse
+                    tmp.myEvent += new ucHSPWindow.SomethingChanged(tmp_myEvent);
+                }
+            }
+            else
+            {
+                // Null reference exception o_O!
+                if (e.Error is NullReferenceException)
+                    MessageBox.Show(String.Format(JT_SR.GetString("IMP_DEVCOMMFAILTIMEOUT"), m_Config.Device.CommPort.Port), JT_SR.GetString("MBX_DEVCOMMERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                else
+                    UDebug.Error.AddException(e.Error, String.Format(JT_SR.GetString("IMP_DEVCOMMEXCEPTION"), m_Config.Device.CommPort.Port));
+            }
+
+        }
+
+        void tmp_myEvent(object sender, ucHSPWindow.ucHSPArgs e)
+        {
+            switch (e.newResult)
+            {
+                case ucHSPWindow.ucHSPArgs.HSPClosing.HSP_EXIT:
+                    SetCPUConfigValues((ucHSPWindow)sender);
+                    break;
+                case ucHSPWindow.ucHSPArgs.HSPClosing.HSP_CANCEL:
+                    break;
+            }
+        }
+
+        #region "Pomocne funkcie"
+
+        void rfForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            SetCPUConfigValues((ucHSPWindow)sender);
+        }
+
+        private void SetCPUConfigValues(ucHSPWindow inForm)
+        {
+            byte result;
+            // Nothing is copied unless the window set safeToSLPMessage.
+            if (inForm.safeToSLPMessage != null)
+            {
+                m_Config.MDLConfigInformation.SOSText = inForm.configGSMRMG101.ActionSosTE.Text;
+                string buf = inForm.configGSMRMG101.DetermineServiceCenterNumber();
+                
+                int stateID = inForm.configGSMRMG101.stateID;
+                m_Config.MDLConfigInformation.MyCountry_ID = stateID;
+                
+                // The service centre buffer must be exactly seven characters and yield a positive
+                // value, otherwise an exception is thrown and no later field in this method is
+                // set.
+                if ((buf != null) && (buf.Length == 7) && (Convert.ToInt64(buf[6] + buf[5] + buf[4] + buf[3] + buf[2] + buf[1] + buf[0]) > 0))
+                    m_Config.MDLConfigInformation.SMSCenterNumber = Convert.ToUInt64(buf[6] + buf[5] + buf[4] + buf[3] + buf[2] + buf[1] + buf[0]);
+                else
+                    throw new Exception("ServiceCenter number is wrong! Exact number must be found in documentation to product.");
+
+                m_Config.MDLConfigInformation.ICCIDNumber = inForm.configGSMRMG101.CurrentICCID;
+                m_Config.MDLConfigInformation.IMSINumber = inForm.configGSMRMG101.CurrentIMSI;
+
+                string turbo = "+420";
+                // Drops the first four characters of the IMEI label, the length of "+420"; a
+                // shorter text makes Remove throw.
+                m_Config.MDLConfigInformation.MUTALicence = this.L_IMEIV.Text.Remove(0, turbo.Length);
+
+                result = inForm.configGSMRMG101.WriteIOExtenderRegsiters();
+
+                m_Config.MDLConfigInformation.UpdateDate = inForm.configGSMRMG101.upgradeDate; // or aftrer SetCPUConfig ...
+
+                // Po tomto nasleduje zapis do EEPROM
+                this.m_CPUModified = true;              // Nastavi  sa opat, ked uz bolo "SetCPUConfig" raz uspesne
+                this.m_DataModified = true;
+                this.BT_Apply.Enabled = true;
+            }
+        }
+        #endregion
+        #endregion
+
+        #region Component Designer generated code
+
+*/
         #region Component Designer generated code
 
         private void InitializeComponent()
