@@ -2402,6 +2402,10 @@ namespace CybeRa
                                 result.BTP06 = true;
                                 break;
 
+                            case "BTP-06L":
+                                result.BTP06L = true;
+                                break;
+
                             case CONST_EYE02:
                                 result.EYE02 = true;
                                 break;

@@ -4,7 +4,6 @@ using System.Text;
 using SOLRITOR.Communication.ATCOMMANDS;
 using SOLRITOR.Communication.Interfaces;
 using SOLRITOR.Communication.OBEX;
-using SOLRITOR.Communication.VCARD;
 
 
 namespace SOLRITOR.Devices.BTP06

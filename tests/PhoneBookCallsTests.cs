@@ -1,0 +1,121 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using CybeRa.UIBlocks.CallHistory;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.Log;
+using CybeRa.UIBlocks.PhoneBookSM;
+using CybeRa.UIBlocks.TextManager;
+using SOLRITOR.AddressBooks;
+using SOLRITOR.AddressBooks.MSOutlook;
+using SOLRITOR.Communication.OBEX;
+using SOLRITOR.Devices;
+using GDP04Driver;
+using Xunit;
+
+namespace CybeRa.Tests
+{
+    // 003 PC contact stores (Outlook stand-in), 017 call history and 028 SIM phone book, all on the GDP-04i demo
+    // driver keeping its data in a fresh folder.
+    public class PhoneBookCallsTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "PhoneBookCallsTests_" + Guid.NewGuid().ToString("N"));
+        readonly cGDP04iDemoDriver_XC41854 driver;
+        readonly iLogInterface log = cBlocksDouble<iLogInterface>.Make(c => null);
+
+        public PhoneBookCallsTests()
+        {
+            Directory.CreateDirectory(dir);
+            driver = new cGDP04iDemoDriver_XC41854 { DataStoreDirectory = dir };
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        DataRow[] calls(cDevice _device)
+        {
+            cCallHistoryUIBlock block = new cCallHistoryUIBlock();
+            block.SetDevice(_device);
+            block.ApplicationDatabaseConnectionString = "Data Source=" + Path.Combine(dir, "CybeRa.sqlite") + ";Version=3;";
+            block.SetRequestedInterface(driver);
+            block.SetRequestedInterface(log);
+            block.SetRequestedInterface(cBlocksDouble<iTextManager>.Make(c => null));
+            Assert.True(block.Ready);
+            return block.GetCalls();
+        }
+
+        // Job 55/59: the driver's call lists are merged into SQLite; a second block reads them back from the
+        // database without adding the device's calls a second time.
+        [Fact]
+        public void CallHistory_DeviceCallsAreStoredOnceAndReadBack()
+        {
+            DateTime when = new DateTime(2024, 5, 6, 7, 8, 9);
+            Calls list = new Calls();
+            list.Call.Add(new DemoCall { CallID = 1, Tag = "IN", LastCallDate = when.Ticks, Name = "Anna", Number = "+420111", Duration = 65, CallsCount = 1 });
+            list.Call.Add(new DemoCall { CallID = 2, Tag = "MISSED", LastCallDate = when.AddHours(1).Ticks, Name = "Bob", Number = "+420222", CallsCount = 2 });
+            list.SaveToFile(Path.Combine(dir, "Calls.xml"));
+            cDevice device = new cDevice(new cDeviceBasicParams { Name = "GDP-04i", SerialNumber = "1" }, log, dir);
+
+            Assert.Equal(2, calls(device).Length);
+
+            DataRow[] again = calls(device);
+            Assert.Equal(2, again.Length);
+            DataRow anna = again.Single(r => (string)r["name"] == "Anna");
+            Assert.Equal("IN", anna["tag"]);
+            Assert.Equal(when, anna["lastCallDate"]);
+            Assert.Equal("+420111", anna["number"]);
+            Assert.Equal(65, anna["duration"]);
+            Assert.Equal(device.Id, anna["idDevice"]);
+        }
+
+        // Job 106: an entry written to the SIM through the block's model is read back by a new one.
+        [Fact]
+        public void SimPhoneBook_EntryWrittenIsReadBack()
+        {
+            Assert.True(new cPhoneBookSM(driver, driver, driver).AddEditSim("3", "+420333", "Carl"));
+
+            cPhoneBookSM phoneBook = new cPhoneBookSM(driver, driver, driver);
+            ManualResetEvent loaded = new ManualResetEvent(false);
+            phoneBook.EventDataCorrect += delegate { loaded.Set(); };
+            phoneBook.StartFillData();
+            Assert.True(loaded.WaitOne(20000));
+
+            Assert.True(phoneBook.DataCorrect);
+            DataRowView entry = Assert.Single(phoneBook.PhoneBookSM.Cast<DataRowView>());
+            Assert.Equal(3, entry["luid"]);
+            Assert.Equal("Carl", entry["formattedName"]);
+            Assert.Equal("+420333", entry["phoneNumber"]);
+        }
+
+        // Job 16: a contact added to the PC address book (Outlook) is listed, changed and deleted by its LUID.
+        [Fact]
+        public void OutlookContacts_AddChangeDelete()
+        {
+            using (cRedemptionWrapper outlook = new cRedemptionWrapper())
+            {
+                Assert.Equal(eInitializeResult.Success, outlook.Initialize());
+                cVCard card = new cVCard();
+                card.FirstName = "Dana";
+                card.PhoneNumbers.Add(new cPhoneNumber("+420444", ePhoneNumberType.Cell));
+                string luid;
+                Assert.True(outlook.AddPhoneBookItem(card, out luid));
+
+                card.LUID = luid;
+                card.Organization = "Acme";
+                Assert.True(outlook.ChangePhoneBookItem(card));
+                cVCard read = outlook.GetPhoneBook().Cast<cVCard>().Single(c => c.LUID == luid);
+                Assert.Equal("Dana", read.FirstName);
+                Assert.Equal("Acme", read.Organization);
+                Assert.Equal("+420444", read.PhoneNumbers.Cast<cPhoneNumber>().Single(p => p.PhoneNumberType == ePhoneNumberType.Cell).PhoneNumber);
+
+                Assert.True(outlook.DeletePhoneBookItem(luid));
+                Assert.DoesNotContain(outlook.GetPhoneBook().Cast<cVCard>(), c => c.LUID == luid);
+            }
+        }
+    }
+}
