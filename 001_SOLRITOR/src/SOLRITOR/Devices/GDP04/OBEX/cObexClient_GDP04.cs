@@ -10,136 +10,18 @@ using SOLRITOR.Communication.OBEX;
 namespace SOLRITOR.Devices.GDP04.OBEX
 {
   /// <summary>
-  /// OBEX client of the GDP-04 (protocols JM41803 to JM41806). Objects, IrMC style:
-  /// phone book "telecom/pb.vcf" (GET, application parameter 1 = changed contacts only; PUT with no
-  /// body clears it), "telecom/pb/info.log", one contact "telecom/pb/luid/LUID.vcf" (PUT with body
-  /// writes it, PUT without body deletes it, PUT to "telecom/pb/luid/.vcf" adds one and the answer
-  /// carries the new LUID as application parameter), deleted contacts "telecom/pb/luid/del.log"
-  /// (one LUID a line; PUT without body clears it); call lists "telecom/ich.vcf", "och.vcf",
-  /// "mch.vcf"; messages "telecom/msg/in.pdu", "telecom/msg/out.pdu" (application parameter as for
-  /// the phone book) and "telecom/msg/info.log"; active calls "telecom/ach.cal"; clock
+  /// OBEX client of the GDP-04 (protocols JM41803 to JM41806). Besides the IrMC phone book, call
+  /// lists and messages of cObexClient: active calls "telecom/ach.cal"; clock
   /// "telecom/rtc.txt"; screen "telecom/display.bmp".
   /// </summary>
   public class cObexClient_GDP04 : cObexClient
   {
-    protected const int OBEX_PUT_TIMEOUT = 10000;
-
     public cObexClient_GDP04(iCybeRaPortInterface _port)
       : base(_port)
     {
     }
 
-    protected static StreamReader reader(byte[] _data)
-    {
-      return new StreamReader(new MemoryStream(_data));
-    }
-
-    #region phone book
-
-    public cVCardArray GetPhoneBook(bool _changedOnly, eFormatedNameOrder _formatedNameOrder)
-    {
-      byte[] response = getObexObject("telecom/pb.vcf", new byte[] { (byte)(_changedOnly ? 1 : 0) });
-      return new cVCardArray(new MemoryStream(response), _formatedNameOrder);
-    }
-
-    public cPhoneBookInfo GetPhoneBookInfo()
-    {
-      return new cPhoneBookInfo(reader(getObexObject("telecom/pb/info.log")));
-    }
-
-    public bool DeletePhoneBookItem(string _luid)
-    {
-      putObexObject(OBEX_PUT_TIMEOUT, "telecom/pb/luid/" + _luid + ".vcf");
-      return true;
-    }
-
-    public bool ChangePhoneBookItem(cVCard _item)
-    {
-      putObexObject(OBEX_PUT_TIMEOUT, "telecom/pb/luid/" + _item.LUID + ".vcf", Encoding.UTF8.GetBytes(_item.ToString_FirstName_LastName()));
-      return true;
-    }
-
-    /// <summary>
-    /// The new LUID comes back as application parameter: tag, length, then the LUID in ASCII.
-    /// Without it the contact counts as not added.
-    /// </summary>
-    public bool AddPhoneBookItem(cVCard _item, out string _luid)
-    {
-      _luid = null;
-      cObexServerPacket response = putObexObject(OBEX_PUT_TIMEOUT, "telecom/pb/luid/.vcf", Encoding.UTF8.GetBytes(_item.ToString_FirstName_LastName()));
-      if (response == null || response[eHeaderCode.AppParameters] == null) return false;
-      byte[] parameter = (byte[])response[eHeaderCode.AppParameters].HeaderValue;
-      _luid = Encoding.ASCII.GetString(parameter, 2, parameter[1]);
-      return true;
-    }
-
-    public bool DeleteWholePhoneBook()
-    {
-      putObexObject(OBEX_PUT_TIMEOUT, "telecom/pb.vcf");
-      return true;
-    }
-
-    /// <summary>
-    /// A contact without LUID is added (and gets its new LUID), the others are changed.
-    /// </summary>
-    /// <returns>the number of contacts that failed</returns>
-    public int ChangeOrAddPhoneBookItems(cVCardArray _items)
-    {
-      int failed = 0;
-      foreach (cVCard item in _items)
-      {
-        bool done;
-        try
-        {
-          if (string.IsNullOrEmpty(item.LUID))
-          {
-            string luid;
-            done = AddPhoneBookItem(item, out luid);
-            if (done) item.LUID = luid;
-          }
-          else done = ChangePhoneBookItem(item);
-        }
-        catch (SOLRITOR.Communication.ComLibraryException) { done = false; }
-        if (!done) failed++;
-      }
-      return failed;
-    }
-
-    /// <returns>LUIDs (strings) of the contacts deleted on the phone since the log was cleared</returns>
-    public ArrayList GetPhoneBookDeleteLog()
-    {
-      ArrayList luids = new ArrayList();
-      foreach (string line in Regex.Split(Encoding.ASCII.GetString(getObexObject("telecom/pb/luid/del.log")), "\r?\n"))
-        if (line.Length > 0) luids.Add(line);
-      return luids;
-    }
-
-    public bool ClearPhoneBookDeleteLog()
-    {
-      putObexObject(OBEX_PUT_TIMEOUT, "telecom/pb/luid/del.log");
-      return true;
-    }
-
-    #endregion
-
     #region calls and messages
-
-    public cVCardArray GetCallList(eCallListType _type)
-    {
-      string name = _type == eCallListType.IN ? "ich" : (_type == eCallListType.OUT ? "och" : "mch");
-      return new cVCardArray(new MemoryStream(getObexObject("telecom/" + name + ".vcf")));
-    }
-
-    public cVPDUArray GetSMS(eMessageListType _list, bool _changedOnly)
-    {
-      string name = _list == eMessageListType.IN ? "telecom/msg/in.pdu" : "telecom/msg/out.pdu";
-      return new cVPDUArray(getObexObject(name, new byte[] { (byte)(_changedOnly ? 1 : 0) }), _list);
-    }
-
-    public cSMSInfo GetSMSInfo()
-    {
-      return new cSMSInfo(reader(getObexObject("telecom/msg/info.log")));
-    }
 
     public cCallList GetActiveCalls()
     {
