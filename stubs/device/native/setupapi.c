@@ -147,6 +147,14 @@ int SetupDiEnumDeviceInfo(uint32_t DeviceInfoSet, uint32_t MemberIndex, DEVINFO_
 	return 1;
 }
 
+/* Device interfaces (010's GetDevicePathForSerialPortName and FindDeviceParentId ask for the USB ones): the stand-in
+ * lists none, so the caller finds no parent device path. */
+int SetupDiEnumDeviceInterfaces(uint32_t DeviceInfoSet, void *DeviceInfoData, const unsigned char *InterfaceClassGuid,
+                                uint32_t MemberIndex, void *DeviceInterfaceData)
+{
+	return 0;
+}
+
 int SetupDiGetDeviceRegistryProperty(uint32_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, uint32_t Property,
 	uint32_t *PropertyRegDataType, char *PropertyBuffer, uint32_t PropertyBufferSize, uint32_t *RequiredSize)
 {

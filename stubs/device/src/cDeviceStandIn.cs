@@ -1,7 +1,8 @@
 // Stand-in for a SolriTor device (GDP-04, BTP-06 or EYE-02) plugged in by USB. It makes a pseudo-terminal, lists it
 // in the machine registry the way Windows lists a USB modem of vendor 0x16D6 (read back there by the SetupAPI
 // stand-in native/setupapi.c), and answers what the CybeRa drivers send, from its own in-memory state: AT commands
-// (OK), the switch into OBEX (AT^J+OBEX), and OBEX connect, get, put, abort and disconnect of its objects.
+// (OK), the switch into OBEX (AT^J+OBEX), and OBEX connect, get, put, abort and disconnect of its objects (OBJECTS,
+// per model) and of its memory image (setting/memory.mem).
 // Written from the drivers and the communication library (004 cBasicDriver, cATClient, cObexClient, cDeviceInfo).
 // Run: mono DeviceStandIn.exe MODEL [PROTOCOL [SERIAL]]; it prints "READY <port>", and ends (unlisting the port)
 // when its standard input ends or a line is typed.
@@ -24,6 +25,47 @@ namespace DeviceStandIn
 			{ "EYE-02", new[] { "8001", "JR425.1.8" } },
 			{ "BTP-06", new[] { "8007", "XE407.1.4" } },
 		};
+		// model -> memory-map version (first word of memory area 0) that picks the driver's memory map (001 GDP-04
+		// Gdp04MemoryMap3413, 005 cBTP06MemoryMap1855)
+		static readonly Dictionary<string, ushort> MEMORY_MAP_VERSION = new Dictionary<string, ushort>
+		{
+			{ "GDP-04", 3413 },
+			{ "BTP-06", 0x1855 },
+		};
+		// objects the device holds from the start (models, name, content), read by the OBEX clients of the drivers
+		// (001 cObexClient_GDP04, 005 cObexClient_BTP06, 013 cObexClient_EYE02, 004 cObexClient): empty lists in the
+		// form their parsers read, and state objects
+		static readonly string[][] OBJECTS =
+		{
+			new[] { "GDP-04 BTP-06", "telecom/pb.vcf", "" },
+			new[] { "GDP-04 BTP-06", "telecom/pb/info.log", "TOTAL-RECORDS:0\r\nTOTAL-CHANGED-RECORDS:0\r\nMAXIMUM-RECORDS:500\r\nIEL:2\r\nHD:YES\r\nSAT:CC\r\nICL:YES\r\nOCL:YES\r\nMCL:YES\r\nX-JBC-DELLEN:100\r\n" },
+			new[] { "GDP-04 BTP-06", "telecom/pb/luid/del.log", "" },
+			new[] { "GDP-04 BTP-06", "telecom/ich.vcf", "" },
+			new[] { "GDP-04 BTP-06", "telecom/och.vcf", "" },
+			new[] { "GDP-04 BTP-06", "telecom/mch.vcf", "" },
+			new[] { "GDP-04 BTP-06", "telecom/msg/in.pdu", "" },
+			new[] { "GDP-04 BTP-06", "telecom/msg/out.pdu", "" },
+			new[] { "GDP-04 BTP-06", "telecom/msg/info.log", "TOTRECIN:0\r\nTOTRECOUT:0\r\nTOTRECCHANGEDIN:0\r\nTOTRECCHANGEDOUT:0\r\n" },
+			new[] { "GDP-04 BTP-06 EYE-02", "telecom/ach.cal", "" },
+			new[] { "GDP-04 BTP-06", "telecom/state.txt", "BEGIN:VDEVICESTATE\r\nMUTE:0\r\nRING:0\r\nEND:VDEVICESTATE\r\n" },
+			new[] { "GDP-04 BTP-06 EYE-02", "telecom/state_bat.txt", "BEGIN:VBATERYSTATE\r\nCAPACITY:100\r\nVOLTAGE:4100\r\nADAPTER:1\r\nCHARGER:0\r\nEND:VBATERYSTATE\r\n" },
+			new[] { "GDP-04 BTP-06 EYE-02", "telecom/state_gsm.txt", "BEGIN:VGSMSTATE\r\nSIGNAL:20\r\nGSM_CONNECTED:1\r\nSIM_STATE:1\r\nNETWORK_NAME:STAND-IN\r\nEND:VGSMSTATE\r\n" },
+			new[] { "GDP-04 BTP-06", "telecom/display.bmp", new string('\0', 128 * 9) }, // blank screen, 9 bytes a column
+			new[] { "GDP-04 BTP-06 EYE-02", "settings/lang.lng", "BEGIN:VLANG\r\nID:1\r\nISO:EN\r\nNAME:English\r\nSELECTED:1\r\nEND:VLANG\r\n" },
+			new[] { "BTP-06", "telecom/state_line.txt", "BEGIN:VCALLLINEINFO\r\nEXISTLMASK:1\r\nENABLEDLMASK:1\r\nLINESELECTMODE:0\r\nEND:VCALLLINEINFO\r\n" },
+			new[] { "BTP-06", "telecom/paired.txt", "" },
+			new[] { "EYE-02", "telecom/error_indicators.txt", "BEGIN:VERRINDICATORS\r\nERRINDICATORS:0\r\nCRITICALFLAG:0\r\nEND:VERRINDICATORS\r\n" },
+			new[] { "EYE-02", "telecom/state_cp.txt", "BEGIN:VCPSTATE\r\nSTATE:0\r\nEND:VCPSTATE\r\n" },
+			new[] { "EYE-02", "telecom/events.vef", "" },
+			new[] { "EYE-02", "telecom/events_level.vef", "" },
+			new[] { "EYE-02", "telecom/exceptions.txt", "" },
+			new[] { "EYE-02", "telecom/getcfg.ini", "" },
+			new[] { "EYE-02", "telecom/getcfg_ev_mask.txt", "0\n" },
+			new[] { "EYE-02", "telecom/audiomenu.txt", "" },
+			new[] { "EYE-02", "telecom/state_sdc.txt", "BEGIN:VDISKSTATE\r\nINSERTED:0\r\nEND:VDISKSTATE\r\n" },
+			new[] { "EYE-02", "telecom/wc8_packet.txt", "" },
+		};
+		const string MEMORY = "setting/memory.mem";
 		const string MODEM_CLASS = "{4D36E96D-E325-11CE-BFC1-08002BE10318}";
 		const string PASSWORD = "0000";
 		const byte PASSWORD_LEVEL = 1;
@@ -38,6 +80,7 @@ namespace DeviceStandIn
 		[DllImport("libc", SetLastError = true)] static extern IntPtr write(int fd, byte[] buffer, IntPtr count);
 
 		readonly Dictionary<string, byte[]> objects = new Dictionary<string, byte[]>();
+		readonly Dictionary<ushort, byte[]> memory = new Dictionary<ushort, byte[]>(); // area (offset) -> 64 KiB
 		readonly string model, serial, enumKey, driverKey;
 		readonly int master;
 		readonly StringBuilder atLine = new StringBuilder();
@@ -47,6 +90,7 @@ namespace DeviceStandIn
 		byte[] getData;
 		int getPosition;
 		string putName;
+		byte[] putParameters;
 		MemoryStream putBody;
 
 		static int Main(string[] _args)
@@ -116,10 +160,19 @@ namespace DeviceStandIn
 			{
 				objects["settings/devname.txt"] = Encoding.UTF8.GetBytes(model + " " + serial);
 			}
-			if (model == "EYE-02")
+			foreach (string[] o in OBJECTS)
 			{
-				objects["telecom/error_indicators.txt"] = Encoding.ASCII.GetBytes(
-					"BEGIN:VERRINDICATORS\r\nERRINDICATORS:0\r\nCRITICALFLAG:0\r\nEND:VERRINDICATORS\r\n");
+				if (o[0].Contains(model))
+				{
+					objects[o[1]] = Encoding.ASCII.GetBytes(o[2]);
+				}
+			}
+			objects["telecom/rtc.txt"] = Encoding.ASCII.GetBytes(DateTime.Now.ToString("yyyyMMddHHmmss"));
+			ushort version;
+			if (MEMORY_MAP_VERSION.TryGetValue(model, out version))
+			{
+				memoryArea(0)[0] = (byte)version;
+				memoryArea(0)[1] = (byte)(version >> 8);
 			}
 		}
 
@@ -334,6 +387,13 @@ namespace DeviceStandIn
 				lock (objects)
 				{
 					objects.TryGetValue(name, out getData);
+					// memory: parameters area, address, length (16 bit each, little-endian)
+					byte[] p;
+					if (name == MEMORY && _headers.TryGetValue(0x4C, out p) && p.Length >= 6)
+					{
+						getData = new byte[Math.Min(BitConverter.ToUInt16(p, 4), 0x10000 - BitConverter.ToUInt16(p, 2))];
+						Array.Copy(memoryArea(BitConverter.ToUInt16(p, 0)), BitConverter.ToUInt16(p, 2), getData, 0, getData.Length);
+					}
 				}
 				getPosition = 0;
 			}
@@ -369,6 +429,7 @@ namespace DeviceStandIn
 			{
 				putName = name;
 				putBody = null;
+				_headers.TryGetValue(0x4C, out putParameters);
 			}
 			foreach (byte code in new byte[] { 0x48, 0x49 })
 			{
@@ -399,18 +460,56 @@ namespace DeviceStandIn
 				}
 				return;
 			}
+			if (putName == "telecom/atcmdsend.dat")
+			{
+				// an AT command for the GSM module: its answer lines in the body, OK as on the AT line (atCommand)
+				response(0xA0, byteHeader(0x49, Encoding.ASCII.GetBytes("OK\r")));
+				return;
+			}
 			lock (objects)
 			{
-				if (putBody == null)
+				if (putName == MEMORY && putParameters != null && putParameters.Length >= 4 && putBody != null)
 				{
-					objects.Remove(putName); // PUT without body deletes
+					// memory: parameters area, address (16 bit each, little-endian)
+					ushort address = BitConverter.ToUInt16(putParameters, 2);
+					Array.Copy(putBody.ToArray(), 0, memoryArea(BitConverter.ToUInt16(putParameters, 0)), address, Math.Min(putBody.Length, 0x10000 - address));
 				}
-				else
+				else if (putBody != null)
 				{
 					objects[putName] = putBody.ToArray();
 				}
+				else if (heldFromStart(putName))
+				{
+					objects[putName] = new byte[0]; // PUT without body empties an object the device keeps
+				}
+				else
+				{
+					objects.Remove(putName); // PUT without body deletes
+				}
 			}
 			response(0xA0);
+		}
+
+		static bool heldFromStart(string _name)
+		{
+			foreach (string[] o in OBJECTS)
+			{
+				if (o[1] == _name)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		byte[] memoryArea(ushort _area)
+		{
+			byte[] area;
+			if (!memory.TryGetValue(_area, out area))
+			{
+				memory[_area] = area = new byte[0x10000];
+			}
+			return area;
 		}
 
 		static byte[] byteHeader(byte _code, byte[] _value)
