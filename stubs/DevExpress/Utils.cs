@@ -132,7 +132,8 @@ namespace DevExpress.Utils
         /// <summary>Copies the colors and font in use onto a WinForms control.</summary>
         public void ApplyTo(Control c)
         {
-            if (options.UseBackColor && !backColor.IsEmpty) c.BackColor = backColor;
+            // a transparent colour shows the parent's background, which a plain control gets by inheriting it
+            if (options.UseBackColor && !backColor.IsEmpty) c.BackColor = backColor.A < 255 ? Color.Empty : backColor;
             if (options.UseForeColor && !foreColor.IsEmpty) c.ForeColor = foreColor;
             if (options.UseFont && font != null) c.Font = font;
         }
