@@ -34,11 +34,18 @@ namespace SOLRITOR.Devices.EYE02
         public int DeviceConfigurationChangeCounter { get { return configurationChangeCounter; } }
 
         /// <summary>
-        /// Empty until something has been saved.
+        /// The factory configuration (the embedded Demo/config.ini) until something has been saved.
         /// </summary>
         public byte[] GetDeviceConfiguration()
         {
-            return File.Exists(configFile) ? File.ReadAllBytes(configFile) : new byte[0];
+            if (File.Exists(configFile))
+                return File.ReadAllBytes(configFile);
+            using (Stream factory = typeof(cEYE02DemoDriver_JR425_1_6).Assembly.GetManifestResourceStream("SOLRITOR.Devices.EYE02.Demo.config.ini"))
+            using (MemoryStream data = new MemoryStream())
+            {
+                factory.CopyTo(data);
+                return data.ToArray();
+            }
         }
 
         /// <summary>

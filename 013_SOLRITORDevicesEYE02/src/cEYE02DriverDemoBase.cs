@@ -16,7 +16,7 @@ namespace SOLRITOR.Devices.EYE02
     /// Requests come from a shared queue, and a finished callback reports each result back.
     /// </summary>
     public class cEYE02DriverDemoBase : cBasicDemoDriver,
-                                      iConfigurationDEV
+                                      iConfigurationDEV, iEventMask
     {
         #region Members
 
@@ -526,6 +526,14 @@ namespace SOLRITOR.Devices.EYE02
             processCommunicationRequest(ref _request);
         }
 
+
+        /// <summary>
+        /// The demo unit defines no events, so its event mask is empty.
+        /// </summary>
+        public int[] GetEventMask()
+        {
+            return new int[0];
+        }
 
         public cIniData Configuration
         {

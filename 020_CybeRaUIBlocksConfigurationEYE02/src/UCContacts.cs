@@ -28,7 +28,6 @@ using SOLRITOR.Communication;
 using SOLRITOR.Communication.Interfaces;
 
 using SOLRITOR.Devices.EYE02;
-using SOLRITOR.Devices.EYE02.Enums;
 using SOLRITOR.Devices.EYE02.Configuration;
 #endregion
 

@@ -126,5 +126,8 @@ namespace UpdateTool.PackageObjectLibrary
         BUILD = Firmware_Build,
         INTERFACEVERSION = Keyboard_software,
         BOOTLOADER = Bootloader,
+        // Product identificators the EYE-02 settings page asks for.
+        PRODUCT_HW_MANUFACTURER = 0x155,
+        PRODUCT_SERIAL_NR = 0x156,
     };
 }

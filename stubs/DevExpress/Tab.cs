@@ -145,8 +145,10 @@ namespace DevExpress.XtraTab
 
         public void BeginUpdate() { updating++; }
         public void EndUpdate() { if (updating > 0 && --updating == 0) SyncPages(); }
-        public void BeginInit() { BeginUpdate(); }
-        public void EndInit() { EndUpdate(); }
+        // as DevExpress: no page-change event for the selection the designer sets up between BeginInit and EndInit
+        bool initializing;
+        public void BeginInit() { initializing = true; BeginUpdate(); }
+        public void EndInit() { EndUpdate(); initializing = false; }
 
         /// <summary>Shows the visible pages of TabPages, in order, as the control's tabs.</summary>
         internal void SyncPages()
@@ -179,6 +181,7 @@ namespace DevExpress.XtraTab
             if (now == lastPage) return;
             XtraTabPage prev = lastPage;
             lastPage = now;
+            if (initializing) return;
             if (SelectedPageChanged != null) SelectedPageChanged(this, new TabPageChangedEventArgs(prev, now));
         }
 

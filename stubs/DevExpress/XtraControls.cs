@@ -26,6 +26,8 @@ namespace DevExpress.XtraEditors
     {
         public static void Hook(Control c, AppearanceObject a)
         {
+            // DevExpress controls take a transparent background colour (designers set it)
+            typeof(Control).GetMethod("SetStyle", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { ControlStyles.SupportsTransparentBackColor, true });
             a.Changed += delegate { a.ApplyTo(c); c.Invalidate(); };
         }
         public static void DrawBorder(Graphics g, Rectangle r, BorderStyles style, Color color)

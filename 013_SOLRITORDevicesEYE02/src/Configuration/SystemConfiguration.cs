@@ -5,21 +5,23 @@ using SOLRITOR.Utils;
 
 namespace SOLRITOR.Devices.EYE02.Configuration
 {
-    public enum eAutoArmActions { OFF = 0, SLEEP, WATCH };
+    public enum eAutoArmActions { OFF = 0, SLEEP, WATCH, NONE = OFF, DISARMING = SLEEP, ARMING = WATCH };
     /// <summary>
     /// Days combine as bits, so Monday | Friday is 0x11.
     /// </summary>
     [Flags]
     public enum eAutoArmDays {
         Monday = 0x1, Tuesday = 0x2, Wednesday = 0x4, Thursday = 0x8,
-        Friday = 0x10, Saturday = 0x20, Sunday = 0x40 }
+        Friday = 0x10, Saturday = 0x20, Sunday = 0x40,
+        NONE = 0, MONDAY = Monday, TUESDAY = Tuesday, WEDNESDAY = Wednesday, THURSDAY = Thursday,
+        FRIDAY = Friday, SATURDAY = Saturday, SUNDAY = Sunday }
 
     public enum ePowerMode {
-        NORMAL = 0, BATERY
+        NORMAL = 0, BATERY, BATTERY = BATERY, HIBERNATE = BATERY
     }
     public enum eCameraShuterSpeed
     {
-        LOW = 0, MIDDLE, HIGH
+        LOW = 0, MIDDLE, HIGH, Slow = LOW, Normal = MIDDLE, Fast = HIGH
     }
     public enum eVideoSpeed
     {
@@ -27,12 +29,12 @@ namespace SOLRITOR.Devices.EYE02.Configuration
     }
     public enum eCameraFilter
     {
-        OFF = 0, Hz50, Hz60
+        OFF = 0, Hz50, Hz60, Off = OFF, FiftyHz = Hz50, SixtyHz = Hz60
     }
 
     public enum eProfile
     {
-        HOME = 0, OUTDOOR, BABYSITER, GARAGE, SHOP
+        HOME = 0, OUTDOOR, BABYSITER, GARAGE, SHOP, Home = HOME, Outdoor = OUTDOOR, Baby = BABYSITER, Garage = GARAGE, Shop = SHOP
     }
 
     public class cGroupCMS_v2 : cGroupBase

@@ -154,6 +154,9 @@ namespace SOLRITOR.Devices.EYE02.Configuration
 
         }
 
+        /// <summary>An empty configuration (no groups read yet).</summary>
+        public cConfig_v2() : this(new Byte[0]) { }
+
         public cConfig_v2(Byte[] _data) : base(_data)
         {
             init();
@@ -477,6 +480,16 @@ namespace SOLRITOR.Devices.EYE02.Configuration
         #endregion // Parametry
 
         #region Pomocne
+
+        /// <summary>
+        /// Hash of the configuration text (MD5, hex), to tell whether the configuration changed
+        /// since it was last uploaded.
+        /// </summary>
+        public string GetConfigHash()
+        {
+            using (global::System.Security.Cryptography.MD5 md5 = global::System.Security.Cryptography.MD5.Create())
+                return BitConverter.ToString(md5.ComputeHash(global::System.Text.Encoding.UTF8.GetBytes(ToString()))).Replace("-", "");
+        }
 
         /// <summary>
         /// oznaceni jako zmenene vsechny parametry, ktere zajistuji ze se provede resampling parametru video v zavislosti na

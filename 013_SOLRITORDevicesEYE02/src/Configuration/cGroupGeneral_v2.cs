@@ -26,6 +26,7 @@ namespace SOLRITOR.Devices.EYE02.Configuration
         private const String _PRM_T_BLOCKOUT = "BLOCKOUT";
         private const String _PRM_T_ALERTTT = "ALERTT";
         private const String _PRM_REPORTS = "REPORTS";
+        private const String _PRM_PMREPORTS = "PMREPORTS";
         private const String _PRM_TMREPORT = "TMREPORT";
         private const String _PRM_PROF = "PROF";
         private const String _PRM_SETPROF = "SETPROF";
@@ -100,6 +101,18 @@ namespace SOLRITOR.Devices.EYE02.Configuration
         {
             get { return System.Convert.ToInt32(groupData[_PRM_REPORTS].Value); }
             set { groupData[_PRM_REPORTS].Value = value.ToString(); }
+        }
+        /// <summary>
+        /// Period of the periodic reports in minutes, where the unit has it (else PRM_REPORTS, in hours).
+        /// </summary>
+        public bool PRM_PMREPORTS_SUPPORTED
+        {
+            get { return groupData.ContainsPrm(_PRM_PMREPORTS); }
+        }
+        public Int32 PRM_PMREPORTS
+        {
+            get { return System.Convert.ToInt32(groupData[_PRM_PMREPORTS].Value); }
+            set { groupData[_PRM_PMREPORTS].Value = value.ToString(); }
         }
         public Int32 PRM_TMREPORT
         {

@@ -2,17 +2,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using SOLRITOR.Communication.Interfaces;
 using SOLRITOR.Devices.EYE02.Configuration;
 using CybeRa.UIBlocks;
-using CybeRa.Interfaces;
-using CybeRa.UIBlocks.Forms;
 using CybeRa.Components;
 using SOLRITOR.Utils;
 using SOLRITOR.Devices;
-using SOLRITOR.Devices.EYE02.RemoteAccess;
-using CybeRa.Architecture;
 using SOLRITOR.Communication.OBEX;
-using ExternalAppPackages;
 using SOLRITOR.Communication;
 using DevExpress.XtraBars;
 

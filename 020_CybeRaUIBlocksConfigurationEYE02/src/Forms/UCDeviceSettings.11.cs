@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using SOLRITOR.Communication.Interfaces;
+using SOLRITOR.Communication.OBEX;
 using SOLRITOR.Devices.EYE02;
 using SOLRITOR.Devices.EYE02.Configuration;
 using SOLRITOR.Utils;
@@ -15,15 +16,6 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 {
     public partial class UCDeviceSettings : cCybeRaUserControl
     {
-        #region Declaration
-
-        /// <summary>
-        /// Web service client used to upload the device configuration.
-        /// </summary>
-        private CybeRaServer.ConfigurationConnector.ConfigurationConnectorService configurationConnector;
-
-        #endregion
-
         #region Loading data
 
         /// <summary>

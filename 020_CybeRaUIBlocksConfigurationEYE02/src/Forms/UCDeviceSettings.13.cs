@@ -12,17 +12,11 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraLayout.Customization;
 
 using CybeRa.Components;
-using CybeRa.Components.Interfaces;
-using CybeRa.ExceptionManagement;
-using CybeRa.UIBlocks.EventArgs;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 
 using SOLRITOR.Devices.EYE02;
 using SOLRITOR.Devices.EYE02.Configuration;
 using SOLRITOR.Communication.Interfaces;
-using SOLRITOR.Communication.Events;
-using CyberaImageViewer.Classes;
-using CybeRa.UIBlocks.Configuration.EYE02.Classes;
 using SOLRITOR.Utils;
 
 namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
@@ -34,18 +28,6 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 		/// Error color
 		/// </summary>
 		static Color ERROR_COLOR = Color.Red;
-
-		/// <summary>
-		/// Delegate
-		/// </summary>
-		/// <param name="_enabled">Controls are disabled if value is false</param>
-		delegate void dConfigurationPagesState(bool _enabled);
-
-		/// <summary>
-		/// Delegate for setting of the movement mask image
-		/// </summary>
-		/// <param name="_image">Mask image</param>
-		delegate void dSetMoveMaskImage(Image _image);
 
 		#region ARC specifics
 

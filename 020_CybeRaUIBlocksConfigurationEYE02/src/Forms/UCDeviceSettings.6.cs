@@ -11,9 +11,7 @@ using SOLRITOR.Devices.EYE02;
 using SOLRITOR.Communication.Interfaces;
 
 using CybeRa.UIBlocks.TextManager;
-using CybeRa.UIBlocks.TreeViewManager;
 using CybeRa.UIBlocks.Interfaces.Log;
-using CybeRa.UIBlocks.Configuration.Helpers;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 
 namespace CybeRa.UIBlocks.Configuration.EYE02.Forms

@@ -12,9 +12,7 @@ using CybeRa.Components;
 using DevExpress.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
-using CybeRa.Properties;
 using DevExpress.Utils;
-using CybeRa.UIBlocks.Configuration.EYE02.Forms.Controls;
 
 namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 {

@@ -3,9 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-using SOLRITOR.Communication.Structures;
-using SOLRITOR.Communication.Events;
 using SOLRITOR.Devices.EYE02;
+using SOLRITOR.Communication.Interfaces;
 using SOLRITOR.Devices.EYE02.Configuration;
 using SOLRITOR.Utils;
 

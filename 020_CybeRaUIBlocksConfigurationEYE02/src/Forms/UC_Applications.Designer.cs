@@ -26,14 +26,14 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms {
       {
           this.SC_Apps = new DevExpress.XtraEditors.XtraScrollableControl();
           this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-          this.APP_Timers = new CybeRa.UIBlocks.Configuration.EYE02.Component.UC_Application();
-          this.APP_AccessBackup = new CybeRa.UIBlocks.Configuration.EYE02.Component.UC_Application();
-          this.APP_Messenger = new CybeRa.UIBlocks.Configuration.EYE02.Component.UC_Application();
-          this.APP_WEBCamera = new CybeRa.UIBlocks.Configuration.EYE02.Component.UC_Application();
-          this.APP_FlexiLimit = new CybeRa.UIBlocks.Configuration.EYE02.Component.UC_Application();
-          this.APP_Watchdog = new CybeRa.UIBlocks.Configuration.EYE02.Component.UC_Application();
-          this.APP_LiveStreaming = new CybeRa.UIBlocks.Configuration.EYE02.Component.UC_Application();
-          this.APP_PictureLink = new CybeRa.UIBlocks.Configuration.EYE02.Component.UC_Application();
+          this.APP_Timers = new UC_Application();
+          this.APP_AccessBackup = new UC_Application();
+          this.APP_Messenger = new UC_Application();
+          this.APP_WEBCamera = new UC_Application();
+          this.APP_FlexiLimit = new UC_Application();
+          this.APP_Watchdog = new UC_Application();
+          this.APP_LiveStreaming = new UC_Application();
+          this.APP_PictureLink = new UC_Application();
           this.panel2 = new System.Windows.Forms.Panel();
           this.SB_CybeRaCOM = new DevExpress.XtraEditors.SimpleButton();
           this.SB_ReadMore = new DevExpress.XtraEditors.SimpleButton();
@@ -234,14 +234,14 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms {
 
       private DevExpress.XtraEditors.XtraScrollableControl SC_Apps;
       private System.Windows.Forms.SplitContainer splitContainer1;
-      private Component.UC_Application APP_Timers;
-      private Component.UC_Application APP_AccessBackup;
-      private Component.UC_Application APP_Messenger;
-      private Component.UC_Application APP_WEBCamera;
-      private Component.UC_Application APP_FlexiLimit;
-      private Component.UC_Application APP_Watchdog;
-      private Component.UC_Application APP_LiveStreaming;
-      private Component.UC_Application APP_PictureLink;
+      private UC_Application APP_Timers;
+      private UC_Application APP_AccessBackup;
+      private UC_Application APP_Messenger;
+      private UC_Application APP_WEBCamera;
+      private UC_Application APP_FlexiLimit;
+      private UC_Application APP_Watchdog;
+      private UC_Application APP_LiveStreaming;
+      private UC_Application APP_PictureLink;
       private System.Windows.Forms.Panel panel2;
       private DevExpress.XtraEditors.SimpleButton SB_CybeRaCOM;
       private DevExpress.XtraEditors.SimpleButton SB_ReadMore;

@@ -2,9 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using CybeRa.UIBlocks.Core;
 using CybeRa.UIBlocks.TextManager;
-using CybeRa.UIBlocks.Configuration.EYE02.Component;
 using DevExpress.XtraEditors;
 
 namespace CybeRa.UIBlocks.Configuration.EYE02.Forms

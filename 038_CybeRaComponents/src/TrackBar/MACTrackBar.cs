@@ -46,6 +46,8 @@ namespace CybeRa.Components.TrackBar
 		private TickStyle textTickStyle = TickStyle.None;
 		private int tickFrequency = 0;
 		private int largeChange = 5;
+		private int smallChange = 1;
+		private int indentWidth = 6;
 		private bool mouseClickReactionEnabled = true;
 
 		public event ValueChangedHandler ValueChanged;
@@ -125,6 +127,10 @@ namespace CybeRa.Components.TrackBar
 		public int TickFrequency { get { return tickFrequency; } set { tickFrequency = value; Invalidate(); } }
 		/// <summary>Step of the Page Up / Page Down keys.</summary>
 		public int LargeChange { get { return largeChange; } set { largeChange = value; } }
+		/// <summary>Step of the arrow keys.</summary>
+		public int SmallChange { get { return smallChange; } set { smallChange = value; } }
+		/// <summary>Horizontal indent beside the track line (kept for the designers that set it).</summary>
+		public int IndentWidth { get { return indentWidth; } set { indentWidth = value; Invalidate(); } }
 
 		/// <summary>
 		/// When false, mouse clicks and drags do not move the tracker; the owner handles them.
@@ -301,9 +307,9 @@ namespace CybeRa.Components.TrackBar
 		{
 			base.OnKeyDown(e);
 			if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Down)
-				setValueByUser(trackValue - 1);
+				setValueByUser(trackValue - smallChange);
 			else if (e.KeyCode == Keys.Right || e.KeyCode == Keys.Up)
-				setValueByUser(trackValue + 1);
+				setValueByUser(trackValue + smallChange);
 			else if (e.KeyCode == Keys.Home)
 				setValueByUser(minimum);
 			else if (e.KeyCode == Keys.End)
