@@ -18,7 +18,18 @@ namespace SolriTor.File
     Special,                                  // специальные разделители
     Semicolon,                                // ;
     Comma,                                    // ,
-    Tab                                       // \ t
+    Tab,                                      // \ t
+    Space,                                    // ' '
+    /// <summary>
+    /// The names the address book uses for the same separators.
+    /// </summary>
+    CSVToBeDetermined = Unspecified,
+    CSVSpecial = Special,
+    UserSpecialChar = Special,
+    CSVSemicolon = Semicolon,
+    CSVComma = Comma,
+    CSVTab = Tab,
+    Tabulator = Tab
   } //public enum CSVDelimiterType
 
   ///   
@@ -32,7 +43,18 @@ namespace SolriTor.File
     /// <summary>
     /// Special means the enclosing text is taken from CSVConfiguration.SpecialEncloser.
     /// </summary>
-    Special                                   // специальный
+    Special,                                  // специальный
+    Square,                                   // []
+    CSVSingleQuote,                           // ''
+    /// <summary>
+    /// The names the address book uses for the same enclosers.
+    /// </summary>
+    CSVToBeDetermined = Unspecified,
+    None = Nothing,
+    CSVNoEncloser = Nothing,
+    DoubleQuoted = Doublequote,
+    CSVDoubleQuote = Doublequote,
+    Apostrophes = Doublequote
   } //public enum CSVEncloseType
   
   ///   

@@ -332,7 +332,7 @@ namespace SolriTor.File
 			EncloseWizForm enclose = new EncloseWizForm();
 			HeaderWizForm header = new HeaderWizForm();
 			MapForm map = new MapForm();
-			preview.TextsEng=delim.TextsEng=enclose.TextsEng=header.TextsEng=map.TextsEng=this.TextEng;
+			preview.TextEng=delim.TextEng=enclose.TextEng=header.TextEng=map.TextEng=this.TextEng;
 			if(this.Banner!=null)
 				preview.Banner=delim.Banner=enclose.Banner=header.Banner=map.Banner=this.Banner;
 			preview.FileNameBox.Text=aFileName;
