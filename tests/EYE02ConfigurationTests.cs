@@ -123,6 +123,7 @@ namespace CybeRa.Tests
                 Assert.False(apply.Enabled);
                 block.Stop();
                 device.Disconnect();
+                decline.Dispose();   // or it answers No to the modal forms of the tests after it
             }
             finally
             {
