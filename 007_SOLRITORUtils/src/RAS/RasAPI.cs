@@ -1,18 +1,16 @@
-// Stand-in for the Windows Remote Access Service API (rasapi32.dll / rasdlg.dll). Linux has no
-// RAS: this stand-in has no phonebook and no connections. Lookups find nothing, and calls that
-// would create, dial or change an entry fail with the RAS error codes Windows gives for a
-// missing phonebook or entry.
 using System;
+using System.Runtime.InteropServices;
 using System.Text;
 
 namespace SOLRITOR.Utils.RAS
 {
+    /// <summary>
+    /// The Windows Remote Access Service calls (rasapi32.dll, and the dial dialog of rasdlg.dll) that RasConnection,
+    /// RasConnectionEnumerator and RasEntry make. CharSet.Auto picks the W functions and wide structures on Windows.
+    /// </summary>
     internal static class RasAPI
     {
         private const uint ERROR_SUCCESS = 0;
-        private const uint ERROR_INVALID_HANDLE = 6;
-        private const uint ERROR_CANNOT_OPEN_PHONEBOOK = 621;
-        private const uint ERROR_CANNOT_FIND_PHONEBOOK_ENTRY = 623;
 
         /// <summary>
         /// Throws a RasException for a nonzero RAS result.
@@ -23,94 +21,58 @@ namespace SOLRITOR.Utils.RAS
                 throw new RasException(_result);
         }
 
-        public static uint RasGetErrorString(uint _error, StringBuilder _buffer, int _size)
-        {
-            string text;
-            switch (_error)
-            {
-                case ERROR_INVALID_HANDLE: text = "The handle is invalid."; break;
-                case ERROR_CANNOT_OPEN_PHONEBOOK: text = "The system could not open the phone book file."; break;
-                case ERROR_CANNOT_FIND_PHONEBOOK_ENTRY: text = "The system could not find the phone book entry for this connection."; break;
-                default: return 87;
-            }
-            _buffer.Append(text);
-            return ERROR_SUCCESS;
-        }
+        [DllImport("rasapi32.dll", CharSet = CharSet.Auto)]
+        public static extern uint RasGetErrorString(uint _error, StringBuilder _buffer, int _size);
 
-        public static uint RasEnumConnections(RASCONN[] _conns, ref int _cb, out int _count)
-        {
-            _count = 0;
-            return ERROR_SUCCESS;
-        }
+        [DllImport("rasapi32.dll", CharSet = CharSet.Auto)]
+        public static extern uint RasEnumConnections([In, Out] RASCONN[] _conns, ref int _cb, out int _count);
 
-        public static uint RasGetConnectStatus(IntPtr _hrasconn, RASCONNSTATUS _status)
-        {
-            return ERROR_INVALID_HANDLE;
-        }
+        [DllImport("rasapi32.dll", CharSet = CharSet.Auto)]
+        public static extern uint RasGetConnectStatus(IntPtr _hrasconn, [In, Out] RASCONNSTATUS _status);
 
-        public static uint RasGetProjectionInfo(IntPtr _hrasconn, RASPROJECTION _projection, RASPPPIP _pppip, ref uint _size)
-        {
-            return ERROR_INVALID_HANDLE;
-        }
+        [DllImport("rasapi32.dll", CharSet = CharSet.Auto)]
+        public static extern uint RasGetProjectionInfo(IntPtr _hrasconn, RASPROJECTION _projection, [In, Out] RASPPPIP _pppip, ref uint _size);
 
-        public static uint RasGetConnectionStatistics(IntPtr _hrasconn, RasStats _stats)
-        {
-            return ERROR_INVALID_HANDLE;
-        }
+        [DllImport("rasapi32.dll", CharSet = CharSet.Auto)]
+        public static extern uint RasGetConnectionStatistics(IntPtr _hrasconn, [In, Out] RasStats _stats);
 
-        public static uint RasDial(object _dialExtensions, string _phonebook, RASDIALPARAMS _params, int _notifierType, RasDialFunc1 _notifier, ref IntPtr _hrasconn)
-        {
-            return ERROR_CANNOT_OPEN_PHONEBOOK;
-        }
+        /// <summary>
+        /// _dialExtensions is a RASDIALEXTENSIONS or null.
+        /// </summary>
+        [DllImport("rasapi32.dll", CharSet = CharSet.Auto)]
+        public static extern uint RasDial([MarshalAs(UnmanagedType.AsAny)] object _dialExtensions, string _phonebook, [In] RASDIALPARAMS _params, int _notifierType, RasDialFunc1 _notifier, ref IntPtr _hrasconn);
 
-        public static int RasDialDlg(string _phonebook, string _entryName, string _phoneNumber, ref RASDIALDLG _info)
-        {
-            _info.dwError = ERROR_CANNOT_OPEN_PHONEBOOK;
-            return 0;
-        }
+        /// <summary>
+        /// Nonzero when the user completed the dial; otherwise _info.dwError tells why not.
+        /// </summary>
+        [DllImport("rasdlg.dll", CharSet = CharSet.Auto)]
+        public static extern int RasDialDlg(string _phonebook, string _entryName, string _phoneNumber, ref RASDIALDLG _info);
 
-        public static uint RasHangUp(IntPtr _hrasconn)
-        {
-            return ERROR_INVALID_HANDLE;
-        }
+        [DllImport("rasapi32.dll", CharSet = CharSet.Auto)]
+        public static extern uint RasHangUp(IntPtr _hrasconn);
 
-        public static uint RasConnectionNotification(IntPtr _hrasconn, IntPtr _event, RASNOTIFICATION _flags)
-        {
-            return ERROR_INVALID_HANDLE;
-        }
+        [DllImport("rasapi32.dll", CharSet = CharSet.Auto)]
+        public static extern uint RasConnectionNotification(IntPtr _hrasconn, IntPtr _event, RASNOTIFICATION _flags);
 
         /// <summary>
         /// 0 when the name is valid and free; ERROR_ALREADY_EXISTS (183) when an entry has it.
         /// </summary>
-        public static uint RasValidateEntryName(string _phonebook, string _entryName)
-        {
-            return ERROR_SUCCESS;
-        }
+        [DllImport("rasapi32.dll", CharSet = CharSet.Auto)]
+        public static extern uint RasValidateEntryName(string _phonebook, string _entryName);
 
-        public static uint RasGetEntryProperties(string _phonebook, string _entryName, ref _RASENTRY _entry, ref int _size)
-        {
-            return ERROR_CANNOT_FIND_PHONEBOOK_ENTRY;
-        }
+        [DllImport("rasapi32.dll", CharSet = CharSet.Auto)]
+        public static extern uint RasGetEntryProperties(string _phonebook, string _entryName, ref _RASENTRY _entry, ref int _size, IntPtr _deviceInfo, IntPtr _deviceInfoSize);
 
-        public static uint RasSetEntryProperties(string _phonebook, string _entryName, ref _RASENTRY _entry, int _size)
-        {
-            return ERROR_CANNOT_OPEN_PHONEBOOK;
-        }
+        [DllImport("rasapi32.dll", CharSet = CharSet.Auto)]
+        public static extern uint RasSetEntryProperties(string _phonebook, string _entryName, ref _RASENTRY _entry, int _size, IntPtr _deviceInfo, int _deviceInfoSize);
 
-        public static uint RasDeleteEntry(string _phonebook, string _entryName)
-        {
-            return ERROR_CANNOT_FIND_PHONEBOOK_ENTRY;
-        }
+        [DllImport("rasapi32.dll", CharSet = CharSet.Auto)]
+        public static extern uint RasDeleteEntry(string _phonebook, string _entryName);
 
-        public static uint RasGetEntryDialParams(string _phonebook, RASDIALPARAMS _params, out bool _passwordRetrieved)
-        {
-            _passwordRetrieved = false;
-            return ERROR_CANNOT_FIND_PHONEBOOK_ENTRY;
-        }
+        [DllImport("rasapi32.dll", CharSet = CharSet.Auto)]
+        public static extern uint RasGetEntryDialParams(string _phonebook, [In, Out] RASDIALPARAMS _params, out bool _passwordRetrieved);
 
-        public static uint RasSetEntryDialParams(string _phonebook, RASDIALPARAMS _params, bool _removePassword)
-        {
-            return ERROR_CANNOT_FIND_PHONEBOOK_ENTRY;
-        }
+        [DllImport("rasapi32.dll", CharSet = CharSet.Auto)]
+        public static extern uint RasSetEntryDialParams(string _phonebook, [In] RASDIALPARAMS _params, bool _removePassword);
     }
 }

@@ -305,8 +305,8 @@ namespace SOLRITOR.Utils.RAS {
       dialDlg.yDlg = 0;
       dialDlg.dwSubEntry = 0;
       dialDlg.dwError = 0;
-      dialDlg.reserved = 0;
-      dialDlg.reserved2 = 0;
+      dialDlg.reserved = IntPtr.Zero;
+      dialDlg.reserved2 = IntPtr.Zero;
 
       try {
         // A nonzero result means the user completed the dial. Exceptions from the call are

@@ -98,7 +98,7 @@ namespace SOLRITOR.Utils.RAS
         {
             _RASENTRY e = newEntry();
             int size = e.dwSize;
-            RasAPI.RasCheck(RasAPI.RasGetEntryProperties(null, _entryName, ref e, ref size));
+            RasAPI.RasCheck(RasAPI.RasGetEntryProperties(null, _entryName, ref e, ref size, IntPtr.Zero, IntPtr.Zero));
             return new RasEntry(_entryName, e);
         }
 
@@ -107,7 +107,7 @@ namespace SOLRITOR.Utils.RAS
         /// </summary>
         public static void SetEntry(string _phonebook, RasEntry _entry)
         {
-            RasAPI.RasCheck(RasAPI.RasSetEntryProperties(_phonebook, _entry.entryName, ref _entry.entry, _entry.entry.dwSize));
+            RasAPI.RasCheck(RasAPI.RasSetEntryProperties(_phonebook, _entry.entryName, ref _entry.entry, _entry.entry.dwSize, IntPtr.Zero, 0));
         }
 
         public static bool DeleteEntry(string _entryName)

@@ -150,8 +150,8 @@ namespace SOLRITOR.Utils.RAS
         public int yDlg;
         public uint dwSubEntry;
         public uint dwError;
-        public uint reserved;
-        public uint reserved2;
+        public IntPtr reserved;
+        public IntPtr reserved2;
     }
 
     /// <summary>
@@ -175,6 +175,20 @@ namespace SOLRITOR.Utils.RAS
     public class RasStats
     {
         public int dwSize = Marshal.SizeOf(typeof(RasStats));
+        public int dwBytesXmited;
+        public int dwBytesRcved;
+        public int dwFramesXmited;
+        public int dwFramesRcved;
+        public int dwCrcErr;
+        public int dwTimeoutErr;
+        public int dwAlignmentErr;
+        public int dwHardwareOverrunErr;
+        public int dwFramingErr;
+        public int dwBufferOverrunErr;
+        public int dwCompressionRatioIn;
+        public int dwCompressionRatioOut;
+        public int dwBps;
+        public int dwConnectDuration;
     }
 
     /// <summary>
