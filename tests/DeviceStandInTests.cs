@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -6,7 +8,12 @@ using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.Log;
 using SOLRITOR.Communication;
+using SOLRITOR.Communication.ATCOMMANDS;
 using SOLRITOR.Communication.Interfaces;
+using SOLRITOR.Communication.OBEX;
+using SOLRITOR.Devices.BTP06.Configuration;
+using SOLRITOR.Devices.Configuration;
+using SOLRITOR.IO.SerialPort;
 using Xunit;
 
 // The stand-in devices, the registry path and the WinForms tests share process-wide state: run the classes one by one.
@@ -25,6 +32,7 @@ namespace CybeRa.Tests
         readonly cDeviceListManager manager;
         readonly AutoResetEvent listChanged = new AutoResetEvent(false);
         Process standIn;
+        readonly List<string> standInOutput = new List<string>();
         string password = "0000";
 
         class cLog : iLogInterface
@@ -76,6 +84,23 @@ namespace CybeRa.Tests
             start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(dir, "registry");
             standIn = Process.Start(start);
             Assert.StartsWith("READY ", standIn.StandardOutput.ReadLine());
+            // what the stand-in prints of the jobs, kept for the tests (and read, so that it never waits on a full pipe)
+            Process process = standIn;
+            new Thread(delegate() { string line; while ((line = process.StandardOutput.ReadLine()) != null) lock (standInOutput) standInOutput.Add(line); }) { IsBackground = true }.Start();
+        }
+
+        string output()
+        {
+            lock (standInOutput) return string.Join("\n", standInOutput.ToArray());
+        }
+
+        cDevice connect(string _model)
+        {
+            plugIn(_model);
+            cDevice device = scan();
+            device.Connect();
+            Assert.True(device.Connected);
+            return device;
         }
 
         void unplug()
@@ -147,6 +172,119 @@ namespace CybeRa.Tests
             manager.ForceRefresh();
             Assert.True(listChanged.WaitOne(30000));
             Assert.Equal(eLineState.Offline, device.LineState);
+        }
+
+        // Issue 12: a contact added through the driver gets a LUID and is read back among the changed ones (once),
+        // a change too; a deleted one is in the delete log until the log is cleared.
+        [Fact]
+        public void GDP04_PhoneBookKeepsWrittenContactsUnderTheirLUID()
+        {
+            iPhoneBookAdvanced book = (iPhoneBookAdvanced)connect("GDP-04").CommunicationLibrary;
+            Assert.Equal(2, book.GetWholePhoneBook(eFormatedNameOrder.FirstName_LastName).Count);
+            Assert.Equal(2, book.GetChangedPhoneBook(eFormatedNameOrder.FirstName_LastName).Count);
+
+            cVCard card = new cVCard();
+            card.FirstName = "Petr";
+            card.LastName = "Dvorak";
+            card.PhoneNumbers.Add(new cPhoneNumber("+420603555555", ePhoneNumberType.CELL));
+            string luid;
+            Assert.True(book.AddPhoneBookItem(card, out luid));
+            cVCardArray changed = book.GetChangedPhoneBook(eFormatedNameOrder.FirstName_LastName);
+            Assert.Single(changed);
+            Assert.Equal(luid, changed[0].LUID);
+            Assert.Equal("Petr Dvorak", changed[0].FormattedName);
+            Assert.Equal("+420603555555", changed[0].PhoneNumbers[0].PhoneNumber);
+            Assert.Equal(3, book.GetPhoneBookInfo().TotalRecords);
+
+            card.LUID = luid;
+            card.FirstName = "Pavel";
+            Assert.True(book.ChangePhoneBookItem(card));
+            Assert.Equal("Pavel Dvorak", book.GetChangedPhoneBook(eFormatedNameOrder.FirstName_LastName)[0].FormattedName);
+
+            Assert.True(book.DeletePhoneBookItem(luid));
+            Assert.Equal(new ArrayList { luid }, book.GetPhoneBookDeleteLog());
+            Assert.Throws<ComLibraryException>(() => book.DeletePhoneBookItem(luid));
+            Assert.True(book.ClearPhoneBookDeleteLog());
+            Assert.Empty(book.GetPhoneBookDeleteLog());
+            Assert.Equal(2, book.GetWholePhoneBook(eFormatedNameOrder.FirstName_LastName).Count);
+        }
+
+        // Issue 11: the call lists hold the stand-in's calls once each; a call deleted through the driver (the GDP-04i
+        // drivers delete calls) is gone.
+        [Fact]
+        public void GDP04i_CallListsReadOnceEachAndDeletedById()
+        {
+            iCallStoreAdvanced callStore = (iCallStoreAdvanced)connect("GDP-04 XC41855").CommunicationLibrary;
+            cVCardArray received = callStore.GetCallList(eCallListType.IN);
+            Assert.Equal(new[] { "+420601111111", "+420777333333" }, new[] { received[0].PhoneNumbers[0].PhoneNumber, received[1].PhoneNumbers[0].PhoneNumber });
+            Assert.Equal(new DateTime(2024, 5, 6, 9, 15, 0), received[0].LastCallDateTime);
+            Assert.Equal(2, callStore.GetCallList(eCallListType.OUT).Count);
+            Assert.Single(callStore.GetCallList(eCallListType.MISSED));
+
+            Assert.True(callStore.DeleteCall(received[0].CallListId));
+            Assert.Equal("+420777333333", callStore.GetCallList(eCallListType.IN)[0].PhoneNumbers[0].PhoneNumber);
+            Assert.Single(callStore.GetCallList(eCallListType.IN));
+        }
+
+        // Issue 11: the GSM module's answers come from the stand-in: the IMSI (which opens the GPRS settings), the SMS
+        // centre as set, the SIM phone book as written, a wrong PIN refused; a sent SMS is listed and printed.
+        [Fact]
+        public void GDP04_GSMModuleAnswersFromItsState()
+        {
+            iBasicDevice driver = (iBasicDevice)connect("GDP-04").CommunicationLibrary;
+            string imsi;
+            Assert.True(((iGSMNetworkInfo)driver).GetIMSI(out imsi));
+            Assert.Equal("001010123456789", imsi);
+
+            iSMSConfiguration smsConfiguration = (iSMSConfiguration)driver;
+            Assert.True(smsConfiguration.SetSMSCNumber("+420603052000"));
+            Assert.Equal("+420603052000", smsConfiguration.GetSMSCNumber());
+
+            iSIMPhoneBook sim = (iSIMPhoneBook)driver;
+            cVCard card = new cVCard();
+            card.FormattedName = "Eva";
+            card.PhoneNumbers.Add(new cPhoneNumber("+420602222222", ePhoneNumberType.CELL));
+            Assert.Equal(eErrorCodeSIMPhoneBook.Success, sim.AddSIMPhoneBookItem(card));
+            cVCardArray simBook;
+            Assert.Equal(eErrorCodeSIMPhoneBook.Success, sim.GetSIMPhoneBook(out simBook));
+            Assert.Equal(new[] { "Jan Novak", "Eva" }, new[] { simBook[0].FormattedName, simBook[1].FormattedName });
+            Assert.False(((iSIMPINManagement)driver).AuthenticationPIN("9999"));
+
+            Assert.True(((iSMSManagement)driver).SendSMS("+420604666666", "Hello stand-in", 1));
+            Assert.Equal(2, ((iSMSStore)driver).GetSMS(eMessageListType.OUT).Count);
+            Assert.Contains("to +420604666666: \"Hello stand-in\"", output());
+        }
+
+        // Issue 11: a BTP-06L's land-line configuration (019's call settings page) is read from its memory by the
+        // lines memory map its data version picks, and a change written back is read again.
+        [Fact]
+        public void BTP06L_LandLineConfigurationReadFromItsMemory()
+        {
+            iBasicDevice driver = (iBasicDevice)connect("BTP-06L").CommunicationLibrary;
+            cDeviceMemoryMap lines = (cDeviceMemoryMap)new cConfigurationPlugInManager("BTP-06_LINES", 0x2EAA).GetPlugin(new object[] { driver });
+            Assert.True(lines.GetDeviceConfigurationWait());
+            sLandLineConfig2EAA config = (sLandLineConfig2EAA)lines["Main"].Structure;
+            Assert.Equal("+420", config.NationalPrefix);
+            Assert.Equal(eRulesForContacts.LAND_LINE, config.HomeRules);
+            Assert.Equal("+4202", config.LineSelectionRules[0].Pattern);
+
+            config.OutsideCallPrefix = "9";
+            lines["Main"].Structure = config;
+            Assert.True(lines.SetDeviceConfigurationWait());
+            Assert.True(lines.GetDeviceConfigurationWait());
+            Assert.Equal("9", ((sLandLineConfig2EAA)lines["Main"].Structure).OutsideCallPrefix);
+        }
+
+        // Issue 11: the modem's APN (021's GPRS settings) is kept in the registry key of the stand-in's modem.
+        [Fact]
+        public void ModemAPNKeptInTheModemKey()
+        {
+            cDevice device = connect("GDP-04");
+            string port = (string)device.PortInfo.PortId, apn;
+            Assert.True(cSetupDiWin32Wrapper.SetModemAPN(port, "internet.test"));
+            Assert.True(cSetupDiWin32Wrapper.GetModemAPN(port, out apn));
+            Assert.Equal("internet.test", apn);
+            Assert.False(cSetupDiWin32Wrapper.SetModemAPN("/dev/no-such-port", "internet.test"));
         }
     }
 }

@@ -1,6 +1,7 @@
 /* Stand-in for the Windows SetupAPI (setupapi.dll) and registry (advapi32.dll) calls that 010 SOLRITOR.IO's
- * cSetupDiWin32Wrapper.EnumDevices makes; built as libsetupapi.so and libadvapi32.so beside SOLRITOR.IO.dll,
- * where Mono looks for them. Only the called members exist, with the handle types the caller declares.
+ * cSetupDiWin32Wrapper makes (EnumDevices; getModemRegKey for Get/SetModemAPN, which read and write the modem's
+ * UserInit value); built as libsetupapi.so and libadvapi32.so beside SOLRITOR.IO.dll, where Mono looks for them.
+ * Only the called members exist, with the handle types the caller declares.
  * The devices present are read, like Windows does, from the machine registry: Mono's file-backed one
  * (MONO_REGISTRY_PATH, or <Mono config dir>/mono/registry), key SYSTEM\CurrentControlSet\Enum\<bus>\<id>\<instance>
  * with the values ClassGUID, HardwareID, FriendlyName, DeviceDesc, Mfg, LocationInformation and Driver
@@ -199,6 +200,40 @@ int RegQueryValueExA(uint32_t hKey, const char *lpValueName, void *lpReserved, u
 	if (!lpData || *lpcbData < (uint32_t)len + 1) { *lpcbData = (uint32_t)len + 1; return 234; /* ERROR_MORE_DATA */ }
 	memcpy(lpData, value, (size_t)len + 1);
 	*lpcbData = (uint32_t)len + 1;
+	return 0;
+}
+
+/* Writes a string value into the key's folder, in the form Mono's registry keeps it (values.xml). */
+int RegSetValueExA(uint32_t hKey, const char *lpValueName, uint32_t Reserved, uint32_t dwType, const unsigned char *lpData, uint32_t cbData)
+{
+	char path[1100], text[65536], value[4096], head[300];
+	if (hKey < 1 || hKey > MAX_KEYS) return 6; /* ERROR_INVALID_HANDLE */
+	if (dwType != 1 || !lpValueName) return 87; /* ERROR_INVALID_PARAMETER: only REG_SZ */
+	size_t o = 0;
+	for (uint32_t i = 0; i < cbData && lpData[i] && o + 7 < sizeof value; i++) {
+		const char *e = lpData[i] == '&' ? "&amp;" : lpData[i] == '<' ? "&lt;" : lpData[i] == '>' ? "&gt;" : lpData[i] == '"' ? "&quot;" : NULL;
+		if (e) { strcpy(value + o, e); o += strlen(e); } else value[o++] = (char)lpData[i];
+	}
+	value[o] = 0;
+	snprintf(path, sizeof path, "%s/values.xml", keys[hKey - 1]);
+	size_t len = 0;
+	FILE *f = fopen(path, "r");
+	if (f) { len = fread(text, 1, sizeof text - 1, f); fclose(f); }
+	text[len] = 0;
+	char *end = strstr(text, "</values>");
+	if (!end) { strcpy(text, "<values>\n"); end = text + strlen(text); }
+	*end = 0;
+	/* the value's old element goes */
+	snprintf(head, sizeof head, "<value name=\"%s\"", lpValueName);
+	char *old = strstr(text, head);
+	if (old) {
+		char *close = strstr(old, "</value>");
+		if (close) memmove(old, close + 8 + (close[8] == '\n'), strlen(close + 8 + (close[8] == '\n')) + 1);
+	}
+	f = fopen(path, "w");
+	if (!f) return 2; /* ERROR_FILE_NOT_FOUND: no such key */
+	fprintf(f, "%s<value name=\"%s\"\ntype=\"string\">%s</value>\n</values>\n", text, lpValueName, value);
+	fclose(f);
 	return 0;
 }
 

@@ -1,11 +1,17 @@
-// Stand-in for a SolriTor device (GDP-04, BTP-06 or EYE-02) plugged in by USB. It makes a pseudo-terminal, lists it
-// in the machine registry the way Windows lists a USB modem of vendor 0x16D6 (read back there by the SetupAPI
-// stand-in native/setupapi.c), and answers what the CybeRa drivers send, from its own in-memory state: AT commands
-// (OK), the switch into OBEX (AT^J+OBEX), and OBEX connect, get, put, abort and disconnect of its objects (OBJECTS,
-// per model) and of its memory image (setting/memory.mem).
-// Written from the drivers and the communication library (004 cBasicDriver, cATClient, cObexClient, cDeviceInfo).
-// Run: mono DeviceStandIn.exe MODEL [PROTOCOL [SERIAL]]; it prints "READY <port>", and ends (unlisting the port)
-// when its standard input ends or a line is typed.
+// Stand-in for a SolriTor device (GDP-04, BTP-06, BTP-06L or EYE-02) plugged in by USB. It makes a pseudo-terminal,
+// lists it in the machine registry the way Windows lists a USB modem of vendor 0x16D6 (read back there by the
+// SetupAPI stand-in native/setupapi.c), and answers what the CybeRa drivers send, from its own in-memory state:
+// - AT commands, on the line and inside OBEX (PUT of "telecom/atcmdsend.dat"): the queries the drivers, blocks and
+//   terminal parse (atAnswer: identity, IMSI, signal, SIM state, PIN/PUK, SMS centre, SIM and fixed-dialling phone
+//   books, PG outputs, dialling) get their data lines, AT+CMGS its "> " prompt and a PDU; anything else OK;
+// - the switch into OBEX (AT^J+OBEX), then OBEX connect, get, put, abort and disconnect of its objects (OBJECTS,
+//   per model), of its memory image (setting/memory.mem), and of the IrMC phone book (contacts with LUIDs, change
+//   flags and a delete log), call lists (ich/och/mch, delete by id) and messages (in/out, send, delete by id).
+// It prints each AT command, each object it serves or receives, a sent SMS and each written memory block.
+// Written from the drivers and the communication library (004 cBasicDriver, cATClient, cATClientSiemens, cObexClient,
+// cVCard, cVPDU, cPhoneBookInfo; 001/005/013 drivers and AT clients).
+// Run: mono DeviceStandIn.exe MODEL [PROTOCOL [SERIAL]]; it prints "READY <port>", and ends (closing the port, as an
+// unplug, then unlisting it) when its standard input ends, a line is typed or Ctrl+C is pressed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,40 +24,39 @@ namespace DeviceStandIn
 {
 	class cDeviceStandIn
 	{
-		// model -> USB product id (010 eSolritorUSB_PID) and the protocol its newest driver supports
+		// model -> USB product id (010 eSolritorUSB_PID), the protocol its newest driver supports, and the model it
+		// reports (the drivers and memory maps know a BTP-06L as a BTP-06 with the land-line memory map)
 		static readonly Dictionary<string, string[]> MODELS = new Dictionary<string, string[]>
 		{
-			{ "GDP-04", new[] { "8000", "JM41811" } },
-			{ "EYE-02", new[] { "8001", "JR425.1.8" } },
-			{ "BTP-06", new[] { "8007", "XE407.1.4" } },
+			{ "GDP-04", new[] { "8000", "JM41811", "GDP-04" } },
+			{ "EYE-02", new[] { "8001", "JR425.1.8", "EYE-02" } },
+			{ "BTP-06", new[] { "8007", "XE407.1.4", "BTP-06" } },
+			{ "BTP-06L", new[] { "8007", "XE407.1.4", "BTP-06" } },
 		};
-		// model -> memory-map version (first word of memory area 0) that picks the driver's memory map (001 GDP-04
-		// Gdp04MemoryMap3413, 005 cBTP06MemoryMap1855)
-		static readonly Dictionary<string, ushort> MEMORY_MAP_VERSION = new Dictionary<string, ushort>
+		// model -> memory-map versions, the first two words of memory area 0: configuration (picks the driver's
+		// memory map: 001 GDP-04 Gdp04MemoryMap3413, 005 cBTP06MemoryMap1855) and data (picks 005's paired-unit and
+		// land-line maps: cBTP06MemoryMap_lines_2EAA)
+		static readonly Dictionary<string, ushort[]> MEMORY_MAP_VERSION = new Dictionary<string, ushort[]>
 		{
-			{ "GDP-04", 3413 },
-			{ "BTP-06", 0x1855 },
+			{ "GDP-04", new ushort[] { 3413, 0 } },
+			{ "BTP-06", new ushort[] { 0x1855, 0 } },
+			{ "BTP-06L", new ushort[] { 0x1855, 0x2EAA } },
 		};
-		// objects the device holds from the start (models, name, content), read by the OBEX clients of the drivers
-		// (001 cObexClient_GDP04, 005 cObexClient_BTP06, 013 cObexClient_EYE02, 004 cObexClient): empty lists in the
-		// form their parsers read, and state objects
+		// memory area of the BTP-06L land-line configuration (005 BTP06L/memory_map_lines_2EAA.xml)
+		const ushort LINES_AREA = 4;
+		// objects the device holds from the start (models - a BTP-06L has those of the BTP-06 unless it has its own -,
+		// name, content), read by the OBEX clients of the drivers
+		// (001 cObexClient_GDP04, 005 cObexClient_BTP06, 013 cObexClient_EYE02, 004 cObexClient); the phone book,
+		// call lists and messages of GDP-04 and BTP-06 are made from their lists below (phoneObject)
 		static readonly string[][] OBJECTS =
 		{
-			new[] { "GDP-04 BTP-06", "telecom/pb.vcf", "" },
-			new[] { "GDP-04 BTP-06", "telecom/pb/info.log", "TOTAL-RECORDS:0\r\nTOTAL-CHANGED-RECORDS:0\r\nMAXIMUM-RECORDS:500\r\nIEL:2\r\nHD:YES\r\nSAT:CC\r\nICL:YES\r\nOCL:YES\r\nMCL:YES\r\nX-JBC-DELLEN:100\r\n" },
-			new[] { "GDP-04 BTP-06", "telecom/pb/luid/del.log", "" },
-			new[] { "GDP-04 BTP-06", "telecom/ich.vcf", "" },
-			new[] { "GDP-04 BTP-06", "telecom/och.vcf", "" },
-			new[] { "GDP-04 BTP-06", "telecom/mch.vcf", "" },
-			new[] { "GDP-04 BTP-06", "telecom/msg/in.pdu", "" },
-			new[] { "GDP-04 BTP-06", "telecom/msg/out.pdu", "" },
-			new[] { "GDP-04 BTP-06", "telecom/msg/info.log", "TOTRECIN:0\r\nTOTRECOUT:0\r\nTOTRECCHANGEDIN:0\r\nTOTRECCHANGEDOUT:0\r\n" },
 			new[] { "GDP-04 BTP-06 EYE-02", "telecom/ach.cal", "" },
 			new[] { "GDP-04 BTP-06", "telecom/state.txt", "BEGIN:VDEVICESTATE\r\nMUTE:0\r\nRING:0\r\nEND:VDEVICESTATE\r\n" },
 			new[] { "GDP-04 BTP-06 EYE-02", "telecom/state_bat.txt", "BEGIN:VBATERYSTATE\r\nCAPACITY:100\r\nVOLTAGE:4100\r\nADAPTER:1\r\nCHARGER:0\r\nEND:VBATERYSTATE\r\n" },
 			new[] { "GDP-04 BTP-06 EYE-02", "telecom/state_gsm.txt", "BEGIN:VGSMSTATE\r\nSIGNAL:20\r\nGSM_CONNECTED:1\r\nSIM_STATE:1\r\nNETWORK_NAME:STAND-IN\r\nEND:VGSMSTATE\r\n" },
 			new[] { "GDP-04 BTP-06", "telecom/display.bmp", new string('\0', 128 * 9) }, // blank screen, 9 bytes a column
 			new[] { "GDP-04 BTP-06 EYE-02", "settings/lang.lng", "BEGIN:VLANG\r\nID:1\r\nISO:EN\r\nNAME:English\r\nSELECTED:1\r\nEND:VLANG\r\n" },
+			new[] { "BTP-06L", "telecom/state_line.txt", "BEGIN:VCALLLINEINFO\r\nEXISTLMASK:3\r\nENABLEDLMASK:3\r\nLINESELECTMODE:0\r\nEND:VCALLLINEINFO\r\n" },
 			new[] { "BTP-06", "telecom/state_line.txt", "BEGIN:VCALLLINEINFO\r\nEXISTLMASK:1\r\nENABLEDLMASK:1\r\nLINESELECTMODE:0\r\nEND:VCALLLINEINFO\r\n" },
 			new[] { "BTP-06", "telecom/paired.txt", "" },
 			new[] { "EYE-02", "telecom/error_indicators.txt", "BEGIN:VERRINDICATORS\r\nERRINDICATORS:0\r\nCRITICALFLAG:0\r\nEND:VERRINDICATORS\r\n" },
@@ -65,11 +70,38 @@ namespace DeviceStandIn
 			new[] { "EYE-02", "telecom/state_sdc.txt", "BEGIN:VDISKSTATE\r\nINSERTED:0\r\nEND:VDISKSTATE\r\n" },
 			new[] { "EYE-02", "telecom/wc8_packet.txt", "" },
 		};
+		// contacts of the phone book from the start (vCard properties; the LUIDs are 1, 2, ...)
+		static readonly string[][] CONTACTS =
+		{
+			new[] { "VERSION:2.1", "N;CHARSET=UTF-8:Novak;Jan", "TEL;CELL:+420601111111", "TEL;HOME:+420222111111", "X-JBC-RING:0" },
+			new[] { "VERSION:2.1", "N;CHARSET=UTF-8:Svobodova;Eva", "TEL;CELL:+420602222222", "X-JBC-RING:0" },
+		};
+		// calls from the start (list, name, number, date yyyyMMddHHmmss as 004 cVDateTime reads it, count, duration in
+		// seconds, line: 0 GSM, 1 fixed line);
+		// fixed dates, so that the program, which keeps the calls it read, finds them again after a restart
+		static readonly string[][] CALLS =
+		{
+			new[] { "ich", "Novak;Jan", "+420601111111", "20240506091500", "2", "65", "0" },
+			new[] { "ich", "", "+420777333333", "20240507143000", "1", "20", "0" },
+			new[] { "och", "Svobodova;Eva", "+420602222222", "20240506180500", "1", "312", "0" },
+			new[] { "och", "Novak;Jan", "+420222111111", "20240508081000", "1", "45", "1" },
+			new[] { "mch", "", "+420608444444", "20240508120000", "3", "0", "0" },
+		};
+		// received messages from the start (number, text, date yyMMddHHmmss)
+		static readonly string[][] MESSAGES_IN =
+		{
+			new[] { "+420601111111", "Hello from the stand-in", "240506091000" },
+			new[] { "+420602222222", "Call me back, please", "240507101500" },
+		};
 		const string MEMORY = "setting/memory.mem";
 		const string MODEM_CLASS = "{4D36E96D-E325-11CE-BFC1-08002BE10318}";
 		const string PASSWORD = "0000";
 		const byte PASSWORD_LEVEL = 1;
 		const int MAX_PACKET = 0x2000;
+		// the GSM module and its SIM card
+		const string GSM_MANUFACTURER = "SolriTor", GSM_REVISION = "REVISION 02.000", IMEI = "356938035643809";
+		const string IMSI = "001010123456789"; // test network 001-01, the preset of 021's InternetParameters.xml
+		const int SIM_RECORDS = 50;
 
 		[DllImport("libc", SetLastError = true)] static extern int openpty(out int master, out int slave, IntPtr name, IntPtr termp, IntPtr winp);
 		[DllImport("libc")] static extern IntPtr ttyname(int fd);
@@ -78,14 +110,40 @@ namespace DeviceStandIn
 		[DllImport("libc")] static extern int tcsetattr(int fd, int action, byte[] termios);
 		[DllImport("libc", SetLastError = true)] static extern IntPtr read(int fd, byte[] buffer, IntPtr count);
 		[DllImport("libc", SetLastError = true)] static extern IntPtr write(int fd, byte[] buffer, IntPtr count);
+		[DllImport("libc")] static extern int poll(ref sPollFd fds, uint nfds, int timeout);
+		[DllImport("libc")] static extern int close(int fd);
+
+		[StructLayout(LayoutKind.Sequential)]
+		struct sPollFd { public int fd; public short events, revents; }
+
+		class cContact { public string Luid; public List<string> Lines; public bool Changed; }
+		class cCall { public uint Id; public string List, Text; }
+		class cMessage { public uint Id; public bool Out, Changed; public byte[] Data; }
 
 		readonly Dictionary<string, byte[]> objects = new Dictionary<string, byte[]>();
 		readonly Dictionary<ushort, byte[]> memory = new Dictionary<ushort, byte[]>(); // area (offset) -> 64 KiB
+		readonly List<cContact> contacts = new List<cContact>();
+		readonly List<string> deleteLog = new List<string>();
+		readonly List<cCall> calls = new List<cCall>();
+		readonly List<cMessage> messages = new List<cMessage>();
+		// SIM card: phone books ("SM", fixed dialling "FD"): index -> number, type, name (as the driver wrote it)
+		readonly Dictionary<string, SortedDictionary<int, string[]>> simBooks = new Dictionary<string, SortedDictionary<int, string[]>>
+		{
+			{ "SM", new SortedDictionary<int, string[]>() }, { "FD", new SortedDictionary<int, string[]>() }
+		};
+		string simBook = "SM", pin = "1234", puk = "12345678", pin2 = "5678", puk2 = "87654321", smsc = "+100200300";
+		bool fixedDialling, pgx, pgy;
+		int nextLuid = 1;
+		uint nextCallId = 1, nextSmsId = 1;
 		readonly string model, serial, enumKey, driverKey;
+		readonly bool phone;
 		readonly int master;
 		readonly StringBuilder atLine = new StringBuilder();
+		StringBuilder smsPdu; // PDU text after the "> " prompt of AT+CMGS, up to Ctrl+Z
 		readonly MemoryStream obexIn = new MemoryStream();
 		bool obexMode;
+		volatile bool unplugged;
+		readonly object unplugLock = new object(); // Ctrl+C and the end of Main both unplug
 		int clientMaxPacket = 255;
 		byte[] getData;
 		int getPosition;
@@ -97,7 +155,7 @@ namespace DeviceStandIn
 		{
 			if (_args.Length < 1 || !MODELS.ContainsKey(_args[0].ToUpper()))
 			{
-				Console.Error.WriteLine("usage: DeviceStandIn.exe GDP-04|BTP-06|EYE-02 [PROTOCOL [SERIAL]]");
+				Console.Error.WriteLine("usage: DeviceStandIn.exe GDP-04|BTP-06|BTP-06L|EYE-02 [PROTOCOL [SERIAL]]");
 				return 2;
 			}
 			string model = _args[0].ToUpper();
@@ -118,10 +176,10 @@ namespace DeviceStandIn
 
 			cDeviceStandIn device = new cDeviceStandIn(model, protocol, serial, master);
 			device.plugIn(port);
-			Console.CancelKeyPress += delegate { device.unplug(); };
+			Thread reader = new Thread(device.serve);
+			Console.CancelKeyPress += delegate { device.unplug(reader); };
 			try
 			{
-				Thread reader = new Thread(device.serve);
 				reader.IsBackground = true;
 				reader.Start();
 				Console.WriteLine("READY " + port);
@@ -130,7 +188,7 @@ namespace DeviceStandIn
 			}
 			finally
 			{
-				device.unplug();
+				device.unplug(reader);
 			}
 			return 0;
 		}
@@ -140,14 +198,16 @@ namespace DeviceStandIn
 			model = _model;
 			serial = _serial;
 			master = _master;
+			phone = model != "EYE-02";
 			enumKey = @"SYSTEM\CurrentControlSet\Enum\USB\VID_16D6&PID_" + MODELS[model][0] + @"\" + serial;
 			driverKey = MODEM_CLASS + @"\" + serial;
+			string reported = MODELS[model][2];
 			string firmware = _protocol + ".0 stand-in", hardware = model.Replace("-", "") + "01";
-			objects["telecom/devinfo.txt"] = Encoding.ASCII.GetBytes("MANU:SOLRITOR\r\nMOD:" + model + "\r\nSN:" + serial +
+			objects["telecom/devinfo.txt"] = Encoding.ASCII.GetBytes("MANU:SOLRITOR\r\nMOD:" + reported + "\r\nSN:" + serial +
 				"\r\nFW-VERSION:" + firmware + "\r\nHW-VERSION:" + hardware + "\r\nX-JABLO-VERSION:" + _protocol + "\r\n");
 			// identificators (041 eIdentId): Device, Hardware, Firmware_Main, then the end mark
 			MemoryStream ident = new MemoryStream();
-			foreach (KeyValuePair<byte, string> id in new[] { new KeyValuePair<byte, string>(0x01, model),
+			foreach (KeyValuePair<byte, string> id in new[] { new KeyValuePair<byte, string>(0x01, reported),
 				new KeyValuePair<byte, string>(0x02, hardware), new KeyValuePair<byte, string>(0x20, firmware) })
 			{
 				ident.WriteByte(id.Key);
@@ -156,24 +216,63 @@ namespace DeviceStandIn
 			}
 			ident.WriteByte(0xFF);
 			objects["setting/ident.ide"] = ident.ToArray();
-			if (model == "BTP-06")
+			if (reported == "BTP-06")
 			{
 				objects["settings/devname.txt"] = Encoding.UTF8.GetBytes(model + " " + serial);
 			}
 			foreach (string[] o in OBJECTS)
 			{
-				if (o[0].Contains(model))
+				string[] models = o[0].Split(' ');
+				if ((Array.IndexOf(models, model) >= 0 || (model == "BTP-06L" && Array.IndexOf(models, "BTP-06") >= 0)) && !objects.ContainsKey(o[1]))
 				{
 					objects[o[1]] = Encoding.ASCII.GetBytes(o[2]);
 				}
 			}
 			objects["telecom/rtc.txt"] = Encoding.ASCII.GetBytes(DateTime.Now.ToString("yyyyMMddHHmmss"));
-			ushort version;
+			ushort[] version;
 			if (MEMORY_MAP_VERSION.TryGetValue(model, out version))
 			{
-				memoryArea(0)[0] = (byte)version;
-				memoryArea(0)[1] = (byte)(version >> 8);
+				Buffer.BlockCopy(version, 0, memoryArea(0), 0, 4);
 			}
+			if (model == "BTP-06L")
+			{
+				landLineConfiguration(memoryArea(LINES_AREA));
+			}
+			if (phone)
+			{
+				foreach (string[] c in CONTACTS)
+				{
+					contacts.Add(new cContact { Luid = (nextLuid++).ToString(), Lines = new List<string>(c), Changed = true });
+				}
+				foreach (string[] c in CALLS)
+				{
+					addCall(c[0], c[1], c[2], c[3], c[4], c[5], c[6]);
+				}
+				foreach (string[] m in MESSAGES_IN)
+				{
+					addMessage(false, deliverPdu(m[0], m[1], m[2]), m[2]);
+				}
+				addMessage(true, submitPdu("+420602222222", "See you at ten"), "240506095500");
+				// the SIM card's phone book holds names as the GDP-04 drivers from JM41807 on write them (UCS2 in hex)
+				simBooks["SM"][1] = new[] { "+420601111111", "145", "004A0061006E0020004E006F00760061006B" }; // Jan Novak
+			}
+		}
+
+		/// <summary>
+		/// 005 sLandLineConfig2EAA: outside-call prefix "0", national prefix "+420", mobile numbers of contacts over
+		/// the mobile line, home and work numbers over the land line, one rule (Prague numbers over the land line)
+		/// and nine unused rules.
+		/// </summary>
+		static void landLineConfiguration(byte[] _area)
+		{
+			Encoding.ASCII.GetBytes("0", 0, 1, _area, 0);
+			Encoding.ASCII.GetBytes("+420", 0, 4, _area, 8);
+			_area[16] = 1;
+			_area[17] = 2;
+			_area[18] = 2;
+			_area[19] = 1; // rule 1: type (automatic), line (land line), pattern
+			_area[20] = 2;
+			Encoding.ASCII.GetBytes("+4202", 0, 5, _area, 21);
 		}
 
 		#region plug-in (machine registry, as Windows lists a USB modem)
@@ -202,15 +301,31 @@ namespace DeviceStandIn
 			}
 		}
 
-		void unplug()
+		/// <summary>
+		/// As pulling the cable: the port goes first (the program's reads and writes on it fail), then the listing.
+		/// </summary>
+		void unplug(Thread _reader)
 		{
-			Registry.LocalMachine.DeleteSubKeyTree(enumKey, false);
-			Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Control\Class\" + driverKey, false);
-			using (RegistryKey k = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM", true))
+			lock (unplugLock)
 			{
-				if (k != null)
+				if (unplugged)
 				{
-					k.DeleteValue(@"\Device\StandIn_" + serial, false);
+					return;
+				}
+				unplugged = true;
+				if (_reader.IsAlive)
+				{
+					_reader.Join(1000);
+				}
+				close(master);
+				Registry.LocalMachine.DeleteSubKeyTree(enumKey, false);
+				Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Control\Class\" + driverKey, false);
+				using (RegistryKey k = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM", true))
+				{
+					if (k != null)
+					{
+						k.DeleteValue(@"\Device\StandIn_" + serial, false);
+					}
 				}
 			}
 		}
@@ -220,8 +335,14 @@ namespace DeviceStandIn
 		void serve()
 		{
 			byte[] buffer = new byte[4096];
-			while (true)
+			while (!unplugged)
 			{
+				// a read blocked in here would keep the port open after unplug closes it: wait in poll instead
+				sPollFd fd = new sPollFd { fd = master, events = 1 /* POLLIN */ };
+				if (poll(ref fd, 1, 200) <= 0)
+				{
+					continue;
+				}
 				int n = (int)read(master, buffer, (IntPtr)buffer.Length);
 				if (n <= 0)
 				{
@@ -257,17 +378,53 @@ namespace DeviceStandIn
 			}
 		}
 
+		static void print(string _text)
+		{
+			Console.WriteLine(_text);
+			Console.Out.Flush();
+		}
+
 		#region AT
 
 		void atByte(byte _b)
 		{
+			if (smsPdu != null)
+			{
+				// the PDU of AT+CMGS in hex, ended by Ctrl+Z (sent) or Esc (cancelled)
+				if (_b == 0x1A)
+				{
+					byte[] pdu = hex(smsPdu.ToString());
+					smsPdu = null;
+					if (pdu == null)
+					{
+						send(Encoding.ASCII.GetBytes("\r\n+CMS ERROR: 304\r\n")); // invalid PDU mode parameter
+						return;
+					}
+					uint id;
+					lock (objects)
+					{
+						id = sendSms(pdu);
+					}
+					send(Encoding.ASCII.GetBytes("\r\n+CMGS: " + id + "\r\n\r\nOK\r\n"));
+				}
+				else if (_b == 0x1B)
+				{
+					smsPdu = null;
+					send(Encoding.ASCII.GetBytes("\r\nOK\r\n"));
+				}
+				else if (_b != '\r' && _b != '\n')
+				{
+					smsPdu.Append((char)_b);
+				}
+				return;
+			}
 			if (_b == '\r')
 			{
 				string line = atLine.ToString().Trim();
 				atLine.Length = 0;
 				if (line.Length > 0)
 				{
-					atCommand(line.ToUpper());
+					atCommand(line);
 				}
 			}
 			else if (_b != '\n')
@@ -283,17 +440,471 @@ namespace DeviceStandIn
 
 		void atCommand(string _command)
 		{
-			if (!_command.StartsWith("AT"))
+			if (!_command.ToUpper().StartsWith("AT"))
 			{
 				send(Encoding.ASCII.GetBytes("\r\nERROR\r\n"));
 				return;
 			}
-			send(Encoding.ASCII.GetBytes("\r\nOK\r\n"));
-			if (_command == "AT^J+OBEX")
+			print("AT " + _command);
+			if (_command.ToUpper().StartsWith("AT+CMGS="))
+			{
+				smsPdu = new StringBuilder();
+				send(Encoding.ASCII.GetBytes("\r\n> "));
+				return;
+			}
+			foreach (string line in atAnswer(_command))
+			{
+				send(Encoding.ASCII.GetBytes("\r\n" + line + "\r\n"));
+			}
+			if (_command.ToUpper() == "AT^J+OBEX")
 			{
 				obexMode = true;
 				obexIn.SetLength(0);
 			}
+		}
+
+		/// <summary>
+		/// The answer lines of an AT command of the GSM module or the phone, in the form the drivers' parsers read
+		/// (004 cATClientSiemens, cATClientWavecom; 001, 005, 013 drivers and AT clients): data lines, then OK, ERROR
+		/// or +CME ERROR, then any notice that follows. Commands it does not know are answered OK.
+		/// </summary>
+		List<string> atAnswer(string _command)
+		{
+			string c = _command.ToUpper();
+			int equals = _command.IndexOf('=');
+			List<string> a = arguments(equals < 0 ? "" : _command.Substring(equals + 1));
+			List<string> lines = new List<string>();
+			string result = "OK", notice = null;
+			lock (objects)
+			{
+				if (c == "ATI") { lines.Add(GSM_MANUFACTURER); lines.Add(MODELS[model][2]); lines.Add(GSM_REVISION); }
+				else if (c == "AT+CGMI") lines.Add(GSM_MANUFACTURER);
+				else if (c == "AT+CGMM") lines.Add(MODELS[model][2]);
+				else if (c == "AT+CGMR") lines.Add(GSM_REVISION);
+				else if (c == "AT+CGSN") lines.Add(IMEI);
+				else if (c == "AT+CIMI") lines.Add(IMSI);
+				else if (c == "AT+CSQ") lines.Add("+CSQ: 20,99");
+				else if (c == "AT+CREG?") lines.Add("+CREG: 0,1");
+				else if (c == "AT+COPS?") lines.Add("+COPS: 0,0,\"STAND-IN\"");
+				else if (c == "AT+CPIN?") lines.Add("+CPIN: READY");
+				else if (c == "AT^JSIM?") lines.Add("^SIM: 1");
+				else if (c == "AT^SCKS?") lines.Add("^SCKS: 1");
+				else if (c == "AT+CPINC") lines.Add("+CPINC: 3,3,10,10");
+				else if (c == "AT^SPIC?") lines.Add("^SPIC: READY");
+				else if (c.StartsWith("AT^SPIC=")) lines.Add("^SPIC: 3");
+				else if (c == "AT+CSCA?") lines.Add("+CSCA: \"" + smsc + "\",145");
+				else if (c.StartsWith("AT+CSCA=") && a.Count > 0) { smsc = a[0]; print("  SMS centre set: " + smsc); }
+				else if (c.StartsWith("AT+CPIN=") || c.StartsWith("AT+CPIN2="))
+				{
+					bool second = c.StartsWith("AT+CPIN2=");
+					if (a.Count == 1 && a[0] == (second ? pin2 : pin)) { }
+					else if (a.Count == 2 && a[0] == (second ? puk2 : puk)) { if (second) pin2 = a[1]; else pin = a[1]; }
+					else result = "+CME ERROR: 16"; // incorrect password
+				}
+				else if (c.StartsWith("AT+CLCK=") && a.Count >= 2)
+				{
+					string facility = a[0].ToUpper();
+					if (a[1] == "2") lines.Add("+CLCK: " + (facility == "FD" ? (fixedDialling ? 1 : 0) : 1));
+					else if (a.Count < 3 || a[2] != (facility == "FD" ? pin2 : pin)) result = "+CME ERROR: 16";
+					else if (facility == "FD") { fixedDialling = a[1] == "1"; print("  fixed dialling " + (fixedDialling ? "on" : "off")); }
+				}
+				else if (c == "AT+CPBS=?") lines.Add("+CPBS: (\"SM\",\"FD\")");
+				else if (c == "AT+CPBS?") lines.Add("+CPBS: \"" + simBook + "\"," + simBooks[simBook].Count + "," + SIM_RECORDS);
+				else if (c.StartsWith("AT+CPBS=") && a.Count > 0)
+				{
+					string book = a[0].ToUpper() == "SIM" ? "SM" : a[0].ToUpper();
+					if (simBooks.ContainsKey(book)) simBook = book;
+					else result = "+CME ERROR: 3"; // operation not allowed
+				}
+				else if (c == "AT+CPBR=?") lines.Add("+CPBR: (1-" + SIM_RECORDS + "),20,14");
+				else if (c.StartsWith("AT+CPBR=") && a.Count > 0)
+				{
+					int first = number(a[0]), last = a.Count > 1 ? number(a[1]) : first;
+					foreach (KeyValuePair<int, string[]> e in simBooks[simBook])
+						if (e.Key >= first && e.Key <= last) lines.Add("+CPBR: " + e.Key + ",\"" + e.Value[0] + "\"," + e.Value[1] + ",\"" + e.Value[2] + "\"");
+				}
+				else if (c.StartsWith("AT+CPBW=") && a.Count > 0) result = writeSimEntry(a);
+				else if (c.StartsWith("ATD") || (c.StartsWith("AT^JDIAL=") && a.Count > 1))
+				{
+					string dialled = c.StartsWith("ATD") ? _command.Substring(3).TrimEnd(';') : a[1];
+					print("  dialling " + dialled);
+					if (phone) addCall("och", "", dialled, DateTime.Now.ToString("yyyyMMddHHmmss"), "1", "0", c.StartsWith("ATD") ? "0" : (number(a[0]) - 1).ToString());
+				}
+				else if (c == "ATH") print("  hanging up");
+				else if (c == "AT^JPGX=?" || c == "AT^JPGY=?") lines.Add("^JPG:" + ((c[6] == 'X' ? pgx : pgy) ? 1 : 0));
+				else if (c.StartsWith("AT^JPGX=") || c.StartsWith("AT^JPGY="))
+				{
+					if (c[6] == 'X') pgx = c.EndsWith("1"); else pgy = c.EndsWith("1");
+					print("  PG" + c[6] + " output " + (c.EndsWith("1") ? "on" : "off"));
+				}
+				else if (c == "AT^JTEST2") notice = "^JTEST:0,4100,1"; // test result, battery mV, adapter plugged
+				else if (c.StartsWith("AT^JTESTEML=")) notice = "^JEMLDONE:1";
+				else if (c.StartsWith("AT^JTESTMMS=")) notice = "^JMMSDONE:1";
+				else if (c.StartsWith("AT^JCON=")) notice = "^JJTWDONE:1";
+			}
+			lines.Add(result);
+			if (notice != null)
+			{
+				lines.Add(notice);
+			}
+			return lines;
+		}
+
+		/// <summary>
+		/// AT+CPBW=index (delete), AT+CPBW=[index],"number",type,"name" (write; no index: the first free place).
+		/// </summary>
+		string writeSimEntry(List<string> _a)
+		{
+			SortedDictionary<int, string[]> book = simBooks[simBook];
+			int index = _a[0].Length == 0 ? 0 : number(_a[0]);
+			for (int i = 1; index == 0 && i <= SIM_RECORDS; i++)
+			{
+				if (!book.ContainsKey(i)) index = i;
+			}
+			if (index == 0)
+			{
+				return "+CME ERROR: 20"; // memory full
+			}
+			if (index < 0 || index > SIM_RECORDS)
+			{
+				return "+CME ERROR: 21"; // invalid index
+			}
+			if (_a.Count == 1)
+			{
+				book.Remove(index);
+				print("  SIM phone book " + simBook + ": " + index + " deleted");
+				return "OK";
+			}
+			book[index] = new[] { _a[1], _a.Count > 2 ? _a[2] : "129", _a.Count > 3 ? _a[3] : "" };
+			print("  SIM phone book " + simBook + ": " + index + " = " + _a[1] + " " + (_a.Count > 3 ? _a[3] : ""));
+			return "OK";
+		}
+
+		/// <summary>
+		/// The comma-separated arguments of an AT command, quotes removed.
+		/// </summary>
+		static List<string> arguments(string _text)
+		{
+			List<string> a = new List<string>();
+			StringBuilder current = new StringBuilder();
+			bool quoted = false;
+			foreach (char ch in _text)
+			{
+				if (ch == '"') quoted = !quoted;
+				else if (ch == ',' && !quoted) { a.Add(current.ToString().Trim()); current.Length = 0; }
+				else current.Append(ch);
+			}
+			if (_text.Length > 0)
+			{
+				a.Add(current.ToString().Trim());
+			}
+			return a;
+		}
+
+		static int number(string _text)
+		{
+			int n;
+			return int.TryParse(_text, out n) ? n : -1;
+		}
+
+		#endregion
+
+		#region phone book, calls, messages
+
+		void addCall(string _list, string _name, string _number, string _date, string _count, string _duration, string _line)
+		{
+			uint id = nextCallId++;
+			calls.Add(new cCall { Id = id, List = _list, Text = "BEGIN:VCARD\r\nVERSION:2.1\r\n" + (_name.Length > 0 ? "N:" + _name + "\r\n" : "") +
+				"TEL:" + _number + "\r\nX-JBC-DATE:" + _date + "\r\nX-JBC-COUNT:" + _count + "\r\nX-JBC-DURATI0N:" + _duration +
+				"\r\nX-JBC-ID:" + id + "\r\nX-JBC-LINE:" + _line + "\r\nEND:VCARD\r\n" });
+		}
+
+		/// <summary>
+		/// A message in the device's list: a vPDU (004 cVPDU version 3) - length, version, status report, flags
+		/// (unread), two times (received: delivery, sending; sent: sending, delivery), the message id, then the PDU.
+		/// </summary>
+		uint addMessage(bool _out, byte[] _pdu, string _time)
+		{
+			uint id = nextSmsId++;
+			byte[] data = new byte[21 + _pdu.Length];
+			data[0] = (byte)data.Length;
+			data[1] = (byte)(data.Length >> 8);
+			data[2] = 3;
+			data[4] = (byte)(_out ? 0 : 0x80);
+			for (int i = 0; i < 6; i++)
+			{
+				data[5 + i] = data[11 + i] = byte.Parse(_time.Substring(2 * i, 2));
+			}
+			BitConverter.GetBytes(id).CopyTo(data, 17);
+			_pdu.CopyTo(data, 21);
+			messages.Add(new cMessage { Id = id, Out = _out, Changed = true, Data = data });
+			return id;
+		}
+
+		uint sendSms(byte[] _pdu)
+		{
+			uint id = addMessage(true, _pdu, DateTime.Now.ToString("yyMMddHHmmss"));
+			print("  SMS sent (id " + id + "): " + describePdu(_pdu) + " PDU " + BitConverter.ToString(_pdu).Replace("-", ""));
+			return id;
+		}
+
+		/// <summary>
+		/// The objects of the IrMC phone book, call lists and messages, made from the lists; null for other names.
+		/// </summary>
+		byte[] phoneObject(string _name, bool _changedOnly)
+		{
+			StringBuilder text = new StringBuilder();
+			switch (_name)
+			{
+				case "telecom/pb.vcf":
+					foreach (cContact contact in contacts)
+					{
+						if (!_changedOnly || contact.Changed)
+						{
+							text.Append("BEGIN:VCARD\r\n" + string.Join("\r\n", contact.Lines.ToArray()) + "\r\nX-IRMC-LUID:" + contact.Luid +
+								"\r\nX-JBC-CHANGED:" + (contact.Changed ? 1 : 0) + "\r\nEND:VCARD\r\n");
+							// the changes are read once
+							contact.Changed &= !_changedOnly;
+						}
+					}
+					break;
+				case "telecom/pb/info.log":
+					text.Append("TOTAL-RECORDS:" + contacts.Count + "\r\nTOTAL-CHANGED-RECORDS:" + contacts.FindAll(delegate(cContact _c) { return _c.Changed; }).Count +
+						"\r\nMAXIMUM-RECORDS:500\r\nIEL:2\r\nHD:YES\r\nSAT:CC\r\nICL:YES\r\nOCL:YES\r\nMCL:YES\r\nX-JBC-DELLEN:100\r\n");
+					break;
+				case "telecom/pb/luid/del.log":
+					foreach (string luid in deleteLog)
+					{
+						text.Append(luid + "\r\n");
+					}
+					break;
+				case "telecom/ich.vcf":
+				case "telecom/och.vcf":
+				case "telecom/mch.vcf":
+					foreach (cCall call in calls)
+					{
+						if (_name == "telecom/" + call.List + ".vcf")
+						{
+							text.Append(call.Text);
+						}
+					}
+					break;
+				case "telecom/msg/in.pdu":
+				case "telecom/msg/out.pdu":
+					MemoryStream list = new MemoryStream();
+					foreach (cMessage message in messages)
+					{
+						if (message.Out == (_name == "telecom/msg/out.pdu") && (!_changedOnly || message.Changed))
+						{
+							list.Write(message.Data, 0, message.Data.Length);
+							message.Changed &= !_changedOnly;
+						}
+					}
+					return list.ToArray();
+				case "telecom/msg/info.log":
+					int received = messages.FindAll(delegate(cMessage _m) { return !_m.Out; }).Count;
+					text.Append("TOTRECIN:" + received + "\r\nTOTRECOUT:" + (messages.Count - received) +
+						"\r\nTOTRECCHANGEDIN:" + messages.FindAll(delegate(cMessage _m) { return !_m.Out && _m.Changed; }).Count +
+						"\r\nTOTRECCHANGEDOUT:" + messages.FindAll(delegate(cMessage _m) { return _m.Out && _m.Changed; }).Count + "\r\n");
+					break;
+				default:
+					return null;
+			}
+			return Encoding.UTF8.GetBytes(text.ToString());
+		}
+
+		/// <summary>
+		/// A PUT to the phone book, call lists and messages: the status of the answer (0 when the name is none of
+		/// theirs), and the new contact's LUID in _luid.
+		/// </summary>
+		byte phonePut(string _name, byte[] _body, out string _luid)
+		{
+			_luid = null;
+			if (_name == "telecom/msg/send.pdu" && _body != null)
+			{
+				sendSms(_body);
+				return 0xA0;
+			}
+			if ((_name == "telecom/msg/delete.cmd" || _name == "telecom/callhist/delete.cmd") && _body != null && _body.Length >= 4)
+			{
+				uint id = BitConverter.ToUInt32(_body, 0);
+				int removed = _name == "telecom/msg/delete.cmd" ? messages.RemoveAll(delegate(cMessage _m) { return _m.Id == id; })
+					: calls.RemoveAll(delegate(cCall _c) { return _c.Id == id; });
+				print("  " + (_name == "telecom/msg/delete.cmd" ? "message " : "call ") + id + (removed > 0 ? " deleted" : " not found"));
+				return removed > 0 ? (byte)0xA0 : (byte)0xC4;
+			}
+			if (_name == "telecom/pb/luid/del.log" && _body == null)
+			{
+				deleteLog.Clear();
+				return 0xA0;
+			}
+			if (_name == "telecom/pb.vcf" && _body == null)
+			{
+				foreach (cContact contact in contacts)
+				{
+					deleteLog.Add(contact.Luid);
+				}
+				contacts.Clear();
+				print("  phone book deleted");
+				return 0xA0;
+			}
+			if (!_name.StartsWith("telecom/pb/luid/") || !_name.EndsWith(".vcf"))
+			{
+				return 0;
+			}
+			string luid = _name.Substring(16, _name.Length - 20);
+			cContact found = contacts.Find(delegate(cContact _c) { return _c.Luid == luid; });
+			if (luid.Length == 0 && _body != null)
+			{
+				found = new cContact { Luid = (nextLuid++).ToString() };
+				contacts.Add(found);
+				_luid = found.Luid;
+			}
+			else if (found == null)
+			{
+				print("  contact " + luid + " not found");
+				return 0xC4;
+			}
+			else if (_body == null)
+			{
+				contacts.Remove(found);
+				deleteLog.Add(luid);
+				print("  contact " + luid + " deleted");
+				return 0xA0;
+			}
+			// the card as the driver writes it (004 cVCard.ToString_FirstName_LastName: "<BEGIN:VCARD>", lines
+			// ending in \n or \r\n, empty lines), kept as its properties without the LUID
+			found.Lines = new List<string>();
+			foreach (string line in Encoding.UTF8.GetString(_body).Replace("\r", "").Split('\n'))
+			{
+				string property = line.Trim('<', '>', ' ');
+				if (property.Length > 0 && !property.StartsWith("BEGIN:") && !property.StartsWith("END:") && !property.StartsWith("X-IRMC-LUID:") && !property.StartsWith("X-JBC-CHANGED:"))
+				{
+					found.Lines.Add(property);
+				}
+			}
+			found.Changed = true;
+			print("  contact " + found.Luid + (_luid != null ? " added: " : " changed: ") + string.Join(" ", found.Lines.ToArray()));
+			return 0xA0;
+		}
+
+		#endregion
+
+		#region SMS PDU
+
+		/// <summary>
+		/// An SMS-DELIVER without service centre, from a number (international), UCS2 text, time yyMMddHHmmss.
+		/// </summary>
+		static byte[] deliverPdu(string _number, string _text, string _time)
+		{
+			MemoryStream pdu = new MemoryStream();
+			pdu.WriteByte(0x00);
+			pdu.WriteByte(0x04);
+			address(pdu, _number);
+			pdu.WriteByte(0x00);
+			pdu.WriteByte(0x08);
+			for (int i = 0; i < 6; i++)
+			{
+				pdu.WriteByte((byte)((_time[2 * i + 1] - '0') << 4 | (_time[2 * i] - '0')));
+			}
+			pdu.WriteByte(0x00);
+			byte[] text = Encoding.BigEndianUnicode.GetBytes(_text);
+			pdu.WriteByte((byte)text.Length);
+			pdu.Write(text, 0, text.Length);
+			return pdu.ToArray();
+		}
+
+		/// <summary>
+		/// An SMS-SUBMIT without service centre and validity, to a number (international), UCS2 text.
+		/// </summary>
+		static byte[] submitPdu(string _number, string _text)
+		{
+			MemoryStream pdu = new MemoryStream();
+			pdu.Write(new byte[] { 0x00, 0x01, 0x00 }, 0, 3);
+			address(pdu, _number);
+			pdu.WriteByte(0x00);
+			pdu.WriteByte(0x08);
+			byte[] text = Encoding.BigEndianUnicode.GetBytes(_text);
+			pdu.WriteByte((byte)text.Length);
+			pdu.Write(text, 0, text.Length);
+			return pdu.ToArray();
+		}
+
+		static void address(MemoryStream _pdu, string _number)
+		{
+			string digits = _number.TrimStart('+');
+			_pdu.WriteByte((byte)digits.Length);
+			_pdu.WriteByte((byte)(_number.StartsWith("+") ? 0x91 : 0x81));
+			for (int i = 0; i < digits.Length; i += 2)
+			{
+				_pdu.WriteByte((byte)((i + 1 < digits.Length ? digits[i + 1] - '0' : 0xF) << 4 | (digits[i] - '0')));
+			}
+		}
+
+		/// <summary>
+		/// "to NUMBER: TEXT" of an SMS-SUBMIT (7-bit, 8-bit or UCS2 text; a user data header is skipped).
+		/// </summary>
+		static string describePdu(byte[] _pdu)
+		{
+			try
+			{
+				int pos = _pdu[0] + 1;
+				byte first = _pdu[pos++];
+				pos++; // message reference
+				int digits = _pdu[pos++];
+				StringBuilder number = new StringBuilder(_pdu[pos] == 0x91 ? "+" : "");
+				for (int i = 0; i < digits; i++)
+				{
+					number.Append((char)('0' + ((_pdu[pos + 1 + i / 2] >> (i % 2 * 4)) & 0xF)));
+				}
+				pos += 1 + (digits + 1) / 2 + 1;
+				int alphabet = (_pdu[pos++] >> 2) & 3;
+				pos += (first & 0x18) == 0x10 ? 1 : (first & 0x18) == 0 ? 0 : 7;
+				int length = _pdu[pos++], header = (first & 0x40) != 0 ? _pdu[pos] + 1 : 0;
+				string text;
+				if (alphabet == 2)
+				{
+					text = Encoding.BigEndianUnicode.GetString(_pdu, pos + header, length - header);
+				}
+				else if (alphabet == 1)
+				{
+					text = Encoding.ASCII.GetString(_pdu, pos + header, length - header);
+				}
+				else
+				{
+					// septets; the basic GSM alphabet has the ASCII letters, digits and most signs at their places
+					StringBuilder septets = new StringBuilder();
+					for (int i = (header * 8 + 6) / 7; i < length; i++)
+					{
+						int bit = i * 7, value = (_pdu[pos + bit / 8] | (bit / 8 + 1 < _pdu.Length - pos ? _pdu[pos + bit / 8 + 1] << 8 : 0)) >> (bit % 8) & 0x7F;
+						septets.Append(value == 0 ? '@' : (char)value);
+					}
+					text = septets.ToString();
+				}
+				return "to " + number + ": \"" + text + "\"";
+			}
+			catch (IndexOutOfRangeException)
+			{
+				return "(PDU cut short)";
+			}
+			catch (ArgumentException)
+			{
+				return "(PDU cut short)";
+			}
+		}
+
+		/// <returns>the bytes of a hex text, null when it is none</returns>
+		static byte[] hex(string _text)
+		{
+			byte[] data = new byte[_text.Length / 2];
+			for (int i = 0; i < data.Length; i++)
+			{
+				if (!byte.TryParse(_text.Substring(2 * i, 2), System.Globalization.NumberStyles.HexNumber, null, out data[i]))
+				{
+					return null;
+				}
+			}
+			return _text.Length % 2 == 0 && data.Length > 0 ? data : null;
 		}
 
 		#endregion
@@ -386,16 +997,22 @@ namespace DeviceStandIn
 			{
 				lock (objects)
 				{
-					objects.TryGetValue(name, out getData);
-					// memory: parameters area, address, length (16 bit each, little-endian)
 					byte[] p;
-					if (name == MEMORY && _headers.TryGetValue(0x4C, out p) && p.Length >= 6)
+					_headers.TryGetValue(0x4C, out p);
+					getData = phone ? phoneObject(name, p != null && p.Length > 0 && p[0] == 1) : null;
+					if (getData == null)
+					{
+						objects.TryGetValue(name, out getData);
+					}
+					// memory: parameters area, address, length (16 bit each, little-endian)
+					if (name == MEMORY && p != null && p.Length >= 6)
 					{
 						getData = new byte[Math.Min(BitConverter.ToUInt16(p, 4), 0x10000 - BitConverter.ToUInt16(p, 2))];
 						Array.Copy(memoryArea(BitConverter.ToUInt16(p, 0)), BitConverter.ToUInt16(p, 2), getData, 0, getData.Length);
 					}
 				}
 				getPosition = 0;
+				print("OBEX GET " + name + (getData == null ? ": not found" : " (" + getData.Length + " bytes)"));
 			}
 			if (getData == null)
 			{
@@ -447,36 +1064,56 @@ namespace DeviceStandIn
 				response(0x90);
 				return;
 			}
+			byte[] body = putBody == null ? null : putBody.ToArray();
 			if (putName == "telecom/authorize.cmd" || putName == "telecom/check_pass.cmd")
 			{
+				print("OBEX PUT " + putName);
 				// the password in the body; the answer carries the access level as the third application-parameter byte
-				if (putBody != null && Encoding.ASCII.GetString(putBody.ToArray()) == PASSWORD)
+				if (body != null && Encoding.ASCII.GetString(body) == PASSWORD)
 				{
 					response(0xA0, byteHeader(0x4C, new byte[] { 0x01, 0x01, PASSWORD_LEVEL }));
 				}
 				else
 				{
+					print("  wrong password");
 					response(0xC1); // Unauthorized
 				}
 				return;
 			}
-			if (putName == "telecom/atcmdsend.dat")
+			if (putName == "telecom/atcmdsend.dat" && body != null)
 			{
-				// an AT command for the GSM module: its answer lines in the body, OK as on the AT line (atCommand)
-				response(0xA0, byteHeader(0x49, Encoding.ASCII.GetBytes("OK\r")));
+				// an AT command for the GSM module: its answer lines in the body, as on the AT line
+				string command = Encoding.ASCII.GetString(body).Trim();
+				print("OBEX AT " + command);
+				response(0xA0, byteHeader(0x49, Encoding.ASCII.GetBytes(string.Join("\r\n", atAnswer(command).ToArray()) + "\r\n")));
 				return;
 			}
+			print("OBEX PUT " + putName + (body == null ? " (no body)" : " (" + body.Length + " bytes)"));
+			byte status = 0xA0;
 			lock (objects)
 			{
-				if (putName == MEMORY && putParameters != null && putParameters.Length >= 4 && putBody != null)
+				string luid = null;
+				byte phoneStatus = phone ? phonePut(putName, body, out luid) : (byte)0;
+				if (phoneStatus != 0)
+				{
+					status = phoneStatus;
+					if (luid != null)
+					{
+						// the new LUID as application parameter: tag, length, LUID (004 cObexClient.AddPhoneBookItem)
+						response(status, byteHeader(0x4C, concat(new byte[] { 0x01, (byte)luid.Length }, Encoding.ASCII.GetBytes(luid))));
+						return;
+					}
+				}
+				else if (putName == MEMORY && putParameters != null && putParameters.Length >= 4 && body != null)
 				{
 					// memory: parameters area, address (16 bit each, little-endian)
-					ushort address = BitConverter.ToUInt16(putParameters, 2);
-					Array.Copy(putBody.ToArray(), 0, memoryArea(BitConverter.ToUInt16(putParameters, 0)), address, Math.Min(putBody.Length, 0x10000 - address));
+					ushort area = BitConverter.ToUInt16(putParameters, 0), address = BitConverter.ToUInt16(putParameters, 2);
+					Array.Copy(body, 0, memoryArea(area), address, Math.Min(body.Length, 0x10000 - address));
+					print("  memory written: area " + area + ", address 0x" + address.ToString("X4") + ", " + body.Length + " bytes");
 				}
-				else if (putBody != null)
+				else if (body != null)
 				{
-					objects[putName] = putBody.ToArray();
+					objects[putName] = body;
 				}
 				else if (heldFromStart(putName))
 				{
@@ -487,7 +1124,7 @@ namespace DeviceStandIn
 					objects.Remove(putName); // PUT without body deletes
 				}
 			}
-			response(0xA0);
+			response(status);
 		}
 
 		static bool heldFromStart(string _name)
@@ -510,6 +1147,14 @@ namespace DeviceStandIn
 				memory[_area] = area = new byte[0x10000];
 			}
 			return area;
+		}
+
+		static byte[] concat(byte[] _a, byte[] _b)
+		{
+			byte[] both = new byte[_a.Length + _b.Length];
+			_a.CopyTo(both, 0);
+			_b.CopyTo(both, _a.Length);
+			return both;
 		}
 
 		static byte[] byteHeader(byte _code, byte[] _value)
