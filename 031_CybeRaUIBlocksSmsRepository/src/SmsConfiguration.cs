@@ -163,11 +163,10 @@ namespace CybeRa.UIBlocks.SmsRepository
             SQLiteCommand command = conn.CreateCommand();
             command.CommandText = SQL_CHECK;
             SQLiteDataReader dataReader = command.ExecuteReader();
-            if (!dataReader.Read())
+            bool exists = dataReader.Read();
+            dataReader.Close();
+            if (!exists)
             {
-                // The reader is closed before the command is reused for CREATE TABLE; when the
-                // table exists the reader is left open.
-                dataReader.Close();
                 command.CommandText = SQL_CREATETABLE;
                 command.ExecuteNonQuery();
             }
