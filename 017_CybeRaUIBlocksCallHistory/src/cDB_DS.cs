@@ -877,7 +877,7 @@ namespace CybeRa.UIBlocks.CallHistory
                     // not break the DataTable filter expression. The date is formatted with the
                     // invariant culture because the #...# literal in Select expects that form,
                     // whatever the user's locale.
-                    selCom = "number = '" + dr["number"].ToString().Replace("'", "''") + "' AND tag = '" + dr["tag"].ToString().Replace("'", "''") + "' AND lastcallDate = #" + c + "#";
+                    selCom = "number = '" + dr["number"].ToString().Replace("'", "''") + "' AND ISNULL(tag, '') = '" + dr["tag"].ToString().Replace("'", "''") + "' AND lastcallDate = #" + c + "#";
 
                     DataRow[] foundRows;
                     foundRows = this.dSet.CallHistoryDB.Select(selCom);
