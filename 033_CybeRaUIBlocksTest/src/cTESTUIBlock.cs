@@ -39,14 +39,13 @@ namespace CybeRa.UIBlocks.Test
         }
 
         /// <summary>
-        /// Reads appFrame directly, so it throws until an iApplicationFrameInterface has been
-        /// supplied.
+        /// Not ready until an iApplicationFrameInterface has been supplied.
         /// </summary>
         public override bool Ready
         {
             get
             {
-                return appFrame.ShowTestTools;
+                return appFrame != null && appFrame.ShowTestTools;
             }
         }
 
