@@ -271,7 +271,7 @@ namespace SOLRITOR.Devices.BTP06 {
       string commandToExec = String.Format("AT^JCALL{0}", _callOperation);
       // Waits for either OK or ERROR with a timeout of 100000 and 0 attempts. The command goes
       // through the overridden SendATCommand, so it runs inside runATCommunication.
-      Communication.ATCOMMANDS.cATResponse acknowledge = SendATCommand(commandToExec, Communication.ATCOMMANDS.eATResponse.OK | Communication.ATCOMMANDS.eATResponse.ERROR, Communication.ATCOMMANDS.eATResponse.NO_RESPONSE, 100000, 0);
+      Communication.ATCOMMANDS.cATResponse acknowledge = SendATCommand(commandToExec, Communication.ATCOMMANDS.eATResponse.OK | Communication.ATCOMMANDS.eATResponse.ERROR, Communication.ATCOMMANDS.eATResponse.NOT_DEFINED, 100000, 0);
       // A null response, for example when nothing answers, counts as failure just like ERROR.
       return (acknowledge != null ? acknowledge.Result == Communication.ATCOMMANDS.eATResponse.OK : false);
     }

@@ -689,7 +689,7 @@ namespace CybeRa.UIBlocks.DeviceManager
           {
           // if the device is in deep communication session try to close it
 
-          (dev as iATCommands).ATClient.SendATCommand("+++", eATClientAccessLevel.Public, eATResponse.NoResponse, 0, false);
+          (dev as iATCommands).ATClient.SendATCommand("+++", eATClientAccessLevel.Public, eATResponse.NOT_DEFINED, 0, false);
           cATResponse response = null;
           // The "+++" sent first asks a device left in a data session to drop back to command
           // mode. AT is then tried up to ten times with a 1000 ms wait each, which is about ten
@@ -1169,7 +1169,7 @@ namespace CybeRa.UIBlocks.DeviceManager
               cATResponse response;
               try
                 {
-                response = (communicationLibrary as iATCommands).SendATCommand("AT", eATResponse.OK, eATResponse.NoResponse, 1000, 1);
+                response = (communicationLibrary as iATCommands).SendATCommand("AT", eATResponse.OK, eATResponse.NOT_DEFINED, 1000, 1);
                 }
               catch (ComLibraryException er)
                 {

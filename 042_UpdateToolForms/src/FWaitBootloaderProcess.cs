@@ -135,11 +135,11 @@ namespace UpdateTool.Forms
                                         cDataStore.Instance.DeviceInterface.StopObex();
                                         cLogWriter.Instance.WriteLog(">> AT^JFACT");
                                         cATResponse response = (cDataStore.Instance.DeviceInterface as iATCommands)
-                                            .SendATCommand("AT^JFACT", eATResponse.ANY, eATResponse.NONE, 20000, 1);
+                                            .SendATCommand("AT^JFACT", eATResponse.ANY, eATResponse.NOT_DEFINED, 20000, 1);
 
                                         // A timeout is accepted as well as OK, because the device
                                         // may reset before it answers.
-                                        if (response.Result != eATResponse.OK && response.Result != eATResponse.TIMEOUT)
+                                        if (response.Result != eATResponse.OK && response.Result != eATResponse.NOT_DEFINED)
                                         {
                                             cLogWriter.Instance.WriteLog(">> AT^JFACT ERROR: wrong response - " + response.Result);
                                         }

@@ -768,9 +768,9 @@ namespace GDP04Driver
       string command = string.Format("AT+CLCK=\"SC\",0,{0}", pin);
       // Waits up to 10000 ms. A CME error ends the command without a retry, while ERROR is
       // retried.
-      cATResponse r = ((this.ATClient.SendATCommandRepeated(command, eATClientAccessLevel.Normal, eATResponse.CMExtesionErrorValue | eATResponse.OK,
+      cATResponse r = ((this.ATClient.SendATCommandRepeated(command, eATClientAccessLevel.Normal, eATResponse.CMEERROR | eATResponse.OK,
            eATResponse.ERROR, 10000, true)));
-      if (r.Result == eATResponse.CMExtesionErrorValue)
+      if (r.Result == eATResponse.CMEERROR)
       {
         // A CME authorization failure means a wrong PIN and returns false. Any other CME error, or
         // an unexpected result, throws below.
@@ -1035,7 +1035,7 @@ namespace GDP04Driver
         cATResponse response = null;
 
         // Single 1000 ms attempt with no repeat on any result.
-        response = SendATCommand(command, eATResponse.OK, eATResponse.NONE, 1000);
+        response = SendATCommand(command, eATResponse.OK, eATResponse.NOT_DEFINED, 1000);
 
         return parseGSMVersionResponse(response);
       }
@@ -1213,7 +1213,7 @@ namespace GDP04Driver
       cATResponse response = null;
 
       // Single 1000 ms attempt. A missing or failed response gives false from the parser.
-      response = SendATCommand(command, eATResponse.OK, eATResponse.NONE, 1000);
+      response = SendATCommand(command, eATResponse.OK, eATResponse.NOT_DEFINED, 1000);
 
       return parseIMSIResponse(response, out _imsi);
     }

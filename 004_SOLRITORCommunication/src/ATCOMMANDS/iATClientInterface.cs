@@ -61,9 +61,7 @@ namespace SOLRITOR.Communication.ATCOMMANDS
         OK = 1, ERROR = 2, SIGNAL = 4, CMSERROR = 8, CMEERROR = 16,
         CUSTOMRESPONSE = 32,
         NOT_DEFINED = 0,
-        // names the drivers and blocks use: no response (timeout), aliases and masks
-        NONE = 0, UNKNOWN_RESPONSE = 0, NO_RESPONSE = 0, NoResponse = 0, TIMEOUT = 0,
-        Ok = OK, OkbOErrorbE = ERROR, CME_ERROR = CMEERROR, CMExtesionErrorValue = CMEERROR, CMS_ERROR = CMSERROR,
+        // masks the drivers use
         OK_OR_ERROR = OK | ERROR, FINAL_1_RESPONSE = OK | ERROR, Abort = OK | ERROR,
         ANY = OK | ERROR | CMSERROR | CMEERROR
     }

@@ -731,7 +731,7 @@ namespace SOLRITOR.Devices.EYE02.OBEX
                             break;
                         }
                         error_code = (eCMEErrorCode)Convert.ToInt32(match.Groups[1].Value);
-                        atresp |= eATResponse.CME_ERROR;
+                        atresp |= eATResponse.CMEERROR;
                     }
                     else
                     {
@@ -739,7 +739,7 @@ namespace SOLRITOR.Devices.EYE02.OBEX
                         if (match.Success)
                         {
                             sms_error_code = (eCMSErrorCode)Convert.ToInt32(match.Groups[1].Value);
-                            atresp |= eATResponse.CMS_ERROR;
+                            atresp |= eATResponse.CMSERROR;
                         }
                         else
                         {

@@ -274,7 +274,7 @@ namespace CybeRa.UIBlocks.Terminal.Forms
                         {
                             // The command completes on either OK or ERROR. The repeat count comes
                             // from a control limited to 0..10.
-                            response = atCommands.SendATCommand(TB_Command.Lines[i], eATResponse.OK | eATResponse.ERROR, eATResponse.NONE, Convert.ToInt32(NUD_TimeOut.Value), (uint)NUD_RepeateOnError.Value);
+                            response = atCommands.SendATCommand(TB_Command.Lines[i], eATResponse.OK | eATResponse.ERROR, eATResponse.NOT_DEFINED, Convert.ToInt32(NUD_TimeOut.Value), (uint)NUD_RepeateOnError.Value);
                         }
                     }
                     catch (ComLibraryException cl_err)

@@ -224,7 +224,7 @@ namespace UpdateTool.Forms.EasyForms
 							// The command is tried up to 3 times with 5 s each. An error reply is
 							// thrown and ends the update with a bootloader error.
 							atClient.SendATCommandRepeated("AT^JBOOT", SOLRITOR.Communication.ATCOMMANDS.eATClientAccessLevel.None,
-												SOLRITOR.Communication.ATCOMMANDS.eATResponse.Ok, SOLRITOR.Communication.ATCOMMANDS.eATResponse.OkbOErrorbE, 5000, true, 3);
+												SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, SOLRITOR.Communication.ATCOMMANDS.eATResponse.ERROR, 5000, true, 3);
 						}
 						catch (Exception ex)
 						{
@@ -1196,8 +1196,8 @@ namespace UpdateTool.Forms.EasyForms
 						{
 							// AT^JSIGNAL1 must succeed first. As the note above says, the device
 							// otherwise does not send ^JFORMATDONE.
-							response = atDevice.SendATCommand("AT^JSIGNAL1", SOLRITOR.Communication.ATCOMMANDS.eATResponse.Ok, SOLRITOR.Communication.ATCOMMANDS.eATResponse.OkbOErrorbE, 1000, 3);
-							if (response == null || response.Result != SOLRITOR.Communication.ATCOMMANDS.eATResponse.Ok)
+							response = atDevice.SendATCommand("AT^JSIGNAL1", SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, SOLRITOR.Communication.ATCOMMANDS.eATResponse.ERROR, 1000, 3);
+							if (response == null || response.Result != SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK)
 							{
 								cSerialPort.Instance.OperationState = eProcessingStatus.Error;
 								cDataStore.Instance.ErrorMessage = String.Format(cResourceReader.Instance.GetText("JT_UT_ERROR"), eErrorCodes.ERR_SD_005);
@@ -1206,7 +1206,7 @@ namespace UpdateTool.Forms.EasyForms
 
 							// Exceptions from either command are swallowed. A failed send shows up
 							// only as a null response below.
-							response = atDevice.SendATCommand("AT^JFORMAT", SOLRITOR.Communication.ATCOMMANDS.eATResponse.Ok, SOLRITOR.Communication.ATCOMMANDS.eATResponse.OkbOErrorbE, 1000, 1);
+							response = atDevice.SendATCommand("AT^JFORMAT", SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, SOLRITOR.Communication.ATCOMMANDS.eATResponse.ERROR, 1000, 1);
 						}
 						catch
 						{
@@ -1259,7 +1259,7 @@ namespace UpdateTool.Forms.EasyForms
 				cATResponse response = null;
 				try
 				{
-					response = atDevice.SendATCommand("AT^JBOOTQ", SOLRITOR.Communication.ATCOMMANDS.eATResponse.Ok, SOLRITOR.Communication.ATCOMMANDS.eATResponse.OkbOErrorbE, 2000, 5);
+					response = atDevice.SendATCommand("AT^JBOOTQ", SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, SOLRITOR.Communication.ATCOMMANDS.eATResponse.ERROR, 2000, 5);
 				}
 				catch	{}
 				if (response == null)
