@@ -46,6 +46,7 @@ namespace SOLRITOR.Communication.OBEX
 		private ushort maxPacketLength = OBEX_MIN_PACKET_LENGTH;
 		private volatile bool aborted;
 		private int transferThreadId = -1;
+		private int abortThreadId = -1;
 		private object transferLock = new object();
 
 		public event dCommunicationPortDisconnected OnDisconnected;
@@ -168,10 +169,11 @@ namespace SOLRITOR.Communication.OBEX
 		}
 
 		/// <summary>
-		/// Aborts only a transfer running on the given managed thread.
+		/// Aborts only a transfer running on the given managed thread, or the next one it begins.
 		/// </summary>
 		public void Abort(int _managedThreadId)
 		{
+			abortThreadId = _managedThreadId;
 			if (transferThreadId == _managedThreadId)
 			{
 				aborted = true;
@@ -593,8 +595,9 @@ namespace SOLRITOR.Communication.OBEX
 
 		private void begin()
 		{
-			aborted = false;
 			transferThreadId = Thread.CurrentThread.ManagedThreadId;
+			aborted = abortThreadId == transferThreadId;
+			abortThreadId = -1;
 		}
 
 		private void end()
