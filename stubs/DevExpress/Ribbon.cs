@@ -175,7 +175,7 @@ namespace DevExpress.XtraBars.Ribbon
                 b.Click += delegate { SelectedPage = page; };
                 headers.Items.Add(b);
             }
-            headers.Visible = headersMode == ShowPageHeadersMode.Show || headersMode == ShowPageHeadersMode.Default
+            headers.Visible = headersShown = headersMode == ShowPageHeadersMode.Show || headersMode == ShowPageHeadersMode.Default
                 || (headersMode == ShowPageHeadersMode.ShowOnMultiplePages && visible.Count > 1);
             presenter.Detach();
             strip.Items.Clear();
@@ -186,13 +186,11 @@ namespace DevExpress.XtraBars.Ribbon
                     if (strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator());
                     presenter.AddLinks(strip.Items, g.ItemLinks, false, true);
                 }
-            strip.Visible = strip.Items.Count > 0;
+            strip.Visible = stripShown = strip.Items.Count > 0;
             int itemHeight = 0;
             foreach (ToolStripItem i in strip.Items) if (!i.AutoSize) itemHeight = Math.Max(itemHeight, i.Height);
             strip.AutoSize = itemHeight == 0;
             if (itemHeight > 0) strip.Height = itemHeight + 6;
-            headersShown = headers.Visible;
-            stripShown = strip.Visible;
             UpdateHeight();
         }
         bool headersShown, stripShown;
