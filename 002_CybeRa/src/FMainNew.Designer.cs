@@ -73,6 +73,7 @@ namespace CybeRa
             this.XTC_Main.Name = "XTC_Main";
             this.XTC_Main.Size = new System.Drawing.Size(660, 562);
             this.XTC_Main.TabIndex = 2;
+            this.XTC_Main.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.XTC_Main_SelectedPageChanged);
             // 
             // FMainNew
             // 

@@ -4,9 +4,11 @@ using System.Threading;
 using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
+using CybeRa.UIBlocks;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
@@ -88,6 +90,34 @@ namespace CybeRa
             this.Show();
             this.Activate();
             _menuItem.MenuItemClickHandler(this, new cMenuItemClickEventArgs(this, this.MainTabControl, false, _menuItem));
+            // a window block selects its page; a new page is headed with the item's text
+            XtraTabPage page = this.XTC_Main.SelectedTabPage;
+            if (page != null && page.Text.Length == 0)
+                page.Text = _menuItem.Text;
+        }
+
+        /// <summary>
+        /// The block control of the page shown is shown (its onShow loads its data), the one of
+        /// the page left, if still in the control, is hidden.
+        /// </summary>
+        private void XTC_Main_SelectedPageChanged(object sender, TabPageChangedEventArgs e)
+        {
+            if (e.PrevPage != null && e.PrevPage.TabControl != null)
+            {
+                foreach (Control control in e.PrevPage.Controls)
+                {
+                    if (control is cCybeRaUserControl)
+                        (control as cCybeRaUserControl).Hide();
+                }
+            }
+            if (e.Page != null)
+            {
+                foreach (Control control in e.Page.Controls)
+                {
+                    if (control is cCybeRaUserControl)
+                        (control as cCybeRaUserControl).Show();
+                }
+            }
         }
 
         private void showMenuItem_Safe(object _menuItem)
@@ -176,7 +206,7 @@ namespace CybeRa
         }
 
         /// <summary>
-        /// The visible menu items of the ready window blocks, sorted by priority.
+        /// The visible main-form menu items of the ready window blocks, sorted by priority.
         /// </summary>
         private ArrayList getMenuItems(iBlockInterface[] _blocks)
         {
@@ -187,7 +217,8 @@ namespace CybeRa
                 {
                     foreach (cMenuItem item in (block as iWindowInterface).MenuItemList)
                     {
-                        if (item.Visible)
+                        // the main form's places; the quick-launch items are FQuickLaunch's
+                        if (item.Visible && (item.Type == eMenuType.MAINFORM_DEVICE || item.Type == eMenuType.MAINFORM_CONFIGURATION))
                             items.Add(item);
                     }
                 }
@@ -238,7 +269,7 @@ namespace CybeRa
                 if (!tag.UIManager.Device.Connected && !tag.Loading)
                 {
                     tag.Loading = true;
-                    ThreadPool.QueueUserWorkItem(connectDevice, tag.UIManager.Device);
+                    ThreadPool.QueueUserWorkItem(connectDevice, tag);
                 }
                 else if (tag.Loaded && tag.DeviceMenuItem != null)
                 {
@@ -247,9 +278,14 @@ namespace CybeRa
             }
         }
 
-        private void connectDevice(object _device)
+        /// <summary>
+        /// Clears the tag's Loading when done, so that a device whose connect failed can be
+        /// clicked again.
+        /// </summary>
+        private void connectDevice(object _tag)
         {
-            iDevice device = _device as iDevice;
+            cDeviceTreeTag tag = _tag as cDeviceTreeTag;
+            iDevice device = tag.UIManager.Device;
             try
             {
                 device.ConnectDisabled = false;
@@ -258,6 +294,10 @@ namespace CybeRa
             catch (Exception e)
             {
                 this.log.Write_DeviceRelated("Device connect failed: " + e.Message, device, eLogLevel.Error);
+            }
+            finally
+            {
+                tag.Loading = false;
             }
         }
     }

@@ -28,6 +28,9 @@ namespace CybeRa
             // Sets up the windowing system on this UI thread before the splash screen thread does:
             // under Mono the thread that does it first receives the quit message of ExitThread.
             Application.EnableVisualStyles();
+            // Likewise the control that Mono's synchronization contexts post through (the
+            // BackgroundWorkers' completion) belongs to the thread that first names the type.
+            WindowsFormsSynchronizationContext.AutoInstall = true;
 
             exDlg = new cCybeRaUnhandledExceptionDialog();
             exDlg.RegisterUnhadledExceptionWindow();

@@ -85,6 +85,9 @@ namespace DevExpress.XtraTab
         readonly UserLookAndFeel lookAndFeel;
         DefaultBoolean showTabHeader = DefaultBoolean.Default;
         XtraTabPage lastPage;
+        // a page selected between BeginUpdate and EndUpdate (it may not be shown yet)
+        XtraTabPage pendingPage;
+        bool pending;
         int updating;
         bool syncing;
 
@@ -93,7 +96,11 @@ namespace DevExpress.XtraTab
             pages = new XtraTabPageCollection(this);
             lookAndFeel = new UserLookAndFeel(this);
             appearance.Changed += delegate { if (appearance.Options.UseBackColor) BackColor = appearance.BackColor; };
+            ItemSize = headerSize();
         }
+
+        // as DevExpress: headers as high as a line of the font, whatever their text (Mono sizes them by the text)
+        Size headerSize() { return new Size(0, Font.Height + Padding.Y * 2); }
 
         public event TabPageChangedEventHandler SelectedPageChanged;
         public event TabPageChangingEventHandler SelectedPageChanging;
@@ -115,25 +122,34 @@ namespace DevExpress.XtraTab
             {
                 showTabHeader = value;
                 if (value == DefaultBoolean.False) { base.Appearance = TabAppearance.FlatButtons; ItemSize = new Size(0, 1); SizeMode = TabSizeMode.Fixed; }
-                else { base.Appearance = TabAppearance.Normal; SizeMode = TabSizeMode.Normal; }
+                else { base.Appearance = TabAppearance.Normal; ItemSize = headerSize(); SizeMode = TabSizeMode.Normal; }
             }
         }
 
+        /// <summary>Null clears the selection. Between BeginUpdate and EndUpdate a page of TabPages is selected
+        /// when EndUpdate shows it (one SelectedPageChanged then).</summary>
         public XtraTabPage SelectedTabPage
         {
-            get { return base.SelectedTab as XtraTabPage; }
+            get { return pending ? pendingPage : base.SelectedTab as XtraTabPage; }
             set
             {
-                if (value == null || !base.TabPages.Contains(value) || value == SelectedTabPage) return;
-                if (SelectedPageChanging != null)
+                if (value == SelectedTabPage) return;
+                if (value != null && !(updating > 0 ? pages.Contains(value) && value.PageVisible : base.TabPages.Contains(value))) return;
+                if (value != null && SelectedPageChanging != null)
                 {
                     TabPageChangingEventArgs a = new TabPageChangingEventArgs(lastPage, value);
                     SelectedPageChanging(this, a);
                     if (a.Cancel) return;
                 }
+                if (updating > 0)
+                {
+                    pendingPage = value;
+                    pending = true;
+                    return;
+                }
                 bool s = syncing;
                 syncing = true;
-                try { base.SelectedTab = value; } finally { syncing = s; }
+                try { if (value == null) base.SelectedIndex = -1; else base.SelectedTab = value; } finally { syncing = s; }
                 RaiseChanged();
             }
         }
@@ -158,6 +174,8 @@ namespace DevExpress.XtraTab
             try
             {
                 XtraTabPage sel = SelectedTabPage;
+                pending = false;
+                pendingPage = null;
                 List<XtraTabPage> want = new List<XtraTabPage>();
                 foreach (XtraTabPage p in pages) if (p.PageVisible) want.Add(p);
                 for (int i = base.TabPages.Count - 1; i >= 0; i--)
