@@ -13,7 +13,8 @@ namespace SOLRITOR.Devices.BTP06
     /// <summary>
     /// Demo counterpart of the XE407.1.3 driver: it never talks to a device. The phone book and the call lists
     /// are kept in the device's data store (Contacts.xml, Calls.xml); the SMS lists are empty and sending
-    /// succeeds; call operations answer with fixed results.
+    /// succeeds; a dialled call stays in the active-call list until it is hung up; the other call operations
+    /// answer with fixed results.
     /// </summary>
     public class cBTP06DemoDriver_XE407_1_3 : cPhoneDemoDriverBase, iPhoneBookAdvanced, iCallStoreAdvanced, iSMSStore, iSMSManagement,
         iCallManagementAdvanced1
@@ -35,16 +36,37 @@ namespace SOLRITOR.Devices.BTP06
         #region iCallManagementAdvanced1
 
         /// <summary>
-        /// Always reports success without dialing.
+        /// The calls dialled and not yet hung up, as the device's active-call list (VCALL objects) holds them.
         /// </summary>
-        public bool DialPhoneNumber(string _phoneNumber) { return true; }
-
-        public bool HangUpCalls() { return true; }
+        private readonly StringBuilder activeCalls = new StringBuilder();
+        private int activeCallCount;
 
         /// <summary>
-        /// No call is ever active on the demo device.
+        /// Puts an outgoing call to the number on the line into the active-call list at once, as a device does
+        /// when the other side answers; there is nothing to dial without a number.
         /// </summary>
-        public cCallList GetActiveCalls() { return new cCallList(new byte[0]); }
+        protected bool dial(string _phoneNumber, eCallLine _line)
+        {
+            if (_phoneNumber.Length == 0) return false;
+            activeCalls.Append("BEGIN:VCALL\r\nID:" + (++activeCallCount) + "\r\nDIRECTION:" + (int)eCallDir.MOC + "\r\nSTATUS:" + (int)eCallState.Active +
+                "\r\nMODE:" + (int)eCallMode.Voice + "\r\nCONFERENCE:" + (int)eCallMultiparty.Single +
+                "\r\nFORMAT:" + (int)(_phoneNumber.StartsWith("+") ? eCallPhoneNumberType.International : eCallPhoneNumberType.Unknown) +
+                "\r\nNAME:\r\nTEL:" + _phoneNumber + "\r\nLINE:" + (int)_line + "\r\nEND:VCALL\r\n");
+            if (OnActiveCallListChanged != null) OnActiveCallListChanged(this, EventArgs.Empty);
+            return true;
+        }
+
+        public bool DialPhoneNumber(string _phoneNumber) { return dial(_phoneNumber, eCallLine.GSM); }
+
+        public bool HangUpCalls()
+        {
+            activeCalls.Length = 0;
+            activeCallCount = 0;
+            if (OnActiveCallListChanged != null) OnActiveCallListChanged(this, EventArgs.Empty);
+            return true;
+        }
+
+        public cCallList GetActiveCalls() { return new cCallList(new MemoryStream(Encoding.ASCII.GetBytes(activeCalls.ToString()))); }
 
         public event dActiveCallListChanged OnActiveCallListChanged;
 

@@ -10,7 +10,7 @@ namespace SOLRITOR.Devices.BTP06
 {
     /// <summary>
     /// Demo counterpart of the XE407.1.4 driver: it answers call-line queries and call operations
-    /// with fixed results and never talks to a device.
+    /// with fixed results, dials on the line asked for and never talks to a device.
     /// </summary>
     public class cBTP06DemoDriver_XE407_1_4 : cBTP06DemoDriver_XE407_1_3, iCallManagementMultiLine
     {
@@ -27,11 +27,11 @@ namespace SOLRITOR.Devices.BTP06
 
         public event EventHandler CallLineInfoChanged;
         /// <summary>
-        /// Always reports success without dialing; the number and line are ignored.
+        /// The call goes into the active-call list on the line given.
         /// </summary>
         public bool DialPhoneNumber(string pn, eCallLine line)
         {
-            return true;
+            return dial(pn, line);
         }
 
 
