@@ -1,148 +1,235 @@
 using System;
-using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
-using System.Text;
+using System.Threading;
 using System.Windows.Forms;
+using CybeRa.Components.TrackBar;
 using CybeRa.UIBlocks;
-using CybeRa.UIBlocks.Configuration.GDP04;
-using CybeRa.UIBlocks.Interfaces.DeviceManager;
+using CybeRa.UIBlocks.Configuration.EYE02.Forms;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces;
+using CybeRa.UIBlocks.Interfaces.Log;
 using CybeRa.UIBlocks.TextManager;
 using CybeRa.UIBlocks.UIBlockManager;
-using SOLRITOR.Communication.Interfaces;
-using SOLRITOR.Devices.BTP06.Configuration;
-using SOLRITOR.Devices.GDP04.Configuration;
-using SOLRITOR.Devices.GDP04.Configuration.GDP04;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using Xunit;
 
 namespace CybeRa.Tests
 {
-    public class ConfigurationBlocksTests
+    // 021 (GDP-04) and 019 (BTP-06) configuration blocks on a stand-in device (stubs/device; BTP-06L: a BTP-06 with
+    // the land-line memory map): the device-block loader's block, joined as the block manager joins it (device, frame,
+    // text manager, the connected driver), opens its page from menu item CF0703; the page picks the memory map of the
+    // device's map version (011 plug-in managers, 001/005 maps) and reads and writes it through the driver's
+    // iMemoryManagement. Needs bin/libptymodem.so preloaded (LD_PRELOAD), as DeviceStandInTests.
+    public class ConfigurationBlocksTests : IDisposable
     {
-        // Test double of an interface, castable to any other but iLanguageManagement and
-        // iIdentification: the named members return the given values, GetText its text id,
-        // GetMemory/SetMemory read and write Memory, the others (and event subscriptions) the
-        // default of their type.
-        private class cDouble : RealProxy, IRemotingTypeInfo
+        readonly string dir = Path.Combine(Path.GetTempPath(), "ConfigurationBlocksTests_" + Guid.NewGuid().ToString("N"));
+        readonly string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+        readonly Form frame = new Form();
+        readonly XtraTabControl tabs = new XtraTabControl();
+        Process standIn;
+        string lastText;
+
+        static T empty<T>()
         {
-            private readonly Dictionary<string, object> values;
-            public readonly byte[] Memory = new byte[0x10000];
-
-            public cDouble(Type _type, Dictionary<string, object> _values) : base(_type) { values = _values; }
-
-            public string TypeName { get; set; }
-            public bool CanCastTo(Type _type, object _o) { return _type != typeof(iLanguageManagement) && _type != typeof(iIdentification); }
-
-            public override IMessage Invoke(IMessage _msg)
+            return cBlocksDouble<T>.Make(c =>
             {
-                IMethodCallMessage call = (IMethodCallMessage)_msg;
-                Type returnType = ((MethodInfo)call.MethodBase).ReturnType;
-                object ret;
-                if (call.MethodName == "GetText")
-                    ret = call.GetArg(0);
-                else if (call.MethodName == "GetMemory")
-                {
-                    byte[] data = new byte[(ushort)call.GetArg(2)];
-                    Array.Copy(Memory, (ushort)call.GetArg(1), data, 0, data.Length);
-                    ret = data;
-                }
-                else if (call.MethodName == "SetMemory")
-                {
-                    byte[] data = (byte[])call.GetArg(2);
-                    Array.Copy(data, 0, Memory, (ushort)call.GetArg(1), data.Length);
-                    ret = true;
-                }
-                else if (!values.TryGetValue(call.MethodName, out ret))
-                    ret = (returnType.IsValueType && returnType != typeof(void)) ? Activator.CreateInstance(returnType) : null;
-                return new ReturnMessage(ret, null, 0, call.LogicalCallContext, call);
+                Type type = ((MethodInfo)c.MethodBase).ReturnType;
+                return type == typeof(void) ? null : type.IsValueType ? Activator.CreateInstance(type) : null;
+            });
+        }
+
+        static void pump(Func<bool> _done, string _what)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!_done())
+            {
+                Assert.True(watch.Elapsed.TotalSeconds < 60, "timed out waiting for " + _what);
+                Application.DoEvents();
+                Thread.Sleep(20);
             }
         }
 
-        private static T double_<T>(params object[] _nameValues)
+        static T find<T>(Control _page, string _name) where T : Control
         {
-            Dictionary<string, object> values = new Dictionary<string, object>();
-            for (int i = 0; i < _nameValues.Length; i += 2)
-                values[(string)_nameValues[i]] = _nameValues[i + 1];
-            return (T)new cDouble(typeof(T), values).GetTransparentProxy();
+            return (T)_page.Controls.Find(_name, true).Single();
         }
 
-        private static object field(object _o, string _name)
+        public ConfigurationBlocksTests()
         {
-            return _o.GetType().GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_o);
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
+            frame.Controls.Add(tabs);
+            frame.Show();
         }
 
-        // 014 loader + 019/021: the device-block loader finds the BTP-06 and GDP-04 configuration
-        // blocks in bin/ (a file with a type that does not load would be skipped whole).
+        public void Dispose()
+        {
+            frame.Dispose();
+            if (standIn != null)
+            {
+                standIn.StandardInput.Close();
+                standIn.WaitForExit(10000);
+            }
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
+            Directory.Delete(dir, true);
+        }
+
+        // plugs in the stand-in, opens the block's configuration page and waits until it has read the device
+        Control openConfiguration(string _model, string _block)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.exe") + "\" " + _model);
+            start.UseShellExecute = false;
+            start.RedirectStandardInput = start.RedirectStandardOutput = true;
+            standIn = Process.Start(start);
+            Assert.StartsWith("READY ", standIn.StandardOutput.ReadLine());
+            string database = Path.Combine(dir, "CybeRa.sqlite");
+            cDeviceListManager manager = new cDeviceListManager("Data Source=" + database, database, empty<iLogInterface>());
+            AutoResetEvent listChanged = new AutoResetEvent(false);
+            manager.DeviceListChanged += delegate { listChanged.Set(); };
+            manager.ForceRefresh();
+            Assert.True(listChanged.WaitOne(30000), "no device list after the scan");
+            cDevice device = (cDevice)manager.DeviceList[0];
+            device.Connect();
+            Assert.True(device.Connected);
+
+            cUIBlockReflection block = new cUIBlockReflection(cUIBlockManagerBase.GET_AVAILABLE_DEVICE_BLOCKS(AppDomain.CurrentDomain.BaseDirectory).Single(t => t.Type.FullName == _block));
+            block.CreateInstance();
+            iApplicationFrameInterface frameInterface = empty<iApplicationFrameInterface>();
+            ((iDeviceBlockInterface)block.Instance).SetDevice(device);
+            ((iWindowInterface)block.Instance).SetApplicationFrameInterface(frameInterface);
+            block.Instance.SetRequestedInterface(cBlocksDouble<iTextManager>.Make(c => c.MethodName == "GetText" ? lastText = (string)c.GetArg(0) : null));
+            if (block.Instance.RequiredInterfaceNames.Contains("iApplicationFrameInterface"))
+                block.Instance.SetRequestedInterface(frameInterface);
+            block.Instance.SetRequestedInterface(device.CommunicationLibrary);
+            Assert.True(block.Instance.Ready);
+            block.Instance.Start();
+
+            cMenuItem item = ((iWindowInterface)block.Instance).MenuItemList.Cast<cMenuItem>().Single(m => m.TextShortCut == "CF0703");
+            item.MenuItemClickHandler(item, new cMenuItemClickEventArgs(null, tabs, false, item));
+            cCybeRaUserControl page = (cCybeRaUserControl)tabs.SelectedTabPage.Controls[0];
+            // as the main window shows a selected page
+            page.Show();
+            pump(() => find<Control>(page, "TC_Configuration").Enabled, "the configuration");
+            return page;
+        }
+
+        // clicks a button of the page's ribbon and waits until the page is enabled again
+        static void click(Control _page, string _button)
+        {
+            BarItem button = find<RibbonControl>(_page, "ribbonToolbar").Items.Cast<BarItem>().Single(i => i.Name == _button);
+            Assert.True(button.Enabled, _button + " is disabled");
+            button.PerformClick();
+            pump(() => find<Control>(_page, "TC_Configuration").Enabled, _button);
+        }
+
+        // the rule row Id of the page's line-selection rule list
+        static UC_RuleItem rule(Control _page, int _id)
+        {
+            return find<UC_RuleList>(_page, "uC_RuleList1").Controls.Find("SC_Main", true).Single().Controls.OfType<UC_RuleItem>().Single(r => r.Id == _id);
+        }
+
+        // a new rule in the row the rule list's add button shows on the call settings tab
+        static void addRule(Control _page, string _pattern)
+        {
+            find<XtraTabControl>(_page, "TC_Configuration").SelectedTabPage = find<XtraTabPage>(_page, "TP_CallSettings");
+            Assert.False(rule(_page, 1).Visible);
+            find<SimpleButton>(_page, "SB_AddAutoArm").PerformClick();
+            UC_RuleItem added = rule(_page, 1);
+            Assert.True(added.Visible);
+            find<ComboBoxEdit>(added, "CBE_Line").SelectedIndex = 1;
+            find<TextEdit>(added, "TE_Mask").Text = _pattern;
+        }
+
+        // GDP-04 (map version 3413): two edited switches are applied to the device's memory; changed back on the page,
+        // Refresh shows them again from the device.
         [Fact]
-        public void DeviceBlockLoader_FindsTheConfigurationBlocks()
+        public void GDP04Configuration_AppliedValuesAreReadBackFromTheDevice()
         {
-            List<string> names = new List<string>();
-            foreach (cUIBlockType t in cUIBlockManagerBase.GET_AVAILABLE_DEVICE_BLOCKS(Path.GetDirectoryName(typeof(cDouble).Assembly.Location)))
-                names.Add(t.Type.FullName);
+            Control page = openConfiguration("GDP-04", "CybeRa.UIBlocks.Configuration.GDP04.cConfigurationUIBlock");
+            CheckBox autoPowerOn = find<CheckBox>(page, "CB_AutopowerON");
+            MACTrackBar contrast = find<MACTrackBar>(page, "TB_ContrastMAC");
+            Assert.False(autoPowerOn.Checked);
+            Assert.Equal(0, contrast.Value);
 
-            Assert.Contains("CybeRa.UIBlocks.Configuration.BTP06.cBTP06ConfigUIBlock", names);
-            Assert.Contains("CybeRa.UIBlocks.Configuration.GDP04.cConfigurationUIBlock", names);
-            Assert.Contains("CybeRa.UIBlocks.Configuration.GDP04.cModemConfigurationUIBlock", names);
+            autoPowerOn.Checked = true;
+            contrast.Value = 42;
+            click(page, "BT_Apply");
+            autoPowerOn.Checked = false;
+            contrast.Value = 5;
+            click(page, "BT_Refresh1");
+
+            Assert.True(autoPowerOn.Checked);
+            Assert.Equal(42, contrast.Value);
         }
 
-        // 021: the GDP-04 configuration form fills its controls from the switches the memory map
-        // read through the driver's iMemoryManagement; a box the user ticks is saved into the
-        // structure, written to the device and read back by a new map.
+        // BTP-06L (map version 0x1855, land-line map 0x2EAA): an edited switch and a new line-selection rule (mobile line
+        // for 603...) are applied; changed back on the page, Refresh shows them again from the device.
         [Fact]
-        public void GDP04Form_SavesAnEditedSwitchThatIsReadBackFromTheDevice()
+        public void BTP06Configuration_AppliedSwitchAndLineRuleAreReadBackFromTheDevice()
         {
-            const string SWITCHES = "<MEMORYMAP><STRUCTURE name=\"Switches\" type=\"Configuration.sSwitches1155_GDP04IW\" offset=\"0\" address=\"16\" /></MEMORYMAP>";
-            cDouble driver = new cDouble(typeof(iBasicDevice), new Dictionary<string, object> { { "SetRealTimeClock", true } });
-            Gdp04MemoryMap2645 map = new Gdp04MemoryMap2645((iBasicDevice)driver.GetTransparentProxy());
-            map.Load(new MemoryStream(Encoding.UTF8.GetBytes(SWITCHES)), typeof(Gdp04MemoryMap2645).Assembly);
-            Assert.True(map.GetDeviceConfigurationWait());
-
-            IFs blocks = new IFs();
-            blocks.device = double_<iDevice>("get_LineState", eLineState.ONLINE, "get_Type", "GDP-04");
-            blocks.memoryManager = double_<iMemoryManagement>();
-            FPhoneConfiguration form = new FPhoneConfiguration(double_<iTextManager>(), blocks);
-            typeof(FPhoneConfiguration).GetField("memoryMap", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, map);
-            typeof(FPhoneConfiguration).GetMethod("fillForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
-            typeof(FPhoneConfiguration).GetField("loaded", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
-            CheckBox autoPowerOn = (CheckBox)field(form, "CB_AutopowerON");
+            Control page = openConfiguration("BTP-06L", "CybeRa.UIBlocks.Configuration.BTP06.cBTP06ConfigUIBlock");
+            CheckEdit autoPowerOn = find<CheckEdit>(page, "CB_AutopowerON");
             Assert.False(autoPowerOn.Checked);
 
             autoPowerOn.Checked = true;
-            Assert.True(map.Changed);
-            Assert.True(map.SetDeviceConfigurationWait());
+            addRule(page, "603");
+            click(page, "BT_Apply");
+            autoPowerOn.Checked = false;
+            find<TextEdit>(rule(page, 1), "TE_Mask").Text = "777";
+            click(page, "BT_Refresh");
 
-            Gdp04MemoryMap2645 readBack = new Gdp04MemoryMap2645((iBasicDevice)driver.GetTransparentProxy());
-            readBack.Load(new MemoryStream(Encoding.UTF8.GetBytes(SWITCHES)), typeof(Gdp04MemoryMap2645).Assembly);
-            Assert.True(((sSwitches1155_GDP04IW)readBack["Switches"].Structure).AutoACOn);
+            Assert.True(autoPowerOn.Checked);
+            Assert.Equal("603", find<TextEdit>(rule(page, 1), "TE_Mask").Text);
+            Assert.Equal(1, find<ComboBoxEdit>(rule(page, 1), "CBE_Line").SelectedIndex);
         }
 
-        // 019/005: the BTP-06L land-line configuration keeps the line selection rules the window
-        // saves into it (a copy read before keeps the old ones), and a rule pattern takes only
-        // digits and + * # ?.
+        // BTP-06: a clock set three days back is in the device after Apply; the clock button sets it to the PC's time.
         [Fact]
-        public void LandLineConfig_KeepsSavedRulesAndChecksTheirPatterns()
+        public void BTP06Configuration_ClockButtonSetsTheDeviceClock()
         {
-            sLandLineConfig2EAA config = new sLandLineConfig2EAA();
-            config.SaveLineSelectionRules(new cLineSelectionRules());
-            sLandLineConfig2EAA before = config;
+            Control page = openConfiguration("BTP-06", "CybeRa.UIBlocks.Configuration.BTP06.cBTP06ConfigUIBlock");
+            DateTimePicker clock = find<DateTimePicker>(page, "DT_RealTimeClock");
+            clock.Value = DateTime.Now.AddDays(-3);
+            click(page, "BT_Apply");
+            click(page, "BT_Refresh");
+            Assert.InRange(clock.Value, DateTime.Now.AddDays(-3).AddMinutes(-2), DateTime.Now.AddDays(-3));
 
-            cLineSelectionRules rules = config.LineSelectionRules;
-            rules[0].Line = eRulesForContacts.LAND_LINE;
-            rules[0].Pattern = "+420 2";
-            rules[0].Type = cLineSelectionRule.eRuleType.TYPE_AUTOARM;
-            Assert.True(rules[0].ValidatePattern());
-            config.SaveLineSelectionRules(rules);
+            find<SimpleButton>(page, "BT_CurrentTimeDE").PerformClick();
+            pump(() => find<Control>(page, "TC_Configuration").Enabled, "the clock");
+            click(page, "BT_Refresh");
+            Assert.InRange(clock.Value, DateTime.Now.AddMinutes(-2), DateTime.Now);
+        }
 
-            cLineSelectionRule saved = config.LineSelectionRules[0];
-            Assert.Equal(eRulesForContacts.LAND_LINE, saved.Line);
-            Assert.Equal("+4202", saved.Pattern);
-            Assert.Equal("", before.LineSelectionRules[0].Pattern);
+        // BTP-06L: Apply with a rule pattern holding a letter shows the format error and writes nothing.
+        [Fact]
+        public void BTP06Configuration_InvalidRulePatternIsRefusedWithTheFormatMessage()
+        {
+            Control page = openConfiguration("BTP-06L", "CybeRa.UIBlocks.Configuration.BTP06.cBTP06ConfigUIBlock");
+            addRule(page, "60a3");
+            string shown = null;
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
+            answer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    shown = lastText;
+                    f.DialogResult = DialogResult.OK;
+                }
+            };
+            answer.Start();
+            BarItem apply = find<RibbonControl>(page, "ribbonToolbar").Items.Cast<BarItem>().Single(i => i.Name == "BT_Apply");
+            apply.PerformClick();
+            answer.Stop();
 
-            saved.Pattern = "12a";
-            Assert.False(saved.ValidatePattern());
+            Assert.Equal("JT_CFE_FORMAT_ERROR", shown);
+            Assert.Equal("TP_CallSettings", find<XtraTabControl>(page, "TC_Configuration").SelectedTabPage.Name);
+            Assert.True(apply.Enabled);
         }
     }
 }

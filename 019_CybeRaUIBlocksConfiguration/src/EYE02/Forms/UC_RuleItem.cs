@@ -213,6 +213,8 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms {
             // Guards against change events raised during either load; without it, a half-filled
             // editor would overwrite the stored rule.
             if (this.loadingData || this.loadingTexts) return;
+            // An edited row is a rule of its own, no longer an unused (DEFAULT) slot.
+            this.config[this.id].Type = cLineSelectionRule.eRuleType.TYPE_AUTOARM;
             // Assumes a selected item exists, which holds once loadValues has run, since it
             // selects the first item when nothing matches.
             this.config[this.id].Line = (eRulesForContacts)((this.CBE_Line.SelectedItem as cComboBoxItem).Value);
