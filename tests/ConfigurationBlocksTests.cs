@@ -212,22 +212,15 @@ namespace CybeRa.Tests
         {
             Control page = openConfiguration("BTP-06L", "CybeRa.UIBlocks.Configuration.BTP06.cBTP06ConfigUIBlock");
             addRule(page, "60a3");
-            string shown = null;
+            // the user closes the message box, whose text is the last one the page asked for
             System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
-            answer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    shown = lastText;
-                    f.DialogResult = DialogResult.OK;
-                }
-            };
+            answer.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.DialogResult = DialogResult.OK; };
             answer.Start();
             BarItem apply = find<RibbonControl>(page, "ribbonToolbar").Items.Cast<BarItem>().Single(i => i.Name == "BT_Apply");
             apply.PerformClick();
             answer.Stop();
 
-            Assert.Equal("JT_CFE_FORMAT_ERROR", shown);
+            Assert.Equal("JT_CFE_FORMAT_ERROR", lastText);
             Assert.Equal("TP_CallSettings", find<XtraTabControl>(page, "TC_Configuration").SelectedTabPage.Name);
             Assert.True(apply.Enabled);
         }
