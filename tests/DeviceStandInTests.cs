@@ -209,8 +209,8 @@ namespace CybeRa.Tests
             Assert.Equal(2, book.GetWholePhoneBook(eFormatedNameOrder.FirstName_LastName).Count);
         }
 
-        // Issue 11: the call lists hold the stand-in's calls once each; a call deleted through the driver (the GDP-04i
-        // drivers delete calls) is gone.
+        // Issue 11: the call lists hold the stand-in's calls once each, tagged with their list (the call history
+        // matches calls by number, tag and time); a call deleted through the driver (GDP-04i drivers delete) is gone.
         [Fact]
         public void GDP04i_CallListsReadOnceEachAndDeletedById()
         {
@@ -218,6 +218,7 @@ namespace CybeRa.Tests
             cVCardArray received = callStore.GetCallList(eCallListType.IN);
             Assert.Equal(new[] { "+420601111111", "+420777333333" }, new[] { received[0].PhoneNumbers[0].PhoneNumber, received[1].PhoneNumbers[0].PhoneNumber });
             Assert.Equal(new DateTime(2024, 5, 6, 9, 15, 0), received[0].LastCallDateTime);
+            Assert.Equal("IN", received[0].Tag);
             Assert.Equal(2, callStore.GetCallList(eCallListType.OUT).Count);
             Assert.Single(callStore.GetCallList(eCallListType.MISSED));
 
@@ -285,6 +286,34 @@ namespace CybeRa.Tests
             Assert.True(cSetupDiWin32Wrapper.GetModemAPN(port, out apn));
             Assert.Equal("internet.test", apn);
             Assert.False(cSetupDiWin32Wrapper.SetModemAPN("/dev/no-such-port", "internet.test"));
+        }
+
+        // Issue 11: while the device manager listens for plug-and-play events, a stand-in that starts is found and one
+        // that ends (its port closed, then unlisted) goes offline, without a scan asked for (user32 stand-in).
+        [Fact]
+        public void DeviceManager_FindsAPluggedDeviceAndTakesAnUnpluggedOneOffline()
+        {
+            manager.Enabled = true;
+            plugIn("BTP-06");
+            Assert.True(pumpUntil(() => manager.DeviceList.Count == 1), "the plugged device is not listed");
+            cDevice device = (cDevice)manager.DeviceList[0];
+            device.Connect();
+            Assert.True(device.Connected);
+
+            unplug();
+            Assert.True(pumpUntil(() => device.LineState == eLineState.Offline), "the unplugged device is " + device.LineState);
+            manager.Enabled = false;
+        }
+
+        // WM_DEVICECHANGE reaches the device manager's window through this thread's message queue
+        static bool pumpUntil(Func<bool> _done)
+        {
+            for (int i = 0; i < 300 && !_done(); i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            return _done();
         }
     }
 }

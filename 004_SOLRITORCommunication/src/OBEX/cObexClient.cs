@@ -333,10 +333,16 @@ namespace SOLRITOR.Communication.OBEX
 
 		#region IrMC calls and messages
 
+		/// <summary>
+		/// Each call is tagged with its list ("IN", "OUT", "MISSED"), which the call history shows and matches calls by.
+		/// </summary>
 		public cVCardArray GetCallList(eCallListType _type)
 		{
 			string name = _type == eCallListType.IN ? "ich" : (_type == eCallListType.OUT ? "och" : "mch");
-			return new cVCardArray(new MemoryStream(getObexObject("telecom/" + name + ".vcf")));
+			cVCardArray calls = new cVCardArray(new MemoryStream(getObexObject("telecom/" + name + ".vcf")));
+			foreach (cVCard call in calls)
+				call.Tag = new[] { "IN", "OUT", "MISSED" }[(int)_type];
+			return calls;
 		}
 
 		public cVPDUArray GetSMS(eMessageListType _list, bool _changedOnly)

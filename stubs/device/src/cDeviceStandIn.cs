@@ -277,9 +277,20 @@ namespace DeviceStandIn
 
 		#region plug-in (machine registry, as Windows lists a USB modem)
 
+		/// <summary>
+		/// The device key last: from it on the device is present (and the user32 stand-in tells the program).
+		/// </summary>
 		void plugIn(string _port)
 		{
 			string pid = MODELS[model][0];
+			using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Class\" + driverKey))
+			{
+				k.SetValue("AttachedTo", _port);
+			}
+			using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM"))
+			{
+				k.SetValue(@"\Device\StandIn_" + serial, _port);
+			}
 			using (RegistryKey k = Registry.LocalMachine.CreateSubKey(enumKey))
 			{
 				k.SetValue("ClassGUID", MODEM_CLASS);
@@ -290,14 +301,6 @@ namespace DeviceStandIn
 				k.SetValue("Mfg", "SolriTor");
 				k.SetValue("Driver", driverKey);
 				k.SetValue("StandInProcessId", System.Diagnostics.Process.GetCurrentProcess().Id.ToString());
-			}
-			using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Class\" + driverKey))
-			{
-				k.SetValue("AttachedTo", _port);
-			}
-			using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM"))
-			{
-				k.SetValue(@"\Device\StandIn_" + serial, _port);
 			}
 		}
 
