@@ -825,6 +825,12 @@ namespace CybeRa.UIBlocks.DeviceManager
     /// <param name="e"></param>
     private void deviceInterface_OnDisconnected(object sender, EventArgs e)
       {
+      // as when the device list no longer finds the port; a disconnect asked for is not a removal
+      if (this.Connected)
+        {
+        SetDisconnectedFlag();
+        GoOffline();
+        }
       }
 
     /// <summary>

@@ -103,7 +103,7 @@ namespace SOLRITOR.IO.SerialPort
 				}
 			}
 			catch (InvalidOperationException) { }	// closed meanwhile
-			catch (System.IO.IOException) { }
+			catch (System.IO.IOException) { onDisconnected(); }	// the port is gone (a pty whose device end closed)
 		}
 		/// <summary>
 		/// Never throws; every failure is reported through the Error event instead, so callers may
