@@ -33,6 +33,7 @@ namespace CybeRa.Tests
         readonly Form frame = new Form();
         readonly XtraTabControl tabs = new XtraTabControl();
         Process standIn;
+        cDeviceListManager manager;
         string lastText;
 
         static T empty<T>()
@@ -70,6 +71,9 @@ namespace CybeRa.Tests
 
         public void Dispose()
         {
+            // as the program ends: devices go offline while the pages still stand
+            if (manager != null)
+                manager.DisconnectAllDevices();
             frame.Dispose();
             if (standIn != null)
             {
@@ -89,7 +93,7 @@ namespace CybeRa.Tests
             standIn = Process.Start(start);
             Assert.StartsWith("READY ", standIn.StandardOutput.ReadLine());
             string database = Path.Combine(dir, "CybeRa.sqlite");
-            cDeviceListManager manager = new cDeviceListManager("Data Source=" + database, database, empty<iLogInterface>());
+            manager = new cDeviceListManager("Data Source=" + database, database, empty<iLogInterface>());
             AutoResetEvent listChanged = new AutoResetEvent(false);
             manager.DeviceListChanged += delegate { listChanged.Set(); };
             manager.ForceRefresh();
