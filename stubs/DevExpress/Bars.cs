@@ -97,6 +97,10 @@ namespace DevExpress.XtraBars
         /// <summary>Shown at run time (Visibility Always or OnlyInRuntime).</summary>
         public bool IsVisible { get { return visibility == BarItemVisibility.Always || visibility == BarItemVisibility.OnlyInRuntime; } }
 
+        /// <summary>Raised when the item is removed from its manager's or ribbon's items: its links go with it.</summary>
+        internal event EventHandler Removed;
+        internal void OnRemoved() { if (Removed != null) Removed(this, EventArgs.Empty); }
+
         public void PerformClick() { OnClick(null); }
         protected internal virtual void OnClick(BarItemLink link)
         {
@@ -246,6 +250,7 @@ namespace DevExpress.XtraBars
             BarItemLink l = new BarItemLink(item);
             l.BeginGroup = beginGroup;
             l.Owner = this;
+            item.Removed += delegate { if (List.Contains(l)) List.Remove(l); };
             List.Add(l);
             return l;
         }
@@ -253,6 +258,7 @@ namespace DevExpress.XtraBars
         {
             BarItemLink l = new BarItemLink(item);
             l.Owner = this;
+            item.Removed += delegate { if (List.Contains(l)) List.Remove(l); };
             List.Insert(Math.Max(0, Math.Min(index, Count)), l);
             return l;
         }
@@ -293,7 +299,7 @@ namespace DevExpress.XtraBars
         public BarItem this[string name] { get { foreach (BarItem i in List) if (i.Name == name) return i; return null; } }
         public int Add(BarItem item) { return List.Contains(item) ? List.IndexOf(item) : List.Add(item); }
         public void AddRange(BarItem[] items) { foreach (BarItem i in items) if (i != null) Add(i); }
-        public void Remove(BarItem item) { List.Remove(item); }
+        public void Remove(BarItem item) { if (List.Contains(item)) { List.Remove(item); item.OnRemoved(); } }
         public bool Contains(BarItem item) { return List.Contains(item); }
         protected override void OnInsertComplete(int index, object value)
         {
@@ -604,9 +610,11 @@ namespace DevExpress.XtraBars
         public bool Visible { get { return menu != null && menu.Visible; } }
         public bool Opened { get { return Visible; } }
 
-        public BarItemLink AddItem(BarItem item) { return links.Add(item); }
-        public BarItemLink InsertItem(BarItemLink before, BarItem item) { return links.Insert(before, item); }
-        public void AddItems(BarItem[] items) { foreach (BarItem i in items) links.Add(i); }
+        public BarItemLink AddItem(BarItem item) { addToItems(item); return links.Add(item); }
+        public BarItemLink InsertItem(BarItemLink before, BarItem item) { addToItems(item); return links.Insert(before, item); }
+        public void AddItems(BarItem[] items) { foreach (BarItem i in items) AddItem(i); }
+        /// <summary>An item linked into the menu belongs to the menu's ribbon or manager.</summary>
+        void addToItems(BarItem item) { if (Ribbon != null) Ribbon.Items.Add(item); else if (Manager != null) Manager.Items.Add(item); }
         public void ClearLinks() { links.Clear(); }
 
         object Images { get { return Ribbon != null ? Ribbon.Images : Manager != null ? Manager.Images : null; } }

@@ -409,7 +409,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                         // click arrives through DropDownItemClicked.
                         int PhoneCount = CheckPhoneNumbersInRow(FocusedHandle,out strPhoneHome,out strPhoneBusiness,out strPhoneMobile);
                         ToolStripMenuItem ciCall = (ToolStripMenuItem)this.contextMenuStrip1.Items["CallItem"];
-                        ToolStripMenuItem ciSMS = (ToolStripMenuItem)this.contextMenuStrip1.Items["SenDSMSItem"];
+                        ToolStripMenuItem ciSMS = (ToolStripMenuItem)this.contextMenuStrip1.Items["SendSMSItem"];
                         // Submenus are rebuilt on every opening. Without clearing, entries from
                         // the previously focused row would stay, and the plain Click handlers
                         // would treat the item as having a submenu.
