@@ -94,6 +94,7 @@ namespace DeviceStandIn
 			new[] { "+420602222222", "Call me back, please", "240507101500" },
 		};
 		const string MEMORY = "setting/memory.mem";
+		const string ACTIVE_CALLS = "telecom/ach.cal";
 		const string MODEM_CLASS = "{4D36E96D-E325-11CE-BFC1-08002BE10318}";
 		const string PASSWORD = "0000";
 		const byte PASSWORD_LEVEL = 1;
@@ -530,10 +531,24 @@ namespace DeviceStandIn
 				else if (c.StartsWith("ATD") || (c.StartsWith("AT^JDIAL=") && a.Count > 1))
 				{
 					string dialled = c.StartsWith("ATD") ? _command.Substring(3).TrimEnd(';') : a[1];
-					print("  dialling " + dialled);
-					if (phone) addCall("och", "", dialled, DateTime.Now.ToString("yyyyMMddHHmmss"), "1", "0", c.StartsWith("ATD") ? "0" : (number(a[0]) - 1).ToString());
+					if (dialled.Length == 0) result = "ERROR";
+					else
+					{
+						print("  dialling " + dialled);
+						if (phone) addCall("och", "", dialled, DateTime.Now.ToString("yyyyMMddHHmmss"), "1", "0", c.StartsWith("ATD") ? "0" : (number(a[0]) - 1).ToString());
+						// the active call (004 cVCall): outgoing, dialling, on the line asked for (1 GSM, 2 fixed line)
+						objects[ACTIVE_CALLS] = Encoding.ASCII.GetBytes(Encoding.ASCII.GetString(objects[ACTIVE_CALLS]) + "BEGIN:VCALL\r\nID:" + nextCallId++ +
+							"\r\nDIRECTION:0\r\nSTATUS:2\r\nMODE:0\r\nCONFERENCE:0\r\nFORMAT:" + (dialled.StartsWith("+") ? 145 : 129) +
+							"\r\nNAME:\r\nTEL:" + dialled + "\r\nLINE:" + (c.StartsWith("ATD") ? "1" : a[0]) + "\r\nEND:VCALL\r\n");
+						notice = "CALL"; // the notice the drivers turn into their call-list-changed event
+					}
 				}
-				else if (c == "ATH") print("  hanging up");
+				else if (c == "ATH")
+				{
+					print("  hanging up");
+					objects[ACTIVE_CALLS] = new byte[0];
+					notice = "CALL";
+				}
 				else if (c == "AT^JPGX=?" || c == "AT^JPGY=?") lines.Add("^JPG:" + ((c[6] == 'X' ? pgx : pgy) ? 1 : 0));
 				else if (c.StartsWith("AT^JPGX=") || c.StartsWith("AT^JPGY="))
 				{
