@@ -33,6 +33,7 @@ namespace CybeRa.Tests
         readonly Form frame = new Form();
         readonly XtraTabControl tabs = new XtraTabControl();
         Process standIn;
+        cDevice device;
         string lastText;
 
         static T empty<T>()
@@ -71,6 +72,10 @@ namespace CybeRa.Tests
         public void Dispose()
         {
             frame.Dispose();
+            // disconnected first, as the program does before the device goes: a lost port would take the device
+            // offline and tell the disposed page
+            if (device != null)
+                device.Disconnect();
             if (standIn != null)
             {
                 standIn.StandardInput.Close();
@@ -94,7 +99,7 @@ namespace CybeRa.Tests
             manager.DeviceListChanged += delegate { listChanged.Set(); };
             manager.ForceRefresh();
             Assert.True(listChanged.WaitOne(30000), "no device list after the scan");
-            cDevice device = (cDevice)manager.DeviceList[0];
+            device = (cDevice)manager.DeviceList[0];
             device.Connect();
             Assert.True(device.Connected);
 
