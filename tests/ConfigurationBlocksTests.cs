@@ -33,7 +33,6 @@ namespace CybeRa.Tests
         readonly Form frame = new Form();
         readonly XtraTabControl tabs = new XtraTabControl();
         Process standIn;
-        cDevice device;
         string lastText;
 
         static T empty<T>()
@@ -72,10 +71,6 @@ namespace CybeRa.Tests
         public void Dispose()
         {
             frame.Dispose();
-            // disconnected first, as the program does before the device goes: a lost port would take the device
-            // offline and tell the disposed page
-            if (device != null)
-                device.Disconnect();
             if (standIn != null)
             {
                 standIn.StandardInput.Close();
@@ -99,7 +94,7 @@ namespace CybeRa.Tests
             manager.DeviceListChanged += delegate { listChanged.Set(); };
             manager.ForceRefresh();
             Assert.True(listChanged.WaitOne(30000), "no device list after the scan");
-            device = (cDevice)manager.DeviceList[0];
+            cDevice device = (cDevice)manager.DeviceList[0];
             device.Connect();
             Assert.True(device.Connected);
 
