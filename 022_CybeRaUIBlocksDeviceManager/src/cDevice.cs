@@ -825,8 +825,9 @@ namespace CybeRa.UIBlocks.DeviceManager
     /// <param name="e"></param>
     private void deviceInterface_OnDisconnected(object sender, EventArgs e)
       {
-      // as when the device list no longer finds the port; a disconnect asked for is not a removal
-      if (this.Connected)
+      // as when the device list no longer finds the port of an online device; a disconnect asked for is not a
+      // removal
+      if (this.Connected && this.lineState == IDeviceManager.eLineState.ONLINE)
         {
         SetDisconnectedFlag();
         GoOffline();
