@@ -86,7 +86,10 @@ namespace CybeRa.UIBlocks.Terminal.Forms
         private void FTerminal_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing waits for any running AT or OBEX worker to finish, so neither outlives the
-            // form.
+            // form, and detaches the form from the device and its monitor.
+            device.DeviceLineStateChanged -= device_DeviceLineStateChanged;
+            if (monitor != null)
+                monitor.MonitorWriteLine -= monitorWriteLineHandler;
             if (sendingCommandsThread != null && sendingCommandsThread.ThreadState != ThreadState.Stopped)
             {
                 sendingCommandsThread.Join();
