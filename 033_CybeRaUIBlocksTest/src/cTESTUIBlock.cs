@@ -39,13 +39,14 @@ namespace CybeRa.UIBlocks.Test
         }
 
         /// <summary>
-        /// Not ready until an iApplicationFrameInterface has been supplied.
+        /// Not ready until an iApplicationFrameInterface has been supplied, nor for a device
+        /// without iCallStoreAdvanced.
         /// </summary>
         public override bool Ready
         {
             get
             {
-                return appFrame != null && appFrame.ShowTestTools;
+                return appFrame != null && callStoreAdvanced != null && appFrame.ShowTestTools;
             }
         }
 
