@@ -132,9 +132,10 @@ namespace DevExpress.Utils
         /// <summary>Copies the colors and font in use onto a WinForms control.</summary>
         public void ApplyTo(Control c)
         {
-            // a transparent colour shows the parent's background, which a plain control gets by inheriting it
+            // a transparent colour shows the parent's background, which a plain control gets by inheriting it; a
+            // transparent text colour on a container draws no text of its own and leaves its children's text as it was
             if (options.UseBackColor && !backColor.IsEmpty) c.BackColor = backColor.A < 255 ? Color.Empty : backColor;
-            if (options.UseForeColor && !foreColor.IsEmpty) c.ForeColor = foreColor;
+            if (options.UseForeColor && !foreColor.IsEmpty) c.ForeColor = foreColor.A < 255 ? Color.Empty : foreColor;
             if (options.UseFont && font != null) c.Font = font;
         }
     }

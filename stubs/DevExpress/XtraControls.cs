@@ -56,17 +56,25 @@ namespace DevExpress.XtraEditors
     public class XtraForm : Form
     {
         readonly UserLookAndFeel lookAndFeel;
+        AutoScaleMode autoScaleMode;
         public XtraForm() { lookAndFeel = new UserLookAndFeel(this); }
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+        /// <summary>The suite's Tahoma 8.25 measures the 6x13 the designers were drawn at, so its forms keep their designed
+        /// sizes; Mono's substitute font measures larger and would grow every control (twice in inherited designers) while
+        /// the sizes set in code stay. The mode is kept and not applied.</summary>
+        public new AutoScaleMode AutoScaleMode { get { return autoScaleMode; } set { autoScaleMode = value; base.AutoScaleMode = AutoScaleMode.None; } }
     }
 
     public class XtraUserControl : UserControl
     {
         readonly AppearanceObject appearance = new AppearanceObject();
         readonly UserLookAndFeel lookAndFeel;
+        AutoScaleMode autoScaleMode;
         public XtraUserControl() { lookAndFeel = new UserLookAndFeel(this); XtraPaint.Hook(this, appearance); }
         public AppearanceObject Appearance { get { return appearance; } }
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+        /// <summary>Kept and not applied, as in XtraForm: the designed sizes stay.</summary>
+        public new AutoScaleMode AutoScaleMode { get { return autoScaleMode; } set { autoScaleMode = value; base.AutoScaleMode = AutoScaleMode.None; } }
     }
 
     public class XtraScrollableControl : ScrollableControl
@@ -162,7 +170,7 @@ namespace DevExpress.XtraEditors
             HorzAlignment h = appearanceCaption.Options.UseTextOptions ? appearanceCaption.TextOptions.HAlignment : HorzAlignment.Near;
             f |= h == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : h == HorzAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left;
             r.Inflate(-4, 0);
-            Color fore = appearanceCaption.Options.UseForeColor ? appearanceCaption.ForeColor : Appearance.Options.UseForeColor ? Appearance.ForeColor : ForeColor;
+            Color fore = appearanceCaption.Options.UseForeColor ? appearanceCaption.ForeColor : ForeColor;
             TextRenderer.DrawText(e.Graphics, Text, CaptionFont, r, Enabled ? fore : SystemColors.GrayText, f);
         }
     }
