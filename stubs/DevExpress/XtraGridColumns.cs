@@ -60,9 +60,9 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnView View { get { return view; } }
         public string Name { get; set; }
         public string FieldName { get { return fieldName; } set { fieldName = value ?? ""; Changed(true); } }
-        /// <summary>Header text; an empty caption shows the field name.</summary>
+        /// <summary>Header text; an empty caption shows the data source field's caption.</summary>
         public string Caption { get { return caption; } set { caption = value ?? ""; Changed(false); } }
-        internal string DisplayCaption { get { return caption.Length > 0 ? caption : fieldName; } }
+        internal string DisplayCaption { get { return caption.Length > 0 ? caption : view != null ? view.FieldCaption(fieldName) : fieldName; } }
         public string ToolTip { get; set; }
         public int ImageIndex { get; set; }
         public StringAlignment ImageAlignment { get; set; }

@@ -231,7 +231,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void OnSortChanged() { Rebuild(); }
         protected virtual void LayoutChanged() { Invalidate(); }
 
-        /// <summary>Replaces the columns with one per property of the data source's rows.</summary>
+        /// <summary>Replaces the columns with one per property of the data source's rows; their empty captions show the field's.</summary>
         public void PopulateColumns()
         {
             EnsureList();
@@ -243,10 +243,17 @@ namespace DevExpress.XtraGrid.Views.Base
                 GridColumn c = new GridColumn();
                 c.FieldName = pd.Name;
                 c.Name = "col" + pd.Name;
-                c.Caption = pd.DisplayName;
                 c.VisibleIndex = i++;
                 columns.Add(c);
             }
+        }
+
+        /// <summary>Header of a column without a caption: the data source field's caption (a table column's Caption).</summary>
+        internal string FieldCaption(string field)
+        {
+            DataColumn dc = list is DataView ? ((DataView)list).Table.Columns[field] : null;
+            PropertyDescriptor pd = props == null ? null : props.Find(field, false);
+            return dc != null ? dc.Caption : pd != null ? pd.DisplayName : field;
         }
 
         // ---- data source ----
@@ -280,6 +287,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (!IsMain) return;
             EnsureList();
+            // a view without columns shows a column per field of its data source, as the grid's AutoPopulateColumns does
+            if (columns.Count == 0) PopulateColumns();
             dataDirty = true;
             if (selection.Count > 0) { selection.Clear(); RaiseSelectionChanged(); }
             Rebuild();
