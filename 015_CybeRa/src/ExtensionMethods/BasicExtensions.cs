@@ -2,11 +2,11 @@ using System;
 
 namespace ExtensionMethods
 {
-    public class BasicExtensions
+    public static class BasicExtensions
     {
         #region Strings
 
-        public static bool ContainsAnyOf(string str, string value)
+        public static bool ContainsAnyOf(this string str, string value)
         {
             // An empty value has no characters to match, so this returns false.
             if(str.IndexOfAny(value.ToCharArray()) >= 0)

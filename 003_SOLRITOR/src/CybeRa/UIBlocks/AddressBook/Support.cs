@@ -130,6 +130,9 @@ namespace CybeRa.UIBlocks.AddressBook
         public static SOLRITOR.Communication.OBEX.eFormatedNameOrder GetNameOrderFromString(string _value)
         {
             SOLRITOR.Communication.OBEX.eFormatedNameOrder ret;
+            // The order is saved by its enum name, and each order has several names: any of them reads as its order.
+            if (Enum.TryParse(_value, out ret))
+                _value = (ret == SOLRITOR.Communication.OBEX.eFormatedNameOrder.FIRSTNAME_LASTNAME) ? "FirstName_LastName" : "LastName_FirstName";
             switch (_value)
             {
                 case ("FirstName_LastName"):

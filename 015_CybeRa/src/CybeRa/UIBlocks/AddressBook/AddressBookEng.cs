@@ -14,9 +14,11 @@ using SOLRITOR.Communication.OBEX;
 using CybeRa.UIBlocks;
 using CybeRa.UIBlocks.Interfaces;
 using ExtensionMethods;
+using CybeRa.UIBlocks.AddressBook.Formats;
 
 namespace CybeRa.UIBlocks.AddressBook
 {
+    using Log = CybeRa.UIBlocks.Interfaces.Log;
 
     /// <summary>
     /// Trida ma za ukol kontrolovat adresar v tel volanim funkci z COMLibrary
@@ -2128,6 +2130,7 @@ namespace CybeRa.UIBlocks.AddressBook
         public enum SearchTextField : int
         {
             All         = 0,
+            Either      = All,
             LastName    = 1,
             FirstName   = 2
         }

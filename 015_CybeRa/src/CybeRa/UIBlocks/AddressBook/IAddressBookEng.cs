@@ -9,14 +9,10 @@ using SolriTor.File;
 using FileLib;
 using SOLRITOR.Communication.OBEX;
 
-using CybeRa.UIBlocks.Configuration;
 using CybeRa.UIBlocks.Interfaces;
-using CybeRa.UIBlocks.Interfaces.NetworkStatus;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.Interfaces.Log;
-using CybeRa.UIBlocks.Log;
-using CybeRa.UIBlocks.Setup;
 
 using TransEng;
 using System.Data.SQLite;

@@ -1,17 +1,11 @@
 using SOLRITOR.Communication.Interfaces;
 
-using CybeRa.UIBlocks.Configuration;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.Interfaces;
-using CybeRa.UIBlocks.Interfaces.NetworkStatus;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.Interfaces.Log;
-using CybeRa.UIBlocks.Log;
-using CybeRa.UIBlocks.Setup;
 using CybeRa.UIBlocks.AddressBook;
-using CybeRa.UIBlocks.Misc;
-using CybeRa.UIBlocks.Interfaces.NetworkStatus.ReturnValues;
 
 using TransEng;
 using SOLRITOR.AddressBooks;

@@ -6,6 +6,7 @@ using CybeRa.UIBlocks.Interfaces;
 
 namespace CybeRa.UIBlocks.AddressBook
 {
+    using Log = CybeRa.UIBlocks.Interfaces.Log;
   /// <summary>
   /// Address book engine scoped to one phonebook (PBID). Bit 0 of ActivePBMask decides whether
   /// lookups also cover the internal phonebook: masks 1 and 3 do, 2 does not. A negative mask never

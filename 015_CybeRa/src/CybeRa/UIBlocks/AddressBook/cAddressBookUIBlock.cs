@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SOLRITOR.Communication;
 using SOLRITOR.Communication.Interfaces;
+using SOLRITOR.Communication.OBEX;
 using CybeRa.UIBlocks;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.Configuration;

@@ -9,19 +9,12 @@ using FileLib;
 using SOLRITOR.AddressBooks;
 using SolriTor.File;
 using SOLRITOR.Communication.OBEX;
-using SOLRITOR.Communication.OBEX.Commands;
 
-using CybeRa.UIBlocks.Configuration;
 using CybeRa.UIBlocks.Interfaces;
-using CybeRa.UIBlocks.Interfaces.NetworkStatus;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.Interfaces.Log;
-using CybeRa.UIBlocks.Log;
-using CybeRa.UIBlocks.Setup;
 using CybeRa.UIBlocks.AddressBook;
-using CybeRa.UIBlocks.Misc;
-using CybeRa.UIBlocks.Interfaces.NetworkStatus.ReturnValues;
 using SOLRITOR.Utils;
 
 using TransEng;
