@@ -257,6 +257,9 @@ namespace DevExpress.XtraGrid.Views.Base
             if (l == null && ds is IListSource) l = ((IListSource)ds).GetList();
             if (l == null && ds is IEnumerable && !(ds is string)) { ArrayList a = new ArrayList(); foreach (object o in (IEnumerable)ds) a.Add(o); l = a; }
             if (l == null) l = new object[0];
+            // a data set bound without a member shows its first table
+            System.Data.DataViewManager dvm = (l is BindingSource ? ((BindingSource)l).List : l) as System.Data.DataViewManager;
+            if (dvm != null && dvm.DataSet != null && dvm.DataSet.Tables.Count > 0) l = dvm.DataSet.Tables[0].DefaultView;
             if (l != list)
             {
                 if (bindingList != null) bindingList.ListChanged -= OnListChanged;

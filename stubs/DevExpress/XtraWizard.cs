@@ -233,6 +233,9 @@ namespace DevExpress.XtraWizard
 
         internal void LayoutPages()
         {
+            // Before the wizard has a size the pages keep theirs, so their anchored controls are
+            // placed against the page size they were designed for.
+            if (ClientSize.Width == 0 || ClientSize.Height == 0) return;
             foreach (BaseWizardPage p in pages)
             {
                 int w = ClientSize.Width, h = ClientSize.Height - ButtonBar;
