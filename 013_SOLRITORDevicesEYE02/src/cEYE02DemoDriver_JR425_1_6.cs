@@ -4,6 +4,7 @@ using System.Text;
 using SOLRITOR.Communication;
 using SOLRITOR.Utils.Ini;
 using SOLRITOR.Communication.Interfaces;
+using SOLRITOR.Devices.EYE02.Configuration;
 
 namespace SOLRITOR.Devices.EYE02
 {
@@ -11,7 +12,7 @@ namespace SOLRITOR.Devices.EYE02
     /// Demo counterpart of the JR425.1.6 driver: it never talks to a device. Its configuration is the INI file
     /// config.ini in the device's data store, which the configuration queue of the base reads and writes.
     /// </summary>
-    public class cEYE02DemoDriver_JR425_1_6 : cEYE02DriverDemoBase, iConfigurationCOM
+    public class cEYE02DemoDriver_JR425_1_6 : cEYE02DriverDemoBase, iConfigurationCOM, iAuthorizationInterface
     {
         private const string CONFIG_FILE = "config.ini";
         private int configurationChangeCounter = 0;
@@ -84,6 +85,21 @@ namespace SOLRITOR.Devices.EYE02
         }
 
         public event EventHandler ConfigurationChanged;
+        #endregion
+
+        #region iAuthorizationInterface
+
+        public int FirmwareUpdateAuthorizationLevelRequired { get { return 2; } }
+
+        /// <summary>
+        /// As the device: the configuration password of the stored configuration gives access level 2.
+        /// </summary>
+        public bool Authorize(string _password, out int _authorizationLevel)
+        {
+            bool known = _password.ToUpper() == new cConfig_v2(GetDeviceConfiguration()).System.PRM_CONFIGURATION_PASSWORD.ToUpper();
+            _authorizationLevel = known ? 2 : -1;
+            return known;
+        }
         #endregion
     }
 }

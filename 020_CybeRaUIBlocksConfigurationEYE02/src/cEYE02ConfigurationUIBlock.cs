@@ -189,7 +189,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
                 "CONFIGURATION_CONNECTOR_ADDRESS",
                 1,
                 Interfaces.Configuration.eParameterType.STRING,
-                "https:\\\\cfg-connector.vendor.example:10010");
+                "https://cfg-connector.vendor.example:10010");
             // Configuration is started here only when the device is already connected and
             // authorized; otherwise device_DeviceLineStateChanged starts it once that state is
             // reached.

@@ -6,7 +6,10 @@
 //   books, PG outputs, dialling) get their data lines, AT+CMGS its "> " prompt and a PDU; anything else OK;
 // - the switch into OBEX (AT^J+OBEX), then OBEX connect, get, put, abort and disconnect of its objects (OBJECTS,
 //   per model), of its memory image (setting/memory.mem), and of the IrMC phone book (contacts with LUIDs, change
-//   flags and a delete log), call lists (ich/och/mch, delete by id) and messages (in/out, send, delete by id).
+//   flags and a delete log), call lists (ich/och/mch, delete by id) and messages (in/out, send, delete by id);
+// - of an EYE-02: its configuration (013's demo config.ini, setcfg.ini merged in, AT^JFACT back to it; its
+//   configuration password authorizes), control-panel state, texts, an event log whose media (a picture and an MJPEG
+//   clip) are on its SD card, and JPEG stream frames (blank pictures).
 // It prints each AT command, each object it serves or receives, a sent SMS and each written memory block.
 // Written from the drivers and the communication library (004 cBasicDriver, cATClient, cATClientSiemens, cObexClient,
 // cVCard, cVPDU, cPhoneBookInfo; 001/005/013 drivers and AT clients).
@@ -52,7 +55,7 @@ namespace DeviceStandIn
 		{
 			new[] { "GDP-04 BTP-06 EYE-02", "telecom/ach.cal", "" },
 			new[] { "GDP-04 BTP-06", "telecom/state.txt", "BEGIN:VDEVICESTATE\r\nMUTE:0\r\nRING:0\r\nEND:VDEVICESTATE\r\n" },
-			new[] { "GDP-04 BTP-06 EYE-02", "telecom/state_bat.txt", "BEGIN:VBATERYSTATE\r\nCAPACITY:100\r\nVOLTAGE:4100\r\nADAPTER:1\r\nCHARGER:0\r\nEND:VBATERYSTATE\r\n" },
+			new[] { "GDP-04 BTP-06 EYE-02", "telecom/state_bat.txt", "BEGIN:VBATERYSTATE\r\nCAPACITY:10\r\nVOLTAGE:4100\r\nADAPTER:1\r\nCHARGER:0\r\nEND:VBATERYSTATE\r\n" },
 			new[] { "GDP-04 BTP-06 EYE-02", "telecom/state_gsm.txt", "BEGIN:VGSMSTATE\r\nSIGNAL:20\r\nGSM_CONNECTED:1\r\nSIM_STATE:1\r\nNETWORK_NAME:STAND-IN\r\nEND:VGSMSTATE\r\n" },
 			new[] { "GDP-04 BTP-06", "telecom/display.bmp", new string('\0', 128 * 9) }, // blank screen, 9 bytes a column
 			new[] { "GDP-04 BTP-06 EYE-02", "settings/lang.lng", "BEGIN:VLANG\r\nID:1\r\nISO:EN\r\nNAME:English\r\nSELECTED:1\r\nEND:VLANG\r\n" },
@@ -60,14 +63,14 @@ namespace DeviceStandIn
 			new[] { "BTP-06", "telecom/state_line.txt", "BEGIN:VCALLLINEINFO\r\nEXISTLMASK:1\r\nENABLEDLMASK:1\r\nLINESELECTMODE:0\r\nEND:VCALLLINEINFO\r\n" },
 			new[] { "BTP-06", "telecom/paired.txt", "" },
 			new[] { "EYE-02", "telecom/error_indicators.txt", "BEGIN:VERRINDICATORS\r\nERRINDICATORS:0\r\nCRITICALFLAG:0\r\nEND:VERRINDICATORS\r\n" },
-			new[] { "EYE-02", "telecom/state_cp.txt", "BEGIN:VCPSTATE\r\nSTATE:0\r\nEND:VCPSTATE\r\n" },
+			new[] { "EYE-02", "telecom/state_cp.txt", "BEGIN:VCPSTATE\r\nSTATE:1\r\nEND:VCPSTATE\r\n" },
 			new[] { "EYE-02", "telecom/events.vef", "" },
 			new[] { "EYE-02", "telecom/events_level.vef", "" },
 			new[] { "EYE-02", "telecom/exceptions.txt", "" },
 			new[] { "EYE-02", "telecom/getcfg.ini", "" },
 			new[] { "EYE-02", "telecom/getcfg_ev_mask.txt", "0\n" },
 			new[] { "EYE-02", "telecom/audiomenu.txt", "" },
-			new[] { "EYE-02", "telecom/state_sdc.txt", "BEGIN:VDISKSTATE\r\nINSERTED:0\r\nEND:VDISKSTATE\r\n" },
+			new[] { "EYE-02", "telecom/state_sdc.txt", "BEGIN:VDISKSTATE\r\nINSERTED:1\r\nCAPACITY:1073741824\r\nFREECAP:805306368\r\nFORMATED:1\r\nEND:VDISKSTATE\r\n" },
 			new[] { "EYE-02", "telecom/wc8_packet.txt", "" },
 		};
 		// contacts of the phone book from the start (vCard properties; the LUIDs are 1, 2, ...)
@@ -93,11 +96,26 @@ namespace DeviceStandIn
 			new[] { "+420601111111", "Hello from the stand-in", "240506091000" },
 			new[] { "+420602222222", "Call me back, please", "240507101500" },
 		};
+		// EYE-02: texts (telecom/texts.tx0, 004 cTextGroup): group 0 holds version, groups, current and available
+		// languages; group 1 event names, then their shortcuts
+		static readonly string[][] TEXTS =
+		{
+			new[] { "Texts", "1.0", "1", "EN", "EN" },
+			new[] { "Events", "Motion detected", "Armed", "Disarmed", "Test report" },
+			new[] { "Events", "MOTION", "ARM", "DISARM", "TEST" },
+		};
+		// EYE-02 event log, newest first (004 cEvent: counter, class, time yy-MM-dd HH:mm:ss, code, source, media
+		// counter); an event with media has a picture and a clip on the SD card (sdcard/EVENTS/Ennnn.JPG, .AVI)
+		static readonly string[][] EVENTS =
+		{
+			new[] { "2", "1", "24-05-07 14:30:00", "1", "0", "2" },
+			new[] { "1", "2", "24-05-06 09:15:00", "2", "0", "0" },
+		};
 		const string MEMORY = "setting/memory.mem";
 		const string ACTIVE_CALLS = "telecom/ach.cal";
 		const string MODEM_CLASS = "{4D36E96D-E325-11CE-BFC1-08002BE10318}";
 		const string PASSWORD = "0000";
-		const byte PASSWORD_LEVEL = 1;
+		const byte PASSWORD_LEVEL = 2; // the configuration password
 		const int MAX_PACKET = 0x2000;
 		// the GSM module and its SIM card
 		const string GSM_MANUFACTURER = "SolriTor", GSM_REVISION = "REVISION 02.000", IMEI = "356938035643809";
@@ -134,6 +152,9 @@ namespace DeviceStandIn
 		};
 		string simBook = "SM", pin = "1234", puk = "12345678", pin2 = "5678", puk2 = "87654321", smsc = "+100200300";
 		bool fixedDialling, pgx, pgy;
+		// EYE-02: configuration (group -> parameter -> value), JPEG stream picture size (013 ePictureSize: VGA, QVGA, CIF)
+		readonly Dictionary<string, Dictionary<string, string>> config = new Dictionary<string, Dictionary<string, string>>();
+		int pictureSize = 1;
 		int nextLuid = 1;
 		uint nextCallId = 1, nextSmsId = 1;
 		readonly string model, serial, enumKey, driverKey;
@@ -235,6 +256,15 @@ namespace DeviceStandIn
 			{
 				Buffer.BlockCopy(version, 0, memoryArea(0), 0, 4);
 			}
+			if (model == "EYE-02")
+			{
+				factoryConfiguration();
+				for (int i = 0; i < EVENTS.Length; i++)
+				{
+					objects[string.Format("sdcard/EVENTS/E{0:D4}.JPG", number(EVENTS[i][5]))] = jpeg(640, 480);
+					objects[string.Format("sdcard/EVENTS/E{0:D4}.AVI", number(EVENTS[i][5]))] = mjpegClip(3);
+				}
+			}
 			if (model == "BTP-06L")
 			{
 				landLineConfiguration(memoryArea(LINES_AREA));
@@ -274,6 +304,92 @@ namespace DeviceStandIn
 			_area[19] = 1; // rule 1: type (automatic), line (land line), pattern
 			_area[20] = 2;
 			Encoding.ASCII.GetBytes("+4202", 0, 5, _area, 21);
+		}
+
+		/// <summary>
+		/// EYE-02 factory configuration: 013's demo config.ini (embedded).
+		/// </summary>
+		void factoryConfiguration()
+		{
+			config.Clear();
+			using (StreamReader factory = new StreamReader(typeof(cDeviceStandIn).Assembly.GetManifestResourceStream("config.ini")))
+			{
+				mergeConfiguration(factory.ReadToEnd());
+			}
+		}
+
+		/// <summary>
+		/// Lines "[GROUP]" and "NAME=VALUE" (013 cConfig_v2, 007 cIniData) set into the configuration.
+		/// </summary>
+		void mergeConfiguration(string _ini)
+		{
+			Dictionary<string, string> group = null;
+			foreach (string line in _ini.Replace("\r", "").Split('\n'))
+			{
+				if (line.StartsWith("[") && !config.TryGetValue(line.Trim('[', ']'), out group))
+				{
+					config[line.Trim('[', ']')] = group = new Dictionary<string, string>();
+				}
+				else if (group != null && line.IndexOf('=') > 0)
+				{
+					group[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
+				}
+			}
+			StringBuilder text = new StringBuilder();
+			foreach (KeyValuePair<string, Dictionary<string, string>> g in config)
+			{
+				text.Append("[" + g.Key + "]\r\n");
+				foreach (KeyValuePair<string, string> p in g.Value)
+				{
+					text.Append(p.Key + "=" + p.Value + "\r\n");
+				}
+			}
+			objects["telecom/getcfg.ini"] = Encoding.UTF8.GetBytes(text.ToString());
+		}
+
+		/// <summary>
+		/// A blank JPEG picture with its size written in it.
+		/// </summary>
+		static byte[] jpeg(int _width, int _height)
+		{
+			using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(_width, _height))
+			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(picture))
+			using (MemoryStream data = new MemoryStream())
+			{
+				g.Clear(System.Drawing.Color.DimGray);
+				g.DrawString("EYE-02 stand-in " + _width + "x" + _height + " " + DateTime.Now.ToString("HH:mm:ss"),
+					System.Drawing.SystemFonts.DefaultFont, System.Drawing.Brushes.White, 4, 4);
+				picture.Save(data, System.Drawing.Imaging.ImageFormat.Jpeg);
+				return data.ToArray();
+			}
+		}
+
+		/// <summary>
+		/// An MJPEG AVI of QVGA frames, five a second, closed (038 cMJPEG reads avih and the movi list's frames).
+		/// </summary>
+		static byte[] mjpegClip(int _frames)
+		{
+			MemoryStream movi = new MemoryStream();
+			for (int i = 0; i < _frames; i++)
+			{
+				byte[] frame = jpeg(320, 240);
+				movi.Write(concat(Encoding.ASCII.GetBytes("00dc"), BitConverter.GetBytes(frame.Length)), 0, 8);
+				movi.Write(frame, 0, frame.Length);
+				if (frame.Length % 2 == 1) movi.WriteByte(0);
+			}
+			byte[] avih = new byte[56];
+			BitConverter.GetBytes(200000).CopyTo(avih, 0);
+			BitConverter.GetBytes(_frames).CopyTo(avih, 16);
+			BitConverter.GetBytes(320).CopyTo(avih, 32);
+			BitConverter.GetBytes(240).CopyTo(avih, 36);
+			byte[] hdrl = chunk("LIST", concat(Encoding.ASCII.GetBytes("hdrl"), chunk("avih", avih)));
+			byte[] body = concat(concat(Encoding.ASCII.GetBytes("AVI "), hdrl), chunk("LIST", concat(Encoding.ASCII.GetBytes("movi"), movi.ToArray())));
+			return chunk("RIFF", body);
+		}
+
+		static byte[] chunk(string _id, byte[] _data)
+		{
+			return concat(concat(Encoding.ASCII.GetBytes(_id), BitConverter.GetBytes(_data.Length)), _data);
 		}
 
 		#region plug-in (machine registry, as Windows lists a USB modem)
@@ -555,6 +671,7 @@ namespace DeviceStandIn
 					if (c[6] == 'X') pgx = c.EndsWith("1"); else pgy = c.EndsWith("1");
 					print("  PG" + c[6] + " output " + (c.EndsWith("1") ? "on" : "off"));
 				}
+				else if (c == "AT^JFACT" && model == "EYE-02") { factoryConfiguration(); print("  factory configuration"); }
 				else if (c == "AT^JTEST2") notice = "^JTEST:0,4100,1"; // test result, battery mV, adapter plugged
 				else if (c.StartsWith("AT^JTESTEML=")) notice = "^JEMLDONE:1";
 				else if (c.StartsWith("AT^JTESTMMS=")) notice = "^JMMSDONE:1";
@@ -1022,6 +1139,10 @@ namespace DeviceStandIn
 					{
 						objects.TryGetValue(name, out getData);
 					}
+					if (model == "EYE-02" && p != null)
+					{
+						getData = eyeObject(name, p) ?? getData;
+					}
 					// memory: parameters area, address, length (16 bit each, little-endian)
 					if (name == MEMORY && p != null && p.Length >= 6)
 					{
@@ -1087,7 +1208,7 @@ namespace DeviceStandIn
 			{
 				print("OBEX PUT " + putName);
 				// the password in the body; the answer carries the access level as the third application-parameter byte
-				if (body != null && Encoding.ASCII.GetString(body) == PASSWORD)
+				if (body != null && Encoding.ASCII.GetString(body) == (model == "EYE-02" ? config["SYSTEM"]["CNFPASS"].ToUpper() : PASSWORD))
 				{
 					response(0xA0, byteHeader(0x4C, new byte[] { 0x01, 0x01, PASSWORD_LEVEL }));
 				}
@@ -1129,6 +1250,21 @@ namespace DeviceStandIn
 					Array.Copy(body, 0, memoryArea(area), address, Math.Min(body.Length, 0x10000 - address));
 					print("  memory written: area " + area + ", address 0x" + address.ToString("X4") + ", " + body.Length + " bytes");
 				}
+				else if (putName == "telecom/setcfg.ini" && body != null)
+				{
+					mergeConfiguration(Encoding.UTF8.GetString(body));
+					print("  configuration set: " + Encoding.UTF8.GetString(body).Replace("\r\n", " "));
+				}
+				else if (putName == "telecom/setstate.cmd" && body != null && body.Length > 0)
+				{
+					objects["telecom/state_cp.txt"] = Encoding.ASCII.GetBytes("BEGIN:VCPSTATE\r\nSTATE:" + body[0] + "\r\nEND:VCPSTATE\r\n");
+					print("  control panel state " + body[0]);
+				}
+				else if (putName == "telecom/vstream.cmd" && body != null && body.Length > 1 && body[0] == 2)
+				{
+					pictureSize = body[1];
+					print("  stream picture size " + pictureSize);
+				}
 				else if (body != null)
 				{
 					objects[putName] = body;
@@ -1143,6 +1279,50 @@ namespace DeviceStandIn
 				}
 			}
 			response(status);
+		}
+
+		/// <summary>
+		/// The EYE-02 objects asked for with parameters (013 cObexClient_EYE02): a text group, the event log from an event
+		/// counter on (first counter, count), an event's media descriptor (media counter), a part of an SD-card file
+		/// (position, length), a stream frame; null for other names.
+		/// </summary>
+		byte[] eyeObject(string _name, byte[] _p)
+		{
+			if (_name == "telecom/texts.tx0" && _p.Length >= 2)
+			{
+				string[] group = TEXTS[_p[0] == 0 ? 0 : _p[1] == 1 ? 2 : 1];
+				return Encoding.UTF8.GetBytes((_p[0] == 0 || _p[0] == 1 ? string.Join("\0", group) : "") + "\0");
+			}
+			if (_name == "telecom/events_level.vef" && _p.Length >= 8)
+			{
+				StringBuilder log = new StringBuilder();
+				uint first = BitConverter.ToUInt32(_p, 0), count = BitConverter.ToUInt32(_p, 4);
+				foreach (string[] e in EVENTS)
+				{
+					if (uint.Parse(e[0]) >= first && count-- > 0)
+						log.Append("1\t" + e[0] + "\t" + e[1] + "\t" + e[2] + "\t" + e[3] + "\t" + e[4] + "\t0\t" + e[5] + "\t0\r\n");
+				}
+				return Encoding.UTF8.GetBytes(log.ToString());
+			}
+			if (_name == "telecom/event.mds" && _p.Length >= 4)
+			{
+				uint media = BitConverter.ToUInt32(_p, 0);
+				return media == 0 || !objects.ContainsKey(string.Format("sdcard/EVENTS/E{0:D4}.JPG", media)) ? null : Encoding.ASCII.GetBytes(string.Format(
+					"[STATE]\r\nCLOSED=1\r\n[PICTURE]\r\nSRC=\\EVENTS\\E{0:D4}.JPG\r\n[VIDEO]\r\nSRC=\\EVENTS\\E{0:D4}.AVI\r\n", media));
+			}
+			byte[] file;
+			if (_name.StartsWith("sdcard/") && _p.Length >= 8 && objects.TryGetValue(_name, out file))
+			{
+				int position = Math.Min(Math.Max(0, BitConverter.ToInt32(_p, 0)), file.Length);
+				byte[] part = new byte[Math.Min(file.Length - position, BitConverter.ToInt32(_p, 4))];
+				Array.Copy(file, position, part, 0, part.Length);
+				return part;
+			}
+			if (_name == "telecom/vstream.jpg")
+			{
+				return pictureSize == 0 ? jpeg(640, 480) : pictureSize == 2 ? jpeg(352, 288) : jpeg(320, 240);
+			}
+			return null;
 		}
 
 		static bool heldFromStart(string _name)
