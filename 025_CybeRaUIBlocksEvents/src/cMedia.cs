@@ -87,7 +87,8 @@ namespace CybeRa.UIBlocks.Events
             // the end of the file. FileShare.Read lets a player read the video while it is still
             // being written.
             FileStream fileStream = new FileStream(fileInfo.FullName, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read);
-            // lock file by default hidden attribute
+            // lock file by default hidden attribute (the file info is read again: it was made before the file)
+            fileInfo.Refresh();
             fileInfo.Attributes = FileAttributes.Hidden;
             try
             {

@@ -102,7 +102,7 @@ namespace DeviceStandIn
 		{
 			new[] { "Texts", "1.0", "1", "EN", "EN" },
 			new[] { "Events", "Motion detected", "Armed", "Disarmed", "Test report" },
-			new[] { "Events", "MOTION", "ARM", "DISARM", "TEST" },
+			new[] { "Events", "TID_EYE_EV_MOTION", "TID_EYE_EV_ARM", "TID_EYE_EV_DISARM", "TID_EYE_EV_TEST" },
 		};
 		// EYE-02 event log, newest first (004 cEvent: counter, class, time yy-MM-dd HH:mm:ss, code, source, media
 		// counter); an event with media has a picture and a clip on the SD card (sdcard/EVENTS/Ennnn.JPG, .AVI)
@@ -155,6 +155,8 @@ namespace DeviceStandIn
 		// EYE-02: configuration (group -> parameter -> value), JPEG stream picture size (013 ePictureSize: VGA, QVGA, CIF)
 		readonly Dictionary<string, Dictionary<string, string>> config = new Dictionary<string, Dictionary<string, string>>();
 		int pictureSize = 1;
+		// notices of changes made over OBEX (^JSTATECP, ^JCONFIG), given after the answer to the next AT command
+		readonly List<string> notices = new List<string>();
 		int nextLuid = 1;
 		uint nextCallId = 1, nextSmsId = 1;
 		readonly string model, serial, enumKey, driverKey;
@@ -671,7 +673,7 @@ namespace DeviceStandIn
 					if (c[6] == 'X') pgx = c.EndsWith("1"); else pgy = c.EndsWith("1");
 					print("  PG" + c[6] + " output " + (c.EndsWith("1") ? "on" : "off"));
 				}
-				else if (c == "AT^JFACT" && model == "EYE-02") { factoryConfiguration(); print("  factory configuration"); }
+				else if (c == "AT^JFACT" && model == "EYE-02") { factoryConfiguration(); print("  factory configuration"); notices.Add("^JCONFIG"); }
 				else if (c == "AT^JTEST2") notice = "^JTEST:0,4100,1"; // test result, battery mV, adapter plugged
 				else if (c.StartsWith("AT^JTESTEML=")) notice = "^JEMLDONE:1";
 				else if (c.StartsWith("AT^JTESTMMS=")) notice = "^JMMSDONE:1";
@@ -681,6 +683,11 @@ namespace DeviceStandIn
 			if (notice != null)
 			{
 				lines.Add(notice);
+			}
+			lock (objects)
+			{
+				lines.AddRange(notices);
+				notices.Clear();
 			}
 			return lines;
 		}
@@ -1254,11 +1261,13 @@ namespace DeviceStandIn
 				{
 					mergeConfiguration(Encoding.UTF8.GetString(body));
 					print("  configuration set: " + Encoding.UTF8.GetString(body).Replace("\r\n", " "));
+					notices.Add("^JCONFIG");
 				}
 				else if (putName == "telecom/setstate.cmd" && body != null && body.Length > 0)
 				{
 					objects["telecom/state_cp.txt"] = Encoding.ASCII.GetBytes("BEGIN:VCPSTATE\r\nSTATE:" + body[0] + "\r\nEND:VCPSTATE\r\n");
 					print("  control panel state " + body[0]);
+					notices.Add("^JSTATECP");
 				}
 				else if (putName == "telecom/vstream.cmd" && body != null && body.Length > 1 && body[0] == 2)
 				{
