@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.Log;
@@ -21,6 +22,7 @@ namespace CybeRa.Tests
         readonly string dir = Path.Combine(Path.GetTempPath(), "DemoTests_" + Guid.NewGuid().ToString("N"));
         readonly string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
         readonly cDeviceManagerUIBlock manager = new cDeviceManagerUIBlock();
+        readonly System.Windows.Forms.Form mainForm = new System.Windows.Forms.Form();
 
         public DemoTests()
         {
@@ -31,8 +33,10 @@ namespace CybeRa.Tests
             manager.ApplicationDatabaseConnectionString = "Data Source=" + database;
             manager.ApplicationDatabaseFilePath = database;
             manager.SetRequestedInterface(cBlocksDouble<iLogInterface>.Make(c => null));
-            // remembers no device password
-            manager.SetRequestedInterface(cBlocksDouble<iConfigurationAPP>.Make(c => c.MethodName == "GetParameter" ? (object)false : null));
+            // the password is asked for in front of the main window
+            manager.SetRequestedInterface(cBlocksDouble<iApplicationFrameInterface>.Make(c => c.MethodName == "get_MainForm" ? mainForm : null));
+            // remembers the device password: the EYE-02 demo's configuration password
+            manager.SetRequestedInterface(cBlocksDouble<iConfigurationAPP>.Make(c => c.MethodName != "GetParameter" ? null : c.ArgCount < 3 ? false : (string)c.GetArg(2) == "PASSWORD" ? "0000" : (object)((string)c.GetArg(2) == "REMEMBER_PASSWORD")));
             AutoResetEvent listChanged = new AutoResetEvent(false);
             ((iDeviceManagerInterface)manager).DeviceListChanged += delegate { listChanged.Set(); };
             manager.Start();
@@ -48,6 +52,7 @@ namespace CybeRa.Tests
         public void Dispose()
         {
             manager.Stop();
+            mainForm.Dispose();
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
             Directory.Delete(dir, true);
         }

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
@@ -13,6 +14,7 @@ using SOLRITOR.Communication.Interfaces;
 using SOLRITOR.Communication.OBEX;
 using SOLRITOR.Devices.BTP06.Configuration;
 using SOLRITOR.Devices.Configuration;
+using SOLRITOR.Devices.EYE02.Configuration;
 using SOLRITOR.IO.SerialPort;
 using Xunit;
 
@@ -153,7 +155,49 @@ namespace CybeRa.Tests
             password = "0000";
             device.Connect();
             Assert.True(device.Connected);
-            Assert.Equal(1, device.AuthorizationLevel);
+            Assert.Equal(2, device.AuthorizationLevel);
+            device.Disconnect();
+        }
+
+        // EYE-02 settings written through its driver are merged into the device's configuration and read back; a
+        // factory reset brings the defaults back.
+        [Fact]
+        public void EYE02_SettingsWrittenAndReadBackThroughTheDriver()
+        {
+            cDevice device = connect("EYE-02");
+            iConfigurationCOM driver = (iConfigurationCOM)device.CommunicationLibrary;
+            Assert.True(driver.SetDeviceConfiguration(System.Text.Encoding.UTF8.GetBytes("[GENERAL]\r\nGRNBLINK=1\r\n[CON2]\r\nNUMBER=+420602222222\r\nLEVEL=3\r\n")));
+            cConfig_v2 config = new cConfig_v2(driver.GetDeviceConfiguration());
+            Assert.True(config.General.PRM_GREEN_LED_BLINKS);
+            Assert.Equal("+420602222222", config.PhoneNumbers[1].PhoneNumber);
+            Assert.Equal("", config.PhoneNumbers[0].PhoneNumber);
+            Assert.Equal(10, config.Emails.Count);
+
+            Assert.True(driver.FactoryReset());
+            Assert.False(new cConfig_v2(driver.GetDeviceConfiguration()).General.PRM_GREEN_LED_BLINKS);
+            device.Disconnect();
+        }
+
+        // The EYE-02 event log is read from the device; the newest event's media descriptor names its photo, which is
+        // read from the SD card and is a picture.
+        [Fact]
+        public void EYE02_EventWithItsPhotoReadFromTheStandIn()
+        {
+            cDevice device = connect("EYE-02");
+            iEventStoreNew events = (iEventStoreNew)device.CommunicationLibrary;
+            cEventList newest = events.GetEventsNew(0, 1, 3);
+            Assert.Single(newest);
+            Assert.Equal(2, events.GetEventsNew(1, uint.MaxValue, 3).Count);
+            byte[] mds;
+            Assert.Equal(eSDCardResult.OK, events.GetEventMediaDescriptorFile(newest[0].MediaCounter, out mds));
+            string photo = System.Text.Encoding.ASCII.GetString(mds).Split('\n').Single(l => l.StartsWith("SRC=") && l.Trim().EndsWith(".JPG")).Substring(4).Trim();
+            using (MemoryStream file = new MemoryStream())
+            {
+                Assert.Equal(eSDCardResult.OK, ((iSDCardNew)device.CommunicationLibrary).GetFile(photo, file, 0, int.MaxValue));
+                file.Position = 0;
+                using (System.Drawing.Image picture = System.Drawing.Image.FromStream(file))
+                    Assert.Equal(640, picture.Width);
+            }
             device.Disconnect();
         }
 

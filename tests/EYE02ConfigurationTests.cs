@@ -27,8 +27,9 @@ namespace CybeRa.Tests
     // 020: the EYE-02 configuration block on the EYE-02 demo device (added and connected as in DemoTests). It is
     // Ready for the device; its "JT_CFE_EYE02Configuration" menu item opens UCDeviceSettings, which reads the
     // configuration (the demo's factory config.ini) through the demo driver's iConfigurationDEV and fills the page;
-    // a ticked box goes into the page's configuration, but Apply stays off below access level 2. Other blocks are
-    // doubles; the configuration server setting points at 127.0.0.1.
+    // a ticked box goes into the page's configuration and turns Apply on: the demo authorizes its configuration
+    // password (0000) at access level 2, as the device. Other blocks are doubles; the configuration server setting
+    // points at 127.0.0.1.
     public class EYE02ConfigurationTests
     {
         static int loads;
@@ -57,7 +58,7 @@ namespace CybeRa.Tests
         }
 
         [Fact]
-        public void EYE02Settings_LoadsTheDemoConfigurationAndKeepsApplyOffBelowAccessLevel2()
+        public void EYE02Settings_LoadsTheDemoConfigurationAndAppliesAnEditAtAccessLevel2()
         {
             string dir = Path.Combine(Path.GetTempPath(), "EYE02ConfigurationTests_" + Guid.NewGuid().ToString("N"));
             string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
@@ -72,7 +73,10 @@ namespace CybeRa.Tests
                 manager.ApplicationDatabaseConnectionString = "Data Source=" + database;
                 manager.ApplicationDatabaseFilePath = database;
                 manager.SetRequestedInterface(empty<iLogInterface>());
-                manager.SetRequestedInterface(cBlocksDouble<iConfigurationAPP>.Make(c => c.MethodName == "GetParameter" ? (object)false : null));
+                // the password is asked for in front of the main window
+                manager.SetRequestedInterface(cBlocksDouble<iApplicationFrameInterface>.Make(c => c.MethodName == "get_MainForm" ? frame : null));
+                // the device password is remembered: the demo's configuration password
+                manager.SetRequestedInterface(cBlocksDouble<iConfigurationAPP>.Make(c => c.MethodName != "GetParameter" ? null : c.ArgCount < 3 ? false : (string)c.GetArg(2) == "PASSWORD" ? "0000" : (object)((string)c.GetArg(2) == "REMEMBER_PASSWORD")));
                 AutoResetEvent listChanged = new AutoResetEvent(false);
                 ((iDeviceManagerInterface)manager).DeviceListChanged += delegate { listChanged.Set(); };
                 manager.Start();
@@ -116,11 +120,11 @@ namespace CybeRa.Tests
                 bool blinks = ((cConfig_v2)cfgData.GetValue(settings)).General.PRM_GREEN_LED_BLINKS;
                 CheckBox box = (CheckBox)settings.Controls.Find("CB_GreenLEDBlinks", true).Single();
                 Assert.Equal(blinks, box.Checked);
-                // an edit goes into the page's configuration; Apply needs access level 2, which the demo device
-                // (no authorization interface, level -1) never reaches
+                Assert.Equal(2, device.AuthorizationLevel);
+                // an edit goes into the page's configuration and turns Apply on
                 box.Checked = !blinks;
                 Assert.Equal(!blinks, ((cConfig_v2)cfgData.GetValue(settings)).General.PRM_GREEN_LED_BLINKS);
-                Assert.False(apply.Enabled);
+                Assert.True(apply.Enabled);
                 block.Stop();
                 device.Disconnect();
                 decline.Dispose();   // or it answers No to the modal forms of the tests after it
