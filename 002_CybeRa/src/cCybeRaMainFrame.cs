@@ -2458,6 +2458,11 @@ namespace CybeRa
                 // in stopCheckForCybeRaUpdates run on this thread, enter the lock again and find
                 // isApplicationClosing already set.
                 this.stopCheckForCybeRaUpdates();
+                // Modal forms still open (Close may run beneath one, e.g. from the crash dialog)
+                // close with the thread, as on Windows.
+                foreach (Form form in new ArrayList(Application.OpenForms))
+                    if (form.Modal)
+                        form.Close();
                 this.ExitThread();
             }
             
@@ -2549,6 +2554,10 @@ namespace CybeRa
             finally
             {
                 this.TSMI_Exit.Enabled = true;
+                // A Close run beneath this modal form ended the thread while the form's loop ran,
+                // which took the quit message; the loop is left now, so the thread ends here.
+                if (_dialog && this.isApplicationClosing)
+                    this.ExitThread();
             }
         }
 

@@ -31,18 +31,15 @@ namespace SOLRITOR.CloseApplication
                 }
                 bool TestWindow = false;
                 Process runningProcess = null;
-                Process[] AllProcesses = Process.GetProcesses();
+                // Found by name as 037's watchdog finds CybeRa (under Mono every program's process
+                // is named mono); the lookup ignores case and the first matching process wins.
+                Process[] AllProcesses = CybeRa.WatchDog.cProcesses.GetProcessesByName(_parameters[0]);
 
                 foreach (Process testProcess in AllProcesses)
                 {
-                    // Comparison ignores case by upper-casing both sides; the first matching
-                    // process wins.
-                    if (testProcess.ProcessName.ToUpper() == _parameters[0].ToUpper())
-                    {
-                        runningProcess = testProcess;
-                        TestWindow = true;
-                        break;
-                    }
+                    runningProcess = testProcess;
+                    TestWindow = true;
+                    break;
                 }
                 if (!TestWindow)
                 {

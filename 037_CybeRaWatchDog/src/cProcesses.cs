@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -7,7 +8,8 @@ namespace CybeRa.WatchDog
     /// <summary>
     /// Stand-in for Process.GetProcessesByName where Mono lacks it: under Mono on Linux another
     /// program run by mono is named "mono-sgen", so such a program is also found by the file name
-    /// of the .exe on its command line (/proc/[id]/cmdline), as Windows finds it by its name.
+    /// of the .exe on its command line (/proc/[id]/cmdline), as Windows finds it by its name (without
+    /// regard to case).
     /// </summary>
     internal static class cProcesses
     {
@@ -21,7 +23,7 @@ namespace CybeRa.WatchDog
                     foreach (string argument in File.ReadAllText("/proc/" + process.Id + "/cmdline").Split('\0'))
                         if (argument.EndsWith(".exe"))
                         {
-                            if (Path.GetFileNameWithoutExtension(argument) == _processName)
+                            if (string.Equals(Path.GetFileNameWithoutExtension(argument), _processName, StringComparison.OrdinalIgnoreCase))
                                 processes.Add(process);
                             break;
                         }

@@ -483,7 +483,7 @@ namespace CybeRa.UIBlocks.Dialogs
 
                         NetworkCredential networkCredential = new NetworkCredential("robot@reports.example", "<SMTP_PASSWORD>");
 
-                        SmtpClient mailSender = new SmtpClient("mail.reports.example");
+                        SmtpClient mailSender = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["ReportSmtpServer"] ?? "mail.reports.example");
                         mailSender.UseDefaultCredentials = false;
                         mailSender.Credentials = networkCredential;
 

@@ -308,7 +308,7 @@ namespace CybeRa.Components.Dialogs.UnhandledExceptionDlg
 
                     NetworkCredential loginInfo = new NetworkCredential("mailer@devicemaker.example", "<SMTP_PASSWORD>");
 
-                    SmtpClient smpt = new SmtpClient("mail.devicemaker.example");
+                    SmtpClient smpt = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["ReportSmtpServer"] ?? "mail.devicemaker.example");
                     smpt.UseDefaultCredentials = false;
                     smpt.Credentials = loginInfo;
 
