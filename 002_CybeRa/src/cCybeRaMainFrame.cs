@@ -3068,7 +3068,7 @@ namespace CybeRa
             try
             {
                 string resultString = sb.ToString();
-                string outputFilePath = Application.LocalUserAppDataPath + "..\\jablotoolinfo.txt";
+                string outputFilePath = Application.LocalUserAppDataPath + "\\..\\jablotoolinfo.txt";
                 FileStream stream =
                     new FileStream(
                         outputFilePath,

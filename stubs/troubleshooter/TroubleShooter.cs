@@ -28,7 +28,9 @@ namespace CybeRa.TroubleShooter
 			try
 			{
 				ExeConfigurationFileMap map = new ExeConfigurationFileMap();
-				map.ExeConfigFilename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CybeRa.exe.config");
+				// CybeRa starts it as <folder>\CybeRa.TroubleShooter.exe, a Windows path
+				string folder = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', Path.DirectorySeparatorChar));
+				map.ExeConfigFilename = Path.Combine(folder, "CybeRa.exe.config");
 				Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
 				KeyValueConfigurationElement server = config.AppSettings.Settings["ReportSmtpServer"];
 				SmtpSection smtp = (SmtpSection)config.GetSection("system.net/mailSettings/smtp");
