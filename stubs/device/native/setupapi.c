@@ -19,6 +19,7 @@
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
+#include <sys/stat.h>
 
 typedef struct { uint32_t cbSize; unsigned char ClassGuid[16]; uint32_t DevInst; uint32_t Reserved; } DEVINFO_DATA;
 
@@ -240,4 +241,68 @@ int RegSetValueExA(uint32_t hKey, const char *lpValueName, uint32_t Reserved, ui
 int RegCloseKey(uint32_t hKey)
 {
 	return hKey >= 1 && hKey <= MAX_KEYS ? 0 : 6;
+}
+
+/* Driver packages (009 SOLRITOR.DriverInstaller): SetupAddToSourceList and SetupCopyOEMInf, and newdev's
+ * DiInstallDriver (newdev.c) through it. Windows copies the INF into %WinDir%\Inf as oem<N>.inf; here that
+ * folder is Inf/ of Mono's machine registry store (beside LocalMachine). An INF already there with the same
+ * contents is not copied again (with SP_COPY_NOOVERWRITE it fails with ERROR_FILE_EXISTS). Each copy is
+ * printed on standard error. */
+int SetupAddToSourceList(uint32_t Flags, const char *Source)
+{
+	return Source != NULL;
+}
+
+static int inf_store(char *out, size_t n)
+{
+	char root[600];
+	if (!machine_root(root, sizeof root)) return 0;
+	*strrchr(root, '/') = 0;
+	if (snprintf(out, n, "%s/Inf", root) >= (int)n) return 0;
+	mkdir(root, 0755);
+	return mkdir(out, 0755) == 0 || errno == EEXIST;
+}
+
+static long read_file(const char *path, char **data)
+{
+	FILE *f = fopen(path, "rb");
+	if (!f) return -1;
+	fseek(f, 0, SEEK_END);
+	long len = ftell(f);
+	fseek(f, 0, SEEK_SET);
+	*data = malloc(len + 1);
+	len = (long)fread(*data, 1, len, f);
+	fclose(f);
+	return len;
+}
+
+int SetupCopyOEMInf(const char *SourceInfFileName, const char *OEMSourceMediaLocation, uint32_t OEMSourceMediaType,
+	uint32_t CopyStyle, char *DestinationInfFileName, uint32_t DestinationInfFileNameSize, uint32_t *RequiredSize,
+	char **DestinationInfFileNameComponent)
+{
+	char source[1024], store[700], dest[800], *data, *other;
+	snprintf(source, sizeof source, "%s", SourceInfFileName ? SourceInfFileName : "");
+	for (char *c = source; *c; c++) if (*c == '\\') *c = '/';
+	long len = read_file(source, &data), olen;
+	if (len < 0) { errno = 2; return 0; } /* ERROR_FILE_NOT_FOUND */
+	if (!inf_store(store, sizeof store)) { free(data); errno = 3; return 0; } /* ERROR_PATH_NOT_FOUND */
+	int n, found = 0;
+	for (n = 0; ; n++) {
+		snprintf(dest, sizeof dest, "%s/oem%d.inf", store, n);
+		if ((olen = read_file(dest, &other)) < 0) break;
+		found = olen == len && memcmp(other, data, len) == 0;
+		free(other);
+		if (found) break;
+	}
+	if (!found) {
+		FILE *f = fopen(dest, "wb");
+		if (!f || fwrite(data, 1, len, f) != (size_t)len) { if (f) fclose(f); free(data); errno = 5; return 0; } /* ERROR_ACCESS_DENIED */
+		fclose(f);
+	}
+	free(data);
+	fprintf(stderr, "SetupCopyOEMInf: %s %s %s\n", source, found ? "already in the store as" : "copied to", dest);
+	if (RequiredSize) *RequiredSize = (uint32_t)strlen(dest) + 1;
+	if (DestinationInfFileName && DestinationInfFileNameSize > strlen(dest)) strcpy(DestinationInfFileName, dest);
+	if (found && (CopyStyle & 0x8)) { errno = 80; return 0; } /* SP_COPY_NOOVERWRITE: ERROR_FILE_EXISTS */
+	return 1;
 }
