@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
-using System.Net.Configuration;
 using System.Threading;
 using System.Windows.Forms;
 using CybeRa.Forms;
@@ -85,44 +84,39 @@ namespace CybeRa.Tests
         }
 
         // 002/014: the crash dialog's "send report" mails the report to the server of the setting ReportSmtpServer
-        // (with the port of the mail settings), here the SMTP sink of stubs/mail.
+        // (an address of this machine), here the SMTP sink of stubs/mail.
         [Fact]
         public void CrashReport_SendsTheReportToTheMailServerOfTheSettings()
         {
-            sink = Process.Start(mono("SmtpSink.exe", "0 \"" + Path.Combine(dir, "mail") + "\""));
-            string ready = sink.StandardOutput.ReadLine();
-            Assert.StartsWith("READY 127.0.0.1:", ready);
+            // the sink on the mail port of an address of this machine of its own (the runner reads the mail port once)
+            Random random = new Random();
+            string address = "127." + random.Next(1, 255) + "." + random.Next(1, 255) + "." + random.Next(2, 255);
+            sink = Process.Start(mono("SmtpSink.exe", "25 \"" + Path.Combine(dir, "mail") + "\" " + address));
+            Assert.StartsWith("READY " + address + ":25 ", sink.StandardOutput.ReadLine());
             ExeConfigurationFileMap map = new ExeConfigurationFileMap();
             map.ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
             Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
             config.AppSettings.Settings.Remove("ReportSmtpServer");
-            config.AppSettings.Settings.Add("ReportSmtpServer", "127.0.0.1");
-            ((SmtpSection)config.GetSection("system.net/mailSettings/smtp")).Network.Port = int.Parse(ready.Split(' ')[1].Split(':')[1]);
+            config.AppSettings.Settings.Add("ReportSmtpServer", address);
             config.Save(ConfigurationSaveMode.Modified);
             ConfigurationManager.RefreshSection("appSettings");
-            ConfigurationManager.RefreshSection("system.net/mailSettings/smtp");
 
+            string failure = "";
             iTextManager texts = cBlocksDouble<iTextManager>.Make(c => c.MethodName == "GetText" ? c.GetArg(0) : null);
             iApplicationFrameInterface frame = cBlocksDouble<iApplicationFrameInterface>.Make(c => null);
-            string failure = "";
             iLogInterface log = cBlocksDouble<iLogInterface>.Make(c => { if (c.MethodName == "Write") failure += c.GetArg(0); return null; });
-            FUnhandledExceptionError form = new FUnhandledExceptionError(new InvalidOperationException("helpers test failure"), texts, log, frame, null);
-            try
+            using (FUnhandledExceptionError form = new FUnhandledExceptionError(new InvalidOperationException("helpers test failure"), texts, log, frame, null))
             {
                 form.Show();
                 ((Button)form.Controls.Find("BT_ShowDetails", true)[0]).PerformClick();
                 ((Button)form.Controls.Find("BT_SendReport", true)[0]).PerformClick();
                 string mail = Path.Combine(dir, "mail", "1.eml");
-                for (DateTime end = DateTime.Now.AddSeconds(30); !File.Exists(mail) && DateTime.Now < end; Thread.Sleep(20))
+                for (DateTime end = DateTime.Now.AddSeconds(30); !File.Exists(mail) && failure == "" && DateTime.Now < end; Thread.Sleep(20))
                     Application.DoEvents();
                 Assert.True(File.Exists(mail), failure);
                 string text = File.ReadAllText(mail);
                 Assert.Contains("Subject: CybeRa report", text);
                 Assert.Contains("helpers test failure", text);
-            }
-            finally
-            {
-                form.Dispose();
             }
         }
     }

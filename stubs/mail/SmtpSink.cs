@@ -9,10 +9,10 @@ using System.Threading;
 namespace SmtpSink
 {
 	/// <summary>
-	/// Takes mail on 127.0.0.1:PORT (default 25), accepts any sender, recipients and login, and keeps each message as
+	/// Takes mail on ADDRESS:PORT (default 127.0.0.1:25; any 127.x.y.z is this machine too), accepts any sender, recipients and login, and keeps each message as
 	/// N.eml in FOLDER (default the current folder); From, To, Subject and the attachments' names are printed per
 	/// message. Runs until Enter, or end of input.
-	/// Usage: SmtpSink.exe [PORT] [FOLDER]
+	/// Usage: SmtpSink.exe [PORT] [FOLDER] [ADDRESS]
 	/// </summary>
 	static class Program
 	{
@@ -24,9 +24,9 @@ namespace SmtpSink
 			int port = _args.Length > 0 ? int.Parse(_args[0]) : 25;
 			folder = Path.GetFullPath(_args.Length > 1 ? _args[1] : ".");
 			Directory.CreateDirectory(folder);
-			TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+			TcpListener listener = new TcpListener(_args.Length > 2 ? IPAddress.Parse(_args[2]) : IPAddress.Loopback, port);
 			listener.Start();
-			Console.WriteLine("READY 127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + " " + folder);
+			Console.WriteLine("READY " + listener.LocalEndpoint + " " + folder);
 			new Thread(() => { while (true) { TcpClient client = listener.AcceptTcpClient(); new Thread(() => serve(client)) { IsBackground = true }.Start(); } }) { IsBackground = true }.Start();
 			Console.ReadLine();
 		}
