@@ -80,9 +80,19 @@ namespace CybeRa.Tests
                 Control response = form.Controls.Find("TB_Response", true)[0];
                 for (DateTime end = DateTime.Now.AddSeconds(20); !response.Text.StartsWith("Result") && DateTime.Now < end; Thread.Sleep(20))
                     Application.DoEvents();
-                // "Result: OK" (Mono also names the zero-valued members of the flags enum before OK)
-                Assert.EndsWith(" OK", response.Text.Split('\r', '\n')[0]);
+                // eATResponse.OK prints as its one name
+                Assert.Equal("Result: OK", response.Text.Split('\r', '\n')[0]);
+
+                // a closed terminal no longer takes the device's monitor lines: the driver still answers
                 form.Close();
+                SOLRITOR.Communication.ATCOMMANDS.cATResponse after = null;
+                Thread send = new Thread(() => after = ((iATCommands)device.CommunicationLibrary).SendATCommand("AT",
+                    SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, SOLRITOR.Communication.ATCOMMANDS.eATResponse.ERROR, 1000, 1));
+                send.IsBackground = true;
+                send.Start();
+                for (DateTime end = DateTime.Now.AddSeconds(10); send.IsAlive && DateTime.Now < end; Thread.Sleep(20))
+                    Application.DoEvents();
+                Assert.Equal(SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, after.Result);
                 device.Disconnect();
             }
             finally

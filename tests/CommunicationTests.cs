@@ -184,6 +184,30 @@ namespace CybeRa.Tests
             Assert.Equal(600, progress);
         }
 
+        // Cancel reaches a worker before its transfer has begun (while the driver still switches into OBEX): the
+        // abort asked for that thread aborts the GET it then starts.
+        [Fact]
+        public void Abort_ForAThreadBeforeItsTransferAbortsThatTransfer()
+        {
+            cScriptedPort port = new cScriptedPort { ObexMode = true };
+            cObexClient obex = new cObexClient(port);
+            port.ObexResponses.Enqueue(connectResponse(0x2000));
+            port.ObexResponses.Enqueue(packet(0xA0, header(0x49, new byte[] { 1, 2 })));
+            port.ObexResponses.Enqueue(packet(0xA0));
+            Assert.True(obex.Connect());
+
+            ManualResetEvent go = new ManualResetEvent(false);
+            Exception error = null;
+            Thread worker = new Thread(() => { go.WaitOne(); try { obex.GetIdentificators(); } catch (Exception e) { error = e; } });
+            worker.Start();
+            obex.Abort(worker.ManagedThreadId);
+            go.Set();
+            Assert.True(worker.Join(10000));
+
+            Assert.Equal(ComLibraryException.eComLibraryErrorCode.OBEX_ABORTED, Assert.IsType<ComLibraryException>(error).ErrorCode);
+            Assert.Equal(0xFF, port.ObexRequests.Last()[0]);
+        }
+
         // An error response ends the GET with the matching library error code.
         [Fact]
         public void Get_ErrorResponseThrowsWithItsCode()

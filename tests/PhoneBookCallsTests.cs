@@ -11,6 +11,7 @@ using CybeRa.UIBlocks.PhoneBookSM;
 using CybeRa.UIBlocks.TextManager;
 using SOLRITOR.AddressBooks;
 using SOLRITOR.AddressBooks.MSOutlook;
+using SOLRITOR.Communication.Interfaces;
 using SOLRITOR.Communication.OBEX;
 using SOLRITOR.Devices;
 using GDP04Driver;
@@ -37,12 +38,12 @@ namespace CybeRa.Tests
             Directory.Delete(dir, true);
         }
 
-        DataRow[] calls(cDevice _device)
+        DataRow[] calls(cDevice _device, object _callStore = null)
         {
             cCallHistoryUIBlock block = new cCallHistoryUIBlock();
             block.SetDevice(_device);
             block.ApplicationDatabaseConnectionString = "Data Source=" + Path.Combine(dir, "CybeRa.sqlite") + ";Version=3;";
-            block.SetRequestedInterface(driver);
+            block.SetRequestedInterface(_callStore ?? driver);
             block.SetRequestedInterface(log);
             block.SetRequestedInterface(cBlocksDouble<iTextManager>.Make(c => null));
             Assert.True(block.Ready);
@@ -71,6 +72,23 @@ namespace CybeRa.Tests
             Assert.Equal("+420111", anna["number"]);
             Assert.Equal(65, anna["duration"]);
             Assert.Equal(device.Id, anna["idDevice"]);
+        }
+
+        // Job 55: the call lists of a real driver carry no tag, which is stored as NULL; a second block does not
+        // take the device's calls for new ones and store them again.
+        [Fact]
+        public void CallHistory_UntaggedCallsAreNotStoredTwice()
+        {
+            const string IN = "BEGIN:VCARD\r\nVERSION:2.1\r\nFN:Anna\r\nTEL;CELL:+420111\r\nX-JBC-DATE:20240506070809\r\nX-JBC-COUNT:1\r\nX-JBC-DURATI0N:65\r\nX-JBC-ID:1\r\nEND:VCARD\r\n"
+                + "BEGIN:VCARD\r\nVERSION:2.1\r\nFN:Bob\r\nTEL;CELL:+420222\r\nX-JBC-DATE:20240507080910\r\nX-JBC-COUNT:2\r\nX-JBC-DURATI0N:5\r\nX-JBC-ID:2\r\nEND:VCARD\r\n";
+            iCallStore store = cBlocksDouble<iCallStore>.Make(c => c.MethodName == "get_CallStoreSyncSupported" ? (object)true
+                : new cVCardArray(new MemoryStream(System.Text.Encoding.ASCII.GetBytes((eCallListType)c.GetArg(0) == eCallListType.IN ? IN : ""))));
+            cDevice device = new cDevice(new cDeviceBasicParams { Name = "GDP-04", SerialNumber = "1" }, log, dir);
+
+            Assert.Equal(2, calls(device, store).Length);
+            DataRow[] again = calls(device, store);
+            Assert.Equal(2, again.Length);
+            Assert.All(again, r => Assert.Equal(DBNull.Value, r["tag"]));
         }
 
         // Job 106: an entry written to the SIM through the block's model is read back by a new one.

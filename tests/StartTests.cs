@@ -92,26 +92,27 @@ namespace CybeRa.Tests
 
         /// <summary>
         /// Application frame for the blocks: a main form with a handle for the calls the device
-        /// manager marshals; no windows are shown.
+        /// manager marshals; no windows are shown. Tools switches the terminal and test tools on.
         /// </summary>
-        private class cFrame : iApplicationFrameInterface
+        internal class cFrame : iApplicationFrameInterface
         {
+            public bool Tools;
             private Form mainForm = new Form();
             private XtraTabControl tabControl = new XtraTabControl();
 
-            public cFrame() { IntPtr handle = mainForm.Handle; }
+            public cFrame() { IntPtr handle = mainForm.Handle; mainForm.Controls.Add(tabControl); }
 
             public object RunScript(dScriptHandler _scriptHandler, object[] _args) { return _scriptHandler(_args); }
             public Form CreateForm(dCreateFormHandler _createHandler) { return _createHandler(); }
             public Form CreateForm(dCreateFormArgsHandler _createHandler, object[] _args) { return _createHandler(_args); }
             public void ShowForm(Form _form2show) { }
             public DialogResult ShowDialog(Form _form2show) { return DialogResult.Cancel; }
-            public void CloseForm(Form _form2close) { _form2close.Close(); }
+            public void CloseForm(Form _form2close) { if (_form2close != null) _form2close.Close(); }
             public Form MainForm { get { return mainForm; } }
             public XtraTabControl MainTabControl { get { return tabControl; } }
             public void CheckForApplicationUpdates(bool _startUpdateAutomatically) { }
             public UserLookAndFeel UserLookAndFeel { get { return UserLookAndFeel.Default; } }
-            public bool ShowTerminal { get { return false; } }
+            public bool ShowTerminal { get { return Tools; } }
             public bool ShowTracer { get { return false; } }
             public bool ShowRemoteAccess { get { return false; } }
             public bool ShowRemoteAccessConfig { get { return false; } }
@@ -119,7 +120,7 @@ namespace CybeRa.Tests
             public eSoftwareDownloadAccessRight UpdateAccessRights { get { return eSoftwareDownloadAccessRight.USER; } }
             public bool UpdateToolLogEnabled { get { return false; } }
             public bool UpdateToolUseSDCard { get { return false; } }
-            public bool ShowTestTools { get { return false; } }
+            public bool ShowTestTools { get { return Tools; } }
             public event EventHandler ParamsChanged { add { } remove { } }
             public void ShowAboutBox() { }
             public void CreateDemoDevices() { }
