@@ -140,7 +140,7 @@ namespace CybeRa.UIBlocks.Terminal.Forms
                     // Subscribes each time CONNECTED is seen and unsubscribes only on a
                     // non-connected state. Each subscribe must be matched by that removal, or
                     // monitor lines are inserted twice.
-                    monitor = (device.CommunicationLibrary as cBasicDriver).Monitor;
+                    monitor = (device.CommunicationLibrary as iBasicDevice).Monitor;
                     monitor.MonitorWriteLine += monitorWriteLineHandler;
                 }
                 else
