@@ -83,6 +83,18 @@ namespace CybeRa.Tests
                 // eATResponse.OK prints as its one name
                 Assert.Equal("Result: OK", response.Text.Split('\r', '\n')[0]);
 
+                // a raw OBEX GET of the device's GSM state into a file
+                string output = Path.Combine(dir, "obex.txt");
+                DevExpress.XtraTab.XtraTabControl tabs = (DevExpress.XtraTab.XtraTabControl)form.Controls.Find("TC_ComunicationProtocols", true)[0];
+                tabs.SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)form.Controls.Find("TP_OBEX", true)[0];
+                form.Controls.Find("CB_ObexObject", true)[0].Text = "telecom/state_gsm.txt";
+                form.Controls.Find("L_OutputFileName", true)[0].Text = output;
+                Control obexResponse = form.Controls.Find("ME_OBEXResponse", true)[0];
+                ((Button)form.Controls.Find("BT_OBEXSend", true)[0]).PerformClick();
+                for (DateTime end = DateTime.Now.AddSeconds(20); !obexResponse.Text.StartsWith("Response code") && DateTime.Now < end; Thread.Sleep(20))
+                    Application.DoEvents();
+                Assert.Contains("NETWORK_NAME:STAND-IN", File.ReadAllText(output));
+
                 // a closed terminal no longer takes the device's monitor lines: the driver still answers
                 form.Close();
                 SOLRITOR.Communication.ATCOMMANDS.cATResponse after = null;

@@ -194,6 +194,32 @@ namespace CybeRa.Tests
             stop(ui, demo);
         }
 
+        // 029/031: a reply to two recipients goes through the SMS editor's sender to the demo, one message each, and
+        // lands in the repository's From PC folder.
+        [Fact]
+        public void SmsEditor_SendsAReplyToTwoRecipients()
+        {
+            cDevice demo;
+            cUIBlockManagerApplication ui = start(out demo);
+            cUIBlockManagerDevice manager = connect(ui, demo);
+            iSmsRepository repository = (iSmsRepository)manager.GetUIBlocks().Single(b => b.Name == "SMS Repository");
+            int before = repository.GetFolderContents(repository.FolderSentPC).Rows.Count;
+
+            iMessageBase reply = new cMessageBase();
+            reply.MessageText = "Reply to two";
+            reply.NumberString = "+420111;+420222";
+            ((iSmsEditor)manager.GetUIBlocks().Single(b => b.Name == "SMS Editor")).GetSender(reply).Send();
+
+            System.Data.DataRow[] sent = null;
+            for (DateTime end = DateTime.Now.AddSeconds(20); DateTime.Now < end; Thread.Sleep(100))
+            {
+                sent = repository.GetFolderContents(repository.FolderSentPC).Select("MsgText = 'Reply to two'");
+                if (sent.Length == 2) break;
+            }
+            Assert.Equal(new[] { "+420111", "+420222" }, sent.Select(r => (string)r["Numbers"]).OrderBy(n => n));
+            stop(ui, demo);
+        }
+
         // 033 with /TEST: the call-store test opens in a tab, lists the demo's incoming calls and deletes one of
         // them from the device.
         [Fact]
