@@ -117,6 +117,22 @@ namespace CybeRa.Tests
         }
     }
 
+    // 033: the call-store test block is ready, with the test tools on, once the frame and a call store that can delete
+    // calls are joined; asked before (while the tree is rebuilt) it says no instead of throwing.
+    public class BlocksTests_CallStoreTest
+    {
+        [Fact]
+        public void CallStoreTestBlock_ReadyOnlyWithFrameAndAdvancedCallStore()
+        {
+            CybeRa.UIBlocks.Test.cTESTUIBlock block = new CybeRa.UIBlocks.Test.cTESTUIBlock();
+            Assert.False(block.Ready);
+            block.SetRequestedInterface(new StartTests.cFrame { Tools = true });
+            Assert.False(block.Ready);
+            block.SetRequestedInterface(cBlocksDouble<iCallStoreAdvanced>.Make(c => null));
+            Assert.True(block.Ready);
+        }
+    }
+
     // 024: the text repository block loads the device's text groups (iTexts) into its SQLite table; a later
     // start without a live device serves them from the table, an empty text by its shortcut's translation.
     public class BlocksTests_TextRepository
