@@ -80,9 +80,31 @@ namespace CybeRa.Tests
                 Control response = form.Controls.Find("TB_Response", true)[0];
                 for (DateTime end = DateTime.Now.AddSeconds(20); !response.Text.StartsWith("Result") && DateTime.Now < end; Thread.Sleep(20))
                     Application.DoEvents();
-                // "Result: OK" (Mono also names the zero-valued members of the flags enum before OK)
-                Assert.EndsWith(" OK", response.Text.Split('\r', '\n')[0]);
+                // eATResponse.OK prints as its one name
+                Assert.Equal("Result: OK", response.Text.Split('\r', '\n')[0]);
+
+                // a raw OBEX GET of the device's GSM state into a file
+                string output = Path.Combine(dir, "obex.txt");
+                DevExpress.XtraTab.XtraTabControl tabs = (DevExpress.XtraTab.XtraTabControl)form.Controls.Find("TC_ComunicationProtocols", true)[0];
+                tabs.SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)form.Controls.Find("TP_OBEX", true)[0];
+                form.Controls.Find("CB_ObexObject", true)[0].Text = "telecom/state_gsm.txt";
+                form.Controls.Find("L_OutputFileName", true)[0].Text = output;
+                Control obexResponse = form.Controls.Find("ME_OBEXResponse", true)[0];
+                ((Button)form.Controls.Find("BT_OBEXSend", true)[0]).PerformClick();
+                for (DateTime end = DateTime.Now.AddSeconds(20); !obexResponse.Text.StartsWith("Response code") && DateTime.Now < end; Thread.Sleep(20))
+                    Application.DoEvents();
+                Assert.Contains("NETWORK_NAME:STAND-IN", File.ReadAllText(output));
+
+                // a closed terminal no longer takes the device's monitor lines: the driver still answers
                 form.Close();
+                SOLRITOR.Communication.ATCOMMANDS.cATResponse after = null;
+                Thread send = new Thread(() => after = ((iATCommands)device.CommunicationLibrary).SendATCommand("AT",
+                    SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, SOLRITOR.Communication.ATCOMMANDS.eATResponse.ERROR, 1000, 1));
+                send.IsBackground = true;
+                send.Start();
+                for (DateTime end = DateTime.Now.AddSeconds(10); send.IsAlive && DateTime.Now < end; Thread.Sleep(20))
+                    Application.DoEvents();
+                Assert.Equal(SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, after.Result);
                 device.Disconnect();
             }
             finally
@@ -92,6 +114,22 @@ namespace CybeRa.Tests
                 Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
                 Directory.Delete(dir, true);
             }
+        }
+    }
+
+    // 033: the call-store test block is ready, with the test tools on, once the frame and a call store that can delete
+    // calls are joined; asked before (while the tree is rebuilt) it says no instead of throwing.
+    public class BlocksTests_CallStoreTest
+    {
+        [Fact]
+        public void CallStoreTestBlock_ReadyOnlyWithFrameAndAdvancedCallStore()
+        {
+            CybeRa.UIBlocks.Test.cTESTUIBlock block = new CybeRa.UIBlocks.Test.cTESTUIBlock();
+            Assert.False(block.Ready);
+            block.SetRequestedInterface(new StartTests.cFrame { Tools = true });
+            Assert.False(block.Ready);
+            block.SetRequestedInterface(cBlocksDouble<iCallStoreAdvanced>.Make(c => null));
+            Assert.True(block.Ready);
         }
     }
 
