@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.Configuration;
 using CybeRa.UIBlocks.Interfaces;
@@ -9,6 +10,7 @@ using CybeRa.UIBlocks.Interfaces.UpdateTool;
 using CybeRa.UIBlocks.TextManager;
 using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.LookAndFeel;
+using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using Xunit;
 
@@ -82,6 +84,72 @@ namespace CybeRa.Tests
             {
                 Directory.Delete(dir, true);
             }
+        }
+
+        // 018/026: the settings window keeps a spin edit within its range: 0 typed for the log
+        // file's largest size (10 to 100 MB) leaves the log block's parameter as it was, and
+        // leaving the box brings it to 10; 99 typed for the most data at one time (1 to 64 kB)
+        // gives 64.
+        [Fact]
+        public void Settings_KeepTheLogSizesWithinTheirRanges()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "StartTests_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            cFrame frame = new cFrame();
+            cUIBlockManagerApplication uiManager = new cUIBlockManagerApplication(Path.GetDirectoryName(typeof(StartTests).Assembly.Location), frame);
+            uiManager.AddStaticInterfaceObject(frame);
+            uiManager.LoadBlocks();
+            uiManager.JoinBlocks();
+            cConfigurationUIBlock configuration = (cConfigurationUIBlock)uiManager.FindInterfaceBlock("iConfigurationAPP");
+            configuration.ApplicationDataDirectory = dir;
+            uiManager.AddInterfaceToBlock("iConfigurationAPP", uiManager.FindInterfaceBlock("iTextManager"));
+            uiManager.StartInterfaceBlock("iConfigurationAPP");
+            uiManager.StartInterfaceBlock("iTextManager");
+            uiManager.StartBlocks();
+            Form settings = null;
+            try
+            {
+                cMenuItem item = configuration.MenuItemList[0];
+                item.MenuItemClickHandler(item, new cMenuItemClickEventArgs(null, null, false, item));
+                settings = Application.OpenForms["FConfig"];
+                SpinEdit fileSize = spinEditOf(settings, "MAXFILESIZE"), dataSize = spinEditOf(settings, "MAXDATA");
+                int before = (int)configuration.GetParameter("LOG", "MAXFILESIZE");
+                Assert.NotEqual(10, before);
+
+                settings.ActiveControl = fileSize;
+                type(fileSize, "0");
+                Assert.Equal(before, (int)configuration.GetParameter("LOG", "MAXFILESIZE"));
+                settings.ActiveControl = dataSize;
+                Assert.Equal(10, (int)configuration.GetParameter("LOG", "MAXFILESIZE"));
+                Assert.Equal("10", fileSize.Text);
+                type(dataSize, "99");
+                settings.ActiveControl = fileSize;
+                Assert.Equal(64, (int)configuration.GetParameter("LOG", "MAXDATA"));
+            }
+            finally
+            {
+                if (settings != null) settings.Close();
+                uiManager.StopBlocks();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private static SpinEdit spinEditOf(Control _parent, string _paramId)
+        {
+            foreach (Control c in _parent.Controls)
+            {
+                cParameter parameter = c.Tag as cParameter;
+                if (c is SpinEdit && parameter != null && parameter.ParamId == _paramId) return (SpinEdit)c;
+                SpinEdit inner = spinEditOf(c, _paramId);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        /// <summary>Puts the text into the spin edit's text box, as typing does.</summary>
+        private static void type(SpinEdit _spinEdit, string _text)
+        {
+            _spinEdit.Controls.OfType<TextBox>().Single().Text = _text;
         }
 
         private static string readShared(string _path)
