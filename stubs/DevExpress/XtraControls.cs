@@ -30,6 +30,23 @@ namespace DevExpress.XtraEditors
             typeof(Control).GetMethod("SetStyle", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { ControlStyles.SupportsTransparentBackColor, true });
             a.Changed += delegate { a.ApplyTo(c); c.Invalidate(); };
         }
+        static Font defaultFont;
+        /// <summary>The suite's own font, Tahoma 8.25, which measures the 6x13 the designers were drawn at; where Tahoma is
+        /// missing, its substitute at the size that measures no larger.</summary>
+        public static Font DefaultFont
+        {
+            get
+            {
+                for (float size = 8.25f; defaultFont == null; size -= 0.25f)
+                    using (ContainerControl c = new ContainerControl())
+                    {
+                        c.Font = new Font("Tahoma", size);
+                        c.AutoScaleMode = AutoScaleMode.Font;
+                        if (size <= 6f || (c.CurrentAutoScaleDimensions.Width <= 6f && c.CurrentAutoScaleDimensions.Height <= 13f)) defaultFont = c.Font;
+                    }
+                return defaultFont;
+            }
+        }
         public static void DrawBorder(Graphics g, Rectangle r, BorderStyles style, Color color)
         {
             if (style == BorderStyles.NoBorder || r.Width <= 0 || r.Height <= 0) return;
@@ -57,11 +74,11 @@ namespace DevExpress.XtraEditors
     {
         readonly UserLookAndFeel lookAndFeel;
         AutoScaleMode autoScaleMode;
-        public XtraForm() { lookAndFeel = new UserLookAndFeel(this); }
+        public XtraForm() { lookAndFeel = new UserLookAndFeel(this); Font = XtraPaint.DefaultFont; }
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
-        /// <summary>The suite's Tahoma 8.25 measures the 6x13 the designers were drawn at, so its forms keep their designed
-        /// sizes; Mono's substitute font measures larger and would grow every control (twice in inherited designers) while
-        /// the sizes set in code stay. The mode is kept and not applied.</summary>
+        /// <summary>With the suite's font the designers' font scaling changes nothing, so its forms keep their designed
+        /// sizes; a font that measures otherwise would grow every control (twice in inherited designers) while the sizes
+        /// set in code stay. The mode is kept and not applied.</summary>
         public new AutoScaleMode AutoScaleMode { get { return autoScaleMode; } set { autoScaleMode = value; base.AutoScaleMode = AutoScaleMode.None; } }
     }
 
@@ -70,7 +87,7 @@ namespace DevExpress.XtraEditors
         readonly AppearanceObject appearance = new AppearanceObject();
         readonly UserLookAndFeel lookAndFeel;
         AutoScaleMode autoScaleMode;
-        public XtraUserControl() { lookAndFeel = new UserLookAndFeel(this); XtraPaint.Hook(this, appearance); }
+        public XtraUserControl() { lookAndFeel = new UserLookAndFeel(this); XtraPaint.Hook(this, appearance); Font = XtraPaint.DefaultFont; }
         public AppearanceObject Appearance { get { return appearance; } }
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
         /// <summary>Kept and not applied, as in XtraForm: the designed sizes stay.</summary>
