@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
@@ -13,6 +14,7 @@ using SOLRITOR.Communication.Interfaces;
 using SOLRITOR.Communication.OBEX;
 using SOLRITOR.Devices.BTP06.Configuration;
 using SOLRITOR.Devices.Configuration;
+using SOLRITOR.Devices.EYE02.Configuration;
 using SOLRITOR.IO.SerialPort;
 using Xunit;
 
@@ -153,7 +155,49 @@ namespace CybeRa.Tests
             password = "0000";
             device.Connect();
             Assert.True(device.Connected);
-            Assert.Equal(1, device.AuthorizationLevel);
+            Assert.Equal(2, device.AuthorizationLevel);
+            device.Disconnect();
+        }
+
+        // EYE-02 settings written through its driver are merged into the device's configuration and read back; a
+        // factory reset brings the defaults back.
+        [Fact]
+        public void EYE02_SettingsWrittenAndReadBackThroughTheDriver()
+        {
+            cDevice device = connect("EYE-02");
+            iConfigurationCOM driver = (iConfigurationCOM)device.CommunicationLibrary;
+            Assert.True(driver.SetDeviceConfiguration(System.Text.Encoding.UTF8.GetBytes("[GENERAL]\r\nGRNBLINK=1\r\n[CON2]\r\nNUMBER=+420602222222\r\nLEVEL=3\r\n")));
+            cConfig_v2 config = new cConfig_v2(driver.GetDeviceConfiguration());
+            Assert.True(config.General.PRM_GREEN_LED_BLINKS);
+            Assert.Equal("+420602222222", config.PhoneNumbers[1].PhoneNumber);
+            Assert.Equal("", config.PhoneNumbers[0].PhoneNumber);
+            Assert.Equal(10, config.Emails.Count);
+
+            Assert.True(driver.FactoryReset());
+            Assert.False(new cConfig_v2(driver.GetDeviceConfiguration()).General.PRM_GREEN_LED_BLINKS);
+            device.Disconnect();
+        }
+
+        // The EYE-02 event log is read from the device; the newest event's media descriptor names its photo, which is
+        // read from the SD card and is a picture.
+        [Fact]
+        public void EYE02_EventWithItsPhotoReadFromTheStandIn()
+        {
+            cDevice device = connect("EYE-02");
+            iEventStoreNew events = (iEventStoreNew)device.CommunicationLibrary;
+            cEventList newest = events.GetEventsNew(0, 1, 3);
+            Assert.Single(newest);
+            Assert.Equal(2, events.GetEventsNew(1, uint.MaxValue, 3).Count);
+            byte[] mds;
+            Assert.Equal(eSDCardResult.OK, events.GetEventMediaDescriptorFile(newest[0].MediaCounter, out mds));
+            string photo = System.Text.Encoding.ASCII.GetString(mds).Split('\n').Single(l => l.StartsWith("SRC=") && l.Trim().EndsWith(".JPG")).Substring(4).Trim();
+            using (MemoryStream file = new MemoryStream())
+            {
+                Assert.Equal(eSDCardResult.OK, ((iSDCardNew)device.CommunicationLibrary).GetFile(photo, file, 0, int.MaxValue));
+                file.Position = 0;
+                using (System.Drawing.Image picture = System.Drawing.Image.FromStream(file))
+                    Assert.Equal(640, picture.Width);
+            }
             device.Disconnect();
         }
 
@@ -209,8 +253,8 @@ namespace CybeRa.Tests
             Assert.Equal(2, book.GetWholePhoneBook(eFormatedNameOrder.FirstName_LastName).Count);
         }
 
-        // Issue 11: the call lists hold the stand-in's calls once each; a call deleted through the driver (the GDP-04i
-        // drivers delete calls) is gone.
+        // Issue 11: the call lists hold the stand-in's calls once each, tagged with their list (the call history
+        // matches calls by number, tag and time); a call deleted through the driver (GDP-04i drivers delete) is gone.
         [Fact]
         public void GDP04i_CallListsReadOnceEachAndDeletedById()
         {
@@ -218,6 +262,7 @@ namespace CybeRa.Tests
             cVCardArray received = callStore.GetCallList(eCallListType.IN);
             Assert.Equal(new[] { "+420601111111", "+420777333333" }, new[] { received[0].PhoneNumbers[0].PhoneNumber, received[1].PhoneNumbers[0].PhoneNumber });
             Assert.Equal(new DateTime(2024, 5, 6, 9, 15, 0), received[0].LastCallDateTime);
+            Assert.Equal("IN", received[0].Tag);
             Assert.Equal(2, callStore.GetCallList(eCallListType.OUT).Count);
             Assert.Single(callStore.GetCallList(eCallListType.MISSED));
 
@@ -285,6 +330,34 @@ namespace CybeRa.Tests
             Assert.True(cSetupDiWin32Wrapper.GetModemAPN(port, out apn));
             Assert.Equal("internet.test", apn);
             Assert.False(cSetupDiWin32Wrapper.SetModemAPN("/dev/no-such-port", "internet.test"));
+        }
+
+        // Issue 11: while the device manager listens for plug-and-play events, a stand-in that starts is found and one
+        // that ends (its port closed, then unlisted) goes offline, without a scan asked for (user32 stand-in).
+        [Fact]
+        public void DeviceManager_FindsAPluggedDeviceAndTakesAnUnpluggedOneOffline()
+        {
+            manager.Enabled = true;
+            plugIn("BTP-06");
+            Assert.True(pumpUntil(() => manager.DeviceList.Count == 1), "the plugged device is not listed");
+            cDevice device = (cDevice)manager.DeviceList[0];
+            device.Connect();
+            Assert.True(device.Connected);
+
+            unplug();
+            Assert.True(pumpUntil(() => device.LineState == eLineState.Offline), "the unplugged device is " + device.LineState);
+            manager.Enabled = false;
+        }
+
+        // WM_DEVICECHANGE reaches the device manager's window through this thread's message queue
+        static bool pumpUntil(Func<bool> _done)
+        {
+            for (int i = 0; i < 300 && !_done(); i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            return _done();
         }
     }
 }

@@ -86,7 +86,10 @@ namespace CybeRa.UIBlocks.Terminal.Forms
         private void FTerminal_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing waits for any running AT or OBEX worker to finish, so neither outlives the
-            // form.
+            // form, and detaches the form from the device and its monitor.
+            device.DeviceLineStateChanged -= device_DeviceLineStateChanged;
+            if (monitor != null)
+                monitor.MonitorWriteLine -= monitorWriteLineHandler;
             if (sendingCommandsThread != null && sendingCommandsThread.ThreadState != ThreadState.Stopped)
             {
                 sendingCommandsThread.Join();
@@ -137,7 +140,7 @@ namespace CybeRa.UIBlocks.Terminal.Forms
                     // Subscribes each time CONNECTED is seen and unsubscribes only on a
                     // non-connected state. Each subscribe must be matched by that removal, or
                     // monitor lines are inserted twice.
-                    monitor = (device.CommunicationLibrary as cBasicDriver).Monitor;
+                    monitor = device.CommunicationLibrary is cBasicDriver ? (device.CommunicationLibrary as cBasicDriver).Monitor : (device.CommunicationLibrary as cBasicDemoDriver).Monitor;
                     monitor.MonitorWriteLine += monitorWriteLineHandler;
                 }
                 else
