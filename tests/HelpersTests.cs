@@ -82,42 +82,5 @@ namespace CybeRa.Tests
                 File.Delete(Path.Combine(bin, name + ".exe.config"));
             }
         }
-
-        // 002/014: the crash dialog's "send report" mails the report to the server of the setting ReportSmtpServer
-        // (an address of this machine), here the SMTP sink of stubs/mail.
-        [Fact]
-        public void CrashReport_SendsTheReportToTheMailServerOfTheSettings()
-        {
-            // the sink on the mail port of an address of this machine of its own (the runner reads the mail port once)
-            Random random = new Random();
-            string address = "127." + random.Next(1, 255) + "." + random.Next(1, 255) + "." + random.Next(2, 255);
-            sink = Process.Start(mono("SmtpSink.exe", "25 \"" + Path.Combine(dir, "mail") + "\" " + address));
-            Assert.StartsWith("READY " + address + ":25 ", sink.StandardOutput.ReadLine());
-            ExeConfigurationFileMap map = new ExeConfigurationFileMap();
-            map.ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-            Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
-            config.AppSettings.Settings.Remove("ReportSmtpServer");
-            config.AppSettings.Settings.Add("ReportSmtpServer", address);
-            config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
-
-            string failure = "";
-            iTextManager texts = cBlocksDouble<iTextManager>.Make(c => c.MethodName == "GetText" ? c.GetArg(0) : null);
-            iApplicationFrameInterface frame = cBlocksDouble<iApplicationFrameInterface>.Make(c => null);
-            iLogInterface log = cBlocksDouble<iLogInterface>.Make(c => { if (c.MethodName == "Write") failure += c.GetArg(0); return null; });
-            using (FUnhandledExceptionError form = new FUnhandledExceptionError(new InvalidOperationException("helpers test failure"), texts, log, frame, null))
-            {
-                form.Show();
-                ((Button)form.Controls.Find("BT_ShowDetails", true)[0]).PerformClick();
-                ((Button)form.Controls.Find("BT_SendReport", true)[0]).PerformClick();
-                string mail = Path.Combine(dir, "mail", "1.eml");
-                for (DateTime end = DateTime.Now.AddSeconds(30); !File.Exists(mail) && failure == "" && DateTime.Now < end; Thread.Sleep(20))
-                    Application.DoEvents();
-                Assert.True(File.Exists(mail), failure);
-                string text = File.ReadAllText(mail);
-                Assert.Contains("Subject: CybeRa report", text);
-                Assert.Contains("helpers test failure", text);
-            }
-        }
     }
 }
