@@ -316,6 +316,15 @@ namespace DevExpress.XtraBars
             hooks.Clear();
         }
 
+        /// <summary>Removes the items and disposes them (with the editors they host).</summary>
+        public static void Clear(ToolStripItemCollection items)
+        {
+            ToolStripItem[] old = new ToolStripItem[items.Count];
+            items.CopyTo(old, 0);
+            items.Clear();
+            foreach (ToolStripItem i in old) i.Dispose();
+        }
+
         /// <summary>Adds the items for links to target; large: ribbon large buttons (image above caption).</summary>
         public void AddLinks(ToolStripItemCollection target, IEnumerable links, bool inMenu, bool large)
         {

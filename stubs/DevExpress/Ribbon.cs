@@ -178,7 +178,7 @@ namespace DevExpress.XtraBars.Ribbon
             headers.Visible = headersMode == ShowPageHeadersMode.Show || headersMode == ShowPageHeadersMode.Default
                 || (headersMode == ShowPageHeadersMode.ShowOnMultiplePages && visible.Count > 1);
             presenter.Detach();
-            strip.Items.Clear();
+            LinkPresenter.Clear(strip.Items);
             if (selectedPage != null)
                 foreach (RibbonPageGroup g in selectedPage.Groups)
                 {
@@ -240,7 +240,7 @@ namespace DevExpress.XtraBars.Ribbon
         void Rebuild()
         {
             presenter.Detach();
-            strip.Items.Clear();
+            LinkPresenter.Clear(strip.Items);
             presenter.AddLinks(strip.Items, links, false, false);
         }
         protected override void Dispose(bool disposing) { if (disposing) presenter.Detach(); base.Dispose(disposing); }

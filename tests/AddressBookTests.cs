@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using CybeRa.UIBlocks;
+using CybeRa.UIBlocks.AddressBook;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces;
+using CybeRa.UIBlocks.Interfaces.Configuration;
+using CybeRa.UIBlocks.Interfaces.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.Log;
+using CybeRa.UIBlocks.TextManager;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTab;
+using SOLRITOR.Communication.Interfaces;
+using SOLRITOR.Communication.OBEX;
+using Xunit;
+
+namespace CybeRa.Tests
+{
+    // 015: the address-book block on a connected GDP-04i demo device (its phone book kept in the device's data
+    // store), joined as the program joins it: the device manager's device, the block started on it, its menu item
+    // opening the address book in a tab of a shown window.
+    public class AddressBookTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "AddressBookTests_" + Guid.NewGuid().ToString("N"));
+        readonly string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+        readonly cDeviceManagerUIBlock manager = new cDeviceManagerUIBlock();
+        readonly cDevice device;
+        readonly cAddressBookUIBlock block = new cAddressBookUIBlock();
+        readonly Form window = new Form();
+        // the dialogs the block shows, disposed with the test (a shown dialog is not disposed when it closes)
+        readonly List<Form> dialogs = new List<Form>();
+        // as the block's default when the configuration has none
+        string nameOrder = eFormatedNameOrder.FirstNameLastName.ToString();
+
+        public AddressBookTests()
+        {
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
+            // the program's database starts as the template the block manager copies (cUIBlockManagerBase)
+            string database = Path.Combine(dir, "CybeRa.sqlite");
+            File.WriteAllBytes(database, (byte[])new System.Resources.ResourceManager("CybeRa.UIBlocks.Properties.Resources", typeof(cUIBlockBase).Assembly).GetObject("CybeRa"));
+            manager.ApplicationDataDirectory = dir + Path.DirectorySeparatorChar;
+            manager.ApplicationDatabaseConnectionString = "Data Source=" + database;
+            manager.ApplicationDatabaseFilePath = database;
+            manager.SetRequestedInterface(cBlocksDouble<iLogInterface>.Make(c => null));
+            manager.SetRequestedInterface(cBlocksDouble<iConfigurationAPP>.Make(c => c.MethodName == "GetParameter" ? (object)false : null));
+            AutoResetEvent listChanged = new AutoResetEvent(false);
+            ((iDeviceManagerInterface)manager).DeviceListChanged += delegate { listChanged.Set(); };
+            manager.Start();
+            Assert.True(listChanged.WaitOne(30000), "no device list after the scan");
+            ((iDeviceManagerInterface)manager).AddDemoDevice(new List<cDeviceBasicParams> {
+                new cDeviceBasicParams("GDP-04i DEMO", "GDP-04i DEMO", "XC630.2.2.17", "XC14011", "DEMO_XC41854", "GDP-04i") });
+            device = ((iDeviceManagerInterface)manager).DeviceList.Cast<cDevice>().Single(d => d.Type == "GDP-04i");
+            device.Connect();
+            Assert.True(device.Connected);
+            block.ApplicationDatabaseConnectionString = "Data Source=" + database + ";Version=3;";
+            window.Show();
+        }
+
+        public void Dispose()
+        {
+            // the window first: the block's Stop takes the address book out of its tab without disposing it
+            window.Dispose();
+            dialogs.ForEach(d => d.Dispose());
+            block.Stop();
+            device.Disconnect();
+            manager.Stop();
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
+            Directory.Delete(dir, true);
+        }
+
+        iPhoneBookAdvanced phoneBook { get { return (iPhoneBookAdvanced)device.CommunicationLibrary; } }
+
+        void onDevice(string _first, string _last, string _mobile)
+        {
+            cVCard card = new cVCard();
+            card.FirstName = _first;
+            card.LastName = _last;
+            card.PhoneNumbers.Add(new cPhoneNumber(_mobile, ePhoneNumberType.CELL));
+            string luid;
+            Assert.True(phoneBook.AddPhoneBookItem(card, out luid));
+        }
+
+        void start()
+        {
+            block.SetDevice(device);
+            block.SetRequestedInterface(device.CommunicationLibrary);
+            block.SetRequestedInterface(cBlocksDouble<iTextManager>.Make(c =>
+                c.MethodName == "get_TextEngine" ? new LangSupport.TextEngine() : c.MethodName == "GetText" ? c.GetArg(0) : null));
+            block.SetRequestedInterface(cBlocksDouble<iLogInterface>.Make(c => null));
+            block.SetRequestedInterface(cBlocksDouble<iConfigurationAPP>.Make(c => c.MethodName == "GetParameter" ? nameOrder : null));
+            block.Start();
+        }
+
+        /// <summary>
+        /// The menu item opens the address book in a tab of the shown window; it reads the online device and shows
+        /// aRows contacts.
+        /// </summary>
+        GridView open(int _rows)
+        {
+            XtraTabControl tabs = new XtraTabControl();
+            tabs.Dock = DockStyle.Fill;
+            window.Controls.Add(tabs);
+            cMenuItem item = block.MenuItemList[0];
+            item.MenuItemClickHandler(item, new cMenuItemClickEventArgs(null, tabs, false, item));
+            GridView view = (GridView)((GridControl)tabs.TabPages[0].Controls.Find("gridControl", true).Single()).MainView;
+            for (DateTime end = DateTime.Now.AddSeconds(20); view.RowCount != _rows && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+            Assert.Equal(_rows, view.RowCount);
+            return view;
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog of type T with its OK button after aFill has filled it.
+        /// </summary>
+        void answer<T>(Action<T> _fill) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (form == null || !form.Visible) return;
+                timer.Dispose();
+                dialogs.Add(form);
+                _fill(form);
+                form.AcceptButton.PerformClick();
+            };
+            timer.Start();
+        }
+
+        // Job 44/45: the first connection reads the device's whole phone book into the database, and the address
+        // book lists it.
+        [Fact]
+        public void ReadFromDevice_TheDevicesContactsAreListed()
+        {
+            onDevice("Anna", "Novak", "+420111222");
+            onDevice("Bob", "Smith", "+420333444");
+            start();
+
+            GridView view = open(2);
+            string[] names = Enumerable.Range(0, 2).Select(r => (string)view.GetRowCellValue(r, "FULL_NAME")).OrderBy(n => n).ToArray();
+            Assert.Equal(new[] { "Anna Novak", "Bob Smith" }, names);
+            Assert.Equal("+420333444", view.GetRowCellValue(Array.IndexOf(names, "Bob Smith") == 0 ? 0 : 1, "MOBILE"));
+        }
+
+        // Job 46/49: a contact another block adds through iAddressBookInterface is completed in the contact form and
+        // lands in the device and the database.
+        [Fact]
+        public void AddNewContact_IsWrittenIntoTheDevice()
+        {
+            start();
+            answer<ContactForm>(f => f.LastNameEdit.Text = "Dvorak");
+
+            Assert.True(((iAddressBookInterface)block).AddNewContact(new ContactStruct { FirstName = "Carl", PhoneMobile = "+420555666" }));
+
+            cVCard card = phoneBook.GetWholePhoneBook(eFormatedNameOrder.FirstName_LastName).Cast<cVCard>().Single();
+            Assert.Equal("Dvorak", card.LastName);
+            Assert.Equal("+420555666", card.PhoneNumbers.Cast<cPhoneNumber>().Single(p => p.PhoneNumberType == ePhoneNumberType.CELL).PhoneNumber);
+            ContactStruct stored;
+            Assert.True(((iAddressBookInterface)block).GetContactForPhoneNum("+420555666", out stored));
+            Assert.Equal("Carl", stored.FirstName);
+        }
+
+        // Job 47: the wizard's export writes the selected contacts as vCard files; importing a vCard file adds its
+        // contact to the device.
+        [Fact]
+        public void VCard_ExportAndImport()
+        {
+            onDevice("Anna", "Novak", "+420111222");
+            start();
+            open(1);
+            IFAddressBook form = (IFAddressBook)block.GetABForm();
+            string folder = Path.Combine(dir, "export");
+            Directory.CreateDirectory(folder);
+
+            Assert.True(form.ExportPB2File(folder, FileFormat.vCard, form.GetSelectedContactList()));
+            string exported = File.ReadAllText(Path.Combine(folder, "Anna Novak.vcf"));
+            Assert.Contains("N:Novak;Anna;;;", exported);
+            Assert.Contains("TEL;TYPE=CELL:+420111222", exported);
+
+            string file = Path.Combine(dir, "carl.vcf");
+            File.WriteAllText(file, "BEGIN:VCARD\nVERSION:3.0\nN:Dvorak;Carl;;;\nTEL;TYPE=HOME:+420777888\nEND:VCARD\n");
+            form.ReadAddressBookFromFileInThread(new FAddressBook.sFileParams { FileFormat = FileFormat.vCard, FileName = file });
+            cVCard carl = phoneBook.GetWholePhoneBook(eFormatedNameOrder.FirstName_LastName).Cast<cVCard>().Single(c => c.LastName == "Dvorak");
+            Assert.Equal("+420777888", carl.PhoneNumbers.Cast<cPhoneNumber>().Single(p => p.PhoneNumberType == ePhoneNumberType.HOME).PhoneNumber);
+        }
+
+        // Job 50: a number is looked up in the stored book, whatever its spacing, in the configured name order (saved
+        // by one of the order's enum names); an unknown number has no name.
+        [Fact]
+        public void NameLookup_FindsTheContactOfANumber()
+        {
+            onDevice("Anna", "Novak", "+420111222");
+            nameOrder = eFormatedNameOrder.SurnameFirtname.ToString();
+            start();
+            open(1);
+
+            Assert.Equal("Novak, Anna", ((iAddressBookInterface)block).GetFullNameForPhoneNum("+420 111 222"));
+            Assert.Equal("", ((iAddressBookInterface)block).GetFullNameForPhoneNum("+420999000"));
+        }
+
+        // Job 50: the picker returns the chosen contact's number and name.
+        [Fact]
+        public void ChoicePhoneNum_ReturnsTheChosenContactsNumber()
+        {
+            onDevice("Anna", "Novak", "+420111222");
+            start();
+            open(1);
+            answer<FReducAddressBook>(f => { });
+
+            string number, name;
+            Assert.True(((iAddressBookInterface)block).ChoicePhoneNumFromAddressBook(window, out number, out name));
+            Assert.Equal("+420111222", number);
+            Assert.Equal("Anna Novak", name);
+        }
+    }
+}
