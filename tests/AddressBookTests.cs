@@ -31,6 +31,7 @@ namespace CybeRa.Tests
         readonly cDeviceManagerUIBlock manager = new cDeviceManagerUIBlock();
         readonly cDevice device;
         readonly cAddressBookUIBlock block = new cAddressBookUIBlock();
+        readonly cAddressBookUIBlock otherBlock = new cAddressBookUIBlock();
         readonly Form window = new Form();
         // the dialogs the block shows, disposed with the test (a shown dialog is not disposed when it closes)
         readonly List<Form> dialogs = new List<Form>();
@@ -54,11 +55,9 @@ namespace CybeRa.Tests
             manager.Start();
             Assert.True(listChanged.WaitOne(30000), "no device list after the scan");
             ((iDeviceManagerInterface)manager).AddDemoDevice(new List<cDeviceBasicParams> {
-                new cDeviceBasicParams("GDP-04i DEMO", "GDP-04i DEMO", "XC630.2.2.17", "XC14011", "DEMO_XC41854", "GDP-04i") });
-            device = ((iDeviceManagerInterface)manager).DeviceList.Cast<cDevice>().Single(d => d.Type == "GDP-04i");
-            device.Connect();
-            Assert.True(device.Connected);
-            block.ApplicationDatabaseConnectionString = "Data Source=" + database + ";Version=3;";
+                new cDeviceBasicParams("GDP-04i DEMO", "GDP-04i DEMO", "XC630.2.2.17", "XC14011", "DEMO_XC41854", "GDP-04i"),
+                new cDeviceBasicParams("BTP-06 DEMO", "BTP-06 DEMO", "XE601.1.2.3", "XE10104", "DEMO_XE407.1.3", "BTP-06") });
+            device = connect("GDP-04i");
             window.Show();
         }
 
@@ -68,33 +67,52 @@ namespace CybeRa.Tests
             window.Dispose();
             dialogs.ForEach(d => d.Dispose());
             block.Stop();
-            device.Disconnect();
+            otherBlock.Stop();
             manager.Stop();
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
             Directory.Delete(dir, true);
+        }
+
+        cDevice connect(string _type)
+        {
+            cDevice d = ((iDeviceManagerInterface)manager).DeviceList.Cast<cDevice>().Single(x => x.Type == _type);
+            d.Connect();
+            Assert.True(d.Connected);
+            return d;
         }
 
         iPhoneBookAdvanced phoneBook { get { return (iPhoneBookAdvanced)device.CommunicationLibrary; } }
 
         void onDevice(string _first, string _last, string _mobile)
         {
+            onDevice(device, _first, _last, _mobile);
+        }
+
+        static void onDevice(cDevice _device, string _first, string _last, string _mobile)
+        {
             cVCard card = new cVCard();
             card.FirstName = _first;
             card.LastName = _last;
             card.PhoneNumbers.Add(new cPhoneNumber(_mobile, ePhoneNumberType.CELL));
             string luid;
-            Assert.True(phoneBook.AddPhoneBookItem(card, out luid));
+            Assert.True(((iPhoneBook)_device.CommunicationLibrary).AddPhoneBookItem(card, out luid));
         }
 
         void start()
         {
-            block.SetDevice(device);
-            block.SetRequestedInterface(device.CommunicationLibrary);
-            block.SetRequestedInterface(cBlocksDouble<iTextManager>.Make(c =>
+            start(block, device);
+        }
+
+        void start(cAddressBookUIBlock _block, cDevice _device)
+        {
+            _block.ApplicationDatabaseConnectionString = "Data Source=" + Path.Combine(dir, "CybeRa.sqlite") + ";Version=3;";
+            _block.SetDevice(_device);
+            _block.SetRequestedInterface(_device.CommunicationLibrary);
+            _block.SetRequestedInterface(cBlocksDouble<iTextManager>.Make(c =>
                 c.MethodName == "get_TextEngine" ? new LangSupport.TextEngine() : c.MethodName == "GetText" ? c.GetArg(0) : null));
-            block.SetRequestedInterface(cBlocksDouble<iLogInterface>.Make(c => null));
-            block.SetRequestedInterface(cBlocksDouble<iConfigurationAPP>.Make(c => c.MethodName == "GetParameter" ? nameOrder : null));
-            block.Start();
+            _block.SetRequestedInterface(cBlocksDouble<iLogInterface>.Make(c => null));
+            _block.SetRequestedInterface(cBlocksDouble<iConfigurationAPP>.Make(c => c.MethodName == "GetParameter" ? nameOrder : null));
+            _block.Start();
         }
 
         /// <summary>
@@ -103,10 +121,15 @@ namespace CybeRa.Tests
         /// </summary>
         GridView open(int _rows)
         {
+            return open(block, _rows);
+        }
+
+        GridView open(cAddressBookUIBlock _block, int _rows)
+        {
             XtraTabControl tabs = new XtraTabControl();
             tabs.Dock = DockStyle.Fill;
             window.Controls.Add(tabs);
-            cMenuItem item = block.MenuItemList[0];
+            cMenuItem item = _block.MenuItemList[0];
             item.MenuItemClickHandler(item, new cMenuItemClickEventArgs(null, tabs, false, item));
             GridView view = (GridView)((GridControl)tabs.TabPages[0].Controls.Find("gridControl", true).Single()).MainView;
             for (DateTime end = DateTime.Now.AddSeconds(20); view.RowCount != _rows && DateTime.Now < end; Thread.Sleep(20))
@@ -188,6 +211,49 @@ namespace CybeRa.Tests
             form.ReadAddressBookFromFileInThread(new FAddressBook.sFileParams { FileFormat = FileFormat.vCard, FileName = file });
             cVCard carl = phoneBook.GetWholePhoneBook(eFormatedNameOrder.FirstName_LastName).Cast<cVCard>().Single(c => c.LastName == "Dvorak");
             Assert.Equal("+420777888", carl.PhoneNumbers.Cast<cPhoneNumber>().Single(p => p.PhoneNumberType == ePhoneNumberType.HOME).PhoneNumber);
+        }
+
+        // Job 48: the import wizard copies the contacts stored for another device into this device and its book.
+        [Fact]
+        public void ImportFromAnotherDevice_CopiesItsStoredContacts()
+        {
+            cDevice other = connect("BTP-06");
+            onDevice(other, "Dana", "Kral", "+420888999");
+            start(otherBlock, other);
+            open(otherBlock, 1);
+            onDevice("Anna", "Novak", "+420111222");
+            start();
+            GridView view = open(1);
+
+            ((IFAddressBook)block.GetABForm()).ImportContacts(new sDevice(other.SerialNumber, other.Type, other.ShortDescription, other.LineState));
+
+            Assert.Contains(phoneBook.GetWholePhoneBook(eFormatedNameOrder.FirstName_LastName).Cast<cVCard>(), c => c.LastName == "Kral");
+            Assert.Equal(2, view.RowCount);
+        }
+
+        // Job 48: a backup holds the device's contacts as they are stored.
+        [Fact]
+        public void Backup_HoldsTheStoredContacts()
+        {
+            onDevice("Anna", "Novak", "+420111222");
+            start();
+            open(1);
+
+            ((iAddressBookEngineInterface)block).BackupAddressBookData();
+
+            using (System.Data.SQLite.SQLiteConnection connection = new System.Data.SQLite.SQLiteConnection(((iAddressBookEngineInterface)block).GetAddressBookDbConnection().ConnectionString))
+            {
+                connection.Open();
+                System.Data.SQLite.SQLiteCommand command = new System.Data.SQLite.SQLiteCommand("SELECT FULL_NAME, MOBILE FROM AB_ContactsBackup WHERE DEVICE_ID = @id", connection);
+                command.Parameters.AddWithValue("@id", device.SerialNumber);
+                using (System.Data.SQLite.SQLiteDataReader reader = command.ExecuteReader())
+                {
+                    Assert.True(reader.Read());
+                    Assert.Equal("Anna Novak", reader.GetString(0));
+                    Assert.Equal("+420111222", reader.GetString(1));
+                    Assert.False(reader.Read());
+                }
+            }
         }
 
         // Job 50: a number is looked up in the stored book, whatever its spacing, in the configured name order (saved
