@@ -119,7 +119,7 @@ namespace CybeRa.Tests
                 Assert.Equal(eInitializeResult.Success, outlook.Initialize());
                 cVCard card = new cVCard();
                 card.FirstName = "Dana";
-                card.PhoneNumbers.Add(new cPhoneNumber("+420444", ePhoneNumberType.Cell));
+                card.PhoneNumbers.Add(new cPhoneNumber("+420444", ePhoneNumberType.CELL));
                 string luid;
                 Assert.True(outlook.AddPhoneBookItem(card, out luid));
 
@@ -129,7 +129,7 @@ namespace CybeRa.Tests
                 cVCard read = outlook.GetPhoneBook().Cast<cVCard>().Single(c => c.LUID == luid);
                 Assert.Equal("Dana", read.FirstName);
                 Assert.Equal("Acme", read.Organization);
-                Assert.Equal("+420444", read.PhoneNumbers.Cast<cPhoneNumber>().Single(p => p.PhoneNumberType == ePhoneNumberType.Cell).PhoneNumber);
+                Assert.Equal("+420444", read.PhoneNumbers.Cast<cPhoneNumber>().Single(p => p.PhoneNumberType == ePhoneNumberType.CELL).PhoneNumber);
 
                 Assert.True(outlook.DeletePhoneBookItem(luid));
                 Assert.DoesNotContain(outlook.GetPhoneBook().Cast<cVCard>(), c => c.LUID == luid);

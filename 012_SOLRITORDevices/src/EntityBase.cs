@@ -278,7 +278,7 @@ namespace SOLRITOR.Devices
             {
                 switch (avCard.PhoneNumbers[i].PhoneNumberType)
                 {
-                    case SOLRITOR.Communication.OBEX.ePhoneNumberType.UNKNOWN:
+                    case SOLRITOR.Communication.OBEX.ePhoneNumberType.PREF:
                         this.Number = avCard.PhoneNumbers[i].PhoneNumber;
                         break;
                 }
@@ -460,7 +460,7 @@ namespace SOLRITOR.Devices
             {
                 switch (avCard.PhoneNumbers[i].PhoneNumberType)
                 {
-                    case SOLRITOR.Communication.OBEX.ePhoneNumberType.CELLULAR:
+                    case SOLRITOR.Communication.OBEX.ePhoneNumberType.CELL:
                         this.PhoneNumber  = avCard.PhoneNumbers[i].PhoneNumber;
                         break;
                 }
@@ -573,13 +573,13 @@ namespace SOLRITOR.Devices
              {
                  switch (avCard.PhoneNumbers[i].PhoneNumberType)
                  {
-                     case SOLRITOR.Communication.OBEX.ePhoneNumberType.BUSINESS:
+                     case SOLRITOR.Communication.OBEX.ePhoneNumberType.WORK:
                          this.PhoneBusiness = avCard.PhoneNumbers[i].PhoneNumber;
                          break;
                      case SOLRITOR.Communication.OBEX.ePhoneNumberType.HOME:
                          this.PhoneHome = avCard.PhoneNumbers[i].PhoneNumber;
                          break;
-                     case SOLRITOR.Communication.OBEX.ePhoneNumberType.CELLULAR:
+                     case SOLRITOR.Communication.OBEX.ePhoneNumberType.CELL:
                          this.PhoneMobile = avCard.PhoneNumbers[i].PhoneNumber;
                          break;
                  }
@@ -828,13 +828,13 @@ namespace SOLRITOR.Devices
             {
                 switch (avCard.PhoneNumbers[i].PhoneNumberType)
                 {
-                    case SOLRITOR.Communication.OBEX.ePhoneNumberType.BUSINESS:
+                    case SOLRITOR.Communication.OBEX.ePhoneNumberType.WORK:
                         this.PhoneBusiness = avCard.PhoneNumbers[i].PhoneNumber;
                         break;
                     case SOLRITOR.Communication.OBEX.ePhoneNumberType.HOME:
                         this.PhoneHome = avCard.PhoneNumbers[i].PhoneNumber; 
                         break;
-                    case SOLRITOR.Communication.OBEX.ePhoneNumberType.CELLULAR:
+                    case SOLRITOR.Communication.OBEX.ePhoneNumberType.CELL:
                         this.PhoneMobile = avCard.PhoneNumbers[i].PhoneNumber;
                         break;
                 }

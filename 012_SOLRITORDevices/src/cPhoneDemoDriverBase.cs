@@ -54,9 +54,9 @@ namespace SOLRITOR.Devices
                 card.LastName = contact.LastName;
                 card.FormattedName = contact.FullName;
                 card.RingTone = (byte)contact.RingTone;
-                if (contact.PhoneBusiness != null) card.PhoneNumbers.Add(new cPhoneNumber(contact.PhoneBusiness, ePhoneNumberType.BUSINESS));
+                if (contact.PhoneBusiness != null) card.PhoneNumbers.Add(new cPhoneNumber(contact.PhoneBusiness, ePhoneNumberType.WORK));
                 if (contact.PhoneHome != null) card.PhoneNumbers.Add(new cPhoneNumber(contact.PhoneHome, ePhoneNumberType.HOME));
-                if (contact.PhoneMobile != null) card.PhoneNumbers.Add(new cPhoneNumber(contact.PhoneMobile, ePhoneNumberType.CELLULAR));
+                if (contact.PhoneMobile != null) card.PhoneNumbers.Add(new cPhoneNumber(contact.PhoneMobile, ePhoneNumberType.CELL));
                 cards.Add(card);
             }
             return cards;
@@ -137,7 +137,7 @@ namespace SOLRITOR.Devices
                 card.CallListId = call.CallID;
                 card.LastCallDateTime = new DateTime(call.LastCallDate);
                 card.FormattedName = call.Name;
-                card.PhoneNumbers.Add(new cPhoneNumber(call.Number, ePhoneNumberType.UNKNOWN));
+                card.PhoneNumbers.Add(new cPhoneNumber(call.Number, ePhoneNumberType.PREF));
                 card.CallDuration = call.Duration;
                 card.CallsCount = call.CallsCount;
                 card.CallLine = (eCallLine)call.Channel;

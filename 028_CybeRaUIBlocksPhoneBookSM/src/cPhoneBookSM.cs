@@ -167,7 +167,7 @@ namespace CybeRa.UIBlocks.PhoneBookSM
 			DataView dView;
 
 			vCard = new cVCard();
-			cPhoneNumber vCardPhoneNumber = new cPhoneNumber(_phoneNumber, ePhoneNumberType.GENERIC);
+			cPhoneNumber vCardPhoneNumber = new cPhoneNumber(_phoneNumber, ePhoneNumberType.PREF);
 
 			vCard.PhoneNumbers.Add(vCardPhoneNumber);
 			vCard.FormattedName = _name;

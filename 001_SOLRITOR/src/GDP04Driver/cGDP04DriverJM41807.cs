@@ -449,7 +449,7 @@ namespace GDP04Driver
                   SOLRITOR.Communication.OBEX.cVCard card = new SOLRITOR.Communication.OBEX.cVCard();
                   card.LUID = match.Groups[1].Value;
                   card.FormattedName = gsmData2String(match.Groups[4].Value);
-                  card.PhoneNumbers.Add(new SOLRITOR.Communication.OBEX.cPhoneNumber(match.Groups[2].Value, ePhoneNumberType.AUDIO));
+                  card.PhoneNumbers.Add(new SOLRITOR.Communication.OBEX.cPhoneNumber(match.Groups[2].Value, ePhoneNumberType.VOICE));
                   phoneBook.Add(card);
                }
             }

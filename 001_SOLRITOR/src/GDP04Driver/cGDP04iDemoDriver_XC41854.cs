@@ -81,7 +81,7 @@ namespace GDP04Driver
                 cVCard card = new cVCard();
                 card.LUID = contact.SIMID.ToString();
                 card.FormattedName = contact.FullName;
-                card.PhoneNumbers.Add(new cPhoneNumber(contact.PhoneNumber, ePhoneNumberType.CELLULAR));
+                card.PhoneNumbers.Add(new cPhoneNumber(contact.PhoneNumber, ePhoneNumberType.CELL));
                 _phoneBook.Add(card);
             }
             return eErrorCodeSIMPhoneBook.SUCCESS;

@@ -235,12 +235,6 @@ namespace SOLRITOR.Communication.OBEX
         CAR = 512,
         ISDN = 1024,
         VIDEO = 2048,
-        // names 012 uses
-        UNKNOWN = PREF,
-        BUSINESS = WORK,
-        CELLULAR = CELL,
-        // names 001, 003 and 028 use
-        MOBILE = CELL, Cell = CELL, Home = HOME, Office = WORK, Work = WORK, AUDIO = VOICE, GENERIC = PREF,
         }
 
     // OBEX request code

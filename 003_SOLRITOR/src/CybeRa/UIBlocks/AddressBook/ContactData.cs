@@ -147,7 +147,7 @@ namespace CybeRa.UIBlocks.AddressBook
 				ePhoneNumberType _type = vCard.PhoneNumbers[i].PhoneNumberType;
 				switch (_type) 
 				{
-					case (ePhoneNumberType.MOBILE):
+					case (ePhoneNumberType.CELL):
 					{
 						this._PhoneMobile = vCard.PhoneNumbers[i].PhoneNumber;
 						break;
@@ -208,7 +208,7 @@ namespace CybeRa.UIBlocks.AddressBook
                 ePhoneNumberType _type = vCard.PhoneNumbers[i].PhoneNumberType;
                 switch (_type)
                 {
-                    case (ePhoneNumberType.MOBILE):
+                    case (ePhoneNumberType.CELL):
                         {
                             this._PhoneMobile = vCard.PhoneNumbers[i].PhoneNumber;
                             break;
@@ -660,7 +660,7 @@ namespace CybeRa.UIBlocks.AddressBook
 				SOLRITOR.Communication.OBEX.cPhoneNumber tempBusiness = new cPhoneNumber( this.PhoneBusiness, ePhoneNumberType.WORK  );
 				aData.PhoneNumbers.Add( tempBusiness );
 				
-				SOLRITOR.Communication.OBEX.cPhoneNumber tempMobile = new cPhoneNumber( this.PhoneMobile, ePhoneNumberType.MOBILE  );
+				SOLRITOR.Communication.OBEX.cPhoneNumber tempMobile = new cPhoneNumber( this.PhoneMobile, ePhoneNumberType.CELL  );
 				aData.PhoneNumbers.Add( tempMobile );
 			}
 			catch (Exception e)

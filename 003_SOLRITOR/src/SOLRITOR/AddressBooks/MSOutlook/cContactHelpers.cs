@@ -44,13 +44,13 @@ namespace SOLRITOR.AddressBooks.MSOutlook
             {
                 switch (phone.PhoneNumberType)
                 {
-                    case Communication.OBEX.ePhoneNumberType.Cell:
+                    case Communication.OBEX.ePhoneNumberType.CELL:
                         _contact.MobileTelephoneNumber = phone.PhoneNumber;
                         break;
-                    case Communication.OBEX.ePhoneNumberType.Home:
+                    case Communication.OBEX.ePhoneNumberType.HOME:
                         _contact.HomeTelephoneNumber = phone.PhoneNumber;
                         break;
-                    case Communication.OBEX.ePhoneNumberType.Office:
+                    case Communication.OBEX.ePhoneNumberType.WORK:
                         _contact.BusinessTelephoneNumber = phone.PhoneNumber;
                         break;
                 }

@@ -30,15 +30,15 @@ namespace SOLRITOR.AddressBooks.MSOutlook
 
             SOLRITOR.Communication.OBEX.cPhoneNumber mobilePhone = new SOLRITOR.Communication.OBEX.cPhoneNumber();
             mobilePhone.PhoneNumber = _contactItem.MobileTelephoneNumber;
-            mobilePhone.PhoneNumberType = SOLRITOR.Communication.OBEX.ePhoneNumberType.Cell ;
+            mobilePhone.PhoneNumberType = SOLRITOR.Communication.OBEX.ePhoneNumberType.CELL ;
             vCard.PhoneNumbers.Add(mobilePhone);
             SOLRITOR.Communication.OBEX.cPhoneNumber homePhone = new SOLRITOR.Communication.OBEX.cPhoneNumber();
             homePhone.PhoneNumber = _contactItem.HomeTelephoneNumber;
-            homePhone.PhoneNumberType = SOLRITOR.Communication.OBEX.ePhoneNumberType.Home;
+            homePhone.PhoneNumberType = SOLRITOR.Communication.OBEX.ePhoneNumberType.HOME;
             vCard.PhoneNumbers.Add(homePhone);
             SOLRITOR.Communication.OBEX.cPhoneNumber officePhone = new SOLRITOR.Communication.OBEX.cPhoneNumber();
             officePhone.PhoneNumber = _contactItem.BusinessTelephoneNumber;
-            officePhone.PhoneNumberType = SOLRITOR.Communication.OBEX.ePhoneNumberType.Office;
+            officePhone.PhoneNumberType = SOLRITOR.Communication.OBEX.ePhoneNumberType.WORK;
             // The LUID is the Outlook EntryID, which the change and delete actions match on.
             vCard.LUID = _contactItem.EntryID;
             vCard.PhoneNumbers.Add(officePhone);

@@ -24,13 +24,13 @@ namespace SOLRITOR.AddressBooks.OutlookExpress
 			{
 				switch (_vCard.PhoneNumbers[indexPN].PhoneNumberType)
 				{
-					case ePhoneNumberType.Work:
+					case ePhoneNumberType.WORK:
 						_contact.BusinessTelephoneNumber = _vCard.PhoneNumbers[indexPN].PhoneNumber;
 						break;
-					case ePhoneNumberType.Home:
+					case ePhoneNumberType.HOME:
 						_contact.HomeTelephoneNumber = _vCard.PhoneNumbers[indexPN].PhoneNumber;
 						break;
-					case ePhoneNumberType.Cell:
+					case ePhoneNumberType.CELL:
 						_contact.MobileTelephoneNumber = _vCard.PhoneNumbers[indexPN].PhoneNumber;
 						break;
 					default: break;
@@ -69,13 +69,13 @@ namespace SOLRITOR.AddressBooks.OutlookExpress
 			{
 				switch (_item.PhoneNumbers[indexPN].PhoneNumberType)
 				{
-					case ePhoneNumberType.Work:
+					case ePhoneNumberType.WORK:
 						newContact.BusinessTelephoneNumber = _item.PhoneNumbers[indexPN].PhoneNumber;
 						break;
-					case ePhoneNumberType.Home:
+					case ePhoneNumberType.HOME:
 						newContact.HomeTelephoneNumber = _item.PhoneNumbers[indexPN].PhoneNumber;
 						break;
-					case ePhoneNumberType.Cell:
+					case ePhoneNumberType.CELL:
 						newContact.MobileTelephoneNumber = _item.PhoneNumbers[indexPN].PhoneNumber;
 						break;
 					default: break;
@@ -184,17 +184,17 @@ namespace SOLRITOR.AddressBooks.OutlookExpress
 			// one cell and one work entry.
 			cPhoneNumber phoneHome = new cPhoneNumber();
 			phoneHome.PhoneNumber = _contact.HomeTelephoneNumber;
-			phoneHome.PhoneNumberType = ePhoneNumberType.Home;
+			phoneHome.PhoneNumberType = ePhoneNumberType.HOME;
 			vcard.PhoneNumbers.Add(phoneHome);
 
 			cPhoneNumber phoneMobile = new cPhoneNumber();
 			phoneMobile.PhoneNumber = _contact.MobileTelephoneNumber;
-			phoneMobile.PhoneNumberType = ePhoneNumberType.Cell;
+			phoneMobile.PhoneNumberType = ePhoneNumberType.CELL;
 			vcard.PhoneNumbers.Add(phoneMobile);
 
 			cPhoneNumber phoneWork = new cPhoneNumber();
 			phoneWork.PhoneNumber = _contact.BusinessTelephoneNumber;
-			phoneWork.PhoneNumberType = ePhoneNumberType.Work;
+			phoneWork.PhoneNumberType = ePhoneNumberType.WORK;
 			// The entry ID becomes the LUID, which later change and delete calls use to find this
 			// contact again.
 			vcard.LUID = _contact.EntryID;
