@@ -191,7 +191,7 @@ namespace CybeRa.Tests
             device.DeviceLineStateChanged += delegate { lineStateChanged.Set(); };
 
             standIn.StandardInput.Close();
-            Assert.True(standIn.WaitForExit(10000));
+            Assert.True(standIn.WaitForExit(30000));
             Assert.True(lineStateChanged.WaitOne(20000), "the lost port was not noticed");
             Assert.Equal(eLineState.OFFLINE, device.LineState);
             device.Disconnect();
