@@ -54,7 +54,10 @@ namespace CybeRa.Tests
                 AutoResetEvent listChanged = new AutoResetEvent(false);
                 manager.DeviceListChanged += delegate { listChanged.Set(); };
                 manager.ForceRefresh();
-                Assert.True(listChanged.WaitOne(30000), "no device list after the scan");
+                // the list may already be filled by the manager's first scan, before the refresh asked for
+                for (int i = 0; i < 300 && manager.DeviceList.Count == 0; i++)
+                    listChanged.WaitOne(100);
+                Assert.True(manager.DeviceList.Count > 0, "no device list after the scan");
                 cDevice device = (cDevice)manager.DeviceList[0];
 
                 cDeviceStateUIBlock block = new cDeviceStateUIBlock();
