@@ -61,7 +61,8 @@ namespace DeviceStandIn
 			new[] { "GDP-04 BTP-06 EYE-02", "settings/lang.lng", "BEGIN:VLANG\r\nID:1\r\nISO:EN\r\nNAME:English\r\nSELECTED:1\r\nEND:VLANG\r\n" },
 			new[] { "BTP-06L", "telecom/state_line.txt", "BEGIN:VCALLLINEINFO\r\nEXISTLMASK:3\r\nENABLEDLMASK:3\r\nLINESELECTMODE:0\r\nEND:VCALLLINEINFO\r\n" },
 			new[] { "BTP-06", "telecom/state_line.txt", "BEGIN:VCALLLINEINFO\r\nEXISTLMASK:1\r\nENABLEDLMASK:1\r\nLINESELECTMODE:0\r\nEND:VCALLLINEINFO\r\n" },
-			new[] { "BTP-06", "telecom/paired.txt", "" },
+			new[] { "BTP-06", "telecom/paired.txt", "BEGIN:VPAIREDDEVICE\r\nADDRESS:00:11:22:33:44:55\r\nNAME:Phone One\r\nCALLS:1\r\nSMS:1\r\nCONTACTS:1\r\nCALLHISTORY:1\r\nACTIVE:1\r\nEND:VPAIREDDEVICE\r\n" +
+				"BEGIN:VPAIREDDEVICE\r\nADDRESS:66:77:88:99:AA:BB\r\nNAME:Phone Two\r\nCALLS:1\r\nSMS:0\r\nCONTACTS:0\r\nCALLHISTORY:0\r\nACTIVE:0\r\nEND:VPAIREDDEVICE\r\n" },
 			new[] { "EYE-02", "telecom/error_indicators.txt", "BEGIN:VERRINDICATORS\r\nERRINDICATORS:0\r\nCRITICALFLAG:0\r\nEND:VERRINDICATORS\r\n" },
 			new[] { "EYE-02", "telecom/state_cp.txt", "BEGIN:VCPSTATE\r\nSTATE:1\r\nEND:VCPSTATE\r\n" },
 			new[] { "EYE-02", "telecom/events.vef", "" },
