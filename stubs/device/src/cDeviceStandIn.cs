@@ -25,7 +25,7 @@ using Microsoft.Win32;
 
 namespace DeviceStandIn
 {
-	class cDeviceStandIn
+	partial class cDeviceStandIn
 	{
 		// model -> USB product id (010 eSolritorUSB_PID), the protocol its newest driver supports, and the model it
 		// reports (the drivers and memory maps know a BTP-06L as a BTP-06 with the land-line memory map)
