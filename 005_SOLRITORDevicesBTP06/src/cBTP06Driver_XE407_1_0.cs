@@ -422,7 +422,7 @@ namespace SOLRITOR.Devices.BTP06 {
 
       // Always uses the highest access level. The parameter order matches the argument order in
       // SendATCommand.
-      return atClient.SendATCommandRepeated((string)_params[0], Communication.ATCOMMANDS.eATClientAccessLevel.highest, (Communication.ATCOMMANDS.eATResponse)_params[1],
+      return atClient.SendATCommandRepeated((string)_params[0], Communication.ATCOMMANDS.eATClientAccessLevel.FULL_CONTROL, (Communication.ATCOMMANDS.eATResponse)_params[1],
         (Communication.ATCOMMANDS.eATResponse)_params[2], (int)_params[3], true, (uint)_params[4]);
     }
 

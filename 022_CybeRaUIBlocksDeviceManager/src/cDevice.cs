@@ -689,14 +689,14 @@ namespace CybeRa.UIBlocks.DeviceManager
           {
           // if the device is in deep communication session try to close it
 
-          (dev as iATCommands).ATClient.SendATCommand("+++", eATClientAccessLevel.Public, eATResponse.NOT_DEFINED, 0, false);
+          (dev as iATCommands).ATClient.SendATCommand("+++", eATClientAccessLevel.FREE, eATResponse.NOT_DEFINED, 0, false);
           cATResponse response = null;
           // The "+++" sent first asks a device left in a data session to drop back to command
           // mode. AT is then tried up to ten times with a 1000 ms wait each, which is about ten
           // seconds at most.
           for (int i = 0; i < 10; i++)
             {
-            response = (dev as iATCommands).ATClient.SendATCommand("AT", eATClientAccessLevel.Public, eATResponse.OK, 1000, true);
+            response = (dev as iATCommands).ATClient.SendATCommand("AT", eATClientAccessLevel.FREE, eATResponse.OK, 1000, true);
             if (response != null && response.Result == eATResponse.OK) // device responded
               break;
             }

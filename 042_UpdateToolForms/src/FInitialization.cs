@@ -206,7 +206,7 @@ namespace UpdateTool.Forms {
 
 						// The leading newline is sent on purpose; the comment above onTestResponse
 						// gives the reason. The command is tried up to 3 times with 400 ms each.
-						cATResponse atResponse = atc.SendATCommandRepeated("\nAT^JTEST2", eATClientAccessLevel.ATCLIENT_USER_COMMAND, eATResponse.OK | eATResponse.ERROR, eATResponse.ERROR, 400, true, 3);
+						cATResponse atResponse = atc.SendATCommandRepeated("\nAT^JTEST2", eATClientAccessLevel.FULL_CONTROL, eATResponse.OK | eATResponse.ERROR, eATResponse.ERROR, 400, true, 3);
 
 						if (atResponse.Result == eATResponse.OK) {
 

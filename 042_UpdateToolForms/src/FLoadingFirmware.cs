@@ -631,7 +631,7 @@ namespace UpdateTool.Forms
                     cLogWriter.Instance.WriteLog(">> AT^JBOOT");
                     // The AT^JBOOT command is tried 3 times with a 5-second timeout each. The
                     // client is closed even if sending throws.
-                    atClient.SendATCommandRepeated("AT^JBOOT", eATClientAccessLevel.Normal, eATResponse.OK, eATResponse.ERROR,
+                    atClient.SendATCommandRepeated("AT^JBOOT", eATClientAccessLevel.FULL_CONTROL, eATResponse.OK, eATResponse.ERROR,
                         5000, true, 3);
                 }
                 finally

@@ -768,7 +768,7 @@ namespace GDP04Driver
       string command = string.Format("AT+CLCK=\"SC\",0,{0}", pin);
       // Waits up to 10000 ms. A CME error ends the command without a retry, while ERROR is
       // retried.
-      cATResponse r = ((this.ATClient.SendATCommandRepeated(command, eATClientAccessLevel.Normal, eATResponse.CMEERROR | eATResponse.OK,
+      cATResponse r = ((this.ATClient.SendATCommandRepeated(command, eATClientAccessLevel.FULL_CONTROL, eATResponse.CMEERROR | eATResponse.OK,
            eATResponse.ERROR, 10000, true)));
       if (r.Result == eATResponse.CMEERROR)
       {
@@ -975,7 +975,7 @@ namespace GDP04Driver
     private object sendATCommand(object[] _params, ref object _result1)
     {
       return atClient.SendATCommandRepeated((string)_params[0],
-        eATClientAccessLevel.Normal, (eATResponse)_params[1], (eATResponse)_params[2],
+        eATClientAccessLevel.FULL_CONTROL, (eATResponse)_params[1], (eATResponse)_params[2],
         (int)_params[3], true, (uint)_params[4]);
     }
 

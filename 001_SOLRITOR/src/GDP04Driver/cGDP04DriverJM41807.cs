@@ -42,7 +42,7 @@ namespace GDP04Driver
 
          // "+++" is sent with a zero timeout. The last argument is true and the result is not
          // checked, so initialization goes on whatever the module answers.
-         atClient.SendATCommand("+++", ATCOMMANDS.eATClientAccessLevel.USER, ATCOMMANDS.eATResponse.NOT_DEFINED, 0, true);
+         atClient.SendATCommand("+++", ATCOMMANDS.eATClientAccessLevel.FULL_CONTROL, ATCOMMANDS.eATResponse.NOT_DEFINED, 0, true);
 
          atClient.SignalsSendingEnabled = true; //enables monitoring of unmasked AT signals
          assembly = System.Reflection.Assembly.GetAssembly(typeof(cGDP04DriverJM41803));

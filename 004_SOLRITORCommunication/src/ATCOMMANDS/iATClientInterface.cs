@@ -44,9 +44,7 @@ namespace SOLRITOR.Communication.ATCOMMANDS
     }
 
     public enum eATClientAccessLevel { FULL_CONTROL, RESTRICTED,
-        // names the drivers and blocks use for their own commands
-        APPLICATION = FULL_CONTROL, Low = FULL_CONTROL, Normal = FULL_CONTROL, USER = FULL_CONTROL, highest = FULL_CONTROL,
-        ATCLIENT_USER_COMMAND = FULL_CONTROL, NotAccessible = FULL_CONTROL, FREE = FULL_CONTROL, None = FULL_CONTROL, Public = FULL_CONTROL }
+        FREE }	// needs no control: sent in any state but DISABLED (the update tool's AT^JBOOT, the "+++"/AT probe)
 
     /// <summary>
     /// Flags lets a caller combine results into one mask, e.g. OK | ERROR = 3 as a response or

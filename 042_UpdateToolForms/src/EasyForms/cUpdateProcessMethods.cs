@@ -223,7 +223,7 @@ namespace UpdateTool.Forms.EasyForms
 						{
 							// The command is tried up to 3 times with 5 s each. An error reply is
 							// thrown and ends the update with a bootloader error.
-							atClient.SendATCommandRepeated("AT^JBOOT", SOLRITOR.Communication.ATCOMMANDS.eATClientAccessLevel.None,
+							atClient.SendATCommandRepeated("AT^JBOOT", SOLRITOR.Communication.ATCOMMANDS.eATClientAccessLevel.FREE,
 												SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, SOLRITOR.Communication.ATCOMMANDS.eATResponse.ERROR, 5000, true, 3);
 						}
 						catch (Exception ex)

@@ -391,7 +391,7 @@ namespace UpdateTool.Forms.PRODUCTION
 			// OK, the user is asked to switch to bootloader mode by hand instead.
 			for (int i = 0; i < 3; i++)
 			{
-				response = atClient.SendATCommand("\nAT^JBOOT", ATCOMMANDS.eATClientAccessLevel.NotAccessible,
+				response = atClient.SendATCommand("\nAT^JBOOT", ATCOMMANDS.eATClientAccessLevel.FREE,
 					ATCOMMANDS.eATResponse.Abort, 400, true);
 				if (response.Result == ATCOMMANDS.eATResponse.OK)
 				{
