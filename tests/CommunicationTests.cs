@@ -240,5 +240,16 @@ namespace CybeRa.Tests
             Assert.True(watch.ElapsedMilliseconds >= 300);
             Assert.Equal(eATResponse.NOT_DEFINED, response.Result);
         }
+
+        // The update tool switches its AT client OFF and still sends AT^JBOOT as a FREE command;
+        // any other command is refused.
+        [Fact]
+        public void ATClient_SwitchedOffSendsOnlyFreeCommands()
+        {
+            cATClient at = new cATClient(new cScriptedPort());
+            at.Enabled = eATClientState.OFF;
+            Assert.Null(at.SendATCommand("AT", eATClientAccessLevel.FULL_CONTROL, eATResponse.OK, 300));
+            Assert.Equal(eATResponse.OK, at.SendATCommand("AT", eATClientAccessLevel.FREE, eATResponse.OK, 1000).Result);
+        }
     }
 }

@@ -371,8 +371,8 @@ namespace SOLRITOR.Devices.BTP06 {
       // The AT client is disabled before base.Dispose, so it stops handling the port before the
       // base class releases it.
       if (atClient != null) {
-        if (atClient.Enabled != Communication.ATCOMMANDS.eATClientState.disabled)
-          atClient.Enabled = Communication.ATCOMMANDS.eATClientState.disabled;
+        if (atClient.Enabled != Communication.ATCOMMANDS.eATClientState.DISABLED)
+          atClient.Enabled = Communication.ATCOMMANDS.eATClientState.DISABLED;
       }
       base.Dispose();
     }

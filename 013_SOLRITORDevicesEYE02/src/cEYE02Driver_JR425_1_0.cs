@@ -114,7 +114,7 @@ namespace SOLRITOR.Devices.EYE02
 		{
 			if (locked)
 			{
-				atClient.Enabled = eATClientState.ENABLED;
+				atClient.Enabled = eATClientState.ENABLED_FULL_CONTROL;
 				System.Threading.Monitor.Exit(CommunicationLock);
 				locked = false;
 			}

@@ -625,7 +625,7 @@ namespace UpdateTool.Forms
 
                 cATClient atClient = new cATClient(cSerialPort.Instance.SerialPort, null);
 
-                atClient.Enabled = eATClientState.Normal;
+                atClient.Enabled = eATClientState.ENABLED_FULL_CONTROL;
                 try
                 {
                     cLogWriter.Instance.WriteLog(">> AT^JBOOT");

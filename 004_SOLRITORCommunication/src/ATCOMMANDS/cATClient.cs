@@ -543,12 +543,13 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		protected cATResponse sendATCommand(string _command, eATResponse _responseMask, int _timeOut,
 			bool _addEndOfLine, eATClientAccessLevel _accessLevel, string _dataFilter)
 		{
-			// Returns null rather than throwing when disabled, closing, or when a FULL_CONTROL
-			// command meets a RESTRICTED client. Callers must handle null, and the retry loop
-			// counts it as a failed attempt.
+			// Returns null rather than throwing when disabled, closing, when a FULL_CONTROL
+			// command meets a RESTRICTED client, or any but a FREE command meets an OFF client.
+			// Callers must handle null, and the retry loop counts it as a failed attempt.
 			if (this.enabled == eATClientState.DISABLED
 				|| ((_accessLevel == eATClientAccessLevel.FULL_CONTROL &&
 				this.enabled == eATClientState.ENABLED_RESTRICTED)
+				|| (this.enabled == eATClientState.OFF && _accessLevel != eATClientAccessLevel.FREE)
 				|| this.closing))
 			{
 				return null;
@@ -923,22 +924,14 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 					switch (value)
 					{
 						case eATClientState.DISABLED:
-							// Unhooks on DISABLED. Moving between FULL_CONTROL and RESTRICTED
+							// Unhooks on DISABLED. Moving between FULL_CONTROL, RESTRICTED and OFF
 							// keeps the handler already attached, so it is never added twice.
 							this.serialPort.DataReceived -= this.dataReceivedEventHandler;
 							attachHandler = false;
 							break;
 
-						case eATClientState.ENABLED_FULL_CONTROL:
-							attachHandler = this.enabled != eATClientState.ENABLED_RESTRICTED;
-							break;
-
-						case eATClientState.ENABLED_RESTRICTED:
-							attachHandler = this.enabled != eATClientState.ENABLED_FULL_CONTROL;
-							break;
-
 						default:
-							attachHandler = true;
+							attachHandler = this.enabled == eATClientState.DISABLED;
 							break;
 					}
 

@@ -39,8 +39,7 @@ namespace SOLRITOR.Communication.ATCOMMANDS
         ENABLED_FULL_CONTROL,		// All AT activity on the communication port enabled.
         ENABLED_RESTRICTED,		// Only seletcted AT activity on the communication port enabled.
         DISABLED,						// No AT activity on the communication port enabled.
-        // names the drivers and the update tool use
-        ENABLED = ENABLED_FULL_CONTROL, Normal = ENABLED_FULL_CONTROL, OFF = ENABLED_FULL_CONTROL, disabled = DISABLED
+        OFF							// Switched off: only FREE commands (the update tool's AT^JBOOT) are sent.
     }
 
     public enum eATClientAccessLevel { FULL_CONTROL, RESTRICTED,
