@@ -2024,7 +2024,7 @@ namespace SOLRITOR.Devices.EYE02
 
         private object factoryReset(object[] _params, ref object _result1)
         {
-			cATResponse resp = atClient.SendATCommand("AT^JFACT" , eATClientAccessLevel.FULL_CONTROL, eATResponse.FINAL_1_RESPONSE, 30000, true);
+			cATResponse resp = atClient.SendATCommand("AT^JFACT" , eATClientAccessLevel.FULL_CONTROL, eATResponse.OK | eATResponse.ERROR, 30000, true);
 			if (resp == null)
 			{
 			    throw new ComLibraryException(ComLibraryException.eComLibraryErrorCode.DEVICE_COMMUNICATION, "AT^JFACT no response.");
@@ -2041,7 +2041,7 @@ namespace SOLRITOR.Devices.EYE02
 
         private object factoryReset_finaltest(object[] _params, ref object _result1)
         {
-			cATResponse resp = atClient.SendATCommand("AT^JFACT1" , eATClientAccessLevel.FULL_CONTROL, eATResponse.FINAL_1_RESPONSE, 30000, true);
+			cATResponse resp = atClient.SendATCommand("AT^JFACT1" , eATClientAccessLevel.FULL_CONTROL, eATResponse.OK | eATResponse.ERROR, 30000, true);
 			if (resp == null)
 			{
 			    throw new ComLibraryException(ComLibraryException.eComLibraryErrorCode.DEVICE_COMMUNICATION, "AT^JFACT no response.");
@@ -2050,7 +2050,7 @@ namespace SOLRITOR.Devices.EYE02
 			if (resp.Result == eATResponse.ERROR)
 			{
 				//Device firmware was updated. Forcing additional factory reset
-			    resp = atClient.SendATCommand("AT^JFACT" , eATClientAccessLevel.FULL_CONTROL, eATResponse.FINAL_1_RESPONSE, 30000, true);
+			    resp = atClient.SendATCommand("AT^JFACT" , eATClientAccessLevel.FULL_CONTROL, eATResponse.OK | eATResponse.ERROR, 30000, true);
 				if (resp == null)
 				{
 				    throw new ComLibraryException(ComLibraryException.eComLibraryErrorCode.DEVICE_COMMUNICATION, "AT^JFACT no response.");

@@ -135,7 +135,7 @@ namespace UpdateTool.Forms
                                         cDataStore.Instance.DeviceInterface.StopObex();
                                         cLogWriter.Instance.WriteLog(">> AT^JFACT");
                                         cATResponse response = (cDataStore.Instance.DeviceInterface as iATCommands)
-                                            .SendATCommand("AT^JFACT", eATResponse.ANY, eATResponse.NOT_DEFINED, 20000, 1);
+                                            .SendATCommand("AT^JFACT", eATResponse.OK | eATResponse.ERROR | eATResponse.CMSERROR | eATResponse.CMEERROR, eATResponse.NOT_DEFINED, 20000, 1);
 
                                         // A timeout is accepted as well as OK, because the device
                                         // may reset before it answers.

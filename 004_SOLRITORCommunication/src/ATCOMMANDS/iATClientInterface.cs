@@ -57,10 +57,7 @@ namespace SOLRITOR.Communication.ATCOMMANDS
         /// </summary>
         OK = 1, ERROR = 2, SIGNAL = 4, CMSERROR = 8, CMEERROR = 16,
         CUSTOMRESPONSE = 32,
-        NOT_DEFINED = 0,
-        // masks the drivers use
-        OK_OR_ERROR = OK | ERROR, FINAL_1_RESPONSE = OK | ERROR, Abort = OK | ERROR,
-        ANY = OK | ERROR | CMSERROR | CMEERROR
+        NOT_DEFINED = 0
     }
 
 

@@ -83,7 +83,7 @@ namespace SOLRITOR.Devices.EYE02.ATCOMMANDS
 			    at_response = base.SendATCommandRepeated
 					(command,
 					eATClientAccessLevel.RESTRICTED,
-					eATResponse.OK_OR_ERROR,
+					eATResponse.OK | eATResponse.ERROR,
 					eATResponse.ERROR,
 					100, true, 5);
 
@@ -92,7 +92,7 @@ namespace SOLRITOR.Devices.EYE02.ATCOMMANDS
                     at_response = base.SendATCommandRepeated
                         (command,
                          eATClientAccessLevel.RESTRICTED,
-                         eATResponse.OK_OR_ERROR,
+                         eATResponse.OK | eATResponse.ERROR,
                          eATResponse.ERROR,
                          1000, true, 10);
                 }
@@ -219,7 +219,7 @@ namespace SOLRITOR.Devices.EYE02.ATCOMMANDS
 		public bool HangUpCalls()
 		{
 			// True only when the modem answers OK; a timeout or ERROR gives false.
-			cATResponse response = base.SendATCommand("ATH", eATClientAccessLevel.RESTRICTED, eATResponse.OK_OR_ERROR, 5000, true);
+			cATResponse response = base.SendATCommand("ATH", eATClientAccessLevel.RESTRICTED, eATResponse.OK | eATResponse.ERROR, 5000, true);
 
 			return 
 				response != null &&
@@ -232,7 +232,7 @@ namespace SOLRITOR.Devices.EYE02.ATCOMMANDS
 			// CR and LF are removed so the number cannot end the ATD line early and start another
 			// command; a null number dials an empty string.
 			string phoneNumber = Regex.Replace(_phoneNumber ?? "", "[\r\n]", "");
-			cATResponse response = base.SendATCommand("ATD" + phoneNumber, eATClientAccessLevel.RESTRICTED, eATResponse.OK_OR_ERROR, 5000, true);
+			cATResponse response = base.SendATCommand("ATD" + phoneNumber, eATClientAccessLevel.RESTRICTED, eATResponse.OK | eATResponse.ERROR, 5000, true);
 			
 			if (response == null)
 			{

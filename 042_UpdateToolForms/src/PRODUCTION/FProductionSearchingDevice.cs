@@ -392,7 +392,7 @@ namespace UpdateTool.Forms.PRODUCTION
 			for (int i = 0; i < 3; i++)
 			{
 				response = atClient.SendATCommand("\nAT^JBOOT", ATCOMMANDS.eATClientAccessLevel.FREE,
-					ATCOMMANDS.eATResponse.Abort, 400, true);
+					ATCOMMANDS.eATResponse.OK | ATCOMMANDS.eATResponse.ERROR, 400, true);
 				if (response.Result == ATCOMMANDS.eATResponse.OK)
 				{
 					isJboot = true;
