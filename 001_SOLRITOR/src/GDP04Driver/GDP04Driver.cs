@@ -714,7 +714,7 @@ namespace GDP04Driver
             // Only the first non-empty phone number of the card is written to the SIM; the rest
             // are dropped.
             string pn = "";
-            eATClientPhoneBookMemoryPhoneNumberType type = eATClientPhoneBookMemoryPhoneNumberType.TYPE_129;
+            eATClientPhoneBookMemoryPhoneNumberType type = eATClientPhoneBookMemoryPhoneNumberType.UNKNOWN_FORMAT;
             foreach (cPhoneNumber PN in _item.PhoneNumbers)
             {
                 if (PN.PhoneNumber.Length > 0)
@@ -734,10 +734,10 @@ namespace GDP04Driver
                     break;
                 }
             }
-            if (hasChar) type = eATClientPhoneBookMemoryPhoneNumberType.TYPE_209;
-            else if (pn.Length > 0 && pn[0] == '+') type = eATClientPhoneBookMemoryPhoneNumberType.TYPE_145;
+            if (hasChar) type = eATClientPhoneBookMemoryPhoneNumberType.ASCII_FORMAT;
+            else if (pn.Length > 0 && pn[0] == '+') type = eATClientPhoneBookMemoryPhoneNumberType.INTERNATIONAL_FORMAT;
             else if (cUSSD.CHECK_USSD_FORMAT(pn)) type = eATClientPhoneBookMemoryPhoneNumberType.USSD_FORMAT;
-            else type = eATClientPhoneBookMemoryPhoneNumberType.TYPE_129;
+            else type = eATClientPhoneBookMemoryPhoneNumberType.UNKNOWN_FORMAT;
             string name = string2GSMData(_item.FormattedName);
             _name = name;
             _pn = pn;

@@ -267,7 +267,7 @@ namespace GDP04Driver
       /// <param name="_type">phone number type</param>
       protected virtual void getSIMNamePhoneNumberType(SOLRITOR.Communication.OBEX.cVCard _item, out string _name, out string _pn, out ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType _type)
       {
-         string pn = ""; ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.UNKNOWN;
+         string pn = ""; ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.UNKNOWN_FORMAT;
 
          foreach (SOLRITOR.Communication.OBEX.cPhoneNumber number in (System.Collections.ArrayList)_item.PhoneNumbers)
          {
@@ -293,19 +293,19 @@ namespace GDP04Driver
 
          if (alphanumeric)
          {
-            pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.PNT_ALPHANUMERIC;
+            pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.ASCII_FORMAT;
          }
          else if (pn.Length > 0 && pn[0] == '+')
          {
-            pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.PNT_INTERNATIONAL;
+            pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.INTERNATIONAL_FORMAT;
          }
          else if (SOLRITOR.Communication.ATCOMMANDS.cUSSD.CHECK_USSD_FORMAT(pn))
          {
-            pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.USSD;
+            pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.USSD_FORMAT;
          }
          else
          {
-            pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.PNT_NATIONAL;
+            pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.NATIONAL_FORMAT;
          }
 
          _name = string2GSMData(_item.FormattedName);
@@ -485,7 +485,7 @@ namespace GDP04Driver
          ATCOMMANDS.cATResponse atRslt;
          SOLRITOR.Communication.OBEX.cVCard _item = (SOLRITOR.Communication.OBEX.cVCard)_params[0];
          int _index = (int)_params[1];
-         string pn = ""; ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.UNKNOWN;
+         string pn = ""; ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.UNKNOWN_FORMAT;
 
          foreach (SOLRITOR.Communication.OBEX.cPhoneNumber number in (System.Collections.ArrayList)_item.PhoneNumbers)
          {
@@ -500,15 +500,15 @@ namespace GDP04Driver
          // letters is written as national unless it starts with '+' or matches USSD.
          if (pn.Length > 0 && pn[0] == '+')
          {
-            pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.PNT_INTERNATIONAL;
+            pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.INTERNATIONAL_FORMAT;
          }
          else if (SOLRITOR.Communication.ATCOMMANDS.cUSSD.CHECK_USSD_FORMAT(pn))
          {
-            pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.USSD;
+            pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.USSD_FORMAT;
          }
          else
          {
-            pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.PNT_NATIONAL;
+            pnType = ATCOMMANDS.eATClientPhoneBookMemoryPhoneNumberType.NATIONAL_FORMAT;
          }
 
          string formattedName = string2GSMData(_item.FormattedName);
