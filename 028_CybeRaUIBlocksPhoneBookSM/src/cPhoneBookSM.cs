@@ -277,7 +277,7 @@ namespace CybeRa.UIBlocks.PhoneBookSM
 				this.LockState(out lockStav);				
 				
 				// 3. Simple access to SIM Phone Book
-				if (simPhoneBook.SetSIMPhoneBookStorageType(eATClientPhoneBookMemoryStorageType.SIM) == true)
+				if (simPhoneBook.SetSIMPhoneBookStorageType(eATClientPhoneBookMemoryStorageType.SM) == true)
 				{
 					if (_activeForm == true)
 					{

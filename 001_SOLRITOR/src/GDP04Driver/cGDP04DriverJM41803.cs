@@ -60,7 +60,7 @@ namespace GDP04Driver
       ((cATClientSiemens)this.atClient).Echo = false;
       ((cATClientSiemens)this.atClient).SendingSMSEnabled = true;
       ((cATClientSiemens)this.atClient).SIMEvents = true;
-      ((cATClientSiemens)this.atClient).PhoneBookMemoryStorageType = eATClientPhoneBookMemoryStorageType.SIM;
+      ((cATClientSiemens)this.atClient).PhoneBookMemoryStorageType = eATClientPhoneBookMemoryStorageType.SM;
 
 
       this.assembly = System.Reflection.Assembly.GetAssembly(typeof(cGDP04DriverJM41803));

@@ -25,7 +25,8 @@ namespace SOLRITOR.Communication.ATCOMMANDS
     /// Member names are sent as the phonebook storage identifiers, so renaming one changes what the
     /// device is asked for.
     /// </summary>
-    public enum eATClientPhoneBookMemoryStorageType { FD, SM, ON, ME, LD, MC, RC, SIM = SM }
+    public enum eATClientPhoneBookMemoryStorageType { FD, SM, ON, ME, LD, MC, RC }
+
 
     public enum eATClientFAXMode { DATA, FAX_CLASS_1, FAX_CLASS_2, Reset = DATA };
 
