@@ -52,7 +52,7 @@ namespace GDP04Driver
             {
                 // This code fragment cannot be implemented for CSTA protocol - CSTA does not support following commands
                 atClient.SignalsSendingEnabled = true;
-                (atClient as cATClientSiemens).FAXMode = eATClientFAXMode.Reset;
+                (atClient as cATClientSiemens).FAXMode = eATClientFAXMode.DATA;
             }
             catch (ComLibraryException e)
             {

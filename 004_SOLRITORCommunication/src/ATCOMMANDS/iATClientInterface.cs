@@ -28,7 +28,8 @@ namespace SOLRITOR.Communication.ATCOMMANDS
     public enum eATClientPhoneBookMemoryStorageType { FD, SM, ON, ME, LD, MC, RC }
 
 
-    public enum eATClientFAXMode { DATA, FAX_CLASS_1, FAX_CLASS_2, Reset = DATA };
+    public enum eATClientFAXMode { DATA, FAX_CLASS_1, FAX_CLASS_2 };
+
 
     public enum eATClientResultCodeFormat { Short, Long, VERBOSE = Long }
 
