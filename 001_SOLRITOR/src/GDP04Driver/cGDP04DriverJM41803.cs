@@ -56,7 +56,7 @@ namespace GDP04Driver
     {
       _openFailureDetails = "";
       ((cATClientSiemens)this.atClient).QuietMode = false;
-      ((cATClientSiemens)this.atClient).ResultCodeFormat = eATClientResultCodeFormat.VERBOSE;
+      ((cATClientSiemens)this.atClient).ResultCodeFormat = eATClientResultCodeFormat.Long;
       ((cATClientSiemens)this.atClient).Echo = false;
       ((cATClientSiemens)this.atClient).SendingSMSEnabled = true;
       ((cATClientSiemens)this.atClient).SIMEvents = true;

@@ -31,7 +31,8 @@ namespace SOLRITOR.Communication.ATCOMMANDS
     public enum eATClientFAXMode { DATA, FAX_CLASS_1, FAX_CLASS_2 };
 
 
-    public enum eATClientResultCodeFormat { Short, Long, VERBOSE = Long }
+    public enum eATClientResultCodeFormat { Short, Long }
+
 
     public enum eATClientState
     {
