@@ -146,7 +146,7 @@ namespace SOLRITOR.Devices.EYE02
 			string command = String.Format("AT+CPIN={0}", _pin);
   			response = SendATCommandDirectly2GSM(command, 10000, 3);
    
-			if (response.Result == eATResponse.CMEERROR && response.CMEErrorCode == eCMEErrorCode.INCORRECT_PASSWORD)
+			if (response.Result == eATResponse.CMEERROR && response.CMEErrorCode == eCMEErrorCode.Incorrect_password)
 			{
 				return false;
 			}
@@ -171,7 +171,7 @@ namespace SOLRITOR.Devices.EYE02
 			string command = String.Format("AT+CPIN={0},{1}",_puk,_newPin);
   			response = SendATCommandDirectly2GSM(command, 10000, 3);
 			
-			if (response.Result == eATResponse.CMEERROR && response.CMEErrorCode == eCMEErrorCode.INCORRECT_PASSWORD)
+			if (response.Result == eATResponse.CMEERROR && response.CMEErrorCode == eCMEErrorCode.Incorrect_password)
 			{
 				return false;
 			}
@@ -192,7 +192,7 @@ namespace SOLRITOR.Devices.EYE02
 			string command = String.Format("AT+CPIN2={0}",_pin);
   			response = SendATCommandDirectly2GSM(command, 10000, 3);
 
-			if (response.Result == eATResponse.CMEERROR && response.CMEErrorCode == eCMEErrorCode.INCORRECT_PASSWORD)
+			if (response.Result == eATResponse.CMEERROR && response.CMEErrorCode == eCMEErrorCode.Incorrect_password)
 			{
 				return false;
 			}
@@ -213,7 +213,7 @@ namespace SOLRITOR.Devices.EYE02
 			string command = String.Format("AT+CPIN2={0},{1}", _puk, _newPin);
   			response = SendATCommandDirectly2GSM(command, 10000, 3);
 			
-			if (response.Result == eATResponse.CMEERROR && response.CMEErrorCode == eCMEErrorCode.INCORRECT_PASSWORD)
+			if (response.Result == eATResponse.CMEERROR && response.CMEErrorCode == eCMEErrorCode.Incorrect_password)
 			{
 				return false;
 			}
@@ -247,7 +247,7 @@ namespace SOLRITOR.Devices.EYE02
 			}
   			response = SendATCommandDirectly2GSM(command, 10000, 3);
 
-			if (response.Result == eATResponse.CMEERROR && response.CMEErrorCode == eCMEErrorCode.INCORRECT_PASSWORD)
+			if (response.Result == eATResponse.CMEERROR && response.CMEErrorCode == eCMEErrorCode.Incorrect_password)
 			{
 				return false;
 			}

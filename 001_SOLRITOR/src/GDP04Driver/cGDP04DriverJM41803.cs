@@ -774,7 +774,7 @@ namespace GDP04Driver
       {
         // A CME authorization failure means a wrong PIN and returns false. Any other CME error, or
         // an unexpected result, throws below.
-        if (r.CMEErrorCode == eCMEErrorCode.AuthorizationFailed)
+        if (r.CMEErrorCode == eCMEErrorCode.Incorrect_password)
         {
           return false;
         }

@@ -862,12 +862,12 @@ namespace GDP04Driver
          atRslt = SendATCommandDirectly2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
          // atRslt is used without a null check, so a missing response throws a
          // NullReferenceException.
-         if (atRslt.Result == ATCOMMANDS.eATResponse.CMEERROR && atRslt.CMEErrorCode == ATCOMMANDS.eCMEErrorCode.IncorrectPassword)
+         if (atRslt.Result == ATCOMMANDS.eATResponse.CMEERROR && atRslt.CMEErrorCode == ATCOMMANDS.eCMEErrorCode.Incorrect_password)
          {
             //incorrect PIN
             return false;
          }
-         else if (atRslt.Result == ATCOMMANDS.eATResponse.OK || (atRslt.Result == ATCOMMANDS.eATResponse.CMEERROR && atRslt.CMEErrorCode == ATCOMMANDS.eCMEErrorCode.OperationNotAllowed))
+         else if (atRslt.Result == ATCOMMANDS.eATResponse.OK || (atRslt.Result == ATCOMMANDS.eATResponse.CMEERROR && atRslt.CMEErrorCode == ATCOMMANDS.eCMEErrorCode.Operation_not_allowed))
          {
             //don't need PIN or already verified
             return true;
@@ -888,7 +888,7 @@ namespace GDP04Driver
          ATCOMMANDS.cATResponse atRslt;
          string atCommand = string.Format("AT+CPIN={0},{1}", _puk, _newPin);
          atRslt = SendATCommandDirectly2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
-         if (atRslt.Result == ATCOMMANDS.eATResponse.CMEERROR && atRslt.CMEErrorCode == ATCOMMANDS.eCMEErrorCode.IncorrectPassword)
+         if (atRslt.Result == ATCOMMANDS.eATResponse.CMEERROR && atRslt.CMEErrorCode == ATCOMMANDS.eCMEErrorCode.Incorrect_password)
          {
             //incorrect PUK
             return false;
@@ -919,7 +919,7 @@ namespace GDP04Driver
          ATCOMMANDS.cATResponse atRslt;
          string atCommand = string.Format("AT+CPIN2={0}", _pin);
          atRslt = SendATCommandDirectly2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
-         if (atRslt.Result == ATCOMMANDS.eATResponse.CMEERROR && atRslt.CMEErrorCode == ATCOMMANDS.eCMEErrorCode.IncorrectPassword)
+         if (atRslt.Result == ATCOMMANDS.eATResponse.CMEERROR && atRslt.CMEErrorCode == ATCOMMANDS.eCMEErrorCode.Incorrect_password)
          {
             //incorrect PIN2
             return false;
@@ -944,7 +944,7 @@ namespace GDP04Driver
          ATCOMMANDS.cATResponse atRslt;
          string atCommand = string.Format("AT+CPIN2={0},{1}", _puk, _newPin);
          atRslt = SendATCommandDirectly2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
-         if (atRslt.Result == ATCOMMANDS.eATResponse.CMEERROR && atRslt.CMEErrorCode == ATCOMMANDS.eCMEErrorCode.IncorrectPassword)
+         if (atRslt.Result == ATCOMMANDS.eATResponse.CMEERROR && atRslt.CMEErrorCode == ATCOMMANDS.eCMEErrorCode.Incorrect_password)
          {
             //incorrect PUK2
             return false;
@@ -970,7 +970,7 @@ namespace GDP04Driver
          string atCommand = string.Format("AT+CLCK=\"SC\",0,{0}", _pin);
          // Uses a 10000 ms timeout instead of AT_RESPONSE_FAST_TIMEOUT.
          atRslt = SendATCommandDirectly2GSM(atCommand, 10000, 3);  //According to the SPEC
-         if (atRslt.Result == ATCOMMANDS.eATResponse.CMEERROR && atRslt.CMEErrorCode == ATCOMMANDS.eCMEErrorCode.IncorrectPassword)
+         if (atRslt.Result == ATCOMMANDS.eATResponse.CMEERROR && atRslt.CMEErrorCode == ATCOMMANDS.eCMEErrorCode.Incorrect_password)
          {
             //incorrect PIN
             return false;

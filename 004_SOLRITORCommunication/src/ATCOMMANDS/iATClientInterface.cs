@@ -255,9 +255,8 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		invalid_input_value = 765,
 		operation_failed = 767,
 		// names the drivers use
-		UNDEFINED = -1,
-		INCORRECT_PASSWORD = Incorrect_password, IncorrectPassword = Incorrect_password, AuthorizationFailed = Incorrect_password,
-		OperationNotAllowed = Operation_not_allowed
+		UNDEFINED = -1
+
 	}
 
 	/// <summary>
