@@ -289,9 +289,9 @@ namespace CybeRa.Tests
             cVCard card = new cVCard();
             card.FormattedName = "Eva";
             card.PhoneNumbers.Add(new cPhoneNumber("+420602222222", ePhoneNumberType.CELL));
-            Assert.Equal(eErrorCodeSIMPhoneBook.Success, sim.AddSIMPhoneBookItem(card));
+            Assert.Equal(eErrorCodeSIMPhoneBook.SUCCESS, sim.AddSIMPhoneBookItem(card));
             cVCardArray simBook;
-            Assert.Equal(eErrorCodeSIMPhoneBook.Success, sim.GetSIMPhoneBook(out simBook));
+            Assert.Equal(eErrorCodeSIMPhoneBook.SUCCESS, sim.GetSIMPhoneBook(out simBook));
             Assert.Equal(new[] { "Jan Novak", "Eva" }, new[] { simBook[0].FormattedName, simBook[1].FormattedName });
             Assert.False(((iSIMPINManagement)driver).AuthenticationPIN("9999"));
 

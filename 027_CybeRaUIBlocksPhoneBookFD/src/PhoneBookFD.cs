@@ -775,7 +775,7 @@ namespace CybeRa.UIBlocks.PhoneBookFD
                     {
                         switch (_simErrorCode)
                         {
-                            case eErrorCodeSIMPhoneBook.INVALID_CHARS_IN_STRING:
+                            case eErrorCodeSIMPhoneBook.INVALID_CHARACTERS_IN_TEXT_STRING:
                                 EventInfoError(this, new EventArgsInfoError("JT_SPB_Error09", ""));
                                 break;
                             case eErrorCodeSIMPhoneBook.FIXDIALMEM_FULL:
@@ -784,7 +784,7 @@ namespace CybeRa.UIBlocks.PhoneBookFD
                             case eErrorCodeSIMPhoneBook.INCORRECT_PASSWORD:
                                 EventInfoError(this, new EventArgsInfoError("JT_SPB_Error15",""));
                                 break;
-                            case eErrorCodeSIMPhoneBook.FIXDIALMEM_NOT_READY:
+                            case eErrorCodeSIMPhoneBook.SIM_BUSY:
                                 EventInfoError(this, new EventArgsInfoError("JT_SPB_Error11",""));
                                 break;
                             default:
@@ -820,7 +820,7 @@ namespace CybeRa.UIBlocks.PhoneBookFD
                 // The card is not ready yet: block this thread for 500 ms on evenTimer, then use
                 // up one of the 20 tries, so at most about 10 seconds of waiting before the loop
                 // gives up with FALSE.
-                case eErrorCodeSIMPhoneBook.NOTREADY:
+                case eErrorCodeSIMPhoneBook.SIM_BUSY:
                     this.timerCallback = new TimerCallback (this.EventTimerSet);
                     this.timer = new System.Threading.Timer(this.timerCallback, null, 500, 0);
                     // Reset comes after the timer is created, but the timer fires only after 500
@@ -831,7 +831,7 @@ namespace CybeRa.UIBlocks.PhoneBookFD
                     --this.repeat;
                     break;
 
-                case eErrorCodeSIMPhoneBook.OK:
+                case eErrorCodeSIMPhoneBook.SUCCESS:
                     this.repeat = 0;
                     result = eResult.TRUE;
                     break;

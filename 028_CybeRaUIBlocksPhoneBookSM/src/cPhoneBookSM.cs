@@ -464,7 +464,7 @@ namespace CybeRa.UIBlocks.PhoneBookSM
 			eResult _result = eResult.FALSE;
 			switch (_simErrorCode)
 			{
-				case eErrorCodeSIMPhoneBook.NOT_RUNNING:
+				case eErrorCodeSIMPhoneBook.SIM_BUSY:
 					{
 						this.timerCallback = new TimerCallback(this.EventTimerSet);
 						// Single-shot 500 ms timer; the thread blocks until its callback sets the
@@ -475,7 +475,7 @@ namespace CybeRa.UIBlocks.PhoneBookSM
 						repeat--;
 						break;
 					}
-				case eErrorCodeSIMPhoneBook.CORRECT:
+				case eErrorCodeSIMPhoneBook.SUCCESS:
 					{
 						repeat = 0;
 						_result = eResult.TRUE;
@@ -484,7 +484,7 @@ namespace CybeRa.UIBlocks.PhoneBookSM
 				// Drops one trailing character per try until the SIM accepts the name; each try is
 				// spent from repeat only through the loop test, so a long name can be cut many
 				// times. An empty name stops the loop.
-				case eErrorCodeSIMPhoneBook.TEXT_FIELD_TOO_LONG:
+				case eErrorCodeSIMPhoneBook.TEXT_STRING_TOO_LONG:
 					{
 						// vCard is only set by AddEditSim; this code in other calls depends on a
 						// card from an earlier edit.
@@ -498,7 +498,7 @@ namespace CybeRa.UIBlocks.PhoneBookSM
 						}
 						break;
 					}
-				case eErrorCodeSIMPhoneBook.UNKNOWN_CHARACTER_CONVERT_ERROR:
+				case eErrorCodeSIMPhoneBook.INVALID_CHARACTERS_IN_DIAL_STRING:
 					{
 						// Only one extra try is granted with spaces removed from the number;
 						// repeat = 1 makes it the last.

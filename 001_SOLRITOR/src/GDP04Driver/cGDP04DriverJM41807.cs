@@ -346,11 +346,11 @@ namespace GDP04Driver
          //get number of total records
          ATCOMMANDS.sATClientPhoneBookMemoryStorageInfo phoneBookInfo;
          rslt = GetSIMPhoneBookInfo(out phoneBookInfo);
-         if (rslt != ATCOMMANDS.eErrorCodeSIMPhoneBook.Success)
+         if (rslt != ATCOMMANDS.eErrorCodeSIMPhoneBook.SUCCESS)
             return rslt;
 
          // Preset to Failed so an empty phone book is not reported as Success.
-         rslt = ATCOMMANDS.eErrorCodeSIMPhoneBook.Failed;
+         rslt = ATCOMMANDS.eErrorCodeSIMPhoneBook.ERROR;
 
          // Records are cleared one index at a time, from 1 to totalRecords inclusive, by sending
          // AT+CPBW with an index only. The first failure stops the loop and its code is returned,
@@ -362,7 +362,7 @@ namespace GDP04Driver
             // and the session is not closed and reopened every time.
             atRslt = SendATCommandDirectly2GSM_DoNotStopObexSession(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
             rslt = cATClientSiemens.PROCESS_SIM_PHONEBOOK_ACTION_RESULT(atRslt);
-            if (rslt != ATCOMMANDS.eErrorCodeSIMPhoneBook.Success)
+            if (rslt != ATCOMMANDS.eErrorCodeSIMPhoneBook.SUCCESS)
                return rslt;
 
             base.atClient_OnCommunicationProgress(this, new cCommunicationProgressEventArgs(index));
@@ -381,7 +381,7 @@ namespace GDP04Driver
       public override ATCOMMANDS.eErrorCodeSIMPhoneBook DeleteSIMPhoneBookItem(int _index)
       {
          ATCOMMANDS.cATResponse atRslt;
-         ATCOMMANDS.eErrorCodeSIMPhoneBook rslt = ATCOMMANDS.eErrorCodeSIMPhoneBook.Failed;
+         ATCOMMANDS.eErrorCodeSIMPhoneBook rslt = ATCOMMANDS.eErrorCodeSIMPhoneBook.ERROR;
 
          string atCommand = string.Format("AT+CPBW={0}", _index);
          atRslt = SendATCommandDirectly2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
@@ -405,7 +405,7 @@ namespace GDP04Driver
          // runOBEXCommunication is not entered a second time.
          ATCOMMANDS.eErrorCodeSIMPhoneBook result = (ATCOMMANDS.eErrorCodeSIMPhoneBook)this.getSIMPhoneBookInfo(new object[]{}, ref getSIMPhoneBookInfoObj);
 
-         if (result != ATCOMMANDS.eErrorCodeSIMPhoneBook.Success)
+         if (result != ATCOMMANDS.eErrorCodeSIMPhoneBook.SUCCESS)
             return result;
 
          ATCOMMANDS.sATClientPhoneBookMemoryStorageInfo phoneBookInfo = (ATCOMMANDS.sATClientPhoneBookMemoryStorageInfo)getSIMPhoneBookInfoObj;
@@ -436,7 +436,7 @@ namespace GDP04Driver
             // helper already runs inside runOBEXCommunication from GetSIMPhoneBook.
             ATCOMMANDS.cATResponse atRslt = (obexClient as SOLRITOR.Devices.GDP04.OBEX.cObexClient_GDP04_NEW).SendATCommand2GSM(atCommand, 10000, 3);
             result = cATClientSiemens.PROCESS_SIM_PHONEBOOK_ACTION_RESULT(atRslt);
-            if (result != ATCOMMANDS.eErrorCodeSIMPhoneBook.Success)
+            if (result != ATCOMMANDS.eErrorCodeSIMPhoneBook.SUCCESS)
                return result;
 
             for (int j = 0; j < atRslt.Data.Length; j++)
@@ -458,7 +458,7 @@ namespace GDP04Driver
          }
          _result1 = phoneBook;
 
-         return ATCOMMANDS.eErrorCodeSIMPhoneBook.Success;
+         return ATCOMMANDS.eErrorCodeSIMPhoneBook.SUCCESS;
       }
 
       /// <summary>
@@ -588,12 +588,12 @@ namespace GDP04Driver
          string atCommand = "AT+CPBS=?";
          atRslt = (obexClient as SOLRITOR.Devices.GDP04.OBEX.cObexClient_GDP04_NEW).SendATCommand2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
          result = cATClientSiemens.PROCESS_SIM_PHONEBOOK_ACTION_RESULT(atRslt);
-         if (result != ATCOMMANDS.eErrorCodeSIMPhoneBook.Success)
+         if (result != ATCOMMANDS.eErrorCodeSIMPhoneBook.SUCCESS)
             return result;
 
          if (atRslt.Data.Length == 0)
          {
-            return ATCOMMANDS.eErrorCodeSIMPhoneBook.Failed;
+            return ATCOMMANDS.eErrorCodeSIMPhoneBook.ERROR;
          }
 
          int i;
@@ -615,7 +615,7 @@ namespace GDP04Driver
          }
 
          if (tempStrings == null)
-            return ATCOMMANDS.eErrorCodeSIMPhoneBook.Failed;
+            return ATCOMMANDS.eErrorCodeSIMPhoneBook.ERROR;
 
          tempStorageTypes = new ATCOMMANDS.eATClientPhoneBookMemoryStorageType[tempStrings.Length];
          i = 0;
@@ -631,7 +631,7 @@ namespace GDP04Driver
          }
          catch
          {
-            return ATCOMMANDS.eErrorCodeSIMPhoneBook.Failed;
+            return ATCOMMANDS.eErrorCodeSIMPhoneBook.ERROR;
          }
          _result1 = tempStorageTypes;
          return (ATCOMMANDS.eErrorCodeSIMPhoneBook)result;
@@ -664,14 +664,14 @@ namespace GDP04Driver
          string atCommand = "AT+CPBS?";
          atRslt = (obexClient as SOLRITOR.Devices.GDP04.OBEX.cObexClient_GDP04_NEW).SendATCommand2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
          result = cATClientSiemens.PROCESS_SIM_PHONEBOOK_ACTION_RESULT(atRslt);
-         if (result != ATCOMMANDS.eErrorCodeSIMPhoneBook.Success)
+         if (result != ATCOMMANDS.eErrorCodeSIMPhoneBook.SUCCESS)
          {
             return result;
          }
 
          if (atRslt.Data.Length == 0)
          {
-            return ATCOMMANDS.eErrorCodeSIMPhoneBook.Failed;
+            return ATCOMMANDS.eErrorCodeSIMPhoneBook.ERROR;
          }
 
          System.Text.RegularExpressions.Match match = null;
@@ -687,7 +687,7 @@ namespace GDP04Driver
          }
 
          if (match == null || !match.Success || match.Groups.Count != 4)
-            return ATCOMMANDS.eErrorCodeSIMPhoneBook.Failed;
+            return ATCOMMANDS.eErrorCodeSIMPhoneBook.ERROR;
 
          ATCOMMANDS.sATClientPhoneBookMemoryStorageInfo phoneBookInfo = new ATCOMMANDS.sATClientPhoneBookMemoryStorageInfo();
 
@@ -699,14 +699,14 @@ namespace GDP04Driver
          atCommand = "AT+CPBR=?";
          atRslt = (obexClient as SOLRITOR.Devices.GDP04.OBEX.cObexClient_GDP04_NEW).SendATCommand2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
          result = cATClientSiemens.PROCESS_SIM_PHONEBOOK_ACTION_RESULT(atRslt);
-         if (result != ATCOMMANDS.eErrorCodeSIMPhoneBook.Success)
+         if (result != ATCOMMANDS.eErrorCodeSIMPhoneBook.SUCCESS)
          {
             return result;
          }
 
          if (atRslt.Data.Length == 0)
          {
-            return ATCOMMANDS.eErrorCodeSIMPhoneBook.Failed;
+            return ATCOMMANDS.eErrorCodeSIMPhoneBook.ERROR;
          }
 
          match = null;
@@ -721,7 +721,7 @@ namespace GDP04Driver
          }
 
          if (match == null || !match.Success || match.Groups.Count != 4)
-            return ATCOMMANDS.eErrorCodeSIMPhoneBook.Failed;
+            return ATCOMMANDS.eErrorCodeSIMPhoneBook.ERROR;
 
          phoneBookInfo.maxPhoneNumberLen = Convert.ToInt32(match.Groups[2].Value);
          phoneBookInfo.maxNameLen = Convert.ToInt32(match.Groups[3].Value);
@@ -784,7 +784,7 @@ namespace GDP04Driver
          string atCommand = string.Format("AT+CLCK=\"FD\",2", new object[] { });
          atRslt = (obexClient as SOLRITOR.Devices.GDP04.OBEX.cObexClient_GDP04_NEW).SendATCommand2GSM(atCommand, cGDP04DriverJM41807.AT_RESPONSE_FAST_TIMEOUT, 3);
          ATCOMMANDS.eErrorCodeSIMPhoneBook result = ATCOMMANDS.cATClientSiemens.PROCESS_SIM_PHONEBOOK_ACTION_RESULT(atRslt);
-         if (result != ATCOMMANDS.eErrorCodeSIMPhoneBook.Success)
+         if (result != ATCOMMANDS.eErrorCodeSIMPhoneBook.SUCCESS)
          {
             return result;
          }
@@ -802,17 +802,17 @@ namespace GDP04Driver
                      // Any nonzero status counts as locked. _result1 keeps false on every failure
                      // path, so FDNLockState's cast to bool does not throw.
                      _result1 = !(Convert.ToInt32(match.Groups[1].Value) == 0);
-                     return ATCOMMANDS.eErrorCodeSIMPhoneBook.Success;
+                     return ATCOMMANDS.eErrorCodeSIMPhoneBook.SUCCESS;
                   }
                   catch
                   {
-                     return ATCOMMANDS.eErrorCodeSIMPhoneBook.Failed;
+                     return ATCOMMANDS.eErrorCodeSIMPhoneBook.ERROR;
                   }
                }
             }
          }
 
-         return ATCOMMANDS.eErrorCodeSIMPhoneBook.Failed;
+         return ATCOMMANDS.eErrorCodeSIMPhoneBook.ERROR;
       }
       /// <summary>
       /// method for retrieving FDN lock state

@@ -677,6 +677,8 @@ namespace SOLRITOR.Communication.ATCOMMANDS
                         return eErrorCodeSIMPhoneBook.PIN2_REQUIRED;
                     case eCMEErrorCode.SIM_PUK2_required:
                         return eErrorCodeSIMPhoneBook.PUK2_REQUIRED;
+                    case eCMEErrorCode.SIM_PIN_required:
+                        return eErrorCodeSIMPhoneBook.SIM_PIN_REQUIRED;
                     case eCMEErrorCode.Incorrect_password:
                         return eErrorCodeSIMPhoneBook.INCORRECT_PASSWORD;
                     case eCMEErrorCode.SIM_busy:
