@@ -264,7 +264,7 @@ namespace SOLRITOR.Devices.BTP06
             get
             {
                 if (gsmState == null) { getGSMModuleState(); }
-                if (gsmState == null) { return eSIMState.NotKnown; } 
+                if (gsmState == null) { return eSIMState.SIM_UNKNOWN; } 
                 return gsmState.SIMState;
             }
         }

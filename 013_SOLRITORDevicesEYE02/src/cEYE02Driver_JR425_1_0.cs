@@ -1861,7 +1861,7 @@ namespace SOLRITOR.Devices.EYE02
 
 		private event dSIMCardChangeEventHandler simCardChangedHandler;
 
-		private eSIMState oldSIMState = eSIMState.ERROR; 
+		private eSIMState oldSIMState = eSIMState.SIM_FAILURE; 
 		
 
 		/// <summary>
@@ -1890,7 +1890,7 @@ namespace SOLRITOR.Devices.EYE02
 			cVGSMState gsm = GetGSMModuleState();
 			if (gsm == null)
 			{
-				return eSIMState.ERROR;
+				return eSIMState.SIM_FAILURE;
 			}
 			return gsm.SIMState;
 		}
@@ -2743,7 +2743,7 @@ namespace SOLRITOR.Devices.EYE02
 
 				if (gsmState == null)
 				{
-					return eSIMState.ERROR;
+					return eSIMState.SIM_FAILURE;
 				}
 
 				return gsmState.SIMState;

@@ -412,7 +412,7 @@ namespace UpdateTool.Forms {
 							try {
 								// Without an inserted SIM the IMSI, ICCID and network code are not
 								// queried, and the method returns false.
-								if (sim.GetSIMState() != eSIMState.INSERTED) {
+								if (sim.GetSIMState() != eSIMState.SIM_OK) {
 									return false;
 								}
 							}

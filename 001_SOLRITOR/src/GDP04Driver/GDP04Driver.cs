@@ -359,7 +359,7 @@ namespace GDP04Driver
             get
             {
                 if (this.gsmState == null) this.getGSMModuleState();
-                if (this.gsmState == null) return eSIMState.UNKNOWN;
+                if (this.gsmState == null) return eSIMState.SIM_UNKNOWN;
                 return this.gsmState.SIMState;
             }
         }

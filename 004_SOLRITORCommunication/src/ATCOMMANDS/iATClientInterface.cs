@@ -272,10 +272,8 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		SIM_PUK_WANTED	= 32,
 		// names the drivers and blocks use
 		NO_READY = 64, PH_SIMLOCK = 128, PH_FSIMPIN = 256, SIM_NO_ONLINE = 512,
-		UnknownGSM = 1024, NotAccessible = 2048, NotOK = 4096, NotDetected = 8192,
-		UNKNOWN = SIM_UNKNOWN, NotKnown = SIM_UNKNOWN, Unknown = SIM_UNKNOWN, OK = SIM_OK, INSERTED = SIM_OK,
-		ERROR = SIM_FAILURE, Broken = SIM_FAILURE, NO_SIM = SIM_NO_SIM, Missing = SIM_NO_SIM, LockedByNetwork = SIM_LOCKED,
-		READY = SIM_PIN_WANTED, BlockedByPIN = SIM_PIN_WANTED, WAITING_FOR_PUK = SIM_PUK_WANTED, BlockedByPUK = SIM_PUK_WANTED
+		UnknownGSM = 1024, NotAccessible = 2048, NotOK = 4096, NotDetected = 8192
+
 	}
 
 	public interface iATClientInterface : IDisposable

@@ -639,25 +639,25 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                 
                 switch (_GSMModuleState.SIMState)
                 {
-                    case eSIMState.Unknown:
+                    case eSIMState.SIM_UNKNOWN:
                         SetLC_SIMStateV_Text(_textManager.GetText("JT_DS_SIMUnknown"));
                         break;
-                    case eSIMState.BlockedByPUK:
+                    case eSIMState.SIM_PUK_WANTED:
                         SetLC_SIMStateV_Text(_textManager.GetText("JT_DS_SIMPUK"));
                         break;
-                    case eSIMState.BlockedByPIN:
+                    case eSIMState.SIM_PIN_WANTED:
                         SetLC_SIMStateV_Text(_textManager.GetText("JT_DS_SIMPIN"));
                         break;
-                    case eSIMState.OK:
+                    case eSIMState.SIM_OK:
                         SetLC_SIMStateV_Text(_textManager.GetText("JT_DS_SIMOK"));
                         break;
-                    case eSIMState.Missing:
+                    case eSIMState.SIM_NO_SIM:
                         SetLC_SIMStateV_Text(_textManager.GetText("JT_DS_SIMNOSIM"));
                         break;
-                    case eSIMState.LockedByNetwork:
+                    case eSIMState.SIM_LOCKED:
                         SetLC_SIMStateV_Text(_textManager.GetText("JT_DS_SIMLOCKED"));
                         break;
-                    case eSIMState.Broken:
+                    case eSIMState.SIM_FAILURE:
                         SetLC_SIMStateV_Text(_textManager.GetText("JT_DS_SIMFAILURE"));
                         break;
                     // These four states set no text, so LC_SIMStateV keeps its previous value.

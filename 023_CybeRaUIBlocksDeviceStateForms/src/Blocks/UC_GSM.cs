@@ -127,17 +127,17 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                 // keeps whatever it last showed.
                 switch(gsm.SIMState)
                 {
-                    case eSIMState.Unknown: LC_SIMStateV.Text = textManager.GetText("JT_DS_SIMUnknown"); break;
+                    case eSIMState.SIM_UNKNOWN: LC_SIMStateV.Text = textManager.GetText("JT_DS_SIMUnknown"); break;
                     case eSIMState.SIM_OK: LC_SIMStateV.Text = textManager.GetText("JT_DS_SIMOK"); break;
-                    case eSIMState.NO_SIM: LC_SIMStateV.Text = textManager.GetText("JT_DS_SIMNOSIM"); break;
+                    case eSIMState.SIM_NO_SIM: LC_SIMStateV.Text = textManager.GetText("JT_DS_SIMNOSIM"); break;
                     case eSIMState.NO_READY: break;
                     case eSIMState.SIM_FAILURE: LC_SIMStateV.Text = textManager.GetText("JT_DS_SIMFAILURE"); break;
                     case eSIMState.PH_SIMLOCK: break;
                     case eSIMState.PH_FSIMPIN: break;
                     case eSIMState.SIM_NO_ONLINE: break;
                     case eSIMState.SIM_LOCKED: LC_SIMStateV.Text = textManager.GetText("JT_DS_SIMLOCKED"); break;
-                    case eSIMState.READY: LC_SIMStateV.Text = textManager.GetText("JT_DS_SIMPIN"); break;
-                    case eSIMState.WAITING_FOR_PUK: LC_SIMStateV.Text = textManager.GetText("JT_DS_SIMPUK"); break;
+                    case eSIMState.SIM_PIN_WANTED: LC_SIMStateV.Text = textManager.GetText("JT_DS_SIMPIN"); break;
+                    case eSIMState.SIM_PUK_WANTED: LC_SIMStateV.Text = textManager.GetText("JT_DS_SIMPUK"); break;
                 }
 
                 LC_ImeiV.Text = gsm.IMEI;
