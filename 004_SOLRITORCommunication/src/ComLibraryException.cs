@@ -21,12 +21,8 @@ namespace SOLRITOR.Communication
 											  GSM_GETSMS_CANCELED_BY_THE_USER, ReadingError, CommunicationDeviceNotReady, DEVICE_COMMUNICATION,
 											  FailureInCommunication, ATCommunicationError, AlreadyOpen, EmInvalidFormat, eInvalidFormat,
 											  AT_COMMAND_INVALID_RESPONSE, AT_CLIENT_INVALID_RESULT, INVALID_RESPONSE, UNEXPECTED_RESPONSE,
-											  DATAFORMAT_MISMATCH,
-											  ABORTED = OBEX_ABORTED, CANCELED = OBEX_ABORTED, NotSupported = NOT_SUPPORTED,
-											  FEATURE_NOT_SUPPORTED = NOT_SUPPORTED, FUNCTION_NOT_SUPPORTED = NOT_SUPPORTED,
-											  OPERATION_IS_NOT_SUPPORTED = NOT_SUPPORTED, Timeout = COM_TIMEOUT_ERROR,
-											  DRIVER = DRIVER_NOT_INITIALIZED, NotConnected = DRIVER_NOT_INITIALIZED,
-											  DEVICE_OFFLINE = DRIVER_NOT_INITIALIZED, NOT_EXIST = OBEX_RESP_NOT_FOUND };
+											  DATAFORMAT_MISMATCH };
+
 
 
 		public ComLibraryException(eComLibraryErrorCode _errorCode, string _text, cDeviceInfo _deviceInfo, Exception _innerException) : base(_text, _innerException)

@@ -86,7 +86,7 @@ namespace SOLRITOR.Devices.BTP06
             }
             catch (SOLRITOR.Communication.ComLibraryException ex)
             {
-                if (ex.ErrorCode == ComLibraryException.eComLibraryErrorCode.NotSupported) { return; }
+                if (ex.ErrorCode == ComLibraryException.eComLibraryErrorCode.NOT_SUPPORTED) { return; }
                 throw ex;
             }
         }
@@ -186,7 +186,7 @@ namespace SOLRITOR.Devices.BTP06
             }
             catch (SOLRITOR.Communication.ComLibraryException ex)
             {
-                if (ex.ErrorCode == ComLibraryException.eComLibraryErrorCode.NotSupported) { return; }
+                if (ex.ErrorCode == ComLibraryException.eComLibraryErrorCode.NOT_SUPPORTED) { return; }
                 throw ex;
             }
         }

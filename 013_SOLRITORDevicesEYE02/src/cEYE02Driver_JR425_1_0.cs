@@ -492,7 +492,7 @@ namespace SOLRITOR.Devices.EYE02
             {
                 if (!this.Connected)
                 {
-                    throw new ComLibraryException(ComLibraryException.eComLibraryErrorCode.DRIVER, "Driver is not initialized!", this.CachedDeviceInfo);
+                    throw new ComLibraryException(ComLibraryException.eComLibraryErrorCode.DRIVER_NOT_INITIALIZED, "Driver is not initialized!", this.CachedDeviceInfo);
                 }
 
                 try

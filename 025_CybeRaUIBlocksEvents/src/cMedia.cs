@@ -108,7 +108,7 @@ namespace CybeRa.UIBlocks.Events
                     {
                         // An offline device leaves the hidden partial file in place and the state
                         // unchanged; a later call resumes the download.
-                        if (Ex.ErrorCode == ComLibraryException.eComLibraryErrorCode.DEVICE_OFFLINE)
+                        if (Ex.ErrorCode == ComLibraryException.eComLibraryErrorCode.DRIVER_NOT_INITIALIZED)
                             return;
                         else throw Ex;
                     }
@@ -135,9 +135,9 @@ namespace CybeRa.UIBlocks.Events
                     {
                         switch (Ex.ErrorCode)
                         {
-                            case ComLibraryException.eComLibraryErrorCode.NOT_EXIST:
+                            case ComLibraryException.eComLibraryErrorCode.OBEX_RESP_NOT_FOUND:
                                 return;
-                            case ComLibraryException.eComLibraryErrorCode.DEVICE_OFFLINE:
+                            case ComLibraryException.eComLibraryErrorCode.DRIVER_NOT_INITIALIZED:
                                 return;
                             default:
                                 throw Ex;
@@ -286,7 +286,7 @@ namespace CybeRa.UIBlocks.Events
             }
             catch (ComLibraryException Ex)
             {
-                if (Ex.ErrorCode == ComLibraryException.eComLibraryErrorCode.NOT_EXIST)
+                if (Ex.ErrorCode == ComLibraryException.eComLibraryErrorCode.OBEX_RESP_NOT_FOUND)
                     this.mediaFileState = eMediaFileState.NOT_EXIST;
                 else
                     throw Ex;

@@ -154,7 +154,7 @@ namespace CybeRa.UIBlocks.Video
                 {
                     // Timeouts are ignored and fall through to the error image; a not-ready device
                     // ends the loop, and other errors are rethrown unless cancellation is pending.
-                    if (error.ErrorCode != ComLibraryException.eComLibraryErrorCode.Timeout)
+                    if (error.ErrorCode != ComLibraryException.eComLibraryErrorCode.COM_TIMEOUT_ERROR)
                     {
                         if (error.ErrorCode == ComLibraryException.eComLibraryErrorCode.CommunicationDeviceNotReady)
                             break;

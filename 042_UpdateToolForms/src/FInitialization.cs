@@ -185,7 +185,7 @@ namespace UpdateTool.Forms {
 						// Only FEATURE_NOT_SUPPORTED falls through to the GDP-04 ^JTEST check
 						// below. Any other communication error returns false without changing
 						// result, which stays OK.
-						if (ex.ErrorCode != ComLibraryException.eComLibraryErrorCode.FEATURE_NOT_SUPPORTED)
+						if (ex.ErrorCode != ComLibraryException.eComLibraryErrorCode.NOT_SUPPORTED)
 							return false;
 					}
 				}

@@ -183,7 +183,7 @@ namespace GDP04Driver
             }
             catch (ComLibraryException ex)
             {
-                if (ex.ErrorCode == ComLibraryException.eComLibraryErrorCode.OPERATION_IS_NOT_SUPPORTED) return;
+                if (ex.ErrorCode == ComLibraryException.eComLibraryErrorCode.NOT_SUPPORTED) return;
                 throw ex;
             }
         }
@@ -281,7 +281,7 @@ namespace GDP04Driver
             }
             catch (ComLibraryException ex)
             {
-                if (ex.ErrorCode == ComLibraryException.eComLibraryErrorCode.OPERATION_IS_NOT_SUPPORTED) return;
+                if (ex.ErrorCode == ComLibraryException.eComLibraryErrorCode.NOT_SUPPORTED) return;
                 throw ex;
             }
         }

@@ -638,7 +638,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                 {
                     if (_comRequest.ErrorException is ComLibraryException)
                     {
-                        if ((_comRequest.ErrorException as ComLibraryException).ErrorCode == ComLibraryException.eComLibraryErrorCode.NotConnected)
+                        if ((_comRequest.ErrorException as ComLibraryException).ErrorCode == ComLibraryException.eComLibraryErrorCode.DRIVER_NOT_INITIALIZED)
                         {
                             XtraMessageBox.Show(this, textManager.GetText(_messageShortCut2Show), "CybeRa", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }

@@ -915,7 +915,7 @@ namespace CybeRa.UIBlocks.Events.Forms
                         catch (ComLibraryException exc)
                         {
                             // specialne osetrenie studene komunikacie:
-                            if (exc.ErrorCode == ComLibraryException.eComLibraryErrorCode.ABORTED)
+                            if (exc.ErrorCode == ComLibraryException.eComLibraryErrorCode.OBEX_ABORTED)
                             {
                                 res = eLoadEventsResult.ABORTED;
 
@@ -1537,7 +1537,7 @@ namespace CybeRa.UIBlocks.Events.Forms
                 {
                     // A canceled transfer is an expected outcome; other library errors leave the
                     // thread uncaught.
-                    if (exc.ErrorCode == ComLibraryException.eComLibraryErrorCode.CANCELED)
+                    if (exc.ErrorCode == ComLibraryException.eComLibraryErrorCode.OBEX_ABORTED)
                     {
                         loadRes = eLoadEventMediaResult.CANCELED;
                     }

@@ -642,7 +642,7 @@ namespace UpdateTool.Forms.EasyForms
             // FUNCTION_NOT_SUPPORTED falls through to the AT test. Any other library error aborts
             // with FAILURE.
             if (ex.ErrorCode
-              != SOLRITOR.Communication.ComLibraryException.eComLibraryErrorCode.FUNCTION_NOT_SUPPORTED)
+              != SOLRITOR.Communication.ComLibraryException.eComLibraryErrorCode.NOT_SUPPORTED)
             {
               TransEng.cLogging.LOG_WRITELINE(
                 "Check device update failed:" + ex.Message);
