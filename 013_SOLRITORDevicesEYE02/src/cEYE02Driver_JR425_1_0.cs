@@ -2570,7 +2570,7 @@ namespace SOLRITOR.Devices.EYE02
 				getCPState();
 			}
 
-			if (cpState != null && cpState.State != eCPState.OffMode)
+			if (cpState != null && cpState.State != eCPState.FS_NONE)
 			{
 				return (obexClient as cObexClient_EYE02).GetGSMState();
 			}

@@ -49,7 +49,7 @@ namespace SOLRITOR.Devices.EYE02
                         }
                         catch
                         {
-                            state = eCPState.STATE_MAINTENANCE;
+                            state = eCPState.FS_TEST;
                         }
                         break;
                 }

@@ -148,7 +148,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
 				return true;
 			}
 			iControlPanelState cpState = device.CommunicationLibrary as iControlPanelState;
-			if (cpState.CPState != eCPState.COMPORTER)
+			if (cpState.CPState != eCPState.FS_USB)
 			{
 				return true;
 			}
@@ -156,18 +156,18 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
 			if (XtraMessageBox.Show(this, textManager.GetText("JT_CFE_MASSTORAGE_MODE"),
 				"CybeRa", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 			{
-				if (cpState.SetCPState(eCPState.BOOTLOADER) == eCPStateResult.SUCCESSFULL)
+				if (cpState.SetCPState(eCPState.FS_START_BOOTLOADER) == eCPStateResult.SUCCESSFULL)
 				{
 					DateTime start = DateTime.Now;
 					// This polls for up to 5000 ms. Application.DoEvents keeps the UI painting and
-					// lets state updates arrive while waiting for the switch to BOOTLOADER.
-					while(cpState.CPState != eCPState.BOOTLOADER && (DateTime.Now - start).TotalMilliseconds < 5000)
+					// lets state updates arrive while waiting for the switch to the bootloader.
+					while(cpState.CPState != eCPState.FS_START_BOOTLOADER && (DateTime.Now - start).TotalMilliseconds < 5000)
 					{
 						Application.DoEvents();
 					}
-					// This fails only if the panel is still in COMPORTER mode after the wait. Any
-					// other state counts as success, even if it is not BOOTLOADER.
-					if (cpState.CPState == eCPState.COMPORTER)
+					// This fails only if the panel is still in mass storage mode after the wait. Any
+					// other state counts as success, even if it is not the bootloader.
+					if (cpState.CPState == eCPState.FS_USB)
 					{
 						return false;	
 					}

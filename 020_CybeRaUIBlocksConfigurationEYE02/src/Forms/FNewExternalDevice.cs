@@ -288,8 +288,8 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                 return;
             }
 
-            // Learning is only possible while armed; leaving that state closes with Abort.
-            if (controlPanelState.CPState != eCPState.Armed)
+            // Learning is only possible in the learn state; leaving it closes with Abort.
+            if (controlPanelState.CPState != eCPState.FS_LEARN)
             {
                 close_and_set_dialogresult_safe(DialogResult.Abort);
                 return;

@@ -60,26 +60,26 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             if (device.CommunicationLibrary != null && device.CommunicationLibrary is iControlPanelState)
             {
                 iControlPanelState cpState = device.CommunicationLibrary as iControlPanelState;
-                if (cpState.CPState == eCPState.MassStorage)
+                if (cpState.CPState == eCPState.FS_USB)
                 {
                     // Control panel is in MassStorage state. Reading and importing parameters disabled
                     // Ask user to disable MassStorageSate
                     if (XtraMessageBox.Show(this, textManager.GetText("JT_CFE_MASSTORAGE_MODE"), "CybeRa", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         // The message box must be confirmed before the state change is requested.
-                        if (cpState.SetCPState(eCPState.On) == eCPStateResult.OK)
+                        if (cpState.SetCPState(eCPState.FS_CONFIG) == eCPStateResult.OK)
                         {
                             DateTime setTime = DateTime.Now;
                             // Polls for up to 5000 ms for the unit to report On.
                             // Application.DoEvents keeps the UI responsive and lets state updates
                             // arrive while the loop runs on the UI thread.
-                            while ((cpState.CPState != eCPState.On) && ((DateTime.Now - setTime).TotalMilliseconds < 5000))
+                            while ((cpState.CPState != eCPState.FS_CONFIG) && ((DateTime.Now - setTime).TotalMilliseconds < 5000))
                             {
                                 Application.DoEvents();
                             }
                             // A timeout is only treated as a failure if the unit is still in
                             // MassStorage. Any other state counts as success.
-                            return (cpState.CPState != eCPState.MassStorage);
+                            return (cpState.CPState != eCPState.FS_USB);
                         }
                         else
                         {

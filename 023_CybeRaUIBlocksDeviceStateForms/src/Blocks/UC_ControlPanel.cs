@@ -834,31 +834,31 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             {
                 switch (controlPanel.CPState)
                 {
-                    case eCPState.Alarm:
+                    case eCPState.FS_ARMED:
                         LC_StateV.Text = textManager.GetText("JT_DS_CP_StateArmed");
                         break;
-                    case eCPState.DisArmed:
+                    case eCPState.FS_DISARMED:
                         LC_StateV.Text = textManager.GetText("JT_DS_CP_StateDisarmed");
                         break;
-                    case eCPState.DisarmingExitDelay:
+                    case eCPState.FS_EXIT_DELAY:
                         LC_StateV.Text = textManager.GetText("JT_DS_CP_StateDisarming");
                         break;
-                    case eCPState.EntryAlarmDelay:
+                    case eCPState.FS_ENTRANCE_DELAY:
                         LC_StateV.Text = textManager.GetText("JT_DS_CP_StateArming");
                         break;
-                    case eCPState.LearnRF:
+                    case eCPState.FS_LEARN:
                         LC_StateV.Text = textManager.GetText("JT_DS_CP_StateLearn");
                         break;
-                    case eCPState.LowPower:
+                    case eCPState.FS_LOW_POWER_ARMED:
                         LC_StateV.Text = textManager.GetText("JT_DS_CP_StateLowPowerArmed");
                         break;
-                    case eCPState.Service:
+                    case eCPState.FS_TEST:
                         LC_StateV.Text = textManager.GetText("JT_DS_CP_StateTest");
                         break;
-                    case eCPState.USB:
+                    case eCPState.FS_USB:
                         LC_StateV.Text = textManager.GetText("JT_DS_CP_StateUSB");
                         break;
-                    case eCPState.Configuration:
+                    case eCPState.FS_CONFIG:
                         LC_StateV.Text = textManager.GetText("JT_DS_CP_StateConfig");
                         break;
                     // Any state not listed, including Report, is shown as unknown.
@@ -869,7 +869,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                
                 //If it is the Eye02, it is in test mode and the sensors control is supported, then the ManagementThread is started
                 //if not then, the sensors labels and led's are not shown.
-                if (controlPanel.CPState == eCPState.Service)
+                if (controlPanel.CPState == eCPState.FS_TEST)
                 {
                     // The sensor panel and its worker are only used in Service state, and only
                     // when the library supports sensor events. Otherwise both panels stay hidden.
@@ -1193,10 +1193,10 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                 // LearnRF, Service or USB mode. Arm, Disarm and Config depend only on the online
                 // state.
                 SB_USB.Enabled = SB_Learn.Enabled = SB_Report.Enabled = SB_Test.Enabled = state && (
-                                        controlPanel.CPState == eCPState.Configuration ||
-                                        controlPanel.CPState == eCPState.LearnRF ||
-                                        controlPanel.CPState == eCPState.Service ||                                        
-                                        controlPanel.CPState == eCPState.USB);
+                                        controlPanel.CPState == eCPState.FS_CONFIG ||
+                                        controlPanel.CPState == eCPState.FS_LEARN ||
+                                        controlPanel.CPState == eCPState.FS_TEST ||                                        
+                                        controlPanel.CPState == eCPState.FS_USB);
             }
 
         }
@@ -1210,7 +1210,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         {
             // disable all buttons immediatelly
             setButtonState(false);
-            changeState_runWorker(eCPState.Alarm);
+            changeState_runWorker(eCPState.FS_ARMED);
         }
 
         /// <summary>
@@ -1222,7 +1222,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         {
             // disable all buttons immediatelly
             setButtonState(false);
-            changeState_runWorker(eCPState.LowPower);
+            changeState_runWorker(eCPState.FS_LOW_POWER_ARMED);
         }
 
         /// <summary>
@@ -1234,7 +1234,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         {
             // disable all buttons immediatelly
             setButtonState(false);
-            changeState_runWorker(eCPState.DisArmed);
+            changeState_runWorker(eCPState.FS_DISARMED);
         }
 
         /// <summary>
@@ -1247,13 +1247,13 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             // disable all buttons immediatelly
             setButtonState(false);
             // The button toggles between USB and Configuration.
-            if (controlPanel.CPState == eCPState.USB)
+            if (controlPanel.CPState == eCPState.FS_USB)
             {
-                changeState_runWorker(eCPState.Configuration);
+                changeState_runWorker(eCPState.FS_CONFIG);
             }
             else
             {
-                changeState_runWorker(eCPState.USB);
+                changeState_runWorker(eCPState.FS_USB);
             }
         }
 
@@ -1267,13 +1267,13 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             // disable all buttons immediatelly
             setButtonState(false);
             // The button toggles between Service (test) and Configuration.
-            if (controlPanel.CPState == eCPState.Service)
+            if (controlPanel.CPState == eCPState.FS_TEST)
             {
-                changeState_runWorker(eCPState.Configuration);
+                changeState_runWorker(eCPState.FS_CONFIG);
             }
             else
             {
-                changeState_runWorker(eCPState.Service);
+                changeState_runWorker(eCPState.FS_TEST);
             }
         }
 
@@ -1297,13 +1297,13 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                 {
                     if (device.Authorize(false) && device.AuthorizationLevel >= 2)
                     {
-                        changeState_runWorker(eCPState.Configuration);
+                        changeState_runWorker(eCPState.FS_CONFIG);
                     }
                 }
             }
             else
             {
-                changeState_runWorker(eCPState.Configuration);
+                changeState_runWorker(eCPState.FS_CONFIG);
             }
         }
 
@@ -1315,13 +1315,13 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         private void SB_Learn_Click(object sender, EventArgs e)
         {
             // The button toggles between LearnRF and Configuration.
-            if (controlPanel.CPState == eCPState.LearnRF)
+            if (controlPanel.CPState == eCPState.FS_LEARN)
             {
-                changeState_runWorker(eCPState.Configuration);
+                changeState_runWorker(eCPState.FS_CONFIG);
             }
             else
             {
-                changeState_runWorker(eCPState.LearnRF);
+                changeState_runWorker(eCPState.FS_LEARN);
             }
         }
 
@@ -1334,7 +1334,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         private void SB_Report_Click(object sender, EventArgs e)
         {
             //We always change to report state to reset the report.
-            changeState_runWorker(eCPState.Report);
+            changeState_runWorker(eCPState.FS_GENERATE_TEST_EVENT);
         }
 
         #region Change state background worker-------------------------------------

@@ -391,26 +391,26 @@ namespace CybeRa.UIBlocks.Events.Forms
                 eCPState state;
 
                 state = cpState.GetCPState();
-                if (state != eCPState.MASS_STORAGE)
+                if (state != eCPState.FS_USB)
                 {
                     return true;
                 }
 
                 // change device state to CP
                 showMSDDialogThreadSafe();
-                if (cpState.SetCPState(eCPState.CP) == eCPStateResult.OK)
+                if (cpState.SetCPState(eCPState.FS_CONFIG) == eCPStateResult.OK)
                 {
                     // wait until change is propagated:
                     DateTime start = DateTime.Now;
 
                     // Polls every 500 ms for up to 10 000 ms, so at most about 20 polls.
-                    while (cpState.GetCPState() != eCPState.CP && (DateTime.Now - start).TotalMilliseconds < 10000)
+                    while (cpState.GetCPState() != eCPState.FS_CONFIG && (DateTime.Now - start).TotalMilliseconds < 10000)
                     {
                         Thread.Sleep(500);
                     }
 
                     // check whether the change have been done:
-                    return cpState.CPState != eCPState.MASS_STORAGE;
+                    return cpState.CPState != eCPState.FS_USB;
                 }
 
                 return false;
