@@ -156,7 +156,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
 			if (XtraMessageBox.Show(this, textManager.GetText("JT_CFE_MASSTORAGE_MODE"),
 				"CybeRa", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 			{
-				if (cpState.SetCPState(eCPState.FS_START_BOOTLOADER) == eCPStateResult.SUCCESSFULL)
+				if (cpState.SetCPState(eCPState.FS_START_BOOTLOADER) == eCPStateResult.OK)
 				{
 					DateTime start = DateTime.Now;
 					// This polls for up to 5000 ms. Application.DoEvents keeps the UI painting and

@@ -73,9 +73,8 @@ namespace SOLRITOR.Communication.Interfaces
     /// <summary>
     /// The values start at 1, so a default of 0 is not one of the results.
     /// </summary>
-    public enum eCPStateResult { OK = 1, AUTHORIZATION_ERROR = 2, COMMUNICATION_ERROR = 3,
-        // names 013, 020 and 023 use
-        SUCCESSFULL = OK, Ok = OK, PASSWORD_NEEDED = AUTHORIZATION_ERROR, AuthorizationError = AUTHORIZATION_ERROR, Error = COMMUNICATION_ERROR }
+    public enum eCPStateResult { OK = 1, AUTHORIZATION_ERROR = 2, COMMUNICATION_ERROR = 3 }
+
 
     public enum eCallErrorCode { NO_DIAL_TONE, BUSY, NO_CARRIER }
 

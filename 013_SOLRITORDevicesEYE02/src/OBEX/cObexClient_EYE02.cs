@@ -559,7 +559,7 @@ namespace SOLRITOR.Devices.EYE02.OBEX
                     // A LOCKED reply means the state change needs a password first; it is returned
                     // rather than thrown.
                     case ComLibraryException.eComLibraryErrorCode.OBEX_RESP_LOCKED:
-                        return eCPStateResult.PASSWORD_NEEDED;
+                        return eCPStateResult.AUTHORIZATION_ERROR;
 
                     default:
                         throw ex;

@@ -1374,7 +1374,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             }
             catch (ComLibraryException ex)
             {
-                res = eCPStateResult.Error;
+                res = eCPStateResult.COMMUNICATION_ERROR;
                 // The rethrown exception reaches RunWorkerCompleted as e.Error, and the Result
                 // assignment below is skipped.
                 throw ex;
@@ -1391,17 +1391,17 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         {
             // Check Error first. Reading e.Result when the work threw raises the stored exception
             // again.
-            eCPStateResult res = e.Error != null ? eCPStateResult.Error : (eCPStateResult)e.Result;
+            eCPStateResult res = e.Error != null ? eCPStateResult.COMMUNICATION_ERROR : (eCPStateResult)e.Result;
             switch (res)
             {
-                case eCPStateResult.AuthorizationError:
+                case eCPStateResult.AUTHORIZATION_ERROR:
                     XtraMessageBox.Show(this.ParentForm,
                                 textManager.GetText("JT_DS_CP_AuthorizationErrorWrongPassword"),
                                 textManager.GetText("JT_APPLICATION_NAME"),
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);
                     break;
-                case eCPStateResult.Error:
+                case eCPStateResult.COMMUNICATION_ERROR:
                     XtraMessageBox.Show(this.ParentForm,
                                 textManager.GetText("JT_DS_CP_AuthorizationErrorCommunication"),
                                 textManager.GetText("JT_APPLICATION_NAME"),
