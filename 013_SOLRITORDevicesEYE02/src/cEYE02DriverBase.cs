@@ -186,7 +186,7 @@ namespace SOLRITOR.Devices.EYE02
                 }
                 if (configurationChangedDEV != null) 
                 {
-                    configurationChangedDEV(eConfigurationChangedSource.IML);
+                    configurationChangedDEV(eConfigurationChangedSource.Internal);
                 }
             }
             catch (Exception e)
@@ -629,7 +629,7 @@ namespace SOLRITOR.Devices.EYE02
             if (_comRequest.Result == cCommunicationRequest.eCommunicationResult.Error)
                 return;
 
-            if (configurationChangedDEV != null) configurationChangedDEV(eConfigurationChangedSource.DeviceIFChanged);
+            if (configurationChangedDEV != null) configurationChangedDEV(eConfigurationChangedSource.External);
         }
         /// <summary>
         /// On success, listeners get IML a second time, after the event already raised inside
@@ -640,7 +640,7 @@ namespace SOLRITOR.Devices.EYE02
             if (_comRequest.Result == cCommunicationRequest.eCommunicationResult.Error)
                 return;
 
-            if (configurationChangedDEV != null) configurationChangedDEV(eConfigurationChangedSource.IML);
+            if (configurationChangedDEV != null) configurationChangedDEV(eConfigurationChangedSource.Internal);
         }
     }
 }

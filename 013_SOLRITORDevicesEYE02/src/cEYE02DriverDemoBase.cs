@@ -579,7 +579,7 @@ namespace SOLRITOR.Devices.EYE02
         {
             // Listeners are told only of successful reloads, and the source is EXTERNAL.
             if (_comRequest.Result == cCommunicationRequest.eCommunicationResult.FAILED) return; //Communication failed
-            if (configurationChanged != null) configurationChanged(eConfigurationChangedSource.EXTERNAL);
+            if (configurationChanged != null) configurationChanged(eConfigurationChangedSource.External);
 
         }
 
@@ -587,7 +587,7 @@ namespace SOLRITOR.Devices.EYE02
         private void configurationRequestQueue_Finished_InternalTrigger(cCommunicationRequest _comRequest)
         { 
             if (_comRequest.Result == cCommunicationRequest.eCommunicationResult.FAILED) return; //Communication failed
-            if (configurationChanged != null) configurationChanged(eConfigurationChangedSource.INTERNAL);
+            if (configurationChanged != null) configurationChanged(eConfigurationChangedSource.Internal);
         }
 
         #endregion

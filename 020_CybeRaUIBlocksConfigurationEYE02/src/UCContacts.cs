@@ -600,7 +600,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
 		{
 			// A change that comes from the device is announced to the user before the page
 			// reloads. A change from any other source reloads without a prompt.
-			if (_source == eConfigurationChangedSource.DEVICE)
+			if (_source == eConfigurationChangedSource.External)
 			{
 				showConfigurationChangedMessageBoxThreadSafe();
 			}

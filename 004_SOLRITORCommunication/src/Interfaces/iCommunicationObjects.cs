@@ -46,9 +46,8 @@ namespace SOLRITOR.Communication.Interfaces
     public delegate void dTraceErrorEventHandler(object sender, cTraceErrorEventArgs e);
     public delegate void dTraceEventHandler(object sender, cTraceEventArgs e);
 
-    public enum eConfigurationChangedSource { Internal, External,
-        // names 013 and 020 use: loaded by the driver itself, or changed on the device
-        INTERNAL = Internal, IML = Internal, EXTERNAL = External, DEVICE = External, DeviceIFChanged = External }
+    public enum eConfigurationChangedSource { Internal, External}
+
 
     /// <summary>
     /// The device state values are ordinal; FS_NONE is 0 and the default.
