@@ -219,7 +219,7 @@ namespace SOLRITOR.Devices.BTP06
             get
             {
                 if (gsmState == null) { getGSMModuleState(); }
-                if (gsmState == null) { return eInternetConnection.NotAvailable; } 
+                if (gsmState == null) { return eInternetConnection.UNKNOWN; } 
                 return gsmState.InternetConnected;
             }
         }
@@ -228,7 +228,7 @@ namespace SOLRITOR.Devices.BTP06
             get
             {
                 if (gsmState == null) { getGSMModuleState(); }
-                if (gsmState == null) { return eInternetConnection.NotAvailable; } 
+                if (gsmState == null) { return eInternetConnection.UNKNOWN; } 
                 return gsmState.InternetAvailable;
             }
         }

@@ -87,9 +87,8 @@ namespace SOLRITOR.Communication.Interfaces
         GPRS = 1,
         EDGE = 2,
         UMTS = 3,
-        HSxD = 4,
-        // names 005 and 023 use
-        NotAvailable = UNKNOWN, Disconnected = OFF, GPRSConnected = GPRS, EDGEConnected = EDGE
+        HSxD = 4
+
     }
 
     public enum eObexMethod { GET, PUT }

@@ -626,13 +626,13 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                 // Values without a case leave LC_GPRSV showing whatever text it had before.
                 switch (_GSMModuleState.InternetConnected)
                 {
-                    case SOLRITOR.Communication.Interfaces.eInternetConnection.Disconnected:
+                    case SOLRITOR.Communication.Interfaces.eInternetConnection.OFF:
                         SetLC_GPRSV_Text(_textManager.GetText("JT_DS_GSMIntDisconnected"));
                         break;
-                    case SOLRITOR.Communication.Interfaces.eInternetConnection.GPRSConnected:
+                    case SOLRITOR.Communication.Interfaces.eInternetConnection.GPRS:
                         SetLC_GPRSV_Text(_textManager.GetText("JT_DS_GSMIntGPRSConnected"));
                         break;
-                    case SOLRITOR.Communication.Interfaces.eInternetConnection.EDGEConnected:
+                    case SOLRITOR.Communication.Interfaces.eInternetConnection.EDGE:
                         SetLC_GPRSV_Text(_textManager.GetText("JT_DS_GSMIntEDGEConnected"));
                         break;
                 }
