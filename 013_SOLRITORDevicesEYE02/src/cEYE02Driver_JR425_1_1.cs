@@ -335,9 +335,9 @@ namespace SOLRITOR.Devices.EYE02
             {
                 MemoryStream ms = new MemoryStream();
 
-                if (GetFile(files[i], ms, 0, 1) != eSDCardResult.ok)
+                if (GetFile(files[i], ms, 0, 1) != eSDCardResult.OK)
                 {    
-                    if(WriteFile(files[i], sFiles[i])!=eSDCardResult.ok)
+                    if(WriteFile(files[i], sFiles[i])!=eSDCardResult.OK)
                         return false;
                 }
             }

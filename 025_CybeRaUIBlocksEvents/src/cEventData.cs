@@ -331,9 +331,9 @@ namespace CybeRa.UIBlocks.Events
                         eSDCardResult result = eventStore.GetEventMediaDescriptorFile(this.MediaCounter, out mdsFileContent);
                         switch (result)
                         {
-                            case eSDCardResult.DISK_NOT_MOUNTED:
+                            case eSDCardResult.DISK_NOT_ACCESSABLE:
                                 return eGetMediaListResult.DISK_NOT_MOUNTED;
-                            case eSDCardResult.FINISH:
+                            case eSDCardResult.OK:
                                 if (!mdsFile.Directory.Exists)
                                     mdsFile.Directory.Create();
                                 // Create overwrites any older local copy with the fresh

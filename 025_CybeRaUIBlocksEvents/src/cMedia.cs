@@ -112,7 +112,7 @@ namespace CybeRa.UIBlocks.Events
                             return;
                         else throw Ex;
                     }
-                    if (res != eSDCardResult.FINISH)
+                    if (res != eSDCardResult.OK)
                         return;
                     // report progress
                     if (ProgressHandler != null)
@@ -145,7 +145,7 @@ namespace CybeRa.UIBlocks.Events
                     }
                     switch (res)
                     {
-                        case eSDCardResult.FINISH:
+                        case eSDCardResult.OK:
                             {
                                 // A video counts as complete only when the MJPEG container is
                                 // closed, because the device may still be recording into it.
@@ -188,7 +188,7 @@ namespace CybeRa.UIBlocks.Events
                                 mediaFileState = eMediaFileState.READY;
                             }
                             break;
-                        case eSDCardResult.DISK_NOT_MOUNTED:
+                        case eSDCardResult.DISK_NOT_ACCESSABLE:
                         case eSDCardResult.DONT_CONNECTED:
                             mediaFileState = eMediaFileState.IO_ERROR;
                             break;
