@@ -1628,7 +1628,7 @@ namespace CybeRa
                                 blockInterface as iWindowInterface;
                             foreach (cMenuItem menuItem in windowInterface.MenuItemList)
                             {
-                                if (menuItem.Type == eMenuType.CYBERA)
+                                if (menuItem.Type == eMenuType.TRAYICON)
                                 {
                                     // wrap the cMenuItem to ToolstripMenuItem
                                     ToolStripMenuItem tsi =

@@ -247,8 +247,8 @@ namespace CybeRa.UIBlocks.CallHistory
                   this.menuItemList = new cMenuItemList();
                   // The same entry is added to two menus, the contacts toolstrip and the main
                   // menu. Both open the form.
-                  this.menuItemList.Add(new cMenuItem(this.textManager, eMenuType.ToolstripContacts, eMenuItemPriority.Medium, Properties.Resources.callHistory, "JT_CH_fmCallHistoryT", new dMenuItemClick(this.showForm), this));
-                  this.menuItemList.Add(new cMenuItem(this.textManager, eMenuType.ToolStripMenu, eMenuItemPriority.Medium, Properties.Resources.callHistory, "JT_CH_fmCallHistoryT", new dMenuItemClick(this.showForm), this));
+                  this.menuItemList.Add(new cMenuItem(this.textManager, eMenuType.QUICKLAUNCHMENU, eMenuItemPriority.Medium, Properties.Resources.callHistory, "JT_CH_fmCallHistoryT", new dMenuItemClick(this.showForm), this));
+                  this.menuItemList.Add(new cMenuItem(this.textManager, eMenuType.MAINFORM_DEVICE, eMenuItemPriority.Medium, Properties.Resources.callHistory, "JT_CH_fmCallHistoryT", new dMenuItemClick(this.showForm), this));
                }
                _loger.Write_DeviceRelated(string.Format("cCallHistoryUIBlock - MenuItemList items count = {0}", menuItemList.Count), device, eLogLevel.Debug);
                return this.menuItemList;

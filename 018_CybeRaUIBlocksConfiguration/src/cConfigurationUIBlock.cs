@@ -438,7 +438,7 @@ namespace CybeRa.UIBlocks.Configuration
                         menuItemList = new cMenuItemList();
                         // The menu caption is given as a text-manager shortcut, not as literal
                         // text.
-                        menuItemList.Add(new cMenuItem(textManager, eMenuType.CONFIGURATION, eMenuItemPriority.PREFERRED, null, "JT_CFG_FORM_NAME", menuClickHandler, null));
+                        menuItemList.Add(new cMenuItem(textManager, eMenuType.MAINFORM_CONFIGURATION, eMenuItemPriority.PREFERRED, null, "JT_CFG_FORM_NAME", menuClickHandler, null));
                     }
                 }
 

@@ -69,7 +69,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
                 this.textManager = (iTextManager)_interface;
                 // The menu entry is added only when the text manager arrives. Each further call
                 // with an iTextManager adds another entry.
-                menuItemList.Add(new cMenuItem(textManager, eMenuType.FUNCTION, eMenuItemPriority.P2, Properties.Resources.Globe,
+                menuItemList.Add(new cMenuItem(textManager, eMenuType.MAINFORM_DEVICE, eMenuItemPriority.P2, Properties.Resources.Globe,
                                                "JT_MENU_APPS", showAppsForm, this));
                 // Renames the entry just added, which is always the last one in the list.
                 menuItemList[menuItemList.Count - 1].Name = "APPS";

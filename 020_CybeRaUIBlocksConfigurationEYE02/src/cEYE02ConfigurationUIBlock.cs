@@ -137,19 +137,19 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
             {
                 textManager = (TextManager.iTextManager)_interface;
                 cMenuItem mi;
-                menuItemList.Add(mi = new cMenuItem(textManager, eMenuType.eLevelMenu, eMenuItemPriority.eMidPriority, Properties.Resources.contacts,
+                menuItemList.Add(mi = new cMenuItem(textManager, eMenuType.MAINFORM_DEVICE, eMenuItemPriority.eMidPriority, Properties.Resources.contacts,
                     "JT_CFE_CONTACTS", showContactsForm, this));
                 mi.Name = "CONTACTS";
                 mi.Visible = true;
-                menuItemList.Add(mi=new cMenuItem(textManager, eMenuType.eQuickBar, eMenuItemPriority.eMidPriority, Properties.Resources.contacts,
+                menuItemList.Add(mi=new cMenuItem(textManager, eMenuType.QUICKLAUNCHMENU, eMenuItemPriority.eMidPriority, Properties.Resources.contacts,
                     "JT_CFE_CONTACTS", showContactsForm, this));
                 mi.Name = "CONTACTS";
                 mi.Visible = true;
-                menuItemList.Add(mi=new cMenuItem(textManager, eMenuType.eLevelMenu, eMenuItemPriority.eMidLowPriority, 
+                menuItemList.Add(mi=new cMenuItem(textManager, eMenuType.MAINFORM_DEVICE, eMenuItemPriority.eMidLowPriority, 
                     Properties.Resources.config_eye02, "JT_CFE_EYE02Configuration", showConfigurationForm, this));
                 mi.Name = "CONFIG";
 
-                menuItemList.Add(mi=new cMenuItem(textManager, eMenuType.eQuickBar, eMenuItemPriority.eMidLowPriority,
+                menuItemList.Add(mi=new cMenuItem(textManager, eMenuType.QUICKLAUNCHMENU, eMenuItemPriority.eMidLowPriority,
                     Properties.Resources.config_eye02, "JT_CFE_EYE02Configuration", showConfigurationForm, this));
                 mi.Name = "CONFIG";
             }

@@ -91,7 +91,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
       // Clearing first keeps a repeated Start from adding the toolbar entry twice.
       menuItemList.Clear();
       // At Position 0
-      menuItemList.Add(new cMenuItem(textManager, eMenuType.TOOLBAR, eMenuItemPriority.NORMAL_LOWER, global::CybeRa.UIBlocks.Configuration.GDP04.Properties.Resources.config_gdp04, "CF0703", showForm, null));
+      menuItemList.Add(new cMenuItem(textManager, eMenuType.MAINFORM_CONFIGURATION, eMenuItemPriority.NORMAL_LOWER, global::CybeRa.UIBlocks.Configuration.GDP04.Properties.Resources.config_gdp04, "CF0703", showForm, null));
 
       device.DeviceLineStateChanged += new Interfaces.DeviceManager.dDeviceLineStateChanged(device_DeviceLineStateChanged);
     }

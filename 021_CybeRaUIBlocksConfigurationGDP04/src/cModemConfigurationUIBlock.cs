@@ -222,7 +222,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
             // Cleared first so that a repeated Start does not add the menu item twice.
             menuItemList.Clear();
 
-            menuItemList.Add(mi_InternetConnectionConfiguration = new cMenuItem(textManager, eMenuType.Settings, eMenuItemPriority.DEVICE_CONFIGURATION,
+            menuItemList.Add(mi_InternetConnectionConfiguration = new cMenuItem(textManager, eMenuType.MAINFORM_CONFIGURATION, eMenuItemPriority.DEVICE_CONFIGURATION,
                                                                        CybeRa.UIBlocks.Configuration.GDP04.Properties.Resources.internet, "JT_CFG_GSET_ConnectInternet",
                                                                        new dMenuItemClick(showForm), null));
             // The menu item is visible only while the device line is connected; later changes are

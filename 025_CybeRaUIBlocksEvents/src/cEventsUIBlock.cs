@@ -109,8 +109,8 @@ namespace CybeRa.UIBlocks.Events
                 textManager = _interface as iTextManager;
                 // Menu items are added each time a text manager is set; setting it twice gives
                 // duplicate entries.
-                menuItemList.Add(new cMenuItem(textManager, eMenuType.TOOLBOX_MENU, eMenuItemPriority.DEVICE, Properties.Resources._event, "JT_EV_Events", showForm, this));
-                menuItemList.Add(new cMenuItem(textManager, eMenuType.MAIN_MENU, eMenuItemPriority.DEVICE, Properties.Resources._event, "JT_EV_Events", showForm, this));
+                menuItemList.Add(new cMenuItem(textManager, eMenuType.QUICKLAUNCHMENU, eMenuItemPriority.DEVICE, Properties.Resources._event, "JT_EV_Events", showForm, this));
+                menuItemList.Add(new cMenuItem(textManager, eMenuType.MAINFORM_DEVICE, eMenuItemPriority.DEVICE, Properties.Resources._event, "JT_EV_Events", showForm, this));
             }
 
             if (_interface is iSDCardNew)

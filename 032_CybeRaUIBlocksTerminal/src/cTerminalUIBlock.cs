@@ -38,7 +38,7 @@ namespace CybeRa.UIBlocks.Terminal
 
                 menuItemList = new cMenuItemList();
                 // Only one menu entry is created, so index 0 below is that Terminal item.
-                menuItemList.Add(new cMenuItem(null, eMenuType.UTILITIES, default(eMenuItemPriority), Icon.FromHandle(Resources.utilities_terminal.GetHicon()), "Terminal", showForm, this));                
+                menuItemList.Add(new cMenuItem(null, eMenuType.MAINFORM_DEVICE, default(eMenuItemPriority), Icon.FromHandle(Resources.utilities_terminal.GetHicon()), "Terminal", showForm, this));                
                 menuItemList[0].Visible = appFrameInterface.ShowTerminal;
             }
         }

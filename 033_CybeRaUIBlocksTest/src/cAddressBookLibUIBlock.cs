@@ -19,7 +19,7 @@ namespace CybeRa.UIBlocks.Test
         {
             // create menu item list
             m_MenuItemList = new cMenuItemList();
-            m_MenuItemList.Add(new cMenuItem(null, eMenuType.Test, eMenuItemPriority.normal, null, "ADDRESS BOOK LIB TEST", showForm, this));
+            m_MenuItemList.Add(new cMenuItem(null, eMenuType.MAINFORM_DEVICE, eMenuItemPriority.normal, null, "ADDRESS BOOK LIB TEST", showForm, this));
         }
 
         #region cUIBlockDevice overrides

@@ -24,8 +24,8 @@ namespace CybeRa.UIBlocks.Test
             // create menu item list
             m_MenuItemList = new cMenuItemList();
             // Both entries share one caption and open the same form through showForm.
-            m_MenuItemList.Add(new cMenuItem(null, eMenuType.Settings, eMenuItemPriority.normal, null, "CONNECT STRESS TEST", showForm, this));
-            m_MenuItemList.Add(new cMenuItem(null, eMenuType.Test, eMenuItemPriority.normal, null, "CONNECT STRESS TEST", showForm, this));
+            m_MenuItemList.Add(new cMenuItem(null, eMenuType.MAINFORM_CONFIGURATION, eMenuItemPriority.normal, null, "CONNECT STRESS TEST", showForm, this));
+            m_MenuItemList.Add(new cMenuItem(null, eMenuType.MAINFORM_DEVICE, eMenuItemPriority.normal, null, "CONNECT STRESS TEST", showForm, this));
         }
 
         #region cUIBlockDevice overrides

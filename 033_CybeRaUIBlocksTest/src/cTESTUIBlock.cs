@@ -26,7 +26,7 @@ namespace CybeRa.UIBlocks.Test
         {
             // create menu item list
             m_MenuItemList = new cMenuItemList();
-            m_MenuItemList.Add(new cMenuItem(null, eMenuType.Test, eMenuItemPriority.normal, null, "CALL STORE TEST", showForm, this));
+            m_MenuItemList.Add(new cMenuItem(null, eMenuType.MAINFORM_DEVICE, eMenuItemPriority.normal, null, "CALL STORE TEST", showForm, this));
         }
 
         #region cUIBlockDevice overrides

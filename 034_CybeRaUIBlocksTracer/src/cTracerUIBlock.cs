@@ -113,7 +113,7 @@ namespace CybeRa.UIBlocks.Tracer
                 //Menu
                 menuItemList = new cMenuItemList();
                 menuItemList.Add(new cMenuItem(
-                    null, eMenuType.MAIN_MENU, eMenuItemPriority.TOP, Icon.FromHandle(Resources.bug1.GetHicon()),
+                    null, eMenuType.MAINFORM_DEVICE, eMenuItemPriority.TOP, Icon.FromHandle(Resources.bug1.GetHicon()),
                     "Tracer", new dMenuItemClick(this.showForm), this));
 
                 // Index 0 is the single item added just above.

@@ -251,8 +251,8 @@ namespace CybeRa.UIBlocks.Video
             {
                 textManager = (iTextManager)_interface;
                 // Both menus get the same entry, which opens the video form.
-                menuItemList.Add(new cMenuItem(textManager, eMenuType.FirstMenu, eMenuItemPriority.Medium, Resources.film, "JT_V_Video", showForm, this));
-                menuItemList.Add(new cMenuItem(textManager, eMenuType.Tools, eMenuItemPriority.Medium, Resources.film, "JT_V_Video", showForm, this));
+                menuItemList.Add(new cMenuItem(textManager, eMenuType.QUICKLAUNCHMENU, eMenuItemPriority.Medium, Resources.film, "JT_V_Video", showForm, this));
+                menuItemList.Add(new cMenuItem(textManager, eMenuType.MAINFORM_DEVICE, eMenuItemPriority.Medium, Resources.film, "JT_V_Video", showForm, this));
             }
 
             if (_interface is iDeviceManagerInterface)

@@ -425,7 +425,7 @@ namespace CybeRa.Forms
                         iWindowInterface interface3 = interface2 as iWindowInterface;
                         foreach (cMenuItem item in interface3.MenuItemList)
                         {
-                            if (item.Type == eMenuType.MENU_ITEM)
+                            if (item.Type == eMenuType.QUICKLAUNCHMENU)
                             {
                                 items.Add(item);
                             }

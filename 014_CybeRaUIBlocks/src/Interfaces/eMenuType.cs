@@ -39,30 +39,6 @@ namespace CybeRa.UIBlocks.Interfaces
         /// </summary>
         TRAYICON = 5,
 
-        SUBMENUITEM = 6,
-
-        // Names the blocks use for the places above; each has the value of the place it means,
-        // so every item lands where its type says.
-        MENU_ITEM = QUICKLAUNCHMENU,
-        eQuickBar = QUICKLAUNCHMENU,
-        TOOLBOX_MENU = QUICKLAUNCHMENU,
-        FirstMenu = QUICKLAUNCHMENU,
-        ToolstripContacts = QUICKLAUNCHMENU,
-        MainFunction = QUICKLAUNCHMENU,
-        CONFIGURATION = MAINFORM_CONFIGURATION,
-        Settings = MAINFORM_CONFIGURATION,
-        TOOLBAR = MAINFORM_CONFIGURATION,
-        APPLICATION = MAINFORM_CONFIGURATION,
-        MAIN_MENU = MAINFORM_DEVICE,
-        eLevelMenu = MAINFORM_DEVICE,
-        Tools = MAINFORM_DEVICE,
-        ToolStripMenu = MAINFORM_DEVICE,
-        Service = MAINFORM_DEVICE,
-        FUNCTION = MAINFORM_DEVICE,
-        UTILITIES = MAINFORM_DEVICE,
-        Test = MAINFORM_DEVICE,
-        UserSettings = MAINFORM_DEVICE,
-        CYBERA = TRAYICON,
-        ServiceSamples = SUBMENUITEM
+        SUBMENUITEM = 6
     }
 }

@@ -77,7 +77,7 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
         private void initialize()
         {
             menuItemList.Clear();
-            menuItemList.Add(new cMenuItem(textManager, eMenuType.APPLICATION, eMenuItemPriority.APPLICATION,
+            menuItemList.Add(new cMenuItem(textManager, eMenuType.MAINFORM_CONFIGURATION, eMenuItemPriority.APPLICATION,
                                                Properties.Resources.config_gdp04,
                                                "CF0703", showForm, this));
         }

@@ -327,11 +327,11 @@ namespace CybeRa.UIBlocks.AddressBook
                 // for their captions. Start later looks in this list for the Service item, so the
                 // text manager must be set before Start.
                 menuItemList = new cMenuItemList();
-                menuItemList.Add(new cMenuItem(textManager, eMenuType.MainFunction, eMenuItemPriority.Development,
+                menuItemList.Add(new cMenuItem(textManager, eMenuType.QUICKLAUNCHMENU, eMenuItemPriority.Development,
                                 Properties.Resources.ABLogo, "JT_AB0101",
                                 new dMenuItemClick(showForm), this));
 
-                menuItemList.Add(new cMenuItem(textManager, eMenuType.Service, eMenuItemPriority.Development,
+                menuItemList.Add(new cMenuItem(textManager, eMenuType.MAINFORM_DEVICE, eMenuItemPriority.Development,
                                  Properties.Resources.ABLogo, "JT_AB0101",
                                  new dMenuItemClick(showForm), this));
 			}
@@ -389,9 +389,9 @@ namespace CybeRa.UIBlocks.AddressBook
                 {
                     foreach (cMenuItem item in menuItemList)
                     {
-                        if (item.Type == eMenuType.Service)
+                        if (item.Type == eMenuType.MAINFORM_DEVICE)
                         {
-                            item.Items.Add(new cMenuItem(textManager, eMenuType.ServiceSamples, eMenuItemPriority.Maintenance,
+                            item.Items.Add(new cMenuItem(textManager, eMenuType.SUBMENUITEM, eMenuItemPriority.Maintenance,
                                                 Properties.Resources.ABLogo, "JT_AB0101",
                                                 new dMenuItemClick(showForm), this));
                             break;

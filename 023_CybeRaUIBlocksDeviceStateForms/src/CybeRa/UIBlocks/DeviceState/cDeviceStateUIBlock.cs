@@ -174,7 +174,7 @@ namespace CybeRa.UIBlocks.DeviceState
                 textManager = _interface as TextManager.iTextManager;
                 menuItemList.Add(new cMenuItem(
                     textManager,
-                    eMenuType.UserSettings,
+                    eMenuType.MAINFORM_DEVICE,
                     eMenuItemPriority.Medium,
                     null,
                     "JT_DS_DeviceState",
