@@ -24,7 +24,6 @@ namespace SOLRITOR.Communication
 											  DATAFORMAT_MISMATCH };
 
 
-
 		public ComLibraryException(eComLibraryErrorCode _errorCode, string _text, cDeviceInfo _deviceInfo, Exception _innerException) : base(_text, _innerException)
 		{
 			errorCode = _errorCode;

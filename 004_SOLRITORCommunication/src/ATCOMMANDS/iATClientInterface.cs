@@ -18,7 +18,6 @@ namespace SOLRITOR.Communication.ATCOMMANDS
     {
         INTERNATIONAL_FORMAT = 145, NATIONAL_FORMAT = 161, ASCII_FORMAT = 209,
         USSD_FORMAT = 255, UNKNOWN_FORMAT = 129
-
     }
 
     /// <summary>
@@ -27,12 +26,9 @@ namespace SOLRITOR.Communication.ATCOMMANDS
     /// </summary>
     public enum eATClientPhoneBookMemoryStorageType { FD, SM, ON, ME, LD, MC, RC }
 
-
     public enum eATClientFAXMode { DATA, FAX_CLASS_1, FAX_CLASS_2 };
 
-
     public enum eATClientResultCodeFormat { Short, Long }
-
 
     public enum eATClientState
     {
@@ -79,7 +75,6 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		// names the drivers and the phone book blocks use
 		FIXDIALMEM_FULL,
 		READ_NOT_ALLOWED, WRITE_NOT_ALLOWED, ACCESS_CONDITION_NOT_FULLFILLED, SIM_PIN_REQUIRED
-
 	}
 
 
@@ -253,7 +248,6 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		operation_failed = 767,
 		// names the drivers use
 		UNDEFINED = -1
-
 	}
 
 	/// <summary>
@@ -273,7 +267,6 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		// names the drivers and blocks use
 		NO_READY = 64, PH_SIMLOCK = 128, PH_FSIMPIN = 256, SIM_NO_ONLINE = 512,
 		UnknownGSM = 1024, NotAccessible = 2048, NotOK = 4096, NotDetected = 8192
-
 	}
 
 	public interface iATClientInterface : IDisposable

@@ -48,7 +48,6 @@ namespace SOLRITOR.Communication.Interfaces
 
     public enum eConfigurationChangedSource { Internal, External}
 
-
     /// <summary>
     /// The device state values are ordinal; FS_NONE is 0 and the default.
     /// </summary>
@@ -66,14 +65,12 @@ namespace SOLRITOR.Communication.Interfaces
         FS_START_BOOTLOADER,
         FS_GENERATE_TEST_EVENT,
         FS_CONFIG
-
     }
 
     /// <summary>
     /// The values start at 1, so a default of 0 is not one of the results.
     /// </summary>
     public enum eCPStateResult { OK = 1, AUTHORIZATION_ERROR = 2, COMMUNICATION_ERROR = 3 }
-
 
     public enum eCallErrorCode { NO_DIAL_TONE, BUSY, NO_CARRIER }
 
@@ -88,7 +85,6 @@ namespace SOLRITOR.Communication.Interfaces
         EDGE = 2,
         UMTS = 3,
         HSxD = 4
-
     }
 
     public enum eObexMethod { GET, PUT }
@@ -110,5 +106,4 @@ namespace SOLRITOR.Communication.Interfaces
     public enum eSDCardResult { DISK_NOT_ACCESSABLE, INTERNAL_ERROR, CANCELED, OK,
         // names 013 and 025 use
         WRITE_PROTECT, FILE_NOT_FOUND, FILE_ACCESS_DENIED, DONT_CONNECTED }
-
 }
