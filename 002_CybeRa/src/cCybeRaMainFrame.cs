@@ -995,7 +995,7 @@ namespace CybeRa
         {
             this.configuration.SetGroupPriority(
                 this.CONST_SKINS_GROUP_NAME,
-                eGroupPriority.HIGH);
+                eGroupPriority.High);
             this.configuration.RegisterParameter(
                 this.CONST_SKINS_GROUP_NAME,
                 "JT_CFG_SKINSGROUP",
@@ -1032,7 +1032,7 @@ namespace CybeRa
             // set group priority
             this.configuration.SetGroupPriority(
                 "NOTIFY",
-                eGroupPriority.FORCED);
+                eGroupPriority.Maximum);
 
             // get : DEVICE_CONNECTED - device connection notify enabled
             this.configuration.RegisterParameter(

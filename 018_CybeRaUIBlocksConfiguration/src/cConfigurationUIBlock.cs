@@ -110,7 +110,7 @@ namespace CybeRa.UIBlocks.Configuration
                 {
                     // An unknown group reports NORMAL without being added, so querying never
                     // changes the table.
-                    return eGroupPriority.NORMAL;
+                    return eGroupPriority.Middle;
                 }
             }
 

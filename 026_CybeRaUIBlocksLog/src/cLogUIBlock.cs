@@ -414,7 +414,7 @@ namespace CybeRa.UIBlocks.Log
 
         private void registerConfigurationParameters()
         {
-            configuration.SetGroupPriority("LOG", eGroupPriority.LOW);
+            configuration.SetGroupPriority("LOG", eGroupPriority.Low);
 
             // show log file
             cButtonDesc buttonDesc = new cButtonDesc(showLogFileButtonPressed);

@@ -22,13 +22,7 @@ namespace CybeRa.UIBlocks.Interfaces.Configuration
         High = 4,
         Middle = 3,
         Low = 2,
-        Lowest = 1,
-
-        // Names the code uses for the priorities above.
-        FORCED = Maximum,
-        HIGH = High,
-        NORMAL = Middle,
-        LOW = Low
+        Lowest = 1
     }
 
     
