@@ -70,14 +70,14 @@ namespace CybeRa.Tests
                 cConfigurationUIBlock configuration = new cConfigurationUIBlock();
                 configuration.ApplicationDataDirectory = dir;
                 configuration.Start();
-                configuration.RegisterInvisibleParameter("TEST", "VALUE", 1, eParameterType.STRING, "default");
+                configuration.RegisterInvisibleParameter("TEST", "VALUE", 1, eParameterType.String, "default");
                 configuration.SetParameter("TEST", "VALUE", "saved");
                 configuration.Stop();
 
                 cConfigurationUIBlock again = new cConfigurationUIBlock();
                 again.ApplicationDataDirectory = dir;
                 again.Start();
-                again.RegisterInvisibleParameter("TEST", "VALUE", 1, eParameterType.STRING, "default");
+                again.RegisterInvisibleParameter("TEST", "VALUE", 1, eParameterType.String, "default");
                 Assert.Equal("saved", again.GetParameter("TEST", "VALUE"));
             }
             finally

@@ -1002,7 +1002,7 @@ namespace CybeRa
                 this.CONST_SKINS_PARAM_SELECTED_SKIN,
                 "JT_CFG_SKIN_SELECTED",
                 1, 2,
-                eParameterType.STRING,
+                eParameterType.String,
                 new cSkinEnum(),
                 new dParameterChanged(selectedSkinChangedHandler),
                 "Black");
@@ -1041,7 +1041,7 @@ namespace CybeRa
                 "DEVICE_CONNECTED",
                 "JT_NTF_DEVICEONLINE",
                 1, 1,
-                eParameterType.BOOLEAN,
+                eParameterType.Bool,
                 null,
                 null,
                 true);
@@ -1053,7 +1053,7 @@ namespace CybeRa
                 "DEVICE_DISCONNECTED",
                 "JT_NTF_DEVICEOFFLINE",
                 1, 2,
-                eParameterType.BOOLEAN,
+                eParameterType.Bool,
                 null,
                 null,
                 true);
@@ -1065,7 +1065,7 @@ namespace CybeRa
                 "CYBERA_UPDATE_AVAILABLE",
                 "JT_NTF_CYBERAUPDATEAVAILABLE",
                 1, 3,
-                eParameterType.BOOLEAN,
+                eParameterType.Bool,
                 null,
                 null,
                 true);
@@ -1075,7 +1075,7 @@ namespace CybeRa
             this.configuration.RegisterInvisibleParameter(
                 "NOTIFY",
                 "CYBERA_UPDATE_VERSION",
-                1, eParameterType.STRING, "");
+                1, eParameterType.String, "");
         }
 
         #endregion
@@ -1096,7 +1096,7 @@ namespace CybeRa
                 "SHOWHIDEOFFLINE",
                 "JT_CFG_SHOWHIDEOFFLINE",
                 1, 3,
-                eParameterType.BOOLEAN,
+                eParameterType.Bool,
                 null,
                 new dParameterChanged(showOfflineDevicesEnabledChangedHandler),
                 true);

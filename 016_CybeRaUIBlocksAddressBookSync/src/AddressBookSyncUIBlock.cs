@@ -579,7 +579,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         "JT_ABS0301",
         1,      //version
         1,      //ordinal, 
-        eParameterType.BOOL,
+        eParameterType.Bool,
         null,
         null,
         false);
@@ -591,7 +591,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         "JT_ABS0302",
         1,      //version
         2,      //ordinal
-        eParameterType.STRING,
+        eParameterType.String,
         new SyncPeriodEnum(),
         null,
         null,
@@ -609,7 +609,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         "JT_ABS0312",
         1,      //version
         3,      //ordinal
-        eParameterType.STRING,
+        eParameterType.String,
         eParameterViewType.LabelPlusButton,
         labelButtonDesc,
         null,
@@ -625,7 +625,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         "JT_ABS0312",
         1,      //version
         3,      //ordinal
-        eParameterType.STRING,
+        eParameterType.String,
         eParameterViewType.LabelPlusButton,
         labelButtonDesc,
         null,
@@ -639,7 +639,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         "JT_ABS0302",
         1,      //version
         4,      //ordinal
-        eParameterType.STRING,
+        eParameterType.String,
         new ResolveSyncConflictEnum(),
         null,
         null,
@@ -653,7 +653,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         "JT_ABS0302",
         1,      //version
         5,      //ordinal
-        eParameterType.INT,
+        eParameterType.Int,
         eParameterViewType.SpinEdit,
         new cSpinEditDesc(0, 1000, 50, "Text"),
         null,
@@ -667,7 +667,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         "JT_ABS0301",
         1,      //version
         6,      //ordinal
-        eParameterType.BOOL,
+        eParameterType.Bool,
         null,
         null,
         true);
@@ -679,7 +679,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         "JT_ABS0312",
         1,      //version
         3,      //ordinal
-        eParameterType.STRING,
+        eParameterType.String,
         eParameterViewType.LabelPlusButton,
         labelButtonDesc,
         null,
@@ -708,7 +708,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         "JT_ABS0302",
         1,      //version
         7,      //ordinal
-        eParameterType.INT,
+        eParameterType.Int,
         eParameterViewType.None,
         null,
         null,

@@ -136,7 +136,7 @@ namespace CybeRa.UIBlocks.Configuration
                 //  Set the parameters of a new parameter.
                 //
                 parameter.SetTextManager(textManager);
-                parameter.RegisterParameter(null, _groupId, _groupDescriptionShortcut, _id, _componentDescriptionShortcut, 0, _position, eParameterType.VISUAL_COMPONENT, _visualComponentType, _visualComponentViewDescriptor, null, null, null);
+                parameter.RegisterParameter(null, _groupId, _groupDescriptionShortcut, _id, _componentDescriptionShortcut, 0, _position, eParameterType.Void, _visualComponentType, _visualComponentViewDescriptor, null, null, null);
             }
 
             public void RegisterParameter(string _groupId, string _groupDescriptionShortcut, string _paramId, string _paramDescriptionShortcut, int _paramVersion, int _position, eParameterType _paramType, cEnum _enum, dConvertParameter _convertParameterDelegate, dParameterChanged _parameterChangedDelegate, dParameterNotFound _parameterNotFoundDelegate)

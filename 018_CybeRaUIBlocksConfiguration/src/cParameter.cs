@@ -43,9 +43,9 @@ namespace CybeRa.UIBlocks.Configuration
         // loadBaseParameter fills in the identity.
         if (GroupId == null)
         {
-          // Generic parameters start without a value; every other type needs the not-found
+          // Void parameters start without a value; every other type needs the not-found
           // delegate to supply one, or registration throws.
-          if (_paramType != eParameterType.Generic)
+          if (_paramType != eParameterType.Void)
           {
             if (_parameterNotFoundDelegate != null)
               Value = _parameterNotFoundDelegate(_groupId, _paramId);

@@ -105,10 +105,10 @@ namespace CybeRa.UIBlocks.Configuration
           Object objValue;
           switch (paramType)
           {
-            case eParameterType.PT_HEX:
+            case eParameterType.String:
               objValue = XmlConvert.DecodeName(reader.GetAttribute("value"));
               break;
-            case eParameterType.PT_BOOLEAN:
+            case eParameterType.Bool:
               Boolean boolValue;
               // A value that is not "true" or "false" gives null, and the parameter is skipped.
               if (Boolean.TryParse(XmlConvert.DecodeName(reader.GetAttribute("value")), out boolValue))
@@ -116,7 +116,7 @@ namespace CybeRa.UIBlocks.Configuration
               else
                 objValue = null;
               break;
-            case eParameterType.PT_INTEGER:
+            case eParameterType.Int:
               try
               {
                 objValue = Convert.ToInt32(XmlConvert.DecodeName(reader.GetAttribute("value")));
@@ -159,8 +159,8 @@ namespace CybeRa.UIBlocks.Configuration
       {
         cParameter param = paramEnumerator.Value as cParameter;
 
-        // Parameters of type Hidden are never written to the file.
-        if (param.ParamType == eParameterType.Hidden)
+        // Parameters of type Void hold no value and are never written to the file.
+        if (param.ParamType == eParameterType.Void)
           continue;
 
         writer.WriteStartElement("Parameter");
@@ -172,7 +172,7 @@ namespace CybeRa.UIBlocks.Configuration
         writer.WriteAttributeString("version", XmlConvert.EncodeName(param.ParamVersion.ToString()));
 
         // Force Integer type to save as Int32
-        if (param.ParamType == eParameterType.PT_INTEGER)
+        if (param.ParamType == eParameterType.Int)
           writer.WriteAttributeString("value", XmlConvert.EncodeName(Convert.ToInt32(param.Value).ToString()));
         else
           writer.WriteAttributeString("value", XmlConvert.EncodeName(param.Value.ToString()));

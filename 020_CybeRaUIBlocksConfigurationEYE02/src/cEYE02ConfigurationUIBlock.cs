@@ -183,12 +183,12 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
                 "CONFIGURATION_CONNECTOR",
                 "CONFIGURATION_CONNECTOR_HASH",
                 1,
-                Interfaces.Configuration.eParameterType.STRING,
+                Interfaces.Configuration.eParameterType.String,
                 "EMPTY");
             appConfig.RegisterInvisibleParameter("CONFIGURATION_CONNECTOR",
                 "CONFIGURATION_CONNECTOR_ADDRESS",
                 1,
-                Interfaces.Configuration.eParameterType.STRING,
+                Interfaces.Configuration.eParameterType.String,
                 "https://cfg-connector.vendor.example:10010");
             // Configuration is started here only when the device is already connected and
             // authorized; otherwise device_DeviceLineStateChanged starts it once that state is

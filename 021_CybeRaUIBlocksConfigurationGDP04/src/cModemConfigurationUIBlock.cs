@@ -103,7 +103,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
                 initialize();
 
                 //Parametr pro nastaveni internetoveho pripojeni
-                configuration.RegisterInvisibleParameter("MODEM_CONFIG", "MODEM_CONFIG_SHOW", 1, eParameterType.BOOL, true);
+                configuration.RegisterInvisibleParameter("MODEM_CONFIG", "MODEM_CONFIG_SHOW", 1, eParameterType.Bool, true);
 
                 networkConnectionConfigurator = new cNetworkConnection(applicationMainFrame.MainForm, device.PortInfo, device.DataStoreDirectory, device.Image_48x48, configuration);
 

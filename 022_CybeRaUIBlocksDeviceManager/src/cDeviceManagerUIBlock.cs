@@ -165,21 +165,21 @@ namespace CybeRa.UIBlocks.DeviceManager
       // Registering before reading makes sure the hidden parameter exists with an empty default
       // for this device.
       configuration.RegisterInvisibleParameter(_device, "DEVICE_MANAGER", 
-        "PASSWORD", 1, eParameterType.STRING, "");
+        "PASSWORD", 1, eParameterType.String, "");
       return (string)configuration.GetParameter(_device, "DEVICE_MANAGER", "PASSWORD");
     }
 
     private void setAuthorizationPassword(iDevice _device, string _password)
     {
       configuration.RegisterInvisibleParameter(_device, "DEVICE_MANAGER", 
-        "PASSWORD", 1, eParameterType.STRING, "");
+        "PASSWORD", 1, eParameterType.String, "");
       configuration.SetParameter(_device, "DEVICE_MANAGER", "PASSWORD", _password);
       configuration.SaveConfiguration();
     }
 
     private bool getAuthPasswordRemember(iDevice _device)
     {
-      configuration.RegisterInvisibleParameter(_device, "DEVICE_MANAGER", "REMEMBER_PASSWORD", 1, eParameterType.BOOL, false);
+      configuration.RegisterInvisibleParameter(_device, "DEVICE_MANAGER", "REMEMBER_PASSWORD", 1, eParameterType.Bool, false);
       bool res = (bool)configuration.GetParameter(_device, "DEVICE_MANAGER", "REMEMBER_PASSWORD");
       configuration.SaveConfiguration();
       return res;
@@ -188,7 +188,7 @@ namespace CybeRa.UIBlocks.DeviceManager
     private void setAuthPasswordRemember(iDevice _device, bool _value)
     {
       configuration.RegisterInvisibleParameter(_device, "DEVICE_MANAGER", 
-        "REMEMBER_PASSWORD", 1, eParameterType.BOOL, false);
+        "REMEMBER_PASSWORD", 1, eParameterType.Bool, false);
       configuration.SetParameter(_device, "DEVICE_MANAGER", "REMEMBER_PASSWORD", _value);
     }
 

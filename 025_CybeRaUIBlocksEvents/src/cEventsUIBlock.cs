@@ -135,7 +135,7 @@ namespace CybeRa.UIBlocks.Events
         {
             // Registers the hidden media panel height with a default of 300 so the control can
             // read it later.
-            config.RegisterInvisibleParameter(CONST_GRP_EVENTS, CONST_PRM_MEDIAPANELH, 1, eParameterType.INTEGER, 300);
+            config.RegisterInvisibleParameter(CONST_GRP_EVENTS, CONST_PRM_MEDIAPANELH, 1, eParameterType.Int, 300);
 
             device.DeviceLineStateChanged += deviceLineStateChanged;
         }

@@ -115,7 +115,7 @@ namespace CybeRa.UIBlocks.Test
                 "LABEL AND BUTTON",
                 1,
                 1,
-                eParameterType.LABEL_AND_BUTTON,
+                eParameterType.Void,
                 eParameterViewType.LABEL_PLUS_BUTTON,
                 labelPlusButtonDesc,
                 null,

@@ -152,7 +152,7 @@ namespace CybeRa.UIBlocks.Tracer
         {
             // Registers the tracer file path parameter, defaulting to the application start
             // folder; configuration must already be set, or this throws.
-            configuration.RegisterInvisibleParameter("TRACER", "FILE", 1, eParameterType.PATH, Application.StartupPath);      
+            configuration.RegisterInvisibleParameter("TRACER", "FILE", 1, eParameterType.String, Application.StartupPath);      
         }
 
 

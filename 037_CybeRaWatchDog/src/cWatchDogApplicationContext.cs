@@ -93,7 +93,7 @@ namespace CybeRa.WatchDog
         {
             // Registers the skin parameter with a default of "Black"; version 1, the one CybeRa
             // registers it with, keeps any value already stored.
-            configuration.RegisterInvisibleParameter(CONST_SKINS_GROUP_NAME, CONST_SKINS_PARAM_SELECTED_SKIN, 1, CybeRa.UIBlocks.Interfaces.Configuration.eParameterType.TEXT, @"Black");
+            configuration.RegisterInvisibleParameter(CONST_SKINS_GROUP_NAME, CONST_SKINS_PARAM_SELECTED_SKIN, 1, CybeRa.UIBlocks.Interfaces.Configuration.eParameterType.String, @"Black");
 
             // Form skins must be enabled before the skin name is set for skinned forms to pick it
             // up.

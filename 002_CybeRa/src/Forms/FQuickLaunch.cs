@@ -56,9 +56,9 @@ namespace CybeRa.Forms
             this.textManager.OnChanged += new EventHandler(this.textManager_OnChanged);
             // The parameters are registered before any read; the ANCHORED read below casts the
             // stored value to bool.
-            this.configuration.RegisterInvisibleParameter("QUICKLAUNCH", "WINDOWPOSITION", 1, eParameterType.STRING, "");
-            this.configuration.RegisterInvisibleParameter("QUICKLAUNCH", "WINDOWSIZE", 1, eParameterType.STRING, "");
-            this.configuration.RegisterInvisibleParameter("QUICKLAUNCH", "ANCHORED", 1, eParameterType.BOOLEAN, false);
+            this.configuration.RegisterInvisibleParameter("QUICKLAUNCH", "WINDOWPOSITION", 1, eParameterType.String, "");
+            this.configuration.RegisterInvisibleParameter("QUICKLAUNCH", "WINDOWSIZE", 1, eParameterType.String, "");
+            this.configuration.RegisterInvisibleParameter("QUICKLAUNCH", "ANCHORED", 1, eParameterType.Bool, false);
             this.mdiContainer = _mdiContainer;
             this.uiManager = _uiManager;
             this.uiManager.DeviceListChanged += new EventHandler(this.uiManager_DeviceListChanged);

@@ -35,14 +35,7 @@ namespace CybeRa.UIBlocks.Interfaces.Configuration
         Int    = 0,
         String = 1,
         Bool   = 2,
-        Void   = 3,
-
-        // Names the code uses for the types above. Void also stands for entries that hold no
-        // value of their own: visual components and hidden entries.
-        INT = Int, Int32 = Int, INTEGER = Int, PT_INTEGER = Int,
-        STRING = String, TEXT = String, PATH = String, Choice = String, NonVolatile = String, PT_HEX = String,
-        BOOL = Bool, BOOLEAN = Bool, Boolean = Bool, PT_BOOLEAN = Bool,
-        Generic = Void, VISUAL_COMPONENT = Void, Hidden = Void, LABEL_AND_BUTTON = Void
+        Void   = 3
     }
 
     /// <summary>

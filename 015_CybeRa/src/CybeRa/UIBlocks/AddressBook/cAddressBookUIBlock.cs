@@ -406,16 +406,16 @@ namespace CybeRa.UIBlocks.AddressBook
 			// 4. The database id and view layout are registered per device, while name order and
 			// the default path are not.
 			configManager.RegisterParameter(CONST_ADDRESBOOK_GROUP_NAME, "JT_AB0501", CONST_ADDRESBOOK_PARAM_FULLNAMEORDER, "JT_AB0502", 1, 1,
-											eParameterType.Choice, new NameOrderEnum(), fullnameOrderConfigurationParameterConv, fullnameOrderConfigurationParameterChanged,fullnameOrderConfigurationParameterNotFound);
+											eParameterType.String, new NameOrderEnum(), fullnameOrderConfigurationParameterConv, fullnameOrderConfigurationParameterChanged,fullnameOrderConfigurationParameterNotFound);
 
 			configManager.RegisterParameter(device, CONST_ADDRESBOOK_GROUP_NAME, "JT_AB0501", CONST_ADDRESBOOKSYNC_PARAM_DATABASEID, "JT_ABS0502", 1, 2,
-									eParameterType.Choice, eParameterViewType.Default, null, null, null, configurationParameterNotFound);
+									eParameterType.String, eParameterViewType.Default, null, null, null, configurationParameterNotFound);
 
 			configManager.RegisterParameter(CONST_ADDRESBOOK_GROUP_NAME, "JT_AB0501", CONST_ADDRESBOOKSYNC_PARAM_DEFAULTEIPATH, "JT_ABS0502", 1, 3,
-									eParameterType.Choice, eParameterViewType.Default, null, null, null, configurationParameterNotFound);
+									eParameterType.String, eParameterViewType.Default, null, null, null, configurationParameterNotFound);
 
 			configManager.RegisterParameter(device, CONST_ADDRESBOOK_GROUP_NAME, "JT_AB0501", CONST_ADDRESBOOK_VIEW_LAYOUT, "JT_ABS0502", 1, 4,
-								eParameterType.Choice, eParameterViewType.Default, null, null, null, configurationParameterNotFound);
+								eParameterType.String, eParameterViewType.Default, null, null, null, configurationParameterNotFound);
 
 
 			// nacteni hodnot parametru
