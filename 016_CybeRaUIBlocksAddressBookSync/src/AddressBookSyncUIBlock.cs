@@ -610,7 +610,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         1,      //version
         3,      //ordinal
         eParameterType.String,
-        eParameterViewType.LabelPlusButton,
+        eParameterViewType.Label_plus_Button,
         labelButtonDesc,
         null,
         null,
@@ -626,7 +626,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         1,      //version
         3,      //ordinal
         eParameterType.String,
-        eParameterViewType.LabelPlusButton,
+        eParameterViewType.Label_plus_Button,
         labelButtonDesc,
         null,
         null,
@@ -680,7 +680,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         1,      //version
         3,      //ordinal
         eParameterType.String,
-        eParameterViewType.LabelPlusButton,
+        eParameterViewType.Label_plus_Button,
         labelButtonDesc,
         null,
         null,
@@ -709,7 +709,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         1,      //version
         7,      //ordinal
         eParameterType.Int,
-        eParameterViewType.None,
+        eParameterViewType.Invisible,
         null,
         null,
         null,

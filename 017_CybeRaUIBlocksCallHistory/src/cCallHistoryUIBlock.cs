@@ -175,7 +175,7 @@ namespace CybeRa.UIBlocks.CallHistory
 
          // Registers the stored grid layout for this device. configurationParameterNotFound
          // supplies the value when none is stored.
-         this.configManager.RegisterParameter(this.device, CONST_CALLHISTORY_GROUP_NAME, "JT_AB0501", CONST_CALLHISTORY_VIEW_LAYOUT, "JT_ABS0502", 1, 1, eParameterType.String, eParameterViewType.GridView, null, null, null, new dParameterNotFound(this.configurationParameterNotFound));
+         this.configManager.RegisterParameter(this.device, CONST_CALLHISTORY_GROUP_NAME, "JT_AB0501", CONST_CALLHISTORY_VIEW_LAYOUT, "JT_ABS0502", 1, 1, eParameterType.String, eParameterViewType.Invisible, null, null, null, new dParameterNotFound(this.configurationParameterNotFound));
 
          this.SetDataSet();
       }

@@ -146,7 +146,7 @@ namespace CybeRa.UIBlocks.Configuration
             break;
 
           default:          
-          vt = eParameterViewType.TextBox;
+          vt = eParameterViewType.EditBox;
             break;
           }
         }

@@ -428,15 +428,15 @@ namespace CybeRa.UIBlocks.Log
 
             // max log file size
             cSpinEditDesc maxLogDataFileSizeSpinEditDesc = new cSpinEditDesc(10, 100, 50, "MB");
-            configuration.RegisterParameter("LOG", "JT_CFG_GROUP_LOG", "MAXFILESIZE", "JT_CFG_GROUP_LOG_MAXFILESIZE", 1, 3, eParameterType.Int, eParameterViewType.EditSpin, maxLogDataFileSizeSpinEditDesc, null, maxLogFileSizeParameterChanged, maxLogFileSizeParameterNotFound);
+            configuration.RegisterParameter("LOG", "JT_CFG_GROUP_LOG", "MAXFILESIZE", "JT_CFG_GROUP_LOG_MAXFILESIZE", 1, 3, eParameterType.Int, eParameterViewType.SpinEdit, maxLogDataFileSizeSpinEditDesc, null, maxLogFileSizeParameterChanged, maxLogFileSizeParameterNotFound);
 
             // max log data
             cSpinEditDesc maxLogDataSpinEditDesc = new cSpinEditDesc(1, 64, 40, "kB");
-            configuration.RegisterParameter("LOG", "JT_CFG_GROUP_LOG", "MAXDATA", "JT_CFG_GROUP_LOG_MAXDATAATONETIME", 1, 4, eParameterType.Int, eParameterViewType.EditSpin, maxLogDataSpinEditDesc, null, maxLogDataParameterChanged, maxLogDataParameterNotFound);
+            configuration.RegisterParameter("LOG", "JT_CFG_GROUP_LOG", "MAXDATA", "JT_CFG_GROUP_LOG_MAXDATAATONETIME", 1, 4, eParameterType.Int, eParameterViewType.SpinEdit, maxLogDataSpinEditDesc, null, maxLogDataParameterChanged, maxLogDataParameterNotFound);
 
             // level parameter
             cLogLevelEnum cLogLevelEnum = new cLogLevelEnum();
-            configuration.RegisterParameter("LOG", "JT_CFG_GROUP_LOG", "LEVEL", "JT_CFG_GROUP_LOG_LEVEL", 1, 2, eParameterType.Int, eParameterViewType.EditableComboBox, cLogLevelEnum, null, logLevelParameterChanged, logLevelParamNotFound);
+            configuration.RegisterParameter("LOG", "JT_CFG_GROUP_LOG", "LEVEL", "JT_CFG_GROUP_LOG_LEVEL", 1, 2, eParameterType.Int, eParameterViewType.DropDown, cLogLevelEnum, null, logLevelParameterChanged, logLevelParamNotFound);
 
 
             // read stored values

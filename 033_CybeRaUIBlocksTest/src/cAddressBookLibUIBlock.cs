@@ -116,7 +116,7 @@ namespace CybeRa.UIBlocks.Test
                 1,
                 1,
                 eParameterType.Void,
-                eParameterViewType.LABEL_PLUS_BUTTON,
+                eParameterViewType.Label_plus_Button,
                 labelPlusButtonDesc,
                 null,
                 null,

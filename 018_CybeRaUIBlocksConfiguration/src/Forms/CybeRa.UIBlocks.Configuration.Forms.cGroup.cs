@@ -360,27 +360,27 @@ namespace CybeRa.UIBlocks.Configuration.Forms
 
             switch (_param.ParamViewType)
             {
-                case eParameterViewType.PVTBoolean:
+                case eParameterViewType.CheckBox:
                     this.showCheckBox(_param);
                     break;
 
-                case eParameterViewType.PVTEnum:
+                case eParameterViewType.DropDown:
                     this.showCombo(_param);
                     break;
 
-                case eParameterViewType.PVTInt:
+                case eParameterViewType.EditBox:
                     this.showTextBox(_param);
                     break;
 
-                case eParameterViewType.PVTLabelPlusButton:
+                case eParameterViewType.Label_plus_Button:
                     this.showLabelPlusButton(_param);
                     break;
 
-                case eParameterViewType.PVTSpinEdit:
+                case eParameterViewType.SpinEdit:
                     this.showSpinEdit(_param);
                     break;
 
-                case eParameterViewType.PVTButton:
+                case eParameterViewType.Button:
                     this.showButton(_param);
                     break;
             }

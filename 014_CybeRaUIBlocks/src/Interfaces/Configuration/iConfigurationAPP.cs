@@ -53,16 +53,7 @@ namespace CybeRa.UIBlocks.Interfaces.Configuration
         CheckBox = 3,
         DropDown = 4,
         Label_plus_Button = 5,
-        Button            = 6,
-
-        // Names the code uses for the views above.
-        None = Invisible, Default = Invisible, GridView = Invisible,
-        TextBox = EditBox, PVTInt = EditBox,
-        EditSpin = SpinEdit, PVTSpinEdit = SpinEdit,
-        PVTBoolean = CheckBox,
-        PVTEnum = DropDown, EditableComboBox = DropDown,
-        LabelPlusButton = Label_plus_Button, LABEL_PLUS_BUTTON = Label_plus_Button, PVTLabelPlusButton = Label_plus_Button,
-        PVTButton = Button
+        Button            = 6
     }
 
     /// <summary>

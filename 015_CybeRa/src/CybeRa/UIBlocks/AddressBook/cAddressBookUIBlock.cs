@@ -409,13 +409,13 @@ namespace CybeRa.UIBlocks.AddressBook
 											eParameterType.String, new NameOrderEnum(), fullnameOrderConfigurationParameterConv, fullnameOrderConfigurationParameterChanged,fullnameOrderConfigurationParameterNotFound);
 
 			configManager.RegisterParameter(device, CONST_ADDRESBOOK_GROUP_NAME, "JT_AB0501", CONST_ADDRESBOOKSYNC_PARAM_DATABASEID, "JT_ABS0502", 1, 2,
-									eParameterType.String, eParameterViewType.Default, null, null, null, configurationParameterNotFound);
+									eParameterType.String, eParameterViewType.Invisible, null, null, null, configurationParameterNotFound);
 
 			configManager.RegisterParameter(CONST_ADDRESBOOK_GROUP_NAME, "JT_AB0501", CONST_ADDRESBOOKSYNC_PARAM_DEFAULTEIPATH, "JT_ABS0502", 1, 3,
-									eParameterType.String, eParameterViewType.Default, null, null, null, configurationParameterNotFound);
+									eParameterType.String, eParameterViewType.Invisible, null, null, null, configurationParameterNotFound);
 
 			configManager.RegisterParameter(device, CONST_ADDRESBOOK_GROUP_NAME, "JT_AB0501", CONST_ADDRESBOOK_VIEW_LAYOUT, "JT_ABS0502", 1, 4,
-								eParameterType.String, eParameterViewType.Default, null, null, null, configurationParameterNotFound);
+								eParameterType.String, eParameterViewType.Invisible, null, null, null, configurationParameterNotFound);
 
 
 			// nacteni hodnot parametru
