@@ -164,13 +164,13 @@ namespace CybeRa.Tests
             string database = Path.Combine(Path.GetTempPath(), "BlocksTests_Texts_" + Guid.NewGuid().ToString("N") + ".sqlite");
             try
             {
-                cTextRepositoryUIBlock block = startBlock(database, eLineState.CONNECTED, new cTexts());
+                cTextRepositoryUIBlock block = startBlock(database, eLineState.ONLINE, new cTexts());
                 Assert.True(block.Ready);
                 Assert.True(block.Load());
                 block.Stop();
 
                 iTextManager textManager = cBlocksDouble<iTextManager>.Make(c => c.MethodName == "GetText" ? "Zone" : null);
-                cTextRepositoryUIBlock again = startBlock(database, eLineState.UNDEFINIED, textManager);
+                cTextRepositoryUIBlock again = startBlock(database, eLineState.OFFLINE, textManager);
                 Assert.True(again.Load());
                 Assert.Equal(2, again.GetTextCount(3));
                 Assert.Equal("Kitchen", again.GetText(3, 0));

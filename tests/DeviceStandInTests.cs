@@ -128,7 +128,7 @@ namespace CybeRa.Tests
         {
             plugIn("GDP-04");
             cDevice device = scan();
-            Assert.Equal(eLineState.Ready, device.LineState);
+            Assert.Equal(eLineState.ONLINE, device.LineState);
             Assert.Equal("GDP-04", device.Type);
             Assert.Equal("JM41811", device.CommunicationProtocol);
             Assert.Equal("GDP04-0001", device.SerialNumber);
@@ -150,7 +150,7 @@ namespace CybeRa.Tests
             password = "9999";
             device.Connect();
             Assert.False(device.Connected);
-            Assert.Equal(eLineState.ConnectionError, device.LineState);
+            Assert.Equal(eLineState.CONNECTIONERROR, device.LineState);
 
             password = "0000";
             device.Connect();
@@ -215,7 +215,7 @@ namespace CybeRa.Tests
             unplug();
             manager.ForceRefresh();
             Assert.True(listChanged.WaitOne(30000));
-            Assert.Equal(eLineState.Offline, device.LineState);
+            Assert.Equal(eLineState.OFFLINE, device.LineState);
         }
 
         // Issue 12: a contact added through the driver gets a LUID and is read back among the changed ones (once),
@@ -345,7 +345,7 @@ namespace CybeRa.Tests
             Assert.True(device.Connected);
 
             unplug();
-            Assert.True(pumpUntil(() => device.LineState == eLineState.Offline), "the unplugged device is " + device.LineState);
+            Assert.True(pumpUntil(() => device.LineState == eLineState.OFFLINE), "the unplugged device is " + device.LineState);
             manager.Enabled = false;
         }
 

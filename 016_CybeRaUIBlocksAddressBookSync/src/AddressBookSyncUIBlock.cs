@@ -170,7 +170,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
       // Every state other than UP, including any intermediate one, is treated as offline.
       switch (_e.Device.LineState)
       {
-        case eLineState.UP:
+        case eLineState.ONLINE:
           if (SyncForm != null)
           {            
             // The references are copied again each time the line comes up, so interfaces set after
@@ -718,7 +718,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
       //nastaveni id zarizeni z vnejsirho prostoru
       switch (device.LineState)
       {
-        case eLineState.UP:
+        case eLineState.ONLINE:
           SyncForm.OnLineState = true;
           break;
         default:

@@ -137,7 +137,7 @@ namespace CybeRa.UIBlocks.CallHistory {
         return;
       }
       switch (aLState) {
-        case eLineState.I:
+        case eLineState.ONLINE:
           if (btCallMng != null) {
             btCallMng.Enabled = true;
             btReload.Enabled = true;

@@ -461,7 +461,7 @@ namespace CybeRa.UIBlocks.CallHistory
             {
                // After reconnecting, the dataset and the form are rebound to the current device
                // and external blocks, and the form reloads.
-               case eLineState.Opened:
+               case eLineState.ONLINE:
                   {
                      if (dbDS != null)
                      {
@@ -474,7 +474,7 @@ namespace CybeRa.UIBlocks.CallHistory
                      }
                   } break;
                // While the line is closed, the form only shows its progress bar.
-               case eLineState.Closed:
+               case eLineState.OFFLINE:
                   {
                      if (formCallHistory != null)
                      {

@@ -88,7 +88,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
 			// The handler is created in every case but attached only while the device is
 			// connected. If the device connects later, device_DeviceLineStateChanged attaches it.
 			configurationChangedHandler = new dConfigurationChanged(configurationInterface_ConfigurationChanged);
-			if (device.LineState == eLineState.CONNECTED)
+			if (device.LineState == eLineState.ONLINE)
 			{
 				configurationInterface.ConfigurationChangedDEV += configurationChangedHandler;
 			}
@@ -493,7 +493,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
 			setWorkingState();
 			// When connected, the data is read asynchronously and the completion callback restores
 			// the idle state.
-			if (device.LineState == eLineState.CONNECTED)
+			if (device.LineState == eLineState.ONLINE)
 			{
 				startLoadingData();
 				return;
@@ -582,7 +582,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
 
 		private void device_DeviceLineStateChanged(object _sender, CybeRa.UIBlocks.Interfaces.DeviceManager.cDeviceEventArgs _e)
 		{
-			if (_e.Device.LineState == eLineState.CONNECTED)
+			if (_e.Device.LineState == eLineState.ONLINE)
 			{
 				// On reconnect, the configuration interface is taken from the device's current
 				// communication library, and the change handler is attached to that new instance.

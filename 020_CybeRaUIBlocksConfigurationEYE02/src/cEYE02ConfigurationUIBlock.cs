@@ -193,7 +193,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
             // Configuration is started here only when the device is already connected and
             // authorized; otherwise device_DeviceLineStateChanged starts it once that state is
             // reached.
-            if (device.LineState == Interfaces.DeviceManager.eLineState.eAuthorizedConnected)
+            if (device.LineState == Interfaces.DeviceManager.eLineState.ONLINE)
             {
                 configurationDEV.ConfigurationLoaded += configurationDEV_ConfigurationLoaded;
                 configurationDEV.ConfigurationSaved += configurationSavedHandler;
@@ -282,7 +282,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
         /// </summary>
         void device_DeviceLineStateChanged(Object _sender, Interfaces.DeviceManager.cDeviceEventArgs _e)
         {
-            if (device.LineState == Interfaces.DeviceManager.eLineState.eAuthorizedConnected)
+            if (device.LineState == Interfaces.DeviceManager.eLineState.ONLINE)
             {
                 configurationDEV = device.CommunicationLibrary as iConfigurationDEV;
                 if (cfgUserControl is CybeRa.UIBlocks.Configuration.EYE02.Forms.UCDeviceSettings)
@@ -354,7 +354,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
         /// </summary>
         private void backupLastConfiguration()
         {
-            if (device.Connected && device.LineState == Interfaces.DeviceManager.eLineState.eAuthorizedConnected)
+            if (device.Connected && device.LineState == Interfaces.DeviceManager.eLineState.ONLINE)
             {
                 configurationDEV.RunConfigurationRequest(new cCommunicationRequest(cCommunicationRequest.eCommunicationType.RCT_SAVE_CONFIGURATION_TO_FILE, null));
             }

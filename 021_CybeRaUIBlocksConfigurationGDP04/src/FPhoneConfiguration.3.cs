@@ -551,7 +551,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
 
             // Apply is enabled only while online and only when the main or radio map holds unsaved
             // changes.
-            if (device.LineState != CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.Online)
+            if (device.LineState != CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE)
             {
                 state = false;
             }
@@ -814,7 +814,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
             {
                 if (memoryMap == null)
                     return;
-                if (device.LineState != CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.Online)
+                if (device.LineState != CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE)
                     return;
             }
 

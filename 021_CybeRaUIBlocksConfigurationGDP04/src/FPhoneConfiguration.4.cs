@@ -32,7 +32,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 			// filled after a failed first connect. Other requests only update the form while the
 			// line stays open.
 			if (communicationRequest == eCommunicationRequest.INITCFG || 
-			    device.LineState == Interfaces.DeviceManager.eLineState.Opened) {
+			    device.LineState == Interfaces.DeviceManager.eLineState.ONLINE) {
 			
 				switch (communicationRequest) {
 					case eCommunicationRequest.LOADCFG:
@@ -76,7 +76,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 				}
 			}
 			setBTApplyCorrectState();
-			BT_Refresh1.Enabled = (device.LineState == Interfaces.DeviceManager.eLineState.Opened);
+			BT_Refresh1.Enabled = (device.LineState == Interfaces.DeviceManager.eLineState.ONLINE);
 			this.TC_Configuration.Enabled = true;
 			this.BEI_ProgressBar.Visibility = BarItemVisibility.Never;
 		}
@@ -211,7 +211,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 
 		private void device_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e) {
 			Debug.Print("device_DeviceLineStateChanged: " + _e.Device.LineState);
-			if (device.LineState == Interfaces.DeviceManager.eLineState.Opened) {
+			if (device.LineState == Interfaces.DeviceManager.eLineState.ONLINE) {
 				// Every time the line opens, the time difference is checked again and the
 				// configuration is initialised again.
 				CheckTimeDiff = true;

@@ -106,7 +106,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
       // Only ONLINE_UNLOCKED enables the form; every other line state disables it.
       switch (_e.Device.LineState)
       {
-        case Interfaces.DeviceManager.eLineState.ONLINE_UNLOCKED:
+        case Interfaces.DeviceManager.eLineState.ONLINE:
 
           if (this.phoneConfigurationForm != null)
           {

@@ -227,13 +227,13 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
                                                                        new dMenuItemClick(showForm), null));
             // The menu item is visible only while the device line is connected; later changes are
             // tracked by the handler below.
-            mi_InternetConnectionConfiguration.Visible = device.LineState == eLineState.Connected;
+            mi_InternetConnectionConfiguration.Visible = device.LineState == eLineState.ONLINE;
             device.DeviceLineStateChanged += new dDeviceLineStateChanged(device_DeviceLineStateChanged);
         }
 
         private void device_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e)
         {
-            if (_e.Device.LineState == eLineState.Connected)
+            if (_e.Device.LineState == eLineState.ONLINE)
             {
                 mi_InternetConnectionConfiguration.Visible = true;
             }

@@ -94,7 +94,7 @@ namespace CybeRa.UIBlocks.DeviceManager
         {
             // Any line state other than Operational closes the dialog, and because DialogResult is
             // left unchanged the caller does not get OK.
-            if(this.device.LineState != eLineState.Operational)
+            if(this.device.LineState != eLineState.ONLINE)
             {
                 this.closeFormThreadSafe();
             }

@@ -138,8 +138,8 @@ namespace CybeRa.UIBlocks.DeviceManager
 				// Despite its name the check box means "show offline devices": when checked every
 				// device is listed, otherwise only Online and CommunicationError ones.
 				if (CE_DoNotShowOffLine.Checked ||
-					dev.LineState == eLineState.Online ||
-					dev.LineState == eLineState.CommunicationError)
+					dev.LineState == eLineState.ONLINE ||
+					dev.LineState == eLineState.COMMUNICATIONERROR)
 				{
 					ar.Add(createDeviceControl(dev));
 				}

@@ -117,7 +117,7 @@ namespace CybeRa.UIBlocks.DeviceManager
     /// <summary>
     /// 
     /// </summary>
-    private IDeviceManager.eLineState _lineState = IDeviceManager.eLineState.Ready;
+    private IDeviceManager.eLineState _lineState = IDeviceManager.eLineState.ONLINE;
     /// <summary>
     /// 
     /// </summary>
@@ -211,7 +211,7 @@ namespace CybeRa.UIBlocks.DeviceManager
       portInfo = _port;
       resetCounter = 1;
       // user customizable ( database )
-      lineState = IDeviceManager.eLineState.Ready;
+      lineState = IDeviceManager.eLineState.ONLINE;
       visible = true;
       }
     /// <summary>
@@ -234,7 +234,7 @@ namespace CybeRa.UIBlocks.DeviceManager
       comProtocol = _dataRow["ComProtocol"].ToString();
       type = _dataRow["Type"].ToString();
       visible = Convert.ToInt32(_dataRow["Visible"]) > 0;
-      lineState = IDeviceManager.eLineState.Offline;
+      lineState = IDeviceManager.eLineState.OFFLINE;
       }
     /// <summary>
     /// 
@@ -256,7 +256,7 @@ namespace CybeRa.UIBlocks.DeviceManager
       comProtocol = data.ComProtocol;
       type = data.Type;
       visible = true;
-      lineState = IDeviceManager.eLineState.Ready;
+      lineState = IDeviceManager.eLineState.ONLINE;
       }
     #endregion
     #region IComparable Members
@@ -272,7 +272,7 @@ namespace CybeRa.UIBlocks.DeviceManager
       int result = String.Compare(this.Type, device.Type);
       // A device in COMError is ordered by type only, so its serial number is not used as a
       // tie-break.
-      if (this.LineState == IDeviceManager.eLineState.COMError)
+      if (this.LineState == IDeviceManager.eLineState.COMMUNICATIONERROR)
         return result;
       if (result == 0)
         return String.Compare(this.SerialNumber, device.SerialNumber);
@@ -322,7 +322,7 @@ namespace CybeRa.UIBlocks.DeviceManager
         offlineModeDisabled = value;
         // When offline mode is switched off, a device that is connected but offline is
         // disconnected at once.
-        if (LineState == IDeviceManager.eLineState.Offline && Connected)
+        if (LineState == IDeviceManager.eLineState.OFFLINE && Connected)
           Disconnect();
         }
       }
@@ -387,7 +387,7 @@ namespace CybeRa.UIBlocks.DeviceManager
     /// </summary>
     public bool IsDeviceCommunicationReady
       {
-      get { return lineState == IDeviceManager.eLineState.Ready && connectionState == IDeviceManager.eConnectionState.Connected && (communicationLibrary != null && communicationLibrary.Connected == true); }
+      get { return lineState == IDeviceManager.eLineState.ONLINE && connectionState == IDeviceManager.eConnectionState.Connected && (communicationLibrary != null && communicationLibrary.Connected == true); }
       }
     /// <summary>
     /// Line state
@@ -571,8 +571,8 @@ namespace CybeRa.UIBlocks.DeviceManager
         if (communicationLibrary == null || (communicationLibrary is iResourcesInterface) == false)
           return CybeRa.UIBlocks.DeviceManager.Properties.Resources.unknown_16x16;
         // Icons cant be animated, we use state images
-         if (lineState == IDeviceManager.eLineState.COMError ||
-             lineState == IDeviceManager.eLineState.ConnectionError)
+         if (lineState == IDeviceManager.eLineState.COMMUNICATIONERROR ||
+             lineState == IDeviceManager.eLineState.CONNECTIONERROR)
           {
             return (this.CommunicationLibrary as iResourcesInterface).Icon16x16_Error;
           }
@@ -667,20 +667,20 @@ namespace CybeRa.UIBlocks.DeviceManager
           if (dev.Initialize(portInfo, false, false, out errorDetails, 4096) == false)
             {
             this.communicationError = "Driver inicialization failed.";
-            lineState = IDeviceManager.eLineState.COMError;
+            lineState = IDeviceManager.eLineState.COMMUNICATIONERROR;
             return;
             }
           }
         catch (cSerialPortAllreadyBoundException ex)
           {
           this.communicationError = "Device is already connected to another application.";
-          lineState = IDeviceManager.eLineState.COMError;
+          lineState = IDeviceManager.eLineState.COMMUNICATIONERROR;
           return;
           }
         catch (ComLibraryException ex)
           {
           this.communicationError = "Comunication error:" + ex.ToString();
-          lineState = IDeviceManager.eLineState.COMError;
+          lineState = IDeviceManager.eLineState.COMMUNICATIONERROR;
           return;
           }
 
@@ -703,7 +703,7 @@ namespace CybeRa.UIBlocks.DeviceManager
           if (response == null || response.Result != eATResponse.OK)
             {
             this.communicationError = "No response to AT";
-            lineState = IDeviceManager.eLineState.COMError;
+            lineState = IDeviceManager.eLineState.COMMUNICATIONERROR;
             return;
             }
 
@@ -711,11 +711,11 @@ namespace CybeRa.UIBlocks.DeviceManager
           if (deviceInfo == null)
             {
             this.communicationError = "Device data format error.";
-            lineState = IDeviceManager.eLineState.COMError;
+            lineState = IDeviceManager.eLineState.COMMUNICATIONERROR;
             return;
             }
           refreshDataFromDeviceInfo();
-          lineState = IDeviceManager.eLineState.Ready;
+          lineState = IDeviceManager.eLineState.ONLINE;
           // A DeviceResetted event is queued so the next InvokePendingEvents reports the refreshed
           // line state.
           pendingEvents = IDeviceManager.ePendingEvents.DeviceResetted;
@@ -723,7 +723,7 @@ namespace CybeRa.UIBlocks.DeviceManager
         catch (ComLibraryException ex)
           {
           this.communicationError = ex.Message;
-          lineState = IDeviceManager.eLineState.COMError;
+          lineState = IDeviceManager.eLineState.COMMUNICATIONERROR;
           return;
           }
         finally
@@ -850,7 +850,7 @@ namespace CybeRa.UIBlocks.DeviceManager
       // reconnect. ConnectionError is set after Disconnect.
       disableConnect = true;
       Disconnect();
-      this.lineState = IDeviceManager.eLineState.ConnectionError;
+      this.lineState = IDeviceManager.eLineState.CONNECTIONERROR;
       }
     /// <summary>
     /// Get info about available updates 
@@ -939,7 +939,7 @@ namespace CybeRa.UIBlocks.DeviceManager
         communicationLibrary.Close();
       packages = null;
       criticalUpdate = false;
-      lineState = IDeviceManager.eLineState.Offline;
+      lineState = IDeviceManager.eLineState.OFFLINE;
       // When offline mode is disabled, going offline turns into a full disconnect. Otherwise the
       // Disconnected notification is only queued, and it is raised by InvokePendingEvents.
       if (this.offlineModeDisabled)
@@ -1000,7 +1000,7 @@ namespace CybeRa.UIBlocks.DeviceManager
         IDeviceManager.eConnectionErrorCode connectionError;
         if (commLibraryGoOnline(out connectionError)) // connect to device
           {
-          lineState = IDeviceManager.eLineState.Ready;
+          lineState = IDeviceManager.eLineState.ONLINE;
           pendingEvents = IDeviceManager.ePendingEvents.DeviceResetted;
           }
         else
@@ -1011,9 +1011,9 @@ namespace CybeRa.UIBlocks.DeviceManager
           pendingEvents = IDeviceManager.ePendingEvents.InvokeConnectionError;
           }
         }
-      else if (lineState == IDeviceManager.eLineState.Offline)
+      else if (lineState == IDeviceManager.eLineState.OFFLINE)
         {
-          lineState = IDeviceManager.eLineState.Ready;
+          lineState = IDeviceManager.eLineState.ONLINE;
         }
       }
 
@@ -1253,7 +1253,7 @@ namespace CybeRa.UIBlocks.DeviceManager
       FailedOrCanceledConnection:
       if (communicationLibrary != null)
         communicationLibrary.Close();
-      lineState = IDeviceManager.eLineState.ConnectionError;
+      lineState = IDeviceManager.eLineState.CONNECTIONERROR;
       return false;
 
       }
@@ -1428,7 +1428,7 @@ namespace CybeRa.UIBlocks.DeviceManager
     /// </summary>
     public void Connect()
       {
-      System.Diagnostics.Trace.Assert(this.LineState != IDeviceManager.eLineState.COMError, "Connect called on the device in COMERROR state");
+      System.Diagnostics.Trace.Assert(this.LineState != IDeviceManager.eLineState.COMMUNICATIONERROR, "Connect called on the device in COMERROR state");
       if (disableConnect)
         return;
 
@@ -1438,10 +1438,10 @@ namespace CybeRa.UIBlocks.DeviceManager
         {
         // A device in ConnectionError may be retried, and it goes back to Ready first. Any other
         // line state, such as Offline, connects through the offline emulation path.
-        if (lineState == IDeviceManager.eLineState.Ready || lineState == IDeviceManager.eLineState.ConnectionError)
+        if (lineState == IDeviceManager.eLineState.ONLINE || lineState == IDeviceManager.eLineState.CONNECTIONERROR)
           {
-          if (lineState == IDeviceManager.eLineState.ConnectionError)
-            lineState = IDeviceManager.eLineState.Ready;
+          if (lineState == IDeviceManager.eLineState.CONNECTIONERROR)
+            lineState = IDeviceManager.eLineState.ONLINE;
           connectOnLineDevice();
           }
         else
@@ -1467,9 +1467,9 @@ namespace CybeRa.UIBlocks.DeviceManager
         // A port is matched by device path only. When that path is absent from the current port
         // list, the device is reported Offline.
         if (this.portInfo.DevicePath == port.DevicePath)
-          return IDeviceManager.eLineState.Ready;
+          return IDeviceManager.eLineState.ONLINE;
         }
-      return IDeviceManager.eLineState.Offline;
+      return IDeviceManager.eLineState.OFFLINE;
 
 
       }

@@ -302,7 +302,7 @@ namespace CybeRa.UIBlocks.DeviceManager
                 {
                     foreach (cDevice device in _deviceList)
                     {
-                        if (device.LineState != eLineState.ERROR)
+                        if (device.LineState != eLineState.COMMUNICATIONERROR)
                         {
                             if (device.Id == -1)
                             {

@@ -100,7 +100,7 @@ namespace CybeRa.UIBlocks.DeviceManager
                     found = false;
                     foreach (cDevice device in this)
                     {
-                        if (device.LineState != eLineState.ERROR && row["SerialNumber"].ToString().Trim() == device.SerialNumber.Trim())
+                        if (device.LineState != eLineState.COMMUNICATIONERROR && row["SerialNumber"].ToString().Trim() == device.SerialNumber.Trim())
                         {
                             device.UpdateDeviceFromDataTable(row);
                             found = true;
@@ -183,7 +183,7 @@ namespace CybeRa.UIBlocks.DeviceManager
         {
             get
             {
-                return getDeviceCount(eLineState.ERROR);
+                return getDeviceCount(eLineState.COMMUNICATIONERROR);
             }
         }
 
@@ -255,7 +255,7 @@ namespace CybeRa.UIBlocks.DeviceManager
                     bool found = false;
                     foreach (iSolriTorPortInfo port in _ports)
                     {
-                        if (device.PortInfo != null && port.DevicePath == device.PortInfo.DevicePath && device.LineState != eLineState.ERROR)
+                        if (device.PortInfo != null && port.DevicePath == device.PortInfo.DevicePath && device.LineState != eLineState.COMMUNICATIONERROR)
                         {
                             found = true;
 
@@ -340,7 +340,7 @@ namespace CybeRa.UIBlocks.DeviceManager
                     // load device info, necessary for offline list check
                     newDevice.LoadDeviceInfo();
 
-                    if (newDevice.LineState != eLineState.ERROR)
+                    if (newDevice.LineState != eLineState.COMMUNICATIONERROR)
                     {
                         // device info loaded
                         isKnownDevice = false;

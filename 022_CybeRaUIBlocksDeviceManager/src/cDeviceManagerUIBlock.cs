@@ -412,7 +412,7 @@ namespace CybeRa.UIBlocks.DeviceManager
             {
               foreach (cDevice device in _e.DeviceList)
               {
-                if (device.LineState == eLineState.LS_UP)
+                if (device.LineState == eLineState.ONLINE)
                 {
                   if ((lastConnectedDevice == null) || (lastConnectedDevice.LastConnection < device.LastConnection))
                   {

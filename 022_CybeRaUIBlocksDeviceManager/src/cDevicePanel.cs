@@ -162,7 +162,7 @@ namespace CybeRa.UIBlocks.DeviceManager
 			// without a handler. States outside the cases listed keep the designer texts.
 			switch (device.LineState)
 			{
-				case eLineState.Online:
+				case eLineState.ONLINE:
 					// An empty or missing short description falls back to the device type, e.g. a
 					// type "X1" with no description shows "X1".
 					TE_Name.Text= device.ShortDescription == null || device.ShortDescription.Length == 0 ? string.Format("{0}", device.Type) : device.ShortDescription;
@@ -193,7 +193,7 @@ namespace CybeRa.UIBlocks.DeviceManager
 					}
 					break;
 
-				case eLineState.Offline:
+				case eLineState.OFFLINE:
 					// Unlike the Online case, an offline device with no short description shows an
 					// empty name.
 					TE_Name.Text= device.ShortDescription;
@@ -227,7 +227,7 @@ namespace CybeRa.UIBlocks.DeviceManager
 					}
 					break;
 
-				case eLineState.CommunicationError:
+				case eLineState.COMMUNICATIONERROR:
 					L_Message.Text= textManager.GetText("JT_DM_DeviceStateCommError");
 					L_Type.Text= device.Type;
 					L_SerialNr.Visible= false;

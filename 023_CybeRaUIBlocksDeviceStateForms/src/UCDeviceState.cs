@@ -276,7 +276,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms
                 // When offline, no identification block appears.
                 if (device != null)
                 {
-                    if (device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.luOnLine || device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.luOnLineNotTrusted)
+                    if (device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE || device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.OnlineNoAuth)
                     {
                         UC_DeviceInfo blockDeviceInfo = new UC_DeviceInfo(textManager, device, oIdentification,updateTool);                        
                         blockDeviceInfo.ApplicationFrame = appFrame;

@@ -119,7 +119,7 @@ namespace CybeRa.UIBlocks.DeviceTextRepository
             checkIsDeviceReady();
             switch (device.LineState)
             {
-                case eLineState.CONNECTED:
+                case eLineState.ONLINE:
                     databaseEngine.LoadTextsFromDatabase();
                     // Groups are fetched from the device only on the first successful load; a
                     // failed attempt leaves the flag false so the next Load tries again.
@@ -167,11 +167,11 @@ namespace CybeRa.UIBlocks.DeviceTextRepository
                         }
                     }
                     break;
-                case eLineState.UNDEFINIED:
+                case eLineState.OFFLINE:
                     // With no live line state only the cached database rows are used.
                     databaseEngine.LoadTextsFromDatabase();
                     break;
-                case eLineState.COMERROR:
+                case eLineState.COMMUNICATIONERROR:
                 default:
                     throw new cDeviceTextRepositoryException("Device LineState COMERROR - unable to load texts");                    
             }

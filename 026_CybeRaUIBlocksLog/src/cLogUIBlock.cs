@@ -105,7 +105,7 @@ namespace CybeRa.UIBlocks.Log
                 device.DeviceConnected += device_DeviceConnected;
                 device.DeviceDisconnected += device_DeviceDisconnected;
 
-                if (device.LineState == eLineState.Ok && device.Connected)
+                if (device.LineState == eLineState.ONLINE && device.Connected)
                 {
                     registerDevice(device);
                 }
@@ -239,7 +239,7 @@ namespace CybeRa.UIBlocks.Log
             device.DeviceConnected += device_DeviceConnected;
             device.DeviceDisconnected += device_DeviceDisconnected;                       
             
-            if (device.LineState == eLineState.Ok && device.Connected )
+            if (device.LineState == eLineState.ONLINE && device.Connected )
             {
                 registerDevice(device);
             }
@@ -247,7 +247,7 @@ namespace CybeRa.UIBlocks.Log
 
         private void device_DeviceLineStateChanged(Object _sender, cDeviceEventArgs _e )
         {
-            if (_e.Device.LineState == eLineState.Ok && _e.Device.Connected)
+            if (_e.Device.LineState == eLineState.ONLINE && _e.Device.Connected)
             {
                 registerDevice(_e.Device);
             }
@@ -259,7 +259,7 @@ namespace CybeRa.UIBlocks.Log
 
         private void device_DeviceConnected(Object _sender, cDeviceEventArgs _e )
         {
-            if (_e.Device.LineState == eLineState.Ok && _e.Device.Connected)
+            if (_e.Device.LineState == eLineState.ONLINE && _e.Device.Connected)
             {
                 registerDevice(_e.Device);
             }
@@ -455,7 +455,7 @@ namespace CybeRa.UIBlocks.Log
             iDevice registeredDevice = (iDevice)registeredDevices[_device.Id];
             // A device is registered only once per Id, and only when its communication library
             // exposes a monitor through iBasicDevice.
-            if (_device.LineState == eLineState.Ok && registeredDevice == null && _device.CommunicationLibrary is iBasicDevice)
+            if (_device.LineState == eLineState.ONLINE && registeredDevice == null && _device.CommunicationLibrary is iBasicDevice)
             {
 
                 registeredDevices.Add(_device.Id, _device);

@@ -679,21 +679,21 @@ namespace CybeRa.UIBlocks.PhoneBookFD {
       System.Diagnostics.Trace.WriteLine(String.Format("phoneBookFD.DataCorrect : {0}", phoneBookFD.DataCorrect.ToString()));
       // While online with incomplete data, the menu is not opened at all. When the device is
       // offline, the menu opens with every item disabled.
-      if (device.LineState == eLineState.Online) {
+      if (device.LineState == eLineState.ONLINE) {
         if (!phoneBookFD.DataCorrect) {
           e.Cancel = true;
           return;
         }
       }
-      DialStripMenuItem.Enabled = (device.LineState == eLineState.Online) ? true :
+      DialStripMenuItem.Enabled = (device.LineState == eLineState.ONLINE) ? true :
                                                                              false;
-      addStripMenuItem.Enabled = (device.LineState == eLineState.Online) ? true :
+      addStripMenuItem.Enabled = (device.LineState == eLineState.ONLINE) ? true :
                                                                              false;
-      newStripMenuItem.Enabled = (device.LineState == eLineState.Online) ? true :
+      newStripMenuItem.Enabled = (device.LineState == eLineState.ONLINE) ? true :
                                                                              false;
-      editStripMenuItem.Enabled = (device.LineState == eLineState.Online) ? true :
+      editStripMenuItem.Enabled = (device.LineState == eLineState.ONLINE) ? true :
                                                                              false;
-      deleteStripMenuItem.Enabled = (device.LineState == eLineState.Online) ? true :
+      deleteStripMenuItem.Enabled = (device.LineState == eLineState.ONLINE) ? true :
                                                                              false;
     }
 

@@ -517,15 +517,15 @@ namespace CybeRa.UIBlocks.PhoneBookSM {
         {
             // The menu does not open at all while the line is idle and the data is not correct.
             // Otherwise its items are enabled only when the line is idle.
-            if (this.device.LineState == eLineState.IDLE && phoneBookSM.DataCorrect == false) {
+            if (this.device.LineState == eLineState.ONLINE && phoneBookSM.DataCorrect == false) {
                 e.Cancel = true;
                 return;
             }
-            this.DialStripMenuItem.Enabled = (this.device.LineState == eLineState.IDLE);
-            this.addStripMenuItem.Enabled = (this.device.LineState == eLineState.IDLE);
-            this.newStripMenuItem.Enabled = (this.device.LineState == eLineState.IDLE);
-            this.editStripMenuItem.Enabled = (this.device.LineState == eLineState.IDLE);
-            this.deleteStripMenuItem.Enabled = (this.device.LineState == eLineState.IDLE);
+            this.DialStripMenuItem.Enabled = (this.device.LineState == eLineState.ONLINE);
+            this.addStripMenuItem.Enabled = (this.device.LineState == eLineState.ONLINE);
+            this.newStripMenuItem.Enabled = (this.device.LineState == eLineState.ONLINE);
+            this.editStripMenuItem.Enabled = (this.device.LineState == eLineState.ONLINE);
+            this.deleteStripMenuItem.Enabled = (this.device.LineState == eLineState.ONLINE);
         }
 
         // Displays the phonebooks.

@@ -354,7 +354,7 @@ namespace CybeRa.UIBlocks.SmsEditor
 		{
 			// This handler sets the send button from the line state alone, ignoring recipient
 			// validity and the SendingEnabled setting.
-			btnSend.Enabled = _e.Device.LineState == eLineState.CONNECTED;
+			btnSend.Enabled = _e.Device.LineState == eLineState.ONLINE;
 		}
 		private void btnTo_Click(object sender, System.EventArgs e)
 		{

@@ -169,7 +169,7 @@ namespace CybeRa.UIBlocks.SmsEditor
         {
             // Any state other than online counts as offline. All open editors follow the new state
             // at once.
-            deviceInfo.DeviceOnline = (_e.Device.LineState == eLineState.LINE_STATE_DEVICE_ONLINE);
+            deviceInfo.DeviceOnline = (_e.Device.LineState == eLineState.ONLINE);
             foreach (FSmsEditor form in formList)
             {
                 form.SendingEnabled = deviceInfo.DeviceOnline;
@@ -275,7 +275,7 @@ namespace CybeRa.UIBlocks.SmsEditor
             device.DeviceLineStateChanged += deviceLineStateChanged; 
 
             deviceInfo.RepositoryAvailable = (smsRepository != null);
-            deviceInfo.DeviceOnline = (device.LineState == eLineState.LINE_STATE_DEVICE_ONLINE);
+            deviceInfo.DeviceOnline = (device.LineState == eLineState.ONLINE);
             deviceInfo.DeviceID = device.Id;
             // This repeats the assignment two lines above.
             deviceInfo.RepositoryAvailable = (smsRepository != null);
@@ -419,7 +419,7 @@ namespace CybeRa.UIBlocks.SmsEditor
             editor.SavingEnabled = (this.smsRepository != null);
             // Sending needs a management interface and an online device; later line changes update
             // this through deviceManager_DeviceLineStateChanged.
-            editor.SendingEnabled = (smsManagement != null && device != null && device.LineState == eLineState.LINE_STATE_DEVICE_ONLINE);
+            editor.SendingEnabled = (smsManagement != null && device != null && device.LineState == eLineState.ONLINE);
             // Must be added before NumberWindows so the new window gets a number and the others
             // are renumbered.
             formList.Add(editor);

@@ -88,7 +88,7 @@ namespace CybeRa.UIBlocks.SmsManager
             AddEventHandlers();
             // Download is enabled only when a device is present and reports Online; a null device
             // leaves the button disabled until DeviceLineStateChanged runs.
-            if (device != null && device.LineState == eLineState.Online)
+            if (device != null && device.LineState == eLineState.ONLINE)
                 btnDwlMsg.Enabled = true;
             else
                 btnDwlMsg.Enabled = false;
@@ -388,7 +388,7 @@ namespace CybeRa.UIBlocks.SmsManager
 
         void deviceManager_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e)
         {
-            if (_e.Device.LineState != eLineState.Online)
+            if (_e.Device.LineState != eLineState.ONLINE)
                 btnDwlMsg.Enabled = false;
         }
 
@@ -399,7 +399,7 @@ namespace CybeRa.UIBlocks.SmsManager
 
         void deviceManager_DeviceConnected(object _sender, cDeviceEventArgs _e)
         {
-            if (_e.Device.LineState == eLineState.Online)
+            if (_e.Device.LineState == eLineState.ONLINE)
                 btnDwlMsg.Enabled = true;
         }
 

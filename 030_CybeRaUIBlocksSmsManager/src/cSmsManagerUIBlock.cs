@@ -118,7 +118,7 @@ namespace CybeRa.UIBlocks.SmsManager
         /// </summary>
         private void SetDeviceInfo()
         {
-            SmsManagerInfo.DeviceOnline = device.LineState == eLineState.Online;
+            SmsManagerInfo.DeviceOnline = device.LineState == eLineState.ONLINE;
             SmsManagerInfo.SuppSmsDelete = smsRepository.SupportsDeleteMessage;
         }
 

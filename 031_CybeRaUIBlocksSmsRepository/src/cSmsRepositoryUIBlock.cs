@@ -486,7 +486,7 @@ namespace CybeRa.UIBlocks.SmsRepository
             // The handler refers back to this object through IHandlesEvent, so state changes
             // arrive in CustomHandler.
             device.DeviceLineStateChanged += new SOLRITOR.Utils.WeakEventHandler<dDeviceLineStateChanged, cDeviceEventArgs>(this);
-            deviceInfo.DeviceOnline = device.LineState == eLineState.Online;
+            deviceInfo.DeviceOnline = device.LineState == eLineState.ONLINE;
 
             //add serialized deviceinfo
             if (!SmsRepositoryInfo.DeviceInfo.ContainsKey(this.device))
@@ -1321,7 +1321,7 @@ namespace CybeRa.UIBlocks.SmsRepository
                 return
                     device != null
                     &&
-                    device.LineState == eLineState.Online
+                    device.LineState == eLineState.ONLINE
                     &&
                     smsStore != null
                     &&
@@ -1336,7 +1336,7 @@ namespace CybeRa.UIBlocks.SmsRepository
                 return
                     device != null
                     &&
-                    device.LineState == eLineState.Online
+                    device.LineState == eLineState.ONLINE
                     &&
                     smsStore != null
                     &&
@@ -1557,7 +1557,7 @@ namespace CybeRa.UIBlocks.SmsRepository
             // When the device goes offline, the phone-backed folders are emptied because their
             // contents only mirror the phone. When it comes back online they are reloaded in full
             // and the outbox is retried.
-            this.deviceInfo.DeviceOnline = _e.Device.LineState == eLineState.Online ? true : false;
+            this.deviceInfo.DeviceOnline = _e.Device.LineState == eLineState.ONLINE ? true : false;
 
             if (this.deviceInfo.DeviceOnline == false)
             {

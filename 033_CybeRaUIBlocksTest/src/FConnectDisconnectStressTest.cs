@@ -76,7 +76,7 @@ namespace CybeRa.UIBlocks.Test
             {
                 try
                 {
-                    if (device.LineState == eLineState.Connected)
+                    if (device.LineState == eLineState.ONLINE)
                         device.GoOffline();
                     else
                         device.GoOnline(pi);
@@ -119,7 +119,7 @@ namespace CybeRa.UIBlocks.Test
         {
             // Lists devices only when the library supports paired handsfree devices and the line
             // is up; otherwise the memo is left as it was.
-            if (device.CommunicationLibrary is iPairedHandsfreeDevices && (device.LineState == eLineState.Connected))
+            if (device.CommunicationLibrary is iPairedHandsfreeDevices && (device.LineState == eLineState.ONLINE))
             {
                 memoEdit1.Text = "";
                 iPairedHandsfreeDevices d = device.CommunicationLibrary as iPairedHandsfreeDevices;

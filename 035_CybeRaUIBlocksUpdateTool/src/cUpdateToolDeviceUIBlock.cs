@@ -144,8 +144,8 @@ namespace CybeRa.UIBlocks._UpdateTool
             // Only online, or online but interrupted, devices can be updated. Any other line state
             // shows a notice and returns before anything is locked or disconnected.
             if ((_device.LineState != 
-                Interfaces.DeviceManager.eLineState.LS_ONLINE) &&
-                (_device.LineState != Interfaces.DeviceManager.eLineState.LS_ONLINEINTERRUPTED))
+                Interfaces.DeviceManager.eLineState.ONLINE) &&
+                (_device.LineState != Interfaces.DeviceManager.eLineState.COMMUNICATIONERROR))
             {
                 XtraMessageBox.Show(_mainForm, _textManager.GetText("JT_UT_DeviceIsOffline"),
                     _textManager.GetText("JT_APPLICATION_NAME"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);

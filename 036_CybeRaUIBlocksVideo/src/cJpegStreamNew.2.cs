@@ -87,7 +87,7 @@ namespace CybeRa.UIBlocks.Video
         /// </summary>
         private void registerVideoInterface()
         {
-            if (device.LineState == eLineState.Online && activated)
+            if (device.LineState == eLineState.ONLINE && activated)
             {
                 videoInterface.SetResolution(configuration.Resolution);
                 // The handler is kept so the same delegate can be removed in
@@ -102,7 +102,7 @@ namespace CybeRa.UIBlocks.Video
         /// </summary>
         private void deregisterVideoInterface()
         {
-            if (device.LineState != eLineState.Online || !activated)
+            if (device.LineState != eLineState.ONLINE || !activated)
             {
                 videoInterface.ShowImage -= showImageEventHandler;
             }
@@ -181,7 +181,7 @@ namespace CybeRa.UIBlocks.Video
 
         void device_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e)
         {
-            if (device.LineState == eLineState.Online)
+            if (device.LineState == eLineState.ONLINE)
             {
                 // When online, the communication library replaces the configuration if it
                 // implements iConfigurationDEV, so later resolution reads come from the connected
@@ -459,7 +459,7 @@ namespace CybeRa.UIBlocks.Video
             else
             {
                 // The offline notice and the picture are shown in turn: exactly one is visible.
-                if (device.LineState == eLineState.Online)
+                if (device.LineState == eLineState.ONLINE)
                 {
                     LC_Text.Visible = false;
                     PB_JPEG.Visible = true;

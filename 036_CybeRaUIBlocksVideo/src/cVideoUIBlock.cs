@@ -305,7 +305,7 @@ namespace CybeRa.UIBlocks.Video
         /// </summary>
         void deviceManager_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e)
         {
-            if (_e.Device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.InUse)
+            if (_e.Device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE)
             {
                 streamingStarted = false;
                 resolution = (eResolution)(-1);

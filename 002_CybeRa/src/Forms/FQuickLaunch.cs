@@ -174,7 +174,7 @@ namespace CybeRa.Forms
                 bool flag;
                 foreach (cUIBlockManagerDevice device in this.uiManager.DeviceListUIManagers)
                 {
-                    if (device.Device.LineState != eLineState.SYSTEM_GONE)
+                    if (device.Device.LineState != eLineState.OFFLINE)
                     {
                         flag = false;
                         foreach (NavBarGroup group in this.NBC_Menu.Groups)
@@ -185,7 +185,7 @@ namespace CybeRa.Forms
                             if (device.Device.SerialNumber == tag.Device.SerialNumber)
                             {
                                 flag = true;
-                                if (device.Device.LineState == eLineState.SYSTEM_AVAILABLE)
+                                if (device.Device.LineState == eLineState.ONLINE)
                                 {
                                     if (!device.Device.Connected)
                                     {
@@ -200,7 +200,7 @@ namespace CybeRa.Forms
                                 break;
                             }
                         }
-                        if (!flag && (device.Device.LineState == eLineState.SYSTEM_AVAILABLE))
+                        if (!flag && (device.Device.LineState == eLineState.ONLINE))
                         {
                             NavBarGroup item = this.addNewDevice(device);
                             if (this.NBC_Menu.ActiveGroup == null)
@@ -218,9 +218,9 @@ namespace CybeRa.Forms
                     cUIBlockManagerDevice manDev = group3.Tag as cUIBlockManagerDevice;
                     foreach (cUIBlockManagerDevice nextDevice in this.uiManager.DeviceListUIManagers)
                     {
-                        if ((nextDevice.Device.LineState != eLineState.SYSTEM_GONE) && (nextDevice.Device.SerialNumber == manDev.Device.SerialNumber))
+                        if ((nextDevice.Device.LineState != eLineState.OFFLINE) && (nextDevice.Device.SerialNumber == manDev.Device.SerialNumber))
                         {
-                            if (nextDevice.Device.LineState == eLineState.SYSTEM_AVAILABLE)
+                            if (nextDevice.Device.LineState == eLineState.ONLINE)
                             {
                                 flag = true;
                                 break;

@@ -36,7 +36,7 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
                 // Texts are filled first, so labels are set even when the device is disconnected
                 // or has no memory map.
                 this.fillTexts();
-                if (this.device.LineState == Interfaces.DeviceManager.eLineState.Connected)
+                if (this.device.LineState == Interfaces.DeviceManager.eLineState.ONLINE)
                 {
                     if (this.memoryMap != null)
                     {
@@ -730,7 +730,7 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
             {
                 if (this.memoryMap == null)
                     return;
-                if (this.device.LineState != Interfaces.DeviceManager.eLineState.Connected)
+                if (this.device.LineState != Interfaces.DeviceManager.eLineState.ONLINE)
                     return;
             }
 
@@ -760,7 +760,7 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
         {
             bool enable;
 
-            if (this.device.LineState != Interfaces.DeviceManager.eLineState.Connected)
+            if (this.device.LineState != Interfaces.DeviceManager.eLineState.ONLINE)
                 enable = false;
             else
             {

@@ -280,7 +280,7 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
         /// </summary>
         public bool IsDeactivationEnabled()
         {
-            if (device == null || device.ConnectionState != Interfaces.DeviceManager.eConnectionState.CONNECTED || device.LineState != Interfaces.DeviceManager.eLineState.IDLE)
+            if (device == null || device.ConnectionState != Interfaces.DeviceManager.eConnectionState.CONNECTED || device.LineState != Interfaces.DeviceManager.eLineState.ONLINE)
             {
                 return true;
             }
@@ -356,7 +356,7 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
         /// </summary>
         private void device_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e)
         {
-            if (device.LineState == Interfaces.DeviceManager.eLineState.IDLE)
+            if (device.LineState == Interfaces.DeviceManager.eLineState.ONLINE)
             {
                 CheckTimeDiff = true;
                 createVersionMemoryMap();

@@ -230,7 +230,7 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
 
             // The clock is only checked while the line is idle, so other traffic on the line is
             // not disturbed.
-            if (device.LineState == Interfaces.DeviceManager.eLineState.IDLE)
+            if (device.LineState == Interfaces.DeviceManager.eLineState.ONLINE)
             {
                 startCheckDateTimeConfiguration();
             }

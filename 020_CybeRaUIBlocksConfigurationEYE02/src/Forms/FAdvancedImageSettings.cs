@@ -146,7 +146,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 		{
 			// Frames are requested only while the device line is active and this window has focus.
 			// QVGA is 320×240, the size of PB_Image.
-			if (device.LineState == eLineState.Active && activated)
+			if (device.LineState == eLineState.ONLINE && activated)
 			{
 				videoInterface.SetResolution(eResolution.QVGA);
 				// A handler is added on every activation, so Deactivate has to remove it each
@@ -208,7 +208,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 		{
 			// This is the negation of the condition in registerVideoInterface. From Deactivate it
 			// always holds, because activated has just been cleared.
-			if ((device.LineState != eLineState.Active) || (activated == false))
+			if ((device.LineState != eLineState.ONLINE) || (activated == false))
 			{
 				videoInterface.ShowImage -= showImageEventHandler;
 			}
@@ -487,7 +487,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 		private void device_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e)
 		{
 			// pokud spojení není navázáno, objekt se uvolní
-			if (device.LineState != eLineState.Active)
+			if (device.LineState != eLineState.ONLINE)
 				closeFormThreadSafe();
 		}
 

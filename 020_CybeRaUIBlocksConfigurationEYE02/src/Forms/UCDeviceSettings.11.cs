@@ -46,7 +46,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                 setWorkingState();
 
                 // Read data from device if it is connected, otherwise data has been read earlier and stored to an ini file.
-                if (device.LineState == UIBlocks.Interfaces.DeviceManager.eLineState.CONNECTED)
+                if (device.LineState == UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE)
                 {
                     // The online path returns before the dirty-flag reset at the end of this
                     // method. That reset happens in configurationRequestQueue_Finished_LoadConfig
@@ -710,7 +710,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
         {
             // With no line, or without iPGXYControl, nothing is read and the sleep is skipped as
             // well.
-            if (device.CommunicationLibrary is iPGXYControl && device.LineState == UIBlocks.Interfaces.DeviceManager.eLineState.CONNECTED)
+            if (device.CommunicationLibrary is iPGXYControl && device.LineState == UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE)
             {
                 // The sleep blocks whichever thread calls this. With a delay of 0, used by the
                 // device event handler, there is no wait.
@@ -793,7 +793,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             // Line changes are only handled while the device is connected.
             if (device.Connected)
             {
-                if (_e.Device.LineState == UIBlocks.Interfaces.DeviceManager.eLineState.CONNECTED)
+                if (_e.Device.LineState == UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE)
                 {
                     // In theory device should not be connected and be not authorized.
                     changeAuthorizationLevelAsked = false;

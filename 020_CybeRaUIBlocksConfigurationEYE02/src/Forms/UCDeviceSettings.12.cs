@@ -167,7 +167,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
         /// </summary>
         private void BT_ChangeRemotePassword_Click(object sender, System.EventArgs e)
         {
-          if(device.LineState != CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.Online)
+          if(device.LineState != CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE)
             return;
 
           if(IsDeactivationEnabled() == false)
@@ -181,7 +181,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
         }
         private void BT_ChangeConfigPassword_Click(object sender, System.EventArgs e)
         {
-          if(device.LineState != CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.Online)
+          if(device.LineState != CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE)
             return;
 
           if(IsDeactivationEnabled() == false)

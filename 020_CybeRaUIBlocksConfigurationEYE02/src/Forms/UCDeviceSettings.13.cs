@@ -454,7 +454,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 		{
 			// The reset only goes out on a negotiated line and when IsDeactivationEnabled allows
 			// it. Otherwise the click does nothing.
-			if (device.LineState.Equals(CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.negotiated) && IsDeactivationEnabled())
+			if (device.LineState.Equals(CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE) && IsDeactivationEnabled())
 			{
 				setWorkingState();
 				// Starts from an empty configuration so the write carries only the counter fields

@@ -84,7 +84,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                 return true;
             }
             // Offline there is nothing to send, so validation is skipped and reports success.
-            if (device.LineState == eLineState.Offline)
+            if (device.LineState == eLineState.OFFLINE)
             {
                 return true;
             }
@@ -383,7 +383,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
         /// <returns>actual state = enabled / disabled</returns>
         private bool shouldBeBTApplyEnabled()
         {
-            if (device.LineState == eLineState.Offline)
+            if (device.LineState == eLineState.OFFLINE)
             {
                 return false;
             }
@@ -426,7 +426,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             try
             {
                 // setting of button availability
-                if (device.LineState == eLineState.Online)
+                if (device.LineState == eLineState.ONLINE)
                 {
                     BT_Apply.Enabled = shouldBeBTApplyEnabled();
 
@@ -470,7 +470,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             // The offer to raise the access level is made once per control, only after a first
             // online update at too low a level; declining is not asked again.
             if (!changeAuthorizationLevelAsked &&
-                device.LineState == eLineState.Online &&
+                device.LineState == eLineState.ONLINE &&
                 device.AuthorizationLevel < 2)
             {
                 changeAuthorizationLevelAsked = true;
@@ -740,7 +740,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             pgxyChangedHandler = new EventHandler(device_pgxyChanged1);
             // PGX/PGY state events are subscribed only when the device is online at construction
             // and its library supports them.
-            if (device.LineState == eLineState.Online && device.CommunicationLibrary is iPGXYControl)
+            if (device.LineState == eLineState.ONLINE && device.CommunicationLibrary is iPGXYControl)
             {                
                 (device.CommunicationLibrary as iPGXYControl).PGXStateChanged += pgxyChangedHandler;
                 (device.CommunicationLibrary as iPGXYControl).PGYStateChanged += pgxyChangedHandler;                

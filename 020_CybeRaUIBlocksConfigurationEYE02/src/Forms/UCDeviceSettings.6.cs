@@ -113,7 +113,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             ribbonToolbar.Enabled = true;
             BEI_ProgressBar.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
 
-            if (device.LineState == eLineState.Online)
+            if (device.LineState == eLineState.ONLINE)
             {
                 BT_Refresh.Enabled = true;
                 TC_EYE02.Enabled = true;

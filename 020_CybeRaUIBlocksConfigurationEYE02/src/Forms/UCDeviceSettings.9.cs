@@ -955,7 +955,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                         SE_LIMITMMS.Value = cfgData.Comm.PRM_LIMITMMS;
                     }
                     // Counters can only be cleared while the device is online.
-                    SB_ClearCounters.Enabled = this.device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.OnLine;
+                    SB_ClearCounters.Enabled = this.device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE;
                     // Runs the checkbox handler by hand so the controls that depend on
                     // auto-configuration match the loaded state. It still runs while loadingData
                     // is true.

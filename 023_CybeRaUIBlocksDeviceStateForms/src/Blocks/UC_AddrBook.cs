@@ -392,7 +392,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             eLineState actLineState = this._device.LineState;
             // Calling or texting is offered only while the device line is online; in any other
             // line state both items are disabled.
-            if (actLineState == eLineState.ELS_Online)
+            if (actLineState == eLineState.ONLINE)
             {
                     // Call and SMS stay disabled while the list is empty or a synchronization
                     // holds the wait cursor, since the focused row cannot be read then.

@@ -42,7 +42,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         this._GSMModuleState = value;
 
         // If devcie is not null and cstate is connected
-        if ( _GSMModuleState != null && _device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.lsConnected)
+        if ( _GSMModuleState != null && _device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE)
           {
           // The handler is attached only while the line is connected; on a later connect,
           // _device_DeviceLineStateChanged attaches it. _device is read here, so it must be set
@@ -73,7 +73,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         this._battery = value;
 
         // If devcie is not null and state is connected.
-        if (_battery != null && _device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.lsConnected)
+        if (_battery != null && _device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE)
           this._battery.BateryStateChanged += _battery_BateryStateChanged;
       }
     }
@@ -224,7 +224,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
       if (this._pairedHFDevice != null)
         {
         // state is connected and devcie is not null
-        if (Device.LineState == eLineState.lsConnected)
+        if (Device.LineState == eLineState.ONLINE)
           this._pairedHFDevice.ActiveDeviceChanged += _pairedHFDevice_ActiveDeviceChanged;
 
         showPairedHFData();
@@ -296,7 +296,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
       detailsBut.Enabled = true;
       // The screen button follows the line state; SetScreenBut_Enabled keeps it in step on later
       // changes.
-      screenBut.Enabled = (_device.LineState == eLineState.lsConnected);
+      screenBut.Enabled = (_device.LineState == eLineState.ONLINE);
       // Zobrazíme data dle zadaného nastavení
       showData();
 
@@ -344,7 +344,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
       // Handlers are attached only while connected and detached on disconnect, so interfaces of a
       // dropped line push no updates. The show calls at the end test the line state themselves, so
       // they zero or blank every value when offline.
-      if (_e.Device.LineState == eLineState.lsConnected)
+      if (_e.Device.LineState == eLineState.ONLINE)
         {
         // Povolíme screenBut
         SetScreenBut_Enabled(true);
@@ -444,7 +444,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
       try
         {
         //Pokud je ref na zařízení, tak provedeme obnovu pokud je tato complementární technologie připojena.
-        if (this.Device.LineState == eLineState.lsConnected)
+        if (this.Device.LineState == eLineState.ONLINE)
           this.reloadInterfaces();
 
         //zobrazíme a skryjeme identifikátory/detaily podle stavu.
@@ -646,7 +646,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
     /// </summary>
     protected void showGSMData(bool Active)
       {
-      if (_device.LineState == eLineState.lsConnected)
+      if (_device.LineState == eLineState.ONLINE)
         {
         Trace.WriteLine(String.Format("gsmPB.InvokeRequired = {0}",gsmPB.InvokeRequired.ToString())); 
 
@@ -713,7 +713,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
       {
       // The battery flags are read only when connected, so _battery must be set then. Offline, the
       // adapter reads Unknown and the bar shows 0.
-      if (_device.LineState == eLineState.lsConnected)
+      if (_device.LineState == eLineState.ONLINE)
         {
         // Zobrazení AC power
         if ((_battery.BatteryStateFlags & eBatteryStateFlags.BP_BATTERYSTATE_VALIDITY_ADAPTERPLUGGED) != eBatteryStateFlags.STM32_NONE)
@@ -766,7 +766,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
       {
 
       // Zkusíme načíst identifikátory
-      if (Device.LineState == eLineState.lsConnected && this.identInteface != null && this.identificators == null)
+      if (Device.LineState == eLineState.ONLINE && this.identInteface != null && this.identificators == null)
         {
         byte[] buff;
 

@@ -33,7 +33,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
             // Subscribes only when online at construction. Going online later is handled by the
             // line-state override, which attaches to the new interface.
-            if (device.LineState == eLineState.Online)
+            if (device.LineState == eLineState.ONLINE)
                 batery.BateryStateChanged += new EventHandler(batery_Changed);
 
             InitializeComponent();
@@ -58,7 +58,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
         protected override void device_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e)
         {
-            if (_e.Device.LineState == eLineState.Online)
+            if (_e.Device.LineState == eLineState.ONLINE)
             {
                 // Each time the device comes online the panel attaches a fresh handler.
                 // Subscriptions to an earlier interface are never removed.
@@ -71,7 +71,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
         protected override void reloadInterfaces()
         {
-            if (device.LineState == eLineState.Online)
+            if (device.LineState == eLineState.ONLINE)
             {
                 // The "as" cast yields null when the library does not implement the battery
                 // interface, and the next line then throws.
@@ -91,7 +91,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
         protected override void showData()
         {
-            if (device.LineState == eLineState.Online)
+            if (device.LineState == eLineState.ONLINE)
             {
                 // The bar uses the raw step value, not the percentage, so it fills in tenths.
                 PB_Charged.EditValue        = batery.BateryCapacity;

@@ -582,7 +582,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 		private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// Pokud pripojeni neni v poradku, konec
-			if (_device.LineState != eLineState.ConnectionOk)
+			if (_device.LineState != eLineState.ONLINE)
 			{
 				e.Cancel = true;
 				return;

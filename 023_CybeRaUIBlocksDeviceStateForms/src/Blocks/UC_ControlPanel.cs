@@ -698,7 +698,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             this.deviceConfiguration = _deviceConfiguration;
 
             // handle onLine events if is online and control panel supports it
-            if (device.LineState == eLineState.OnLine)
+            if (device.LineState == eLineState.ONLINE)
             {
                 // The state-change event is subscribed only when online. Offline, the line-state
                 // handler subscribes once the device comes online.
@@ -761,7 +761,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         protected override void device_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e)
         {
             // handle onLine event if is online and control panel supports it
-            if (_e.Device.LineState == eLineState.OnLine)
+            if (_e.Device.LineState == eLineState.ONLINE)
             {
                 // The library can change when the line state changes, so the interfaces are
                 // fetched again here.
@@ -789,7 +789,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         /// </summary>
         protected override void reloadInterfaces()
         {
-            if (device.LineState == eLineState.OnLine)
+            if (device.LineState == eLineState.ONLINE)
             {
                 controlPanel = (iControlPanelState)device.CommunicationLibrary;
                 controlPanel.CPStateChanged += new EventHandler(cp_Changed);
@@ -830,7 +830,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         protected override void showData() 
         {
             // if is online show data
-            if (device.LineState == eLineState.OnLine)
+            if (device.LineState == eLineState.ONLINE)
             {
                 switch (controlPanel.CPState)
                 {
@@ -1133,7 +1133,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                 try
                 {
                     // dissable sensor events
-                    if (device.LineState == eLineState.OnLine) sensors.DisableSensorEvents();
+                    if (device.LineState == eLineState.ONLINE) sensors.DisableSensorEvents();
                 }
                 catch (ComLibraryException ex)
                 {
@@ -1286,7 +1286,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         {
             // Config needs authorization level 2 or higher while online. If the user declines, or
             // authorization fails, nothing is sent.
-            if (device.LineState == eLineState.OnLine && device.AuthorizationLevel < 2)
+            if (device.LineState == eLineState.ONLINE && device.AuthorizationLevel < 2)
             {
                 DialogResult res = XtraMessageBox.Show(this,
                                                 textManager.GetText("JT_CFE_CONF_CHANGE_AUTH_LEVEL"),

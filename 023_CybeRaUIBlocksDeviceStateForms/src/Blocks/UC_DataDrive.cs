@@ -17,7 +17,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         {
             disk = _disk;
 
-            if (device.LineState == eLineState.ON)
+            if (device.LineState == eLineState.ONLINE)
             {
                 disk.DiskStateChanged += new EventHandler(disk_Changed);
             }
@@ -27,7 +27,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
         protected override void reloadInterfaces()
         {
-            if (device.LineState == eLineState.ON)
+            if (device.LineState == eLineState.ONLINE)
             {
                 disk = (iDataDiskStateInterface)device.CommunicationLibrary;
 
@@ -46,7 +46,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
         protected override void showData()
         {
-            if (device.LineState == eLineState.ON)
+            if (device.LineState == eLineState.ONLINE)
             {
                 bool inserted = disk.Inserted;
                 LC_InsertedV.Text = textManager.GetText(inserted ? "JT_DS_DataDiskYes" : "JT_DS_DataDiskNo");

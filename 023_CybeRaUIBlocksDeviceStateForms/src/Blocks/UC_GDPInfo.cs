@@ -148,7 +148,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                 // The old source is always detached. The new one is attached only while the device
                 // is online. Otherwise the line-state handler attaches it when the device comes
                 // online.
-                if ((_GSMModuleState != null) && (_device.LineState == eLineState.Online))
+                if ((_GSMModuleState != null) && (_device.LineState == eLineState.ONLINE))
                     _GSMModuleState.GSMStateChanged += _GSMModuleState_GSMStateChanged;
             }
         }
@@ -166,7 +166,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                 _battery = value;
                 // Same rule as GSMModuleState: attach only while online, and let the line-state
                 // handler attach it later otherwise.
-                if ((_battery != null) && (_device.LineState == eLineState.Online))
+                if ((_battery != null) && (_device.LineState == eLineState.ONLINE))
                     _battery.BateryStateChanged += _battery_BateryStateChanged;
             }
         }
@@ -340,8 +340,8 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             this.AutoScroll = false;
 
             detailsBut.Enabled = true;
-            screenBut.Enabled = _device.LineState == eLineState.Online;
-            internetBut.Enabled = _device.LineState == eLineState.Online;
+            screenBut.Enabled = _device.LineState == eLineState.ONLINE;
+            internetBut.Enabled = _device.LineState == eLineState.ONLINE;
             // The grid is built before loadData runs. On first load it therefore holds only the
             // serial number and protocol rows, until reloadInterfaces rebuilds it.
             showData();
@@ -373,7 +373,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         private void _device_DeviceLineStateChanged(object _sender, CybeRa.UIBlocks.Interfaces.DeviceManager.cDeviceEventArgs _e)
         {
             // The state comes from the event's device, not from _device.
-            if (_e.Device.LineState == eLineState.Online)
+            if (_e.Device.LineState == eLineState.ONLINE)
             {
                 SetScreenBut_Enabled(true);
                 SetInternetBut_Enabled(true);
@@ -432,7 +432,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         private void detailsBut_CheckedChanged(object sender, EventArgs e)
         {
             // Identifiers are only re-queried while online. Offline, the grid keeps its last rows.
-            if(Device.LineState == eLineState.Online)
+            if(Device.LineState == eLineState.ONLINE)
             {
                 reloadInterfaces();
             }
@@ -576,7 +576,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         {
             // identificators doubles as a cache, so the device is queried once per connection.
             // reloadInterfaces clears it to force a new query.
-            if (Device.LineState == eLineState.Online && identInteface != null && identificators == null)
+            if (Device.LineState == eLineState.ONLINE && identInteface != null && identificators == null)
             {
                 byte[] _data = null;
                 try
@@ -612,7 +612,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
         protected void showGSMData()
         {
-            if (_device.LineState == eLineState.Online && _GSMModuleState != null)
+            if (_device.LineState == eLineState.ONLINE && _GSMModuleState != null)
             {
                 // Logs whether the update is being marshalled, to trace which thread the GSM event
                 // arrived on.
@@ -689,7 +689,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         }
         protected void showBattData()
         {
-            if(_device.LineState == eLineState.Online && _battery != null)
+            if(_device.LineState == eLineState.ONLINE && _battery != null)
             {
                 // Logs whether the battery update needs marshalling.
                 System.Diagnostics.Trace.WriteLine(string.Format("LC_VoltageV.InvokeRequired = {0}", LC_VoltageV.InvokeRequired.ToString()));

@@ -41,7 +41,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                 // The designer creates timer1 already enabled, so this setter is what stops it
                 // while offline or out of view. _device must be set before it runs.
                 if (_InView &&
-                    (_device.LineState == eLineState.LS_Online))
+                    (_device.LineState == eLineState.ONLINE))
                     timer1.Start();
                 else
                     timer1.Stop();
@@ -100,7 +100,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         void _device_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e)
         {
             // Here the line state drives the internet button's visibility, not its Enabled flag.
-            SetInternetBut_Enabled(_e.Device.LineState == eLineState.LS_Online);
+            SetInternetBut_Enabled(_e.Device.LineState == eLineState.ONLINE);
             SetGUI();
         }
 
@@ -130,7 +130,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                 eLineState state = _device.LineState;
                 switch (state)
                 {
-                    case eLineState.LS_Online:
+                    case eLineState.ONLINE:
                         {
                             CopyBut.Enabled = true;
                             pictureBox1.Visible = true;
@@ -351,7 +351,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
         private void UC_GDPInfoSimply_Load(object sender, EventArgs e)
         {
-            internetBut.Enabled = _device.LineState == eLineState.LS_Online;
+            internetBut.Enabled = _device.LineState == eLineState.ONLINE;
             SetGUI();
             // One frame is fetched at once, so the picture does not wait for the first tick.
             refreshBut_Click(sender, e);
@@ -379,7 +379,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             try
             {
                 // Copies only while online; the copied image is the doubled, framed one.
-                if (Device.LineState != eLineState.LS_Online)
+                if (Device.LineState != eLineState.ONLINE)
                     return;
 
                 if (pictureBox1 != null)
@@ -406,7 +406,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         {
             // Offline, the Copy entry would do nothing, because CopyImageIntoClipboard returns
             // early.
-            if (this.Device.LineState != eLineState.LS_Online ||
+            if (this.Device.LineState != eLineState.ONLINE ||
                DisplayManager == null)
                 e.Cancel = true;
         }

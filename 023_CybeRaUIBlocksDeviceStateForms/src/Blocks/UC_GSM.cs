@@ -21,7 +21,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
             // Subscribe only while the line is on; when offline, the handler is attached later,
             // once the line state turns on.
-            if (device.LineState == eLineState.ON)
+            if (device.LineState == eLineState.ONLINE)
             {
                 gsm.GSMStateChanged += new EventHandler(gsm_Changed);
             }
@@ -36,7 +36,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         /// </summary>
         protected override void device_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e)
         {
-            if (_e.Device.LineState == eLineState.ON)
+            if (_e.Device.LineState == eLineState.ONLINE)
             {
                 // Gives null if the library lacks the modem interface; the next line then throws.
                 gsm = (_e.Device.CommunicationLibrary as iGSMModuleStateInterface);
@@ -52,7 +52,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         /// </summary>
         protected override void reloadInterfaces()
         {
-            if (device.LineState == eLineState.ON)
+            if (device.LineState == eLineState.ONLINE)
             {
                 gsm = (iGSMModuleStateInterface)device.CommunicationLibrary;
 
@@ -93,7 +93,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
         protected override void showData()
         {
-            if (device.LineState == eLineState.ON)
+            if (device.LineState == eLineState.ONLINE)
             {
                 PB_Signal.EditValue = gsm.GSMSignal;
                 // Raw signal runs 0 to 32, matching the progress bar maximum; 16 shows as 50%, 32

@@ -404,9 +404,9 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         /// </summary>
         private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // The menu opens only while the device line state is LineStateEngaged; in any other
+            // The menu opens only while the device line state is ONLINE; in any other
             // state it is cancelled outright.
-            if (this._device.LineState != eLineState.LineStateEngaged)
+            if (this._device.LineState != eLineState.ONLINE)
             {
                 e.Cancel = true;
                 return;

@@ -306,7 +306,7 @@ namespace CybeRa.UIBlocks.Events.Forms
         {
             lock (closingLock)
             {
-                if (device.LineState == eLineState.Online)
+                if (device.LineState == eLineState.ONLINE)
                 {
                     if (activeMediaList != null)
                     {
@@ -325,7 +325,7 @@ namespace CybeRa.UIBlocks.Events.Forms
             }
 
             // remove handle to device changes
-            if (device.LineState == eLineState.Online)
+            if (device.LineState == eLineState.ONLINE)
             {
                 if (eventStore != null)
                 {
@@ -371,7 +371,7 @@ namespace CybeRa.UIBlocks.Events.Forms
         {
             // Offline devices, or devices without the control panel state interface, are not
             // checked and are treated as ready.
-            if (!device.Connected || device.LineState != eLineState.Online || device.CommunicationLibrary == null || !(device.CommunicationLibrary is iControlPanelState))
+            if (!device.Connected || device.LineState != eLineState.ONLINE || device.CommunicationLibrary == null || !(device.CommunicationLibrary is iControlPanelState))
             {
                 return true;
             }
@@ -1097,7 +1097,7 @@ namespace CybeRa.UIBlocks.Events.Forms
         /// </summary>
         private void PW_DownloadingEvents_ButtonClick(object sender, EventArgs e)
         {
-            if (device.LineState == eLineState.Online)
+            if (device.LineState == eLineState.ONLINE)
             {
                 while (communicationThread != null && communicationThread.ThreadState != ThreadState.Stopped)
                 {
@@ -1665,7 +1665,7 @@ namespace CybeRa.UIBlocks.Events.Forms
         /// </summary>
         private void device_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e)
         {
-            if (device.LineState == eLineState.Online)
+            if (device.LineState == eLineState.ONLINE)
             {
                 eventStore = device.CommunicationLibrary as iEventStoreNew;
                 
@@ -1802,7 +1802,7 @@ namespace CybeRa.UIBlocks.Events.Forms
         /// </summary>
         private void BS_Events_CurrentItemChanged(object sender, EventArgs e)
         {
-            if (device.LineState == eLineState.Online)
+            if (device.LineState == eLineState.ONLINE)
             {
                 // syndronizacia bezi, zrusime ju:
                 stopCommunication_checkLock();
@@ -1871,7 +1871,7 @@ namespace CybeRa.UIBlocks.Events.Forms
         {
             lock (closingLock)
             {
-                if (device.LineState == eLineState.Online)
+                if (device.LineState == eLineState.ONLINE)
                 {
                     if (activeMediaList != null)
                     {
@@ -1899,7 +1899,7 @@ namespace CybeRa.UIBlocks.Events.Forms
         protected override void onCreate()
         {
             // register to device changes:
-            if (eventStore != null && device.LineState == eLineState.Online)
+            if (eventStore != null && device.LineState == eLineState.ONLINE)
             {
                 eventStore.OnEventStoreChanged += eventStoreChangedHandler;
                 if (sdCard != null)

@@ -70,7 +70,7 @@ namespace CybeRa.UIBlocks.Terminal.Forms
 
         private void BT_Send_Click(object sender, EventArgs e)
         {
-            if (device.LineState != eLineState.CONNECTED)
+            if (device.LineState != eLineState.ONLINE)
             {
                 XtraMessageBox.Show(this, "Device is  not connected.", "CybeRa",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -117,7 +117,7 @@ namespace CybeRa.UIBlocks.Terminal.Forms
                     return;
                 }
 
-                if (device.LineState == eLineState.CONNECTED)
+                if (device.LineState == eLineState.ONLINE)
                 {
                     // These casts run only while connected. After a disconnect the previously
                     // resolved interfaces are kept, and BT_Send stays off until the next connect.
@@ -130,7 +130,7 @@ namespace CybeRa.UIBlocks.Terminal.Forms
                         gsmATCommands = device.CommunicationLibrary as iATCommandsAdvanced;
                     }
 
-                    BT_Send.Enabled = (device.LineState == eLineState.CONNECTED && atCommands != null);
+                    BT_Send.Enabled = (device.LineState == eLineState.ONLINE && atCommands != null);
 
                     // The GSM checkbox is cleared on every connect, so a reconnect never silently
                     // keeps sending straight to the module.
@@ -472,7 +472,7 @@ namespace CybeRa.UIBlocks.Terminal.Forms
         /// </summary>
         private void BT_LockUnlockGSMModule_Click(object sender, EventArgs e)
         {
-            if (device.LineState != eLineState.CONNECTED)
+            if (device.LineState != eLineState.ONLINE)
                 return;
 
             iATCommandsLock lockInterface = device.CommunicationLibrary as iATCommandsLock;
@@ -509,7 +509,7 @@ namespace CybeRa.UIBlocks.Terminal.Forms
 
         private void BT_OBEXSend_Click(object sender, EventArgs e)
         {
-            if (device.LineState != eLineState.CONNECTED)
+            if (device.LineState != eLineState.ONLINE)
             {
                 XtraMessageBox.Show(this, "Device is  not connected.", "CybeRa",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);

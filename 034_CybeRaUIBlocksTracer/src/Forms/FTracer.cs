@@ -789,7 +789,7 @@ namespace CybeRa.UIBlocks.Tracer.Forms
             // Called from the device's thread. The trace interface is picked up again on every
             // online transition, because the communication library may be a different object each
             // time.
-            if (_e.Device.LineState == eLineState.Online)
+            if (_e.Device.LineState == eLineState.ONLINE)
             {
                 traceInterface = device.CommunicationLibrary as iTrace;
                 setOnlineMode();
@@ -873,7 +873,7 @@ namespace CybeRa.UIBlocks.Tracer.Forms
             traceErrorEventHandler += traceInterface_OnTraceError;
 
             // At the begining are elements disabled - any device is connected.
-            if (device.LineState == eLineState.Online)
+            if (device.LineState == eLineState.ONLINE)
             {
                 traceInterface = device.CommunicationLibrary as iTrace;
                 setOnlineMode();
@@ -1417,7 +1417,7 @@ namespace CybeRa.UIBlocks.Tracer.Forms
             }
             BT_Start.Enabled = false;
             BT_Stop.Enabled = false;
-            if ((device != null) && (device.LineState == eLineState.Online))
+            if ((device != null) && (device.LineState == eLineState.ONLINE))
             {
                 // Before stopping, the device is told to trace nothing, with source 0 and level 0,
                 // so it stops sending records. This is skipped when the device is offline.

@@ -67,21 +67,7 @@ namespace CybeRa.UIBlocks.Interfaces.DeviceManager
         // States nothing in this tree sets.
         USB_CONFLICT        =   5,
         OnlineNoAuth        =   6,
-        W4UPGRADE           =   7,
-
-        // Names the code uses for the states above.
-        Ready = ONLINE, Online = ONLINE, OnLine = ONLINE, CONNECTED = ONLINE, Connected = ONLINE,
-        lsConnected = ONLINE, LS_Online = ONLINE, LS_ONLINE = ONLINE, ELS_Online = ONLINE,
-        ON = ONLINE, UP = ONLINE, up = ONLINE, LS_UP = ONLINE, Ok = ONLINE, ConnectionOk = ONLINE,
-        Active = ONLINE, Opened = ONLINE, IDLE = ONLINE, Operational = ONLINE, I = ONLINE,
-        SYSTEM_AVAILABLE = ONLINE, LINE_STATE_DEVICE_ONLINE = ONLINE, eAuthorizedConnected = ONLINE,
-        OnlineAuth = ONLINE, luOnLine = ONLINE, negotiated = ONLINE, InUse = ONLINE,
-        LineStateEngaged = ONLINE, ONLINE_UNLOCKED = ONLINE,
-        Offline = OFFLINE, down = OFFLINE, Closed = OFFLINE, SYSTEM_GONE = OFFLINE, UNDEFINIED = OFFLINE,
-        ConnectionError = CONNECTIONERROR,
-        CommunicationError = COMMUNICATIONERROR, COMError = COMMUNICATIONERROR, COMERROR = COMMUNICATIONERROR,
-        ERROR = COMMUNICATIONERROR, LS_ONLINEINTERRUPTED = COMMUNICATIONERROR,
-        luOnLineNotTrusted = OnlineNoAuth
+        W4UPGRADE           =   7
     };
 
     /// <summary>

@@ -457,7 +457,7 @@ namespace CybeRa.UIBlocks.AddressBook
                                     sDevice newD = new sDevice(d.SerialNumber, d.Type, d.ShortDescription, d.LineState);
                                     // Export lists only the device that is online and whose serial
                                     // matches the address book's current device ID.
-                                    if (newD.DeviceState == eLineState.Online && newD.SerialNumber == _FAddressBook.CurrentDeviceID)
+                                    if (newD.DeviceState == eLineState.ONLINE && newD.SerialNumber == _FAddressBook.CurrentDeviceID)
                                         devices.Add(newD);
                                 }
                             }

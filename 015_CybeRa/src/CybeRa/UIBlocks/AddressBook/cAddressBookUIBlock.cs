@@ -120,7 +120,7 @@ namespace CybeRa.UIBlocks.AddressBook
                 // again and pushed to the form and engine before OnLineState is set and data is
                 // refreshed. The form then works with the current interfaces when it reloads. The
                 // configuration manager is not reassigned here and keeps the value set in Start.
-                case eLineState.up:
+                case eLineState.ONLINE:
                     // GetIsDisposed guards against a form that was closed while the block still
                     // receives line state events; touching a disposed control would throw.
                     if (ABForm != null && !ABForm.GetIsDisposed())
@@ -149,7 +149,7 @@ namespace CybeRa.UIBlocks.AddressBook
                     }
                     break;
                 // Any state other than up, including unknown values, is treated as offline.
-                case eLineState.down:
+                case eLineState.OFFLINE:
                 default:
                     if (ABForm != null && !ABForm.GetIsDisposed())
                     {

@@ -76,7 +76,7 @@ namespace CybeRa.UIBlocks.DeviceState
                 // or not. Every other line state reports not ready.
                 switch (device.LineState)
                 {
-                    case eLineState.OnlineAuth:
+                    case eLineState.ONLINE:
                     case eLineState.OnlineNoAuth:
                         return true;
 
@@ -221,7 +221,7 @@ namespace CybeRa.UIBlocks.DeviceState
             // leaves the open view as it is.
             switch (_e.Device.LineState)
             {
-                case eLineState.OnlineAuth:
+                case eLineState.ONLINE:
                 case eLineState.OnlineNoAuth:
                     // Before the form is first opened there is nothing to refresh.
                     // createUserControl later builds the view with the current services.
