@@ -2223,7 +2223,7 @@ namespace CybeRa
                     // back on, which only CONTINUE and RECONNECT on a communication error do.
                     // Unsupported devices, the other codes, and a communication error whose port
                     // no longer exists all stay disabled.
-                    case eConnectionErrorCode.DEVICE_NOT_SUPPORTED:
+                    case eConnectionErrorCode.DRIVER_DOESNT_EXIST:
                         {
                             FNotSupportedError fns = new FNotSupportedError(
                                 this.textManager,
@@ -2235,7 +2235,7 @@ namespace CybeRa
                             
                             break;
                         }
-                    case eConnectionErrorCode.DEVICE_COM_ERROR:
+                    case eConnectionErrorCode.DRIVER_INICIALIZATION_FAILED:
                         {
                             // The dialog is offered only while the port still exists; a missing
                             // port is treated like the other codes.

@@ -1092,7 +1092,7 @@ namespace CybeRa.UIBlocks.DeviceManager
       // Cleared on every connect attempt so a disconnect flag left by an earlier session does not
       // carry into this one; only SetDisconnectedFlag sets it again.
       this.disconnectedFlag = false;
-      _errorDetails = IDeviceManager.eConnectionErrorCode.None;
+      _errorDetails = IDeviceManager.eConnectionErrorCode.SUCCESS;
       if (this.IsDemoDevice)
         {
         cDeviceDriverPlugInManager m = new cDeviceDriverPlugInManager(Type, CommunicationProtocol);
@@ -1104,11 +1104,11 @@ namespace CybeRa.UIBlocks.DeviceManager
         } 
       // From here on, real and demo devices follow the same path. Without device info, from
       // discovery or from the demo plugin, the device is reported as unknown.
-      _errorDetails = IDeviceManager.eConnectionErrorCode.None;
+      _errorDetails = IDeviceManager.eConnectionErrorCode.SUCCESS;
 
       if (deviceInfo == null)
         {
-        _errorDetails = IDeviceManager.eConnectionErrorCode.UnknownDevice;
+        _errorDetails = IDeviceManager.eConnectionErrorCode.DRIVER_DOESNT_EXIST;
         return false;
         }
       // reload corresponding plugin library in case of communication protocol changed
@@ -1141,7 +1141,7 @@ namespace CybeRa.UIBlocks.DeviceManager
           if (communicationLibrary.Initialize(portInfo, false, false, out errorDetails, 65535) == false)
             {
             logWriter.Write_DeviceRelated("Device connection error - initialization failed: " + errorDetails, this, Interfaces.Log.eLogLevel.Error);
-            _errorDetails = IDeviceManager.eConnectionErrorCode.DeviceInitializationFailed;
+            _errorDetails = IDeviceManager.eConnectionErrorCode.DRIVER_INICIALIZATION_FAILED;
             goto FailedOrCanceledConnection;
             }
           // The order is fixed: initialize, then authorize, then check error indicators. Each step
@@ -1149,13 +1149,13 @@ namespace CybeRa.UIBlocks.DeviceManager
           // common cleanup label.
           if (onAuthorize(true, 1) == false)
             {
-            _errorDetails = IDeviceManager.eConnectionErrorCode.AuthorizationFailed;
+            _errorDetails = IDeviceManager.eConnectionErrorCode.AUTHORIZATION_FAILED;
             logWriter.Write_DeviceRelated("Device connection error - authorization failed", this, Interfaces.Log.eLogLevel.Log);
             goto FailedOrCanceledConnection;
             }
           if (onCheckErrorIndicators(true) == false)
           {
-            _errorDetails = IDeviceManager.eConnectionErrorCode.ErrorIndicatorsShown;
+            _errorDetails = IDeviceManager.eConnectionErrorCode.CRITICAL_ERROR_INDICATOR;
             logWriter.Write_DeviceRelated("Device connection error - critical error indicator detected", this, Interfaces.Log.eLogLevel.Log);
             goto FailedOrCanceledConnection;
           }
@@ -1236,13 +1236,13 @@ namespace CybeRa.UIBlocks.DeviceManager
         catch (ComLibraryException ex)
           {
           logWriter.Write_DeviceRelated("Device connection error: " + ex.Message, this, Interfaces.Log.eLogLevel.Error);
-          _errorDetails = IDeviceManager.eConnectionErrorCode.DeviceInitializationFailed;
+          _errorDetails = IDeviceManager.eConnectionErrorCode.DRIVER_INICIALIZATION_FAILED;
           goto FailedOrCanceledConnection;
           }
         }
       else
         {
-        _errorDetails = IDeviceManager.eConnectionErrorCode.DriverComponentNotFound;
+        _errorDetails = IDeviceManager.eConnectionErrorCode.DRIVER_DOESNT_EXIST;
         goto FailedOrCanceledConnection;
         }
 
@@ -1398,7 +1398,7 @@ namespace CybeRa.UIBlocks.DeviceManager
       connectionState = IDeviceManager.eConnectionState.Connecting;
 
       onConnectingStart();
-      IDeviceManager.eConnectionErrorCode connectionError = IDeviceManager.eConnectionErrorCode.None;
+      IDeviceManager.eConnectionErrorCode connectionError = IDeviceManager.eConnectionErrorCode.SUCCESS;
       // DeviceConnecting is raised a second time here, because onConnectingStart above already
       // raised it.
       if (DeviceConnecting != null)
@@ -1408,7 +1408,7 @@ namespace CybeRa.UIBlocks.DeviceManager
       communicationLibrary = m3.GetPlugin(new object[0]) as iBasicDevice;
 
       if (communicationLibrary == null)
-        connectionError = IDeviceManager.eConnectionErrorCode.DriverComponentNotFound;
+        connectionError = IDeviceManager.eConnectionErrorCode.DRIVER_DOESNT_EXIST;
       else
         {
         // Offline emulation counts as connected as soon as a plugin for the stored type and

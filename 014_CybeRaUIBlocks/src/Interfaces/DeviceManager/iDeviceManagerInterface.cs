@@ -19,17 +19,7 @@ namespace CybeRa.UIBlocks.Interfaces.DeviceManager
         AUTHORIZATION_FAILED           = 3,
         DRIVER_DOESNT_EXIST			 = 4,
         CRITICAL_ERROR_INDICATOR		 = 5,              
-        DEVICE_CONNECT_ERROR           = 6,
-
-        // Names the code uses for the codes above.
-        None = SUCCESS,
-        DeviceInitializationFailed = DRIVER_INICIALIZATION_FAILED,
-        DEVICE_COM_ERROR = DRIVER_INICIALIZATION_FAILED,
-        AuthorizationFailed = AUTHORIZATION_FAILED,
-        DriverComponentNotFound = DRIVER_DOESNT_EXIST,
-        DEVICE_NOT_SUPPORTED = DRIVER_DOESNT_EXIST,
-        UnknownDevice = DRIVER_DOESNT_EXIST,
-        ErrorIndicatorsShown = CRITICAL_ERROR_INDICATOR
+        DEVICE_CONNECT_ERROR           = 6
     }
 
     /// <summary>
