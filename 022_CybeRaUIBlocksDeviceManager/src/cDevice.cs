@@ -85,7 +85,7 @@ namespace CybeRa.UIBlocks.DeviceManager
     /// <summary>
     /// Stores state of connection for correct using in multithred environment - did not affect UI thread ( use LineState instead )
     /// </summary>
-    private IDeviceManager.eConnectionState connectionState = IDeviceManager.eConnectionState.Disconnected;
+    private IDeviceManager.eConnectionState connectionState = IDeviceManager.eConnectionState.DISCONNECTED;
     /// <summary>
     /// 
     /// </summary>
@@ -387,7 +387,7 @@ namespace CybeRa.UIBlocks.DeviceManager
     /// </summary>
     public bool IsDeviceCommunicationReady
       {
-      get { return lineState == IDeviceManager.eLineState.ONLINE && connectionState == IDeviceManager.eConnectionState.Connected && (communicationLibrary != null && communicationLibrary.Connected == true); }
+      get { return lineState == IDeviceManager.eLineState.ONLINE && connectionState == IDeviceManager.eConnectionState.CONNECTED && (communicationLibrary != null && communicationLibrary.Connected == true); }
       }
     /// <summary>
     /// Line state
@@ -420,7 +420,7 @@ namespace CybeRa.UIBlocks.DeviceManager
     /// </summary>
     public bool Connected
       {
-      get { return connectionState == IDeviceManager.eConnectionState.Connected; }
+      get { return connectionState == IDeviceManager.eConnectionState.CONNECTED; }
       }
     /// <summary>
     /// 
@@ -1046,14 +1046,14 @@ namespace CybeRa.UIBlocks.DeviceManager
           {
           // Disconnecting is visible to other threads through ConnectionState while Close runs.
           // DeviceDisconnected is raised only when a library existed.
-          connectionState = IDeviceManager.eConnectionState.Disconnecting;
+          connectionState = IDeviceManager.eConnectionState.DISCONNECTING;
           communicationLibrary.Close();
-          connectionState = IDeviceManager.eConnectionState.Disconnected;
+          connectionState = IDeviceManager.eConnectionState.DISCONNECTED;
           if (DeviceDisconnected != null)
             DeviceDisconnected(this, new Interfaces.DeviceManager.cDeviceEventArgs(this));
           }
         else
-          connectionState = IDeviceManager.eConnectionState.Disconnected;
+          connectionState = IDeviceManager.eConnectionState.DISCONNECTED;
         }
       finally
         {
@@ -1065,18 +1065,18 @@ namespace CybeRa.UIBlocks.DeviceManager
     /// </summary>
     public void connectOnLineDevice()
       {
-      connectionState = IDeviceManager.eConnectionState.Connecting;
+      connectionState = IDeviceManager.eConnectionState.CONNECTING;
       onConnectingStart();
       IDeviceManager.eConnectionErrorCode connectionError;
       if (commLibraryGoOnline(out connectionError))   // connect to device
         {
         lastConnection = DateTime.Now;
-        connectionState = IDeviceManager.eConnectionState.Connected;
+        connectionState = IDeviceManager.eConnectionState.CONNECTED;
         onConnected();
         }
       else
         {
-        connectionState = IDeviceManager.eConnectionState.Disconnected;
+        connectionState = IDeviceManager.eConnectionState.DISCONNECTED;
         lastConnectionErrorCode = connectionError;
         pendingEvents = IDeviceManager.ePendingEvents.InvokeConnectionError;
         }
@@ -1395,7 +1395,7 @@ namespace CybeRa.UIBlocks.DeviceManager
     /// </summary>
     void connectOffLineDevice()
       {
-      connectionState = IDeviceManager.eConnectionState.Connecting;
+      connectionState = IDeviceManager.eConnectionState.CONNECTING;
 
       onConnectingStart();
       IDeviceManager.eConnectionErrorCode connectionError = IDeviceManager.eConnectionErrorCode.SUCCESS;
@@ -1413,12 +1413,12 @@ namespace CybeRa.UIBlocks.DeviceManager
         {
         // Offline emulation counts as connected as soon as a plugin for the stored type and
         // protocol exists. The device itself is not contacted.
-        connectionState = IDeviceManager.eConnectionState.Connected;
+        connectionState = IDeviceManager.eConnectionState.CONNECTED;
         onConnected();
         return;
 
         }
-      connectionState = IDeviceManager.eConnectionState.Disconnected;
+      connectionState = IDeviceManager.eConnectionState.DISCONNECTED;
       lastConnectionErrorCode = connectionError;
       pendingEvents = IDeviceManager.ePendingEvents.InvokeConnectionError;
 

@@ -171,21 +171,21 @@ namespace CybeRa.UIBlocks.DeviceManager
 
 					switch (device.ConnectionState)
 					{
-						case eConnectionState.Connected:
+						case eConnectionState.CONNECTED:
 							this.BT_Connect_Disconnect.Text= textManager.GetText("JT_DM_DeviceDisconnect");
 							this.BT_Connect_Disconnect.Click+= new EventHandler(this.BT_Disconnect_Click);
 							L_Message.Text= textManager.GetText("JT_DM_DeviceStateOnlineC");
 							BackColor= Color.Green;
 							break;
 
-						case eConnectionState.NotConnected:
+						case eConnectionState.DISCONNECTED:
 							this.BT_Connect_Disconnect.Text= textManager.GetText("JT_DM_DeviceConnect");
 							this.BT_Connect_Disconnect.Click+= new EventHandler(this.BT_Connect_Click);
 							L_Message.Text= textManager.GetText("JT_DM_DeviceStateOnline");
 							BackColor= Color.Transparent;
 							break;
 
-						case eConnectionState.Connecting:
+						case eConnectionState.CONNECTING:
 							this.BT_Connect_Disconnect.Visible= false;
 							L_Message.Text= textManager.GetText("JT_DM_DeviceStateOnlineCing");
 							BackColor= Color.YellowGreen;
@@ -203,7 +203,7 @@ namespace CybeRa.UIBlocks.DeviceManager
 					switch (device.ConnectionState)
 					{
 
-						case eConnectionState.Connected:
+						case eConnectionState.CONNECTED:
 							L_Message.Text= textManager.GetText("JT_DM_DeviceStateOfflineO");
 							BackColor= Color.CadetBlue;
 							BT_Connect_Disconnect.Text= textManager.GetText("JT_DM_DeviceClose");
@@ -212,14 +212,14 @@ namespace CybeRa.UIBlocks.DeviceManager
 							this.BT_Connect_Disconnect.Click+= new EventHandler(this.BT_Disconnect_Click);
 							break;
 
-						case eConnectionState.NotConnected:
+						case eConnectionState.DISCONNECTED:
 							L_Message.Text= textManager.GetText("JT_DM_DeviceStateOffline");
 							BackColor= Color.Transparent;
 							BT_Connect_Disconnect.Text= textManager.GetText("JT_DM_DeviceOpen");
 							this.BT_Connect_Disconnect.Click+= new EventHandler(this.BT_Connect_Click);
 							break;
 
-						case eConnectionState.Connecting:
+						case eConnectionState.CONNECTING:
 							L_Message.Text= textManager.GetText("JT_DM_DeviceStateOfflineOpening");
 							BackColor= Color.LightBlue;
 							BT_Connect_Disconnect.Visible= false;

@@ -345,7 +345,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
         /// </summary>
         public bool IsDeactivationEnabled()
         {
-          if(device.ConnectionState == CybeRa.UIBlocks.Interfaces.DeviceManager.eConnectionState.IsConnected)
+          if(device.ConnectionState == CybeRa.UIBlocks.Interfaces.DeviceManager.eConnectionState.CONNECTED)
           {
             if(BT_Apply.Enabled)
             {

@@ -34,15 +34,7 @@ namespace CybeRa.UIBlocks.Interfaces.DeviceManager
         CONNECTED,
         DISCONNECTED,
         CONNECTING,
-        DISCONNECTING,
-
-        // Names the code uses for the states above.
-        Connected = CONNECTED,
-        IsConnected = CONNECTED,
-        Disconnected = DISCONNECTED,
-        NotConnected = DISCONNECTED,
-        Connecting = CONNECTING,
-        Disconnecting = DISCONNECTING
+        DISCONNECTING
     };
 
     /// <summary>
