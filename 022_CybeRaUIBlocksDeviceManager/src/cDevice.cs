@@ -718,7 +718,7 @@ namespace CybeRa.UIBlocks.DeviceManager
           lineState = IDeviceManager.eLineState.ONLINE;
           // A DeviceResetted event is queued so the next InvokePendingEvents reports the refreshed
           // line state.
-          pendingEvents = IDeviceManager.ePendingEvents.DeviceResetted;
+          pendingEvents = IDeviceManager.ePendingEvents.Online;
           }
         catch (ComLibraryException ex)
           {
@@ -949,7 +949,7 @@ namespace CybeRa.UIBlocks.DeviceManager
       else
         {
         if (_invokeDisconnectEvent)
-          pendingEvents = IDeviceManager.ePendingEvents.Disconnected;
+          pendingEvents = IDeviceManager.ePendingEvents.Offline;
         }
 
       }
@@ -962,15 +962,15 @@ namespace CybeRa.UIBlocks.DeviceManager
       // switch, whatever case ran.
       switch (pendingEvents)
         {
-        case IDeviceManager.ePendingEvents.Disconnected:
+        case IDeviceManager.ePendingEvents.Offline:
           if (DeviceLineStateChanged != null)
             DeviceLineStateChanged(this, new Interfaces.DeviceManager.cDeviceEventArgs(this));
           break;
-        case IDeviceManager.ePendingEvents.DeviceResetted:
+        case IDeviceManager.ePendingEvents.Online:
           if (DeviceLineStateChanged != null)
             DeviceLineStateChanged(this, new Interfaces.DeviceManager.cDeviceEventArgs(this));
           break;
-        case IDeviceManager.ePendingEvents.InvokeConnectionError:
+        case IDeviceManager.ePendingEvents.ComError:
           onConnectionError(lastConnectionErrorCode);
           break;
         }
@@ -1001,14 +1001,14 @@ namespace CybeRa.UIBlocks.DeviceManager
         if (commLibraryGoOnline(out connectionError)) // connect to device
           {
           lineState = IDeviceManager.eLineState.ONLINE;
-          pendingEvents = IDeviceManager.ePendingEvents.DeviceResetted;
+          pendingEvents = IDeviceManager.ePendingEvents.Online;
           }
         else
           {
           if (Connected == true)
             Disconnect();
           lastConnectionErrorCode = connectionError;
-          pendingEvents = IDeviceManager.ePendingEvents.InvokeConnectionError;
+          pendingEvents = IDeviceManager.ePendingEvents.ComError;
           }
         }
       else if (lineState == IDeviceManager.eLineState.OFFLINE)
@@ -1078,7 +1078,7 @@ namespace CybeRa.UIBlocks.DeviceManager
         {
         connectionState = IDeviceManager.eConnectionState.DISCONNECTED;
         lastConnectionErrorCode = connectionError;
-        pendingEvents = IDeviceManager.ePendingEvents.InvokeConnectionError;
+        pendingEvents = IDeviceManager.ePendingEvents.ComError;
         }
 
       }
@@ -1420,7 +1420,7 @@ namespace CybeRa.UIBlocks.DeviceManager
         }
       connectionState = IDeviceManager.eConnectionState.DISCONNECTED;
       lastConnectionErrorCode = connectionError;
-      pendingEvents = IDeviceManager.ePendingEvents.InvokeConnectionError;
+      pendingEvents = IDeviceManager.ePendingEvents.ComError;
 
       }
     /// <summary>

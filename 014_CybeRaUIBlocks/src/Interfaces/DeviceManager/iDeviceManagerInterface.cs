@@ -61,12 +61,7 @@ namespace CybeRa.UIBlocks.Interfaces.DeviceManager
         Offline   	     =   1,
         Online		     =   2,
         ComError	     =   4,
-
-        // Names the device uses for the events above; NothingToInvoke is none of them.
-        NothingToInvoke      =   0,
-        Disconnected         =   Offline,
-        DeviceResetted       =   Online,
-        InvokeConnectionError =  ComError
+        NothingToInvoke      =   0		// none of them
     };
 
     /// <summary>
