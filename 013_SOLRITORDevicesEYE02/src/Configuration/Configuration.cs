@@ -24,7 +24,7 @@ namespace SOLRITOR.Devices.EYE02.Configuration
     public enum eDetectorAnalysis { Low = 0, Midle, High };
 
     public enum eDetectorReaction_v2 { Alert = 0, Immediate };
-    public enum eDetectorActivity { OFF = 0, ON, WAKE, Disabled = OFF, Off = OFF, Active = ON, Wake = WAKE, Normal = ON, NON_ACTIVE_IN_DISARMED_MODE = OFF };
+    public enum eDetectorActivity { OFF = 0, ON, WAKE };
 
     public enum ePG { PG_ONOFF = 0, PG_WATCH, PG_FIRE, PG_PANIC, PG_ALARM, PG_ALERT, PG_ACFAULT, PG_LIGHT, PG_PULSE,
         // names the EYE-02 settings page uses

@@ -231,11 +231,11 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             (cfgData.DETECTOR_SHOCK as cGroupDetector_v2).PRM_ANALYSIS = (eDetectorAnalysis)(TB_SHOCK_Analysis.Value);
             (cfgData.DETECTOR_SHOCK as cGroupDetector_v2).PRM_REACTION = (eDetectorReaction_v2)convertTrackBarReactionValue2Seconds(TB_SHOCK_Reaction.Value);
             // One checkbox drives the disarmed activity of both the shock detector and, on line
-            // 198, the touch detector. Ticked means Normal and unticked means Off.
-            cfgData.DETECTOR_SHOCK.PRM_ACTIVITY_DISARMED = CE_TiltTouchDetectorInDisarmedMode.Checked ? eDetectorActivity.Normal : eDetectorActivity.Off;
+            // 198, the touch detector. Ticked means ON and unticked means OFF.
+            cfgData.DETECTOR_SHOCK.PRM_ACTIVITY_DISARMED = CE_TiltTouchDetectorInDisarmedMode.Checked ? eDetectorActivity.ON : eDetectorActivity.OFF;
             // The touch detector gets this value only when door/touch detectors exist and it
             // supports a disarmed activity.
-            if (cfgData.DetectorDoorTouchSupported && cfgData.DETECTOR_TOUCH.SUP_ACTIVITY_DISARMED) cfgData.DETECTOR_TOUCH.PRM_ACTIVITY_DISARMED = CE_TiltTouchDetectorInDisarmedMode.Checked ? eDetectorActivity.Normal : eDetectorActivity.Off;
+            if (cfgData.DetectorDoorTouchSupported && cfgData.DETECTOR_TOUCH.SUP_ACTIVITY_DISARMED) cfgData.DETECTOR_TOUCH.PRM_ACTIVITY_DISARMED = CE_TiltTouchDetectorInDisarmedMode.Checked ? eDetectorActivity.ON : eDetectorActivity.OFF;
             // Vibration detection is written only when the shock detector supports it.
             if (cfgData.DETECTOR_SHOCK.SUP_VIBRATION_DETECTION_ENABLED) cfgData.DETECTOR_SHOCK.PRM_VIBRATION_DETECTION_ENABLED = CE_VibrationDetectorEnabled.Checked;
 

@@ -272,12 +272,12 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
         }
         private void CB_PIR_Active_SelectedValueChanged(object sender, System.EventArgs e)
         {
-          TB_PIR_Analysis.Enabled = TB_PIR_Reaction.Enabled = TB_PIR_Sensitivity.Enabled = (SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity)((CB_PIR_Active.Properties.Items[CB_PIR_Active.SelectedIndex] as CybeRa.Components.cComboBoxItem).Value) != SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity.Off;
+          TB_PIR_Analysis.Enabled = TB_PIR_Reaction.Enabled = TB_PIR_Sensitivity.Enabled = (SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity)((CB_PIR_Active.Properties.Items[CB_PIR_Active.SelectedIndex] as CybeRa.Components.cComboBoxItem).Value) != SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity.OFF;
           ParameterChanged_EventHandler(sender, e);
         }
         private void CB_NOISE_Active_SelectedValueChanged(object sender, System.EventArgs e)
         {
-          TB_NOISE_Analysis.Enabled = TB_NOISE_Reaction.Enabled = TB_NOISE_Sensitivity.Enabled = (SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity)((CB_NOISE_Active.Properties.Items[CB_NOISE_Active.SelectedIndex] as CybeRa.Components.cComboBoxItem).Value) != SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity.Off;
+          TB_NOISE_Analysis.Enabled = TB_NOISE_Reaction.Enabled = TB_NOISE_Sensitivity.Enabled = (SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity)((CB_NOISE_Active.Properties.Items[CB_NOISE_Active.SelectedIndex] as CybeRa.Components.cComboBoxItem).Value) != SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity.OFF;
           ParameterChanged_EventHandler(sender, e);
         }
         private void CB_MOTION_Active_SelectedValueChanged(object sender, System.EventArgs e)
@@ -290,7 +290,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
           SB_DeselectAll.Enabled =
           SB_InvertSelection.Enabled =
           CB_MOTION_MASK_Clear.Enabled =
-          CB_MOTION_MASK_Mark.Enabled = (SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity)((CB_MOTION_Active.Properties.Items[CB_MOTION_Active.SelectedIndex] as CybeRa.Components.cComboBoxItem).Value) != SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity.Off;
+          CB_MOTION_MASK_Mark.Enabled = (SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity)((CB_MOTION_Active.Properties.Items[CB_MOTION_Active.SelectedIndex] as CybeRa.Components.cComboBoxItem).Value) != SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity.OFF;
           ParameterChanged_EventHandler(sender, e);
         }
         private void CB_SHOCK_Active_SelectedValueChanged(object sender, System.EventArgs e)
@@ -298,14 +298,14 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
           CE_VibrationDetectorEnabled.Enabled =
           TB_SHOCK_Analysis.Enabled =
           TB_SHOCK_Reaction.Enabled =
-          TB_SHOCK_Sensitivity.Enabled = (SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity)((CB_SHOCK_Active.Properties.Items[CB_SHOCK_Active.SelectedIndex] as CybeRa.Components.cComboBoxItem).Value) != SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity.Off;
+          TB_SHOCK_Sensitivity.Enabled = (SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity)((CB_SHOCK_Active.Properties.Items[CB_SHOCK_Active.SelectedIndex] as CybeRa.Components.cComboBoxItem).Value) != SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity.OFF;
           ParameterChanged_EventHandler(sender, e);
         }
         private void CB_GLASS_Active_SelectedValueChanged(object sender, System.EventArgs e)
         {
           TB_GLASS_Analysis.Enabled = CE_GLASSBREAKDOOR.Enabled =
           TB_GLASS_Reaction.Enabled =
-          TB_GLASS_Sensitivity.Enabled = (SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity)((CB_GLASS_Active.Properties.Items[CB_GLASS_Active.SelectedIndex] as CybeRa.Components.cComboBoxItem).Value) != SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity.Off;
+          TB_GLASS_Sensitivity.Enabled = (SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity)((CB_GLASS_Active.Properties.Items[CB_GLASS_Active.SelectedIndex] as CybeRa.Components.cComboBoxItem).Value) != SOLRITOR.Devices.EYE02.Configuration.eDetectorActivity.OFF;
           ParameterChanged_EventHandler(sender, e);
         }
 

@@ -437,7 +437,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 			TB_DOOR_Analysis.Enabled
 					= TB_DOOR_Reaction.Enabled
 					= TB_DOOR_Sensitivity.Enabled 
-						= eDetectorActivity.Disabled != (eDetectorActivity)(CB_DOOR_Active.Properties.Items[CB_DOOR_Active.SelectedIndex] as cComboBoxItem).Value;
+						= eDetectorActivity.OFF != (eDetectorActivity)(CB_DOOR_Active.Properties.Items[CB_DOOR_Active.SelectedIndex] as cComboBoxItem).Value;
 			ParameterChanged_EventHandler(sender, e);
 		}
 
@@ -446,7 +446,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 			TB_TOUCH_Analysis.Enabled
 					= TB_TOUCH_Reaction.Enabled
 					= TB_TOUCH_Sensitivity.Enabled 
-						= eDetectorActivity.Disabled != (eDetectorActivity)(CB_TOUCH_Active.Properties.Items[CB_TOUCH_Active.SelectedIndex] as cComboBoxItem).Value;
+						= eDetectorActivity.OFF != (eDetectorActivity)(CB_TOUCH_Active.Properties.Items[CB_TOUCH_Active.SelectedIndex] as cComboBoxItem).Value;
 			ParameterChanged_EventHandler(sender, e);
 		}
 

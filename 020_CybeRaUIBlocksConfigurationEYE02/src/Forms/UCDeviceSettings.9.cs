@@ -503,13 +503,13 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                         {
                             if(cfgData.DETECTOR_TOUCH.SUP_ACTIVITY_DISARMED)
                             {
-                                bDisarmedInactive = ((cfgData.DETECTOR_TOUCH.PRM_ACTIVITY_DISARMED == eDetectorActivity.NON_ACTIVE_IN_DISARMED_MODE) &&
-                                    ((cfgData.DETECTOR_SHOCK.PRM_ACTIVITY_DISARMED == eDetectorActivity.NON_ACTIVE_IN_DISARMED_MODE)));
+                                bDisarmedInactive = ((cfgData.DETECTOR_TOUCH.PRM_ACTIVITY_DISARMED == eDetectorActivity.ON) &&
+                                    ((cfgData.DETECTOR_SHOCK.PRM_ACTIVITY_DISARMED == eDetectorActivity.ON)));
                             }
                         }
                         else
                         {
-                            bDisarmedInactive = ((cfgData.DETECTOR_SHOCK.PRM_ACTIVITY_DISARMED == eDetectorActivity.NON_ACTIVE_IN_DISARMED_MODE));
+                            bDisarmedInactive = ((cfgData.DETECTOR_SHOCK.PRM_ACTIVITY_DISARMED == eDetectorActivity.ON));
                         }
 
                         CE_TiltTouchDetectorInDisarmedMode.Checked = bDisarmedInactive;

@@ -969,13 +969,13 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                     {
                         // TILT follows the activity setting of DETECTOR_SHOCK.
                         case eSensorType.TILT:
-                            if (config.DETECTOR_SHOCK.PRM_ACTIVITY == eDetectorActivity.Disabled)
+                            if (config.DETECTOR_SHOCK.PRM_ACTIVITY == eDetectorActivity.OFF)
                             {
                                 img = Properties.Resources.grey_led;
                             }
                             break;
                         case eSensorType.MIP:
-                            if (config.DETECTOR_MOVE.PRM_ACTIVITY == eDetectorActivity.Disabled)
+                            if (config.DETECTOR_MOVE.PRM_ACTIVITY == eDetectorActivity.OFF)
                             {
                                 img = Properties.Resources.grey_led;
                             }
@@ -983,13 +983,13 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                         case eSensorType.NOISE:
                             // NOISE is grey when the device does not support the noise detector,
                             // as well as when it is disabled.
-                            if (!config.SUP_DETECTOR_NOISE || config.DETECTOR_NOISE.PRM_ACTIVITY == eDetectorActivity.Disabled)
+                            if (!config.SUP_DETECTOR_NOISE || config.DETECTOR_NOISE.PRM_ACTIVITY == eDetectorActivity.OFF)
                             {
                                 img = Properties.Resources.grey_led;
                             }
                             break;
                         case eSensorType.PIR:
-                            if (config.DETECTOR_PIR.PRM_ACTIVITY == eDetectorActivity.Disabled)
+                            if (config.DETECTOR_PIR.PRM_ACTIVITY == eDetectorActivity.OFF)
                             {
                                 img = Properties.Resources.grey_led;
                             }
@@ -997,13 +997,13 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                         case eSensorType.SHOCK:
                             // SHOCK is grey unless the detector is active and vibration detection
                             // is both supported and enabled.
-                            if (config.DETECTOR_SHOCK.PRM_ACTIVITY == eDetectorActivity.Disabled || !config.DETECTOR_SHOCK.SUP_VIBRATION_DETECTION_ENABLED || !config.DETECTOR_SHOCK.PRM_VIBRATION_DETECTION_ENABLED)
+                            if (config.DETECTOR_SHOCK.PRM_ACTIVITY == eDetectorActivity.OFF || !config.DETECTOR_SHOCK.SUP_VIBRATION_DETECTION_ENABLED || !config.DETECTOR_SHOCK.PRM_VIBRATION_DETECTION_ENABLED)
                             {
                                 img = Properties.Resources.grey_led;
                             }
                             break;
                         case eSensorType.GBS:
-                            if (config.DETECTOR_GB.PRM_ACTIVITY == eDetectorActivity.Disabled)
+                            if (config.DETECTOR_GB.PRM_ACTIVITY == eDetectorActivity.OFF)
                             {
                                 img = Properties.Resources.grey_led;
                             }
