@@ -241,10 +241,10 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
                 // Items are rebuilt on each language change, and clearing first keeps them from
                 // being added twice. The items are added in eReportLevel order, from off to high.
                 CB_ReportLevel.Properties.Items.Clear();
-                CB_ReportLevel.Properties.Items.Add(new cComboBoxItem(eReportLevel.RL_Off, this.textManager.GetText("JT_CFE_REPORT_LEVEL_OFF")));
-                CB_ReportLevel.Properties.Items.Add(new cComboBoxItem(eReportLevel.RL_Low, this.textManager.GetText("JT_CFE_REPORT_LEVEL_LOW")));
-                CB_ReportLevel.Properties.Items.Add(new cComboBoxItem(eReportLevel.RL_Middle, this.textManager.GetText("JT_CFE_REPORT_LEVEL_MIDDLE")));
-                CB_ReportLevel.Properties.Items.Add(new cComboBoxItem(eReportLevel.RL_High, this.textManager.GetText("JT_CFE_REPORT_LEVEL_HIGH")));
+                CB_ReportLevel.Properties.Items.Add(new cComboBoxItem(eReportLevel.Off, this.textManager.GetText("JT_CFE_REPORT_LEVEL_OFF")));
+                CB_ReportLevel.Properties.Items.Add(new cComboBoxItem(eReportLevel.Low, this.textManager.GetText("JT_CFE_REPORT_LEVEL_LOW")));
+                CB_ReportLevel.Properties.Items.Add(new cComboBoxItem(eReportLevel.Middle, this.textManager.GetText("JT_CFE_REPORT_LEVEL_MIDDLE")));
+                CB_ReportLevel.Properties.Items.Add(new cComboBoxItem(eReportLevel.High, this.textManager.GetText("JT_CFE_REPORT_LEVEL_HIGH")));
             }
             finally
             {

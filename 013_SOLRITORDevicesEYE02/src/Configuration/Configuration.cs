@@ -3,7 +3,7 @@ namespace SOLRITOR.Devices.EYE02.Configuration
     /// <summary>
     /// Values are positional from 0, so reordering members changes the stored numbers.
     /// </summary>
-    public enum eReportLevel { Off = 0, Low, Middle, High, RL_Off = Off, RL_Low = Low, RL_Middle = Middle, RL_High = High };
+    public enum eReportLevel { Off = 0, Low, Middle, High };
     /// <summary>
     /// Admin is 1 and User is 0, the reverse of declaration order.
     /// </summary>
