@@ -193,10 +193,10 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
 				// A Rights value other than ADMIN or USER leaves the radio buttons as they were.
 				switch (activeUser.Rights)
 				{
-					case eUserRight.ADMIN:
+					case eUserRight.Admin:
 						RB_Admin.Checked = true;
 						break;
-					case eUserRight.USER:
+					case eUserRight.User:
 						RB_User.Checked = true;
 						break;
 				}
@@ -302,11 +302,11 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
 			// Any state other than Admin checked is stored as USER.
 			if (RB_Admin.Checked)
 			{
-				activeUser.Rights = eUserRight.ADMIN;
+				activeUser.Rights = eUserRight.Admin;
 			}
 			else
 			{
-				activeUser.Rights = eUserRight.USER;
+				activeUser.Rights = eUserRight.User;
 			}
 
 			int itemValue;

@@ -7,7 +7,7 @@ namespace SOLRITOR.Devices.EYE02.Configuration
     /// <summary>
     /// Admin is 1 and User is 0, the reverse of declaration order.
     /// </summary>
-    public enum eUserRight { Admin = 1, User = 0, ADMIN = Admin, USER = User };
+    public enum eUserRight { Admin = 1, User = 0 };
     public enum eEmailAuthorization { OFF, BASIC, SECURED };
 
     public enum eChannelType
