@@ -766,8 +766,8 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                     // An output can be switched by hand only when its configured mode is
                     // MANUAL_CONTROL or PROG_OUT_B. Without a loaded configuration both buttons
                     // stay disabled.
-                    SB_PGXOnOff.Enabled = cfgData != null && (cfgData.General.PRM_PGX == ePG.MANUAL_CONTROL || cfgData.General.PRM_PGX == ePG.PROG_OUT_B);
-                    SB_PGYOnOff.Enabled = cfgData != null && (cfgData.General.PRM_PGY == ePG.MANUAL_CONTROL || cfgData.General.PRM_PGY == ePG.PROG_OUT_B);
+                    SB_PGXOnOff.Enabled = cfgData != null && (cfgData.General.PRM_PGX == ePG.PG_ONOFF || cfgData.General.PRM_PGX == ePG.PROG_OUT_B);
+                    SB_PGYOnOff.Enabled = cfgData != null && (cfgData.General.PRM_PGY == ePG.PG_ONOFF || cfgData.General.PRM_PGY == ePG.PROG_OUT_B);
                 }
             }
         }

@@ -96,14 +96,14 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             // The list is rebuilt from scratch, so the entry order below is the order the user
             // sees.
             CB_PGX.Properties.Items.Clear();
-            CB_PGX.Properties.Items.Add(new cComboBoxItem(ePG.PG_ON_OFF, textManager.GetText("JT_CFE_PRG_ONOFF")));
+            CB_PGX.Properties.Items.Add(new cComboBoxItem(ePG.PG_ONOFF, textManager.GetText("JT_CFE_PRG_ONOFF")));
             // The relay impulse mode is offered only when the device's communication library
             // implements iPGXYControl. Without it, every later PGX entry sits one position lower
             // in the list. Selection must therefore go by the ePG value stored in each
             // cComboBoxItem, never by list index.
             if (device.CommunicationLibrary is iPGXYControl)
             {
-                CB_PGX.Properties.Items.Add(new cComboBoxItem(ePG.PG_RELE_IMPULSE, textManager.GetText("TID_T_REZIM_RELE_PULSE")));
+                CB_PGX.Properties.Items.Add(new cComboBoxItem(ePG.PG_PULSE, textManager.GetText("TID_T_REZIM_RELE_PULSE")));
             }
             CB_PGX.Properties.Items.Add(new cComboBoxItem(ePG.PG_WATCH, textManager.GetText("JT_CFE_PRG_WATCH")));
             CB_PGX.Properties.Items.Add(new cComboBoxItem(ePG.PG_FIRE, textManager.GetText("JT_CFE_PRG_FIRE")));
@@ -114,12 +114,12 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             CB_PGX.Properties.Items.Add(new cComboBoxItem(ePG.PG_LIGHT, textManager.GetText("JT_CFE_PRG_LIGHT")));
 
             CB_PGY.Properties.Items.Clear();
-            CB_PGY.Properties.Items.Add(new cComboBoxItem(ePG.PG_ON_OFF, textManager.GetText("JT_CFE_PRG_ONOFF")));
+            CB_PGY.Properties.Items.Add(new cComboBoxItem(ePG.PG_ONOFF, textManager.GetText("JT_CFE_PRG_ONOFF")));
             // Same rule as for PGX: the impulse entry exists only for libraries implementing
             // iPGXYControl, so the PGY positions shift whenever it is missing.
             if (device.CommunicationLibrary is iPGXYControl)
             {
-                CB_PGY.Properties.Items.Add(new cComboBoxItem(ePG.PG_RELE_IMPULSE, textManager.GetText("TID_T_REZIM_RELE_PULSE")));
+                CB_PGY.Properties.Items.Add(new cComboBoxItem(ePG.PG_PULSE, textManager.GetText("TID_T_REZIM_RELE_PULSE")));
             }
             CB_PGY.Properties.Items.Add(new cComboBoxItem(ePG.PG_WATCH, textManager.GetText("JT_CFE_PRG_WATCH")));
             CB_PGY.Properties.Items.Add(new cComboBoxItem(ePG.PG_FIRE, textManager.GetText("JT_CFE_PRG_FIRE")));
