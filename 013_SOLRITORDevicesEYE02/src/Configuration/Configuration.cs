@@ -33,10 +33,7 @@ namespace SOLRITOR.Devices.EYE02.Configuration
     /// <summary>
     /// BACKUP_FOR_CMS1 is stored as 2.
     /// </summary>
-    public enum eCMSState { DISABLED = 0, ENABLED, BACKUP_FOR_CMS1,
-        // names the EYE-02 settings page uses
-        Disable = DISABLED, DISABLE = DISABLED, Disabled = DISABLED, OFF = DISABLED, Enable = ENABLED, Enabled = ENABLED, Backup = BACKUP_FOR_CMS1,
-        Monitored, BackupDelegated, BACKUP_AFTER_MAIN_FAILURE };
+    public enum eCMSState { DISABLED = 0, ENABLED, BACKUP_FOR_CMS1 };
 
     /// <summary>
     /// Stored in PATH as these numbers, so the order must stay fixed.

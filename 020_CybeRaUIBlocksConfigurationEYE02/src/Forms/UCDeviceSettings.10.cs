@@ -611,7 +611,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             }
 
             //amalarm gateway nastaveni
-            if (!cfgData.ARCGatewaySupported || !(cfgData.CMS1.PRM_STATE == eCMSState.OFF &&
+            if (!cfgData.ARCGatewaySupported || !(cfgData.CMS1.PRM_STATE == eCMSState.DISABLED &&
                 cfgData.CMS1.PRM_PROTOCOL == eCMSProtocol.ARCGATEWAY) ||
                 appMainFrame.EnableARCEdit)
             {

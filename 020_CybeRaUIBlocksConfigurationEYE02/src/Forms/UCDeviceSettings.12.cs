@@ -800,13 +800,13 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
         }
         private bool pco1Enabled
         {
-          get { return CMS1_Enabled == SOLRITOR.Devices.EYE02.Configuration.eCMSState.Enabled; }
+          get { return CMS1_Enabled == SOLRITOR.Devices.EYE02.Configuration.eCMSState.ENABLED; }
         }
         private bool pco2Enabled
         {
           // PCO2 counts as on when CMS2 is enabled or monitored, but not while CMS1 is enabled
           // with the Spike2_Analog protocol.
-          get { return (CMS2_Enabled == SOLRITOR.Devices.EYE02.Configuration.eCMSState.Enabled || CMS2_Enabled == SOLRITOR.Devices.EYE02.Configuration.eCMSState.Monitored) && !(CMS1_Enabled == SOLRITOR.Devices.EYE02.Configuration.eCMSState.Enabled && CMS1_CurrentlySelectedProtocol == SOLRITOR.Devices.EYE02.Configuration.eCMSProtocol.Spike2_Analog); }
+          get { return (CMS2_Enabled == SOLRITOR.Devices.EYE02.Configuration.eCMSState.ENABLED || CMS2_Enabled == SOLRITOR.Devices.EYE02.Configuration.eCMSState.BACKUP_FOR_CMS1) && !(CMS1_Enabled == SOLRITOR.Devices.EYE02.Configuration.eCMSState.ENABLED && CMS1_CurrentlySelectedProtocol == SOLRITOR.Devices.EYE02.Configuration.eCMSProtocol.Spike2_Analog); }
         }
     }
 }

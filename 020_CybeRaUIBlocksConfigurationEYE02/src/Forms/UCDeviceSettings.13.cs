@@ -165,7 +165,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 			{
 				// No selection is treated as Disabled, so callers never see a null state.
 				if (CBE_STATE1.SelectedItem == null)
-					return eCMSState.Disabled;
+					return eCMSState.DISABLED;
 
 				return (eCMSState)(CBE_STATE1.SelectedItem as cComboBoxItem).Value;
 			}
@@ -193,7 +193,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 			get
 			{
 				if (CBE_STATE2.SelectedItem == null)
-					return eCMSState.Disabled;
+					return eCMSState.DISABLED;
 
 				return (eCMSState)(CBE_STATE2.SelectedItem as cComboBoxItem).Value;
 			}

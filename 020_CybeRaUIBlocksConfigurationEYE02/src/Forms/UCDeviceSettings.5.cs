@@ -125,7 +125,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                 }
 
                 // CMS1 Check
-                if (CMS1_Enabled == eCMSState.Enabled)
+                if (CMS1_Enabled == eCMSState.ENABLED)
                 {
                     switch (CMS1_CurrentlySelectedProtocol)
                     {
@@ -213,8 +213,8 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                 }
                 // The second centre is also checked when it only acts as delegated backup, because
                 // its addresses are still used then.
-                if (CMS2_Enabled == eCMSState.Enabled ||
-                    CMS2_Enabled == eCMSState.BackupDelegated)
+                if (CMS2_Enabled == eCMSState.ENABLED ||
+                    CMS2_Enabled == eCMSState.BACKUP_FOR_CMS1)
                 {
                     switch (CMS2_CurrentlySelectedProtocol)
                     {

@@ -319,15 +319,15 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 
             CBE_STATE1.Properties.Items.Clear();
             // The first station offers only disable and enable.
-            CBE_STATE1.Properties.Items.Add(new cComboBoxItem(eCMSState.Disable, textManager.GetText("JT_CFE_CMS_ENABLE_OFF")));
-            CBE_STATE1.Properties.Items.Add(new cComboBoxItem(eCMSState.Enable, textManager.GetText("JT_CFE_CMS_ENABLE_ON")));
+            CBE_STATE1.Properties.Items.Add(new cComboBoxItem(eCMSState.DISABLED, textManager.GetText("JT_CFE_CMS_ENABLE_OFF")));
+            CBE_STATE1.Properties.Items.Add(new cComboBoxItem(eCMSState.ENABLED, textManager.GetText("JT_CFE_CMS_ENABLE_ON")));
 
             CBE_STATE2.Properties.Items.Clear();
             // Only the second station has the backup state, which the first station's list does
             // not offer.
-            CBE_STATE2.Properties.Items.Add(new cComboBoxItem(eCMSState.Disable, textManager.GetText("JT_CFE_CMS_ENABLE_OFF")));
-            CBE_STATE2.Properties.Items.Add(new cComboBoxItem(eCMSState.Enable, textManager.GetText("JT_CFE_CMS_ENABLE_ON")));
-            CBE_STATE2.Properties.Items.Add(new cComboBoxItem(eCMSState.Backup, textManager.GetText("JT_CFE_CMS_ENABLE_BACKUP")));
+            CBE_STATE2.Properties.Items.Add(new cComboBoxItem(eCMSState.DISABLED, textManager.GetText("JT_CFE_CMS_ENABLE_OFF")));
+            CBE_STATE2.Properties.Items.Add(new cComboBoxItem(eCMSState.ENABLED, textManager.GetText("JT_CFE_CMS_ENABLE_ON")));
+            CBE_STATE2.Properties.Items.Add(new cComboBoxItem(eCMSState.BACKUP_FOR_CMS1, textManager.GetText("JT_CFE_CMS_ENABLE_BACKUP")));
 
             // The first station's protocol list also includes the JTECHS protocol; the second
             // station's list offers only IP and SMS.

@@ -696,7 +696,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 
                     #region PARAMETRY TRANSMISJI - ARC
 
-                    if(cfgData.CMS1.PRM_STATE == eCMSState.BACKUP_AFTER_MAIN_FAILURE && cfgData.CMS1.PRM_PROTOCOL == eCMSProtocol.ACCESS_AND_BACKUP)
+                    if(cfgData.CMS1.PRM_STATE == eCMSState.BACKUP_FOR_CMS1 && cfgData.CMS1.PRM_PROTOCOL == eCMSProtocol.ACCESS_AND_BACKUP)
                     {
                         // The ampersand is doubled so the label shows it literally instead of
                         // treating it as a mnemonic marker.
@@ -730,7 +730,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                     // This writes into cfgData. A disabled centre 1 cannot keep the Access &
                     // Back-up protocol, so it drops to MONITORING. The step must run before the
                     // protocol combos are filled so that they show the changed value.
-                    if((CBE_STATE1.SelectedItem != null) && (eCMSState)(CBE_STATE1.SelectedItem as cComboBoxItem).Value == eCMSState.DISABLE && cfgData.CMS1.PRM_PROTOCOL == eCMSProtocol.ACCESS_AND_BACKUP)
+                    if((CBE_STATE1.SelectedItem != null) && (eCMSState)(CBE_STATE1.SelectedItem as cComboBoxItem).Value == eCMSState.DISABLED && cfgData.CMS1.PRM_PROTOCOL == eCMSProtocol.ACCESS_AND_BACKUP)
                     {
                         cfgData.CMS1.PRM_PROTOCOL = eCMSProtocol.MONITORING;
                     }
