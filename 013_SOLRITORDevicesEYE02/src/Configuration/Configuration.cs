@@ -40,6 +40,5 @@ namespace SOLRITOR.Devices.EYE02.Configuration
     /// </summary>
     public enum eCMSProtocol { GALSANIX_SMS = 0, CID, GALSANIX_GPRS, SOLRITOR,
         // names the EYE-02 settings page uses
-        SMS = GALSANIX_SMS, Contact_ID = CID, IP = GALSANIX_GPRS, JTECHS = SOLRITOR,
         SIA, Serial, Solritor_ARC, CDC, CDC_Voice, FTP, ACCESS_AND_BACKUP, ARC, ARCGATEWAY, MONITORING, Spike2_Analog };
 }

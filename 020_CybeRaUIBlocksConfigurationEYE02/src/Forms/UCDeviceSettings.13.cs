@@ -106,7 +106,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 			switch (CMS1_CurrentlySelectedProtocol)
 			{
 				case eCMSProtocol.SIA:
-				case eCMSProtocol.Contact_ID:
+				case eCMSProtocol.CID:
 				case eCMSProtocol.Serial:
 					TE_BACKUP_ADDRESS1.Text = "";
 					TE_MAIN_ADDRESS1.Text = "";
@@ -146,7 +146,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 			switch (CMS1_CurrentlySelectedProtocol)
 			{
 				case eCMSProtocol.SIA:
-				case eCMSProtocol.Contact_ID:
+				case eCMSProtocol.CID:
 				case eCMSProtocol.Serial:
 				case eCMSProtocol.Solritor_ARC:
 					TE_BACKUP_ADDRESS2.Text = "";

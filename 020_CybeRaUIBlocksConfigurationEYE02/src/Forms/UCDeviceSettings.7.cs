@@ -332,13 +332,13 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             // The first station's protocol list also includes the JTECHS protocol; the second
             // station's list offers only IP and SMS.
             CBE_PROTOCOL1.Properties.Items.Clear();
-            CBE_PROTOCOL1.Properties.Items.Add(new cComboBoxItem(eCMSProtocol.JTECHS, textManager.GetText("JT_CFE_CMS_PROTOCOL_SOLRITOR")));
-            CBE_PROTOCOL1.Properties.Items.Add(new cComboBoxItem(eCMSProtocol.IP, textManager.GetText("JT_CFE_CMS_PROTOCOL_IP")));
-            CBE_PROTOCOL1.Properties.Items.Add(new cComboBoxItem(eCMSProtocol.SMS, textManager.GetText("JT_CFE_CMS_PROTOCOL_SMS")));
+            CBE_PROTOCOL1.Properties.Items.Add(new cComboBoxItem(eCMSProtocol.SOLRITOR, textManager.GetText("JT_CFE_CMS_PROTOCOL_SOLRITOR")));
+            CBE_PROTOCOL1.Properties.Items.Add(new cComboBoxItem(eCMSProtocol.GALSANIX_GPRS, textManager.GetText("JT_CFE_CMS_PROTOCOL_IP")));
+            CBE_PROTOCOL1.Properties.Items.Add(new cComboBoxItem(eCMSProtocol.GALSANIX_SMS, textManager.GetText("JT_CFE_CMS_PROTOCOL_SMS")));
 
             CBE_PROTOCOL2.Properties.Items.Clear();
-            CBE_PROTOCOL2.Properties.Items.Add(new cComboBoxItem(eCMSProtocol.IP, textManager.GetText("JT_CFE_CMS_PROTOCOL_IP")));
-            CBE_PROTOCOL2.Properties.Items.Add(new cComboBoxItem(eCMSProtocol.SMS, textManager.GetText("JT_CFE_CMS_PROTOCOL_SMS")));
+            CBE_PROTOCOL2.Properties.Items.Add(new cComboBoxItem(eCMSProtocol.GALSANIX_GPRS, textManager.GetText("JT_CFE_CMS_PROTOCOL_IP")));
+            CBE_PROTOCOL2.Properties.Items.Add(new cComboBoxItem(eCMSProtocol.GALSANIX_SMS, textManager.GetText("JT_CFE_CMS_PROTOCOL_SMS")));
 
             // Repeat values run 0..9. Value 0 uses its own "no delay" text; values 1..9 insert the
             // number into the delay text, so value 3 reads as that text formatted with 3.
