@@ -5,7 +5,7 @@ using SOLRITOR.Utils;
 
 namespace SOLRITOR.Devices.EYE02.Configuration
 {
-    public enum eAutoArmActions { OFF = 0, SLEEP, WATCH, NONE = OFF, DISARMING = SLEEP, ARMING = WATCH };
+    public enum eAutoArmActions { OFF = 0, SLEEP, WATCH };
     /// <summary>
     /// Days combine as bits, so Monday | Friday is 0x11.
     /// </summary>

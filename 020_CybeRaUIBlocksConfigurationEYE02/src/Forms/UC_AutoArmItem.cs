@@ -61,7 +61,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             // Throws if no action has been selected yet, for example before LoadData has run.
             eAutoArmActions action = (eAutoArmActions)((CB_Action.SelectedItem as cComboBoxItem).Value);
 
-            return (action != eAutoArmActions.NONE);
+            return (action != eAutoArmActions.OFF);
         }
 
         /// <summary>
@@ -165,9 +165,9 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                 // Re-running this after a language change leaves CB_Action with no selection and
                 // every day unticked until loadValues runs again.
                 CB_Action.Properties.Items.Clear();
-                CB_Action.Properties.Items.Add(new cComboBoxItem(eAutoArmActions.NONE, textManager.GetText("JT_CFE_TIMER_OFF")));
-                CB_Action.Properties.Items.Add(new cComboBoxItem(eAutoArmActions.ARMING, textManager.GetText("JT_CFE_TIMER_WATCH")));
-                CB_Action.Properties.Items.Add(new cComboBoxItem(eAutoArmActions.DISARMING, textManager.GetText("JT_CFE_TIMER_SLEEP")));
+                CB_Action.Properties.Items.Add(new cComboBoxItem(eAutoArmActions.OFF, textManager.GetText("JT_CFE_TIMER_OFF")));
+                CB_Action.Properties.Items.Add(new cComboBoxItem(eAutoArmActions.WATCH, textManager.GetText("JT_CFE_TIMER_WATCH")));
+                CB_Action.Properties.Items.Add(new cComboBoxItem(eAutoArmActions.SLEEP, textManager.GetText("JT_CFE_TIMER_SLEEP")));
 
 
                 CB_DaysInWeek.Properties.Items.Clear();
