@@ -13,8 +13,7 @@ namespace SOLRITOR.Devices.EYE02.Configuration
     public enum eAutoArmDays {
         Monday = 0x1, Tuesday = 0x2, Wednesday = 0x4, Thursday = 0x8,
         Friday = 0x10, Saturday = 0x20, Sunday = 0x40,
-        NONE = 0, MONDAY = Monday, TUESDAY = Tuesday, WEDNESDAY = Wednesday, THURSDAY = Thursday,
-        FRIDAY = Friday, SATURDAY = Saturday, SUNDAY = Sunday }
+        NONE = 0 }
 
     public enum ePowerMode {
         NORMAL = 0, BATERY, BATTERY = BATERY, HIBERNATE = BATERY

@@ -171,13 +171,13 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 
 
                 CB_DaysInWeek.Properties.Items.Clear();
-                CB_DaysInWeek.Properties.Items.Add(new cComboBoxItem(eAutoArmDays.MONDAY, textManager.GetText("JT_CFE_MONDAY")), CheckState.Unchecked, true);
-                CB_DaysInWeek.Properties.Items.Add(new cComboBoxItem(eAutoArmDays.TUESDAY, textManager.GetText("JT_CFE_TUESDAY")), CheckState.Unchecked, true);
-                CB_DaysInWeek.Properties.Items.Add(new cComboBoxItem(eAutoArmDays.WEDNESDAY, textManager.GetText("JT_CFE_WEDNESDAY")), CheckState.Unchecked, true);
-                CB_DaysInWeek.Properties.Items.Add(new cComboBoxItem(eAutoArmDays.THURSDAY, textManager.GetText("JT_CFE_THURSDAY")), CheckState.Unchecked, true);
-                CB_DaysInWeek.Properties.Items.Add(new cComboBoxItem(eAutoArmDays.FRIDAY, textManager.GetText("JT_CFE_FRIDAY")), CheckState.Unchecked, true);
-                CB_DaysInWeek.Properties.Items.Add(new cComboBoxItem(eAutoArmDays.SATURDAY, textManager.GetText("JT_CFE_SATURDAY")), CheckState.Unchecked, true);
-                CB_DaysInWeek.Properties.Items.Add(new cComboBoxItem(eAutoArmDays.SUNDAY, textManager.GetText("JT_CFE_SUNDAY")), CheckState.Unchecked, true);
+                CB_DaysInWeek.Properties.Items.Add(new cComboBoxItem(eAutoArmDays.Monday, textManager.GetText("JT_CFE_MONDAY")), CheckState.Unchecked, true);
+                CB_DaysInWeek.Properties.Items.Add(new cComboBoxItem(eAutoArmDays.Tuesday, textManager.GetText("JT_CFE_TUESDAY")), CheckState.Unchecked, true);
+                CB_DaysInWeek.Properties.Items.Add(new cComboBoxItem(eAutoArmDays.Wednesday, textManager.GetText("JT_CFE_WEDNESDAY")), CheckState.Unchecked, true);
+                CB_DaysInWeek.Properties.Items.Add(new cComboBoxItem(eAutoArmDays.Thursday, textManager.GetText("JT_CFE_THURSDAY")), CheckState.Unchecked, true);
+                CB_DaysInWeek.Properties.Items.Add(new cComboBoxItem(eAutoArmDays.Friday, textManager.GetText("JT_CFE_FRIDAY")), CheckState.Unchecked, true);
+                CB_DaysInWeek.Properties.Items.Add(new cComboBoxItem(eAutoArmDays.Saturday, textManager.GetText("JT_CFE_SATURDAY")), CheckState.Unchecked, true);
+                CB_DaysInWeek.Properties.Items.Add(new cComboBoxItem(eAutoArmDays.Sunday, textManager.GetText("JT_CFE_SUNDAY")), CheckState.Unchecked, true);
 
                 CB_DaysInWeek.Properties.SeparatorChar = ',';
             }
