@@ -16,7 +16,7 @@ namespace SOLRITOR.Devices.EYE02.Configuration
         NONE = 0 }
 
     public enum ePowerMode {
-        NORMAL = 0, BATERY, BATTERY = BATERY, HIBERNATE = BATERY
+        NORMAL = 0, BATERY
     }
     public enum eCameraShuterSpeed
     {

@@ -59,7 +59,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 
             //do jaky modu se mame prepnout pri prepnuti do stavu HIBERNATE (v kolik se probudi z hibernate).
             if (RB_PowerModeNormal.Checked) cfgData.General.PRM_POWER_MODE = ePowerMode.NORMAL;
-            else cfgData.General.PRM_POWER_MODE = ePowerMode.HIBERNATE;
+            else cfgData.General.PRM_POWER_MODE = ePowerMode.BATERY;
 
             //alarm se generuje pri dvojim hlaseni
             cfgData.General.PRM_DOUBLE_ALERT_INVOKES_ALARM = CB_DOUBLE_ALERT_ALARM.Checked;

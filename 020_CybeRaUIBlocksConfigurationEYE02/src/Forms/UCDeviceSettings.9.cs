@@ -131,7 +131,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                     #endregion
 
                     RB_PowerModeNormal.Checked = cfgData.General.PRM_POWER_MODE == ePowerMode.NORMAL;
-                    RB_PowerModeBattery.Checked = cfgData.General.PRM_POWER_MODE == ePowerMode.BATTERY;
+                    RB_PowerModeBattery.Checked = cfgData.General.PRM_POWER_MODE == ePowerMode.BATERY;
 
                     CB_DOUBLE_ALERT_ALARM.Checked = cfgData.General.PRM_DOUBLE_ALERT_INVOKES_ALARM;
                     CB_INCREASE_DETECTORS_SENSITIVITY_IN_ALERT.Checked = cfgData.General.PRM_INCREASE_DETECTORS_SENSITIVITY_IN_ALERT;
