@@ -20,7 +20,7 @@ namespace SOLRITOR.Devices.EYE02.Configuration
     }
     public enum eCameraShuterSpeed
     {
-        LOW = 0, MIDDLE, HIGH, Slow = LOW, Normal = MIDDLE, Fast = HIGH
+        LOW = 0, MIDDLE, HIGH
     }
     public enum eVideoSpeed
     {

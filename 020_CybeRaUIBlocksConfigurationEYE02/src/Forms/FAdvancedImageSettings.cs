@@ -244,9 +244,9 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 			// The lists are rebuilt whenever the language changes, in the same order each time,
 			// because code elsewhere selects items by index.
 			CB_ShutterSpeed.Properties.Items.Clear();
-			CB_ShutterSpeed.Properties.Items.Add(new cComboBoxItem(eCameraShuterSpeed.Slow, textManager.GetText("JT_SLOW")));
-			CB_ShutterSpeed.Properties.Items.Add(new cComboBoxItem(eCameraShuterSpeed.Normal, textManager.GetText("JT_NORMAL")));
-			CB_ShutterSpeed.Properties.Items.Add(new cComboBoxItem(eCameraShuterSpeed.Fast, textManager.GetText("JT_FAST")));
+			CB_ShutterSpeed.Properties.Items.Add(new cComboBoxItem(eCameraShuterSpeed.LOW, textManager.GetText("JT_SLOW")));
+			CB_ShutterSpeed.Properties.Items.Add(new cComboBoxItem(eCameraShuterSpeed.MIDDLE, textManager.GetText("JT_NORMAL")));
+			CB_ShutterSpeed.Properties.Items.Add(new cComboBoxItem(eCameraShuterSpeed.HIGH, textManager.GetText("JT_FAST")));
 
 			CB_Filter.Properties.Items.Clear();
 			CB_Filter.Properties.Items.Add(new cComboBoxItem(eCameraFilter.Off, textManager.GetText("JT_CFE_FLUOR_LAMP_FILTER_VALUE_OFF")));
