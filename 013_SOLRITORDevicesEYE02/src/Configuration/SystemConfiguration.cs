@@ -28,7 +28,7 @@ namespace SOLRITOR.Devices.EYE02.Configuration
     }
     public enum eCameraFilter
     {
-        OFF = 0, Hz50, Hz60, Off = OFF, FiftyHz = Hz50, SixtyHz = Hz60
+        OFF = 0, Hz50, Hz60
     }
 
     public enum eProfile

@@ -249,9 +249,9 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 			CB_ShutterSpeed.Properties.Items.Add(new cComboBoxItem(eCameraShuterSpeed.HIGH, textManager.GetText("JT_FAST")));
 
 			CB_Filter.Properties.Items.Clear();
-			CB_Filter.Properties.Items.Add(new cComboBoxItem(eCameraFilter.Off, textManager.GetText("JT_CFE_FLUOR_LAMP_FILTER_VALUE_OFF")));
-			CB_Filter.Properties.Items.Add(new cComboBoxItem(eCameraFilter.FiftyHz, textManager.GetText("JT_CFE_FLUOR_LAMP_VALUE_50")));
-			CB_Filter.Properties.Items.Add(new cComboBoxItem(eCameraFilter.SixtyHz, textManager.GetText("JT_CFE_FLUOR_LAMP_VALUE_60")));
+			CB_Filter.Properties.Items.Add(new cComboBoxItem(eCameraFilter.OFF, textManager.GetText("JT_CFE_FLUOR_LAMP_FILTER_VALUE_OFF")));
+			CB_Filter.Properties.Items.Add(new cComboBoxItem(eCameraFilter.Hz50, textManager.GetText("JT_CFE_FLUOR_LAMP_VALUE_50")));
+			CB_Filter.Properties.Items.Add(new cComboBoxItem(eCameraFilter.Hz60, textManager.GetText("JT_CFE_FLUOR_LAMP_VALUE_60")));
 
 			TT_Configuration.SetToolTip(LC_CameraFilter, replaceEnterEscapes(textManager.GetText("JT_CFE_FILTERFLUO_HELP")));
 			TT_Configuration.SetToolTip(CB_Filter, replaceEnterEscapes(textManager.GetText("JT_CFE_FILTERFLUO_HELP")));
