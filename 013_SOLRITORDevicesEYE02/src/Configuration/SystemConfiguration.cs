@@ -33,7 +33,7 @@ namespace SOLRITOR.Devices.EYE02.Configuration
 
     public enum eProfile
     {
-        HOME = 0, OUTDOOR, BABYSITER, GARAGE, SHOP, Home = HOME, Outdoor = OUTDOOR, Baby = BABYSITER, Garage = GARAGE, Shop = SHOP
+        HOME = 0, OUTDOOR, BABYSITER, GARAGE, SHOP
     }
 
     public class cGroupCMS_v2 : cGroupBase

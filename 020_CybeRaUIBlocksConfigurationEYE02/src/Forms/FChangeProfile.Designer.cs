@@ -176,11 +176,11 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 
 			// combo
 			CB_Profile.Properties.Items.Clear();
-			CB_Profile.Properties.Items.Add(new cComboBoxItem(eProfile.Home, textManager.GetText("JT_CFE_PROFILE_HOME")));
-			CB_Profile.Properties.Items.Add(new cComboBoxItem(eProfile.Outdoor, textManager.GetText("JT_CFE_PROFILE_OUTDOOR")));
-			CB_Profile.Properties.Items.Add(new cComboBoxItem(eProfile.Garage, textManager.GetText("JT_CFE_PROFILE_GARAGE")));
-			CB_Profile.Properties.Items.Add(new cComboBoxItem(eProfile.Baby, textManager.GetText("JT_CFE_PROFILE_BABY")));
-			CB_Profile.Properties.Items.Add(new cComboBoxItem(eProfile.Shop, textManager.GetText("JT_CFE_PROFILE_SHOP")));
+			CB_Profile.Properties.Items.Add(new cComboBoxItem(eProfile.HOME, textManager.GetText("JT_CFE_PROFILE_HOME")));
+			CB_Profile.Properties.Items.Add(new cComboBoxItem(eProfile.OUTDOOR, textManager.GetText("JT_CFE_PROFILE_OUTDOOR")));
+			CB_Profile.Properties.Items.Add(new cComboBoxItem(eProfile.GARAGE, textManager.GetText("JT_CFE_PROFILE_GARAGE")));
+			CB_Profile.Properties.Items.Add(new cComboBoxItem(eProfile.BABYSITER, textManager.GetText("JT_CFE_PROFILE_BABY")));
+			CB_Profile.Properties.Items.Add(new cComboBoxItem(eProfile.SHOP, textManager.GetText("JT_CFE_PROFILE_SHOP")));
 
 			foreach (cComboBoxItem i in CB_Profile.Properties.Items)
 				if ((eProfile)i.Value == _currentProfile)
@@ -209,7 +209,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 		{
 			get
 			{
-				eProfile result = eProfile.Home;
+				eProfile result = eProfile.HOME;
 				if (CB_Profile.SelectedItem != null && CB_Profile.SelectedItem is cComboBoxItem)
 					result = (eProfile)(CB_Profile.SelectedItem as cComboBoxItem).Value;
 
@@ -226,7 +226,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 		/// </summary>
 		private void textManager_OnChanged(object sender, EventArgs e)
 		{
-			eProfile ep = eProfile.Home;
+			eProfile ep = eProfile.HOME;
 			if (CB_Profile.SelectedItem != null && CB_Profile.SelectedItem is cComboBoxItem)
 				ep = (eProfile)(CB_Profile.SelectedItem as cComboBoxItem).Value;
 
