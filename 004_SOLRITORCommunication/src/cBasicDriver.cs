@@ -303,10 +303,10 @@ namespace SOLRITOR.Communication
             {
                 switch (_portInfo.PortType)
                 {
-                    case ePortType.SERIAL:
+                    case ePortType.SERIAL_PORT:
                         serialPort = new cSerialPort();
                         break;
-                    case ePortType.USB:
+                    case ePortType.USBIO_PORT:
                         serialPort = new cUSBIOSerialPort();
                         break;
                     default:

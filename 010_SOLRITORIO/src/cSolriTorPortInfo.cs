@@ -9,12 +9,7 @@ namespace SOLRITOR.IO
 		SERIAL_PORT = 0,
 		USBIO_PORT = 1,
 		REMOTE_PORT = 2,
-		TCP_PORT = 3,
-		// other names the callers use for the same port kinds
-		SERIAL = SERIAL_PORT,
-		SOLRITOR_COM_SERIAL_PORT = SERIAL_PORT,
-		USB = USBIO_PORT,
-		USBIO = USBIO_PORT
+		TCP_PORT = 3
 	}
 
 	#endregion

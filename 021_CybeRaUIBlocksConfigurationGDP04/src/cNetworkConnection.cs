@@ -95,7 +95,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
                 {
                     foreach (cSerialPortInfo portInfo in foundSerialPortInfos)
                     {
-                        if ((portInfo.PortType == ePortType.SOLRITOR_COM_SERIAL_PORT) && (portInfo.USBPID == 0x00000051))
+                        if ((portInfo.PortType == ePortType.SERIAL_PORT) && (portInfo.USBPID == 0x00000051))
                         {
                             cInterfaces.Instance.PortInfo = portInfo;
                             return;
@@ -107,7 +107,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
                 {
                     foreach (iSolriTorUSBPortInfo portInfo in foundSolriTorPortInfo)
                     {
-                        if (portInfo.PortType == ePortType.SOLRITOR_COM_SERIAL_PORT && (int)portInfo.PID == 32777)
+                        if (portInfo.PortType == ePortType.SERIAL_PORT && (int)portInfo.PID == 32777)
                         {
                             cInterfaces.Instance.PortInfo = portInfo;
                             return;
@@ -124,7 +124,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
                     {
                         // Other devices accept only a modem whose DevicePathParent equals the
                         // requested port's, so the modem belongs to the same physical device.
-                        if (portInfo.PortType == ePortType.SOLRITOR_COM_SERIAL_PORT && portInfo.DevicePathParent == requestedPortInfo.DevicePathParent && cInterfaces.Instance.PortInfo == null)
+                        if (portInfo.PortType == ePortType.SERIAL_PORT && portInfo.DevicePathParent == requestedPortInfo.DevicePathParent && cInterfaces.Instance.PortInfo == null)
                         {
                             cInterfaces.Instance.PortInfo = portInfo;
                             return;

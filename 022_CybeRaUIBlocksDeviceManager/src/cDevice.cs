@@ -634,7 +634,7 @@ namespace CybeRa.UIBlocks.DeviceManager
       busResetCounter++;
       // reset USB bus port
 
-      if (portInfo.PortType == SOLRITOR.IO.ePortType.USBIO)
+      if (portInfo.PortType == SOLRITOR.IO.ePortType.USBIO_PORT)
         {
         SOLRITOR.IO.USBIOPort.cUSBIOSerialPort port = new SOLRITOR.IO.USBIOPort.cUSBIOSerialPort();
         port.Initialize(portInfo);
