@@ -56,8 +56,6 @@ namespace SOLRITOR.IO
 		HW_TESTER = 0x8008,
 		HC25_CINTERION = 0x8009,
 		GDP04I3G = 0x800B,
-		GDP04i = GDP04I,
-		GDP04i3G = GDP04I3G,
 	}
 
 	public enum eCinterionUSB_PID

@@ -122,7 +122,7 @@ namespace SOLRITOR.IO.USBIOPort
  					case ((ushort)eSolritorUSB_PID.GDP04):
 						retVal.deviceName = "GDP-04";
 						break;
-					case ((ushort)eSolritorUSB_PID.GDP04i):
+					case ((ushort)eSolritorUSB_PID.GDP04I):
 						retVal.deviceName = "GDP-04i";
 						break;
 					case ((ushort)eSolritorUSB_PID.EYE02):
@@ -134,7 +134,7 @@ namespace SOLRITOR.IO.USBIOPort
 					case ((ushort)eSolritorUSB_PID.BTP06):
 						retVal.deviceName = "BTP-06";
 						break;
-					case ((ushort)eSolritorUSB_PID.GDP04i3G):
+					case ((ushort)eSolritorUSB_PID.GDP04I3G):
 						retVal.deviceName = "GDP-04i 3G";
 						break;
 					default:
