@@ -216,7 +216,7 @@ namespace CybeRa.UIBlocks.DeviceManager
 		/// <returns></returns>
 		private iSolriTorPortInfo[] enumBootloaders()
 		{
-			iSolriTorPortInfo[] USBIODeviceInfos = cCybeRaUSBIOPortInfo.EnumCybeRaDevices(eDeviceProtocol.BOOTLOADER);	//bootloaders
+			iSolriTorPortInfo[] USBIODeviceInfos = cCybeRaUSBIOPortInfo.EnumCybeRaDevices(eDeviceProtocol.BOOTLOADER_PROTOCOL);	//bootloaders
 			return USBIODeviceInfos;
 		}
 
@@ -228,8 +228,8 @@ namespace CybeRa.UIBlocks.DeviceManager
 		{
 			// Serial ports are taken as enumerated; USBIO devices are added only if a test open
 			// succeeds, and failures are logged when a log is given.
-			iSolriTorPortInfo[] cybeRaDeviceInfos = cCybeRaSerialPortInfo.EnumCybeRaPorts(eDeviceProtocol.IO_MODULE);		//uart
-			iSolriTorPortInfo[] USBIODeviceInfos = cCybeRaUSBIOPortInfo.EnumCybeRaDevices(eDeviceProtocol.IO_MODULE);			//USBIO
+			iSolriTorPortInfo[] cybeRaDeviceInfos = cCybeRaSerialPortInfo.EnumCybeRaPorts(eDeviceProtocol.JABLOSUITE_PROTOCOL);		//uart
+			iSolriTorPortInfo[] USBIODeviceInfos = cCybeRaUSBIOPortInfo.EnumCybeRaDevices(eDeviceProtocol.JABLOSUITE_PROTOCOL);			//USBIO
 			cSolriTorPortInfoList comPorts = new cSolriTorPortInfoList();
 			comPorts.AddRange(cybeRaDeviceInfos);
 			//filter USBIO ports, USB other devices which was not opened are filtered

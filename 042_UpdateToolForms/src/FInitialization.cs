@@ -253,10 +253,10 @@ namespace UpdateTool.Forms {
 			// into the high byte, which becomes PB_2.
 			worker.ReportProgress(((int)cFirmware.ePrsStatus.INPROGRESS) << 8 | _stepId, info);
 
-			if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.BOOTLOADER) {
+			if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.BOOTLOADER_PROTOCOL) {
 				ret = getIdentificatorsBootloader();
 			}
-            else if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.SOLRITOR) {
+            else if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.JABLOSUITE_PROTOCOL) {
 				ret = getIdentificatorsJabloSuite();
 			}
 			else {
@@ -541,7 +541,7 @@ namespace UpdateTool.Forms {
 			worker.ReportProgress(_stepId, info);
 			worker.ReportProgress(((int)cFirmware.ePrsStatus.INPROGRESS) << 8 | _stepId, info);
 
-			if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.BOOTLOADER || cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.TEST) {
+			if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.BOOTLOADER_PROTOCOL || cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.TEST) {
 				ret = getIMEIBootloader();
 			}
 			else {
@@ -559,7 +559,7 @@ namespace UpdateTool.Forms {
 			// authorization.
 			worker.ReportProgress(_stepId, info);
 			// authorization for bootloader
-            if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.BOOTLOADER || cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.TEST) {
+            if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.BOOTLOADER_PROTOCOL || cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.TEST) {
                 return true;
             }
 
@@ -670,7 +670,7 @@ namespace UpdateTool.Forms {
             worker.ReportProgress(_stepId, info);
             worker.ReportProgress(((int)cFirmware.ePrsStatus.INPROGRESS) << 8 | _stepId, info);
 
-            if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.BOOTLOADER || cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.TEST) {
+            if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.BOOTLOADER_PROTOCOL || cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.TEST) {
                 ret = false;
             }
             else {
@@ -691,7 +691,7 @@ namespace UpdateTool.Forms {
 				worker.ReportProgress(_stepId, info);
 				worker.ReportProgress(((int)cFirmware.ePrsStatus.INPROGRESS) << 8 | _stepId, info);
 
-				if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.BOOTLOADER || cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.TEST) {
+				if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.BOOTLOADER_PROTOCOL || cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.TEST) {
 					ret = false;
 				} else {
 					ret = getAudioMenuJabloSuite();
@@ -761,7 +761,7 @@ namespace UpdateTool.Forms {
 			// never reused.
 			cDataStore.Instance.DeviceInterface = null;
 
-			if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.SOLRITOR) {
+			if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.JABLOSUITE_PROTOCOL) {
 				cBasicDriver driver = new cBasicDriver();
 				try {
 					if ((cSerialPort.Instance.SerialPort != null && cSerialPort.Instance.SerialPort.IsOpen) ?

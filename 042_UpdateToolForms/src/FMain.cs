@@ -125,7 +125,7 @@ namespace UpdateTool.Forms
                     }
 
                 skip:
-                    if ( cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.JABLO_APPLICATION )
+                    if ( cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.JABLOSUITE_PROTOCOL )
                     {
                         FSearchingDevice searchingDevice = new FSearchingDevice();
                         searchingDevice.ShowDialog( this );
@@ -277,8 +277,8 @@ namespace UpdateTool.Forms
         /// </summary>
         private void startKeepConnection ()
         {
-            if (( cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.SOLRITOR ) || 
-                ( cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.JABLO_APPLICATION ))
+            if (( cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.JABLOSUITE_PROTOCOL ) || 
+                ( cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.JABLOSUITE_PROTOCOL ))
             {
                 cSerialPort.Instance.OperationState = eProcessingStatus.DOWNLOADING;
                 keepConnectionThread = new Thread( new ThreadStart( cSerialPort.Instance.KeepConnected ) );

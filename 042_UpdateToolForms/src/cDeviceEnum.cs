@@ -17,7 +17,7 @@ namespace UpdateTool.Forms
             // Bootloaders are searched with the fixed Bootloader protocol, not with the configured
             // device mask.
             return
-                GET_CONNECTED_DEVICES(eDeviceProtocol.Bootloader);
+                GET_CONNECTED_DEVICES(eDeviceProtocol.BOOTLOADER_PROTOCOL);
         }
 
         //
@@ -26,7 +26,7 @@ namespace UpdateTool.Forms
         public static iSolriTorPortInfo GET_CONNECTED_BOOTLOADER_UT()
         {
             return
-                GET_CONNECTED_DEVICE(eDeviceProtocol.Bootloader);
+                GET_CONNECTED_DEVICE(eDeviceProtocol.BOOTLOADER_PROTOCOL);
         }
 
         //

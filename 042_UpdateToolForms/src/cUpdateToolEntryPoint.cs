@@ -128,7 +128,7 @@ namespace UpdateTool.Forms
     {
       // Boot loader mode forces SWITCH_USD off and leaves port and password unset, whatever the
       // caller wants.
-      showUpdateTool(_parentForm, _textEngine, null, null, eDeviceProtocol.DEVICE_MASK_BOOTLOADER, _updateAccessRights, _logEnabled, _logStoreDirectory, _showInTaskBar, false, _deviceName);
+      showUpdateTool(_parentForm, _textEngine, null, null, eDeviceProtocol.BOOTLOADER_PROTOCOL, _updateAccessRights, _logEnabled, _logStoreDirectory, _showInTaskBar, false, _deviceName);
     }
 
     #region Private

@@ -203,7 +203,7 @@ namespace UpdateTool.Forms.EasyForms
                         {
                             cDataStore.Instance.ErrorMessage = cResourceReader.Instance.GetText("UT0603"); // "unable to open communication port"
                         }
-                        else if (cSerialPort.Instance.PortInfo.Protocol != eDeviceProtocol.UT_Bootloader)
+                        else if (cSerialPort.Instance.PortInfo.Protocol != eDeviceProtocol.BOOTLOADER_PROTOCOL)
                         {
                             // register with the camera
                             if (!cInitializationMethods.OpenPort())
@@ -943,7 +943,7 @@ namespace UpdateTool.Forms.EasyForms
         private void startKeepConnection()
         {
             if (cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.UT_Basic_Bypass ||
-                cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.UT_Bootloader
+                cSerialPort.Instance.PortInfo.Protocol == eDeviceProtocol.BOOTLOADER_PROTOCOL
                 )
             {
                 cSerialPort.Instance.OperationState = eProcessingStatus.Processing;

@@ -209,7 +209,7 @@ namespace UpdateTool.Forms.EasyForms
     public static eAuthorizeResult Authorize(dAskForPassword askForPassword)
     {
       // Bootloader and JABLO_PHONE connections need no authorization.
-      if (cSerialPort.Instance.PortInfo.Protocol == SOLRITOR.IO.eDeviceProtocol.BOOTLOADER
+      if (cSerialPort.Instance.PortInfo.Protocol == SOLRITOR.IO.eDeviceProtocol.BOOTLOADER_PROTOCOL
         || cSerialPort.Instance.PortInfo.Protocol == SOLRITOR.IO.eDeviceProtocol.JABLO_PHONE)
       {
         return eAuthorizeResult.Success;
@@ -320,7 +320,7 @@ namespace UpdateTool.Forms.EasyForms
       // driver in place.
       cDataStore.Instance.DeviceInterface = null;
 
-      if (cSerialPort.Instance.PortInfo.Protocol == SOLRITOR.IO.eDeviceProtocol.ATCOMMANDS)
+      if (cSerialPort.Instance.PortInfo.Protocol == SOLRITOR.IO.eDeviceProtocol.GSMModule_PROTOCOL)
       {
         // First use basic driver to enumerate device
         SOLRITOR.Communication.cBasicDriver basicDriver
@@ -513,12 +513,12 @@ namespace UpdateTool.Forms.EasyForms
     public static eProcessingStatus GetIdentificators()
     {
       if (cSerialPort.Instance.PortInfo.Protocol
-        == SOLRITOR.IO.eDeviceProtocol.BOOTLOADER)
+        == SOLRITOR.IO.eDeviceProtocol.BOOTLOADER_PROTOCOL)
       {
         return getIdentificatorsBootloader();
       }
       else if (cSerialPort.Instance.PortInfo.Protocol
-        == SOLRITOR.IO.eDeviceProtocol.ATCOMMANDS)
+        == SOLRITOR.IO.eDeviceProtocol.GSMModule_PROTOCOL)
       {
         return getIdentificatorsCybeRa();
       }
@@ -582,7 +582,7 @@ namespace UpdateTool.Forms.EasyForms
       string error;
 
       if (cSerialPort.Instance.PortInfo.Protocol
-        == SOLRITOR.IO.eDeviceProtocol.BOOTLOADER)
+        == SOLRITOR.IO.eDeviceProtocol.BOOTLOADER_PROTOCOL)
       {
         return eProcessingStatus.SUCCESS;
       }
@@ -842,7 +842,7 @@ namespace UpdateTool.Forms.EasyForms
     public static bool GetSerialNumber()
     {
       if ((cSerialPort.Instance.PortInfo.Protocol
-        == SOLRITOR.IO.eDeviceProtocol.BOOTLOADER)
+        == SOLRITOR.IO.eDeviceProtocol.BOOTLOADER_PROTOCOL)
         || (cSerialPort.Instance.PortInfo.Protocol
         == SOLRITOR.IO.eDeviceProtocol.JABLO_PHONE))
       {
@@ -925,7 +925,7 @@ namespace UpdateTool.Forms.EasyForms
     public static bool GetLanguages()
     {
       if ((cSerialPort.Instance.PortInfo.Protocol
-        == SOLRITOR.IO.eDeviceProtocol.BOOTLOADER)
+        == SOLRITOR.IO.eDeviceProtocol.BOOTLOADER_PROTOCOL)
         || (cSerialPort.Instance.PortInfo.Protocol
         == SOLRITOR.IO.eDeviceProtocol.JABLO_PHONE))
       {
@@ -1004,7 +1004,7 @@ namespace UpdateTool.Forms.EasyForms
       if (cDataStore.Instance.HwIdentificators[UpdateTool.PackageObjectLibrary.eIdentId.AUDIO_MENU_VERSION] != null)
       {
         if ((cSerialPort.Instance.PortInfo.Protocol
-          == SOLRITOR.IO.eDeviceProtocol.BOOTLOADER)
+          == SOLRITOR.IO.eDeviceProtocol.BOOTLOADER_PROTOCOL)
           || (cSerialPort.Instance.PortInfo.Protocol
           == SOLRITOR.IO.eDeviceProtocol.JABLO_PHONE))
         {
