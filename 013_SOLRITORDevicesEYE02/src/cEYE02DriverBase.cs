@@ -605,7 +605,7 @@ namespace SOLRITOR.Devices.EYE02
                     cConfig_v2 c = config as cConfig_v2;
                     return c.Camera.PRM_IMG_SIZE;
                 }
-				return eResolution.VGA; // default value
+				return eResolution._640_480; // default value
             }
         }
         #endregion

@@ -308,7 +308,7 @@ namespace CybeRa.UIBlocks.Video
 
                         // At 640x480 the cross lines are 2 pixels wide, at other resolutions 1
                         // pixel.
-                        Pen linePen = new Pen(Brushes.Red, configuration.Resolution == eResolution.VGA_640x480 ? 2 : 1);
+                        Pen linePen = new Pen(Brushes.Red, configuration.Resolution == eResolution._640_480 ? 2 : 1);
                         g.DrawLine(linePen, new Point(0, 0), new Point(disp.Width, disp.Height));
                         g.DrawLine(linePen, new Point(disp.Width, 0), new Point(0, disp.Height));
                         PB_JPEG.Image = disp;
@@ -439,9 +439,9 @@ namespace CybeRa.UIBlocks.Video
             // Cleared first, because loadTexts runs again on every text change and would otherwise
             // add the three resolutions again.
             RICB_Resolution1.Items.Clear();
-            RICB_Resolution1.Items.Add(new cComboBoxItem(eResolution.QQVGA_160x120, textManager.GetText("JV_V_Resolution160x120")));
-            RICB_Resolution1.Items.Add(new cComboBoxItem(eResolution.QVGA_320x240, textManager.GetText("JV_V_Resolution320x240")));
-            RICB_Resolution1.Items.Add(new cComboBoxItem(eResolution.VGA_640x480, textManager.GetText("JV_V_Resolution640x480")));
+            RICB_Resolution1.Items.Add(new cComboBoxItem(eResolution._160_120, textManager.GetText("JV_V_Resolution160x120")));
+            RICB_Resolution1.Items.Add(new cComboBoxItem(eResolution._320_240, textManager.GetText("JV_V_Resolution320x240")));
+            RICB_Resolution1.Items.Add(new cComboBoxItem(eResolution._640_480, textManager.GetText("JV_V_Resolution640x480")));
 
             RPG_JTW2.Text = "videotool.example";
             BBI_JTW2.Caption = string.Format(textManager.GetText("JT_APPS_WATCH_LIVE_TEXT"), textManager.GetText("JT_APPS_WATCH_LIVE"));

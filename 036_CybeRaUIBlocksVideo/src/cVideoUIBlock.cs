@@ -37,7 +37,7 @@ namespace CybeRa.UIBlocks.Video
         int lastImageSize = 10000;
         Image lastImage = Resources.central_logo;
         eResolution resolution = (eResolution)(-1);
-        eResolution requestedResolution = eResolution.eR320x240;
+        eResolution requestedResolution = eResolution._320_240;
 
         dShowImage showImageDynamicHandler;
         /// <summary>
@@ -271,7 +271,7 @@ namespace CybeRa.UIBlocks.Video
         public override void Start()
         {
             if (configurationAPP != null)
-                configurationAPP.RegisterInvisibleParameter(CFG_GROUP_VIDEO, CFG_PRM_RESOLUTION, (int)eResolution.eR320x240, eParameterType.Int, 1);
+                configurationAPP.RegisterInvisibleParameter(CFG_GROUP_VIDEO, CFG_PRM_RESOLUTION, (int)eResolution._320_240, eParameterType.Int, 1);
 
             if (deviceManager != null)
             {

@@ -97,10 +97,9 @@ namespace SOLRITOR.Communication.Interfaces
         _160_120 = 2,
         _320_240 = 1,
         _640_480 = 0,
-        // names 013, 020 and 036 use
-        R160x120 = _160_120, QQVGA_160x120 = _160_120, QVGA_160_120 = _160_120, CIF = _160_120, IMG80x45 = _160_120,
-        R320x240 = _320_240, eR320x240 = _320_240, QVGA_320x240 = _320_240, VGA_320_240 = _320_240, QVGA = _320_240, D1 = _320_240,
-        R640x480 = _640_480, VGA_640x480 = _640_480, VGA = _640_480, SD = _640_480, SQUARE120_120 = _640_480
+        // sizes of their own that the device does not store: the 120x120 square of the record
+        // time estimate and the demo driver's 80x45 fallback
+        SQUARE120_120 = 3, IMG80x45 = 4
     }
 
     public enum eSDCardResult { DISK_NOT_ACCESSABLE, INTERNAL_ERROR, CANCELED, OK,

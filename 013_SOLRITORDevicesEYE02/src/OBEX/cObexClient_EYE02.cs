@@ -309,16 +309,16 @@ namespace SOLRITOR.Devices.EYE02.OBEX
 			Byte jpegResolution = 0;
 			switch (_resolution)
 			{
-				case eResolution.CIF:
+				case eResolution._160_120:
 					jpegResolution = (Byte)ePictureSize.CIF;
 					break;
 
-				case eResolution.SD:
+				case eResolution._640_480:
 					jpegResolution = (Byte)ePictureSize.VGA;
 					break;
 
-				// D1 and any value not listed both map to QVGA.
-				case eResolution.D1:
+				// 320x240 and any value not listed both map to QVGA.
+				case eResolution._320_240:
 				default:
 					jpegResolution = (Byte)ePictureSize.QVGA;
 					break;

@@ -148,7 +148,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 			// QVGA is 320×240, the size of PB_Image.
 			if (device.LineState == eLineState.ONLINE && activated)
 			{
-				videoInterface.SetResolution(eResolution.QVGA);
+				videoInterface.SetResolution(eResolution._320_240);
 				// A handler is added on every activation, so Deactivate has to remove it each
 				// time.
 				videoInterface.ShowImage += showImageEventHandler = new dShowImage(videoInterface_ShowImage);

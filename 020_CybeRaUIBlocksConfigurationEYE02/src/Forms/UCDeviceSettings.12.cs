@@ -389,7 +389,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
         }
         private void startLoadingBackround()
         {
-          videoInterface.SetResolution(SOLRITOR.Communication.Interfaces.eResolution.QVGA);
+          videoInterface.SetResolution(SOLRITOR.Communication.Interfaces.eResolution._320_240);
           // The handler is stored so stopLoadingBackround can remove the same delegate instance.
           videoInterface.ShowImage += showImageHandler = new CybeRa.UIBlocks.Interfaces.Video.dShowImage(videoInterface_ShowImage);
         }

@@ -500,13 +500,13 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             if (resolution == eResolution.SQUARE120_120 && quality > 0) currentSizeB = 11.0;
             if (resolution == eResolution.SQUARE120_120 && quality > 2) currentSizeB = 14.0;
 
-            if (resolution == eResolution.QVGA_160_120 && quality == 0) currentSizeB = 20.0;
-            if (resolution == eResolution.QVGA_160_120 && quality > 0) currentSizeB = 30.0;
-            if (resolution == eResolution.QVGA_160_120 && quality > 2) currentSizeB = 40.0;
+            if (resolution == eResolution._160_120 && quality == 0) currentSizeB = 20.0;
+            if (resolution == eResolution._160_120 && quality > 0) currentSizeB = 30.0;
+            if (resolution == eResolution._160_120 && quality > 2) currentSizeB = 40.0;
 
-            if (resolution == eResolution.VGA_320_240 && quality == 0) currentSizeB = 60.0;
-            if (resolution == eResolution.VGA_320_240 && quality > 0) currentSizeB = 75.0;
-            if (resolution == eResolution.VGA_320_240 && quality > 2) currentSizeB = 115.0;
+            if (resolution == eResolution._320_240 && quality == 0) currentSizeB = 60.0;
+            if (resolution == eResolution._320_240 && quality > 0) currentSizeB = 75.0;
+            if (resolution == eResolution._320_240 && quality > 2) currentSizeB = 115.0;
 
             // Guaranteed seconds = floor(100 KiB buffer * 1024 * snapshot delay in ms / 1000 /
             // per-frame size). Example: QVGA quality 0 (20) at 1000 ms gives floor(102400 / 20) =
@@ -519,7 +519,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             // Without a selected size or quality the estimate falls back to QVGA and quality 0, so
             // the warning still shows before the combo boxes are filled.
             double GuaranteedTimeS = estimateMaximumPosibleRecordTime(CONVERT_TRACKBAR_VIDEO_LENGTH_VALUE2SECONDS(TB_CaptureVideoAfterAlarm.Value), convertTrackBarSnapshotRate2Miliseconds(TB_SNAPDELAY.Value),
-                CBE_ImageSize.SelectedItem != null ? (eResolution)(CBE_ImageSize.SelectedItem as cComboBoxItem).Value : eResolution.QVGA_160_120,
+                CBE_ImageSize.SelectedItem != null ? (eResolution)(CBE_ImageSize.SelectedItem as cComboBoxItem).Value : eResolution._160_120,
                 CB_ImageQuality.SelectedItem != null ? (int)(CB_ImageQuality.SelectedItem as cComboBoxItem).Value : 0);
            
             double currentTimeS = CONVERT_TRACKBAR_VIDEO_LENGTH_VALUE2SECONDS(TB_CaptureVideoAfterAlarm.Value);
@@ -552,10 +552,10 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                 case eResolution.SQUARE120_120:
                     frameRate = 1;
                     break;
-                case eResolution.QVGA_160_120:
+                case eResolution._160_120:
                     frameRate = 125;
                     break;
-                case eResolution.VGA_320_240:
+                case eResolution._320_240:
                     frameRate = 500;
                     break;
             }

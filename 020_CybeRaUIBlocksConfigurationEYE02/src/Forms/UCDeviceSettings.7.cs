@@ -202,9 +202,9 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             // The resolution items run from smallest to largest, each carrying its eResolution
             // value.
             CBE_ImageSize.Properties.Items.Clear();
-            CBE_ImageSize.Properties.Items.Add(new cComboBoxItem(eResolution.R160x120, textManager.GetText("JV_V_Resolution160x120")));
-            CBE_ImageSize.Properties.Items.Add(new cComboBoxItem(eResolution.R320x240, textManager.GetText("JV_V_Resolution320x240")));
-            CBE_ImageSize.Properties.Items.Add(new cComboBoxItem(eResolution.R640x480, textManager.GetText("JV_V_Resolution640x480")));
+            CBE_ImageSize.Properties.Items.Add(new cComboBoxItem(eResolution._160_120, textManager.GetText("JV_V_Resolution160x120")));
+            CBE_ImageSize.Properties.Items.Add(new cComboBoxItem(eResolution._320_240, textManager.GetText("JV_V_Resolution320x240")));
+            CBE_ImageSize.Properties.Items.Add(new cComboBoxItem(eResolution._640_480, textManager.GetText("JV_V_Resolution640x480")));
 
             CB_ImageQuality.Properties.Items.Clear();
             // The quality items carry the values 4, 2 and 0, listed from high to low. The stored
