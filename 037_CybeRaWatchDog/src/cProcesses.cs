@@ -6,10 +6,9 @@ using System.IO;
 namespace CybeRa.WatchDog
 {
     /// <summary>
-    /// Stand-in for Process.GetProcessesByName where Mono lacks it: under Mono on Linux another
-    /// program run by mono is named "mono-sgen", so such a program is also found by the file name
-    /// of the .exe on its command line (/proc/[id]/cmdline), as Windows finds it by its name (without
-    /// regard to case).
+    /// Finds the running processes of a program by its name, as Process.GetProcessesByName does,
+    /// and also a program run by mono (named "mono-sgen" on Linux) by the file name of the .exe on
+    /// its command line (/proc/[id]/cmdline), without regard to case as Windows matches names.
     /// </summary>
     internal static class cProcesses
     {
