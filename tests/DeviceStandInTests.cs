@@ -201,6 +201,18 @@ namespace CybeRa.Tests
             device.Disconnect();
         }
 
+        // The EYE-02's SD card, a USB disk to the PC, is found among the volumes (007 DriveInfo, SetupAPI and kernel32)
+        // by its driver, mounted where the card's event clips are.
+        [Fact]
+        public void EYE02_DataDiskListsItsVolume()
+        {
+            cDevice device = connect("EYE-02");
+            string[] disks = ((iMassStorageInfo)device.CommunicationLibrary).Disks;
+            Assert.Single(disks);
+            Assert.NotEmpty(Directory.GetFiles(Path.Combine(disks[0], "EVENTS"), "*.AVI"));
+            device.Disconnect();
+        }
+
         // A BTP-06 reports its name on connect; unplugged, the next scan takes it offline.
         [Fact]
         public void BTP06_NamedOnConnectAndOfflineWhenUnplugged()

@@ -28,7 +28,7 @@ typedef struct { uint32_t cbSize; unsigned char ClassGuid[16]; uint32_t DevInst;
 #define MAX_KEYS 64
 #define INVALID_HANDLE 0xFFFFFFFFu
 
-static struct { int used; int count; char dirs[MAX_DEVICES][512]; unsigned char guid[16]; } sets[MAX_SETS];
+static struct { int used; int count; int interfaces; char dirs[MAX_DEVICES][512]; unsigned char guid[16]; } sets[MAX_SETS];
 static char keys[MAX_KEYS][1024];
 static unsigned next_key;
 
@@ -109,6 +109,8 @@ uint32_t SetupDiGetClassDevsA(const unsigned char *ClassGuid, uint32_t Enumerato
 	if (s == MAX_SETS || !machine_root(root, sizeof root)) return 0;
 	sets[s].used = 1;
 	sets[s].count = 0;
+	/* DIGCF_DEVICEINTERFACE: the devices offering an interface of that class (value InterfaceClassGUID) */
+	sets[s].interfaces = (Flags & 0x10) != 0;
 	memcpy(sets[s].guid, ClassGuid, 16);
 	guid_to_text(ClassGuid, wanted);
 	snprintf(pattern, sizeof pattern, "%s/system/currentcontrolset/enum/*/*/*/values.xml", root);
@@ -118,7 +120,7 @@ uint32_t SetupDiGetClassDevsA(const unsigned char *ClassGuid, uint32_t Enumerato
 			char *dir = sets[s].dirs[sets[s].count];
 			snprintf(dir, 512, "%s", g.gl_pathv[i]);
 			*strrchr(dir, '/') = 0;
-			if (reg_read(dir, "ClassGUID", cls, sizeof cls) <= 0 || strcasecmp(cls, wanted) != 0) continue;
+			if (reg_read(dir, sets[s].interfaces ? "InterfaceClassGUID" : "ClassGUID", cls, sizeof cls) <= 0 || strcasecmp(cls, wanted) != 0) continue;
 			/* a device stand-in that ended without unplugging (killed) is not present */
 			if (reg_read(dir, "StandInProcessId", pid, sizeof pid) > 0 && kill(atoi(pid), 0) != 0 && errno == ESRCH) continue;
 			sets[s].count++;
@@ -149,12 +151,45 @@ int SetupDiEnumDeviceInfo(uint32_t DeviceInfoSet, uint32_t MemberIndex, DEVINFO_
 	return 1;
 }
 
-/* Device interfaces (010's GetDevicePathForSerialPortName and FindDeviceParentId ask for the USB ones): the stand-in
- * lists none, so the caller finds no parent device path. */
-int SetupDiEnumDeviceInterfaces(uint32_t DeviceInfoSet, void *DeviceInfoData, const unsigned char *InterfaceClassGuid,
-                                uint32_t MemberIndex, void *DeviceInterfaceData)
+/* Device interfaces: one per device of a DIGCF_DEVICEINTERFACE set, its path the key's value DevicePath (007's
+ * DeviceClass: the volumes and disks a device stand-in offers). 010's GetDevicePathForSerialPortName and
+ * FindDeviceParentId ask for the USB ones, which no stand-in lists, so they find no parent device path. */
+typedef struct { uint32_t cbSize; unsigned char InterfaceClassGuid[16]; uint32_t Flags; uintptr_t Reserved; } INTERFACE_DATA;
+
+int SetupDiEnumDeviceInterfaces(uint32_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, const unsigned char *InterfaceClassGuid,
+                                uint32_t MemberIndex, INTERFACE_DATA *DeviceInterfaceData)
 {
-	return 0;
+	if (DeviceInfoSet < 1 || DeviceInfoSet > MAX_SETS || !sets[DeviceInfoSet - 1].used || !sets[DeviceInfoSet - 1].interfaces
+		|| memcmp(InterfaceClassGuid, sets[DeviceInfoSet - 1].guid, 16) != 0) return 0;
+	uint32_t index = DeviceInfoData ? (MemberIndex == 0 ? DeviceInfoData->DevInst : (uint32_t)-1) : MemberIndex;
+	if (index >= (uint32_t)sets[DeviceInfoSet - 1].count) { errno = 259; return 0; } /* ERROR_NO_MORE_ITEMS */
+	memcpy(DeviceInterfaceData->InterfaceClassGuid, InterfaceClassGuid, 16);
+	DeviceInterfaceData->Flags = 1; /* SPINT_ACTIVE */
+	DeviceInterfaceData->Reserved = index;
+	return 1;
+}
+
+/* SP_DEVICE_INTERFACE_DETAIL_DATA_A: cbSize, then the path */
+int SetupDiGetDeviceInterfaceDetailA(uint32_t DeviceInfoSet, INTERFACE_DATA *DeviceInterfaceData, char *Detail,
+	uint32_t DetailSize, uint32_t *RequiredSize, DEVINFO_DATA *DeviceInfoData)
+{
+	char path[512];
+	DEVINFO_DATA d = { 0 };
+	d.DevInst = (uint32_t)DeviceInterfaceData->Reserved;
+	const char *dir = device_dir(DeviceInfoSet, &d);
+	int len;
+	if (!dir || (len = reg_read(dir, "DevicePath", path, sizeof path)) < 0) { errno = 13; return 0; } /* ERROR_INVALID_DATA */
+	if (RequiredSize) *RequiredSize = 4 + (uint32_t)len + 1;
+	if (DeviceInfoData) { DeviceInfoData->DevInst = d.DevInst; memcpy(DeviceInfoData->ClassGuid, sets[DeviceInfoSet - 1].guid, 16); }
+	if (!Detail || DetailSize < 4 + (uint32_t)len + 1) { errno = 122; return 0; } /* ERROR_INSUFFICIENT_BUFFER */
+	memcpy(Detail + 4, path, (size_t)len + 1);
+	return 1;
+}
+
+int SetupDiGetDeviceInterfaceDetail(uint32_t DeviceInfoSet, INTERFACE_DATA *DeviceInterfaceData, char *Detail,
+	uint32_t DetailSize, uint32_t *RequiredSize, DEVINFO_DATA *DeviceInfoData)
+{
+	return SetupDiGetDeviceInterfaceDetailA(DeviceInfoSet, DeviceInterfaceData, Detail, DetailSize, RequiredSize, DeviceInfoData);
 }
 
 int SetupDiGetDeviceRegistryProperty(uint32_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, uint32_t Property,
@@ -164,14 +199,30 @@ int SetupDiGetDeviceRegistryProperty(uint32_t DeviceInfoSet, DEVINFO_DATA *Devic
 		[0xD] = "LocationInformation", [0xE] = "PhysicalDeviceObjectName" };
 	char value[1024];
 	const char *dir = device_dir(DeviceInfoSet, DeviceInfoData);
-	if (!dir || Property >= sizeof names / sizeof names[0] || !names[Property]) return 0;
-	int len = reg_read(dir, names[Property], value, sizeof value);
-	if (len < 0) return 0;
+	int len;
+	if (dir && Property == 0x16) { /* SPDRP_ENUMERATOR_NAME: the bus, the key under Enum (Enum\<bus>\<id>\<instance>) */
+		char *end = strrchr(dir, '/');
+		for (int i = 0; i < 2 && end; i++) { while (end > dir && *--end != '/') ; }
+		const char *bus = end ? end + 1 : dir;
+		for (len = 0; bus[len] && bus[len] != '/' && len + 1 < (int)sizeof value; len++) value[len] = (char)toupper((unsigned char)bus[len]);
+		value[len] = 0;
+	} else {
+		if (!dir || Property >= sizeof names / sizeof names[0] || !names[Property]) return 0;
+		len = reg_read(dir, names[Property], value, sizeof value);
+		if (len < 0) return 0;
+	}
 	*RequiredSize = (uint32_t)len + 1;
 	*PropertyRegDataType = 1; /* REG_SZ */
 	if (!PropertyBuffer || PropertyBufferSize < (uint32_t)len + 1) return 0;
 	memcpy(PropertyBuffer, value, (size_t)len + 1);
 	return 1;
+}
+
+int SetupDiGetDeviceRegistryPropertyA(uint32_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, uint32_t Property,
+	uint32_t *PropertyRegDataType, char *PropertyBuffer, uint32_t PropertyBufferSize, uint32_t *RequiredSize)
+{
+	return SetupDiGetDeviceRegistryProperty(DeviceInfoSet, DeviceInfoData, Property, PropertyRegDataType, PropertyBuffer,
+		PropertyBufferSize, RequiredSize);
 }
 
 uint32_t SetupDiOpenDevRegKey(uint32_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, uint32_t Scope, uint32_t HwProfile,
@@ -305,4 +356,118 @@ int SetupCopyOEMInf(const char *SourceInfFileName, const char *OEMSourceMediaLoc
 	if (DestinationInfFileName && DestinationInfFileNameSize > strlen(dest)) strcpy(DestinationInfFileName, dest);
 	if (found && (CopyStyle & 0x8)) { errno = 80; return 0; } /* SP_COPY_NOOVERWRITE: ERROR_FILE_EXISTS */
 	return 1;
+}
+
+/* kernel32 calls of 007's DriveInfo (built into this library, linked as libkernel32.so): the volume and disk a device
+ * stand-in offers are keys under Enum with the values DevicePath, DiskNumber and, for a volume, VolumeName and
+ * MountPoint (the folder the stand-in's card is in). CreateFile opens such a device by its path, DeviceIoControl
+ * answers IOCTL_VOLUME_GET_VOLUME_DISK_EXTENTS and IOCTL_STORAGE_GET_DEVICE_NUMBER with its DiskNumber, and the
+ * volume-name calls map a volume's path to its name and its name to its mount point. */
+#define MAX_FILES 16
+static char files[MAX_FILES][512];
+
+/* The device key folder whose value _name is _value (without regard to case); 0 when none. */
+static int find_device(const char *_name, const char *_value, char *dir, size_t n)
+{
+	char root[512], pattern[600], value[1024], pid[32];
+	int found = 0;
+	if (!_value || !machine_root(root, sizeof root)) return 0;
+	snprintf(pattern, sizeof pattern, "%s/system/currentcontrolset/enum/*/*/*/values.xml", root);
+	glob_t g;
+	if (glob(pattern, 0, NULL, &g) != 0) return 0;
+	for (size_t i = 0; i < g.gl_pathc && !found; i++) {
+		snprintf(dir, n, "%s", g.gl_pathv[i]);
+		*strrchr(dir, '/') = 0;
+		if (reg_read(dir, _name, value, sizeof value) < 0 || strcasecmp(value, _value) != 0) continue;
+		if (reg_read(dir, "StandInProcessId", pid, sizeof pid) > 0 && kill(atoi(pid), 0) != 0 && errno == ESRCH) continue;
+		found = 1;
+	}
+	globfree(&g);
+	return found;
+}
+
+intptr_t CreateFileA(const char *lpFileName, uint32_t dwDesiredAccess, uint32_t dwShareMode, void *lpSecurityAttributes,
+	uint32_t dwCreationDisposition, uint32_t dwFlagsAndAttributes, intptr_t hTemplateFile)
+{
+	char dir[512];
+	int f;
+	for (f = 0; f < MAX_FILES && files[f][0]; f++) ;
+	if (f == MAX_FILES) { errno = 4; return -1; } /* ERROR_TOO_MANY_OPEN_FILES */
+	if (!find_device("DevicePath", lpFileName, dir, sizeof dir)) { errno = 2; return -1; } /* ERROR_FILE_NOT_FOUND */
+	snprintf(files[f], sizeof files[f], "%s", dir);
+	return 0x1000 + f;
+}
+
+intptr_t CreateFile(const char *lpFileName, uint32_t dwDesiredAccess, uint32_t dwShareMode, void *lpSecurityAttributes,
+	uint32_t dwCreationDisposition, uint32_t dwFlagsAndAttributes, intptr_t hTemplateFile)
+{
+	return CreateFileA(lpFileName, dwDesiredAccess, dwShareMode, lpSecurityAttributes, dwCreationDisposition, dwFlagsAndAttributes, hTemplateFile);
+}
+
+int CloseHandle(intptr_t hObject)
+{
+	if (hObject < 0x1000 || hObject >= 0x1000 + MAX_FILES || !files[hObject - 0x1000][0]) { errno = 6; return 0; } /* ERROR_INVALID_HANDLE */
+	files[hObject - 0x1000][0] = 0;
+	return 1;
+}
+
+int DeviceIoControl(intptr_t hDevice, uint32_t dwIoControlCode, void *lpInBuffer, uint32_t nInBufferSize, unsigned char *lpOutBuffer,
+	uint32_t nOutBufferSize, uint32_t *lpBytesReturned, void *lpOverlapped)
+{
+	char number[32];
+	if (hDevice < 0x1000 || hDevice >= 0x1000 + MAX_FILES || !files[hDevice - 0x1000][0]) { errno = 6; return 0; }
+	if (reg_read(files[hDevice - 0x1000], "DiskNumber", number, sizeof number) <= 0) { errno = 1; return 0; } /* ERROR_INVALID_FUNCTION */
+	uint32_t disk = (uint32_t)atoi(number);
+	if (dwIoControlCode == 0x00560000 && nOutBufferSize >= 32) { /* VOLUME_DISK_EXTENTS with one extent on the disk */
+		memset(lpOutBuffer, 0, 32);
+		lpOutBuffer[0] = 1;
+		memcpy(lpOutBuffer + 8, &disk, 4);
+		*lpBytesReturned = 32;
+		return 1;
+	}
+	if (dwIoControlCode == 0x002D1080 && nOutBufferSize >= 12) { /* STORAGE_DEVICE_NUMBER: FILE_DEVICE_DISK, disk, partition 0 */
+		uint32_t answer[3] = { 7, disk, 0 };
+		memcpy(lpOutBuffer, answer, 12);
+		*lpBytesReturned = 12;
+		return 1;
+	}
+	errno = 1;
+	return 0;
+}
+
+int GetVolumeNameForVolumeMountPointA(const char *lpszVolumeMountPoint, char *lpszVolumeName, uint32_t cchBufferLength)
+{
+	char dir[512], path[512], name[512];
+	snprintf(path, sizeof path, "%s", lpszVolumeMountPoint ? lpszVolumeMountPoint : "");
+	size_t l = strlen(path);
+	if (l && path[l - 1] == '\\') path[l - 1] = 0;
+	if (!find_device("DevicePath", path, dir, sizeof dir) && !find_device("MountPoint", lpszVolumeMountPoint, dir, sizeof dir)) { errno = 2; return 0; }
+	int len = reg_read(dir, "VolumeName", name, sizeof name);
+	if (len < 0) { errno = 2; return 0; }
+	if ((uint32_t)len + 1 > cchBufferLength) { errno = 206; return 0; } /* ERROR_FILENAME_EXCED_RANGE */
+	memcpy(lpszVolumeName, name, (size_t)len + 1);
+	return 1;
+}
+
+int GetVolumeNameForVolumeMountPoint(const char *lpszVolumeMountPoint, char *lpszVolumeName, uint32_t cchBufferLength)
+{
+	return GetVolumeNameForVolumeMountPointA(lpszVolumeMountPoint, lpszVolumeName, cchBufferLength);
+}
+
+int GetVolumePathNamesForVolumeNameA(const char *lpszVolumeName, char *lpszVolumePathNames, uint32_t cchBufferLength, uint32_t *lpcchReturnLength)
+{
+	char dir[512], mount[512];
+	if (!find_device("VolumeName", lpszVolumeName, dir, sizeof dir)) { errno = 2; return 0; }
+	int len = reg_read(dir, "MountPoint", mount, sizeof mount);
+	if (len < 0) len = 0;
+	*lpcchReturnLength = (uint32_t)len + 2;
+	if (cchBufferLength < (uint32_t)len + 2) { errno = 234; return 0; } /* ERROR_MORE_DATA */
+	memcpy(lpszVolumePathNames, mount, (size_t)len);
+	lpszVolumePathNames[len] = lpszVolumePathNames[len + 1] = 0;
+	return 1;
+}
+
+int GetVolumePathNamesForVolumeName(const char *lpszVolumeName, char *lpszVolumePathNames, uint32_t cchBufferLength, uint32_t *lpcchReturnLength)
+{
+	return GetVolumePathNamesForVolumeNameA(lpszVolumeName, lpszVolumePathNames, cchBufferLength, lpcchReturnLength);
 }

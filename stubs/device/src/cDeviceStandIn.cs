@@ -400,8 +400,12 @@ namespace DeviceStandIn
 		/// <summary>
 		/// The device key last: from it on the device is present (and the user32 stand-in tells the program).
 		/// </summary>
+		partial void plugInDisk();
+		partial void unplugDisk();
+
 		void plugIn(string _port)
 		{
+			plugInDisk();
 			string pid = MODELS[model][0];
 			using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Class\" + driverKey))
 			{
@@ -442,6 +446,7 @@ namespace DeviceStandIn
 				}
 				close(master);
 				Registry.LocalMachine.DeleteSubKeyTree(enumKey, false);
+				unplugDisk();
 				Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Control\Class\" + driverKey, false);
 				using (RegistryKey k = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM", true))
 				{
