@@ -213,6 +213,39 @@ namespace CybeRa.Tests
             device.Disconnect();
         }
 
+        // An event clip from the EYE-02's SD card plays through 038's cDirectXPlay (DirectX playback), as the media
+        // viewer's player drives it: its frames show in the owner control and the position runs to the clip's end.
+        [Fact]
+        public void EYE02_EventClipPlaysInTheVideoPlayer()
+        {
+            cDevice device = connect("EYE-02");
+            string clip = Directory.GetFiles(Path.Combine(((iMassStorageInfo)device.CommunicationLibrary).Disks[0], "EVENTS"), "*.AVI")[0];
+            using (System.Windows.Forms.Panel screen = new System.Windows.Forms.Panel())
+            using (CybeRa.Components.VideoPlayer.cDirectXPlay video = new CybeRa.Components.VideoPlayer.cDirectXPlay(screen, clip))
+            {
+                bool stopped = false;
+                video.Stopping += delegate { stopped = true; };
+                video.Play();
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (!stopped && DateTime.Now < end)
+                    System.Windows.Forms.Application.DoEvents();
+                Assert.True(stopped);
+                Assert.Equal(0.6, video.Duration, 3);
+                Assert.Contains(controls(screen).OfType<System.Windows.Forms.PictureBox>(), p => p.Image != null && p.Image.Width == 320);
+            }
+            device.Disconnect();
+        }
+
+        static IEnumerable<System.Windows.Forms.Control> controls(System.Windows.Forms.Control _parent)
+        {
+            foreach (System.Windows.Forms.Control c in _parent.Controls)
+            {
+                yield return c;
+                foreach (System.Windows.Forms.Control d in controls(c))
+                    yield return d;
+            }
+        }
+
         // A BTP-06 reports its name on connect; unplugged, the next scan takes it offline.
         [Fact]
         public void BTP06_NamedOnConnectAndOfflineWhenUnplugged()

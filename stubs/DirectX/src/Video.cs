@@ -1,7 +1,7 @@
-// Stand-in for the DirectX (DirectShow AudioVideoPlayback) video object that UVideoPlayer
-// drives. DirectX is not available here, so this plays Motion-JPEG AVI files (the format the
-// devices record) by decoding their JPEG frames and showing them in the owner control.
-// Only the members UVideoPlayer calls are present.
+// Stand-in for DirectX video playback (Microsoft.DirectX.AudioVideoPlayback.Video), which 038's
+// cDirectXPlay wraps. DirectX is not available here, so this plays Motion-JPEG AVI files (the
+// format the devices record) by decoding their JPEG frames and showing them in the owner control.
+// Only the members cDirectXPlay calls are present.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -12,12 +12,12 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 
-namespace CybeRa.Components.VideoPlayer
+namespace Microsoft.DirectX.AudioVideoPlayback
 {
-    public class cDirectXPlay : IDisposable
+    public class Video : IDisposable
     {
-        private readonly Control owner;
-        private readonly PictureBox screen;
+        private Control owner;
+        private readonly PictureBox screen = new PictureBox();
         private readonly FileStream file;
         private readonly List<long> frameOffsets = new List<long>();
         private readonly List<int> frameSizes = new List<int>();
@@ -37,12 +37,11 @@ namespace CybeRa.Components.VideoPlayer
         public event EventHandler Stopping;
 
         /// <summary>
-        /// Opens the file and shows its first frame in _owner. A file that is not an AVI with
-        /// video frames throws.
+        /// Opens the file; a file that is not an AVI with video frames throws. Its first frame
+        /// shows once Owner is set.
         /// </summary>
-        public cDirectXPlay(Control _owner, string _fileName)
+        public Video(string _fileName)
         {
-            owner = _owner;
             file = new FileStream(_fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
             try
             {
@@ -55,15 +54,29 @@ namespace CybeRa.Components.VideoPlayer
             }
             size = defaultSize;
 
-            screen = new PictureBox();
             screen.Dock = DockStyle.Fill;
             screen.SizeMode = PictureBoxSizeMode.Zoom;
             screen.BackColor = Color.Black;
-            owner.Controls.Add(screen);
 
             timer.Interval = Math.Max(10, (int)(averageTimePerFrame * 1000 / 2));
             timer.Tick += new EventHandler(timer_Tick);
             showFrame(0);
+        }
+
+        /// <summary>
+        /// The control the video shows in.
+        /// </summary>
+        public Control Owner
+        {
+            get { return owner; }
+            set
+            {
+                if (owner != null)
+                    owner.Controls.Remove(screen);
+                owner = value;
+                if (owner != null)
+                    owner.Controls.Add(screen);
+            }
         }
 
         #region AVI reading
@@ -275,29 +288,11 @@ namespace CybeRa.Components.VideoPlayer
             return dib;
         }
 
-        /// <summary>
-        /// Makes a Bitmap from a packed 32 bit DIB such as SnapShot returns.
-        /// </summary>
-        public Bitmap IPToBmp(IntPtr _dib)
-        {
-            int width = Marshal.ReadInt32(_dib, 4);
-            int height = Marshal.ReadInt32(_dib, 8);
-            int stride = width * 4;
-            byte[] pixels = new byte[stride * height];
-            Marshal.Copy(new IntPtr(_dib.ToInt64() + 40), pixels, 0, pixels.Length);
-            Bitmap bmp = new Bitmap(width, height, PixelFormat.Format32bppArgb);
-            BitmapData data = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-            for (int y = 0; y < height; y++)
-                Marshal.Copy(pixels, (height - 1 - y) * stride, new IntPtr(data.Scan0.ToInt64() + (long)y * data.Stride), stride);
-            bmp.UnlockBits(data);
-            return bmp;
-        }
-
         public void Dispose()
         {
             timer.Stop();
             timer.Dispose();
-            owner.Controls.Remove(screen);
+            Owner = null;
             screen.Dispose();
             if (currentFrame != null)
                 currentFrame.Dispose();
