@@ -20,6 +20,10 @@
 #include <string.h>
 #include <strings.h>
 #include <sys/stat.h>
+#include <termios.h>
+#include <fcntl.h>
+#include <poll.h>
+#include <unistd.h>
 
 typedef struct { uint32_t cbSize; unsigned char ClassGuid[16]; uint32_t DevInst; uint32_t Reserved; } DEVINFO_DATA;
 
@@ -362,9 +366,13 @@ int SetupCopyOEMInf(const char *SourceInfFileName, const char *OEMSourceMediaLoc
  * stand-in offers are keys under Enum with the values DevicePath, DiskNumber and, for a volume, VolumeName and
  * MountPoint (the folder the stand-in's card is in). CreateFile opens such a device by its path, DeviceIoControl
  * answers IOCTL_VOLUME_GET_VOLUME_DISK_EXTENTS and IOCTL_STORAGE_GET_DEVICE_NUMBER with its DiskNumber, and the
- * volume-name calls map a volume's path to its name and its name to its mount point. */
+ * volume-name calls map a volume's path to its name and its name to its mount point. The same handles answer
+ * 043 cUSBIOPort's USBIO driver requests and pipe reads and writes (usbio_request, ReadFile, WriteFile). */
 #define MAX_FILES 16
 static char files[MAX_FILES][512];
+/* a USBIO pipe handle: the stand-in's port it is bound to (-1: none), and whether its pending read is aborted */
+static int pipes[MAX_FILES] = { -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1 };
+static volatile int aborted[MAX_FILES];
 
 /* The device key folder whose value _name is _value (without regard to case); 0 when none. */
 static int find_device(const char *_name, const char *_value, char *dir, size_t n)
@@ -395,6 +403,8 @@ intptr_t CreateFileA(const char *lpFileName, uint32_t dwDesiredAccess, uint32_t 
 	if (f == MAX_FILES) { errno = 4; return -1; } /* ERROR_TOO_MANY_OPEN_FILES */
 	if (!find_device("DevicePath", lpFileName, dir, sizeof dir)) { errno = 2; return -1; } /* ERROR_FILE_NOT_FOUND */
 	snprintf(files[f], sizeof files[f], "%s", dir);
+	pipes[f] = -1;
+	aborted[f] = 0;
 	return 0x1000 + f;
 }
 
@@ -408,6 +418,79 @@ int CloseHandle(intptr_t hObject)
 {
 	if (hObject < 0x1000 || hObject >= 0x1000 + MAX_FILES || !files[hObject - 0x1000][0]) { errno = 6; return 0; } /* ERROR_INVALID_HANDLE */
 	files[hObject - 0x1000][0] = 0;
+	if (pipes[hObject - 0x1000] >= 0) close(pipes[hObject - 0x1000]);
+	pipes[hObject - 0x1000] = -1;
+	return 1;
+}
+
+/* USBIO driver requests (043 cUSBIOPort) on a device a stand-in lists under the driver's interface class, with the
+ * values ProductId and bcdDevice (hex) and Port (the stand-in's pseudo-terminal): the device descriptor, a
+ * configuration, binding a pipe (the handle then reads and writes the stand-in's port), reset, cycle and abort.
+ * A failed request sets the driver's status as the Win32 error: 0xE0000000 | USBIO_ERR_xxx. */
+static int usbio_request(int f, uint32_t function, const unsigned char *in, uint32_t in_size, unsigned char *out,
+	uint32_t out_size, uint32_t *returned)
+{
+	char value[512];
+	*returned = 0;
+	switch (function) {
+	case 1: /* GET_DESCRIPTOR: the device descriptor */
+		if (out_size < 18) { errno = (int)0xE0001002; return 0; } /* USBIO_ERR_INVALID_OUTBUFFER */
+		memset(out, 0, 18);
+		out[0] = 18; out[1] = 1; out[3] = 2; out[7] = 64; out[8] = 0xD6; out[9] = 0x16; out[17] = 1;
+		unsigned v = reg_read(files[f], "ProductId", value, sizeof value) > 0 ? (unsigned)strtoul(value, NULL, 16) : 0;
+		out[10] = v & 0xFF; out[11] = v >> 8;
+		v = reg_read(files[f], "bcdDevice", value, sizeof value) > 0 ? (unsigned)strtoul(value, NULL, 16) : 0;
+		out[12] = v & 0xFF; out[13] = v >> 8;
+		*returned = 18;
+		return 1;
+	case 20: /* GET_CONFIGURATION_INFO: nothing to tell */
+		if (out && out_size) memset(out, 0, out_size);
+		*returned = out_size;
+		return 1;
+	case 30: /* BIND_PIPE: the stand-in's port */
+		if (pipes[f] >= 0) { errno = (int)0xE0001008; return 0; } /* USBIO_ERR_ALREADY_BOUND */
+		if (reg_read(files[f], "Port", value, sizeof value) <= 0 || (pipes[f] = open(value, O_RDWR | O_NOCTTY)) < 0) {
+			pipes[f] = -1; errno = (int)0xE0007000; return 0; /* USBIO_ERR_DEVICE_GONE */
+		}
+		aborted[f] = 0;
+		return 1;
+	case 33: /* ABORT_PIPE: a pending read returns */
+		aborted[f] = 1;
+		return 1;
+	case 32: /* RESET_PIPE: what the port holds is dropped */
+		if (pipes[f] >= 0) tcflush(pipes[f], TCIFLUSH);
+		return 1;
+	case 9: case 21: case 28: case 31: /* SET_CONFIGURATION, RESET_DEVICE, CYCLE_PORT, UNBIND_PIPE */
+		return 1;
+	default:
+		errno = (int)0xE000100F; /* USBIO_ERR_INVALID_IOCTL */
+		return 0;
+	}
+}
+
+/* Data of a bound pipe: a read waits for the port's data (at most 200 ms, then returns none). */
+int ReadFile(intptr_t hFile, unsigned char *lpBuffer, uint32_t nNumberOfBytesToRead, uint32_t *lpNumberOfBytesRead, void *lpOverlapped)
+{
+	*lpNumberOfBytesRead = 0;
+	if (hFile < 0x1000 || hFile >= 0x1000 + MAX_FILES || pipes[hFile - 0x1000] < 0) { errno = (int)0xE0001009; return 0; } /* USBIO_ERR_NOT_BOUND */
+	int f = (int)hFile - 0x1000;
+	struct pollfd p = { pipes[f], POLLIN, 0 };
+	if (aborted[f]) { errno = (int)0xE0010000; return 0; } /* USBIO_ERR_CANCELED */
+	if (poll(&p, 1, 200) <= 0) return 1;
+	if (p.revents & (POLLHUP | POLLERR)) { errno = (int)0xE0007000; return 0; } /* USBIO_ERR_DEVICE_GONE */
+	ssize_t n = read(pipes[f], lpBuffer, nNumberOfBytesToRead);
+	if (n < 0) { errno = (int)0xE0007000; return 0; }
+	*lpNumberOfBytesRead = (uint32_t)n;
+	return 1;
+}
+
+int WriteFile(intptr_t hFile, const unsigned char *lpBuffer, uint32_t nNumberOfBytesToWrite, uint32_t *lpNumberOfBytesWritten, void *lpOverlapped)
+{
+	*lpNumberOfBytesWritten = 0;
+	if (hFile < 0x1000 || hFile >= 0x1000 + MAX_FILES || pipes[hFile - 0x1000] < 0) { errno = (int)0xE0001009; return 0; }
+	ssize_t n = write(pipes[hFile - 0x1000], lpBuffer, nNumberOfBytesToWrite);
+	if (n < 0) { errno = (int)0xE0007000; return 0; }
+	*lpNumberOfBytesWritten = (uint32_t)n;
 	return 1;
 }
 
@@ -416,6 +499,8 @@ int DeviceIoControl(intptr_t hDevice, uint32_t dwIoControlCode, void *lpInBuffer
 {
 	char number[32];
 	if (hDevice < 0x1000 || hDevice >= 0x1000 + MAX_FILES || !files[hDevice - 0x1000][0]) { errno = 6; return 0; }
+	if ((dwIoControlCode >> 16) == 0x22 && ((dwIoControlCode >> 2) & 0xFFF) >= 0x800)
+		return usbio_request(hDevice - 0x1000, ((dwIoControlCode >> 2) & 0xFFF) - 0x800, lpInBuffer, nInBufferSize, lpOutBuffer, nOutBufferSize, lpBytesReturned);
 	if (reg_read(files[hDevice - 0x1000], "DiskNumber", number, sizeof number) <= 0) { errno = 1; return 0; } /* ERROR_INVALID_FUNCTION */
 	uint32_t disk = (uint32_t)atoi(number);
 	if (dwIoControlCode == 0x00560000 && nOutBufferSize >= 32) { /* VOLUME_DISK_EXTENTS with one extent on the disk */

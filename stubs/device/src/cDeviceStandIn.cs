@@ -402,10 +402,13 @@ namespace DeviceStandIn
 		/// </summary>
 		partial void plugInDisk();
 		partial void unplugDisk();
+		partial void plugInUsbio(string _port);
+		partial void unplugUsbio();
 
 		void plugIn(string _port)
 		{
 			plugInDisk();
+			plugInUsbio(_port);
 			string pid = MODELS[model][0];
 			using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Class\" + driverKey))
 			{
@@ -447,6 +450,7 @@ namespace DeviceStandIn
 				close(master);
 				Registry.LocalMachine.DeleteSubKeyTree(enumKey, false);
 				unplugDisk();
+				unplugUsbio();
 				Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Control\Class\" + driverKey, false);
 				using (RegistryKey k = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM", true))
 				{
