@@ -15,6 +15,7 @@ using SOLRITOR.Communication.OBEX;
 using SOLRITOR.Devices.BTP06.Configuration;
 using SOLRITOR.Devices.Configuration;
 using SOLRITOR.Devices.EYE02.Configuration;
+using SOLRITOR.IO;
 using SOLRITOR.IO.SerialPort;
 using Xunit;
 
@@ -199,6 +200,75 @@ namespace CybeRa.Tests
                     Assert.Equal(640, picture.Width);
             }
             device.Disconnect();
+        }
+
+        // The EYE-02's SD card, a USB disk to the PC, is found among the volumes (007 DriveInfo, SetupAPI and kernel32)
+        // by its driver, mounted where the card's event clips are.
+        [Fact]
+        public void EYE02_DataDiskListsItsVolume()
+        {
+            cDevice device = connect("EYE-02");
+            string[] disks = ((iMassStorageInfo)device.CommunicationLibrary).Disks;
+            Assert.Single(disks);
+            Assert.NotEmpty(Directory.GetFiles(Path.Combine(disks[0], "EVENTS"), "*.AVI"));
+            device.Disconnect();
+        }
+
+        // An event clip from the EYE-02's SD card plays through 038's cDirectXPlay (DirectX playback), as the media
+        // viewer's player drives it: its frames show in the owner control and the position runs to the clip's end.
+        [Fact]
+        public void EYE02_EventClipPlaysInTheVideoPlayer()
+        {
+            cDevice device = connect("EYE-02");
+            string clip = Directory.GetFiles(Path.Combine(((iMassStorageInfo)device.CommunicationLibrary).Disks[0], "EVENTS"), "*.AVI")[0];
+            using (System.Windows.Forms.Panel screen = new System.Windows.Forms.Panel())
+            using (CybeRa.Components.VideoPlayer.cDirectXPlay video = new CybeRa.Components.VideoPlayer.cDirectXPlay(screen, clip))
+            {
+                bool stopped = false;
+                video.Stopping += delegate { stopped = true; };
+                video.Play();
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (!stopped && DateTime.Now < end)
+                    System.Windows.Forms.Application.DoEvents();
+                Assert.True(stopped);
+                Assert.Equal(0.6, video.Duration, 3);
+                Assert.Contains(controls(screen).OfType<System.Windows.Forms.PictureBox>(), p => p.Image != null && p.Image.Width == 320);
+            }
+            device.Disconnect();
+        }
+
+        static IEnumerable<System.Windows.Forms.Control> controls(System.Windows.Forms.Control _parent)
+        {
+            foreach (System.Windows.Forms.Control c in _parent.Controls)
+            {
+                yield return c;
+                foreach (System.Windows.Forms.Control d in controls(c))
+                    yield return d;
+            }
+        }
+
+        // A device on the USBIO driver is found among the driver's devices (010 over 043 cUSBIOPort: SetupAPI, driver
+        // requests) and answers an AT command through its pipes.
+        [Fact]
+        public void USBIO_DeviceFoundAndAnswersThroughItsPipes()
+        {
+            plugIn("GDP-04 JM41811 GDP04-0001 USBIO");
+            iSolriTorPortInfo[] devices = SOLRITOR.IO.USBIOPort.cCybeRaUSBIOPortInfo.EnumCybeRaDevices(eDeviceProtocol.JABLOSUITE_PROTOCOL);
+            Assert.Equal("GDP-04", Assert.Single(devices).Name);
+            using (SOLRITOR.IO.USBIOPort.cUSBIOSerialPort port = new SOLRITOR.IO.USBIOPort.cUSBIOSerialPort())
+            {
+                port.Initialize(devices[0]);
+                port.Open();
+                byte[] at = System.Text.Encoding.ASCII.GetBytes("AT\r");
+                port.Write(at, 0, at.Length);
+                string answer = "";
+                byte[] buffer = new byte[64];
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (!answer.Contains("OK") && DateTime.Now < end)
+                    answer += System.Text.Encoding.ASCII.GetString(buffer, 0, port.Read(buffer, 0, buffer.Length));
+                Assert.Contains("OK", answer);
+                port.Close();
+            }
         }
 
         // A BTP-06 reports its name on connect; unplugged, the next scan takes it offline.
