@@ -364,9 +364,9 @@ namespace CybeRa.UIBlocks.PhoneBookFD
 
         public void SetSimType()
         {
-            // Selects the SM storage on the card. On failure a message is raised and no exception
-            // is thrown.
-            if (!simPhoneBook.SetSIMPhoneBookStorageType(eATClientPhoneBookMemoryStorageType.SM))
+            // Selects the fixed-dialling storage on the card. On failure a message is raised and no
+            // exception is thrown.
+            if (!simPhoneBook.SetSIMPhoneBookStorageType(eATClientPhoneBookMemoryStorageType.FD))
             {
                 if (EventInfoError != null)
                     EventInfoError(this, new EventArgsInfoError("JT_SPB_Error02", ""));

@@ -151,8 +151,8 @@ namespace DeviceStandIn
 		{
 			{ "SM", new SortedDictionary<int, string[]>() }, { "FD", new SortedDictionary<int, string[]>() }
 		};
-		string simBook = "SM", pin = "1234", puk = "12345678", pin2 = "5678", puk2 = "87654321", smsc = "+100200300";
-		bool fixedDialling, pgx, pgy;
+		string simBook = "SM", pin = "1234", puk = "12345678", smsc = "+100200300"; // PIN2, fixed dialling: .SIM.cs
+		bool pgx, pgy;
 		// EYE-02: configuration (group -> parameter -> value), JPEG stream picture size (013 ePictureSize: VGA, QVGA, CIF)
 		readonly Dictionary<string, Dictionary<string, string>> config = new Dictionary<string, Dictionary<string, string>>();
 		int pictureSize = 1;
@@ -600,7 +600,8 @@ namespace DeviceStandIn
 			string result = "OK", notice = null;
 			lock (objects)
 			{
-				if (c == "ATI") { lines.Add(GSM_MANUFACTURER); lines.Add(MODELS[model][2]); lines.Add(GSM_REVISION); }
+				if (simAnswer(c, a, lines, ref result)) { }
+				else if (c == "ATI") { lines.Add(GSM_MANUFACTURER); lines.Add(MODELS[model][2]); lines.Add(GSM_REVISION); }
 				else if (c == "AT+CGMI") lines.Add(GSM_MANUFACTURER);
 				else if (c == "AT+CGMM") lines.Add(MODELS[model][2]);
 				else if (c == "AT+CGMR") lines.Add(GSM_REVISION);
@@ -612,24 +613,20 @@ namespace DeviceStandIn
 				else if (c == "AT+CPIN?") lines.Add("+CPIN: READY");
 				else if (c == "AT^JSIM?") lines.Add("^SIM: 1");
 				else if (c == "AT^SCKS?") lines.Add("^SCKS: 1");
-				else if (c == "AT+CPINC") lines.Add("+CPINC: 3,3,10,10");
 				else if (c == "AT^SPIC?") lines.Add("^SPIC: READY");
 				else if (c.StartsWith("AT^SPIC=")) lines.Add("^SPIC: 3");
 				else if (c == "AT+CSCA?") lines.Add("+CSCA: \"" + smsc + "\",145");
 				else if (c.StartsWith("AT+CSCA=") && a.Count > 0) { smsc = a[0]; print("  SMS centre set: " + smsc); }
-				else if (c.StartsWith("AT+CPIN=") || c.StartsWith("AT+CPIN2="))
+				else if (c.StartsWith("AT+CPIN="))
 				{
-					bool second = c.StartsWith("AT+CPIN2=");
-					if (a.Count == 1 && a[0] == (second ? pin2 : pin)) { }
-					else if (a.Count == 2 && a[0] == (second ? puk2 : puk)) { if (second) pin2 = a[1]; else pin = a[1]; }
+					if (a.Count == 1 && a[0] == pin) { }
+					else if (a.Count == 2 && a[0] == puk) pin = a[1];
 					else result = "+CME ERROR: 16"; // incorrect password
 				}
 				else if (c.StartsWith("AT+CLCK=") && a.Count >= 2)
 				{
-					string facility = a[0].ToUpper();
-					if (a[1] == "2") lines.Add("+CLCK: " + (facility == "FD" ? (fixedDialling ? 1 : 0) : 1));
-					else if (a.Count < 3 || a[2] != (facility == "FD" ? pin2 : pin)) result = "+CME ERROR: 16";
-					else if (facility == "FD") { fixedDialling = a[1] == "1"; print("  fixed dialling " + (fixedDialling ? "on" : "off")); }
+					if (a[1] == "2") lines.Add("+CLCK: 1");
+					else if (a.Count < 3 || a[2] != pin) result = "+CME ERROR: 16";
 				}
 				else if (c == "AT+CPBS=?") lines.Add("+CPBS: (\"SM\",\"FD\")");
 				else if (c == "AT+CPBS?") lines.Add("+CPBS: \"" + simBook + "\"," + simBooks[simBook].Count + "," + SIM_RECORDS);
