@@ -3,8 +3,6 @@ using System.Data.SQLite;
 using CybeRa.UIBlocks.AddressBook;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using SOLRITOR.AddressBooks;
-using SOLRITOR.Communication.EventArguments;
-using SOLRITOR.Communication.Structures;
 using System.Windows.Forms;
 
 using Microsoft.Win32;

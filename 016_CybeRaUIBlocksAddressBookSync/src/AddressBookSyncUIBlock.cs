@@ -11,7 +11,6 @@ using CybeRa.UIBlocks.TextManager;
 using SOLRITOR.Communication.Interfaces;
 
 using DevExpress.XtraEditors;
-using CybeRa.UIAddressBook.Add_In;
 using System.Windows.Forms;
 using SOLRITOR.AddressBooks;
 using System.Data.SQLite;
@@ -803,8 +802,10 @@ namespace CybeRa.UIBlocks.AddressBookSync
     {
       bool result = true;
 
-      // These methods always return true. Failures show up only as exceptions.
-      showForm(appFramework.MainTabControl);
+      // These methods always return true. Failures show up only as exceptions. The block has no
+      // view of its own (createUserControl gives none): it is shown by synchronising, its dialogs
+      // owned by the address-book view.
+      mainSyncForm.SynchronizeEx();
       return result;
     }
 

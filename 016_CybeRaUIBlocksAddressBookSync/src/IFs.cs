@@ -1,4 +1,3 @@
-using CybeRa.UIBlocks.Interfaces.Final_GUI;
 using SOLRITOR.Communication.Interfaces;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.AddressBook;

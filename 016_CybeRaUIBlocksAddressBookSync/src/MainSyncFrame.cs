@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTreeList;
-using CybeRa.UIBlocks.Interfaces.PhoneBook;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.Interfaces.Log;
 using LangSupport;

@@ -23,6 +23,8 @@ using CybeRa.UIBlocks.Interfaces.Log;
 using CybeRa.UIBlocks.AddressBook;
 
 using CybeRa.UIBlocks;
+using dsDeletedListTableAdapters = CybeRa.UIBlocks.AddressBook.dsDeletedListTableAdapters;
+using dsContactsTableAdapters = CybeRa.UIBlocks.AddressBook.dsContactsTableAdapters;
 
 
 
@@ -1200,7 +1202,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
               string LUID = string.Empty;
               // The e-mail client fills LUID on success; it is stored with the item's hash so the
               // next sync can spot later changes.
-              if (ExternalPhoneBook.AddPhoneBookItem(nPBItem, ref LUID))
+              if (ExternalPhoneBook.AddPhoneBookItem(nPBItem, out LUID))
               {
                 string hash = S.GetHash(nPBItem);
                 ab_ContactsTableAdapter.UpdateExtLUIDHash(LUID, hash, this.DeviceID, item.Phone_LUID);

@@ -1,7 +1,6 @@
 using TransEng;
 using CybeRa.UIBlocks.AddressBook;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
-using CybeRa.UIBlocks.Interfaces.Final_GUI;
 
 namespace CybeRa.UIBlocks.AddressBookSync
 {

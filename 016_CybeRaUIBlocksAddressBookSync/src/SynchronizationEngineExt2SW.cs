@@ -599,9 +599,8 @@ namespace CybeRa.UIBlocks.AddressBookSync
                     newGItem.PHPhoneMobile = dilcidata[0].MOBILE;
                     newGItem.PHNote = dilcidata[0].NOTE;
                     newGItem.PHRingTone = dilcidata[0].RINGTONE;        
-                    // EDITED is stored as text, and bool.Parse throws on any value other than
-                    // "True" or "False", ignoring case.
-                    newGItem.PHEdited = bool.Parse(dilcidata[0].EDITED);
+                    // EDITED is stored as the text "T" or "F".
+                    newGItem.PHEdited = dilcidata[0].EDITED == "T";
 
                     newGItem.PH_LUID = dilcidata[0].LUID;
                     newGItem.PHContactID = dilcidata[0].CONTACT_ID;

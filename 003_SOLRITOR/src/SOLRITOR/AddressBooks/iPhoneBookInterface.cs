@@ -50,7 +50,22 @@ namespace SOLRITOR.AddressBooks
         LogonFailed,
         Timeout,
         UserCancel,
-        UnspecifiedError
+        UnspecifiedError,
+        // the names the synchronisation (016) uses: success, and the MAPI start-up errors and
+        // session states
+        OK = Success,
+        NO_ERROR = Success,
+        CO_CREATEINSTANCE_ERROR,
+        GET_PROFILE_MANAGER_ERROR,
+        GET_PROFILES_ERROR,
+        GET_ADDRESS_BOOK_ERROR,
+        GET_DEFAULT_FOLDER_ERROR,
+        začalaNovárelace,
+        zmizelaRelace,
+        beznáRelace,
+        použitáRelace,
+        chybaInicializacepráceSotlookem,
+        nedostatecnaVerzeMAPI
     }
 
     /// <summary>

@@ -750,5 +750,18 @@ namespace CybeRa.UIBlocks.AddressBook
         {
             cAddressBookUIBlock.textManager.OnChanged -= new EventHandler(OnLanguageChanged);
         }
+
+        /// <summary>
+        /// A message box over this view, shown from any thread (the synchronisation runs on its
+        /// own).
+        /// </summary>
+        public DialogResult ShowMessageBoxEx(string aText, string aTitle, MessageBoxButtons aButtons, MessageBoxIcon anIcon)
+        {
+            if (InvokeRequired)
+            {
+                return (DialogResult)Invoke(new Func<string, string, MessageBoxButtons, MessageBoxIcon, DialogResult>(ShowMessageBoxEx), aText, aTitle, aButtons, anIcon);
+            }
+            return DevExpress.XtraEditors.XtraMessageBox.Show(this, aText, aTitle, aButtons, anIcon);
+        }
     }
 }

@@ -26,6 +26,23 @@ namespace CybeRa.UIBlocks.AddressBook
         }
 
         /// <summary>
+        /// From a contact of the outside address book, keeping its LUID there.
+        /// </summary>
+        public JTAddressBookItem(CybeRa.UIBlocks.AddressBookSync.ExtPhoneBookItem aItem)
+        {
+            FirstName = aItem.FirstName;
+            LastName = aItem.LastName;
+            FullName = aItem.FullName;
+            Company = aItem.Company;
+            PhoneHome = aItem.PhoneHome;
+            PhoneBusiness = aItem.PhoneBusiness;
+            PhoneMobile = aItem.PhoneMobile;
+            Note = aItem.Note;
+            RingTone = aItem.RingTone;
+            _EXT_LUID = aItem.EXT_LUID;
+        }
+
+        /// <summary>
         /// From an imported or an outside contact; its LUID is taken as the device LUID.
         /// </summary>
         public JTAddressBookItem(ContactData aData)
@@ -154,6 +171,17 @@ namespace CybeRa.UIBlocks.AddressBook
             get { return _ContactID; }
             set { _ContactID = value; }
         }
+
+        /// <summary>
+        /// What the synchronisation does with the item.
+        /// </summary>
+        public SyncAction Action { get; set; }
+
+        /// <summary>
+        /// Position of the item in the synchronisation's lists, pairing it with its row in the
+        /// confirmation list.
+        /// </summary>
+        public int InternID { get; set; }
 
         public eCallLine PhoneHomeLine
         {

@@ -314,5 +314,42 @@ namespace CybeRa.UIBlocks.AddressBook.dsContactsTableAdapters
         {
             return execute("UPDATE AB_Contacts SET EDITED = @EDITED WHERE DEVICE_ID = @DEVICE_ID", "@EDITED", EDITED, "@DEVICE_ID", DEVICE_ID);
         }
+
+        public int SetEditedItemFlagOn(string EDITED, string LUID, string DEVICE_ID)
+        {
+            return execute("UPDATE AB_Contacts SET EDITED = @EDITED WHERE LUID = @LUID AND DEVICE_ID = @DEVICE_ID", "@EDITED", EDITED, "@LUID", LUID, "@DEVICE_ID", DEVICE_ID);
+        }
+
+        public dsContacts.AB_ContactsDataTable GetByContactID(int CONTACT_ID)
+        {
+            return getData("WHERE CONTACT_ID = @CONTACT_ID", "@CONTACT_ID", CONTACT_ID);
+        }
+
+        /// <summary>
+        /// Forgets the outside address book's LUID and hash of every contact of the device (the
+        /// synchronisation then meets all outside contacts as new).
+        /// </summary>
+        public int ClearEXTPart(string DEVICE_ID)
+        {
+            return execute("UPDATE AB_Contacts SET EXT_LUID = NULL, HASH = NULL WHERE DEVICE_ID = @DEVICE_ID", "@DEVICE_ID", DEVICE_ID);
+        }
+
+        public int UpdateExtLUIDHash(string EXT_LUID, string HASH, string DEVICE_ID, string LUID)
+        {
+            return execute("UPDATE AB_Contacts SET EXT_LUID = @EXT_LUID, HASH = @HASH WHERE LUID = @LUID AND DEVICE_ID = @DEVICE_ID",
+                           "@EXT_LUID", EXT_LUID, "@HASH", HASH, "@LUID", LUID, "@DEVICE_ID", DEVICE_ID);
+        }
+
+        public int UpdateByLUID(string FIRST_NAME, string LAST_NAME, string COMPANY, string HOME, string BUSINESS, string MOBILE, string NOTE,
+                                int RINGTONE, string EDITED, string EXT_LUID, string HASH, string FULL_NAME,
+                                int HOME_LINE, int MOBILE_LINE, int BUSINESS_LINE, string DEVICE_ID, string LUID)
+        {
+            return execute("UPDATE AB_Contacts SET FIRST_NAME = @FIRST_NAME, LAST_NAME = @LAST_NAME, COMPANY = @COMPANY, HOME = @HOME, BUSINESS = @BUSINESS, " +
+                           "MOBILE = @MOBILE, NOTE = @NOTE, RINGTONE = @RINGTONE, EDITED = @EDITED, EXT_LUID = @EXT_LUID, HASH = @HASH, FULL_NAME = @FULL_NAME, " +
+                           "HOME_LINE = @HOME_LINE, MOBILE_LINE = @MOBILE_LINE, BUSINESS_LINE = @BUSINESS_LINE WHERE LUID = @LUID AND DEVICE_ID = @DEVICE_ID",
+                           "@FIRST_NAME", FIRST_NAME, "@LAST_NAME", LAST_NAME, "@COMPANY", COMPANY, "@HOME", HOME, "@BUSINESS", BUSINESS, "@MOBILE", MOBILE,
+                           "@NOTE", NOTE, "@RINGTONE", RINGTONE, "@EDITED", EDITED, "@EXT_LUID", EXT_LUID, "@HASH", HASH, "@FULL_NAME", FULL_NAME,
+                           "@HOME_LINE", HOME_LINE, "@MOBILE_LINE", MOBILE_LINE, "@BUSINESS_LINE", BUSINESS_LINE, "@LUID", LUID, "@DEVICE_ID", DEVICE_ID);
+        }
     }
 }

@@ -86,6 +86,46 @@ namespace CybeRa.UIBlocks.AddressBook.dsDeletedListTableAdapters
             get { return _connection; }
         }
 
+        private bool _clearBeforeFill = true;
+
+        public bool ClearBeforeFill
+        {
+            get { return _clearBeforeFill; }
+            set { _clearBeforeFill = value; }
+        }
+
+        public dsDeletedList.AB_DeletedListDataTable GetDataByDeviceID(string DEVICE_ID)
+        {
+            dsDeletedList.AB_DeletedListDataTable dataTable = new dsDeletedList.AB_DeletedListDataTable();
+            using (SQLiteCommand com = new SQLiteCommand("SELECT ID, AB_ID, DEVICE_ID, LUID, FULL_NAME FROM AB_DeletedList WHERE DEVICE_ID = @DEVICE_ID", _connection))
+            {
+                com.Parameters.AddWithValue("@DEVICE_ID", DEVICE_ID);
+                using (SQLiteDataAdapter select = new SQLiteDataAdapter(com))
+                {
+                    select.Fill(dataTable);
+                }
+            }
+            return dataTable;
+        }
+
+        public int ClearTable(string DEVICE_ID)
+        {
+            bool open = _connection.State == ConnectionState.Open;
+            if (!open) _connection.Open();
+            try
+            {
+                using (SQLiteCommand com = new SQLiteCommand("DELETE FROM AB_DeletedList WHERE DEVICE_ID = @DEVICE_ID", _connection))
+                {
+                    com.Parameters.AddWithValue("@DEVICE_ID", DEVICE_ID);
+                    return com.ExecuteNonQuery();
+                }
+            }
+            finally
+            {
+                if (!open) _connection.Close();
+            }
+        }
+
         /// <summary>
         /// Records a deleted contact by its outside LUID and full name, without the contact's row ID.
         /// </summary>
