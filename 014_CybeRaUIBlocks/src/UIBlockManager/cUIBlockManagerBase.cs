@@ -105,6 +105,8 @@ namespace CybeRa.UIBlocks.UIBlockManager
             }
 
             FileInfo[] availableDllFileInfos = dllDi.GetFiles("CybeRa.UIBlocks*.dll");
+            // in name order, as Windows lists them (blocks start in this order: 016 after the 015 it uses)
+            Array.Sort(availableDllFileInfos, (a, b) => string.Compare(a.Name, b.Name, StringComparison.OrdinalIgnoreCase));
             
             //scan all dll files
             foreach (FileInfo dllFi in availableDllFileInfos)
