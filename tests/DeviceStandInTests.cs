@@ -1,13 +1,17 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.Interfaces.Log;
+using CybeRa.UIBlocks.PhoneBookFD;
+using CybeRa.UIBlocks.TextManager;
 using SOLRITOR.Communication;
 using SOLRITOR.Communication.ATCOMMANDS;
 using SOLRITOR.Communication.Interfaces;
@@ -318,6 +322,46 @@ namespace CybeRa.Tests
             Assert.True(lines.SetDeviceConfigurationWait());
             Assert.True(lines.GetDeviceConfigurationWait());
             Assert.Equal("9", ((sLandLineConfig2EAA)lines["Main"].Structure).OutsideCallPrefix);
+        }
+
+        // Issue 15 (job 104): a fixed-dialling entry written through 027's book asks for PIN2; the SIM refuses a wrong
+        // one (the prompt comes again with a try fewer) and takes the entry under the right one; a new book reads it back.
+        [Fact]
+        public void GDP04_FixedDiallingEntryWrittenUnderPIN2IsReadBack()
+        {
+            object driver = connect("GDP-04").CommunicationLibrary;
+            Func<cPhoneBookFD> book = () => new cPhoneBookFD((iSIMPhoneBook)driver, (iSIMPINManagement)driver, (iSIMManagement)driver,
+                cBlocksDouble<iTextManager>.Make(c => c.MethodName == "GetText" ? c.GetArg(0) : null),
+                cBlocksDouble<iConfigurationAPP>.Make(c => c.MethodName == "GetParameter" ? "Blue" : null));
+            List<string> triesShown = new List<string>();
+            Queue<string> pins = new Queue<string>(new[] { "1111", "5678" });
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 };
+            user.Tick += delegate
+            {
+                FPIN2 prompt = System.Windows.Forms.Application.OpenForms.OfType<FPIN2>().FirstOrDefault(f => f.Visible);
+                if (prompt == null) return;
+                triesShown.Add(prompt.Controls.Find("lb_RemainAttCount", true)[0].Text);
+                prompt.Controls.Find("TB_PIN", true)[0].Text = pins.Dequeue();
+                ((System.Windows.Forms.Button)prompt.Controls.Find("BT_OK", true)[0]).PerformClick();
+            };
+
+            cPhoneBookFD written = book();
+            written.SetSimType();
+            user.Start();
+            Assert.True(written.AddEditSim("1", "+420611111111", "Anna"));
+            user.Dispose();
+            Assert.Equal(new[] { "3", "2" }, triesShown);
+            Assert.Contains("wrong PIN2, 2 tries left", output());
+
+            cPhoneBookFD read = book();
+            read.SetSimType();
+            ManualResetEvent loaded = new ManualResetEvent(false);
+            read.EventDataCorrect += delegate { loaded.Set(); };
+            read.StartFillData();
+            Assert.True(loaded.WaitOne(20000));
+            DataRowView entry = Assert.Single(read.PhoneBookFD.Cast<DataRowView>());
+            Assert.Equal("Anna", entry["formattedName"]);
+            Assert.Equal("+420611111111", entry["phoneNumber"]);
         }
 
         // Issue 11: the modem's APN (021's GPRS settings) is kept in the registry key of the stand-in's modem.
