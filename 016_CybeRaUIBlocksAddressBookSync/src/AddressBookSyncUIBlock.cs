@@ -787,11 +787,11 @@ namespace CybeRa.UIBlocks.AddressBookSync
     }
 
     /// <summary>
-    /// A null result means this block creates no user control of its own.
+    /// The block's view: synchronise now, or its settings.
     /// </summary>
     protected override cCybeRaUserControl createUserControl()
     {
-      return null;
+      return new UC_AddressBookSync(mainSyncForm);
     }
     #endregion //iUIBlock
 
@@ -802,10 +802,8 @@ namespace CybeRa.UIBlocks.AddressBookSync
     {
       bool result = true;
 
-      // These methods always return true. Failures show up only as exceptions. The block has no
-      // view of its own (createUserControl gives none): it is shown by synchronising, its dialogs
-      // owned by the address-book view.
-      mainSyncForm.SynchronizeEx();
+      // These methods always return true. Failures show up only as exceptions.
+      showForm(appFramework.MainTabControl);
       return result;
     }
 

@@ -18,13 +18,13 @@ namespace CybeRa.UIBlocks.AddressBookSync
             this.SuspendLayout();
             this.ALabel = new DevExpress.XtraEditors.LabelControl();
             this.ALabel.Location = new System.Drawing.Point(130, 15);
-            this.ALabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0910");
+            this.ALabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0604");
             this.BLabel = new DevExpress.XtraEditors.LabelControl();
             this.BLabel.Location = new System.Drawing.Point(340, 15);
-            this.BLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0911");
+            this.BLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0606");
             this.FirstNameLabel = new DevExpress.XtraEditors.LabelControl();
             this.FirstNameLabel.Location = new System.Drawing.Point(12, 43);
-            this.FirstNameLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0901");
+            this.FirstNameLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0403");
             this.FirstNameAEdit = new DevExpress.XtraEditors.TextEdit();
             this.FirstNameAEdit.Location = new System.Drawing.Point(130, 40);
             this.FirstNameAEdit.Name = "FirstNameAEdit";
@@ -37,7 +37,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
             this.FirstNameBEdit.Size = new System.Drawing.Size(200, 20);
             this.LastNameLabel = new DevExpress.XtraEditors.LabelControl();
             this.LastNameLabel.Location = new System.Drawing.Point(12, 69);
-            this.LastNameLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0902");
+            this.LastNameLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0404");
             this.LastNameAEdit = new DevExpress.XtraEditors.TextEdit();
             this.LastNameAEdit.Location = new System.Drawing.Point(130, 66);
             this.LastNameAEdit.Name = "LastNameAEdit";
@@ -50,7 +50,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
             this.LastNameBEdit.Size = new System.Drawing.Size(200, 20);
             this.FullNameLabel = new DevExpress.XtraEditors.LabelControl();
             this.FullNameLabel.Location = new System.Drawing.Point(12, 95);
-            this.FullNameLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0903");
+            this.FullNameLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0402");
             this.FullNameAEdit = new DevExpress.XtraEditors.TextEdit();
             this.FullNameAEdit.Location = new System.Drawing.Point(130, 92);
             this.FullNameAEdit.Name = "FullNameAEdit";
@@ -63,7 +63,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
             this.FullNameBEdit.Size = new System.Drawing.Size(200, 20);
             this.CompanyLabel = new DevExpress.XtraEditors.LabelControl();
             this.CompanyLabel.Location = new System.Drawing.Point(12, 121);
-            this.CompanyLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0904");
+            this.CompanyLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0405");
             this.CompanyAEdit = new DevExpress.XtraEditors.TextEdit();
             this.CompanyAEdit.Location = new System.Drawing.Point(130, 118);
             this.CompanyAEdit.Name = "CompanyAEdit";
@@ -76,7 +76,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
             this.CompanyBEdit.Size = new System.Drawing.Size(200, 20);
             this.PHomeLabel = new DevExpress.XtraEditors.LabelControl();
             this.PHomeLabel.Location = new System.Drawing.Point(12, 147);
-            this.PHomeLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0905");
+            this.PHomeLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0406");
             this.PHomeAEdit = new DevExpress.XtraEditors.TextEdit();
             this.PHomeAEdit.Location = new System.Drawing.Point(130, 144);
             this.PHomeAEdit.Name = "PHomeAEdit";
@@ -89,7 +89,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
             this.PHomeBEdit.Size = new System.Drawing.Size(200, 20);
             this.PMobileLabel = new DevExpress.XtraEditors.LabelControl();
             this.PMobileLabel.Location = new System.Drawing.Point(12, 173);
-            this.PMobileLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0906");
+            this.PMobileLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0408");
             this.PMobileAEdit = new DevExpress.XtraEditors.TextEdit();
             this.PMobileAEdit.Location = new System.Drawing.Point(130, 170);
             this.PMobileAEdit.Name = "PMobileAEdit";
@@ -102,7 +102,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
             this.PMobileBEdit.Size = new System.Drawing.Size(200, 20);
             this.PBusinessLabel = new DevExpress.XtraEditors.LabelControl();
             this.PBusinessLabel.Location = new System.Drawing.Point(12, 199);
-            this.PBusinessLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0907");
+            this.PBusinessLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0407");
             this.PBusinessAEdit = new DevExpress.XtraEditors.TextEdit();
             this.PBusinessAEdit.Location = new System.Drawing.Point(130, 196);
             this.PBusinessAEdit.Name = "PBusinessAEdit";
@@ -115,7 +115,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
             this.PBusinessBEdit.Size = new System.Drawing.Size(200, 20);
             this.NoteLabel = new DevExpress.XtraEditors.LabelControl();
             this.NoteLabel.Location = new System.Drawing.Point(12, 225);
-            this.NoteLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0908");
+            this.NoteLabel.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0409");
             this.NoteAEdit = new DevExpress.XtraEditors.TextEdit();
             this.NoteAEdit.Location = new System.Drawing.Point(130, 222);
             this.NoteAEdit.Name = "NoteAEdit";
@@ -143,7 +143,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
             this.CloseBut.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.CloseBut.Location = new System.Drawing.Point(465, 280);
             this.CloseBut.Size = new System.Drawing.Size(75, 23);
-            this.CloseBut.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0912");
+            this.CloseBut.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0203");
             // ContactDetailsForm
             this.CancelButton = this.CloseBut;
             this.ClientSize = new System.Drawing.Size(552, 315);
