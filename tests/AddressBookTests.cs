@@ -256,6 +256,65 @@ namespace CybeRa.Tests
             }
         }
 
+        // Job 52 (016): a two-way synchronisation with the PC address book (Outlook's stand-in) through the sync block,
+        // started as the block manager starts it on the address book's device: the first one copies the contact new on
+        // each side to the other; then a contact changed on both sides goes through the conflict forms, where the
+        // device's version is kept and written to Outlook.
+        [Fact]
+        public void Synchronize_TwoWaysWithAConflict()
+        {
+            Microsoft.Win32.Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Clients\Mail", "", "Microsoft Outlook");
+            SOLRITOR.AddressBooks.iPhoneBookInterface outlook = new SOLRITOR.AddressBooks.MSOutlook.cRedemptionWrapper();
+            outlook.Initialize();
+            foreach (cVCard c in outlook.GetPhoneBook()) outlook.DeletePhoneBookItem(c.LUID);
+            cVCard bob = new cVCard { FirstName = "Bob", LastName = "Smith" };
+            bob.PhoneNumbers.Add(new cPhoneNumber("+420333444", ePhoneNumberType.CELL));
+            string luid;
+            outlook.AddPhoneBookItem(bob, out luid);
+            onDevice("Anna", "Novak", "+420111222");
+            start();
+            GridView view = open(1);
+            Dictionary<string, object> settings = new Dictionary<string, object> {
+                { "EMAILCLIENTFOLDERID", outlook.GetActiveFolderId() }, { "USEPERIODICALSYNC", false }, { "PERIODLENGTH", "300" },
+                { "CONFLICTSYNCPRIORITY", "AskUser" }, { "CHANGESLIMITCOUNT", 5 }, { "FIRSTSYNC", true }, { "SELECTED_SKIN", "Blue" } };
+            cUIBlockDevice sync = (cUIBlockDevice)Activator.CreateInstance(typeof(CybeRa.UIBlocks.AddressBookSync.FormSkin).Assembly.GetType("CybeRa.UIBlocks.AddressBookSync.cAddressBookSyncUIBlock"));
+            sync.SetDevice(device);
+            foreach (object i in new object[] { device.CommunicationLibrary, block, manager, cBlocksDouble<iLogInterface>.Make(c => null),
+                cBlocksDouble<iTextManager>.Make(c => c.MethodName == "get_TextEngine" ? new LangSupport.TextEngine() : null),
+                cBlocksDouble<iConfigurationAPP>.Make(c => {
+                    string name = c.GetArg(c.ArgCount - (c.MethodName == "SetParameter" ? 2 : 1)) as string;
+                    if (c.MethodName == "SetParameter") settings[name] = c.GetArg(c.ArgCount - 1);
+                    return c.MethodName == "GetParameter" ? (name != null && settings.ContainsKey(name) ? settings[name] : nameOrder) : null; }) })
+                sync.SetRequestedInterface(i);
+            sync.Start();
+            Func<string, cVCard> inOutlook = n => outlook.GetPhoneBook().Cast<cVCard>().SingleOrDefault(c => c.FirstName == n);
+            Func<string, string> mobile = n => inOutlook(n).PhoneNumbers.Cast<cPhoneNumber>().Single(p => p.PhoneNumberType == ePhoneNumberType.CELL).PhoneNumber;
+
+            ((iAddressBookSyncFormInterface)sync).Synchronize((cCybeRaUserControl)block.GetABForm());
+            for (DateTime end = DateTime.Now.AddSeconds(30); (bool)settings["FIRSTSYNC"] && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+            Assert.Equal("+420111222", mobile("Anna"));
+            Assert.Contains(phoneBook.GetWholePhoneBook(eFormatedNameOrder.FirstName_LastName).Cast<cVCard>(), c => c.LastName == "Smith");
+
+            for (DateTime end = DateTime.Now.AddSeconds(20); view.RowCount != 2 && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+            view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(r => (string)view.GetRowCellValue(r, "FULL_NAME") == "Anna Novak");
+            answer<ContactForm>(f => f.PMobileEdit.Text = "+420111000");
+            ((DevExpress.XtraBars.Ribbon.RibbonControl)((Control)block.GetABForm()).Controls.Find("rbC_menu", true).Single()).Items["bt_Edit"].PerformClick();
+            cVCard annaPC = inOutlook("Anna");
+            annaPC.PhoneNumbers.Clear();
+            annaPC.PhoneNumbers.Add(new cPhoneNumber("+420999999", ePhoneNumberType.CELL));
+            outlook.ChangePhoneBookItem(annaPC);
+            answer<CybeRa.UIBlocks.AddressBookSync.ConflictResolveForm>(f => answer<CybeRa.UIBlocks.AddressBookSync.ConflictDataForm>(d => { }));
+
+            ((iAddressBookSyncFormInterface)sync).Synchronize((cCybeRaUserControl)block.GetABForm());
+            for (DateTime end = DateTime.Now.AddSeconds(30); mobile("Anna") != "+420111000" && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+            Assert.Equal("+420111000", mobile("Anna"));
+            Assert.Equal(3, dialogs.Count);
+            sync.Stop();
+        }
+
         // Job 50: a number is looked up in the stored book, whatever its spacing, in the configured name order (saved
         // by one of the order's enum names); an unknown number has no name.
         [Fact]
