@@ -11,7 +11,6 @@ using CybeRa.UIBlocks.TextManager;
 using SOLRITOR.Communication.Interfaces;
 
 using DevExpress.XtraEditors;
-using CybeRa.UIAddressBook.Add_In;
 using System.Windows.Forms;
 using SOLRITOR.AddressBooks;
 using System.Data.SQLite;
@@ -788,11 +787,11 @@ namespace CybeRa.UIBlocks.AddressBookSync
     }
 
     /// <summary>
-    /// A null result means this block creates no user control of its own.
+    /// The block's view: synchronise now, or its settings.
     /// </summary>
     protected override cCybeRaUserControl createUserControl()
     {
-      return null;
+      return new UC_AddressBookSync(mainSyncForm);
     }
     #endregion //iUIBlock
 
