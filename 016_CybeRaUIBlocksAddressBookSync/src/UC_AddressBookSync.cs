@@ -19,9 +19,21 @@ namespace CybeRa.UIBlocks.AddressBookSync
             cAddressBookSyncUIBlock.textManager.OnChanged += OnLanguageChanged;
         }
 
+        /// <summary>
+        /// The tab page the view is shown in takes its title.
+        /// </summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent != null)
+                Parent.Text = Text;
+        }
+
         private void InitFormTexts()
         {
             this.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0101");
+            if (Parent != null)
+                Parent.Text = Text;
             this.SyncBut.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0602");
             this.SettingBut.Text = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0315");
         }
