@@ -1,4 +1,5 @@
-/* Stand-in for the two user32 calls of 010's plug-and-play notification (cPNPEventHandler). Linux has no
+/* Stand-in for the two user32 calls of 010's plug-and-play notification (cPNPEventHandler), and 008's PostMessage
+ * (see its note at the end). Linux has no
  * WM_DEVICECHANGE: while a window is registered, a thread watches the devices listed in the machine registry (where a
  * device stand-in, stubs/device, lists itself while it runs; see setupapi.c) and, when the list changes, posts the
  * window WM_DEVICECHANGE with DBT_DEVICEARRIVAL or DBT_DEVICEREMOVECOMPLETE and a device-interface broadcast, as
@@ -103,4 +104,12 @@ int UnregisterDeviceNotification(void *handle)
 {
 	registered = 0;
 	return 1;
+}
+
+/* 008's fallback when its close message got no answer in time: PostMessage(main window, WM_QUIT), after which it
+ * waits for the program to end and kills it. Mono lists no main window of another program (MainWindowHandle is 0), and
+ * no other program's window can be reached from here; a null window posts into the caller's own queue, as on Windows. */
+int PostMessage(void *hWnd, uint32_t msg, uintptr_t wParam, intptr_t lParam)
+{
+	return hWnd == NULL;
 }
