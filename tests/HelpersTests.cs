@@ -89,18 +89,11 @@ namespace CybeRa.Tests
         [Fact]
         public void CrashReport_SendsTheReportToTheMailServerOfTheSettings()
         {
-            // the sink on the mail port of an address of this machine of its own (the runner reads the mail port once)
-            Random random = new Random();
-            string address = "127." + random.Next(1, 255) + "." + random.Next(1, 255) + "." + random.Next(2, 255);
+            // the sink on the mail port of the address tests/run gives the runner's setting ReportSmtpServer, an
+            // address of this machine of the run's own (Mono reads a program's appSettings once)
+            string address = ConfigurationManager.AppSettings["ReportSmtpServer"];
             sink = Process.Start(mono("SmtpSink.exe", "25 \"" + Path.Combine(dir, "mail") + "\" " + address));
             Assert.StartsWith("READY " + address + ":25 ", sink.StandardOutput.ReadLine());
-            ExeConfigurationFileMap map = new ExeConfigurationFileMap();
-            map.ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-            Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
-            config.AppSettings.Settings.Remove("ReportSmtpServer");
-            config.AppSettings.Settings.Add("ReportSmtpServer", address);
-            config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
 
             string failure = "";
             iTextManager texts = cBlocksDouble<iTextManager>.Make(c => c.MethodName == "GetText" ? c.GetArg(0) : null);
