@@ -80,6 +80,19 @@ namespace DevExpress.XtraEditors
         /// sizes; a font that measures otherwise would grow every control (twice in inherited designers) while the sizes
         /// set in code stay. The mode is kept and not applied.</summary>
         public new AutoScaleMode AutoScaleMode { get { return autoScaleMode; } set { autoScaleMode = value; base.AutoScaleMode = AutoScaleMode.None; } }
+        /// <summary>A dialog that hides itself in place of closing (its FormClosing cancelled, to be shown again, as
+        /// About does) ends its ShowDialog, and Windows enables the forms the dialog disabled again. Mono enables them
+        /// (its list disabled_by_showdialog) only when a form closes, so here that list is enabled when a dialog hides.</summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            System.Collections.IList disabled = Modal && !Visible ? typeof(Form).GetField("disabled_by_showdialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(this) as System.Collections.IList : null;
+            if (disabled != null)
+            {
+                foreach (Form form in disabled) form.Enabled = true;
+                disabled.Clear();
+            }
+            base.OnVisibleChanged(e);
+        }
     }
 
     public class XtraUserControl : UserControl
