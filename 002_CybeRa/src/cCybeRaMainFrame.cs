@@ -830,6 +830,13 @@ namespace CybeRa
                      {
                          _report = _e.Message;
                      }
+                     catch (NotImplementedException _e)
+                     {
+                         // Mono takes no stack trace of another thread: the UI thread is resumed
+                         // and the message becomes the report, as for a ThreadStateException.
+                         this.mainUIThread.Resume();
+                         _report = _e.Message;
+                     }
                      return false;
                 }
 
