@@ -26,7 +26,9 @@ namespace DevExpress.XtraLayout
         public Point Location { get; set; }
         public Size Size { get { return size; } set { size = value; Changed(); } }
         public Size MinSize { get { return minSize; } set { minSize = value; Changed(); } }
-        /// <summary>Largest size; a zero dimension leaves that dimension unlimited.</summary>
+        /// <summary>Largest size; a zero dimension leaves that dimension unlimited. Only its height is applied: items
+        /// stacked in a group span the group's width, as in the suite's layout without custom size constraints (the
+        /// device state gives its info panel the layout control's width before that control is docked).</summary>
         public Size MaxSize { get { return maxSize; } set { maxSize = value; Changed(); } }
         public bool TextVisible { get { return textVisible; } set { textVisible = value; Changed(); } }
         public Locations TextLocation { get; set; }
@@ -41,7 +43,6 @@ namespace DevExpress.XtraLayout
             h = Math.Max(h, minSize.Height);
             return maxSize.Height > 0 ? Math.Min(h, maxSize.Height) : h;
         }
-        internal int ClampWidth(int w) { return maxSize.Width > 0 ? Math.Min(w, maxSize.Width) : w; }
     }
 
     /// <summary>Places one control, with an optional caption above or to the left of it.</summary>
@@ -133,6 +134,14 @@ namespace DevExpress.XtraLayout
         }
 
         public LayoutOptionsView OptionsView { get { return optionsView; } }
+        /// <summary>The items' controls are placed by Relayout alone, as by the suite's own layout; WinForms' default
+        /// layout would also size an AutoSize control (the device state's blocks) to its content, over its item.</summary>
+        public override System.Windows.Forms.Layout.LayoutEngine LayoutEngine { get { return ItemsPlaced.Engine; } }
+        class ItemsPlaced : System.Windows.Forms.Layout.LayoutEngine
+        {
+            internal static readonly ItemsPlaced Engine = new ItemsPlaced();
+            public override bool Layout(object container, LayoutEventArgs layoutEventArgs) { return false; }
+        }
         public LayoutControlGroup Root
         {
             get { return root; }
@@ -184,7 +193,6 @@ namespace DevExpress.XtraLayout
 
         int Place(BaseLayoutItem item, int x, int y, int width, bool visible, Point scroll)
         {
-            width = item.ClampWidth(width);
             int top = y;
             LayoutControlGroup g = item as LayoutControlGroup;
             if (g != null)
