@@ -196,5 +196,22 @@ namespace CybeRa.Tests
             Assert.Equal(eLineState.OFFLINE, device.LineState);
             device.Disconnect();
         }
+
+        // 002 About: shown as a dialog over the main window, its Close hides it (to be shown again), and the main window
+        // is enabled again as when a dialog closes.
+        [Fact]
+        public void About_ClosedLeavesTheMainWindowEnabled()
+        {
+            cUIBlockManagerApplication ui = new cUIBlockManagerApplication(AppDomain.CurrentDomain.BaseDirectory, cBlocksDouble<iApplicationFrameInterface>.Make(c => null));
+            using (Form main = new Form())
+            using (FAbout about = new FAbout(ui, cBlocksDouble<iTextManager>.Make(c => c.MethodName == "GetText" ? c.GetArg(0) : null)))
+            {
+                main.Show();
+                main.BeginInvoke(new MethodInvoker(delegate { ((Button)about.Controls.Find("BT_Close", true)[0]).PerformClick(); }));
+                about.ShowDialog(main);
+                Assert.False(about.Visible);
+                Assert.True(main.Enabled);
+            }
+        }
     }
 }
