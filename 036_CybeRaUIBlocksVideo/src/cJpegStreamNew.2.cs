@@ -196,6 +196,7 @@ namespace CybeRa.UIBlocks.Video
             {
                 deregisterVideoInterface();
             }
+            applyLineStateChange();
         }
 
         public iVideoInterface VideoInterface

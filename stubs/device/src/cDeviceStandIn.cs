@@ -1330,7 +1330,7 @@ namespace DeviceStandIn
 			}
 			if (_name == "telecom/vstream.jpg")
 			{
-				return pictureSize == 0 ? jpeg(640, 480) : pictureSize == 2 ? jpeg(352, 288) : jpeg(320, 240);
+				return streamFrame();
 			}
 			return null;
 		}
