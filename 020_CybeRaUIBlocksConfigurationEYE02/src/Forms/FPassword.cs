@@ -38,10 +38,15 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             BT_Cancel = new DevExpress.XtraEditors.SimpleButton();
             SuspendLayout();
             int y = 12;
+            string[] labels = { "JT_CFE_OLD_PASSWORD", "JT_CFE_NEW_PASSWORD", "JT_CFE_CONFIRM_PASSWORD" };
             foreach (DevExpress.XtraEditors.TextEdit edit in new DevExpress.XtraEditors.TextEdit[] { TE_Old, TE_New, TE_Confirm })
             {
-                edit.Location = new System.Drawing.Point(12, y);
-                edit.Size = new System.Drawing.Size(275, 20);
+                DevExpress.XtraEditors.LabelControl label = new DevExpress.XtraEditors.LabelControl();
+                label.Location = new System.Drawing.Point(12, y + 3);
+                label.Text = textManager.GetText(labels[y / 28]);
+                Controls.Add(label);
+                edit.Location = new System.Drawing.Point(137, y);
+                edit.Size = new System.Drawing.Size(150, 20);
                 edit.Properties.PasswordChar = '*';
                 y += 28;
             }
