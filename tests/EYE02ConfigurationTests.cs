@@ -137,6 +137,13 @@ namespace CybeRa.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // The import offers the settings pages of its map (013 ConfigurationImport.xml), all ticked.
+        [Fact]
+        public void EYE02Import_OffersTheSettingsPagesOfItsMap()
+        {
+            using (FImport form = new FImport(empty<iTextManager>()))
+                Assert.Contains("JT_CFE_Camera", form.CheckedPages);
+        }
     }
 }
-
