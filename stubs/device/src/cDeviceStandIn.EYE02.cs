@@ -6,6 +6,12 @@ namespace DeviceStandIn
 {
 	partial class cDeviceStandIn
 	{
+		// the transmission counters (calls in seconds, data in bytes; the live ones, the totals and those before the last
+		// reset, 013 cGroupInfo_v1) and their limits (cGroupComm), which the demo's config.ini lacks
+		const string COUNTERS = "[INFO]\r\nCNTCALL=125\r\nCNTSMS=12\r\nCNTMMS=3\r\nCNTDATA=5242880\r\nTOTCALL=3600\r\n" +
+			"TOTSMS=40\r\nTOTMMS=9\r\nTOTDATA=20971520\r\nPRECALL=0\r\nPRESMS=0\r\nPREMMS=0\r\nPREDATA=0\r\n" +
+			"LASTCNTRESET=24/05/01 08:00:00\r\n[COMM]\r\nLIMITCALL=0\r\nLIMITSMS=0\r\nLIMITMMS=0\r\nLIMITDATA=0\r\n";
+
 		// a camera gives its stream at its frame rate, ten frames a second, not as fast as it is asked
 		const int FRAME_INTERVAL_MS = 100;
 		DateTime lastFrame = DateTime.MinValue;

@@ -319,6 +319,7 @@ namespace DeviceStandIn
 			{
 				mergeConfiguration(factory.ReadToEnd());
 			}
+			mergeConfiguration(COUNTERS);
 		}
 
 		/// <summary>
