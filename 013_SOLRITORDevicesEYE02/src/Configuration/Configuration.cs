@@ -28,7 +28,7 @@ namespace SOLRITOR.Devices.EYE02.Configuration
 
     public enum ePG { PG_ONOFF = 0, PG_WATCH, PG_FIRE, PG_PANIC, PG_ALARM, PG_ALERT, PG_ACFAULT, PG_LIGHT, PG_PULSE,
         // names the EYE-02 settings page uses
-        PG_ON_OFF = PG_ONOFF, MANUAL_CONTROL = PG_ONOFF, PG_RELE_IMPULSE = PG_PULSE, PG_EXTERNAL, PG_DISABLED, PROG_OUT_B };
+        PG_ON_OFF = PG_ONOFF, MANUAL_CONTROL = PG_ONOFF, PG_EXTERNAL = PG_ONOFF, PG_RELE_IMPULSE = PG_PULSE, PG_DISABLED = PG_PULSE + 1, PROG_OUT_B };
 
     /// <summary>
     /// BACKUP_FOR_CMS1 is stored as 2.
