@@ -71,8 +71,8 @@ namespace SOLRITOR.Communication.Interfaces
         OffMode = FS_NONE, DisArmed = FS_DISARMED, Alarm = FS_ARMED, Armed = FS_ARMED, Service = FS_TEST,
         STATE_MAINTENANCE = FS_TEST, USB = FS_USB, MassStorage = FS_USB, MASS_STORAGE = FS_USB, LearnRF = FS_LEARN,
         LowPower = FS_LOW_POWER_ARMED, EntryAlarmDelay = FS_ENTRANCE_DELAY, DisarmingExitDelay = FS_EXIT_DELAY,
-        BOOTLOADER = FS_START_BOOTLOADER, Report = FS_GENERATE_TEST_EVENT, Configuration = FS_CONFIG, Setup = FS_CONFIG,
-        On = FS_CONFIG, CP = FS_CONFIG, COMPORTER = FS_CONFIG
+        Report = FS_GENERATE_TEST_EVENT, Configuration = FS_CONFIG, Setup = FS_CONFIG,
+        On = FS_CONFIG, CP = FS_CONFIG, BOOTLOADER = FS_CONFIG, COMPORTER = FS_USB
     }
 
     /// <summary>
