@@ -82,6 +82,11 @@ namespace CybeRa.UIBlocks.Events.Forms
             UC_MJPEGPlayer player = new UC_MJPEGPlayer();
             player.Dock = DockStyle.Fill;
             player.TextManager = textManager;
+            // the player's snapshot button shows the frame on screen, to be saved as a picture
+            player.Snapshot += delegate(System.Drawing.Image _image)
+            {
+                new CybeRa.Components.VideoPlayer.FSnapShot(new System.Drawing.Bitmap(_image)).ShowDialog(player);
+            };
             page.Controls.Add(player);
             players.Add(_media.Id, player);
             player.Open((string)_media.MediaFile);
