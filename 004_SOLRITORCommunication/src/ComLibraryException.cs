@@ -18,7 +18,7 @@ namespace SOLRITOR.Communication
 											  OBEX_RESP_FORBIDDEN, OBEX_RESP_PRECONDITION_FAILED, OBEX_RESP_LOCKED, OBEX_ACCESS_DENIED, OBEX_NO_RESPONSE,
 											  GenericCommunicationError, COM_ABORTED, COM_CONNECT_ERROR, ER_COMMANDTIMEOUT, ACCESS_RIGHT_ERROR,
 											  ErrorAccessDenied, ErrorChecksum, DEVICE_NOT_RECOGNISED_INSIA_MODE, ItemNotStored,
-											  GSM_GETSMS_CANCELED_BY_THE_USER, ReadingError, CommunicationDeviceNotReady, DEVICE_COMMUNICATION,
+											  GSM_GETSMS_CANCELED_BY_THE_USER, ReadingError, DEVICE_COMMUNICATION,
 											  FailureInCommunication, ATCommunicationError, AlreadyOpen, EmInvalidFormat, eInvalidFormat,
 											  AT_COMMAND_INVALID_RESPONSE, AT_CLIENT_INVALID_RESULT, INVALID_RESPONSE, UNEXPECTED_RESPONSE,
 											  DATAFORMAT_MISMATCH };

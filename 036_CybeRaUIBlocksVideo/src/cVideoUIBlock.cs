@@ -156,7 +156,7 @@ namespace CybeRa.UIBlocks.Video
                     // ends the loop, and other errors are rethrown unless cancellation is pending.
                     if (error.ErrorCode != ComLibraryException.eComLibraryErrorCode.COM_TIMEOUT_ERROR)
                     {
-                        if (error.ErrorCode == ComLibraryException.eComLibraryErrorCode.CommunicationDeviceNotReady)
+                        if (error.ErrorCode == ComLibraryException.eComLibraryErrorCode.COM_IO_ERROR)
                             break;
 
                         if(!mre_cancelStreaming.WaitOne(0, false))

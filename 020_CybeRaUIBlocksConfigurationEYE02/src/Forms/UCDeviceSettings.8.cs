@@ -123,8 +123,8 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             PC_PGControl.Visible = (device.CommunicationLibrary is iPGXYControl) && (device.CommunicationLibrary as iPGXYControl).PGXYSupported;
             // An output can only be switched by hand when it is set to external or disabled;
             // without configuration data both buttons are disabled.
-            SB_PGXOnOff.Enabled = (cfgData != null) && (cfgData.General.PRM_PGX == ePG.PG_EXTERNAL || cfgData.General.PRM_PGX == ePG.PG_DISABLED);
-            SB_PGYOnOff.Enabled = (cfgData != null) && (cfgData.General.PRM_PGY == ePG.PG_EXTERNAL || cfgData.General.PRM_PGY == ePG.PG_DISABLED);
+            SB_PGXOnOff.Enabled = (cfgData != null) && (cfgData.General.PRM_PGX == ePG.PG_ONOFF || cfgData.General.PRM_PGX == ePG.PG_DISABLED);
+            SB_PGYOnOff.Enabled = (cfgData != null) && (cfgData.General.PRM_PGY == ePG.PG_ONOFF || cfgData.General.PRM_PGY == ePG.PG_DISABLED);
 
             SB_PGXOnOff.Text = pgxState ? textManager.GetText("TID_EYE_RELAY_STATE_ON") : textManager.GetText("TID_EYE_RELAY_STATE_OFF");
             P_PGXState.BackgroundImage = pgxState ? Resources.green_led : Resources.red_led1;
