@@ -64,6 +64,9 @@ namespace CybeRa.UIBlocks.DeviceTextRepository
         public override void Start()
         {
             databaseEngine = new cTextDatabaseEngine(databaseConnectionString, device.Id);
+            // the device's texts are read into the database when the block starts on a device online
+            if (device.LineState == eLineState.ONLINE)
+                Load();
         }
         public override void Stop()
         {
