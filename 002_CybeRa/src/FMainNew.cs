@@ -115,7 +115,12 @@ namespace CybeRa
                 foreach (Control control in e.Page.Controls)
                 {
                     if (control is cCybeRaUserControl)
+                    {
                         (control as cCybeRaUserControl).Show();
+                        // a page a block opens from its own view buttons is headed with its window's title
+                        if (e.Page.Text.Length == 0)
+                            e.Page.Text = control.Text;
+                    }
                 }
             }
         }
