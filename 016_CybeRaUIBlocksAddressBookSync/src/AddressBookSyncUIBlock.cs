@@ -403,7 +403,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         // The phone book interface is initialized just for this lookup and uninitialized right
         // after. It returns false with empty text if the e-mail client has no interface or
         // initialization fails.
-        if (pbInterface.Initialize() == eInitializeResult.OK)
+        if (pbInterface.Initialize() == eInitializeResult.Success)
         {
           // The result reflects only whether the stored folder could be made active. The folder
           // name is read even when that step fails.

@@ -87,7 +87,7 @@ namespace CybeRa.UIBlocks.AddressBookSync {
       // The interface is initialized here only if the caller has not done it. If that fails, the
       // dialog closes before any folders are read.
       if (!this.pbInterface.Initialized) {
-        if (pbInterface.Initialize() != eInitializeResult.OK) {
+        if (pbInterface.Initialize() != eInitializeResult.Success) {
           System.Diagnostics.Trace.WriteLine("pbInterface se nepovedlo nainicializovat!");
           this.Close();
           return;

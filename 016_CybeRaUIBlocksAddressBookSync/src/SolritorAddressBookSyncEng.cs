@@ -297,7 +297,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         Trace.WriteLine("PhoneBook_Outlook.Initialize() resulted in " + initRes.ToString());
         switch (initRes)
         {
-          case eInitializeResult.NO_ERROR:
+          case eInitializeResult.Success:
             initSucc = true;
             break;
           case eInitializeResult.CO_CREATEINSTANCE_ERROR:
@@ -514,7 +514,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
                 _loger.Write_DeviceRelated("PhoneBook_Outlook.Initialize() resulted in " + initRes.ToString(), _device, eLogLevel.debug);
                 switch (initRes)
                 {
-                  case eInitializeResult.NO_ERROR:
+                  case eInitializeResult.Success:
                     res = true;
                     break;
                   case eInitializeResult.CO_CREATEINSTANCE_ERROR:

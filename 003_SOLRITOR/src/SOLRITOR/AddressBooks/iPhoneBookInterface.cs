@@ -51,10 +51,7 @@ namespace SOLRITOR.AddressBooks
         Timeout,
         UserCancel,
         UnspecifiedError,
-        // the names the synchronisation (016) uses: success, and the MAPI start-up errors and
-        // session states
-        OK = Success,
-        NO_ERROR = Success,
+        // the MAPI start-up errors and session states the synchronisation (016) tells apart
         CO_CREATEINSTANCE_ERROR,
         GET_PROFILE_MANAGER_ERROR,
         GET_PROFILES_ERROR,
