@@ -562,7 +562,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
             // For a delete, the item's fields go into the EXT group and the JS group keeps its
             // defaults, so JSContactID stays -1. Code that reads a deleted record must look at the
             // EXT fields.
-            if (_Action != AddressBook.SyncAction.delete)
+            if (_Action != AddressBook.SyncAction.DeleteFromOutlook)
             {
                 _JSFullName = aJSItem.FullName;
                 _JSFirstName = aJSItem.FirstName;

@@ -928,7 +928,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
       List<JTAddressBookItem> jsTable = S.GetJSTable();
       foreach (JTAddressBookItem i in jsTable )
       {
-        if (i.Action != SyncAction.NotChanged)
+        if (i.Action != SyncAction.NoChange)
         {
           cc++;
         }
@@ -989,8 +989,8 @@ namespace CybeRa.UIBlocks.AddressBookSync
                   sAction = GPBList[i].Action;
                   switch (sAction)
                   {
-                    case SyncAction.JSAdd:
-                    case SyncAction.ConflictWriteBack:
+                    case SyncAction.Insert2Phone:
+                    case SyncAction.UpdateFromOutlook:
                       // jsTable and GPBList are matched by index only: row i of GPBList is assumed
                       // to describe row i of jsTable. An index past the end of jsTable throws and
                       // lands in the catch below.
@@ -1039,7 +1039,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
             int conflicCount = 0;
             foreach (GeneralPhoneBookItem p in GPBList)
             {
-              if ((p.Action == SyncAction.ConflictAsk) || (p.Action == SyncAction.ConflictAdd))
+              if ((p.Action == SyncAction.UpdateConflict) || (p.Action == SyncAction.CommonConflict))
               {
                 conflicCount = conflicCount + 1;
               }
@@ -1052,36 +1052,36 @@ namespace CybeRa.UIBlocks.AddressBookSync
               {
                 foreach (GeneralPhoneBookItem p in GPBList)
                 {
-                  if ((p.Action == SyncAction.ConflictAsk) || (p.Action == SyncAction.ConflictAdd))
+                  if ((p.Action == SyncAction.UpdateConflict) || (p.Action == SyncAction.CommonConflict))
                   {
                     // Phone priority keeps the device data and writes it to the e-mail client;
                     // Computer priority writes the e-mail client data back into the device
                     // database.
-                    p.Action = (sPriority == SyncPriority.Phone) ? SyncAction.ConflictWriteKeep : SyncAction.ConflictWriteBack;
+                    p.Action = (sPriority == SyncPriority.Phone) ? SyncAction.UpdateFromPhone : SyncAction.UpdateFromOutlook;
                   }
                 }
               }
               else
               {
                 DialogResult res = ShowConflictResolver(conflicCount);
-                // If the user cancels the resolver, conflicts keep their ConflictAsk/ConflictAdd
+                // If the user cancels the resolver, conflicts keep their UpdateConflict/CommonConflict
                 // action and are only flagged as edited during the apply pass.
                 if (res == DialogResult.OK)
                 {
                   for (int i = 0; i < GPBList.Count; i++)
                   {
-                    if ((GPBList[i].Action == SyncAction.ConflictAsk) || (GPBList[i].Action == SyncAction.ConflictAdd))
+                    if ((GPBList[i].Action == SyncAction.UpdateConflict) || (GPBList[i].Action == SyncAction.CommonConflict))
                     {
                       DialogResult resNPresent = ShowConflictData(GPBList[i]);
                       // Yes in the conflict dialog keeps the device version; any other answer,
                       // including Cancel, takes the e-mail client version.
                       if (resNPresent == DialogResult.Yes)
                       {
-                        GPBList[i].Action = SyncAction.ConflictWriteKeep;
+                        GPBList[i].Action = SyncAction.UpdateFromPhone;
                       }
                       else
                       {
-                        GPBList[i].Action = SyncAction.ConflictWriteBack;
+                        GPBList[i].Action = SyncAction.UpdateFromOutlook;
                       }
                     }
                   }
@@ -1096,10 +1096,10 @@ namespace CybeRa.UIBlocks.AddressBookSync
                 sAction = GPBList[i].Action;
                 switch (sAction)
                 {
-                  case SyncAction.JSAdd:
-                  case SyncAction.ConflictWriteBack:
-                    // Same index pairing as in the confirmed path; JSAdd and ConflictWriteBack
-                    // take the e-mail client's values, ConflictWriteKeep takes the stored device
+                  case SyncAction.Insert2Phone:
+                  case SyncAction.UpdateFromOutlook:
+                    // Same index pairing as in the confirmed path; Insert2Phone and UpdateFromOutlook
+                    // take the e-mail client's values, UpdateFromPhone takes the stored device
                     // values.
                     jsTable[i].Action = GPBList[i].Action;
                     jsTable[i].Company = Support.AssertNull(GPBList[i].EXTCompany);
@@ -1111,7 +1111,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
                     jsTable[i].PhoneMobile = Support.AssertNull(GPBList[i].EXTPhoneMobile);
                     jsTable[i].RingTone = GPBList[i].EXTRingTone;
                     break;
-                  case SyncAction.ConflictWriteKeep:
+                  case SyncAction.UpdateFromPhone:
                     jsTable[i].Action = GPBList[i].Action;
                     jsTable[i].Company = Support.AssertNull(GPBList[i].JSCompany);
                     jsTable[i].FirstName = Support.AssertNull(GPBList[i].JSFirstName);
@@ -1165,23 +1165,23 @@ namespace CybeRa.UIBlocks.AddressBookSync
 
           switch (item.Action)
           {
-            case SyncAction.JSAdd:
+            case SyncAction.Insert2Phone:
               addCount++;
               break;
-            case SyncAction.JSDelete:
+            case SyncAction.DeleteFromPhone:
               addCount--;
               break;
-            case SyncAction.NotChanged:
+            case SyncAction.NoChange:
               break;
-            case SyncAction.ConflictAsk:
+            case SyncAction.UpdateConflict:
               break;
-            case SyncAction.ExternAdd:
+            case SyncAction.Insert2Outlook:
               break;
-            case SyncAction.ConflictWriteBack:
+            case SyncAction.UpdateFromOutlook:
               break;
-            case SyncAction.ConflictWriteKeep:
+            case SyncAction.UpdateFromPhone:
               break;
-            case SyncAction.ConflictAdd:
+            case SyncAction.CommonConflict:
               break;
           }
 
@@ -1196,7 +1196,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         {
           switch (item.Action)
           {
-            case SyncAction.ExternAdd:
+            case SyncAction.Insert2Outlook:
               // Add to PhoneBook
               cVCard nPBItem = item.GetvCard(nOrder);
               string LUID = string.Empty;
@@ -1213,7 +1213,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
               }
 
               break;
-            case SyncAction.JSAdd:
+            case SyncAction.Insert2Phone:
               // Add New PB Item
               item.ComposeFullName(nOrder);
               cVCard jsnPBItem = item.GetvCard(nOrder);
@@ -1229,11 +1229,11 @@ namespace CybeRa.UIBlocks.AddressBookSync
                 _loger.Write_DeviceRelated(string.Format("Polozka {0} {1} vlozena do telefonu.", item.FirstName, item.LastName), _device, eLogLevel.debug);
               }
               break;
-            case SyncAction.ExternDelete:
+            case SyncAction.DeleteFromOutlook:
               // Delete PB Item
               ExternalPhoneBook.DeletePhoneBookItem(item.EXT_LUID);
               break;
-            case SyncAction.JSDelete:
+            case SyncAction.DeleteFromPhone:
               string dPBItemLUID = item.Phone_LUID;
               // The database row is removed only when the contact delete succeeded.
               if (this._DBAddressBook.DeleteContact(dPBItemLUID))
@@ -1241,7 +1241,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
                 ab_ContactsTableAdapter.DeleteByLUID(dPBItemLUID, this._DeviceID);
               }
               break;
-            case SyncAction.ConflictWriteBack:
+            case SyncAction.UpdateFromOutlook:
               item.ComposeFullName(nOrder);
               cVCard podkladPC = item.GetvCard(nOrder);
               string HASH1 = S.GetHash(podkladPC);
@@ -1258,7 +1258,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
                                                                          this._DeviceID,
                                                                          item.Phone_LUID);
               break;
-            case SyncAction.ConflictWriteKeep:
+            case SyncAction.UpdateFromPhone:
               cVCard podklad = item.GetvCard(nOrder);
               podklad.LUID = item.EXT_LUID;
 
@@ -1285,12 +1285,12 @@ namespace CybeRa.UIBlocks.AddressBookSync
               }
               #endregion
               break;      
-            case SyncAction.ConflictAsk:
-            case SyncAction.ConflictAdd:
-            case SyncAction.NoEntry:
+            case SyncAction.UpdateConflict:
+            case SyncAction.CommonConflict:
+            case SyncAction.UpdateFromOutlookImpossible:
               NotePBIDs.Add(item.Phone_LUID);
               break;
-            case SyncAction.NotChanged:
+            case SyncAction.NoChange:
               break;
           }
         }

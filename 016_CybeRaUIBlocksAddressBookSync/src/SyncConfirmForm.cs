@@ -284,55 +284,55 @@ namespace CybeRa.UIBlocks.AddressBookSync
             this.ActSourceData.Clear();
             foreach (GeneralPhoneBookItem item in this.OriginalSourceData)
             {
-                if (item.Action == SyncAction.SYN_STATUS_NO_CHANGE)
+                if (item.Action == SyncAction.NoChange)
                 {
                     if (showNoChange)
                         ActSourceData.Add(item);
                 }
-                if (item.Action == SyncAction.SYN_STATUS_JS2EXT)
+                if (item.Action == SyncAction.Insert2Outlook)
                 {
                     if (showJS2EXT)
                         ActSourceData.Add(item);
                 }
-                if (item.Action == SyncAction.SYN_STATUS_EXT2JS)
+                if (item.Action == SyncAction.Insert2Phone)
                 {
                     if (showEXT2JS)
                         ActSourceData.Add(item);
                 }
-                if (item.Action == SyncAction.SYN_STATUS_DELETE)
+                if (item.Action == SyncAction.DeleteFromOutlook)
                 {
                     if (showDelete)
                         ActSourceData.Add(item);
                 }
-                if (item.Action == SyncAction.SYN_STATUS_DELETE_BACKUP)
+                if (item.Action == SyncAction.DeleteFromPhone)
                 {
                     if (showDelete)
                         ActSourceData.Add(item);
                 }
-                // DELETE_TARGET is grouped with copy to CybeRa and DELETEALL with copy to email
-                // client. The grid icon and the tooltip use the same grouping.
-                if (item.Action == SyncAction.SYN_STATUS_DELETE_TARGET)
+                // UpdateFromOutlook is grouped with copy to CybeRa and UpdateFromPhone with copy to
+                // email client. The grid icon and the tooltip use the same grouping.
+                if (item.Action == SyncAction.UpdateFromOutlook)
                 {
                     if (showEXT2JS)
                         ActSourceData.Add(item);
                 }
-                if (item.Action == SyncAction.SYN_STATUS_DELETEALL)
+                if (item.Action == SyncAction.UpdateFromPhone)
                 {
                     if (showJS2EXT)
                         ActSourceData.Add(item);
                 }
-                if (item.Action == SyncAction.SYN_STATUS_CONFLICT_NEW)
+                if (item.Action == SyncAction.CommonConflict)
                 {
                     if (showConflict)
                         ActSourceData.Add(item);
                 }
-                if (item.Action == SyncAction.SYN_STATUS_CONFLICT)
+                if (item.Action == SyncAction.UpdateConflict)
                 {
                     if (showConflict)
                         ActSourceData.Add(item);
                 }
                 // Blocked items ignore every filter button and are always shown.
-                if (item.Action == SyncAction.SYN_STATUS_BLOCKED)
+                if (item.Action == SyncAction.UpdateFromOutlookImpossible)
                 {
                     ActSourceData.Add(item);
                 }
@@ -387,7 +387,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
                 // test na konflikty
                 foreach (GeneralPhoneBookItem item in (SortableBindingList<GeneralPhoneBookItem>)this.gridControl1.DataSource)
                 {
-                    if ((item.Action == SyncAction.SYN_STATUS_CONFLICT)||(item.Action == SyncAction.SYN_STATUS_CONFLICT_NEW))
+                    if ((item.Action == SyncAction.UpdateConflict)||(item.Action == SyncAction.CommonConflict))
                     {
                         ok = false;
                     }
@@ -474,110 +474,110 @@ namespace CybeRa.UIBlocks.AddressBookSync
                 // clicks keep cycling within the same set.
                 JTAddressBookItem jtItem = this.OrigList.Find(_Find.ExistsItemInPCPBookByInternalID);
                 SyncAction EXTAction = jtItem.Action;
-                // For a new conflict, each double click moves NO_CHANGE (or any other action) to
-                // DELETE_TARGET, then DELETEALL, then back to NO_CHANGE.
-                if (EXTAction == SyncAction.SYN_STATUS_CONFLICT_NEW)
+                // For a new conflict, each double click moves NoChange (or any other action) to
+                // UpdateFromOutlook, then UpdateFromPhone, then back to NoChange.
+                if (EXTAction == SyncAction.CommonConflict)
                 {
                     switch (JSAction)
                     {
-                        case SyncAction.SYN_STATUS_DELETEALL:
+                        case SyncAction.UpdateFromPhone:
                             {
-                                JSAction = SyncAction.SYN_STATUS_NO_CHANGE;
+                                JSAction = SyncAction.NoChange;
                                 break;
                             }
-                        case SyncAction.SYN_STATUS_DELETE_TARGET:
+                        case SyncAction.UpdateFromOutlook:
                             {
-                                JSAction = SyncAction.SYN_STATUS_DELETEALL;
+                                JSAction = SyncAction.UpdateFromPhone;
                                 break;
                             }
-                        case SyncAction.SYN_STATUS_NO_CHANGE:
+                        case SyncAction.NoChange:
                         default:
                             {
-                                JSAction = SyncAction.SYN_STATUS_DELETE_TARGET;
+                                JSAction = SyncAction.UpdateFromOutlook;
                                 break;
                             }
                     }
                 }
-                else if (EXTAction == SyncAction.SYN_STATUS_CONFLICT)
+                else if (EXTAction == SyncAction.UpdateConflict)
                 {
                     switch (JSAction)
                     {
-                        case SyncAction.SYN_STATUS_CONFLICT:
+                        case SyncAction.UpdateConflict:
                             {
-                                JSAction = SyncAction.SYN_STATUS_DELETE_TARGET;
+                                JSAction = SyncAction.UpdateFromOutlook;
                                 break;
                             }
-                        case SyncAction.SYN_STATUS_DELETE_TARGET:
+                        case SyncAction.UpdateFromOutlook:
                             {
-                                JSAction = SyncAction.SYN_STATUS_DELETEALL;
+                                JSAction = SyncAction.UpdateFromPhone;
                                 break;
                             }
-                        case SyncAction.SYN_STATUS_DELETEALL:
+                        case SyncAction.UpdateFromPhone:
                         default:
                             {
-                                JSAction = SyncAction.SYN_STATUS_NO_CHANGE;
+                                JSAction = SyncAction.NoChange;
                                 break;
                             }
                     }
                 }
-                else if (EXTAction == SyncAction.SYN_STATUS_DELETE)
+                else if (EXTAction == SyncAction.DeleteFromOutlook)
                 {
                     switch (JSAction)
                     {
-                        case SyncAction.SYN_STATUS_NO_CHANGE:
+                        case SyncAction.NoChange:
                             {
-                                JSAction = SyncAction.SYN_STATUS_EXT2JS;
+                                JSAction = SyncAction.Insert2Phone;
                                 break;
                             }
-                        case SyncAction.SYN_STATUS_EXT2JS:
+                        case SyncAction.Insert2Phone:
                             {
-                                JSAction = SyncAction.SYN_STATUS_DELETE;
+                                JSAction = SyncAction.DeleteFromOutlook;
                                 break;
                             }
-                        case SyncAction.SYN_STATUS_DELETE:
+                        case SyncAction.DeleteFromOutlook:
                         default:
                             {
-                                JSAction = SyncAction.SYN_STATUS_NO_CHANGE;
+                                JSAction = SyncAction.NoChange;
                                 break;
                             }
                     }
                 }
-                else if (EXTAction == SyncAction.SYN_STATUS_DELETE_BACKUP)
+                else if (EXTAction == SyncAction.DeleteFromPhone)
                 {
                     switch (JSAction)
                     {
-                        case SyncAction.SYN_STATUS_NO_CHANGE:
+                        case SyncAction.NoChange:
                             {
-                                JSAction = SyncAction.SYN_STATUS_JS2EXT;
+                                JSAction = SyncAction.Insert2Outlook;
                                 break;
                             }
-                        case SyncAction.SYN_STATUS_JS2EXT:
+                        case SyncAction.Insert2Outlook:
                             {
-                                JSAction = SyncAction.SYN_STATUS_DELETE_BACKUP;
+                                JSAction = SyncAction.DeleteFromPhone;
                                 break;
                             }
-                        case SyncAction.SYN_STATUS_DELETE_BACKUP:
+                        case SyncAction.DeleteFromPhone:
                         default:
                             {
-                                JSAction = SyncAction.SYN_STATUS_NO_CHANGE;
+                                JSAction = SyncAction.NoChange;
                                 break;
                             }
                     }
                 }
-                else if (EXTAction == SyncAction.SYN_STATUS_BLOCKED)
+                else if (EXTAction == SyncAction.UpdateFromOutlookImpossible)
                 {
                     JSAction = EXTAction;
                 }
                 else
                 {
-                    // All other items toggle between the originally planned action and NO_CHANGE.
-                    if (JSAction == SyncAction.SYN_STATUS_NO_CHANGE)
+                    // All other items toggle between the originally planned action and NoChange.
+                    if (JSAction == SyncAction.NoChange)
                     {
                         JSAction = EXTAction;
                     }
                     else
                     {
-                        JSAction = SyncAction.SYN_STATUS_NO_CHANGE;
+                        JSAction = SyncAction.NoChange;
                     }
                 }
                 // Because the item objects are shared with OriginalSourceData, the new action
@@ -598,55 +598,55 @@ namespace CybeRa.UIBlocks.AddressBookSync
                 int sourceRowIndex = e.ListSourceRowIndex;
                 switch (this.ActSourceData[sourceRowIndex].Action)
                 {
-                    case SyncAction.SYN_STATUS_NO_CHANGE:
+                    case SyncAction.NoChange:
                         {                            
                             e.Value = CybeRa.UIBlocks.AddressBookSync.Properties.Resources.SyncNoChange;
                             break;
                         }
-                    case SyncAction.SYN_STATUS_CONFLICT:
+                    case SyncAction.UpdateConflict:
                         {
                             e.Value = CybeRa.UIBlocks.AddressBookSync.Properties.Resources.SyncConflict;
                             break;
                         }
-                    // Copy to email client and DELETEALL share one icon. Copy to CybeRa and
-                    // DELETE_TARGET share another. Both conflict kinds and blocked show the
+                    // Copy to email client and UpdateFromPhone share one icon. Copy to CybeRa and
+                    // UpdateFromOutlook share another. Both conflict kinds and blocked show the
                     // conflict icon.
-                    case SyncAction.SYN_STATUS_JS2EXT:
+                    case SyncAction.Insert2Outlook:
                         {
                             e.Value = CybeRa.UIBlocks.AddressBookSync.Properties.Resources.SyncUFD;
                             break;
                         }
-                    case SyncAction.SYN_STATUS_EXT2JS:
+                    case SyncAction.Insert2Phone:
                         {
                             e.Value = CybeRa.UIBlocks.AddressBookSync.Properties.Resources.SyncUFO;
                             break;
                         }
-                    case SyncAction.SYN_STATUS_DELETE:
+                    case SyncAction.DeleteFromOutlook:
                         {
                             e.Value = CybeRa.UIBlocks.AddressBookSync.Properties.Resources.SyncDelete;
                             break;
                         }
-                    case SyncAction.SYN_STATUS_DELETE_BACKUP:
+                    case SyncAction.DeleteFromPhone:
                         {
                             e.Value = CybeRa.UIBlocks.AddressBookSync.Properties.Resources.SyncDelete;
                             break;
                         }
-                    case SyncAction.SYN_STATUS_DELETE_TARGET:
+                    case SyncAction.UpdateFromOutlook:
                         {
                             e.Value = CybeRa.UIBlocks.AddressBookSync.Properties.Resources.SyncUFO;
                             break;
                         }
-                    case SyncAction.SYN_STATUS_DELETEALL:
+                    case SyncAction.UpdateFromPhone:
                         {
                             e.Value = CybeRa.UIBlocks.AddressBookSync.Properties.Resources.SyncUFD;
                             break;
                         }
-                    case SyncAction.SYN_STATUS_CONFLICT_NEW:
+                    case SyncAction.CommonConflict:
                         {
                             e.Value = CybeRa.UIBlocks.AddressBookSync.Properties.Resources.SyncConflict;
                             break;
                         }
-                    case SyncAction.SYN_STATUS_BLOCKED:
+                    case SyncAction.UpdateFromOutlookImpossible:
                         {
                             e.Value = CybeRa.UIBlocks.AddressBookSync.Properties.Resources.SyncConflict;
                             break;
@@ -676,32 +676,32 @@ namespace CybeRa.UIBlocks.AddressBookSync
                         GeneralPhoneBookItem item = view.GetRow(hitInfo.RowHandle) as GeneralPhoneBookItem;
                         switch (item.Action)
                         {
-                            case SyncAction.SYN_STATUS_NO_CHANGE:
+                            case SyncAction.NoChange:
                                 {
                                     gridTip = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0607");
                                     break;
                                 }
-                            case SyncAction.SYN_STATUS_JS2EXT:
-                            case SyncAction.SYN_STATUS_DELETEALL:
+                            case SyncAction.Insert2Outlook:
+                            case SyncAction.UpdateFromPhone:
                                 {
                                     gridTip = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0609");
                                     break;
                                 }
-                            case SyncAction.SYN_STATUS_EXT2JS:
-                            case SyncAction.SYN_STATUS_DELETE_TARGET:
+                            case SyncAction.Insert2Phone:
+                            case SyncAction.UpdateFromOutlook:
                                 {
                                     gridTip = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0610");
                                     break;
                                 }
-                            case SyncAction.SYN_STATUS_DELETE:
-                            case SyncAction.SYN_STATUS_DELETE_BACKUP:
+                            case SyncAction.DeleteFromOutlook:
+                            case SyncAction.DeleteFromPhone:
                                 {
                                     gridTip = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0611");
                                     break;
                                 }
-                            case SyncAction.SYN_STATUS_CONFLICT:
-                            case SyncAction.SYN_STATUS_CONFLICT_NEW:
-                            case SyncAction.SYN_STATUS_BLOCKED:
+                            case SyncAction.UpdateConflict:
+                            case SyncAction.CommonConflict:
+                            case SyncAction.UpdateFromOutlookImpossible:
                                 {
                                     gridTip = cAddressBookSyncUIBlock.TextEng.GetText("JT_ABS0612");
                                     break;
