@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
@@ -18,49 +16,16 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    /// <summary>
-    /// Test double of an interface: each call is answered by the given function (null for the others).
-    /// </summary>
-    class cBlocksDouble<T> : RealProxy
-    {
-        readonly Func<IMethodCallMessage, object> answer;
-        cBlocksDouble(Func<IMethodCallMessage, object> _answer) : base(typeof(T)) { answer = _answer; }
-        public override IMessage Invoke(IMessage _msg)
-        {
-            IMethodCallMessage call = (IMethodCallMessage)_msg;
-            return new ReturnMessage(answer(call), null, 0, call.LogicalCallContext, call);
-        }
-        public static T Make(Func<IMethodCallMessage, object> _answer) { return (T)new cBlocksDouble<T>(_answer).GetTransparentProxy(); }
-    }
-
     // 032: the terminal block's menu item opens FTerminal on a GDP-04 stand-in (stubs/device) connected by its
     // driver; Send puts the command line through the driver's iATCommands and shows the device's answer.
-    // Needs bin/libptymodem.so preloaded (LD_PRELOAD), as DeviceStandInTests.
     public class BlocksTests_Terminal
     {
         [Fact]
         public void Terminal_SendsATCommandThroughTheDriverAndShowsTheAnswer()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "BlocksTests_Terminal_" + Guid.NewGuid().ToString("N"));
-            string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.exe") + "\" GDP-04");
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = start.RedirectStandardOutput = true;
-            Process standIn = Process.Start(start);
-            try
+            using (cTestFolder folder = new cTestFolder())
             {
-                Assert.StartsWith("READY ", standIn.StandardOutput.ReadLine());
-                string database = Path.Combine(dir, "CybeRa.sqlite");
-                cDeviceListManager manager = new cDeviceListManager("Data Source=" + database, database, cBlocksDouble<iLogInterface>.Make(c => null));
-                AutoResetEvent listChanged = new AutoResetEvent(false);
-                manager.DeviceListChanged += delegate { listChanged.Set(); };
-                manager.ForceRefresh();
-                Assert.True(listChanged.WaitOne(30000), "no device list after the scan");
-                cDevice device = (cDevice)manager.DeviceList[0];
-                device.Connect();
-                Assert.True(device.Connected);
+                cDevice device = folder.Connect("GDP-04");
 
                 Form form = null;
                 iApplicationFrameInterface frame = cBlocksDouble<iApplicationFrameInterface>.Make(c =>
@@ -84,7 +49,7 @@ namespace CybeRa.Tests
                 Assert.Equal("Result: OK", response.Text.Split('\r', '\n')[0]);
 
                 // a raw OBEX GET of the device's GSM state into a file
-                string output = Path.Combine(dir, "obex.txt");
+                string output = Path.Combine(folder.Dir, "obex.txt");
                 DevExpress.XtraTab.XtraTabControl tabs = (DevExpress.XtraTab.XtraTabControl)form.Controls.Find("TC_ComunicationProtocols", true)[0];
                 tabs.SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)form.Controls.Find("TP_OBEX", true)[0];
                 form.Controls.Find("CB_ObexObject", true)[0].Text = "telecom/state_gsm.txt";
@@ -107,13 +72,6 @@ namespace CybeRa.Tests
                 Assert.Equal(SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, after.Result);
                 device.Disconnect();
             }
-            finally
-            {
-                standIn.StandardInput.Close();
-                standIn.WaitForExit(10000);
-                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
-                Directory.Delete(dir, true);
-            }
         }
     }
 
@@ -126,7 +84,7 @@ namespace CybeRa.Tests
         {
             CybeRa.UIBlocks.Test.cTESTUIBlock block = new CybeRa.UIBlocks.Test.cTESTUIBlock();
             Assert.False(block.Ready);
-            block.SetRequestedInterface(new StartTests.cFrame { Tools = true });
+            block.SetRequestedInterface(cBlocksDouble<iApplicationFrameInterface>.Make(c => c.MethodName == "get_ShowTestTools"));
             Assert.False(block.Ready);
             block.SetRequestedInterface(cBlocksDouble<iCallStoreAdvanced>.Make(c => null));
             Assert.True(block.Ready);

@@ -28,33 +28,10 @@ namespace CybeRa.Tests
     // iMemoryManagement. Needs bin/libptymodem.so preloaded (LD_PRELOAD), as DeviceStandInTests.
     public class ConfigurationBlocksTests : IDisposable
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "ConfigurationBlocksTests_" + Guid.NewGuid().ToString("N"));
-        readonly string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+        readonly cTestFolder folder = new cTestFolder();
         readonly Form frame = new Form();
         readonly XtraTabControl tabs = new XtraTabControl();
-        Process standIn;
-        cDeviceListManager manager;
         string lastText;
-
-        static T empty<T>()
-        {
-            return cBlocksDouble<T>.Make(c =>
-            {
-                Type type = ((MethodInfo)c.MethodBase).ReturnType;
-                return type == typeof(void) ? null : type.IsValueType ? Activator.CreateInstance(type) : null;
-            });
-        }
-
-        static void pump(Func<bool> _done, string _what)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!_done())
-            {
-                Assert.True(watch.Elapsed.TotalSeconds < 60, "timed out waiting for " + _what);
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
 
         static T find<T>(Control _page, string _name) where T : Control
         {
@@ -63,8 +40,6 @@ namespace CybeRa.Tests
 
         public ConfigurationBlocksTests()
         {
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
             frame.Controls.Add(tabs);
             frame.Show();
         }
@@ -72,39 +47,20 @@ namespace CybeRa.Tests
         public void Dispose()
         {
             // as the program ends: devices go offline while the pages still stand
-            if (manager != null)
-                manager.DisconnectAllDevices();
+            if (folder.Manager != null)
+                folder.Manager.DisconnectAllDevices();
             frame.Dispose();
-            if (standIn != null)
-            {
-                standIn.StandardInput.Close();
-                standIn.WaitForExit(10000);
-            }
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
-            Directory.Delete(dir, true);
+            folder.Dispose();
         }
 
         // plugs in the stand-in, opens the block's configuration page and waits until it has read the device
         Control openConfiguration(string _model, string _block)
         {
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.exe") + "\" " + _model);
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = start.RedirectStandardOutput = true;
-            standIn = Process.Start(start);
-            Assert.StartsWith("READY ", standIn.StandardOutput.ReadLine());
-            string database = Path.Combine(dir, "CybeRa.sqlite");
-            manager = new cDeviceListManager("Data Source=" + database, database, empty<iLogInterface>());
-            AutoResetEvent listChanged = new AutoResetEvent(false);
-            manager.DeviceListChanged += delegate { listChanged.Set(); };
-            manager.ForceRefresh();
-            Assert.True(listChanged.WaitOne(30000), "no device list after the scan");
-            cDevice device = (cDevice)manager.DeviceList[0];
-            device.Connect();
-            Assert.True(device.Connected);
+            cDevice device = folder.Connect(_model);
 
             cUIBlockReflection block = new cUIBlockReflection(cUIBlockManagerBase.GET_AVAILABLE_DEVICE_BLOCKS(AppDomain.CurrentDomain.BaseDirectory).Single(t => t.Type.FullName == _block));
             block.CreateInstance();
-            iApplicationFrameInterface frameInterface = empty<iApplicationFrameInterface>();
+            iApplicationFrameInterface frameInterface = cBlocksDouble<iApplicationFrameInterface>.Empty();
             ((iDeviceBlockInterface)block.Instance).SetDevice(device);
             ((iWindowInterface)block.Instance).SetApplicationFrameInterface(frameInterface);
             block.Instance.SetRequestedInterface(cBlocksDouble<iTextManager>.Make(c => c.MethodName == "GetText" ? lastText = (string)c.GetArg(0) : null));
@@ -119,7 +75,7 @@ namespace CybeRa.Tests
             cCybeRaUserControl page = (cCybeRaUserControl)tabs.SelectedTabPage.Controls[0];
             // as the main window shows a selected page
             page.Show();
-            pump(() => find<Control>(page, "TC_Configuration").Enabled, "the configuration");
+            cProgram.Pump(() => find<Control>(page, "TC_Configuration").Enabled, "the configuration");
             return page;
         }
 
@@ -129,7 +85,7 @@ namespace CybeRa.Tests
             BarItem button = find<RibbonControl>(_page, "ribbonToolbar").Items.Cast<BarItem>().Single(i => i.Name == _button);
             Assert.True(button.Enabled, _button + " is disabled");
             button.PerformClick();
-            pump(() => find<Control>(_page, "TC_Configuration").Enabled, _button);
+            cProgram.Pump(() => find<Control>(_page, "TC_Configuration").Enabled, _button);
         }
 
         // the rule row Id of the page's line-selection rule list
@@ -205,7 +161,7 @@ namespace CybeRa.Tests
             Assert.InRange(clock.Value, DateTime.Now.AddDays(-3).AddMinutes(-2), DateTime.Now.AddDays(-3));
 
             find<SimpleButton>(page, "BT_CurrentTimeDE").PerformClick();
-            pump(() => find<Control>(page, "TC_Configuration").Enabled, "the clock");
+            cProgram.Pump(() => find<Control>(page, "TC_Configuration").Enabled, "the clock");
             click(page, "BT_Refresh");
             Assert.InRange(clock.Value, DateTime.Now.AddMinutes(-2), DateTime.Now);
         }

@@ -1,11 +1,13 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces;
+using CybeRa.UIBlocks.Interfaces.Configuration;
+using CybeRa.UIBlocks.TextManager;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.Log;
 using SOLRITOR.Communication;
@@ -18,116 +20,62 @@ using SOLRITOR.Devices.EYE02.Configuration;
 using SOLRITOR.IO.SerialPort;
 using Xunit;
 
-// The stand-in devices, the registry path and the WinForms tests share process-wide state: run the classes one by one.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace CybeRa.Tests
 {
     // 022 + 010 + 004 + drivers: a stand-in device (stubs/device) on a pseudo-terminal is found by the device
-    // manager's scan (010 through the SetupAPI stand-in), identified over AT and OBEX (cDevice.LoadDeviceInfo), and
-    // connected by the driver the plug-in manager picks. The process must have bin/libptymodem.so preloaded
-    // (LD_PRELOAD), since ptys have no modem lines for Mono's SerialPort to set.
+    // manager block's scan (010 through the SetupAPI stand-in), identified over AT and OBEX (cDevice.LoadDeviceInfo), and
+    // connected by the driver the plug-in manager picks, with the block's own password and error-indicator handlers.
     public class DeviceStandInTests : IDisposable
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "CybeRaDeviceStandInTests_" + Guid.NewGuid().ToString("N"));
-        readonly string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
-        readonly cDeviceListManager manager;
-        readonly AutoResetEvent listChanged = new AutoResetEvent(false);
-        Process standIn;
-        readonly List<string> standInOutput = new List<string>();
+        readonly cTestFolder folder = new cTestFolder();
+        readonly cDeviceManagerUIBlock manager = new cDeviceManagerUIBlock();
+        readonly System.Windows.Forms.Form mainForm = new System.Windows.Forms.Form();
         string password = "0000";
-
-        class cLog : iLogInterface
-        {
-            public void Write(string _text, eLogLevel _logLevel) { }
-            public void Write_DeviceRelated(string _text, iDevice _device, eLogLevel _logLevel) { }
-            public void RegisterMonitor(cSyviRexMonitor _monitor) { }
-            public void DeregisterMonitor(cSyviRexMonitor _monitor) { }
-            public string ActiveLogPath { get { return ""; } }
-            public string BackupLogPath { get { return ""; } }
-        }
 
         public DeviceStandInTests()
         {
-            Assert.True(File.ReadAllText("/proc/self/maps").Contains("libptymodem.so"), "run the tests with LD_PRELOAD=<bin>/libptymodem.so");
-            Directory.CreateDirectory(dir);
-            // the stand-in lists its port in this machine registry, the SetupAPI stand-in reads it
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
-            string database = Path.Combine(dir, "CybeRa.sqlite");
-            manager = new cDeviceListManager("Data Source=" + database, database, new cLog());
-            manager.DeviceListChanged += delegate { listChanged.Set(); };
-            // as the device manager block: read the driver's error indicators, refuse on a critical one (no dialog)
-            manager.DeviceList.ErrorIndicatorsCheckRequested += delegate(cDevice _device)
-            {
-                iErrorIndicatorInterface indicators = (iErrorIndicatorInterface)_device.CommunicationLibrary;
-                indicators.LoadErrorIndicators();
-                return !indicators.CriticalFlag;
-            };
-            manager.AuthorizationRequested += delegate(cDevice _device, bool _automatic, bool _previousFailed, out string _password)
-            {
-                _password = password;
-                return !_previousFailed;
-            };
+            manager.ApplicationDataDirectory = folder.Dir + Path.DirectorySeparatorChar;
+            manager.ApplicationDatabaseConnectionString = "Data Source=" + folder.Database;
+            manager.ApplicationDatabaseFilePath = folder.Database;
+            manager.SetRequestedInterface(cBlocksDouble<iLogInterface>.Empty());
+            manager.SetRequestedInterface(cBlocksDouble<iTextManager>.Empty());
+            // the password form is shown in front of the main window; the user cancels it
+            manager.SetRequestedInterface(cBlocksDouble<iApplicationFrameInterface>.Make(c => c.MethodName == "get_MainForm" ? mainForm : cBlocksDouble<iApplicationFrameInterface>.EmptyAnswer(c)));
+            // the device password is remembered
+            manager.SetRequestedInterface(cBlocksDouble<iConfigurationAPP>.Make(c => c.MethodName != "GetParameter" ? null : (string)c.GetArg(2) == "PASSWORD" ? password : (object)((string)c.GetArg(2) == "REMEMBER_PASSWORD")));
         }
 
         public void Dispose()
         {
-            unplug();
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
-            Directory.Delete(dir, true);
+            manager.Stop();
+            folder.Dispose();
+            mainForm.Dispose();
         }
 
-        void plugIn(string _model)
-        {
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.exe") + "\" " + _model);
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = true;
-            start.RedirectStandardOutput = true;
-            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(dir, "registry");
-            standIn = Process.Start(start);
-            Assert.StartsWith("READY ", standIn.StandardOutput.ReadLine());
-            // what the stand-in prints of the jobs, kept for the tests (and read, so that it never waits on a full pipe)
-            Process process = standIn;
-            new Thread(delegate() { string line; while ((line = process.StandardOutput.ReadLine()) != null) lock (standInOutput) standInOutput.Add(line); }) { IsBackground = true }.Start();
-        }
+        iDeviceManagerInterface devices { get { return manager; } }
 
-        string output()
+        // the device manager started with a stand-in of the model plugged in
+        cDevice scan(string _model)
         {
-            lock (standInOutput) return string.Join("\n", standInOutput.ToArray());
+            folder.PlugIn(_model);
+            manager.Start();
+            cProgram.Pump(() => devices.DeviceList.Count == 1, "the device list");
+            return (cDevice)devices.DeviceList[0];
         }
 
         cDevice connect(string _model)
         {
-            plugIn(_model);
-            cDevice device = scan();
+            cDevice device = scan(_model);
             device.Connect();
             Assert.True(device.Connected);
             return device;
-        }
-
-        void unplug()
-        {
-            if (standIn != null && !standIn.HasExited)
-            {
-                standIn.StandardInput.Close();
-                standIn.WaitForExit(10000);
-            }
-        }
-
-        cDevice scan()
-        {
-            manager.ForceRefresh();
-            Assert.True(listChanged.WaitOne(30000), "no device list after the scan");
-            Assert.Single(manager.DeviceList);
-            return (cDevice)manager.DeviceList[0];
         }
 
         // A plugged GDP-04 is found, read (model and protocol over AT and OBEX) and connected by its driver.
         [Fact]
         public void GDP04_FoundIdentifiedAndConnectedByItsDriver()
         {
-            plugIn("GDP-04");
-            cDevice device = scan();
+            cDevice device = scan("GDP-04");
             Assert.Equal(eLineState.Ready, device.LineState);
             Assert.Equal("GDP-04", device.Type);
             Assert.Equal("JM41811", device.CommunicationProtocol);
@@ -143,8 +91,7 @@ namespace CybeRa.Tests
         [Fact]
         public void EYE02_ConnectsOnlyWithTheDevicePassword()
         {
-            plugIn("EYE-02");
-            cDevice device = scan();
+            cDevice device = scan("EYE-02");
             Assert.Equal("JR425.1.8", device.CommunicationProtocol);
 
             password = "9999";
@@ -205,17 +152,15 @@ namespace CybeRa.Tests
         [Fact]
         public void BTP06_NamedOnConnectAndOfflineWhenUnplugged()
         {
-            plugIn("BTP-06");
-            cDevice device = scan();
+            cDevice device = scan("BTP-06");
             device.Connect();
             Assert.True(device.Connected);
             Assert.Equal("BTP-06 BTP06-0001", device.ShortDescription);
             device.Disconnect();
 
-            unplug();
-            manager.ForceRefresh();
-            Assert.True(listChanged.WaitOne(30000));
-            Assert.Equal(eLineState.Offline, device.LineState);
+            folder.Unplug();
+            devices.ReloadDevices();
+            cProgram.Pump(() => device.LineState == eLineState.Offline, "offline");
         }
 
         // Issue 12: a contact added through the driver gets a LUID and is read back among the changed ones (once),
@@ -297,7 +242,7 @@ namespace CybeRa.Tests
 
             Assert.True(((iSMSManagement)driver).SendSMS("+420604666666", "Hello stand-in", 1));
             Assert.Equal(2, ((iSMSStore)driver).GetSMS(eMessageListType.OUT).Count);
-            Assert.Contains("to +420604666666: \"Hello stand-in\"", output());
+            Assert.Contains("to +420604666666: \"Hello stand-in\"", folder.Output);
         }
 
         // Issue 11: a BTP-06L's land-line configuration (019's call settings page) is read from its memory by the
@@ -337,27 +282,15 @@ namespace CybeRa.Tests
         [Fact]
         public void DeviceManager_FindsAPluggedDeviceAndTakesAnUnpluggedOneOffline()
         {
-            manager.Enabled = true;
-            plugIn("BTP-06");
-            Assert.True(pumpUntil(() => manager.DeviceList.Count == 1), "the plugged device is not listed");
-            cDevice device = (cDevice)manager.DeviceList[0];
+            manager.Start();
+            folder.PlugIn("BTP-06");
+            cProgram.Pump(() => devices.DeviceList.Count == 1, "the plugged device");
+            cDevice device = (cDevice)devices.DeviceList[0];
             device.Connect();
             Assert.True(device.Connected);
 
-            unplug();
-            Assert.True(pumpUntil(() => device.LineState == eLineState.Offline), "the unplugged device is " + device.LineState);
-            manager.Enabled = false;
-        }
-
-        // WM_DEVICECHANGE reaches the device manager's window through this thread's message queue
-        static bool pumpUntil(Func<bool> _done)
-        {
-            for (int i = 0; i < 300 && !_done(); i++)
-            {
-                System.Windows.Forms.Application.DoEvents();
-                Thread.Sleep(100);
-            }
-            return _done();
+            folder.Unplug();
+            cProgram.Pump(() => device.LineState == eLineState.Offline, "the unplugged device offline");
         }
     }
 }

@@ -24,52 +24,21 @@ namespace CybeRa.Tests
     // are doubles answering empty values; texts come back as their keys. Needs bin/libptymodem.so preloaded.
     public class DeviceStateTests
     {
-        static T empty<T>()
-        {
-            return cBlocksDouble<T>.Make(c =>
-            {
-                if (c.MethodName == "GetText") return c.GetArg(0);
-                Type type = ((MethodInfo)c.MethodBase).ReturnType;
-                return type == typeof(void) ? null : type.IsArray ? Array.CreateInstance(type.GetElementType(), 0)
-                    : type.IsValueType || type.IsGenericType ? Activator.CreateInstance(type) : null;
-            });
-        }
-
         [Fact]
         public void DeviceState_ReadyForConnectedGDP04AndShowsItsGSMAndBatteryState()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "DeviceStateTests_" + Guid.NewGuid().ToString("N"));
-            string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.exe") + "\" GDP-04");
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = start.RedirectStandardOutput = true;
-            Process standIn = Process.Start(start);
-            try
+            using (cTestFolder folder = new cTestFolder())
             {
-                Assert.StartsWith("READY ", standIn.StandardOutput.ReadLine());
-                string database = Path.Combine(dir, "CybeRa.sqlite");
-                cDeviceListManager manager = new cDeviceListManager("Data Source=" + database, database, empty<iLogInterface>());
-                AutoResetEvent listChanged = new AutoResetEvent(false);
-                manager.DeviceListChanged += delegate { listChanged.Set(); };
-                manager.ForceRefresh();
-                // the list may already be filled by the manager's first scan, before the refresh asked for
-                for (int i = 0; i < 300 && manager.DeviceList.Count == 0; i++)
-                    listChanged.WaitOne(100);
-                Assert.True(manager.DeviceList.Count > 0, "no device list after the scan");
-                cDevice device = (cDevice)manager.DeviceList[0];
-
+                cDevice device = folder.Connect("GDP-04");
                 cDeviceStateUIBlock block = new cDeviceStateUIBlock();
                 block.SetDevice(device);
-                device.Connect();
                 Assert.True(block.Ready);
 
-                block.SetRequestedInterface(empty<iTextManager>());
-                block.SetRequestedInterface(empty<iAddressBookInterface>());
-                block.SetRequestedInterface(empty<iSmsRepository>());
-                block.SetRequestedInterface(empty<iConfigurationAPP>());
-                block.SetRequestedInterface(empty<ICallHistoryInterface>());
+                block.SetRequestedInterface(cBlocksDouble<iTextManager>.Empty());
+                block.SetRequestedInterface(cBlocksDouble<iAddressBookInterface>.Empty());
+                block.SetRequestedInterface(cBlocksDouble<iSmsRepository>.Empty());
+                block.SetRequestedInterface(cBlocksDouble<iConfigurationAPP>.Empty());
+                block.SetRequestedInterface(cBlocksDouble<ICallHistoryInterface>.Empty());
                 block.SetRequestedInterface(device.CommunicationLibrary);
                 block.Start();
                 XtraTabControl tabs = new XtraTabControl();
@@ -80,14 +49,6 @@ namespace CybeRa.Tests
                 Assert.Equal("STAND-IN", info.Controls.Find("NetworkNameLbl", true)[0].Text);
                 Assert.Equal("JT_DS_AdapterConnected", info.Controls.Find("LC_AdapterV", true)[0].Text);
                 block.Stop();
-                device.Disconnect();
-            }
-            finally
-            {
-                standIn.StandardInput.Close();
-                standIn.WaitForExit(10000);
-                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
-                Directory.Delete(dir, true);
             }
         }
     }

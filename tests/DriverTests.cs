@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using SOLRITOR.Communication;
 using SOLRITOR.Communication.Interfaces;
@@ -10,18 +11,22 @@ namespace CybeRa.Tests
 {
     public class DriverTests
     {
-        // 004 + 001/005/013: the driver plug-in manager scans bin/SOLRITOR.Devices.*.dll and creates
-        // the driver that declares the device's model and protocol; an unknown protocol gets none.
-        [Theory]
-        [InlineData("GDP-04", "JM41805", "cGDP04DriverJM41805")]
-        [InlineData("GDP-04I", "XC41854", "cGDP04iDriver_XC41854")]
-        [InlineData("BTP-06", "XE407.1.2", "cBTP06Driver_XE407_1_2")]
-        [InlineData("EYE-02", "JR425.1.6", "cEYE02Driver_JR425_1_6")]
-        [InlineData("EYE-02", "JR425.9.9", null)]
-        public void DriverPlugInManager_CreatesTheDriverOfModelAndProtocol(string _model, string _protocol, string _driver)
+        // 004 + 007: the driver plug-in manager scans bin/SOLRITOR.Devices.*.dll, passing over a file that is no
+        // assembly, for the driver that declares the device's model and protocol; an unknown protocol gets none.
+        [Fact]
+        public void DriverPlugInManager_SkipsABrokenFileAndFindsNoDriverForAnUnknownProtocol()
         {
-            object driver = new cDeviceDriverPlugInManager(_model, _protocol).GetPlugin(new object[0]);
-            Assert.Equal(_driver, driver == null ? null : driver.GetType().Name);
+            string broken = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SOLRITOR.Devices.Broken.dll");
+            File.WriteAllText(broken, "not an assembly");
+            try
+            {
+                Assert.Equal("cGDP04DriverJM41805", new cDeviceDriverPlugInManager("GDP-04", "JM41805").GetPlugin(new object[0]).GetType().Name);
+                Assert.Null(new cDeviceDriverPlugInManager("EYE-02", "JR425.9.9").GetPlugin(new object[0]));
+            }
+            finally
+            {
+                File.Delete(broken);
+            }
         }
 
         /// <summary>

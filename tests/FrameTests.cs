@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks;
+using CybeRa.UIBlocks.Configuration;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.Configuration;
@@ -24,54 +25,16 @@ namespace CybeRa.Tests
     // need bin/libptymodem.so preloaded (LD_PRELOAD), as DeviceStandInTests.
     public class FrameTests : IDisposable
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "FrameTests_" + Guid.NewGuid().ToString("N"));
-        readonly string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
-        Process standIn;
+        readonly cTestFolder folder = new cTestFolder();
 
-        public FrameTests()
-        {
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
-        }
-
-        public void Dispose()
-        {
-            if (standIn != null && !standIn.HasExited)
-            {
-                standIn.StandardInput.Close();
-                standIn.WaitForExit(10000);
-            }
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
-            Directory.Delete(dir, true);
-        }
-
-        // a stand-in device of the model, found by the device list's scan and connected by its driver
-        cDevice connectStandIn(string _model)
-        {
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.exe") + "\" " + _model);
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = start.RedirectStandardOutput = true;
-            standIn = Process.Start(start);
-            Assert.StartsWith("READY ", standIn.StandardOutput.ReadLine());
-            string database = Path.Combine(dir, "CybeRa.sqlite");
-            cDeviceListManager manager = new cDeviceListManager("Data Source=" + database, database, cBlocksDouble<iLogInterface>.Make(c => null));
-            AutoResetEvent listChanged = new AutoResetEvent(false);
-            manager.DeviceListChanged += delegate { listChanged.Set(); };
-            manager.ForceRefresh();
-            Assert.True(listChanged.WaitOne(30000), "no device list after the scan");
-            cDevice device = (cDevice)manager.DeviceList[0];
-            device.Connect();
-            Assert.True(device.Connected);
-            return device;
-        }
+        public void Dispose() { folder.Dispose(); }
 
         static iApplicationFrameInterface frameOf(FMainNew _main)
         {
             return cBlocksDouble<iApplicationFrameInterface>.Make(c =>
             {
-                Type returned = ((System.Reflection.MethodInfo)c.MethodBase).ReturnType;
                 return c.MethodName == "get_MainTabControl" ? _main.MainTabControl : c.MethodName == "get_MainForm" ? _main
-                    : returned.IsValueType && returned != typeof(void) ? Activator.CreateInstance(returned) : null;
+                    : cBlocksDouble<iApplicationFrameInterface>.EmptyAnswer(c);
             });
         }
 
@@ -86,19 +49,12 @@ namespace CybeRa.Tests
         [Fact]
         public void BTP06Configuration_OpenedInTheMainWindowLoadsTheDevicesConfiguration()
         {
-            cDevice device = connectStandIn("BTP-06");
+            cDevice device = folder.Connect("BTP-06");
+            cConfigurationUIBlock configuration = new cConfigurationUIBlock();
+            configuration.ApplicationDataDirectory = folder.Dir + Path.DirectorySeparatorChar;
+            configuration.Start();
             cTextEngineUIBlock textManager = new cTextEngineUIBlock();
-            // a configuration that keeps what is set in it
-            Dictionary<string, object> parameters = new Dictionary<string, object>();
-            textManager.SetRequestedInterface(cBlocksDouble<iConfigurationAPP>.Make(c =>
-            {
-                object value = null;
-                if (c.MethodName == "SetParameter" && c.ArgCount == 3)
-                    parameters[c.GetArg(0) + "/" + c.GetArg(1)] = c.GetArg(2);
-                else if (c.MethodName == "GetParameter" && c.ArgCount == 2)
-                    parameters.TryGetValue(c.GetArg(0) + "/" + c.GetArg(1), out value);
-                return value;
-            }));
+            textManager.SetRequestedInterface(configuration);
             textManager.Start();
             FMainNew main = new FMainNew(new cSystemNotifications());
             iApplicationFrameInterface frame = frameOf(main);
@@ -186,12 +142,11 @@ namespace CybeRa.Tests
         [Fact]
         public void ConnectedDevice_GoesOfflineWhenItsPortIsLost()
         {
-            cDevice device = connectStandIn("GDP-04");
+            cDevice device = folder.Connect("GDP-04");
             ManualResetEvent lineStateChanged = new ManualResetEvent(false);
             device.DeviceLineStateChanged += delegate { lineStateChanged.Set(); };
 
-            standIn.StandardInput.Close();
-            Assert.True(standIn.WaitForExit(30000));
+            folder.Unplug();
             Assert.True(lineStateChanged.WaitOne(20000), "the lost port was not noticed");
             Assert.Equal(eLineState.OFFLINE, device.LineState);
             device.Disconnect();

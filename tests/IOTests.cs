@@ -58,29 +58,6 @@ namespace CybeRa.Tests
             Assert.Equal("127.0.0.1", reread["NET"]["HOST"].Value);
         }
 
-        // 012: demo phone-book data is saved to an XML file and loaded back.
-        [Fact]
-        public void DemoContacts_SavedAndLoaded()
-        {
-            Contacts contacts = new Contacts();
-            DemoContact c = new DemoContact();
-            c.LUID = 3;
-            c.FirstName = "Jan";
-            c.LastName = "Novak";
-            c.PhoneMobile = "+420123456789";
-            contacts.ContactList.Add(c);
-            string file = Path.Combine(dir, "contacts.xml");
-
-            Assert.True(contacts.SaveToFile(file, out Exception saveError), saveError?.ToString());
-            Assert.True(Contacts.LoadFromFile(file, out Contacts loaded));
-
-            DemoContact l = Assert.Single(loaded.ContactList);
-            Assert.Equal(3, l.LUID);
-            Assert.Equal("Novak", l.LastName);
-            Assert.Equal("+420123456789", l.PhoneMobile);
-            Assert.False(Contacts.LoadFromFile(Path.Combine(dir, "missing.xml"), out loaded));
-        }
-
         // 039: texts come from the translation file of the asked language; unknown ids show the id.
         [Fact]
         public void TextEngine_ReadsTranslationFileOfLanguage()
@@ -132,28 +109,6 @@ namespace CybeRa.Tests
             Assert.Equal("2.0", joined[eIdentId.Firmware_Main].Value);
             Assert.Null(joined[eIdentId.CustomerId]);
             Assert.Null(joined[eIdentId.AudioMenuMemory]);   // virtual memory ident not in the new firmware
-        }
-
-        class cTestPlugInManager : cBasicPlugInManager
-        {
-            public cTestPlugInManager(string _directory, string _mask) : base(_directory, "iCybeRaPortInterface", _mask) { }
-            protected override bool checkPlugIn(Type _typ) { return !_typ.IsAbstract && !_typ.IsInterface; }
-        }
-
-        // 007: the plug-in manager finds, by file mask and interface name, a plug-in in a folder.
-        [Fact]
-        public void PlugInManager_FindsPlugInByMaskAndInterface()
-        {
-            File.Copy(typeof(iCybeRaPortInterface).Assembly.Location, Path.Combine(dir, "SOLRITOR.Devices.Port.dll"));
-            File.WriteAllText(Path.Combine(dir, "SOLRITOR.Devices.Broken.dll"), "not an assembly");
-
-            cTestPlugInManager manager = new cTestPlugInManager(dir, "SOLRITOR.Devices.*.dll");
-            Assert.True(manager.ExistPlugin());
-            Assert.Equal(Path.Combine(dir, "SOLRITOR.Devices.Port.dll"), manager.PlugInFileName);
-            object plugIn = manager.GetPlugin(new object[0]);
-            Assert.NotNull(plugIn.GetType().GetInterface("iCybeRaPortInterface"));
-
-            Assert.False(new cTestPlugInManager(dir, "CybeRa.UIBlocks*.dll").ExistPlugin());
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using CybeRa.UIBlocks.Configuration.GDP04;
 using CybeRa.UIBlocks.TextManager;
@@ -13,36 +12,23 @@ namespace CybeRa.Tests
     // entries in the phonebook file under XDG_CONFIG_HOME.
     public class NetworkConnectionTests : IDisposable
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "CybeRaNetworkConnectionTests_" + Guid.NewGuid().ToString("N"));
-        readonly string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+        readonly cTestFolder folder = new cTestFolder();
         readonly string configBefore = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        readonly Process standIn;
         readonly cNetworkConnection connection;
 
         public NetworkConnectionTests()
         {
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, "config"));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.exe") + "\" GDP-04");
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = true;
-            start.RedirectStandardOutput = true;
-            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(dir, "registry");
-            standIn = Process.Start(start);
-            Assert.StartsWith("READY ", standIn.StandardOutput.ReadLine());
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(folder.Dir, "config"));
+            folder.PlugIn("GDP-04");
             // as the modem configuration block: its texts, and the device's port, whose modem the connection finds
-            cInterfaces.Instance.TextManager = cBlocksDouble<iTextManager>.Make(c => c.MethodName == "GetText" ? c.GetArg(0) : null);
-            connection = new cNetworkConnection(null, cCybeRaSerialPortInfo.EnumCybeRaPorts(new string[] { "Modem" })[0], dir, null, null);
+            cInterfaces.Instance.TextManager = cBlocksDouble<iTextManager>.Empty();
+            connection = new cNetworkConnection(null, cCybeRaSerialPortInfo.EnumCybeRaPorts(new string[] { "Modem" })[0], folder.Dir, null, null);
         }
 
         public void Dispose()
         {
-            standIn.StandardInput.Close();
-            standIn.WaitForExit(10000);
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configBefore);
-            Directory.Delete(dir, true);
+            folder.Dispose();
         }
 
         // The GPRS settings saved for the modem make a dial-up entry that connects, reads back and hangs up.

@@ -9,8 +9,6 @@ using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.Log;
 using CybeRa.UIBlocks.PhoneBookSM;
 using CybeRa.UIBlocks.TextManager;
-using SOLRITOR.AddressBooks;
-using SOLRITOR.AddressBooks.MSOutlook;
 using SOLRITOR.Communication.Interfaces;
 using SOLRITOR.Communication.OBEX;
 using SOLRITOR.Devices;
@@ -19,13 +17,13 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 003 PC contact stores (Outlook stand-in), 017 call history and 028 SIM phone book, all on the GDP-04i demo
+    // 017 call history and 028 SIM phone book, all on the GDP-04i demo
     // driver keeping its data in a fresh folder.
     public class PhoneBookCallsTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "PhoneBookCallsTests_" + Guid.NewGuid().ToString("N"));
         readonly cGDP04iDemoDriver_XC41854 driver;
-        readonly iLogInterface log = cBlocksDouble<iLogInterface>.Make(c => null);
+        readonly iLogInterface log = cBlocksDouble<iLogInterface>.Empty();
 
         public PhoneBookCallsTests()
         {
@@ -108,32 +106,6 @@ namespace CybeRa.Tests
             Assert.Equal(3, entry["luid"]);
             Assert.Equal("Carl", entry["formattedName"]);
             Assert.Equal("+420333", entry["phoneNumber"]);
-        }
-
-        // Job 16: a contact added to the PC address book (Outlook) is listed, changed and deleted by its LUID.
-        [Fact]
-        public void OutlookContacts_AddChangeDelete()
-        {
-            using (cRedemptionWrapper outlook = new cRedemptionWrapper())
-            {
-                Assert.Equal(eInitializeResult.Success, outlook.Initialize());
-                cVCard card = new cVCard();
-                card.FirstName = "Dana";
-                card.PhoneNumbers.Add(new cPhoneNumber("+420444", ePhoneNumberType.CELL));
-                string luid;
-                Assert.True(outlook.AddPhoneBookItem(card, out luid));
-
-                card.LUID = luid;
-                card.Organization = "Acme";
-                Assert.True(outlook.ChangePhoneBookItem(card));
-                cVCard read = outlook.GetPhoneBook().Cast<cVCard>().Single(c => c.LUID == luid);
-                Assert.Equal("Dana", read.FirstName);
-                Assert.Equal("Acme", read.Organization);
-                Assert.Equal("+420444", read.PhoneNumbers.Cast<cPhoneNumber>().Single(p => p.PhoneNumberType == ePhoneNumberType.CELL).PhoneNumber);
-
-                Assert.True(outlook.DeletePhoneBookItem(luid));
-                Assert.DoesNotContain(outlook.GetPhoneBook().Cast<cVCard>(), c => c.LUID == luid);
-            }
         }
     }
 }

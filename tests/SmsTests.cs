@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -34,19 +32,6 @@ namespace CybeRa.Tests
         readonly string connection;
         readonly cSmsRepositoryUIBlock repository = new cSmsRepositoryUIBlock();
         readonly cDevice device;
-
-        // Test double: answers the calls of interface T by name (null where no answer is given).
-        class cDouble<T> : RealProxy
-        {
-            readonly Func<string, object> answer;
-            public cDouble(Func<string, object> _answer) : base(typeof(T)) { answer = _answer; }
-            public static T Create(Func<string, object> _answer) { return (T)new cDouble<T>(_answer).GetTransparentProxy(); }
-            public override IMessage Invoke(IMessage _msg)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)_msg;
-                return new ReturnMessage(answer(call.MethodName), null, 0, call.LogicalCallContext, call);
-            }
-        }
 
         // The driver's SMS store: the inbox as the device sends it (vPDUs of a 17-byte header
         // and an SMS-DELIVER), nothing sent from the phone.
@@ -84,7 +69,7 @@ namespace CybeRa.Tests
         public SmsTests()
         {
             Directory.CreateDirectory(dir);
-            iLogInterface log = cDouble<iLogInterface>.Create(delegate { return null; });
+            iLogInterface log = cBlocksDouble<iLogInterface>.Empty();
             device = new cDevice(new cDeviceBasicParams { Name = "GDP-04", SerialNumber = "1" }, log, dir);
             connection = "Data Source=" + Path.Combine(dir, "CybeRa.sqlite") + ";Version=3;";
             repository.ApplicationDatabaseConnectionString = connection;
@@ -183,9 +168,9 @@ namespace CybeRa.Tests
                 cSmsManagerUIBlock manager = new cSmsManagerUIBlock();
                 manager.SetDevice(device);
                 manager.SetRequestedInterface(repository);
-                manager.SetRequestedInterface(cDouble<iTextManager>.Create(delegate(string _m) { return _m == "get_TextEngine" ? texts : null; }));
-                iApplicationFrameInterface frame = cDouble<iApplicationFrameInterface>.Create(delegate(string _m) {
-                    return _m == "get_MainForm" ? (object)main : _m == "get_MainTabControl" ? tabs : null; });
+                manager.SetRequestedInterface(cBlocksDouble<iTextManager>.Make(c => c.MethodName == "get_TextEngine" ? texts : null));
+                iApplicationFrameInterface frame = cBlocksDouble<iApplicationFrameInterface>.Make(c =>
+                    c.MethodName == "get_MainForm" ? (object)main : c.MethodName == "get_MainTabControl" ? tabs : null);
                 // as the device block manager does
                 manager.SetApplicationFrameInterface(frame);
                 manager.SetRequestedInterface(frame);

@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using CybeRa.UIBlocks.Configuration;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.TextManager;
@@ -12,39 +9,6 @@ namespace CybeRa.Tests
 {
     public class UIBlocksTests
     {
-        // Test double of the configuration block (018): keeps set parameters in memory, returns
-        // null for the others and ignores every other call.
-        private class cConfigurationDouble : RealProxy
-        {
-            private readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-
-            public cConfigurationDouble() : base(typeof(iConfigurationAPP)) { }
-
-            public override IMessage Invoke(IMessage _msg)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)_msg;
-                object ret = null;
-                if (call.MethodName == "SetParameter" && call.ArgCount == 3)
-                    parameters[call.GetArg(0) + "/" + call.GetArg(1)] = call.GetArg(2);
-                else if (call.MethodName == "GetParameter" && call.ArgCount == 2)
-                    parameters.TryGetValue(call.GetArg(0) + "/" + call.GetArg(1), out ret);
-                return new ReturnMessage(ret, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
-        // 014 text manager as the main frame starts it (no translation file beside the program):
-        // the embedded texts give the text of a known key, and an unknown key comes back as is.
-        [Fact]
-        public void TextManager_GivesTextOfKnownKeyAndKeyOfUnknownOne()
-        {
-            cTextEngineUIBlock textManager = new cTextEngineUIBlock();
-            textManager.SetRequestedInterface(new cConfigurationDouble().GetTransparentProxy());
-            textManager.Start();
-
-            Assert.Equal("Close", textManager.GetText("JT_NTF_CLOSE_BUTTON"));
-            Assert.Equal("JT_NO_SUCH_TEXT", textManager.GetText("JT_NO_SUCH_TEXT"));
-        }
-
         // 014 text manager with English chosen in the settings (the language parameter holds the
         // shipped translations/CybeRa.en.transl, as the settings' language list gives it): the keys
         // the parts ask for have texts.
@@ -61,6 +25,8 @@ namespace CybeRa.Tests
                 cTextEngineUIBlock textManager = new cTextEngineUIBlock();
                 textManager.SetRequestedInterface(configuration);
                 textManager.Start();
+                // as the main frame starts it: the embedded texts
+                Assert.Equal("Close", textManager.GetText("JT_NTF_CLOSE_BUTTON"));
                 configuration.SetParameter("GENERAL", "LANGUAGEFILE",
                     Path.Combine(Path.GetDirectoryName(typeof(UIBlocksTests).Assembly.Location), "translations", "CybeRa.en.transl"));
 

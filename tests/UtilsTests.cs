@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using CybeRa.Components;
 using SOLRITOR.Utils;
 using SOLRITOR.Utils.FileDownloader;
 using SOLRITOR.Utils.SingleInstanceApplication;
@@ -66,36 +67,34 @@ namespace CybeRa.Tests
             Assert.Equal(7, cConversion.ReturnValueLimited(7, 0, 20));
         }
 
-        class Enforcer : MarshalByRefObject, ISingleInstanceEnforcer
-        {
-            public object Received;
-            public void OnMessageReceived(MessageEventArgs e) { Received = e.Message; }
-            public void OnNewInstanceCreated(EventArgs e) { }
-            public bool OnWatchDogTestReceived(out string _report) { _report = "ok"; return true; }
-            public bool OnGetProcessName(out string _processName, out string _executablePath) { _processName = "p"; _executablePath = "x"; return true; }
-            public bool OnGetApplicationInfo(out string _info) { _info = "i"; return true; }
-            public bool IsWatchDog { get { return false; } }
-        }
-
-        // 007 SingleInstanceTracker: the second instance is not first and its arguments reach the first one.
+        // 007 SingleInstanceTracker with 038's enforcer, as Program.Main joins them: the second instance is not first;
+        // its arguments reach the first one's parser, its CLOSE the first one's close, and its watchdog test the first
+        // one's report.
         [Fact]
         public void SingleInstanceTracker_SecondInstanceMessagesFirst()
         {
-            Enforcer enforcer = new Enforcer();
+            cCybeRaSingleInstanceEnforcer enforcer = new cCybeRaSingleInstanceEnforcer();
+            string[] received = null;
+            bool closed = false;
+            enforcer.ParseCommandLineArguments += delegate(string[] _arguments) { received = _arguments; };
+            enforcer.CloseApplication += delegate { closed = true; };
+            enforcer.WatchDogTest += delegate(out string _report) { _report = "ok"; return true; };
             string name = "Local\\CYBERA.TEST{" + Guid.NewGuid().ToString("N") + "}";
             using (SingleInstanceTracker first = new SingleInstanceTracker(name, () => enforcer, true))
             {
                 Assert.True(first.IsFirstInstance);
-                using (SingleInstanceTracker second = new SingleInstanceTracker(name, () => new Enforcer(), true))
+                using (SingleInstanceTracker second = new SingleInstanceTracker(name, () => new cCybeRaSingleInstanceEnforcer(), true))
                 {
                     Assert.False(second.IsFirstInstance);
                     second.SendMessageToFirstInstance(new string[] { "/TRAY" });
+                    second.SendMessageToFirstInstance("close");
                     string report = null;
                     Assert.True(second.WatchDogTest(ref report));
                     Assert.Equal("ok", report);
                 }
             }
-            Assert.Equal(new string[] { "/TRAY" }, (string[])enforcer.Received);
+            Assert.Equal(new string[] { "/TRAY" }, received);
+            Assert.True(closed);
         }
 
         // 007 cFileDownloader: a file is fetched over HTTP from 127.0.0.1 with progress and completion.

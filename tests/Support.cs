@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Windows.Forms;
+using CybeRa.UIBlocks.Configuration;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.Configuration;
+using CybeRa.UIBlocks.Interfaces;
+using CybeRa.UIBlocks.Interfaces.Log;
+using CybeRa.UIBlocks.UIBlockManager;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using Xunit;
+
+// The stand-in devices, the registry path, the data folder and the WinForms tests share process-wide state: run the classes one by one.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CybeRa.Tests
+{
+    /// <summary>
+    /// Test double of an interface: each call is answered by the given function; Empty answers each call with its
+    /// type's empty value (a text with its key).
+    /// </summary>
+    class cBlocksDouble<T> : RealProxy
+    {
+        readonly Func<IMethodCallMessage, object> answer;
+        cBlocksDouble(Func<IMethodCallMessage, object> _answer) : base(typeof(T)) { answer = _answer; }
+        public override IMessage Invoke(IMessage _msg)
+        {
+            IMethodCallMessage call = (IMethodCallMessage)_msg;
+            return new ReturnMessage(answer(call), null, 0, call.LogicalCallContext, call);
+        }
+        public static T Make(Func<IMethodCallMessage, object> _answer) { return (T)new cBlocksDouble<T>(_answer).GetTransparentProxy(); }
+        public static T Empty() { return Make(EmptyAnswer); }
+        public static object EmptyAnswer(IMethodCallMessage _call)
+        {
+            if (_call.MethodName == "GetText") return _call.GetArg(0);
+            Type type = ((MethodInfo)_call.MethodBase).ReturnType;
+            return type == typeof(void) ? null : type.IsArray ? Array.CreateInstance(type.GetElementType(), 0)
+                : type.IsValueType || type.IsGenericType ? Activator.CreateInstance(type) : null;
+        }
+    }
+
+    /// <summary>
+    /// A folder of the test's own, with Mono's registry in it (MONO_REGISTRY_PATH, set for the test process until
+    /// disposed), where a stand-in device lists its port and the SetupAPI stand-in reads it. Stand-in devices
+    /// (stubs/device) need bin/libptymodem.so preloaded (LD_PRELOAD): ptys have no modem lines for Mono's SerialPort.
+    /// </summary>
+    public class cTestFolder : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "CybeRaTests_" + Guid.NewGuid().ToString("N"));
+        readonly string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+        readonly List<Process> standIns = new List<Process>();
+        readonly List<string> output = new List<string>();
+        internal cDeviceListManager Manager;
+
+        public cTestFolder()
+        {
+            Directory.CreateDirectory(Dir);
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Dir, "registry"));
+        }
+
+        public string Database { get { return Path.Combine(Dir, "CybeRa.sqlite"); } }
+
+        /// <summary>Starts a stand-in device of the model; what it prints of the jobs is kept in Output.</summary>
+        public void PlugIn(string _model)
+        {
+            Assert.True(File.ReadAllText("/proc/self/maps").Contains("libptymodem.so"), "run the tests with LD_PRELOAD=<bin>/libptymodem.so");
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.exe") + "\" " + _model);
+            start.UseShellExecute = false;
+            start.RedirectStandardInput = start.RedirectStandardOutput = true;
+            Process standIn = Process.Start(start);
+            standIns.Add(standIn);
+            Assert.StartsWith("READY ", standIn.StandardOutput.ReadLine());
+            new Thread(delegate() { string line; while ((line = standIn.StandardOutput.ReadLine()) != null) lock (output) output.Add(line); }) { IsBackground = true }.Start();
+        }
+
+        public string Output { get { lock (output) return string.Join("\n", output.ToArray()); } }
+
+        /// <summary>Ends the stand-ins as an unplug: the port closes, then it is unlisted.</summary>
+        public void Unplug()
+        {
+            foreach (Process standIn in standIns)
+                if (!standIn.HasExited)
+                {
+                    standIn.StandardInput.Close();
+                    standIn.WaitForExit(10000);
+                }
+        }
+
+        /// <summary>A stand-in of the model, found by a device list's scan and connected by its driver.</summary>
+        internal cDevice Connect(string _model)
+        {
+            PlugIn(_model);
+            Manager = new cDeviceListManager("Data Source=" + Database, Database, cBlocksDouble<iLogInterface>.Empty());
+            Manager.ForceRefresh();
+            // the list may already be filled by the manager's first scan, before the refresh asked for
+            for (int i = 0; i < 300 && Manager.DeviceList.Count == 0; i++)
+                Thread.Sleep(100);
+            cDevice device = (cDevice)Manager.DeviceList.Cast<cDevice>().Single();
+            device.Connect();
+            Assert.True(device.Connected);
+            return device;
+        }
+
+        public void Dispose()
+        {
+            if (Manager != null)
+                Manager.DisconnectAllDevices();
+            Unplug();
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
+            Directory.Delete(Dir, true);
+        }
+    }
+
+    /// <summary>
+    /// CybeRa as Program.Main starts it (its frame, cCybeRaMainFrame, with the program's arguments) over a data folder
+    /// of the tests: XDG_DATA_HOME (Mono's local application data) while it runs, its automatic check for updates off. The folder stays for the process, as
+    /// the SMS blocks keep their SmsConfiguration's database once per process. The user closes the "No device is
+    /// connected" window and gives the device password (Password) when asked; devices are taken from the main window.
+    /// </summary>
+    class cProgram : IDisposable
+    {
+        static readonly string data = Path.Combine(Path.GetTempPath(), "CybeRaTests_data_" + Guid.NewGuid().ToString("N"));
+        readonly string dataBefore = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+        public readonly cTestFolder Folder = new cTestFolder();
+        public readonly cCybeRaMainFrame Frame;
+        public string Password = "0000";
+        readonly System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 };
+
+        static cProgram() { AppDomain.CurrentDomain.ProcessExit += delegate { if (Directory.Exists(data)) Directory.Delete(data, true); }; }
+
+        public cProgram(params string[] _arguments)
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+            user.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    if (form.Name == "FNoDeviceConnected")
+                        form.Close();
+                    else if (form.Name == "FAuthForm" && form.Visible)
+                    {
+                        form.Controls.Find("TB_Password", true).Single().Text = Password;
+                        ((Button)form.Controls.Find("BT_Authorize", true).Single()).PerformClick();
+                    }
+            };
+            user.Start();
+            // no automatic check for updates: it asks the update server, another machine
+            cConfigurationUIBlock configuration = new cConfigurationUIBlock();
+            configuration.ApplicationDataDirectory = Directory.CreateDirectory(DataFolder).FullName + Path.DirectorySeparatorChar;
+            configuration.Start();
+            configuration.RegisterInvisibleParameter("NOTIFY", "CYBERA_UPDATE_AVAILABLE", 1, eParameterType.BOOLEAN, false);
+            configuration.SetParameter("NOTIFY", "CYBERA_UPDATE_AVAILABLE", false);
+            configuration.Stop();
+            Frame = new cCybeRaMainFrame(null, null, _arguments);
+        }
+
+        /// <summary>The program's data folder (CybeRa.log, CybeRa.config, CybeRa.sqlite), as its blocks get it.</summary>
+        public static string DataFolder { get { return Path.Combine(data, Application.CompanyName, Application.ProductName); } }
+
+        public FMainNew MainForm { get { return (FMainNew)Frame.MainForm; } }
+
+        /// <summary>The items the main window lists.</summary>
+        public List<cMenuItem> MenuItems
+        {
+            get { return ((TreeList)Frame.MainForm.Controls.Find("TL_Menu", true).Single()).Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cMenuItem>().ToList(); }
+        }
+
+        /// <summary>The device of the type as the main window lists it, with its device block manager.</summary>
+        public cUIBlockManagerDevice Device(string _type)
+        {
+            TreeList tree = (TreeList)Frame.MainForm.Controls.Find("TL_Menu", true).Single();
+            Func<cUIBlockManagerDevice> find = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
+                .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == _type);
+            Pump(() => find() != null, "the device " + _type);
+            return find();
+        }
+
+        public static void Pump(Func<bool> _done, string _what)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!_done())
+            {
+                Assert.True(watch.Elapsed.TotalSeconds < 60, "timed out waiting for " + _what);
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public void Dispose()
+        {
+            Frame.Close();
+            user.Dispose();
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataBefore);
+            Folder.Dispose();
+        }
+    }
+}
