@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
@@ -9,36 +10,32 @@ using CybeRa.UIBlocks.DeviceTextRepository;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.Log;
-using CybeRa.UIBlocks.Terminal;
+using CybeRa.UIBlocks.UIBlockManager;
 using CybeRa.UIBlocks.TextManager;
 using SOLRITOR.Communication.Interfaces;
 using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 032: the terminal block's menu item opens FTerminal on a GDP-04 stand-in (stubs/device) connected by its
-    // driver; Send puts the command line through the driver's iATCommands and shows the device's answer.
+    // 032: with /T, the terminal item of a GDP-04 stand-in (stubs/device), plugged in while CybeRa runs and connected
+    // from its main window, opens FTerminal; Send puts the command line through the driver's iATCommands and shows the
+    // device's answer.
     public class BlocksTests_Terminal
     {
         [Fact]
         public void Terminal_SendsATCommandThroughTheDriverAndShowsTheAnswer()
         {
-            using (cTestFolder folder = new cTestFolder())
+            using (cProgram program = new cProgram("/TRAY", "/T"))
             {
-                cDevice device = folder.Connect("GDP-04");
-
-                Form form = null;
-                iApplicationFrameInterface frame = cBlocksDouble<iApplicationFrameInterface>.Make(c =>
-                    c.MethodName == "get_ShowTerminal" ? (object)true
-                    : c.MethodName == "CreateForm" ? form = ((dCreateFormHandler)c.GetArg(0))()
-                    : null);
-                cTerminalUIBlock block = new cTerminalUIBlock();
-                block.SetDevice(device);
-                block.SetRequestedInterface(frame);
-                Assert.True(block.Ready);
-                cMenuItem item = block.MenuItemList[0];
+                program.Folder.PlugIn("GDP-04");
+                cUIBlockManagerDevice manager = program.Device("GDP-04");
+                cDevice device = (cDevice)manager.Device;
+                device.Connect();
+                Assert.True(device.Connected);
+                cMenuItem item = ((iWindowInterface)manager.GetUIBlocks().Single(b => b.Name == "Terminal")).MenuItemList[0];
                 Assert.True(item.Visible);
-                item.MenuItemClickHandler(item, new cMenuItemClickEventArgs(null, null, false, item));
+                program.MainForm.showMenuItem(item);
+                Form form = Application.OpenForms["FTerminal"];
 
                 form.Controls.Find("TB_Command", true)[0].Text = "AT+CGMI";
                 ((Button)form.Controls.Find("BT_Send", true)[0]).PerformClick();
@@ -49,7 +46,7 @@ namespace CybeRa.Tests
                 Assert.Equal("Result: OK", response.Text.Split('\r', '\n')[0]);
 
                 // a raw OBEX GET of the device's GSM state into a file
-                string output = Path.Combine(folder.Dir, "obex.txt");
+                string output = Path.Combine(program.Folder.Dir, "obex.txt");
                 DevExpress.XtraTab.XtraTabControl tabs = (DevExpress.XtraTab.XtraTabControl)form.Controls.Find("TC_ComunicationProtocols", true)[0];
                 tabs.SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)form.Controls.Find("TP_OBEX", true)[0];
                 form.Controls.Find("CB_ObexObject", true)[0].Text = "telecom/state_gsm.txt";
@@ -70,7 +67,6 @@ namespace CybeRa.Tests
                 for (DateTime end = DateTime.Now.AddSeconds(10); send.IsAlive && DateTime.Now < end; Thread.Sleep(20))
                     Application.DoEvents();
                 Assert.Equal(SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, after.Result);
-                device.Disconnect();
             }
         }
     }

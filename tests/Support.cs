@@ -111,8 +111,12 @@ namespace CybeRa.Tests
 
         public void Dispose()
         {
+            // as the device manager block stops: no more scans (a later test's stand-in is not this one's), devices offline
             if (Manager != null)
+            {
+                Manager.Stop();
                 Manager.DisconnectAllDevices();
+            }
             Unplug();
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
             Directory.Delete(Dir, true);
@@ -121,9 +125,10 @@ namespace CybeRa.Tests
 
     /// <summary>
     /// CybeRa as Program.Main starts it (its frame, cCybeRaMainFrame, with the program's arguments) over a data folder
-    /// of the tests: XDG_DATA_HOME (Mono's local application data) while it runs, its automatic check for updates off. The folder stays for the process, as
-    /// the SMS blocks keep their SmsConfiguration's database once per process. The user closes the "No device is
-    /// connected" window and gives the device password (Password) when asked; devices are taken from the main window.
+    /// of the tests: XDG_DATA_HOME (Mono's local application data) while it runs, its automatic check for updates off.
+    /// The folder stays for the process, as the SMS blocks keep their SmsConfiguration's database once per process.
+    /// The user closes the "No device is connected" window and a new modem's GPRS settings, and gives the device
+    /// password (Password) when asked; devices are taken from the main window.
     /// </summary>
     class cProgram : IDisposable
     {
@@ -142,7 +147,7 @@ namespace CybeRa.Tests
             user.Tick += delegate
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                    if (form.Name == "FNoDeviceConnected")
+                    if (form.Name == "FNoDeviceConnected" || form.Name == "FGPRSSetting")
                         form.Close();
                     else if (form.Name == "FAuthForm" && form.Visible)
                     {
