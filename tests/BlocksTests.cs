@@ -2,8 +2,7 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
@@ -11,69 +10,32 @@ using CybeRa.UIBlocks.DeviceTextRepository;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.Log;
-using CybeRa.UIBlocks.Terminal;
+using CybeRa.UIBlocks.UIBlockManager;
 using CybeRa.UIBlocks.TextManager;
 using SOLRITOR.Communication.Interfaces;
 using Xunit;
 
 namespace CybeRa.Tests
 {
-    /// <summary>
-    /// Test double of an interface: each call is answered by the given function (null for the others).
-    /// </summary>
-    class cBlocksDouble<T> : RealProxy
-    {
-        readonly Func<IMethodCallMessage, object> answer;
-        cBlocksDouble(Func<IMethodCallMessage, object> _answer) : base(typeof(T)) { answer = _answer; }
-        public override IMessage Invoke(IMessage _msg)
-        {
-            IMethodCallMessage call = (IMethodCallMessage)_msg;
-            return new ReturnMessage(answer(call), null, 0, call.LogicalCallContext, call);
-        }
-        public static T Make(Func<IMethodCallMessage, object> _answer) { return (T)new cBlocksDouble<T>(_answer).GetTransparentProxy(); }
-    }
-
-    // 032: the terminal block's menu item opens FTerminal on a GDP-04 stand-in (stubs/device) connected by its
-    // driver; Send puts the command line through the driver's iATCommands and shows the device's answer.
-    // Needs bin/libptymodem.so preloaded (LD_PRELOAD), as DeviceStandInTests.
+    // 032: with /T, the terminal item of a GDP-04 stand-in (stubs/device), plugged in while CybeRa runs and connected
+    // from its main window, opens FTerminal; Send puts the command line through the driver's iATCommands and shows the
+    // device's answer.
     public class BlocksTests_Terminal
     {
         [Fact]
         public void Terminal_SendsATCommandThroughTheDriverAndShowsTheAnswer()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "BlocksTests_Terminal_" + Guid.NewGuid().ToString("N"));
-            string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.exe") + "\" GDP-04");
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = start.RedirectStandardOutput = true;
-            Process standIn = Process.Start(start);
-            try
+            using (cProgram program = new cProgram("/TRAY", "/T"))
             {
-                Assert.StartsWith("READY ", standIn.StandardOutput.ReadLine());
-                string database = Path.Combine(dir, "CybeRa.sqlite");
-                cDeviceListManager manager = new cDeviceListManager("Data Source=" + database, database, cBlocksDouble<iLogInterface>.Make(c => null));
-                AutoResetEvent listChanged = new AutoResetEvent(false);
-                manager.DeviceListChanged += delegate { listChanged.Set(); };
-                manager.ForceRefresh();
-                Assert.True(listChanged.WaitOne(30000), "no device list after the scan");
-                cDevice device = (cDevice)manager.DeviceList[0];
+                program.Folder.PlugIn("GDP-04");
+                cUIBlockManagerDevice manager = program.Device("GDP-04");
+                cDevice device = (cDevice)manager.Device;
                 device.Connect();
                 Assert.True(device.Connected);
-
-                Form form = null;
-                iApplicationFrameInterface frame = cBlocksDouble<iApplicationFrameInterface>.Make(c =>
-                    c.MethodName == "get_ShowTerminal" ? (object)true
-                    : c.MethodName == "CreateForm" ? form = ((dCreateFormHandler)c.GetArg(0))()
-                    : null);
-                cTerminalUIBlock block = new cTerminalUIBlock();
-                block.SetDevice(device);
-                block.SetRequestedInterface(frame);
-                Assert.True(block.Ready);
-                cMenuItem item = block.MenuItemList[0];
+                cMenuItem item = ((iWindowInterface)manager.GetUIBlocks().Single(b => b.Name == "Terminal")).MenuItemList[0];
                 Assert.True(item.Visible);
-                item.MenuItemClickHandler(item, new cMenuItemClickEventArgs(null, null, false, item));
+                program.MainForm.showMenuItem(item);
+                Form form = Application.OpenForms["FTerminal"];
 
                 form.Controls.Find("TB_Command", true)[0].Text = "AT+CGMI";
                 ((Button)form.Controls.Find("BT_Send", true)[0]).PerformClick();
@@ -84,7 +46,7 @@ namespace CybeRa.Tests
                 Assert.Equal("Result: OK", response.Text.Split('\r', '\n')[0]);
 
                 // a raw OBEX GET of the device's GSM state into a file
-                string output = Path.Combine(dir, "obex.txt");
+                string output = Path.Combine(program.Folder.Dir, "obex.txt");
                 DevExpress.XtraTab.XtraTabControl tabs = (DevExpress.XtraTab.XtraTabControl)form.Controls.Find("TC_ComunicationProtocols", true)[0];
                 tabs.SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)form.Controls.Find("TP_OBEX", true)[0];
                 form.Controls.Find("CB_ObexObject", true)[0].Text = "telecom/state_gsm.txt";
@@ -105,14 +67,6 @@ namespace CybeRa.Tests
                 for (DateTime end = DateTime.Now.AddSeconds(10); send.IsAlive && DateTime.Now < end; Thread.Sleep(20))
                     Application.DoEvents();
                 Assert.Equal(SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, after.Result);
-                device.Disconnect();
-            }
-            finally
-            {
-                standIn.StandardInput.Close();
-                standIn.WaitForExit(10000);
-                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
-                Directory.Delete(dir, true);
             }
         }
     }
@@ -126,7 +80,7 @@ namespace CybeRa.Tests
         {
             CybeRa.UIBlocks.Test.cTESTUIBlock block = new CybeRa.UIBlocks.Test.cTESTUIBlock();
             Assert.False(block.Ready);
-            block.SetRequestedInterface(new StartTests.cFrame { Tools = true });
+            block.SetRequestedInterface(cBlocksDouble<iApplicationFrameInterface>.Make(c => c.MethodName == "get_ShowTestTools"));
             Assert.False(block.Ready);
             block.SetRequestedInterface(cBlocksDouble<iCallStoreAdvanced>.Make(c => null));
             Assert.True(block.Ready);
