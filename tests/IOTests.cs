@@ -110,5 +110,32 @@ namespace CybeRa.Tests
             Assert.Null(joined[eIdentId.CustomerId]);
             Assert.Null(joined[eIdentId.AudioMenuMemory]);   // virtual memory ident not in the new firmware
         }
+
+        // A device on the USBIO driver is found among the driver's devices (010 over 043 cUSBIOPort: SetupAPI, driver
+        // requests) and answers an AT command through its pipes.
+        [Fact]
+        public void USBIO_DeviceFoundAndAnswersThroughItsPipes()
+        {
+            using (cTestFolder folder = new cTestFolder())
+            {
+                folder.PlugIn("GDP-04 JM41811 GDP04-0001 USBIO");
+                iSolriTorPortInfo[] devices = SOLRITOR.IO.USBIOPort.cCybeRaUSBIOPortInfo.EnumCybeRaDevices(eDeviceProtocol.JABLOSUITE_PROTOCOL);
+                Assert.Equal("GDP-04", Assert.Single(devices).Name);
+                using (SOLRITOR.IO.USBIOPort.cUSBIOSerialPort port = new SOLRITOR.IO.USBIOPort.cUSBIOSerialPort())
+                {
+                    port.Initialize(devices[0]);
+                    port.Open();
+                    byte[] at = System.Text.Encoding.ASCII.GetBytes("AT\r");
+                    port.Write(at, 0, at.Length);
+                    string answer = "";
+                    byte[] buffer = new byte[64];
+                    DateTime end = DateTime.Now.AddSeconds(5);
+                    while (!answer.Contains("OK") && DateTime.Now < end)
+                        answer += System.Text.Encoding.ASCII.GetString(buffer, 0, port.Read(buffer, 0, buffer.Length));
+                    Assert.Contains("OK", answer);
+                    port.Close();
+                }
+            }
+        }
     }
 }

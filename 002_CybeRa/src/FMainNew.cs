@@ -89,10 +89,11 @@ namespace CybeRa
                 this.WindowState = FormWindowState.Normal;
             this.Show();
             this.Activate();
+            int pages = this.XTC_Main.TabPages.Count;
             _menuItem.MenuItemClickHandler(this, new cMenuItemClickEventArgs(this, this.MainTabControl, false, _menuItem));
             // a window block selects its page; a new page is headed with the item's text
             XtraTabPage page = this.XTC_Main.SelectedTabPage;
-            if (page != null && page.Text.Length == 0)
+            if (page != null && (page.Text.Length == 0 || this.XTC_Main.TabPages.Count > pages))
                 page.Text = _menuItem.Text;
         }
 
