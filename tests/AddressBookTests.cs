@@ -315,6 +315,70 @@ namespace CybeRa.Tests
             sync.Stop();
         }
 
+        // Job 52: a contact deleted in the address book is recorded as deleted, and the next synchronisation deletes
+        // it from the PC address book; the contact left is not marked changed.
+        [Fact]
+        public void Synchronize_AContactDeletedInTheAddressBookIsDeletedFromThePC()
+        {
+            Microsoft.Win32.Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Clients\Mail", "", "Microsoft Outlook");
+            SOLRITOR.AddressBooks.iPhoneBookInterface outlook = new SOLRITOR.AddressBooks.MSOutlook.cRedemptionWrapper();
+            outlook.Initialize();
+            foreach (cVCard c in outlook.GetPhoneBook()) outlook.DeletePhoneBookItem(c.LUID);
+            onDevice("Anna", "Novak", "+420111222");
+            onDevice("Bob", "Smith", "+420333444");
+            start();
+            GridView view = open(2);
+            Dictionary<string, object> settings = new Dictionary<string, object> {
+                { "EMAILCLIENTFOLDERID", outlook.GetActiveFolderId() }, { "USEPERIODICALSYNC", false }, { "PERIODLENGTH", "300" },
+                { "CONFLICTSYNCPRIORITY", "AskUser" }, { "CHANGESLIMITCOUNT", 5 }, { "FIRSTSYNC", true }, { "SELECTED_SKIN", "Blue" } };
+            cUIBlockDevice sync = (cUIBlockDevice)Activator.CreateInstance(typeof(CybeRa.UIBlocks.AddressBookSync.FormSkin).Assembly.GetType("CybeRa.UIBlocks.AddressBookSync.cAddressBookSyncUIBlock"));
+            sync.SetDevice(device);
+            foreach (object i in new object[] { device.CommunicationLibrary, block, manager, cBlocksDouble<iLogInterface>.Make(c => null),
+                cBlocksDouble<iTextManager>.Make(c => c.MethodName == "get_TextEngine" ? new LangSupport.TextEngine() : null),
+                cBlocksDouble<iConfigurationAPP>.Make(c => {
+                    string name = c.GetArg(c.ArgCount - (c.MethodName == "SetParameter" ? 2 : 1)) as string;
+                    if (c.MethodName == "SetParameter") settings[name] = c.GetArg(c.ArgCount - 1);
+                    return c.MethodName == "GetParameter" ? (name != null && settings.ContainsKey(name) ? settings[name] : nameOrder) : null; }) })
+                sync.SetRequestedInterface(i);
+            sync.Start();
+            Func<string, cVCard> inOutlook = n => outlook.GetPhoneBook().Cast<cVCard>().SingleOrDefault(c => c.FirstName == n);
+            ((iAddressBookSyncFormInterface)sync).Synchronize((cCybeRaUserControl)block.GetABForm());
+            for (DateTime end = DateTime.Now.AddSeconds(30); inOutlook("Bob") == null && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+            Assert.NotNull(inOutlook("Bob"));
+
+            for (DateTime end = DateTime.Now.AddSeconds(20); view.RowCount != 2 && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+            view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(r => (string)view.GetRowCellValue(r, "FULL_NAME") == "Bob Smith");
+            view.SelectRow(view.FocusedRowHandle);
+            System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 100 };
+            yes.Tick += delegate
+            {
+                Button button = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm")
+                    .SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text == "Yes");
+                if (button == null) return;
+                yes.Dispose();
+                button.PerformClick();
+            };
+            yes.Start();
+            ((DevExpress.XtraBars.Ribbon.RibbonControl)((Control)block.GetABForm()).Controls.Find("rbC_menu", true).Single()).Items["bt_Delete"].PerformClick();
+            for (DateTime end = DateTime.Now.AddSeconds(20); view.RowCount != 1 && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+            using (System.Data.SQLite.SQLiteConnection db = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(dir, "CybeRa.sqlite")))
+            {
+                db.Open();
+                Assert.Equal("Bob Smith", new System.Data.SQLite.SQLiteCommand("SELECT FULL_NAME FROM AB_DeletedList", db).ExecuteScalar());
+                Assert.Equal("F", new System.Data.SQLite.SQLiteCommand("SELECT EDITED FROM AB_Contacts", db).ExecuteScalar());
+            }
+
+            ((iAddressBookSyncFormInterface)sync).Synchronize((cCybeRaUserControl)block.GetABForm());
+            for (DateTime end = DateTime.Now.AddSeconds(30); inOutlook("Bob") != null && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+            Assert.Null(inOutlook("Bob"));
+            Assert.NotNull(inOutlook("Anna"));
+            sync.Stop();
+        }
+
         // Job 50: a number is looked up in the stored book, whatever its spacing, in the configured name order (saved
         // by one of the order's enum names); an unknown number has no name.
         [Fact]

@@ -584,6 +584,9 @@ namespace CybeRa.UIBlocks.AddressBook
                         MessageBox.Show(this, cAddressBookUIBlock.TextEng.GetText("JT_AB0119"), cAddressBookUIBlock.TextEng.GetText("JT_AB9000"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         break;
                     }
+                    // recorded as UpdateContactsFromDevice records a deletion, for the next synchronisation
+                    if (!string.IsNullOrEmpty(row.EXT_LUID))
+                        engine.AB_DeletedListTableAdapter.InsertWithoutABID(engine.DeviceID, row.EXT_LUID, row.FULL_NAME);
                     row.Delete();
                     engine.AB_ContactsTableAdapter.Update(row);
                 }
