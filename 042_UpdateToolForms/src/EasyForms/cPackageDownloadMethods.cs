@@ -136,7 +136,7 @@ namespace UpdateTool.Forms.EasyForms
                     {
                         cDataStore.Instance.Percentage = 0;
 
-                        string uriAddress = "https://update.solritor.example/data/" + package.FileName;
+                        string uriAddress = (System.Configuration.ConfigurationManager.AppSettings["UpdateDataUrl"] ?? "https://update.solritor.example/data/") + package.FileName;
 
                         System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(cFirmware.DATA_PATH(dataPath));
                         if (!dir.Exists)
