@@ -49,7 +49,7 @@ namespace UpdateTool.Library {
             cMemory _memory = new cMemory();
             _memory.Size = _package.Size;
             _pfile.MemoryArray.Add(_memory);
-            _pfile.Location = ePackageLocation.File;
+            _pfile.Location = ePackageLocation.Web;
             return _pfile;
         }
     }

@@ -315,6 +315,7 @@ namespace UpdateTool.PackageObjectLibrary
             int memSize, updateCounter;
             switch (_pType)
             {
+                case ePackageType.SOFTWARE:
                 case ePackageType.FIRMWARE:
                     if (this[eIdentId.UpdateCounter] == null)
                     {

@@ -660,15 +660,13 @@ namespace UpdateTool.Forms
 
                 foreach (cMemory cm in cDataStore.Instance.Package2Load.MemoryArray)
 				{
+					memIndex = 0;
                     // Percentage in the data store is reset to 0 for each memory, while Progress
                     // is recomputed per block below.
                     cDataStore.Instance.Percentage = 0;
 					while (memIndex < cm.DataBlocks.Count)
 					{
-						// The block is always taken from MemoryArray[0], while the loop bound is
-						// cm.DataBlocks.Count and memIndex is not reset per memory, so each later
-						// cm only resumes from where the previous one stopped.
-						cDataBlock block = cDataStore.Instance.Package2Load.MemoryArray[0].DataBlocks[memIndex];
+						cDataBlock block = cm.DataBlocks[memIndex];
 
 						cComPacket txComPacket =
 							cComPacket.CreateDataPacket(block, cDataStore.Instance.BootloaderProtocol);

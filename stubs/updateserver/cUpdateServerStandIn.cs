@@ -236,7 +236,7 @@ namespace UpdateServerStandIn
 						cPackageFile p;
 						packages().TryGetValue((int)_arguments[0], out p);
 						print(string.Format("SOAP {0} package {1}: {2}", _method, _arguments[0], p == null ? "unknown" : p.Identificators.ToString()));
-						return new object[] { p == null ? null : cWebServiceConversion.IdentNewArray_Base2Web(p.Identificators.IdentArray), p == null ? "unknown package" : "" };
+						return new object[] { p == null ? null : webIdentificators(p.Identificators), p == null ? "unknown package" : "" };
 					}
 				case "GetPackageData":
 				case "GetPackageData_NoLog":
@@ -340,6 +340,25 @@ namespace UpdateServerStandIn
 		static string packageIdent(cPackageFile _package, eIdentId _id)
 		{
 			return _package.Identificators == null || _package.Identificators[_id] == null ? null : _package.Identificators[_id].Value2Show;
+		}
+
+		/// <summary>
+		/// A package's identificators as the web service sends them; a status the web service does not name (the
+		/// package files' Enabled, Disabled, ...) goes as write.
+		/// </summary>
+		static Web.cIdentNew[] webIdentificators(cIdentificators _idents)
+		{
+			List<Web.cIdentNew> web = new List<Web.cIdentNew>();
+			foreach (cIdentNew i in _idents.IdentArray)
+			{
+				Web.eIdentStatus status = Web.eIdentStatus.write;
+				if (Enum.IsDefined(typeof(Web.eIdentStatus), i.Status.ToString()))
+				{
+					status = (Web.eIdentStatus)Enum.Parse(typeof(Web.eIdentStatus), i.Status.ToString());
+				}
+				web.Add(new Web.cIdentNew { Id = i.Id, Name = i.Name, Status = status, Value = i.Value2Show, Filter = i.Filter, Fixed = i.Fixed });
+			}
+			return web.ToArray();
 		}
 
 		static Web.cPackageNew webPackage(int _id, cPackageFile _file)

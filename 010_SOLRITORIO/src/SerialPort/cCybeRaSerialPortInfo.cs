@@ -67,10 +67,9 @@ namespace SOLRITOR.IO.SerialPort
 				foreach(cSerialPortInfo spi in spis)
 				{
 					cCybeRaSerialPortInfo jspi = new cCybeRaSerialPortInfo(spi);
-					// A port is kept only if its protocol contains every bit of the mask. For
-					// example, a JABLOSUITE_OR_BOOTLOADER device passes a mask that asks for
-					// either single protocol only if its value includes that bit.
-					if( (jspi.Protocol & _deviceProtocolMask) == _deviceProtocolMask) al.Add(jspi);
+					// A port is kept if its protocol is one of the mask, as the USBIO enumeration
+					// keeps them.
+					if( (jspi.Protocol & _deviceProtocolMask) != 0) al.Add(jspi);
 				}
 			}
 			return (iSolriTorUSBPortInfo[])al.ToArray(typeof(cCybeRaSerialPortInfo));

@@ -71,7 +71,7 @@ namespace UpdateTool.Library.UpdateCentre {
 
     public enum eIdentStatus { write, delete, keepTheSame, writeUpdateToolOnly, writeAndUpdateMemory }
 
-    public enum ePackageType { NONE, BOOTLOADER, FIRMWARE, LANGUAGE, LANGUAGEPACK, VOICEMENU, GSMNETWORKCFG, GSMMODULEFW, EXTERNALLIBRARY }
+    public enum ePackageType { NONE, BOOTLOADER, FIRMWARE, LANGUAGE, LANGUAGEPACK, VOICEMENU, GSMNETWORKCFG, GSMMODULEFW, EXTERNALLIBRARY, SOFTWARE, STACK3G, GPS, OFFLINE, SERVICE_MODE, AUDIO_MENU, CONFIG_STUB }
 
     public enum eSoftwareDownloadAccessRight { USER, BETA_TESTER, SOLRITOR }
 

@@ -109,7 +109,7 @@ namespace UpdateTool.Forms.EasyForms
 					}
 					else
 					{
-						iSolriTorPortInfo[] portInfos = SOLRITOR.IO.USBIOPort.cCybeRaUSBIOPortInfo.EnumCybeRaDevices(eDeviceProtocol.JTMCP);
+						iSolriTorPortInfo[] portInfos = cDeviceEnum.GET_CONNECTED_DEVICES(eDeviceProtocol.JTMCP);
 						foreach (iSolriTorPortInfo info in portInfos)
 						{
 							cBasicDriver driver = new cBasicDriver();
@@ -661,18 +661,18 @@ namespace UpdateTool.Forms.EasyForms
 			uint memStart = _memPos;
 		// ak neni fw tak v identifikatore TII je 0x0E00 tak nacitask identu poda toho co je nastaveno v tabulke IdentificatorsLevel2 na fw
             // fw je module type 1
-			if ((memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.Firmware)) < 0) {
+			if ((memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.SOFTWARE)) < 0) {
                 return true;
             }
 				
-			if (cDataStore.Instance.SelectedPackages[ePackageType.Firmware].Count == 0 || !_useSDCard2Load)
+			if (cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE].Count == 0 || !_useSDCard2Load)
 			{
-				if (!writeSDCardPackageHeader(ePackageType.Firmware, true, ref _memPos))
+				if (!writeSDCardPackageHeader(ePackageType.SOFTWARE, true, ref _memPos))
 					return false;
 				_memPos = memStart + (uint)memSize;
 				return true;
 			}
-			cPackageFile packageFile = cDataStore.Instance.SelectedPackages[ePackageType.Firmware][0];
+			cPackageFile packageFile = cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE][0];
 			return loadFWOrBoot2SDCard(memSize, ref _memPos, packageFile);
 		}//--------------------------------------------
 		private static bool loadGSMModuleFirmware2SDCard(ref uint _memPos)
@@ -968,12 +968,12 @@ namespace UpdateTool.Forms.EasyForms
 		#region firmware methods
 		private static bool loadFirmware()
 		{
-			if (cDataStore.Instance.SelectedPackages[ePackageType.Firmware].Count > 0)
+			if (cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE].Count > 0)
 			{
 				updateProcessStarted(String.Format(cResourceReader.Instance.GetText("JT_UT_UpdatingFirmware"), ""), 1);
 				try
 				{
-					cPackageFile packageFile = cDataStore.Instance.SelectedPackages[ePackageType.Firmware][0];
+					cPackageFile packageFile = cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE][0];
 
 					cDataStore.Instance.Package2Load = packageFile;
 					cDataStore.Instance.Package2LoadIndetificators = cDataStore.Instance.IdentificatorsLevel1;
@@ -1129,7 +1129,7 @@ namespace UpdateTool.Forms.EasyForms
 				return false;
 			}
 			// update identificatorsLevel1 - language ident
-			if (cDataStore.Instance.SelectedPackages[ePackageType.Firmware].Count == 0)
+			if (cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE].Count == 0)
 			{
 				if (!cSerialPort.Instance.SendFinPacket(true))
 				{
@@ -1506,9 +1506,9 @@ namespace UpdateTool.Forms.EasyForms
                 cIdentificators identificatorsLevelX;
                 // With firmware selected, the SD card layout comes from the new firmware's
                 // identifiers, otherwise from the current ones.
-                if (cDataStore.Instance.SelectedPackages[ePackageType.Firmware].Count > 0)
+                if (cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE].Count > 0)
                 {
-                    identificatorsLevelX = cDataStore.Instance.SelectedPackages[ePackageType.Firmware][0].Identificators;
+                    identificatorsLevelX = cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE][0].Identificators;
                 }
                 else
                 {
@@ -1716,7 +1716,7 @@ namespace UpdateTool.Forms.EasyForms
 		/// </summary>
 		public static bool DeviceUpdateConfigurationChanged(bool _expressMode)
 		{
-			if (cDataStore.Instance.SelectedPackages[ePackageType.Firmware].Count == 0 &&
+			if (cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE].Count == 0 &&
 				languagesSelectedAreIdentical(!_expressMode) &&
 				cDataStore.Instance.SelectedPackages[ePackageType.BrandPack].Count == 0 &&
 				cDataStore.Instance.SelectedPackages[ePackageType.GSMModemFlashManager].Count == 0 &&

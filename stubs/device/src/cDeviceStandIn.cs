@@ -160,7 +160,8 @@ namespace DeviceStandIn
 		readonly List<string> notices = new List<string>();
 		int nextLuid = 1;
 		uint nextCallId = 1, nextSmsId = 1;
-		readonly string model, serial, enumKey, driverKey;
+		readonly string model, serial, driverKey;
+		string enumKey;
 		readonly bool phone;
 		readonly int master;
 		readonly StringBuilder atLine = new StringBuilder();
@@ -183,6 +184,9 @@ namespace DeviceStandIn
 				Console.Error.WriteLine("usage: DeviceStandIn.exe GDP-04|BTP-06|BTP-06L|EYE-02 [PROTOCOL [SERIAL]]");
 				return 2;
 			}
+			// BOOTLOADER (anywhere after the model): the device starts in its bootloader
+			bool boot = Array.IndexOf(_args, "BOOTLOADER") > 0;
+			_args = Array.FindAll(_args, delegate (string a) { return a != "BOOTLOADER"; });
 			string model = _args[0].ToUpper();
 			string protocol = _args.Length > 1 ? _args[1] : MODELS[model][1];
 			string serial = _args.Length > 2 ? _args[2] : model.Replace("-", "") + "-0001";
@@ -200,6 +204,7 @@ namespace DeviceStandIn
 			string port = Marshal.PtrToStringAnsi(ttyname(slave));
 
 			cDeviceStandIn device = new cDeviceStandIn(model, protocol, serial, master);
+			device.bootloader = boot;
 			device.plugIn(port);
 			Thread reader = new Thread(device.serve);
 			Console.CancelKeyPress += delegate { device.unplug(reader); };
@@ -241,6 +246,7 @@ namespace DeviceStandIn
 			}
 			ident.WriteByte(0xFF);
 			objects["setting/ident.ide"] = ident.ToArray();
+			changeIdentificators(BOOTLOADER_IDENTIFICATORS);
 			if (reported == "BTP-06")
 			{
 				objects["settings/devname.txt"] = Encoding.UTF8.GetBytes(model + " " + serial);
@@ -402,7 +408,9 @@ namespace DeviceStandIn
 		/// </summary>
 		void plugIn(string _port)
 		{
-			string pid = MODELS[model][0];
+			port = _port;
+			string pid = usbPid;
+			enumKey = @"SYSTEM\CurrentControlSet\Enum\USB\VID_16D6&PID_" + pid + @"\" + serial;
 			using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Class\" + driverKey))
 			{
 				k.SetValue("AttachedTo", _port);
@@ -415,7 +423,7 @@ namespace DeviceStandIn
 			{
 				k.SetValue("ClassGUID", MODEM_CLASS);
 				k.SetValue("Class", "Modem");
-				k.SetValue("HardwareID", @"USB\VID_16D6&PID_" + pid + "&REV_0400");
+				k.SetValue("HardwareID", @"USB\VID_16D6&PID_" + pid + "&REV_" + usbRevision);
 				k.SetValue("FriendlyName", "SolriTor " + model + " (stand-in " + serial + ")");
 				k.SetValue("DeviceDesc", "SolriTor " + model);
 				k.SetValue("Mfg", "SolriTor");
@@ -474,7 +482,11 @@ namespace DeviceStandIn
 				}
 				for (int i = 0; i < n; i++)
 				{
-					if (obexMode)
+					if (bootloader)
+					{
+						bootloaderByte(buffer[i]);
+					}
+					else if (obexMode)
 					{
 						obexByte(buffer[i]);
 					}
@@ -578,6 +590,11 @@ namespace DeviceStandIn
 			foreach (string line in atAnswer(_command))
 			{
 				send(Encoding.ASCII.GetBytes("\r\n" + line + "\r\n"));
+			}
+			if (_command.ToUpper() == "AT^JBOOT")
+			{
+				bootloader = true;
+				restart(true);
 			}
 			if (_command.ToUpper() == "AT^J+OBEX")
 			{
