@@ -1,5 +1,12 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using SOLRITOR.IO;
+using SOLRITOR.IO.SerialPort;
 using UpdateTool.Library;
 using UpdateTool.PackageObjectLibrary;
 using Web = UpdateTool.Library.UpdateCentre;
@@ -55,6 +62,136 @@ namespace CybeRa.Tests
             // a local status the web service does not know cannot be sent
             ident.Status = eIdentStatus.Enabled;
             Assert.Throws<ArgumentException>(() => cWebServiceConversion.IdentNew_Base2Web(ident));
+        }
+
+        static Process standIn(string _exe, string _arguments, out string _ready)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, _exe) + "\" " + _arguments);
+            start.UseShellExecute = false;
+            start.RedirectStandardInput = start.RedirectStandardOutput = true;
+            Process p = Process.Start(start);
+            _ready = p.StandardOutput.ReadLine();
+            Assert.StartsWith("READY ", _ready);
+            return p;
+        }
+
+        static void savePackage(string _path, string _firmware, string _updateCounter)
+        {
+            cPackageFile package = new cPackageFile();
+            package.Type = ePackageType.SOFTWARE;
+            package.Text = "GDP-04 firmware " + _firmware;
+            package.Identificators = new cIdentificators(new cIdentNew[] {
+                new cIdentNew(eIdentId.Device, "GDP-04", "^GDP-04$", "device"),
+                new cIdentNew(eIdentId.Firmware_Main, _firmware, "", "firmware", eIdentStatus.Enabled),
+                new cIdentNew(eIdentId.UpdateCounter, _updateCounter, "", "update counter", eIdentStatus.Enabled) });
+            cMemory memory = new cMemory();
+            for (int i = 0; i < 3; i++)
+            {
+                cDataBlock block = new cDataBlock();
+                block._Data = new byte[] { (byte)i, 1, 2, 3, 4, 5, 6, 7 };
+                block.EData = block.GetEncryptedData(eEncryption.NONE, null);
+                memory.DataBlocks.Add(block);
+            }
+            package.MemoryArray.Add(memory);
+            package.FileNameAndPath = _path;
+            string error;
+            Assert.True(package.Save(false, out error), error);
+        }
+
+        static Control find(Control _parent, string _name)
+        {
+            return _parent.Controls.Find(_name, true).FirstOrDefault();
+        }
+
+        // 042 from its entry, as the device blocks open it (FEasyMain, Next on its first page): the update-server
+        // stand-in offers two packages for the GDP-04 stand-in's identificators; the newer is chosen, downloaded and
+        // flashed through the device's bootloader, and the device comes back reporting the new firmware version.
+        // Needs bin/libptymodem.so preloaded.
+        [Fact]
+        public void FirmwareUpdate_PackageFromServer_FlashedAndDeviceReportsNewVersion()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "UpdateToolTests_" + Guid.NewGuid().ToString("N"));
+            string packages = Path.Combine(dir, "server");
+            Directory.CreateDirectory(packages);
+            string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
+            savePackage(Path.Combine(packages, "GDP04_JM41812.pkg"), "JM41812.1", "2");
+            savePackage(Path.Combine(packages, "GDP04_JM41813.pkg"), "JM41813.1", "3");
+            // the settings of the update server, in the running program's configuration file
+            string config = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            string configBefore = File.Exists(config) ? File.ReadAllText(config) : null;
+            string ready;
+            Process device = standIn("DeviceStandIn.exe", "GDP-04", out ready);
+            Process server = standIn("UpdateServerStandIn.exe", "\"" + packages + "\"", out ready);
+            try
+            {
+                string url = ready.Substring(6);
+                XDocument c = configBefore == null ? new XDocument(new XElement("configuration")) : XDocument.Parse(configBefore);
+                c.Root.AddFirst(new XElement("configSections", new XElement("sectionGroup",
+                    new XAttribute("name", "applicationSettings"), new XAttribute("type", typeof(System.Configuration.ApplicationSettingsGroup).AssemblyQualifiedName),
+                    new XElement("section", new XAttribute("name", "UpdateTool.Forms.Properties.Settings"), new XAttribute("type", typeof(System.Configuration.ClientSettingsSection).AssemblyQualifiedName)))));
+                c.Root.Add(new XElement("appSettings",
+                    new XElement("add", new XAttribute("key", "UpdateCentreServiceUrl"), new XAttribute("value", url + "default.asmx")),
+                    new XElement("add", new XAttribute("key", "UpdateDataUrl"), new XAttribute("value", url + "data/"))));
+                c.Root.Add(new XElement("applicationSettings", new XElement("UpdateTool.Forms.Properties.Settings",
+                    new XElement("setting", new XAttribute("name", "UpdateToolForms_localhost_UpdateLibrary"), new XAttribute("serializeAs", "String"), new XElement("value", url + "UpdateLibrary.asmx")))));
+                c.Save(config);
+                System.Configuration.ConfigurationManager.RefreshSection("appSettings");
+
+                string result = null;
+                Thread ui = new Thread(delegate ()
+                {
+                    UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(null, null, null, null, eSoftwareDownloadAccessRight.USER, false, dir, false, false, "GDP-04");
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+                bool started = false;
+                for (int i = 0; i < 1200 && result == null && ui.IsAlive; i++)
+                {
+                    Thread.Sleep(100);
+                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "FEasyMain");
+                    if (f == null || !f.IsHandleCreated)
+                        continue;
+                    f.Invoke((MethodInvoker)delegate
+                    {
+                        string page = ((DevExpress.XtraTab.XtraTabControl)find(f, "TC_Main")).SelectedTabPage.Name;
+                        if (page == "TP_Welcome" && !started)
+                        {
+                            started = true;
+                            ((Button)find(f, "SB_Next")).PerformClick();
+                        }
+                        else if (page == "TP_Result")
+                        {
+                            result = find(f, "LC_ResultMain").Text;
+                            f.Close();
+                        }
+                    });
+                }
+                ui.Join(10000);
+                Assert.Equal("The device was updated.", result);
+
+                // the device, found again and asked by the communication library, has the newer package's firmware
+                iSolriTorPortInfo port = cCybeRaSerialPortInfo.EnumCybeRaPorts(eDeviceProtocol.JABLOSUITE_PROTOCOL).Single();
+                SOLRITOR.Communication.cBasicDriver driver = new SOLRITOR.Communication.cBasicDriver();
+                Assert.True(driver.Initialize(port, false, false));
+                Assert.Equal("JM41813.1", driver.GetDeviceInfo().FirmwareVersion);
+                driver.Close();
+            }
+            finally
+            {
+                if (configBefore != null)
+                    File.WriteAllText(config, configBefore);
+                else
+                    File.Delete(config);
+                System.Configuration.ConfigurationManager.RefreshSection("appSettings");
+                server.StandardInput.Close();
+                device.StandardInput.Close();
+                server.WaitForExit(10000);
+                device.WaitForExit(10000);
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
+                Directory.Delete(dir, true);
+            }
+            Assert.Contains("FLASH block 3", device.StandardOutput.ReadToEnd());
         }
     }
 }

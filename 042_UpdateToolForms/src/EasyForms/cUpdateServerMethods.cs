@@ -113,8 +113,6 @@ namespace UpdateTool.Forms.EasyForms
 
             UpdateTool.Forms.localhost.cIdentNew[] identNewArray;
             identNewArray = UpdateTool.Forms.EasyForms.cUpdateServerMethods.IdentNewArray_Base2Web(_idents.IdentArray);
-            downloadCentreLibraryService.GetFullPackageTree(identNewArray, "3_0_0_[3-9]", UpdateTool.Forms.localhost.eSoftwareDownloadAccessRight.SOLRITOR);
-
             if (downloadCentreService == null)
             {
                 downloadCentreService = new UpdateTool.Library.UpdateCentre.UpdateCentreService();
@@ -129,6 +127,8 @@ namespace UpdateTool.Forms.EasyForms
 
             try
             {
+                downloadCentreLibraryService.GetFullPackageTree(identNewArray, "3_0_0_[3-9]", UpdateTool.Forms.localhost.eSoftwareDownloadAccessRight.SOLRITOR);
+
                 // The type is converted by enum name as well, so every ePackageType member must
                 // also exist in the UpdateCentre enum.
                 newPackages = cWebServiceConversion.PackageNewArray_Web2Base(downloadCentreService.AvialablePackages_Beta(
