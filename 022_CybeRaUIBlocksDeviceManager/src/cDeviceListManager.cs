@@ -216,8 +216,10 @@ namespace CybeRa.UIBlocks.DeviceManager
 		/// <returns></returns>
 		private iSolriTorPortInfo[] enumBootloaders()
 		{
-			iSolriTorPortInfo[] USBIODeviceInfos = cCybeRaUSBIOPortInfo.EnumCybeRaDevices(eDeviceProtocol.BOOTLOADER);	//bootloaders
-			return USBIODeviceInfos;
+			cSolriTorPortInfoList bootloaders = new cSolriTorPortInfoList();
+			bootloaders.AddRange(cCybeRaSerialPortInfo.EnumCybeRaPorts(eDeviceProtocol.BOOTLOADER));		//uart
+			bootloaders.AddRange(cCybeRaUSBIOPortInfo.EnumCybeRaDevices(eDeviceProtocol.BOOTLOADER));	//bootloaders
+			return bootloaders.ToArray();
 		}
 
 		/// <summary>
