@@ -171,7 +171,7 @@ namespace UpdateServerStandIn
 
 		void soap(HttpListenerContext _context)
 		{
-			XmlReader reader = XmlReader.Create(_context.Request.InputStream);
+			XmlReader reader = XmlReader.Create(_context.Request.InputStream, new XmlReaderSettings { CheckCharacters = false });
 			reader.ReadToFollowing("Body", SOAP);
 			reader.Read();
 			reader.MoveToContent();
