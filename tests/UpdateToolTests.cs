@@ -120,7 +120,7 @@ namespace CybeRa.Tests
             // the settings of the update server, in the running program's configuration file
             string config = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
             string configBefore = File.Exists(config) ? File.ReadAllText(config) : null;
-            string ready;
+            string ready, result = null, firmware = null;
             Process device = standIn("DeviceStandIn.exe", "GDP-04", out ready);
             Process server = standIn("UpdateServerStandIn.exe", "\"" + packages + "\"", out ready);
             try
@@ -138,7 +138,6 @@ namespace CybeRa.Tests
                 c.Save(config);
                 System.Configuration.ConfigurationManager.RefreshSection("appSettings");
 
-                string result = null;
                 Thread ui = new Thread(delegate ()
                 {
                     UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(null, null, null, null, eSoftwareDownloadAccessRight.USER, false, dir, false, false, "GDP-04");
@@ -168,14 +167,15 @@ namespace CybeRa.Tests
                     });
                 }
                 ui.Join(10000);
-                Assert.Equal("The device was updated.", result);
-
-                // the device, found again and asked by the communication library, has the newer package's firmware
-                iSolriTorPortInfo port = cCybeRaSerialPortInfo.EnumCybeRaPorts(eDeviceProtocol.JABLOSUITE_PROTOCOL).Single();
-                SOLRITOR.Communication.cBasicDriver driver = new SOLRITOR.Communication.cBasicDriver();
-                Assert.True(driver.Initialize(port, false, false));
-                Assert.Equal("JM41813.1", driver.GetDeviceInfo().FirmwareVersion);
-                driver.Close();
+                if (result == "The device was updated.")
+                {
+                    // the device, found again and asked by the communication library, has the newer package's firmware
+                    iSolriTorPortInfo port = cCybeRaSerialPortInfo.EnumCybeRaPorts(eDeviceProtocol.JABLOSUITE_PROTOCOL).Single();
+                    SOLRITOR.Communication.cBasicDriver driver = new SOLRITOR.Communication.cBasicDriver();
+                    Assert.True(driver.Initialize(port, false, false));
+                    firmware = driver.GetDeviceInfo().FirmwareVersion;
+                    driver.Close();
+                }
             }
             finally
             {
@@ -191,7 +191,10 @@ namespace CybeRa.Tests
                 Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
                 Directory.Delete(dir, true);
             }
-            Assert.Contains("FLASH block 3", device.StandardOutput.ReadToEnd());
+            string printed = device.StandardOutput.ReadToEnd();
+            Assert.True(result == "The device was updated.", result + "\n" + printed);
+            Assert.Contains("FLASH block 3", printed);
+            Assert.Equal("JM41813.1", firmware);
         }
     }
 }
