@@ -106,9 +106,9 @@ namespace CybeRa.Tests
         // 042 from its entry, as the device blocks open it (FEasyMain, Next on its first page): the update-server
         // stand-in offers two packages for the GDP-04 stand-in's identificators; the newer is chosen, downloaded and
         // flashed through the device's bootloader, and the device comes back reporting the new firmware version.
-        // Needs bin/libptymodem.so preloaded. Passes run alone (-class CybeRa.Tests.UpdateToolTests); in the whole run the
+        // Needs bin/libptymodem.so preloaded. Without Skip it passes run alone (-class CybeRa.Tests.UpdateToolTests); in the whole run the
         // settings written into the runner's configuration are not read back (the tool finds no update server).
-        [Fact(Skip = "update settings written into the runner's configuration are not read back after other tests ran; run it with -class")]
+        [Fact(Skip = "update settings written into the runner's configuration are not read back after other tests ran")]
         public void FirmwareUpdate_PackageFromServer_FlashedAndDeviceReportsNewVersion()
         {
             string dir = Path.Combine(Path.GetTempPath(), "UpdateToolTests_" + Guid.NewGuid().ToString("N"));
