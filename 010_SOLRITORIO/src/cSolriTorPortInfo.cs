@@ -95,8 +95,6 @@ namespace SOLRITOR.IO
 		UPDATE = 0x200,
 		NenaUSB = 0x400,
 		NenaCybeRaUSB = 0x800,
-		JTMCP = 0x1000,
-		JTMCP_UT = 0x2000,
 		UT_Basic_Bypass = 0x4000,
 		DEVICE_MASK_ALL = 0x7FFF,
 	}

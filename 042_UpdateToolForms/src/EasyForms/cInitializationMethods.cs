@@ -320,7 +320,7 @@ namespace UpdateTool.Forms.EasyForms
       // driver in place.
       cDataStore.Instance.DeviceInterface = null;
 
-      if (cSerialPort.Instance.PortInfo.Protocol == SOLRITOR.IO.eDeviceProtocol.GSMModule_PROTOCOL)
+      if (cSerialPort.Instance.PortInfo.Protocol == SOLRITOR.IO.eDeviceProtocol.JABLOSUITE_PROTOCOL)
       {
         // First use basic driver to enumerate device
         SOLRITOR.Communication.cBasicDriver basicDriver
@@ -518,7 +518,7 @@ namespace UpdateTool.Forms.EasyForms
         return getIdentificatorsBootloader();
       }
       else if (cSerialPort.Instance.PortInfo.Protocol
-        == SOLRITOR.IO.eDeviceProtocol.GSMModule_PROTOCOL)
+        == SOLRITOR.IO.eDeviceProtocol.JABLOSUITE_PROTOCOL)
       {
         return getIdentificatorsCybeRa();
       }
