@@ -120,6 +120,15 @@ namespace CybeRa
         }
 
         /// <summary>
+        /// The closed dialog no longer follows the device list (a later change would close it again).
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            this.deviceManager.DeviceListChanged -= new EventHandler(deviceManager_DeviceListChanged);
+            base.OnFormClosed(e);
+        }
+
+        /// <summary>
         /// User code: Clean up any resources being used.
         /// </summary>
         protected override void Dispose(bool disposing)
