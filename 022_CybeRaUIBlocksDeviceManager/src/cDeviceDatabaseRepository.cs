@@ -250,27 +250,30 @@ namespace CybeRa.UIBlocks.DeviceManager
         {
             get
             {
-                if (deviceTable == null)
+                lock (databaseLock)
                 {
-                    if (!openDatabase())
+                    if (deviceTable == null)
                     {
-                        return null;
-                    }
-
-                    try
-                    {
-                        if (!createDeviceTable())
+                        if (!openDatabase())
                         {
                             return null;
                         }
-                    }
-                    finally
-                    {
-                        CloseDatabase();
-                    }
-                }
 
-                return deviceTable;
+                        try
+                        {
+                            if (!createDeviceTable())
+                            {
+                                return null;
+                            }
+                        }
+                        finally
+                        {
+                            CloseDatabase();
+                        }
+                    }
+
+                    return deviceTable;
+                }
             }
         }
 
@@ -280,64 +283,67 @@ namespace CybeRa.UIBlocks.DeviceManager
         /// </summary>
         public bool SaveDeviceList(cDeviceList _deviceList)
         {
-            if (!openDatabase())
+            lock (databaseLock)
             {
-                return false;
-            }
-
-            SQLiteTransaction transaction;
-
-            try
-            {
-                if (deviceTable == null)
+                if (!openDatabase())
                 {
-                    // The table is filled here because insertDevice and updateDevice write into
-                    // deviceTable.
-                    createDeviceTable();
+                    return false;
                 }
 
-                transaction = connection.BeginTransaction();
+                SQLiteTransaction transaction;
 
                 try
                 {
-                    foreach (cDevice device in _deviceList)
+                    if (deviceTable == null)
                     {
-                        if (device.LineState != eLineState.COMMUNICATIONERROR)
+                        // The table is filled here because insertDevice and updateDevice write into
+                        // deviceTable.
+                        createDeviceTable();
+                    }
+
+                    transaction = connection.BeginTransaction();
+
+                    try
+                    {
+                        foreach (cDevice device in _deviceList)
                         {
-                            if (device.Id == -1)
+                            if (device.LineState != eLineState.COMMUNICATIONERROR)
                             {
-                                if (!insertDevice(device))
+                                if (device.Id == -1)
                                 {
-                                    return false;
+                                    if (!insertDevice(device))
+                                    {
+                                        return false;
+                                    }
                                 }
-                            }
-                            else
-                            {
-                                if (!updateDevice(device))
+                                else
                                 {
-                                    return false;
+                                    if (!updateDevice(device))
+                                    {
+                                        return false;
+                                    }
                                 }
                             }
                         }
                     }
+                    finally
+                    {
+                        // The commit also runs on an early return or an exception. Changes made before
+                        // a failure are therefore kept, not rolled back.
+                        transaction.Commit();
+                    }
+                }
+                catch
+                {
+                    return false;
                 }
                 finally
                 {
-                    // The commit also runs on an early return or an exception. Changes made before
-                    // a failure are therefore kept, not rolled back.
-                    transaction.Commit();
+                    CloseDatabase();
                 }
-            }
-            catch
-            {
-                return false;
-            }
-            finally
-            {
-                CloseDatabase();
-            }
 
-            return true;
+                return true;
+            }
         }
 
         /// <summary>
