@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml.Linq;
 using SOLRITOR.IO;
 using SOLRITOR.IO.SerialPort;
 using UpdateTool.Library;
@@ -106,9 +105,9 @@ namespace CybeRa.Tests
         // 042 from its entry, as the device blocks open it (FEasyMain, Next on its first page): the update-server
         // stand-in offers two packages for the GDP-04 stand-in's identificators; the newer is chosen, downloaded and
         // flashed through the device's bootloader, and the device comes back reporting the new firmware version.
-        // Needs bin/libptymodem.so preloaded. Without Skip it passes run alone (-class CybeRa.Tests.UpdateToolTests); in the whole run the
-        // settings written into the runner's configuration are not read back (the tool finds no update server).
-        [Fact(Skip = "update settings written into the runner's configuration are not read back after other tests ran")]
+        // Needs bin/libptymodem.so preloaded; the stand-in server listens where the runner's configuration, written by
+        // tests/run, points the update settings (UpdateCentreServiceUrl, UpdateDataUrl, UpdateToolForms_localhost_UpdateLibrary).
+        [Fact]
         public void FirmwareUpdate_PackageFromServer_FlashedAndDeviceReportsNewVersion()
         {
             string dir = Path.Combine(Path.GetTempPath(), "UpdateToolTests_" + Guid.NewGuid().ToString("N"));
@@ -118,29 +117,12 @@ namespace CybeRa.Tests
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
             savePackage(Path.Combine(packages, "GDP04_JM41812.pkg"), "JM41812.1", "2");
             savePackage(Path.Combine(packages, "GDP04_JM41813.pkg"), "JM41813.1", "3");
-            // the settings of the update server, in the running program's configuration file
-            string config = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-            string configBefore = File.Exists(config) ? File.ReadAllText(config) : null;
+            Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"]);
             string ready, result = null, detail = null, firmware = null;
             Process device = standIn("DeviceStandIn.exe", "GDP-04", out ready);
-            Process server = standIn("UpdateServerStandIn.exe", "\"" + packages + "\"", out ready);
+            Process server = standIn("UpdateServerStandIn.exe", "\"" + packages + "\" " + url.Port + " " + url.Host, out ready);
             try
             {
-                string url = ready.Substring(6);
-                XDocument c = configBefore == null ? new XDocument(new XElement("configuration")) : XDocument.Parse(configBefore);
-                if (c.Root.Element("configSections") == null)
-                    c.Root.AddFirst(new XElement("configSections", new XElement("sectionGroup",
-                    new XAttribute("name", "applicationSettings"), new XAttribute("type", typeof(System.Configuration.ApplicationSettingsGroup).AssemblyQualifiedName),
-                    new XElement("section", new XAttribute("name", "UpdateTool.Forms.Properties.Settings"), new XAttribute("type", typeof(System.Configuration.ClientSettingsSection).AssemblyQualifiedName)))));
-                c.Root.Add(new XElement("appSettings",
-                    new XElement("add", new XAttribute("key", "UpdateCentreServiceUrl"), new XAttribute("value", url + "default.asmx")),
-                    new XElement("add", new XAttribute("key", "UpdateDataUrl"), new XAttribute("value", url + "data/"))));
-                c.Root.Add(new XElement("applicationSettings", new XElement("UpdateTool.Forms.Properties.Settings",
-                    new XElement("setting", new XAttribute("name", "UpdateToolForms_localhost_UpdateLibrary"), new XAttribute("serializeAs", "String"), new XElement("value", url + "UpdateLibrary.asmx")))));
-                c.Save(config);
-                System.Configuration.ConfigurationManager.RefreshSection("appSettings");
-                System.Configuration.ConfigurationManager.RefreshSection("applicationSettings/UpdateTool.Forms.Properties.Settings");
-
                 Thread ui = new Thread(delegate ()
                 {
                     UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(null, null, null, null, eSoftwareDownloadAccessRight.USER, false, dir, false, false, "GDP-04");
@@ -183,11 +165,6 @@ namespace CybeRa.Tests
             }
             finally
             {
-                if (configBefore != null)
-                    File.WriteAllText(config, configBefore);
-                else
-                    File.Delete(config);
-                System.Configuration.ConfigurationManager.RefreshSection("appSettings");
                 server.StandardInput.Close();
                 device.StandardInput.Close();
                 server.WaitForExit(10000);

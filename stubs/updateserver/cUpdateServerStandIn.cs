@@ -4,8 +4,8 @@
 // members of the proxies' own methods, as SoapHttpClientProtocol does on the other side.
 // Its data are the files of a folder: package files written by 041's cPackageSerializer (any name), and the PC
 // software's installer, named CybeRa_<major>_<minor>_<build>.exe (the newest is offered).
-// Run: mono UpdateServerStandIn.exe FOLDER [PORT]; it prints "READY http://127.0.0.1:<port>/" and each call it
-// answers, and ends when its standard input ends or a line is typed.
+// Run: mono UpdateServerStandIn.exe FOLDER [PORT [ADDRESS]]; it prints "READY http://<address>:<port>/" (by default
+// 127.0.0.1 and a free port) and each call it answers, and ends when its standard input ends or a line is typed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,18 +35,19 @@ namespace UpdateServerStandIn
 		{
 			if (_args.Length < 1 || !Directory.Exists(_args[0]))
 			{
-				Console.Error.WriteLine("usage: UpdateServerStandIn.exe FOLDER [PORT]");
+				Console.Error.WriteLine("usage: UpdateServerStandIn.exe FOLDER [PORT [ADDRESS]]");
 				return 2;
 			}
 			int port = _args.Length > 1 ? int.Parse(_args[1]) : 0;
+			string address = _args.Length > 2 ? _args[2] : "127.0.0.1";
 			if (port == 0)
 			{
-				System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+				System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(IPAddress.Parse(address), 0);
 				free.Start();
 				port = ((IPEndPoint)free.LocalEndpoint).Port;
 				free.Stop();
 			}
-			cUpdateServerStandIn server = new cUpdateServerStandIn(Path.GetFullPath(_args[0]), "http://127.0.0.1:" + port + "/");
+			cUpdateServerStandIn server = new cUpdateServerStandIn(Path.GetFullPath(_args[0]), "http://" + address + ":" + port + "/");
 			HttpListener listener = new HttpListener();
 			listener.Prefixes.Add(server.baseUrl);
 			listener.Start();
