@@ -21,9 +21,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 015: the address-book block on a connected GDP-04i demo device (its phone book kept in the device's data
-    // store), joined as the program joins it: the device manager's device, the block started on it, its menu item
-    // opening the address book in a tab of a shown window.
+    // 015: the address-book block on a connected GDP-04i demo device, joined and opened as the program does.
     public class AddressBookTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "AddressBookTests_" + Guid.NewGuid().ToString("N"));
@@ -132,8 +130,7 @@ namespace CybeRa.Tests
             cMenuItem item = _block.MenuItemList[0];
             item.MenuItemClickHandler(item, new cMenuItemClickEventArgs(null, tabs, false, item));
             GridView view = (GridView)((GridControl)tabs.TabPages[0].Controls.Find("gridControl", true).Single()).MainView;
-            for (DateTime end = DateTime.Now.AddSeconds(20); view.RowCount != _rows && DateTime.Now < end; Thread.Sleep(20))
-                Application.DoEvents();
+            cProgram.Pump(() => view.RowCount == _rows, "the contacts");
             Assert.Equal(_rows, view.RowCount);
             return view;
         }
@@ -256,10 +253,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Job 52 (016): a two-way synchronisation with the PC address book (Outlook's stand-in) through the sync block,
-        // started as the block manager starts it on the address book's device: the first one copies the contact new on
-        // each side to the other; then a contact changed on both sides goes through the conflict forms, where the
-        // device's version is kept and written to Outlook.
+        // Job 52 (016): a two-way synchronisation with Outlook's stand-in; a contact changed on both sides is a conflict.
         [Fact]
         public void Synchronize_TwoWaysWithAConflict()
         {
@@ -291,13 +285,11 @@ namespace CybeRa.Tests
             Func<string, string> mobile = n => inOutlook(n).PhoneNumbers.Cast<cPhoneNumber>().Single(p => p.PhoneNumberType == ePhoneNumberType.CELL).PhoneNumber;
 
             ((iAddressBookSyncFormInterface)sync).Synchronize((cCybeRaUserControl)block.GetABForm());
-            for (DateTime end = DateTime.Now.AddSeconds(30); (bool)settings["FIRSTSYNC"] && DateTime.Now < end; Thread.Sleep(20))
-                Application.DoEvents();
+            cProgram.Pump(() => !(bool)settings["FIRSTSYNC"], "the first synchronisation");
             Assert.Equal("+420111222", mobile("Anna"));
             Assert.Contains(phoneBook.GetWholePhoneBook(eFormatedNameOrder.FirstName_LastName).Cast<cVCard>(), c => c.LastName == "Smith");
 
-            for (DateTime end = DateTime.Now.AddSeconds(20); view.RowCount != 2 && DateTime.Now < end; Thread.Sleep(20))
-                Application.DoEvents();
+            cProgram.Pump(() => view.RowCount == 2, "two contacts");
             view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(r => (string)view.GetRowCellValue(r, "FULL_NAME") == "Anna Novak");
             answer<ContactForm>(f => f.PMobileEdit.Text = "+420111000");
             ((DevExpress.XtraBars.Ribbon.RibbonControl)((Control)block.GetABForm()).Controls.Find("rbC_menu", true).Single()).Items["bt_Edit"].PerformClick();
@@ -308,8 +300,7 @@ namespace CybeRa.Tests
             answer<CybeRa.UIBlocks.AddressBookSync.ConflictResolveForm>(f => answer<CybeRa.UIBlocks.AddressBookSync.ConflictDataForm>(d => { }));
 
             ((iAddressBookSyncFormInterface)sync).Synchronize((cCybeRaUserControl)block.GetABForm());
-            for (DateTime end = DateTime.Now.AddSeconds(30); mobile("Anna") != "+420111000" && DateTime.Now < end; Thread.Sleep(20))
-                Application.DoEvents();
+            cProgram.Pump(() => mobile("Anna") == "+420111000", "the synchronisation");
             Assert.Equal("+420111000", mobile("Anna"));
             Assert.Equal(3, dialogs.Count);
             sync.Stop();
@@ -343,12 +334,10 @@ namespace CybeRa.Tests
             sync.Start();
             Func<string, cVCard> inOutlook = n => outlook.GetPhoneBook().Cast<cVCard>().SingleOrDefault(c => c.FirstName == n);
             ((iAddressBookSyncFormInterface)sync).Synchronize((cCybeRaUserControl)block.GetABForm());
-            for (DateTime end = DateTime.Now.AddSeconds(30); inOutlook("Bob") == null && DateTime.Now < end; Thread.Sleep(20))
-                Application.DoEvents();
+            cProgram.Pump(() => inOutlook("Bob") != null, "Bob in Outlook");
             Assert.NotNull(inOutlook("Bob"));
 
-            for (DateTime end = DateTime.Now.AddSeconds(20); view.RowCount != 2 && DateTime.Now < end; Thread.Sleep(20))
-                Application.DoEvents();
+            cProgram.Pump(() => view.RowCount == 2, "two contacts");
             view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(r => (string)view.GetRowCellValue(r, "FULL_NAME") == "Bob Smith");
             view.SelectRow(view.FocusedRowHandle);
             System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 100 };
@@ -362,8 +351,7 @@ namespace CybeRa.Tests
             };
             yes.Start();
             ((DevExpress.XtraBars.Ribbon.RibbonControl)((Control)block.GetABForm()).Controls.Find("rbC_menu", true).Single()).Items["bt_Delete"].PerformClick();
-            for (DateTime end = DateTime.Now.AddSeconds(20); view.RowCount != 1 && DateTime.Now < end; Thread.Sleep(20))
-                Application.DoEvents();
+            cProgram.Pump(() => view.RowCount == 1, "one contact");
             using (System.Data.SQLite.SQLiteConnection db = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(dir, "CybeRa.sqlite")))
             {
                 db.Open();
@@ -372,8 +360,7 @@ namespace CybeRa.Tests
             }
 
             ((iAddressBookSyncFormInterface)sync).Synchronize((cCybeRaUserControl)block.GetABForm());
-            for (DateTime end = DateTime.Now.AddSeconds(30); inOutlook("Bob") != null && DateTime.Now < end; Thread.Sleep(20))
-                Application.DoEvents();
+            cProgram.Pump(() => inOutlook("Bob") == null, "Bob deleted from Outlook");
             Assert.Null(inOutlook("Bob"));
             Assert.NotNull(inOutlook("Anna"));
             sync.Stop();

@@ -17,9 +17,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 032: with /T, the terminal item of a GDP-04 stand-in (stubs/device), plugged in while CybeRa runs and connected
-    // from its main window, opens FTerminal; Send puts the command line through the driver's iATCommands and shows the
-    // device's answer.
+    // 032: with /T, the terminal of a connected GDP-04 stand-in sends a command through the driver and shows the answer.
     public class BlocksTests_Terminal
     {
         [Fact]
@@ -40,8 +38,7 @@ namespace CybeRa.Tests
                 form.Controls.Find("TB_Command", true)[0].Text = "AT+CGMI";
                 ((Button)form.Controls.Find("BT_Send", true)[0]).PerformClick();
                 Control response = form.Controls.Find("TB_Response", true)[0];
-                for (DateTime end = DateTime.Now.AddSeconds(20); !response.Text.StartsWith("Result") && DateTime.Now < end; Thread.Sleep(20))
-                    Application.DoEvents();
+                cProgram.Pump(() => response.Text.StartsWith("Result"), "the answer");
                 // eATResponse.OK prints as its one name
                 Assert.Equal("Result: OK", response.Text.Split('\r', '\n')[0]);
 
@@ -53,8 +50,7 @@ namespace CybeRa.Tests
                 form.Controls.Find("L_OutputFileName", true)[0].Text = output;
                 Control obexResponse = form.Controls.Find("ME_OBEXResponse", true)[0];
                 ((Button)form.Controls.Find("BT_OBEXSend", true)[0]).PerformClick();
-                for (DateTime end = DateTime.Now.AddSeconds(20); !obexResponse.Text.StartsWith("Response code") && DateTime.Now < end; Thread.Sleep(20))
-                    Application.DoEvents();
+                cProgram.Pump(() => obexResponse.Text.StartsWith("Response code"), "the OBEX answer");
                 Assert.Contains("NETWORK_NAME:STAND-IN", File.ReadAllText(output));
 
                 // a closed terminal no longer takes the device's monitor lines: the driver still answers
@@ -64,8 +60,7 @@ namespace CybeRa.Tests
                     SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, SOLRITOR.Communication.ATCOMMANDS.eATResponse.ERROR, 1000, 1));
                 send.IsBackground = true;
                 send.Start();
-                for (DateTime end = DateTime.Now.AddSeconds(10); send.IsAlive && DateTime.Now < end; Thread.Sleep(20))
-                    Application.DoEvents();
+                cProgram.Pump(() => !send.IsAlive, "the command");
                 Assert.Equal(SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, after.Result);
             }
         }

@@ -21,11 +21,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 021 (GDP-04) and 019 (BTP-06) configuration blocks on a stand-in device (stubs/device; BTP-06L: a BTP-06 with
-    // the land-line memory map): the device-block loader's block, joined as the block manager joins it (device, frame,
-    // text manager, the connected driver), opens its page from menu item CF0703; the page picks the memory map of the
-    // device's map version (011 plug-in managers, 001/005 maps) and reads and writes it through the driver's
-    // iMemoryManagement. Needs bin/libptymodem.so preloaded (LD_PRELOAD), as DeviceStandInTests.
+    // 021 (GDP-04) and 019 (BTP-06) configuration pages on a stand-in device read and write its memory map.
     public class ConfigurationBlocksTests : IDisposable
     {
         readonly cTestFolder folder = new cTestFolder();

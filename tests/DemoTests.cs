@@ -15,10 +15,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // The demo devices of the tray menu's "Create demo devices" (the frame's CreateDemoDevices) as the main window lists
-    // them (cUIBlockManagerApplication.ChangeDeviceList), connected: each gets its demo driver from the plug-in manager
-    // and offers the interfaces its blocks require (the EYE-02 demo after its password, 0000); the data stays in the
-    // device's data store. A connect makes the device's cUIBlockManagerDevice load, join and start the device blocks.
+    // The demo devices of "Create demo devices", as the main window lists them, connect and start their blocks.
     public class DemoTests
     {
         cProgram program;

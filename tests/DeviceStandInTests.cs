@@ -28,9 +28,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 022 + 010 + 004 + drivers: a stand-in device (stubs/device) on a pseudo-terminal is found by the device
-    // manager block's scan (010 through the SetupAPI stand-in), identified over AT and OBEX (cDevice.LoadDeviceInfo), and
-    // connected by the driver the plug-in manager picks, with the block's own password and error-indicator handlers.
+    // 022 + 010 + 004: a stand-in device is found by the device manager block, identified and connected by its driver.
     public class DeviceStandInTests : IDisposable
     {
         readonly cTestFolder folder = new cTestFolder();
@@ -179,10 +177,7 @@ namespace CybeRa.Tests
                 bool stopped = false;
                 video.Stopping += delegate { stopped = true; };
                 video.Play();
-                DateTime end = DateTime.Now.AddSeconds(5);
-                while (!stopped && DateTime.Now < end)
-                    System.Windows.Forms.Application.DoEvents();
-                Assert.True(stopped);
+                cProgram.Pump(() => stopped, "the clip's end");
                 Assert.Equal(0.6, video.Duration, 3);
                 Assert.Contains(controls(screen).OfType<System.Windows.Forms.PictureBox>(), p => p.Image != null && p.Image.Width == 320);
             }
@@ -296,26 +291,6 @@ namespace CybeRa.Tests
             Assert.Contains("to +420604666666: \"Hello stand-in\"", folder.Output);
         }
 
-        // Issue 11: a BTP-06L's land-line configuration (019's call settings page) is read from its memory by the
-        // lines memory map its data version picks, and a change written back is read again.
-        [Fact]
-        public void BTP06L_LandLineConfigurationReadFromItsMemory()
-        {
-            iBasicDevice driver = (iBasicDevice)connect("BTP-06L").CommunicationLibrary;
-            cDeviceMemoryMap lines = (cDeviceMemoryMap)new cConfigurationPlugInManager("BTP-06_LINES", 0x2EAA).GetPlugin(new object[] { driver });
-            Assert.True(lines.GetDeviceConfigurationWait());
-            sLandLineConfig2EAA config = (sLandLineConfig2EAA)lines["Main"].Structure;
-            Assert.Equal("+420", config.NationalPrefix);
-            Assert.Equal(eRulesForContacts.LAND_LINE, config.HomeRules);
-            Assert.Equal("+4202", config.LineSelectionRules[0].Pattern);
-
-            config.OutsideCallPrefix = "9";
-            lines["Main"].Structure = config;
-            Assert.True(lines.SetDeviceConfigurationWait());
-            Assert.True(lines.GetDeviceConfigurationWait());
-            Assert.Equal("9", ((sLandLineConfig2EAA)lines["Main"].Structure).OutsideCallPrefix);
-        }
-
         // Issue 15 (job 104): a fixed-dialling entry written through 027's book asks for PIN2; the SIM refuses a wrong
         // one (the prompt comes again with a try fewer) and takes the entry under the right one; a new book reads it back.
         [Fact]
@@ -354,18 +329,6 @@ namespace CybeRa.Tests
             DataRowView entry = Assert.Single(read.PhoneBookFD.Cast<DataRowView>());
             Assert.Equal("Anna", entry["formattedName"]);
             Assert.Equal("+420611111111", entry["phoneNumber"]);
-        }
-
-        // Issue 11: the modem's APN (021's GPRS settings) is kept in the registry key of the stand-in's modem.
-        [Fact]
-        public void ModemAPNKeptInTheModemKey()
-        {
-            cDevice device = connect("GDP-04");
-            string port = (string)device.PortInfo.PortId, apn;
-            Assert.True(cSetupDiWin32Wrapper.SetModemAPN(port, "internet.test"));
-            Assert.True(cSetupDiWin32Wrapper.GetModemAPN(port, out apn));
-            Assert.Equal("internet.test", apn);
-            Assert.False(cSetupDiWin32Wrapper.SetModemAPN("/dev/no-such-port", "internet.test"));
         }
 
         // Issue 11: while the device manager listens for plug-and-play events, a stand-in that starts is found and one

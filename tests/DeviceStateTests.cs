@@ -18,10 +18,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 023: the device-state block on a GDP-04 stand-in (stubs/device) connected by its driver. It is Ready once
-    // the device is online; its menu item opens UCDeviceState, whose info panel (UC_GDPInfo) shows the state the
-    // driver reads from the device: GSM network name and adapter (battery) state. The other application blocks
-    // are doubles answering empty values; texts come back as their keys. Needs bin/libptymodem.so preloaded.
+    // 023: the device-state page of a connected GDP-04 stand-in shows its GSM network and battery state.
     public class DeviceStateTests
     {
         [Fact]

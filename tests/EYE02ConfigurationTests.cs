@@ -15,10 +15,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 020: the EYE-02 configuration block on the EYE-02 demo as the program joins it (CybeRa started, the demo of
-    // "Create demo devices" connected with its configuration password 0000, access level 2): its
-    // "JT_CFE_EYE02Configuration" item, opened in the main window, shows UCDeviceSettings filled from the demo's
-    // configuration once; a ticked box turns Apply on, and Apply writes it into the demo's configuration.
+    // 020: the EYE-02 settings page on the connected EYE-02 demo loads its configuration and applies an edit.
     public class EYE02ConfigurationTests
     {
         [Fact]

@@ -12,10 +12,7 @@ namespace CybeRa.Tests
 {
     public class EventsTracerVideoTests
     {
-        // 025: the event lines the EYE-02 OBEX client receives become the driver's cEventList
-        // (iEventStoreNew.GetEventsNew); the events block stores them in SQLite, and a new
-        // repository on the same database reads them back. A stored event with changed fields no
-        // longer counts as existing.
+        // 025: the driver's events are stored in SQLite and read back; a changed event no longer counts as existing.
         [Fact]
         public void EventRepository_StoresDriverEventsAndReadsThemBack()
         {

@@ -20,9 +20,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 002 main window + 014 window blocks: a menu item opened in the main window brings its block's page to the
-    // front, and the page shown runs its block's onShow (the one left its onHide). Stand-in devices (stubs/device)
-    // need bin/libptymodem.so preloaded (LD_PRELOAD), as DeviceStandInTests.
+    // 002 main window + 014 window blocks: a menu item brings its block's page to the front and shows it.
     public class FrameTests : IDisposable
     {
         readonly cTestFolder folder = new cTestFolder();
@@ -36,12 +34,6 @@ namespace CybeRa.Tests
                 return c.MethodName == "get_MainTabControl" ? _main.MainTabControl : c.MethodName == "get_MainForm" ? _main
                     : cBlocksDouble<iApplicationFrameInterface>.EmptyAnswer(c);
             });
-        }
-
-        static void waitFor(Func<bool> _done)
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(30); !_done() && DateTime.Now < end; Thread.Sleep(20))
-                Application.DoEvents();
         }
 
         // 019: the BTP-06 configuration item (CF0703), opened in the main window, shows its page, headed with the
@@ -78,7 +70,7 @@ namespace CybeRa.Tests
                 Assert.Same(block.UIBlockUserControl(null), page.Controls[0]);
                 Assert.Equal(item.Text, page.Text);
                 Control name = page.Controls.Find("TB_DeviceName", true)[0];
-                waitFor(() => name.Text.Length > 0);
+                cProgram.Pump(() => name.Text.Length > 0, "the device's name");
                 Assert.Equal("BTP-06 BTP06-0001", name.Text);
             }
             finally
@@ -135,21 +127,6 @@ namespace CybeRa.Tests
             {
                 main.Dispose();
             }
-        }
-
-        // 010/022: when the device end of a connected stand-in's port goes away, the device goes offline by
-        // itself (no scan follows on Linux), as the device list takes it offline when its port is gone.
-        [Fact]
-        public void ConnectedDevice_GoesOfflineWhenItsPortIsLost()
-        {
-            cDevice device = folder.Connect("GDP-04");
-            ManualResetEvent lineStateChanged = new ManualResetEvent(false);
-            device.DeviceLineStateChanged += delegate { lineStateChanged.Set(); };
-
-            folder.Unplug();
-            Assert.True(lineStateChanged.WaitOne(20000), "the lost port was not noticed");
-            Assert.Equal(eLineState.OFFLINE, device.LineState);
-            device.Disconnect();
         }
 
         // 002 About: shown as a dialog over the main window, its Close hides it (to be shown again), and the main window

@@ -54,10 +54,7 @@ namespace CybeRa.Tests
                 return reader.ReadToEnd();
         }
 
-        // 008: SOLRITOR.CloseApplication.exe NAME finds the running CybeRa by its name (under Mono every program runs
-        // as mono) and asks it over its single-instance channel to close (when no answer comes within its second, it
-        // posts WM_QUIT and ends the program after five more). CybeRa runs under a name of its own here, so that no
-        // other CybeRa on this machine is found.
+        // 008: SOLRITOR.CloseApplication.exe NAME closes the running CybeRa found by its name.
         [Fact]
         public void CloseApplication_EndsTheRunningProgramFoundByName()
         {

@@ -7,9 +7,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 021 cNetworkConnection + 007 RAS: the dial-up entry of a GDP-04's modem (a stand-in device, stubs/device) is
-    // saved, dialled and hung up through rasapi32/rasdlg, answered by the RAS stand-in (stubs/ras), which keeps the
-    // entries in the phonebook file under XDG_CONFIG_HOME.
+    // 021 cNetworkConnection + 007 RAS: a GDP-04 modem's dial-up entry, answered by the RAS stand-in (stubs/ras).
     public class NetworkConnectionTests : IDisposable
     {
         readonly cTestFolder folder = new cTestFolder();

@@ -18,10 +18,7 @@ namespace CybeRa.Tests
 {
     public class StartTests
     {
-        // 002/014: CybeRa started as Program.Main starts it (in the tray) over a data folder holding a previous CybeRa.log
-        // finds, joins and starts the mandatory blocks (the frame throws without one): the log block moves the previous
-        // log to CybeRa.log.old and writes the new one, the main window lists the settings by their text, and the
-        // configuration is written to CybeRa.config on close.
+        // 002/014: CybeRa started as Program.Main starts it starts the mandatory blocks, the log and the configuration.
         [Fact]
         public void Start_FindsJoinsAndStartsTheMandatoryBlocks()
         {
@@ -66,9 +63,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 018/026: the settings window (the main window's Settings) keeps a spin edit within its range: 0 typed for the
-        // log file's largest size (10 to 100 MB) is refused, and leaving the box brings it to 10; 99 typed for the most
-        // data at one time (1 to 64 kB) gives 64.
+        // 018/026: the settings window keeps the log sizes' spin edits within their ranges.
         [Fact]
         public void Settings_KeepTheLogSizesWithinTheirRanges()
         {

@@ -9,9 +9,7 @@ namespace CybeRa.Tests
 {
     public class UIBlocksTests
     {
-        // 014 text manager with English chosen in the settings (the language parameter holds the
-        // shipped translations/CybeRa.en.transl, as the settings' language list gives it): the keys
-        // the parts ask for have texts.
+        // 014 text manager with the shipped English file: the keys the parts ask for have texts.
         [Fact]
         public void TextManager_WithTheEnglishFile_GivesTheTextsOfThePartsKeys()
         {

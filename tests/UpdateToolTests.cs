@@ -102,11 +102,7 @@ namespace CybeRa.Tests
             return _parent.Controls.Find(_name, true).FirstOrDefault();
         }
 
-        // 042 from its entry, as the device blocks open it (FEasyMain, Next on its first page): the update-server
-        // stand-in offers two packages for the GDP-04 stand-in's identificators; the newer is chosen, downloaded and
-        // flashed through the device's bootloader, and the device comes back reporting the new firmware version.
-        // Needs bin/libptymodem.so preloaded; the stand-in server listens where the runner's configuration, written by
-        // tests/run, points the update settings (UpdateCentreServiceUrl, UpdateDataUrl, UpdateToolForms_localhost_UpdateLibrary).
+        // 042: a package from the update-server stand-in is flashed into the GDP-04 stand-in, which reports its version.
         [Fact]
         public void FirmwareUpdate_PackageFromServer_FlashedAndDeviceReportsNewVersion()
         {

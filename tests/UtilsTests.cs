@@ -67,9 +67,7 @@ namespace CybeRa.Tests
             Assert.Equal(7, cConversion.ReturnValueLimited(7, 0, 20));
         }
 
-        // 007 SingleInstanceTracker with 038's enforcer, as Program.Main joins them: the second instance is not first;
-        // its arguments reach the first one's parser, its CLOSE the first one's close, and its watchdog test the first
-        // one's report.
+        // 007 SingleInstanceTracker with 038's enforcer: a second instance's messages reach the first one.
         [Fact]
         public void SingleInstanceTracker_SecondInstanceMessagesFirst()
         {
