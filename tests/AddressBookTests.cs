@@ -253,23 +253,21 @@ namespace CybeRa.Tests
             }
         }
 
-        // Job 52 (016): a two-way synchronisation with Outlook's stand-in; a contact changed on both sides is a conflict.
-        [Fact]
-        public void Synchronize_TwoWaysWithAConflict()
+        // Outlook's stand-in as the default mail client, with no contacts
+        static SOLRITOR.AddressBooks.iPhoneBookInterface emptyOutlook()
         {
             Microsoft.Win32.Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Clients\Mail", "", "Microsoft Outlook");
             SOLRITOR.AddressBooks.iPhoneBookInterface outlook = new SOLRITOR.AddressBooks.MSOutlook.cRedemptionWrapper();
             outlook.Initialize();
             foreach (cVCard c in outlook.GetPhoneBook()) outlook.DeletePhoneBookItem(c.LUID);
-            cVCard bob = new cVCard { FirstName = "Bob", LastName = "Smith" };
-            bob.PhoneNumbers.Add(new cPhoneNumber("+420333444", ePhoneNumberType.CELL));
-            string luid;
-            outlook.AddPhoneBookItem(bob, out luid);
-            onDevice("Anna", "Novak", "+420111222");
-            start();
-            GridView view = open(1);
-            Dictionary<string, object> settings = new Dictionary<string, object> {
-                { "EMAILCLIENTFOLDERID", outlook.GetActiveFolderId() }, { "USEPERIODICALSYNC", false }, { "PERIODLENGTH", "300" },
+            return outlook;
+        }
+
+        // 016's block started on the device with this address book, its settings kept in _settings
+        cUIBlockDevice startSync(SOLRITOR.AddressBooks.iPhoneBookInterface _outlook, out Dictionary<string, object> _settings)
+        {
+            Dictionary<string, object> settings = _settings = new Dictionary<string, object> {
+                { "EMAILCLIENTFOLDERID", _outlook.GetActiveFolderId() }, { "USEPERIODICALSYNC", false }, { "PERIODLENGTH", "300" },
                 { "CONFLICTSYNCPRIORITY", "AskUser" }, { "CHANGESLIMITCOUNT", 5 }, { "FIRSTSYNC", true }, { "SELECTED_SKIN", "Blue" } };
             cUIBlockDevice sync = (cUIBlockDevice)Activator.CreateInstance(typeof(CybeRa.UIBlocks.AddressBookSync.FormSkin).Assembly.GetType("CybeRa.UIBlocks.AddressBookSync.cAddressBookSyncUIBlock"));
             sync.SetDevice(device);
@@ -281,6 +279,23 @@ namespace CybeRa.Tests
                     return c.MethodName == "GetParameter" ? (name != null && settings.ContainsKey(name) ? settings[name] : nameOrder) : null; }) })
                 sync.SetRequestedInterface(i);
             sync.Start();
+            return sync;
+        }
+
+        // Job 52 (016): a two-way synchronisation with Outlook's stand-in; a contact changed on both sides is a conflict.
+        [Fact]
+        public void Synchronize_TwoWaysWithAConflict()
+        {
+            SOLRITOR.AddressBooks.iPhoneBookInterface outlook = emptyOutlook();
+            cVCard bob = new cVCard { FirstName = "Bob", LastName = "Smith" };
+            bob.PhoneNumbers.Add(new cPhoneNumber("+420333444", ePhoneNumberType.CELL));
+            string luid;
+            outlook.AddPhoneBookItem(bob, out luid);
+            onDevice("Anna", "Novak", "+420111222");
+            start();
+            GridView view = open(1);
+            Dictionary<string, object> settings;
+            cUIBlockDevice sync = startSync(outlook, out settings);
             Func<string, cVCard> inOutlook = n => outlook.GetPhoneBook().Cast<cVCard>().SingleOrDefault(c => c.FirstName == n);
             Func<string, string> mobile = n => inOutlook(n).PhoneNumbers.Cast<cPhoneNumber>().Single(p => p.PhoneNumberType == ePhoneNumberType.CELL).PhoneNumber;
 
@@ -311,27 +326,13 @@ namespace CybeRa.Tests
         [Fact]
         public void Synchronize_AContactDeletedInTheAddressBookIsDeletedFromThePC()
         {
-            Microsoft.Win32.Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Clients\Mail", "", "Microsoft Outlook");
-            SOLRITOR.AddressBooks.iPhoneBookInterface outlook = new SOLRITOR.AddressBooks.MSOutlook.cRedemptionWrapper();
-            outlook.Initialize();
-            foreach (cVCard c in outlook.GetPhoneBook()) outlook.DeletePhoneBookItem(c.LUID);
+            SOLRITOR.AddressBooks.iPhoneBookInterface outlook = emptyOutlook();
             onDevice("Anna", "Novak", "+420111222");
             onDevice("Bob", "Smith", "+420333444");
             start();
             GridView view = open(2);
-            Dictionary<string, object> settings = new Dictionary<string, object> {
-                { "EMAILCLIENTFOLDERID", outlook.GetActiveFolderId() }, { "USEPERIODICALSYNC", false }, { "PERIODLENGTH", "300" },
-                { "CONFLICTSYNCPRIORITY", "AskUser" }, { "CHANGESLIMITCOUNT", 5 }, { "FIRSTSYNC", true }, { "SELECTED_SKIN", "Blue" } };
-            cUIBlockDevice sync = (cUIBlockDevice)Activator.CreateInstance(typeof(CybeRa.UIBlocks.AddressBookSync.FormSkin).Assembly.GetType("CybeRa.UIBlocks.AddressBookSync.cAddressBookSyncUIBlock"));
-            sync.SetDevice(device);
-            foreach (object i in new object[] { device.CommunicationLibrary, block, manager, cBlocksDouble<iLogInterface>.Make(c => null),
-                cBlocksDouble<iTextManager>.Make(c => c.MethodName == "get_TextEngine" ? new LangSupport.TextEngine() : null),
-                cBlocksDouble<iConfigurationAPP>.Make(c => {
-                    string name = c.GetArg(c.ArgCount - (c.MethodName == "SetParameter" ? 2 : 1)) as string;
-                    if (c.MethodName == "SetParameter") settings[name] = c.GetArg(c.ArgCount - 1);
-                    return c.MethodName == "GetParameter" ? (name != null && settings.ContainsKey(name) ? settings[name] : nameOrder) : null; }) })
-                sync.SetRequestedInterface(i);
-            sync.Start();
+            Dictionary<string, object> settings;
+            cUIBlockDevice sync = startSync(outlook, out settings);
             Func<string, cVCard> inOutlook = n => outlook.GetPhoneBook().Cast<cVCard>().SingleOrDefault(c => c.FirstName == n);
             ((iAddressBookSyncFormInterface)sync).Synchronize((cCybeRaUserControl)block.GetABForm());
             cProgram.Pump(() => inOutlook("Bob") != null, "Bob in Outlook");

@@ -106,72 +106,70 @@ namespace CybeRa.Tests
         [Fact]
         public void FirmwareUpdate_PackageFromServer_FlashedAndDeviceReportsNewVersion()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "UpdateToolTests_" + Guid.NewGuid().ToString("N"));
-            string packages = Path.Combine(dir, "server");
-            Directory.CreateDirectory(packages);
-            string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
-            savePackage(Path.Combine(packages, "GDP04_JM41812.pkg"), "JM41812.1", "2");
-            savePackage(Path.Combine(packages, "GDP04_JM41813.pkg"), "JM41813.1", "3");
-            Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"]);
-            string ready, result = null, detail = null, firmware = null;
-            Process device = standIn("DeviceStandIn.exe", "GDP-04", out ready);
-            Process server = standIn("UpdateServerStandIn.exe", "\"" + packages + "\" " + url.Port + " " + url.Host, out ready);
-            try
+            using (cTestFolder folder = new cTestFolder())
             {
-                Thread ui = new Thread(delegate ()
+                string dir = folder.Dir;
+                string packages = Path.Combine(dir, "server");
+                Directory.CreateDirectory(packages);
+                savePackage(Path.Combine(packages, "GDP04_JM41812.pkg"), "JM41812.1", "2");
+                savePackage(Path.Combine(packages, "GDP04_JM41813.pkg"), "JM41813.1", "3");
+                Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"]);
+                string ready, result = null, detail = null, firmware = null;
+                folder.PlugIn("GDP-04");
+                Process server = standIn("UpdateServerStandIn.exe", "\"" + packages + "\" " + url.Port + " " + url.Host, out ready);
+                try
                 {
-                    UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(null, null, null, null, eSoftwareDownloadAccessRight.USER, false, dir, false, false, "GDP-04");
-                });
-                ui.SetApartmentState(ApartmentState.STA);
-                ui.Start();
-                bool started = false;
-                for (int i = 0; i < 1200 && result == null && ui.IsAlive; i++)
-                {
-                    Thread.Sleep(100);
-                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "FEasyMain");
-                    if (f == null || !f.IsHandleCreated)
-                        continue;
-                    f.Invoke((MethodInvoker)delegate
+                    Thread ui = new Thread(delegate ()
                     {
-                        string page = ((DevExpress.XtraTab.XtraTabControl)find(f, "TC_Main")).SelectedTabPage.Name;
-                        if (page == "TP_Welcome" && !started)
-                        {
-                            started = true;
-                            ((Button)find(f, "SB_Next")).PerformClick();
-                        }
-                        else if (page == "TP_Result")
-                        {
-                            result = find(f, "LC_ResultMain").Text;
-                            detail = find(f, "LC_ResultSubMain").Text;
-                            f.Close();
-                        }
+                        UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(null, null, null, null, eSoftwareDownloadAccessRight.USER, false, dir, false, false, "GDP-04");
                     });
+                    ui.SetApartmentState(ApartmentState.STA);
+                    ui.Start();
+                    bool started = false;
+                    for (int i = 0; i < 1200 && result == null && ui.IsAlive; i++)
+                    {
+                        Thread.Sleep(100);
+                        Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "FEasyMain");
+                        if (f == null || !f.IsHandleCreated)
+                            continue;
+                        f.Invoke((MethodInvoker)delegate
+                        {
+                            string page = ((DevExpress.XtraTab.XtraTabControl)find(f, "TC_Main")).SelectedTabPage.Name;
+                            if (page == "TP_Welcome" && !started)
+                            {
+                                started = true;
+                                ((Button)find(f, "SB_Next")).PerformClick();
+                            }
+                            else if (page == "TP_Result")
+                            {
+                                result = find(f, "LC_ResultMain").Text;
+                                detail = find(f, "LC_ResultSubMain").Text;
+                                f.Close();
+                            }
+                        });
+                    }
+                    ui.Join(10000);
+                    if (result == "The device was updated.")
+                    {
+                        // the device, found again and asked by the communication library, has the newer package's firmware
+                        iSolriTorPortInfo port = cCybeRaSerialPortInfo.EnumCybeRaPorts(eDeviceProtocol.JABLOSUITE_PROTOCOL).Single();
+                        SOLRITOR.Communication.cBasicDriver driver = new SOLRITOR.Communication.cBasicDriver();
+                        Assert.True(driver.Initialize(port, false, false));
+                        firmware = driver.GetDeviceInfo().FirmwareVersion;
+                        driver.Close();
+                    }
                 }
-                ui.Join(10000);
-                if (result == "The device was updated.")
+                finally
                 {
-                    // the device, found again and asked by the communication library, has the newer package's firmware
-                    iSolriTorPortInfo port = cCybeRaSerialPortInfo.EnumCybeRaPorts(eDeviceProtocol.JABLOSUITE_PROTOCOL).Single();
-                    SOLRITOR.Communication.cBasicDriver driver = new SOLRITOR.Communication.cBasicDriver();
-                    Assert.True(driver.Initialize(port, false, false));
-                    firmware = driver.GetDeviceInfo().FirmwareVersion;
-                    driver.Close();
+                    server.StandardInput.Close();
+                    server.WaitForExit(10000);
+                    folder.Unplug();
                 }
+                string printed = folder.Output;
+                Assert.True(result == "The device was updated.", result + " " + detail + "\n" + printed);
+                Assert.Contains("FLASH block 3", printed);
+                Assert.Equal("JM41813.1", firmware);
             }
-            finally
-            {
-                server.StandardInput.Close();
-                device.StandardInput.Close();
-                server.WaitForExit(10000);
-                device.WaitForExit(10000);
-                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
-                Directory.Delete(dir, true);
-            }
-            string printed = device.StandardOutput.ReadToEnd();
-            Assert.True(result == "The device was updated.", result + " " + detail + "\n" + printed);
-            Assert.Contains("FLASH block 3", printed);
-            Assert.Equal("JM41813.1", firmware);
         }
     }
 }
