@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using SOLRITOR.IO;
 using SOLRITOR.IO.SerialPort;
@@ -119,36 +118,32 @@ namespace CybeRa.Tests
                 Process server = standIn("UpdateServerStandIn.exe", "\"" + packages + "\" " + url.Port + " " + url.Host, out ready);
                 try
                 {
-                    Thread ui = new Thread(delegate ()
-                    {
-                        UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(null, null, null, null, eSoftwareDownloadAccessRight.USER, false, dir, false, false, "GDP-04");
-                    });
-                    ui.SetApartmentState(ApartmentState.STA);
-                    ui.Start();
+                    // as 035 shows it: a dialog on the program's UI thread; the user starts the update and reads the result
                     bool started = false;
-                    for (int i = 0; i < 1200 && result == null && ui.IsAlive; i++)
+                    Stopwatch watch = Stopwatch.StartNew();
+                    using (System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 })
                     {
-                        Thread.Sleep(100);
-                        Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "FEasyMain");
-                        if (f == null || !f.IsHandleCreated)
-                            continue;
-                        f.Invoke((MethodInvoker)delegate
+                        user.Tick += delegate
                         {
+                            Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "FEasyMain");
+                            if (f == null || !f.Visible)
+                                return;
                             string page = ((DevExpress.XtraTab.XtraTabControl)find(f, "TC_Main")).SelectedTabPage.Name;
                             if (page == "TP_Welcome" && !started)
                             {
                                 started = true;
                                 ((Button)find(f, "SB_Next")).PerformClick();
                             }
-                            else if (page == "TP_Result")
+                            else if (page == "TP_Result" || watch.Elapsed.TotalSeconds > 120)
                             {
                                 result = find(f, "LC_ResultMain").Text;
                                 detail = find(f, "LC_ResultSubMain").Text;
                                 f.Close();
                             }
-                        });
+                        };
+                        user.Start();
+                        UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(null, null, null, null, eSoftwareDownloadAccessRight.USER, false, dir, false, false, "GDP-04");
                     }
-                    ui.Join(10000);
                     if (result == "The device was updated.")
                     {
                         // the device, found again and asked by the communication library, has the newer package's firmware
