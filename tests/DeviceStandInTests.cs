@@ -209,14 +209,14 @@ namespace CybeRa.Tests
             cProgram.Pump(() => device.LineState == eLineState.OFFLINE, "offline");
         }
 
-        // Issue 12: a contact added through the driver gets a LUID and is read back among the changed ones (once),
-        // a change too; a deleted one is in the delete log until the log is cleared.
+        // Issue 12: a whole read leaves no contact changed; a contact added through the driver gets a LUID and is read back
+        // among the changed ones (once), a change too; a deleted one is in the delete log until the log is cleared.
         [Fact]
         public void GDP04_PhoneBookKeepsWrittenContactsUnderTheirLUID()
         {
             iPhoneBookAdvanced book = (iPhoneBookAdvanced)connect("GDP-04").CommunicationLibrary;
             Assert.Equal(2, book.GetWholePhoneBook(eFormatedNameOrder.FirstName_LastName).Count);
-            Assert.Equal(2, book.GetChangedPhoneBook(eFormatedNameOrder.FirstName_LastName).Count);
+            Assert.Empty(book.GetChangedPhoneBook(eFormatedNameOrder.FirstName_LastName));
 
             cVCard card = new cVCard();
             card.FirstName = "Petr";

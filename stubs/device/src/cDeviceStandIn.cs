@@ -830,8 +830,8 @@ namespace DeviceStandIn
 						{
 							text.Append("BEGIN:VCARD\r\n" + string.Join("\r\n", contact.Lines.ToArray()) + "\r\nX-IRMC-LUID:" + contact.Luid +
 								"\r\nX-JBC-CHANGED:" + (contact.Changed ? 1 : 0) + "\r\nEND:VCARD\r\n");
-							// the changes are read once
-							contact.Changed &= !_changedOnly;
+							// the changes are read once, by a whole read too (015 reads the whole book as its new base)
+							contact.Changed = false;
 						}
 					}
 					break;
