@@ -376,12 +376,13 @@ namespace CybeRa.UIBlocks.AddressBookSync
         }
 
         /// <summary>
-        /// Closing only runs checks when the user pressed Synchronize; Abort and the window's close
-        /// box leave Confirm false and close without checks or saving the filter mask.
+        /// Closing only runs checks when the user pressed Synchronize (its dialog result: under Mono
+        /// the button's Click, which sets Confirm, comes after the closing); Abort and the window's
+        /// close box close without checks or saving the filter mask.
         /// </summary>
         private void SyncConfirmForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (Confirm)
+            if (DialogResult == DialogResult.OK)
             {
                 bool ok = true;
                 // test na konflikty
