@@ -321,6 +321,60 @@ namespace CybeRa.Tests
             sync.Stop();
         }
 
+        // Job 52: with more changes than the limit, Synchronize in the confirmation list is refused while a conflict is
+        // left (a message, the list stays open); Abort then leaves the PC address book as it was.
+        [Fact]
+        public void Synchronize_TheConfirmationListRefusesAConflictLeft()
+        {
+            SOLRITOR.AddressBooks.iPhoneBookInterface outlook = emptyOutlook();
+            onDevice("Anna", "Novak", "+420111222");
+            start();
+            GridView view = open(1);
+            Dictionary<string, object> settings;
+            cUIBlockDevice sync = startSync(outlook, out settings);
+            Func<cVCard> anna = () => outlook.GetPhoneBook().Cast<cVCard>().Single(c => c.FirstName == "Anna");
+            bool synchronized = false;
+            block.Synchronized += delegate { synchronized = true; };
+            ((iAddressBookSyncFormInterface)sync).Synchronize((cCybeRaUserControl)block.GetABForm());
+            cProgram.Pump(() => synchronized, "the first synchronisation");
+            DateTime ended = DateTime.Now.AddSeconds(1); // its thread then leaves the synchronisation
+            cProgram.Pump(() => DateTime.Now > ended, "the first synchronisation's end");
+
+            view.FocusedRowHandle = 0;
+            answer<ContactForm>(f => f.PMobileEdit.Text = "+420111000");
+            ((DevExpress.XtraBars.Ribbon.RibbonControl)((Control)block.GetABForm()).Controls.Find("rbC_menu", true).Single()).Items["bt_Edit"].PerformClick();
+            cVCard annaPC = anna();
+            annaPC.PhoneNumbers.Clear();
+            annaPC.PhoneNumbers.Add(new cPhoneNumber("+420999999", ePhoneNumberType.CELL));
+            outlook.ChangePhoneBookItem(annaPC);
+            settings["CHANGESLIMITCOUNT"] = 0;
+            Func<string, Form> shown = n => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == n && f.Visible);
+            Func<Form, string, Button> button = (f, n) => (Button)f.Controls.Find(n, true).Single();
+            bool refused = false;
+            System.Windows.Forms.Timer press = new System.Windows.Forms.Timer { Interval = 100 }, answerBox = new System.Windows.Forms.Timer { Interval = 100 };
+            press.Tick += delegate
+            {
+                if (shown("SyncConfirmForm") == null) return;
+                press.Dispose();
+                dialogs.Add(shown("SyncConfirmForm"));
+                answerBox.Start();
+                button(shown("SyncConfirmForm"), "OkBut").PerformClick();
+            };
+            answerBox.Tick += delegate
+            {
+                Form box = shown("MessageBoxForm");
+                if (box != null && !refused) { refused = true; box.Controls.OfType<Button>().Single().PerformClick(); }
+                if (box != null || !refused) return;
+                answerBox.Dispose();
+                button(shown("SyncConfirmForm"), "CancelBut").PerformClick();
+            };
+            press.Start();
+            ((iAddressBookSyncFormInterface)sync).Synchronize((cCybeRaUserControl)block.GetABForm());
+            cProgram.Pump(() => refused && shown("SyncConfirmForm") == null, "the refused confirmation");
+            Assert.Equal("+420999999", anna().PhoneNumbers.Cast<cPhoneNumber>().Single(p => p.PhoneNumberType == ePhoneNumberType.CELL).PhoneNumber);
+            sync.Stop();
+        }
+
         // Job 52: a contact deleted in the address book is recorded as deleted, and the next synchronisation deletes
         // it from the PC address book; the contact left is not marked changed.
         [Fact]
