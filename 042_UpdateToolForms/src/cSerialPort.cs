@@ -1096,6 +1096,8 @@ namespace UpdateTool.Forms
 					DateTime messagesendtime = DateTime.Now;
 					cLogWriter.Instance.WriteLog(String.Format(">> {0}", txComPacket.ToString()));
 					cLogWriter.Instance.WriteLog(String.Format(">> {0}", txComPacket.ToDataString()));
+					// as the other requests: the keep-alive's SYN answer left in the buffer is not read as the serial number
+					this.serialPort.DiscardInBuffer();
 					this.serialPort.Write(txComPacket.Packet1, 0, txComPacket.Packet1.Length);
 				}
 				catch (System.TimeoutException)
