@@ -111,6 +111,8 @@ namespace CybeRa.Components.Notify
                     // Stop before Close so that no further tick tries to close the form again.
                     T_TimeOut.Stop();
                     closeReason = eNotifyFormClosedReason.TIMEOUT;
+                    // a modal dialog opened after the notice disables it; Mono ignores Close on a disabled form
+                    this.Enabled = true;
                     this.Close();
                 }
             }
