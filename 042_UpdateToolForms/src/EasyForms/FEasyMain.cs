@@ -1586,6 +1586,20 @@ namespace UpdateTool.Forms.EasyForms
         }
 
         /// <summary>
+        /// The closed window leaves the update methods' events, so the update tool opened again in the same program does
+        /// not report its steps to this one.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            cUpdateServerMethods.ShowMessage -= new EventHandler<cUpdateServerMethods.ShowMessageEventArgs>(cUpdateServerMethods_ShowMessage);
+            cPackageDownloadMethods.PercentDone -= new EventHandler<cPackageDownloadMethods.PercentDoneEventArgs>(cPackageDownloadMethods_PercentDone);
+            cUpdateProcessMethods.UpdateProcessFinished -= new EventHandler<cUpdateProcessMethods.UpdateProcessFinishedArgs>(cUpdateProcessMethods_UpdateProcessFinished);
+            cUpdateProcessMethods.UpdateProcessPercentDone -= new EventHandler<cUpdateProcessMethods.UpdateProcessPercentDoneEventArgs>(cUpdateProcessMethods_UpdateProcessPercentDone);
+            cUpdateProcessMethods.UpdateProcessStarted -= new EventHandler<cUpdateProcessMethods.UpdateProcessStartedArgs>(cUpdateProcessMethods_UpdateProcessStarted);
+            base.OnFormClosed(e);
+        }
+
+        /// <summary>
         /// Builds tab-separated lines per section. The identificator lists are sorted with their
         /// own comparison before listing.
         /// </summary>
