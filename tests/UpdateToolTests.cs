@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.Log;
 using SOLRITOR.IO;
 using SOLRITOR.IO.SerialPort;
 using UpdateTool.Library;
@@ -102,6 +104,52 @@ namespace CybeRa.Tests
             return _parent.Controls.Find(_name, true).FirstOrDefault();
         }
 
+        // Runs the update tool as _show opens it: Next on its welcome page, then the text of its result page (null if none came).
+        static string runToResult(ThreadStart _show, out string _detail)
+        {
+            string result = null, detail = null;
+            Thread ui = new Thread(_show);
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            bool started = false;
+            for (int i = 0; i < 1200 && result == null && ui.IsAlive; i++)
+            {
+                Thread.Sleep(100);
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "FEasyMain");
+                if (f == null || !f.IsHandleCreated)
+                    continue;
+                f.Invoke((MethodInvoker)delegate
+                {
+                    string page = ((DevExpress.XtraTab.XtraTabControl)find(f, "TC_Main")).SelectedTabPage.Name;
+                    if (page == "TP_Welcome" && !started)
+                    {
+                        started = true;
+                        ((Button)find(f, "SB_Next")).PerformClick();
+                    }
+                    else if (page == "TP_Result")
+                    {
+                        result = find(f, "LC_ResultMain").Text;
+                        detail = find(f, "LC_ResultSubMain").Text;
+                        f.Close();
+                    }
+                });
+            }
+            ui.Join(10000);
+            _detail = detail;
+            return result;
+        }
+
+        static string firmware()
+        {
+            // the device, found again and asked by the communication library
+            iSolriTorPortInfo port = cCybeRaSerialPortInfo.EnumCybeRaPorts(eDeviceProtocol.JABLOSUITE_PROTOCOL).Single();
+            SOLRITOR.Communication.cBasicDriver driver = new SOLRITOR.Communication.cBasicDriver();
+            Assert.True(driver.Initialize(port, false, false));
+            string version = driver.GetDeviceInfo().FirmwareVersion;
+            driver.Close();
+            return version;
+        }
+
         // 042: a package from the update-server stand-in is flashed into the GDP-04 stand-in, which reports its version.
         [Fact]
         public void FirmwareUpdate_PackageFromServer_FlashedAndDeviceReportsNewVersion()
@@ -119,45 +167,12 @@ namespace CybeRa.Tests
                 Process server = standIn("UpdateServerStandIn.exe", "\"" + packages + "\" " + url.Port + " " + url.Host, out ready);
                 try
                 {
-                    Thread ui = new Thread(delegate ()
+                    result = runToResult(delegate ()
                     {
                         UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(null, null, null, null, eSoftwareDownloadAccessRight.USER, false, dir, false, false, "GDP-04");
-                    });
-                    ui.SetApartmentState(ApartmentState.STA);
-                    ui.Start();
-                    bool started = false;
-                    for (int i = 0; i < 1200 && result == null && ui.IsAlive; i++)
-                    {
-                        Thread.Sleep(100);
-                        Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "FEasyMain");
-                        if (f == null || !f.IsHandleCreated)
-                            continue;
-                        f.Invoke((MethodInvoker)delegate
-                        {
-                            string page = ((DevExpress.XtraTab.XtraTabControl)find(f, "TC_Main")).SelectedTabPage.Name;
-                            if (page == "TP_Welcome" && !started)
-                            {
-                                started = true;
-                                ((Button)find(f, "SB_Next")).PerformClick();
-                            }
-                            else if (page == "TP_Result")
-                            {
-                                result = find(f, "LC_ResultMain").Text;
-                                detail = find(f, "LC_ResultSubMain").Text;
-                                f.Close();
-                            }
-                        });
-                    }
-                    ui.Join(10000);
+                    }, out detail);
                     if (result == "The device was updated.")
-                    {
-                        // the device, found again and asked by the communication library, has the newer package's firmware
-                        iSolriTorPortInfo port = cCybeRaSerialPortInfo.EnumCybeRaPorts(eDeviceProtocol.JABLOSUITE_PROTOCOL).Single();
-                        SOLRITOR.Communication.cBasicDriver driver = new SOLRITOR.Communication.cBasicDriver();
-                        Assert.True(driver.Initialize(port, false, false));
-                        firmware = driver.GetDeviceInfo().FirmwareVersion;
-                        driver.Close();
-                    }
+                        firmware = UpdateToolTests.firmware();
                 }
                 finally
                 {
@@ -168,6 +183,46 @@ namespace CybeRa.Tests
                 string printed = folder.Output;
                 Assert.True(result == "The device was updated.", result + " " + detail + "\n" + printed);
                 Assert.Contains("FLASH block 3", printed);
+                Assert.Equal("JM41813.1", firmware);
+            }
+        }
+
+        // 022/035/042: a device started in its bootloader is reported by the device manager; the update tool, run for
+        // the reported port as the update block runs it, flashes the server's package and the device comes back with its version.
+        [Fact]
+        public void Bootloader_ReportedByDeviceManager_UpdateToolFlashesIt()
+        {
+            using (cTestFolder folder = new cTestFolder())
+            {
+                string packages = Path.Combine(folder.Dir, "server");
+                Directory.CreateDirectory(packages);
+                savePackage(Path.Combine(packages, "GDP04_JM41813.pkg"), "JM41813.1", "3");
+                Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"]);
+                string ready, detail, result = null, firmware = null;
+                folder.PlugIn("GDP-04 BOOTLOADER");
+                Process server = standIn("UpdateServerStandIn.exe", "\"" + packages + "\" " + url.Port + " " + url.Host, out ready);
+                try
+                {
+                    iSolriTorPortInfo bootloader = null;
+                    folder.Manager = new cDeviceListManager("Data Source=" + folder.Database, folder.Database, cBlocksDouble<iLogInterface>.Empty());
+                    folder.Manager.BootloaderConnected += delegate (iSolriTorPortInfo _b) { bootloader = _b; };
+                    folder.Manager.ForceRefresh();
+                    for (int i = 0; i < 100 && bootloader == null; i++)
+                        Thread.Sleep(100);
+                    Assert.NotNull(bootloader);
+                    result = runToResult(delegate ()
+                    {
+                        UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(null, null, bootloader.DevicePath, null, eSoftwareDownloadAccessRight.USER, false, folder.Dir, false, false, "");
+                    }, out detail);
+                    if (result == "The device was updated.")
+                        firmware = UpdateToolTests.firmware();
+                }
+                finally
+                {
+                    server.StandardInput.Close();
+                    server.WaitForExit(10000);
+                }
+                Assert.True(result == "The device was updated.", result + " " + detail + "\n" + folder.Output);
                 Assert.Equal("JM41813.1", firmware);
             }
         }

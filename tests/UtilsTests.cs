@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using CybeRa.Components;
+using CybeRa.Components.Notify;
 using SOLRITOR.Utils;
 using SOLRITOR.Utils.FileDownloader;
 using SOLRITOR.Utils.SingleInstanceApplication;
@@ -139,6 +140,26 @@ namespace CybeRa.Tests
                 listener.Close();
                 Directory.Delete(dir, true);
             }
+        }
+
+        // 038 FNotify: a notice left disabled by a modal dialog opened after it (CybeRa's no-device dialog at start)
+        // still closes when its time is up, with the timeout as the reason (the update tool's bootloader notice starts it so).
+        [Fact]
+        public void Notice_UnderALaterModalDialog_ClosesOnItsTimeout()
+        {
+            eNotifyFormClosedReason? reason = null;
+            FNotify notice = new FNotify();
+            notice.NotifyData = new cNotifyData { CloseTimeOut = 300, HeaderText = "notice" };
+            notice.NotifyFormClosed += delegate (object _s, cNotifyFormClosedEventArgs _e) { reason = _e.Reason; };
+            notice.Show();
+            using (System.Windows.Forms.Form dialog = new System.Windows.Forms.Form())
+            using (System.Windows.Forms.Timer end = new System.Windows.Forms.Timer { Interval = 3000 })
+            {
+                end.Tick += delegate { dialog.Close(); };
+                end.Start();
+                dialog.ShowDialog();
+            }
+            Assert.Equal(eNotifyFormClosedReason.Timeout, reason);
         }
     }
 }
