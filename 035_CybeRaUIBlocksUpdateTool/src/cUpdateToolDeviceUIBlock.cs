@@ -102,7 +102,11 @@ namespace CybeRa.UIBlocks._UpdateTool
             if (_interface is CybeRa.UIBlocks.Interfaces.Log.iLogInterface)
                 log = (CybeRa.UIBlocks.Interfaces.Log.iLogInterface)_interface;
             if (_interface is CybeRa.UIBlocks.TextManager.iTextManager)
+            {
                 textManager = (CybeRa.UIBlocks.TextManager.iTextManager)_interface;
+                // the device's menu entry for the menu click handler startUpdateTool below
+                menuItemList.Add(new cMenuItem(textManager, eMenuType.MAINFORM_DEVICE, eMenuItemPriority.Maintenance, null, "UT0010", startUpdateTool));
+            }
         }
 
         public override void Start()
