@@ -1279,9 +1279,10 @@ namespace UpdateTool.Forms.EasyForms
             String[] paths = Directory.GetFiles(cFirmware.DATA_PATH(path), "*.dat");
             for (int i = 0; i < paths.Length; i++)
             {
-                // The loop runs only while the download status is Processing. With any other
-                // status it stops at the first file, and the method still returns true.
-                if (!(cDataStore.Instance.ProcessingStatusDownload == eProcessingStatus.Processing)) break;
+                // The loop runs only while no download has started (the status cDataStore.Initialize
+                // sets). With any other status it stops at the first file, and the method still
+                // returns true.
+                if (!(cDataStore.Instance.ProcessingStatusDownload == eProcessingStatus.INIT)) break;
 
                 if (cSerialPort.Instance.OperationState == eProcessingStatus.Canceled)
                     return false;
