@@ -1587,6 +1587,20 @@ namespace UpdateTool.Forms.EasyForms
         }
 
         /// <summary>
+        /// The closed form leaves the update methods' static events (the next update tool's run
+        /// would call Invoke on it, and its update end in "Internal error").
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            cUpdateServerMethods.ShowMessage -= new EventHandler<cUpdateServerMethods.ShowMessageEventArgs>(cUpdateServerMethods_ShowMessage);
+            cPackageDownloadMethods.PercentDone -= new EventHandler<cPackageDownloadMethods.PercentDoneEventArgs>(cPackageDownloadMethods_PercentDone);
+            cUpdateProcessMethods.UpdateProcessFinished -= new EventHandler<cUpdateProcessMethods.UpdateProcessFinishedArgs>(cUpdateProcessMethods_UpdateProcessFinished);
+            cUpdateProcessMethods.UpdateProcessPercentDone -= new EventHandler<cUpdateProcessMethods.UpdateProcessPercentDoneEventArgs>(cUpdateProcessMethods_UpdateProcessPercentDone);
+            cUpdateProcessMethods.UpdateProcessStarted -= new EventHandler<cUpdateProcessMethods.UpdateProcessStartedArgs>(cUpdateProcessMethods_UpdateProcessStarted);
+            base.OnFormClosed(e);
+        }
+
+        /// <summary>
         /// Builds tab-separated lines per section. The identificator lists are sorted with their
         /// own comparison before listing.
         /// </summary>
