@@ -102,17 +102,19 @@ namespace CybeRa.Tests
             return _parent.Controls.Find(_name, true).FirstOrDefault();
         }
 
-        // 042: a package from the update-server stand-in is flashed into the GDP-04 stand-in, which reports its version.
-        [Fact]
-        public void FirmwareUpdate_PackageFromServer_FlashedAndDeviceReportsNewVersion()
+        /// <summary>
+        /// Runs the update tool (FEasyMain) for a GDP-04 stand-in against the update-server stand-in serving the
+        /// packages saved by _savePackages into its folder; gives the result page's texts, the firmware the device
+        /// reports after an update, and what the stand-ins printed.
+        /// </summary>
+        static string[] runUpdateTool(Action<string> _savePackages)
         {
             using (cTestFolder folder = new cTestFolder())
             {
                 string dir = folder.Dir;
                 string packages = Path.Combine(dir, "server");
                 Directory.CreateDirectory(packages);
-                savePackage(Path.Combine(packages, "GDP04_JM41812.pkg"), "JM41812.1", "2");
-                savePackage(Path.Combine(packages, "GDP04_JM41813.pkg"), "JM41813.1", "3");
+                _savePackages(packages);
                 Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"]);
                 string ready, result = null, detail = null, firmware = null;
                 folder.PlugIn("GDP-04");
@@ -165,10 +167,44 @@ namespace CybeRa.Tests
                     server.WaitForExit(10000);
                     folder.Unplug();
                 }
-                string printed = folder.Output;
-                Assert.True(result == "The device was updated.", result + " " + detail + "\n" + printed);
-                Assert.Contains("FLASH block 3", printed);
-                Assert.Equal("JM41813.1", firmware);
+                return new string[] { result, detail, firmware, folder.Output };
+            }
+        }
+
+        // 042: a package from the update-server stand-in is flashed into the GDP-04 stand-in, which reports its version.
+        [Fact]
+        public void FirmwareUpdate_PackageFromServer_FlashedAndDeviceReportsNewVersion()
+        {
+            string[] run = runUpdateTool(delegate (string _server)
+            {
+                savePackage(Path.Combine(_server, "GDP04_JM41812.pkg"), "JM41812.1", "2");
+                savePackage(Path.Combine(_server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
+            });
+            Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + run[3]);
+            Assert.Contains("FLASH block 3", run[3]);
+            Assert.Equal("JM41813.1", run[2]);
+        }
+
+        // 042: a package file added to the update tool's data folder, newer than the server's, is the one flashed;
+        // run after the test above it also tells that a closed tool leaves no handler behind for the next run.
+        [Fact]
+        public void FirmwareUpdate_LocalPackageNewerThanServers_Flashed()
+        {
+            string data = cFirmware.DATA_PATH(Application.LocalUserAppDataPath + @"\..\"), local = data + "GDP04_JM41820_local.dat";
+            Directory.CreateDirectory(data);
+            savePackage(local, "JM41820.1", "4");
+            try
+            {
+                string[] run = runUpdateTool(delegate (string _server)
+                {
+                    savePackage(Path.Combine(_server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
+                });
+                Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + run[3]);
+                Assert.Equal("JM41820.1", run[2]);
+            }
+            finally
+            {
+                File.Delete(local);
             }
         }
     }
