@@ -40,7 +40,8 @@ namespace UpdateTool.Library
         BL_SW = 4,
         BL_UND = 5,
         BE_EXECUTE_FAILED = 6,
-        BE_UNKNOWN = 7,
+        // the name the update tool's result page reads for "no bootloader code", as cSerialPort starts
+        BE_UNKNOWN = 0,
     }
 
     /// <summary>
