@@ -271,11 +271,11 @@ namespace UpdateTool.Library {
 					try {
 						return (eBootloaderErrorCode)Convert.ToInt32(_readedLine.Substring(5), 16);
 					} catch {
-						return eBootloaderErrorCode.NONE_UPLOAD_FINISHED_SUCCESSFULLY;
+						return eBootloaderErrorCode.BOOTLOADER_ERROR_NONE;
 					}
 				}
 			}
-			return eBootloaderErrorCode.NONE_UPLOAD_FINISHED_SUCCESSFULLY;
+			return eBootloaderErrorCode.BOOTLOADER_ERROR_NONE;
 		}
 		/// <summary>
 		/// Skips leading bytes until a known packet id appears, then copies exactly the length

@@ -33,15 +33,12 @@ namespace UpdateTool.Library
     public enum eBootloaderErrorCode
     {
         BOOTLOADER_ERROR_NONE = 0,
-        NONE_UPLOAD_FINISHED_SUCCESSFULLY = 0,
         BOOTLOADER_ERROR_PROT = 1,
         BOOTLOADER_ERROR_JAG = 2,
         BCHECK = 3,
         BL_SW = 4,
         BL_UND = 5,
         BE_EXECUTE_FAILED = 6,
-        // the name the update tool's result page reads for "no bootloader code", as cSerialPort starts
-        BE_UNKNOWN = 0,
     }
 
     /// <summary>

@@ -841,12 +841,12 @@ namespace UpdateTool.Forms.EasyForms
                         case eBootloaderErrorCode.BE_EXECUTE_FAILED:
                             LC_ResultDetails.Text = cResourceReader.Instance.GetText("UT0510") + "\n\r"; // execute failed
                             break;
-                        case eBootloaderErrorCode.BE_UNKNOWN:
+                        case eBootloaderErrorCode.BOOTLOADER_ERROR_NONE:
                             LC_ResultDetails.Text = "";
                             break;
                         default:
                             // The code is shown both by name and as unpadded lowercase hex, so a
-                            // value of 26 appears as "0x1a". BE_UNKNOWN shows no detail at all.
+                            // value of 26 appears as "0x1a". No code (0) shows no detail at all.
                             LC_ResultDetails.Text = string.Format(cResourceReader.Instance.GetText("UT1004"), cSerialPort.Instance.BootloaderErrorCode, "0x" + Convert.ToString((int)cSerialPort.Instance.BootloaderErrorCode, 16));
                             break;
                     }
