@@ -153,10 +153,10 @@ namespace CybeRa.Tests
 
         /// <summary>
         /// Runs the update tool (FEasyMain) for a GDP-04 stand-in against the update-server stand-in serving the
-        /// packages saved by _savePackages into its folder; gives the result page's texts, the firmware the device
-        /// reports after an update, and what the stand-ins printed.
+        /// packages saved by _savePackages into its folder, for the port _portOf finds (any port if none); gives the
+        /// result page's texts, the firmware the device reports after an update, and what the stand-ins printed.
         /// </summary>
-        static string[] runUpdateTool(Action<string> _savePackages)
+        static string[] runUpdateTool(string _standIn, Action<string> _savePackages, Func<cTestFolder, string> _portOf = null)
         {
             using (cTestFolder folder = new cTestFolder())
             {
@@ -166,13 +166,14 @@ namespace CybeRa.Tests
                 _savePackages(packages);
                 Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"]);
                 string ready, result = null, detail = null, firmware = null;
-                folder.PlugIn("GDP-04");
+                folder.PlugIn(_standIn);
                 Process server = standIn("UpdateServerStandIn.exe", "\"" + packages + "\" " + url.Port + " " + url.Host, out ready);
                 try
                 {
+                    string port = _portOf == null ? null : _portOf(folder);
                     result = runToResult(delegate ()
                     {
-                        UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(null, null, null, null, eSoftwareDownloadAccessRight.USER, false, dir, false, false, "GDP-04");
+                        UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(null, null, port, null, eSoftwareDownloadAccessRight.USER, false, dir, false, false, port == null ? "GDP-04" : "");
                     }, out detail);
                     if (result == "The device was updated.")
                         firmware = UpdateToolTests.firmware();
@@ -191,7 +192,7 @@ namespace CybeRa.Tests
         [Fact]
         public void FirmwareUpdate_PackageFromServer_FlashedAndDeviceReportsNewVersion()
         {
-            string[] run = runUpdateTool(delegate (string _server)
+            string[] run = runUpdateTool("GDP-04", delegate (string _server)
             {
                 savePackage(Path.Combine(_server, "GDP04_JM41812.pkg"), "JM41812.1", "2");
                 savePackage(Path.Combine(_server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
@@ -211,7 +212,7 @@ namespace CybeRa.Tests
             savePackage(local, "JM41820.1", "4");
             try
             {
-                string[] run = runUpdateTool(delegate (string _server)
+                string[] run = runUpdateTool("GDP-04", delegate (string _server)
                 {
                     savePackage(Path.Combine(_server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
                 });
@@ -229,39 +230,22 @@ namespace CybeRa.Tests
         [Fact]
         public void Bootloader_ReportedByDeviceManager_UpdateToolFlashesIt()
         {
-            using (cTestFolder folder = new cTestFolder())
+            string[] run = runUpdateTool("GDP-04 BOOTLOADER", delegate (string _server)
             {
-                string packages = Path.Combine(folder.Dir, "server");
-                Directory.CreateDirectory(packages);
-                savePackage(Path.Combine(packages, "GDP04_JM41813.pkg"), "JM41813.1", "3");
-                Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"]);
-                string ready, detail, result = null, firmware = null;
-                folder.PlugIn("GDP-04 BOOTLOADER");
-                Process server = standIn("UpdateServerStandIn.exe", "\"" + packages + "\" " + url.Port + " " + url.Host, out ready);
-                try
-                {
-                    iSolriTorPortInfo bootloader = null;
-                    folder.Manager = new cDeviceListManager("Data Source=" + folder.Database, folder.Database, cBlocksDouble<iLogInterface>.Empty());
-                    folder.Manager.BootloaderConnected += delegate (iSolriTorPortInfo _b) { bootloader = _b; };
-                    folder.Manager.ForceRefresh();
-                    for (int i = 0; i < 100 && bootloader == null; i++)
-                        Thread.Sleep(100);
-                    Assert.NotNull(bootloader);
-                    result = runToResult(delegate ()
-                    {
-                        UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(null, null, bootloader.DevicePath, null, eSoftwareDownloadAccessRight.USER, false, folder.Dir, false, false, "");
-                    }, out detail);
-                    if (result == "The device was updated.")
-                        firmware = UpdateToolTests.firmware();
-                }
-                finally
-                {
-                    server.StandardInput.Close();
-                    server.WaitForExit(10000);
-                }
-                Assert.True(result == "The device was updated.", result + " " + detail + "\n" + folder.Output);
-                Assert.Equal("JM41813.1", firmware);
-            }
+                savePackage(Path.Combine(_server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
+            }, delegate (cTestFolder _folder)
+            {
+                iSolriTorPortInfo bootloader = null;
+                _folder.Manager = new cDeviceListManager("Data Source=" + _folder.Database, _folder.Database, cBlocksDouble<iLogInterface>.Empty());
+                _folder.Manager.BootloaderConnected += delegate (iSolriTorPortInfo _b) { bootloader = _b; };
+                _folder.Manager.ForceRefresh();
+                for (int i = 0; i < 100 && bootloader == null; i++)
+                    Thread.Sleep(100);
+                Assert.NotNull(bootloader);
+                return bootloader.DevicePath;
+            });
+            Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + run[3]);
+            Assert.Equal("JM41813.1", run[2]);
         }
     }
 }
