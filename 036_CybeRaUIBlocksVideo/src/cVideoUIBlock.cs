@@ -191,8 +191,11 @@ namespace CybeRa.UIBlocks.Video
                                 try
                                 {
                                     // A frame that fails to decode is silently skipped; the buffer
-                                    // is still reset below.
-                                    sampleImage = Image.FromStream(imageStream);
+                                    // is still reset below. The frame is copied into a bitmap of its own: the
+                                    // buffer is reused, and Mono draws a 24-bit JPEG unscaled into a
+                                    // double-buffered control as nothing.
+                                    using (Image frame = Image.FromStream(imageStream))
+                                        sampleImage = new Bitmap(frame);
 
                                     if(showImageDynamicHandler != null)
                                         showImageDynamicHandler(this, new cShowImageEventArgs(eShowImageResult.OK, sampleImage, videoStreamBufferLength));
