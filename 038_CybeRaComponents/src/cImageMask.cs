@@ -7,8 +7,9 @@ namespace CybeRa.Components
 	/// <summary>
 	/// Shows an image divided into MaskColCount x MaskRowCount cells and lets the user mark or
 	/// clear cells with the mouse (click or drag). Mask holds one bit per cell, row by row, the
-	/// lowest bit of each byte first; a set bit is a marked cell, drawn red over the image.
-	/// Clearing chooses what the mouse does: true clears cells, false marks them.
+	/// lowest bit of each byte first; a set bit masks its cell out, a clear bit is a marked cell,
+	/// drawn red over the image (the callers' Mark sets Clearing, their Mark all calls Mask_ClearAll).
+	/// Clearing chooses what the mouse does: true clears bits (marks cells), false sets them.
 	/// MaskChanged is raised after every change made by the user or by the *All/Invert methods.
 	/// </summary>
 	public class cImageMask : Control
@@ -133,7 +134,7 @@ namespace CybeRa.Components
 					for (int col = 0; col < maskColCount; col++)
 					{
 						RectangleF r = cellBounds(col, row);
-						if (getCell((int)(row * maskColCount) + col))
+						if (!getCell((int)(row * maskColCount) + col))
 							g.FillRectangle(marked, r);
 						g.DrawRectangle(grid, r.X, r.Y, r.Width, r.Height);
 					}
