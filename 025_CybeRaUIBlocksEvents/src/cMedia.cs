@@ -240,8 +240,11 @@ namespace CybeRa.UIBlocks.Events
                         try
                         {
                             // Undecodable picture data leaves MediaFile null rather than failing
-                            // the whole load.
-                            mediaFile = Image.FromStream(fileStream);
+                            // the whole load. The picture is copied into a bitmap of its own: the
+                            // stream is closed below, and Mono draws a 24-bit JPEG unscaled into a
+                            // double-buffered control as nothing.
+                            using (Image picture = Image.FromStream(fileStream))
+                                mediaFile = new Bitmap(picture);
                         }
                         catch
                         {
