@@ -1,7 +1,13 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Windows.Forms;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces;
+using CybeRa.UIBlocks.UIBlockManager;
 using CybeRa.UIBlocks.Events;
 using CybeRa.UIBlocks.Tracer.Forms;
 using SOLRITOR.Communication.Interfaces;
@@ -97,6 +103,32 @@ namespace CybeRa.Tests
             Assert.Contains("DBG_LEV_WRN_HI", line);
             Assert.Contains("DBG_EV_MODEM_RESET", line);
             Assert.Contains("EF-01", line);
+        }
+
+        // 036: the live video of an EYE-02 stand-in shows its grey frames on the screen at the page's default 100 %.
+        [Fact]
+        public void LiveVideo_ShowsTheDevicesFramesOnTheScreenAt100Percent()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
+            {
+                program.Folder.PlugIn("EYE-02");
+                cUIBlockManagerDevice manager = program.Device("EYE-02");
+                ((cDevice)manager.Device).Connect();
+                program.MainForm.Show();
+                cProgram.Pump(() => manager.GetUIBlocks().Any(b => b.Name == "Video"), "the video block");
+                program.MainForm.showMenuItem(((iWindowInterface)manager.GetUIBlocks().Single(b => b.Name == "Video")).MenuItemList[0]);
+                PictureBox picture = (PictureBox)program.MainForm.Controls.Find("PB_JPEG", true).Single();
+                cProgram.Pump(() => picture.Image != null, "a frame");
+                Assert.Equal(new Size(640, 480), picture.Size);
+                using (Bitmap screen = new Bitmap(1, 1))
+                using (Graphics g = Graphics.FromImage(screen))
+                    cProgram.Pump(() =>
+                    {
+                        g.CopyFromScreen(picture.PointToScreen(new Point(40, 100)), Point.Empty, screen.Size);
+                        Color c = screen.GetPixel(0, 0);
+                        return Math.Abs(c.R - Color.DimGray.R) < 12 && Math.Abs(c.B - Color.DimGray.B) < 12;
+                    }, "the frame on the screen");
+            }
         }
     }
 }
