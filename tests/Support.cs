@@ -120,6 +120,9 @@ namespace CybeRa.Tests
             Unplug();
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
             Directory.Delete(Dir, true);
+            // 022 stops only a running scan: one asleep in its 500 ms wait still looks at the ports once, and is to find
+            // none, not the next test's stand-in
+            Thread.Sleep(1000);
         }
     }
 
