@@ -79,7 +79,7 @@ namespace CybeRa.Tests
         static void savePackage(string _path, string _firmware, string _updateCounter)
         {
             cPackageFile package = new cPackageFile();
-            package.Type = ePackageType.SOFTWARE;
+            package.Type = ePackageType.FIRMWARE;
             package.Text = "GDP-04 firmware " + _firmware;
             package.Identificators = new cIdentificators(new cIdentNew[] {
                 new cIdentNew(eIdentId.Device, "GDP-04", "^GDP-04$", "device"),

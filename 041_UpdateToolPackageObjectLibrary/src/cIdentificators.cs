@@ -315,7 +315,6 @@ namespace UpdateTool.PackageObjectLibrary
             int memSize, updateCounter;
             switch (_pType)
             {
-                case ePackageType.SOFTWARE:
                 case ePackageType.FIRMWARE:
                     if (this[eIdentId.UpdateCounter] == null)
                     {

@@ -53,7 +53,6 @@ namespace UpdateTool.PackageObjectLibrary
         AudioMenuISOCode = 0x116,
         AudioMenu_ISO = 0x117,
         CDDevice = 0x118,
-        CompleteDeviceIdentification = 0x119,
         ComponentIdA = 0x11A,
         ContentSoftPartNo = 0x11B,
         DEVICE_NAME = 0x11C,

@@ -777,9 +777,9 @@ namespace UpdateTool.Forms
         {
 
             // Only the first selected bootloader package is loaded.
-            if (cDataStore.Instance.SelectedPackages[ePackageType.Bootloader].Count > 0)
+            if (cDataStore.Instance.SelectedPackages[ePackageType.BOOTLOADER].Count > 0)
             {
-                cPackageFile package2Load = cDataStore.Instance.SelectedPackages[ePackageType.Bootloader][0];
+                cPackageFile package2Load = cDataStore.Instance.SelectedPackages[ePackageType.BOOTLOADER][0];
 
 
                 cSerialPort.Instance.OperationState = eProcessingStatus.NA;
@@ -1035,18 +1035,18 @@ namespace UpdateTool.Forms
             int _memSize;
             uint origMemoryPosition = _memPos;
 
-            if ((_memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.Bootloader)) < 0)
+            if ((_memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.BOOTLOADER)) < 0)
                 return true; // no BOOT for this device
 
-            if (cDataStore.Instance.SelectedPackages[ePackageType.Bootloader].Count == 0 || !_useSDCard2Load) {
-                if (!this.writeSDCardPackageHeader(ePackageType.Bootloader, true, ref _memPos))
+            if (cDataStore.Instance.SelectedPackages[ePackageType.BOOTLOADER].Count == 0 || !_useSDCard2Load) {
+                if (!this.writeSDCardPackageHeader(ePackageType.BOOTLOADER, true, ref _memPos))
                     return false;
 
                 _memPos = origMemoryPosition + (uint)_memSize;
                 return true;
             }
-            cPackageFile package = cDataStore.Instance.SelectedPackages[ePackageType.Bootloader][0];
-            this.changeActionLabel("FALSE\n" + cResourceReader.Instance.GetText("JT_UT_LOADINGSDPackage") + "\n" + ePackageType.Bootloader);
+            cPackageFile package = cDataStore.Instance.SelectedPackages[ePackageType.BOOTLOADER][0];
+            this.changeActionLabel("FALSE\n" + cResourceReader.Instance.GetText("JT_UT_LOADINGSDPackage") + "\n" + ePackageType.BOOTLOADER);
             this.changeFileLabel(package.Text);
             return this.loadFWOrBoot2SDCard(_memSize, ref _memPos, package);
         }
@@ -1065,7 +1065,7 @@ namespace UpdateTool.Forms
                 case ePackageType.IsFwConfig:
                     title = cResourceReader.Instance.GetText("JT_UT_GSMCFG");
                     break;
-                case ePackageType.AudioMenu:
+                case ePackageType.VOICEMENU:
                     title = cResourceReader.Instance.GetText("JT_UT_AudioMenu");
                     break;
             }
@@ -1172,17 +1172,17 @@ namespace UpdateTool.Forms
             // origMemoryPosition walks through the voice-menu entries. It is reset to the area
             // start before each pass below.
             uint origMemoryPosition = _sdMemoryPosition;
-            int externalMemSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.AudioMenu);
+            int externalMemSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.VOICEMENU);
 
             if (cDataStore.PRODUCTION_VERSION) {
-                if (cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].Count > 0) {
+                if (cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].Count > 0) {
                     // firmware is programmed, load them and update total memory size, we are not interested in finding the right place in audio archive
                     // it is not possible in a prduction environment
 
-                    foreach (PO.cPackageFile package in cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu]) {
+                    foreach (PO.cPackageFile package in cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU]) {
                         // The sum is built as long, so a large uint position cannot wrap before it
                         // is compared with the area size.
-                        if (externalMemSize < (long)origMemoryPosition + (package.Identificators.GetMemorySize(ePackageType.AudioMenu))) {
+                        if (externalMemSize < (long)origMemoryPosition + (package.Identificators.GetMemorySize(ePackageType.VOICEMENU))) {
                             // too much audio data (really extremely unlikely)
                             return false;
                         }
@@ -1213,7 +1213,7 @@ namespace UpdateTool.Forms
                     
                         // A language whose major version does not fit the level-2 identificators
                         // is renamed "XXX" and its slot is overwritten with a delete marker.
-                        if (!cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(pf.Identificators, ePackageType.AudioMenu)) {
+                        if (!cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(pf.Identificators, ePackageType.VOICEMENU)) {
                             //Change the existing language to change the version to install. All larger versions will be deleted
                             lan.ISO = "XXX";
                             if (!sdCardDeleteVoiceMenu(ref origMemoryPosition, lan.MemSize)) {
@@ -1286,8 +1286,8 @@ namespace UpdateTool.Forms
                         // The scan runs backwards, so the last-queued package for a language wins.
                         // RemoveAt is followed straight away by break, so the loop never reads a
                         // shifted index.
-                        for (int i = cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].Count - 1; i >= 0; i--) {
-                            PO.cPackageFile pp = cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu][i];
+                        for (int i = cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].Count - 1; i >= 0; i--) {
+                            PO.cPackageFile pp = cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU][i];
 
                             string ppiso = (pp.Identificators[eIdentId.LanguageId] != null) ? ((cIdent)pp.Identificators[eIdentId.LanguageId]).Value : "";
                             int ppMemSize = pp.Identificators.GetMemorySize(pp.Type);
@@ -1299,7 +1299,7 @@ namespace UpdateTool.Forms
                                 if (!this.loadSDCardPackage(pp, ref origMemoryPosition))
                                     return false;
 
-                                cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].RemoveAt(i);
+                                cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].RemoveAt(i);
 
                                 found = true;
                                 break;
@@ -1322,13 +1322,13 @@ namespace UpdateTool.Forms
                         if (lan.ISO == "XXX") {
                         
                             //If there is nor enough languages to force - sorry folks no languagess 2 install :-/
-                            if (cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].Count == 0) {
+                            if (cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].Count == 0) {
                                 origMemoryPosition += lan.MemSize;
                                 continue;
                             }
 
                             //Only languages with same size can be replaced, if not - sorry folks no languages here
-                            int len = cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu][0].Identificators.GetMemorySize(ePackageType.AudioMenu);
+                            int len = cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU][0].Identificators.GetMemorySize(ePackageType.VOICEMENU);
                         
                             // Only a package with exactly the slot's size may take its place. The
                             // first mismatch ends the whole pass, and later deleted slots stay
@@ -1337,10 +1337,10 @@ namespace UpdateTool.Forms
                                 break;
                             }
 
-                            if (!this.loadSDCardPackage(cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu][0], ref origMemoryPosition))
+                            if (!this.loadSDCardPackage(cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU][0], ref origMemoryPosition))
                                 return false;
 
-                            cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].RemoveAt(0);
+                            cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].RemoveAt(0);
 
                         } else {
                             origMemoryPosition += lan.MemSize;
@@ -1350,8 +1350,8 @@ namespace UpdateTool.Forms
 
                 // Still is not all pris loaded, load all REMAINING new languages
                 //When replacing LansToDelete and there is enough new files to fill the gap
-                foreach (cPackageFile package in cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu]) {
-                    if (externalMemSize < (long)origMemoryPosition + (package.Identificators.GetMemorySize(ePackageType.AudioMenu))) {
+                foreach (cPackageFile package in cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU]) {
+                    if (externalMemSize < (long)origMemoryPosition + (package.Identificators.GetMemorySize(ePackageType.VOICEMENU))) {
                         // too much audio data (really extremely unlikely)
                         return false;
                     }

@@ -90,7 +90,7 @@ namespace UpdateTool.Forms
                 // Level 2 status
                 if (identificatorsLevel2[eIdentId.LIC_ELL] != null)
                 {
-                    UC_Update languageUpdate = new UC_Update(ePackageType.Language);
+                    UC_Update languageUpdate = new UC_Update(ePackageType.LANGUAGE);
                     // Only the language row raises sw_LanguagePackageChanged, which rebuilds the
                     // table without asking the server again; most other rows go through
                     // sw_PackageChanged, which reloads from the server first.
@@ -137,7 +137,7 @@ namespace UpdateTool.Forms
             SC_Updates.Controls.Add(SOftwareUpdate);
             //update control List
             SOftwareUpdate.PackageChanged += new UC_Update.dPackageChanged(sw_PackageChanged);
-            UC_Update BootloaderUpdate = new UC_Update(ePackageType.Bootloader);
+            UC_Update BootloaderUpdate = new UC_Update(ePackageType.BOOTLOADER);
             SC_Updates.Controls.Add(BootloaderUpdate);
             //update control List
             BootloaderUpdate.PackageChanged += new UC_Update.dPackageChanged(sw_PackageChanged);
@@ -263,7 +263,7 @@ namespace UpdateTool.Forms
 
             // No external languages on the device and none selected counts as identical, even in
             // expert mode, because this check runs before the advancedMode check.
-            if (cDataStore.Instance.Languages.ExternalCount == 0 && cDataStore.Instance.SelectedPackages[ePackageType.Language].Count == 0)
+            if (cDataStore.Instance.Languages.ExternalCount == 0 && cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE].Count == 0)
             {
                 return true;
             }
@@ -275,7 +275,7 @@ namespace UpdateTool.Forms
 
             // Only external languages are counted. For example, 2 internal and 3 external
             // installed against 3 selected passes this count check and goes on to the ISO match.
-            if (cDataStore.Instance.SelectedPackages[ePackageType.Language].Count != cDataStore.Instance.Languages.ExternalCount)
+            if (cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE].Count != cDataStore.Instance.Languages.ExternalCount)
             {
                 return false;     //set of languages is not the same as selected language
             }
@@ -296,7 +296,7 @@ namespace UpdateTool.Forms
                     continue;   //the language is present internaly in the device
                 }
 
-                foreach (cPackageFile _selected_lang in cDataStore.Instance.SelectedPackages[ePackageType.Language])
+                foreach (cPackageFile _selected_lang in cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE])
                 {
                     string _selected_lang_iso = _selected_lang.Identificators[eIdentId.ISO_639] == null ? "" : ((cIdent)_selected_lang.Identificators[eIdentId.ISO_639]).Value.ToString();
 
@@ -322,7 +322,7 @@ namespace UpdateTool.Forms
             {
                 return false;
             }
-            int languagesToUpdateCount = cDataStore.Instance.SelectedPackages[ePackageType.Language].Count;
+            int languagesToUpdateCount = cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE].Count;
 
             // This is true when the update would leave fewer external languages than the device
             // now holds, for example 4 installed and 2 selected. It is false when the language
@@ -368,7 +368,7 @@ namespace UpdateTool.Forms
             // no software package is selected.
             if (cDataStore.Instance.SelectedPackages[ePackageType.Software].Count == 0)
             {
-                cDataStore.Instance.SelectedPackages[ePackageType.Bootloader].Clear();
+                cDataStore.Instance.SelectedPackages[ePackageType.BOOTLOADER].Clear();
             }
             DialogResult = DialogResult.Yes;
             Close();
@@ -451,7 +451,7 @@ namespace UpdateTool.Forms
 
         private void BT_BootloaderValue_Click(object _sender, EventArgs _e)
         {
-            FSoftwareConfiguration fBootloader = new FSoftwareConfiguration(ePackageType.Bootloader);
+            FSoftwareConfiguration fBootloader = new FSoftwareConfiguration(ePackageType.BOOTLOADER);
             fBootloader.ShowDialog();
             initTable();
         }
@@ -465,7 +465,7 @@ namespace UpdateTool.Forms
 
         private void BT_LanguagesValue_Click(object _sender, EventArgs _e)
         {
-            FSoftwareConfiguration fLanguages = new FSoftwareConfiguration(ePackageType.Language);
+            FSoftwareConfiguration fLanguages = new FSoftwareConfiguration(ePackageType.LANGUAGE);
             fLanguages.ShowDialog();
             initTable();
         }

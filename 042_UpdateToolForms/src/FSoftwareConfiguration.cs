@@ -46,14 +46,14 @@ namespace UpdateTool.Forms
             // choice combo.
             switch (typeToShow)
             {
-                case ePackageType.AudioMenu:
+                case ePackageType.VOICEMENU:
                     PC_AvailablePackage.Visible = false;
                     PC_AvailablePackagesList.Visible = true;
                     PC_AvailablePackagesList.Dock = DockStyle.Fill;
                     fillAviableAudioMenuList();
                     break;
 
-                case ePackageType.Language:
+                case ePackageType.LANGUAGE:
                     PC_AvailablePackage.Visible = false;
                     PC_AvailablePackagesList.Visible = true;
                     PC_AvailablePackagesList.Dock = DockStyle.Fill;
@@ -141,7 +141,7 @@ namespace UpdateTool.Forms
         {
             #region pre-checks
 
-            if (typeToShow != ePackageType.AudioMenu)
+            if (typeToShow != ePackageType.VOICEMENU)
                 return;
 
             #endregion
@@ -185,7 +185,7 @@ namespace UpdateTool.Forms
                     {
                         // A package gets the accept image only when the unit holds the same ISO
                         // with the same version; a different version stays unmarked.
-                        if ((item.ISO == iso) && (item.Version == package.Identificators.GetVersion(ePackageType.AudioMenu)))
+                        if ((item.ISO == iso) && (item.Version == package.Identificators.GetVersion(ePackageType.VOICEMENU)))
                         {
                             image = Properties.Resources.accept;
                         }
@@ -210,7 +210,7 @@ namespace UpdateTool.Forms
                     {
                         string iso = package.Identificators[eIdentId.AudioMenu_ISO] == null ? "" : ((cIdent)package.Identificators[eIdentId.AudioMenu_ISO]).Value;
 
-                        if ((itemAudioMenu.ISO == iso) && (itemAudioMenu.Version == package.Identificators.GetVersion(ePackageType.AudioMenu)))
+                        if ((itemAudioMenu.ISO == iso) && (itemAudioMenu.Version == package.Identificators.GetVersion(ePackageType.VOICEMENU)))
                         {
                             packageExist = true;
                             break;
@@ -230,7 +230,7 @@ namespace UpdateTool.Forms
 
                         // Only audio menus passing the major version check are listed, which keeps
                         // the grid in step with the memory sums in the click and edit handlers.
-                        if (cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(package.Identificators, ePackageType.AudioMenu)) {
+                        if (cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(package.Identificators, ePackageType.VOICEMENU)) {
                             // The Package column holds the cAudioMenu, not a cPackageFile, so the
                             // row can never be collected as a selected package.
                             dataTable.Rows.Add(new object[] { false, Properties.Resources.accept, itemAudioMenu.ISO, itemAudioMenu.Version, false, index2, itemAudioMenu });
@@ -278,7 +278,7 @@ namespace UpdateTool.Forms
         {
             #region pre-checks
 
-            if (typeToShow != ePackageType.Language)
+            if (typeToShow != ePackageType.LANGUAGE)
                 return;
 
             #endregion
@@ -416,8 +416,8 @@ namespace UpdateTool.Forms
         {
             switch (typeToShow)
             {
-                case ePackageType.Language:
-                case ePackageType.AudioMenu:
+                case ePackageType.LANGUAGE:
+                case ePackageType.VOICEMENU:
                     // Only the list types are rebuilt here; single package types were already
                     // stored when the combo changed.
                     cDataStore.Instance.SelectedPackages[typeToShow] = generateSelectedPackagesList(-1);
@@ -665,8 +665,8 @@ namespace UpdateTool.Forms
                         cDataStore.Instance.SelectedPackages[typeToShow].Clear();
                         cDataStore.Instance.SelectedPackages[typeToShow].Add(newPackageFile);
                         break;
-                    case ePackageType.Language:
-                    case ePackageType.AudioMenu:
+                    case ePackageType.LANGUAGE:
+                    case ePackageType.VOICEMENU:
                         cDataStore.Instance.SelectedPackages[typeToShow].Add(newPackageFile);
                         break;
                 }
@@ -722,7 +722,7 @@ namespace UpdateTool.Forms
 
             foreach (cPackageFile file in files)
             {
-                calculatedSize += file.Identificators.GetMemorySize(ePackageType.AudioMenu) < 0 ? 0 : file.Identificators.GetMemorySize(ePackageType.AudioMenu);
+                calculatedSize += file.Identificators.GetMemorySize(ePackageType.VOICEMENU) < 0 ? 0 : file.Identificators.GetMemorySize(ePackageType.VOICEMENU);
             }
 
             if (cDataStore.Instance.AudioMenuList != null)
@@ -753,7 +753,7 @@ namespace UpdateTool.Forms
                         package.Identificators.Add(new cIdentNew(eIdentId.AudioMenu_ISO, itemAudioMenu.ISO, "", "", eIdentStatus.Ok));
                         package.Identificators.Add(new cIdentNew(eIdentId.ComponentIdA, string.Format("3.{0},{1},0,0", itemAudioMenu.ISO, itemAudioMenu.Version), "", "", eIdentStatus.Ok));
 
-                        if (cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(package.Identificators, ePackageType.AudioMenu))
+                        if (cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(package.Identificators, ePackageType.VOICEMENU))
                         {
                             calculatedSize += (int)itemAudioMenu.MemSize;
                         }
@@ -789,7 +789,7 @@ namespace UpdateTool.Forms
             if (e.ColumnIndex != 0)
                 return;
 
-            if (typeToShow == ePackageType.Language)
+            if (typeToShow == ePackageType.LANGUAGE)
             {
                 int currentSize = 0;
                 int versusSize = 0;
@@ -834,7 +834,7 @@ namespace UpdateTool.Forms
                 {
                     // A negative memory size from the identificators counts as zero so that it
                     // cannot lower the total.
-                    calculatedSize += file.Identificators.GetMemorySize(ePackageType.AudioMenu) < 0 ? 0 : file.Identificators.GetMemorySize(ePackageType.AudioMenu);
+                    calculatedSize += file.Identificators.GetMemorySize(ePackageType.VOICEMENU) < 0 ? 0 : file.Identificators.GetMemorySize(ePackageType.VOICEMENU);
                 }
 
                 if (cDataStore.Instance.AudioMenuList != null)
@@ -869,7 +869,7 @@ namespace UpdateTool.Forms
                             package.Identificators.Add(new cIdentNew(eIdentId.AudioMenu_ISO, itemAudioMenu.ISO, "", "", eIdentStatus.Ok));
                             package.Identificators.Add(new cIdentNew(eIdentId.ComponentIdA, string.Format("3.{0},{1},0,0", itemAudioMenu.ISO, itemAudioMenu.Version), "", "", eIdentStatus.Ok));
 
-                            if (cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(package.Identificators, ePackageType.AudioMenu))
+                            if (cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(package.Identificators, ePackageType.VOICEMENU))
                             {
                                 // MemSize is cast to int, so the sum counts in the same units as
                                 // versusSize.

@@ -887,7 +887,7 @@ namespace UpdateTool.Forms.EasyForms
             if (cDataStore.Instance.HwIdentificators!=null)
             {
                 //depends on the ID
-                string id = ((cIdent)cDataStore.Instance.HwIdentificators[eIdentId.CompleteDeviceIdentification]).Value2Show;
+                string id = ((cIdent)cDataStore.Instance.HwIdentificators[eIdentId.Device]).Value2Show;
                 switch (id)
                 {
                     case "EYE-02":
@@ -1343,15 +1343,15 @@ namespace UpdateTool.Forms.EasyForms
         #region Downloader.Update Config list
 
         /// <summary>
-        /// Rebuilds the whole table on every call. Rows come in a fixed order, and Camera and
-        /// UpdateTool are always added. Next is enabled only when the configuration differs and
+        /// Rebuilds the whole table on every call. Rows come in a fixed order, and firmware and
+        /// hardware are always added. Next is enabled only when the configuration differs and
         /// either CE_ExpressUpdate is checked or newer software exists.
         /// </summary>
         private void initConfigurationTable()
         {
-            string deviceName = cDataStore.Instance.HwIdentificators[eIdentId.CompleteDeviceIdentification] == null
+            string deviceName = cDataStore.Instance.HwIdentificators[eIdentId.Device] == null
                 ? cResourceReader.Instance.GetText("UT0419")
-                : ((cIdent)cDataStore.Instance.HwIdentificators[eIdentId.CompleteDeviceIdentification]).Value2Show;
+                : ((cIdent)cDataStore.Instance.HwIdentificators[eIdentId.Device]).Value2Show;
             L_DeviceName.Text = deviceName;
 
             SB_Next.Enabled = cUpdateProcessMethods.DeviceUpdateConfigurationChanged(!CE_ExpressUpdate.Checked)
@@ -1371,13 +1371,13 @@ namespace UpdateTool.Forms.EasyForms
                     // rebuild the table, and StatusText uses sw_AudioMenuPackageChanged. Every
                     // other row, AudioMenu included, starts a new server query through
                     // sw_PackageChanged.
-                    SC_Updates.Controls.Add(new UC_EasyUpdate(ePackageType.AudioMenu));
+                    SC_Updates.Controls.Add(new UC_EasyUpdate(ePackageType.VOICEMENU));
                     ((UC_EasyUpdate)SC_Updates.Controls[SC_Updates.Controls.Count - 1]).PackageChanged += new UC_EasyUpdate.dPackageChanged(sw_PackageChanged);
                 }
 
                 if (il2ids[eIdentId.Language] != null)
                 {
-                    SC_Updates.Controls.Add(new UC_EasyUpdate(ePackageType.Language));
+                    SC_Updates.Controls.Add(new UC_EasyUpdate(ePackageType.LANGUAGE));
                     ((UC_EasyUpdate)SC_Updates.Controls[SC_Updates.Controls.Count - 1]).PackageChanged += new UC_EasyUpdate.dPackageChanged(sw_LanguagePackageChanged);
                 }
 
@@ -1407,10 +1407,10 @@ namespace UpdateTool.Forms.EasyForms
             }
 
             //always    
-            SC_Updates.Controls.Add(new UC_EasyUpdate(ePackageType.Camera));
+            SC_Updates.Controls.Add(new UC_EasyUpdate(ePackageType.FIRMWARE));
             ((UC_EasyUpdate)SC_Updates.Controls[SC_Updates.Controls.Count - 1]).PackageChanged += new UC_EasyUpdate.dPackageChanged(sw_PackageChanged);
 
-            SC_Updates.Controls.Add(new UC_EasyUpdate(ePackageType.UpdateTool));
+            SC_Updates.Controls.Add(new UC_EasyUpdate(ePackageType.HARDWARE));
             ((UC_EasyUpdate)SC_Updates.Controls[SC_Updates.Controls.Count - 1]).PackageChanged += new UC_EasyUpdate.dPackageChanged(sw_PackageChanged);
 
         }
@@ -1534,14 +1534,14 @@ namespace UpdateTool.Forms.EasyForms
             if (il2ids != null)
             {
                 //order by ease of use
-                if (il2ids[eIdentId.AudioMenu] != null && cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].Count > 0)
+                if (il2ids[eIdentId.AudioMenu] != null && cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].Count > 0)
                 {
-                    SC_Result.Controls.Add(new UC_EasyUpdateResult(ePackageType.AudioMenu));
+                    SC_Result.Controls.Add(new UC_EasyUpdateResult(ePackageType.VOICEMENU));
                 }
 
-                if (il2ids[eIdentId.Language] != null && cDataStore.Instance.SelectedPackages[ePackageType.Language].Count > 0)
+                if (il2ids[eIdentId.Language] != null && cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE].Count > 0)
                 {
-                    SC_Result.Controls.Add(new UC_EasyUpdateResult(ePackageType.Language));
+                    SC_Result.Controls.Add(new UC_EasyUpdateResult(ePackageType.LANGUAGE));
                 }
 
                 if (il2ids[eIdentId.Picture] != null && cDataStore.Instance.SelectedPackages[ePackageType.Picture].Count > 0)
@@ -1566,14 +1566,14 @@ namespace UpdateTool.Forms.EasyForms
             }
 
             //always
-            if (cDataStore.Instance.SelectedPackages[ePackageType.Camera].Count > 0)
+            if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count > 0)
             {
-                SC_Result.Controls.Add(new UC_EasyUpdateResult(ePackageType.Camera));
+                SC_Result.Controls.Add(new UC_EasyUpdateResult(ePackageType.FIRMWARE));
             }
             
-            if (cDataStore.Instance.SelectedPackages[ePackageType.UpdateTool].Count > 0)
+            if (cDataStore.Instance.SelectedPackages[ePackageType.HARDWARE].Count > 0)
             {
-                SC_Result.Controls.Add(new UC_EasyUpdateResult(ePackageType.UpdateTool));
+                SC_Result.Controls.Add(new UC_EasyUpdateResult(ePackageType.HARDWARE));
             }
             
         }

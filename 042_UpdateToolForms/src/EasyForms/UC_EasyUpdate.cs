@@ -39,26 +39,26 @@ namespace UpdateTool.Forms.EasyForms
             packageType = _packageType;
             switch (packageType)
             {
-                case ePackageType.jqElectronicBinaryModule:
-                case ePackageType.jqElectronicDataModule:
+                case ePackageType.LANGUAGE:
+                case ePackageType.LANGUAGEPACK:
                     L_Name.Text = cResourceReader.Instance.GetText("UT0418");
                     break;
-                case ePackageType.jqInstrumentCluster:
+                case ePackageType.FIRMWARE:
                     L_Name.Text = cResourceReader.Instance.GetText("UT0417");
                     break;
-                case ePackageType.jqJaPIlot:
+                case ePackageType.HARDWARE:
                     L_Name.Text = cResourceReader.Instance.GetText("UT0416");
                     break;
-                case ePackageType.jqGsmcfg:
+                case ePackageType.GSMNETWORKCFG:
                     L_Name.Text = cResourceReader.Instance.GetText("JT_UT_GSMCFG");
                     break;
-                case ePackageType.jqAudioMenu:
+                case ePackageType.VOICEMENU:
                     L_Name.Text = cResourceReader.Instance.GetText("JT_UT_AudioMenu");
                     break;
-                case ePackageType.jqGsmModuleFirmware:
+                case ePackageType.GSMMODULEFW:
                     L_Name.Text = cResourceReader.Instance.GetText("JT_GSM_MODULE_FIRMWARE");
                     break;
-                case ePackageType.jdExternalLibrary:
+                case ePackageType.EXTERNALLIBRARY:
                     L_Name.Text = cResourceReader.Instance.GetText("JT_EXTERNAL_LIBRARY");
                     break;
             }
@@ -224,7 +224,7 @@ namespace UpdateTool.Forms.EasyForms
 
 			switch (packageType)
 			{
-                case ePackageType.jqJaPIlot:
+                case ePackageType.HARDWARE:
                     nullValue = (cDataStore.Instance.HwIdentificators[eIdentId.JCG_VEH_ELECTRIC_OREA_CODE] == null ? UNKNOWN_PARAMETER_VALUE : cDataStore.Instance.HwIdentificators[eIdentId.JCG_VEH_ELECTRIC_OREA_CODE].Value2Show);
                     if (cDataStore.Instance.SelectedPackages[packageType].Count == 0 || cDataStore.Instance.SelectedPackages[packageType][0].Identificators[eIdentId.JCG_VEH_ELECTRIC_OREA_CODE] == null)
                     {
@@ -251,7 +251,7 @@ namespace UpdateTool.Forms.EasyForms
 
 					break;
 
-                case ePackageType.jqInstrumentCluster:
+                case ePackageType.FIRMWARE:
 					// In this case an empty firmware value is replaced by the empty placeholder
 					// before the comparison. This also lets an empty selected value fall back to
 					// the current one and match it.
@@ -285,7 +285,7 @@ namespace UpdateTool.Forms.EasyForms
                 // Shows all known language ISO codes as the current value. Codes stored in FLASH
                 // form the base of the new value only when no instrument cluster package is
                 // selected.
-                case ePackageType.jqElectronicBinaryModule:
+                case ePackageType.LANGUAGE:
                     if (cDataStore.Instance.Languages == null)
                     {
                         installeVal = this.UNKNOWN_PARAMETER_VALUE;
@@ -309,21 +309,21 @@ namespace UpdateTool.Forms.EasyForms
                     // The new value depends on the instrument cluster selection, not only this
                     // package's selection. With a cluster selected, the FLASH list is dropped and
                     // the cluster's language identifier is used instead.
-                    if (cDataStore.Instance.SelectedPackages[ePackageType.jqInstrumentCluster].Count==0)
+                    if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count==0)
                     {
                         nullValue = currentVal;
                     }
                     else
                     {
-                        if (cDataStore.Instance.SelectedPackages[ePackageType.jqInstrumentCluster][0].Identificators[eIdentId.JCG_VEH_INS_LAN_FUID] != null)
+                        if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0].Identificators[eIdentId.JCG_VEH_INS_LAN_FUID] != null)
                         {
-                            nullValue += cDataStore.Instance.SelectedPackages[ePackageType.jqInstrumentCluster][0].Identificators[eIdentId.JCG_VEH_INS_LAN_FUID].Value2Show;
+                            nullValue += cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0].Identificators[eIdentId.JCG_VEH_INS_LAN_FUID].Value2Show;
                         }
                     }
                     // Each selected binary module that carries a language identifier adds its raw
                     // Value to the comma list. For example, a base "EN" and modules "DE" and "FR"
                     // give "EN,DE,FR".
-                    foreach(cPackageFile item in cDataStore.Instance.SelectedPackages[ePackageType.jqElectronicBinaryModule])
+                    foreach(cPackageFile item in cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE])
                     {
                         if (item.Identificators[eIdentId.JCG_VEH_INS_LAN_FUID] != null)
                         {
@@ -350,14 +350,14 @@ namespace UpdateTool.Forms.EasyForms
 					
 					break;
 
-				case ePackageType.jqGsmcfg:
+				case ePackageType.GSMNETWORKCFG:
                     if (cDataStore.Instance.HwIdentificators[eIdentId.JCG_VEH_COM_MODULE_FUID] == null)
                     {
                         nullValue = UNKNOWN_PARAMETER_VALUE;
                     }
                     else
                     {
-                        string version = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.jqGsmcfg); ;
+                        string version = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.GSMNETWORKCFG); ;
                         if (version == "")
                         {
                             nullValue = UNKNOWN_PARAMETER_VALUE;
@@ -378,7 +378,7 @@ namespace UpdateTool.Forms.EasyForms
                     }
                     else
                     {
-                        string version = cDataStore.Instance.SelectedPackages[ePackageType.jqGsmcfg][0].Identificators.GetVersion(ePackageType.jqGsmcfg); ;
+                        string version = cDataStore.Instance.SelectedPackages[ePackageType.GSMNETWORKCFG][0].Identificators.GetVersion(ePackageType.GSMNETWORKCFG); ;
                         if (version == "")
                         {
                             installeVal = UNKNOWN_PARAMETER_VALUE;
@@ -402,7 +402,7 @@ namespace UpdateTool.Forms.EasyForms
                     }
 
 					break;
-				case ePackageType.jqGsmModuleFirmware:
+				case ePackageType.GSMMODULEFW:
                     if (cDataStore.Instance.HwIdentificators[eIdentId.JCG_VEH_GSM_FIRMWARE_FUID] == null)
                     {
                         installeVal = UNKNOWN_PARAMETER_VALUE;
@@ -410,8 +410,8 @@ namespace UpdateTool.Forms.EasyForms
                     else
                     {
                         // The update counter read here is not used in the displayed text.
-                        int iCount = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.jqGsmModuleFirmware);
-                        string sVersion = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.jqGsmModuleFirmware);
+                        int iCount = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.GSMMODULEFW);
+                        string sVersion = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.GSMMODULEFW);
                         if (sVersion == "")
                         {
                             installeVal = EMPTY_PARAMETER_VALUE;
@@ -433,7 +433,7 @@ namespace UpdateTool.Forms.EasyForms
                     }
                     else
                     {
-                        string version = cDataStore.Instance.SelectedPackages[ePackageType.jqGsmModuleFirmware][0].Identificators.GetVersion(ePackageType.jqGsmModuleFirmware);
+                        string version = cDataStore.Instance.SelectedPackages[ePackageType.GSMMODULEFW][0].Identificators.GetVersion(ePackageType.GSMMODULEFW);
                         if (version == "")
                         {
                             nullValue = UNKNOWN_PARAMETER_VALUE;
@@ -457,15 +457,15 @@ namespace UpdateTool.Forms.EasyForms
                     }
 
 					break;
-				case ePackageType.jdExternalLibrary:
+				case ePackageType.EXTERNALLIBRARY:
                     if (cDataStore.Instance.HwIdentificators[eIdentId.JCG_VEH_EXTERNAL_LIBRARY_FUID] == null)
                     {
                         installeVal = UNKNOWN_PARAMETER_VALUE;
                     }
                     else
                     {
-                        int iCount = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.jdExternalLibrary);
-                        string sVersion = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.jdExternalLibrary);
+                        int iCount = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.EXTERNALLIBRARY);
+                        string sVersion = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.EXTERNALLIBRARY);
                         if (sVersion == "")
                         {
                             installeVal = EMPTY_PARAMETER_VALUE;
@@ -484,7 +484,7 @@ namespace UpdateTool.Forms.EasyForms
                     }
                     else
                     {
-                        string version = cDataStore.Instance.SelectedPackages[ePackageType.jdExternalLibrary][0].Identificators.GetVersion(ePackageType.jdExternalLibrary);
+                        string version = cDataStore.Instance.SelectedPackages[ePackageType.EXTERNALLIBRARY][0].Identificators.GetVersion(ePackageType.EXTERNALLIBRARY);
                         if (version == "")
                         {
                             nullValue = UNKNOWN_PARAMETER_VALUE;
@@ -508,7 +508,7 @@ namespace UpdateTool.Forms.EasyForms
                     }
 
 					break;
-				case ePackageType.jqAudioMenu:
+				case ePackageType.VOICEMENU:
 					#region AudioMenu
 					// Current audio menus skip the "XXX" code. Only an exact uppercase "XXX" is
 					// skipped here, while the loop below skips it in any case.
@@ -533,7 +533,7 @@ namespace UpdateTool.Forms.EasyForms
 					// Every selected audio menu package is expected to carry a language code
 					// identifier. A package without one makes IIdent null, and reading Value2Show
 					// on it throws.
-					foreach(cPackageFile pf in cDataStore.Instance.SelectedPackages[ePackageType.jqAudioMenu])
+					foreach(cPackageFile pf in cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU])
 					{
 						cIdent IIdent = pf.Identificators[eIdentId.JCG_VEH_ELECTRIC_AUDIOMENU_LANGUAGE_CODE];
 						installeVals.Add(IIdent.Value2Show);
@@ -561,7 +561,7 @@ namespace UpdateTool.Forms.EasyForms
 							pf.Identificators.Add(new cIdentNew(eIdentId.JCG_VEH_ELECTRIC_AUDIOMENU_VERSION,
                                                                 string.Format("3.{0},{1},0,0",item.ISO,item.Version), "", ""));
 
-							if (cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(pf.Identificators,ePackageType.jqAudioMenu)==true)
+							if (cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(pf.Identificators,ePackageType.VOICEMENU)==true)
 							{
 								installeVals.Add(item.ISO);
 							}
@@ -574,7 +574,7 @@ namespace UpdateTool.Forms.EasyForms
 
 					// For audio menus the icon depends only on whether any package is selected,
 					// not on whether the two lists match.
-					if (cDataStore.Instance.SelectedPackages[ePackageType.jqAudioMenu].Count==0)
+					if (cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].Count==0)
 					{
 						PB_StateIcon.Image = Resources.accept;
 					}
@@ -585,14 +585,14 @@ namespace UpdateTool.Forms.EasyForms
 
 					break;
 					#endregion
-				case ePackageType.jqElectronicDataModule:
+				case ePackageType.LANGUAGEPACK:
 
 					// With no language list, the current value falls back to the module version,
 					// but only when both an update counter above zero and a version are present.
 					if (cDataStore.Instance.Languages == null || cDataStore.Instance.Languages.Count == 0)
 					{
-                        int idCnt = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.jqElectronicDataModule);
-                        string sVersion = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.jqElectronicDataModule);
+                        int idCnt = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.LANGUAGEPACK);
+                        string sVersion = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.LANGUAGEPACK);
                         if (idCnt <= 0 || sVersion == "")
 						{
 							installeVal = this.EMPTY_PARAMETER_VALUE;
@@ -618,15 +618,15 @@ namespace UpdateTool.Forms.EasyForms
 					}
 
 					nullValue = "";
-					if (cDataStore.Instance.SelectedPackages[ePackageType.jqElectronicDataModule].Count==0)
+					if (cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGEPACK].Count==0)
 					{
 						nullValue = installeVal;
 					}
 					else
 					{
-                        if (cDataStore.Instance.SelectedPackages[ePackageType.jqElectronicDataModule][0].Identificators[eIdentId.JCG_VEH_INS_LAN_FUID] != null)
+                        if (cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGEPACK][0].Identificators[eIdentId.JCG_VEH_INS_LAN_FUID] != null)
                         {
-                            cIdent item = cDataStore.Instance.SelectedPackages[ePackageType.jqElectronicDataModule][0].Identificators[eIdentId.JCG_VEH_INS_LAN_FUID];
+                            cIdent item = cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGEPACK][0].Identificators[eIdentId.JCG_VEH_INS_LAN_FUID];
                             // The new value is the FLASH languages followed by the selected
                             // package's language identifier. For example, "EN,DE" plus "FR" gives
                             // "EN,DE,FR". The comparison is against the full list, so any

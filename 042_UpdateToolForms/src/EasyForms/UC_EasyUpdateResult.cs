@@ -39,12 +39,12 @@ namespace UpdateTool.Forms.EasyForms
             // A type not listed here keeps the designer placeholder text in L_Name.
             switch (packageType)
             {
-                case ePackageType.LIBRARY:
-                case ePackageType.CHANGEWORLD_LIBRARY:
+                case ePackageType.LANGUAGE:
+                case ePackageType.LANGUAGEPACK:
                     L_Name.Text = cResourceReader.Instance.GetText("UT0418");
                     break;
 
-                case ePackageType.APPLICATION:
+                case ePackageType.FIRMWARE:
                     L_Name.Text = cResourceReader.Instance.GetText("UT0417");
                     break;
 
@@ -52,19 +52,19 @@ namespace UpdateTool.Forms.EasyForms
                     L_Name.Text = cResourceReader.Instance.GetText("UT0416");
                     break;
 
-                case ePackageType.GSM_MODULE_FIRMWARE_CFG:
+                case ePackageType.GSMNETWORKCFG:
                     L_Name.Text = cResourceReader.Instance.GetText("JT_UT_GSMCFG");
                     break;
 
-                case ePackageType.AUDIO_MENU:
+                case ePackageType.VOICEMENU:
                     L_Name.Text = cResourceReader.Instance.GetText("JT_UT_AudioMenu");
                     break;
 
-                case ePackageType.GSM_MODULE_FIRMWARE:
+                case ePackageType.GSMMODULEFW:
                     L_Name.Text = cResourceReader.Instance.GetText("JT_GSM_MODULE_FIRMWARE");
                     break;
 
-                case ePackageType.EXTERNAL_LIBRARY:
+                case ePackageType.EXTERNALLIBRARY:
                     L_Name.Text = cResourceReader.Instance.GetText("JT_EXTERNAL_LIBRARY");
                     break;
             }
@@ -151,7 +151,7 @@ namespace UpdateTool.Forms.EasyForms
                 #endregion
 
                 #region APPLICATION
-                case ePackageType.APPLICATION:
+                case ePackageType.FIRMWARE:
                     currentValue = cDataStore.Instance.HwIdentificators.GetFirmwareValue();
                     // An empty firmware string shows the empty-value text. The new value falls
                     // back to this substituted text, so both columns then match.
@@ -178,7 +178,7 @@ namespace UpdateTool.Forms.EasyForms
                 #endregion
 
                 #region LIBRARY
-                case ePackageType.LIBRARY:
+                case ePackageType.LANGUAGE:
                     string isoCodes, isoCodesFlash;
 
                     // A null language list leaves isoCodesFlash empty, so the new value is built
@@ -207,16 +207,16 @@ namespace UpdateTool.Forms.EasyForms
                     // only. With one selected, it starts from that package's LANGUAGE text, or
                     // empty if it has none. Library packages are appended after, so FLASH "EN"
                     // plus libraries "DE" and "FR" gives "EN,DE,FR".
-                    if (cDataStore.Instance.SelectedPackages[ePackageType.APPLICATION].Count == 0)
+                    if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count == 0)
                     {
                         newValue = isoCodesFlash;
                     }
-                    else if (cDataStore.Instance.SelectedPackages[ePackageType.APPLICATION][0].Identificators[eIdentId.LANGUAGE] != null)
+                    else if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0].Identificators[eIdentId.LANGUAGE] != null)
                     {
-                        newValue += cDataStore.Instance.SelectedPackages[ePackageType.APPLICATION][0].Identificators[eIdentId.LANGUAGE].Value2Show;
+                        newValue += cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0].Identificators[eIdentId.LANGUAGE].Value2Show;
                     }
 
-                    foreach (cPackageFile pf in cDataStore.Instance.SelectedPackages[ePackageType.LIBRARY])
+                    foreach (cPackageFile pf in cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE])
                     {
                         if (pf.Identificators[eIdentId.LANGUAGE] != null)
                         {
@@ -237,14 +237,14 @@ namespace UpdateTool.Forms.EasyForms
                 #endregion
 
                 #region GSM_MODULE_FIRMWARE_CFG
-                case ePackageType.GSM_MODULE_FIRMWARE_CFG:
+                case ePackageType.GSMNETWORKCFG:
                     if (cDataStore.Instance.HwIdentificators[eIdentId.GSM_MODULE_FIRMWARE_CFG_VER] == null)
                     {
                         currentValue = UNKNOWN_PARAMETER_VALUE;
                     }
                     else
                     {
-                        string versionConf = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.GSM_MODULE_FIRMWARE_CFG);
+                        string versionConf = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.GSMNETWORKCFG);
                         // A present identificator with an empty version is still shown as unknown
                         // here. The firmware and external library rows show the empty-value text
                         // in that case.
@@ -268,7 +268,7 @@ namespace UpdateTool.Forms.EasyForms
                     }
                     else
                     {
-                        string versionConfNew = cDataStore.Instance.SelectedPackages[packageType][0].Identificators.GetVersion(ePackageType.GSM_MODULE_FIRMWARE_CFG);
+                        string versionConfNew = cDataStore.Instance.SelectedPackages[packageType][0].Identificators.GetVersion(ePackageType.GSMNETWORKCFG);
                         if (versionConfNew == "")
                         {
                             newValue = UNKNOWN_PARAMETER_VALUE;
@@ -286,7 +286,7 @@ namespace UpdateTool.Forms.EasyForms
                 #endregion
 
                 #region GSM_MODULE_FIRMWARE
-                case ePackageType.GSM_MODULE_FIRMWARE:
+                case ePackageType.GSMMODULEFW:
                     // A missing identificator shows unknown, and a present one with an empty
                     // version shows the empty-value text. The external library row follows the
                     // same rules.
@@ -296,8 +296,8 @@ namespace UpdateTool.Forms.EasyForms
                     }
                     else
                     {
-                        int updateCounterFw = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.GSM_MODULE_FIRMWARE);
-                        string versionFw = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.GSM_MODULE_FIRMWARE);
+                        int updateCounterFw = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.GSMMODULEFW);
+                        string versionFw = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.GSMMODULEFW);
                         if (versionFw == "")
                         {
                             currentValue = EMPTY_PARAMETER_VALUE;
@@ -315,7 +315,7 @@ namespace UpdateTool.Forms.EasyForms
                     }
                     else
                     {
-                        string versionFwNew = cDataStore.Instance.SelectedPackages[packageType][0].Identificators.GetVersion(ePackageType.GSM_MODULE_FIRMWARE);
+                        string versionFwNew = cDataStore.Instance.SelectedPackages[packageType][0].Identificators.GetVersion(ePackageType.GSMMODULEFW);
                         if (versionFwNew == "")
                         {
                             newValue = UNKNOWN_PARAMETER_VALUE;
@@ -334,15 +334,15 @@ namespace UpdateTool.Forms.EasyForms
 
                 #region EXTERNAL_LIBRARY
 
-                case ePackageType.EXTERNAL_LIBRARY:
+                case ePackageType.EXTERNALLIBRARY:
                     if (cDataStore.Instance.HwIdentificators[eIdentId.EXTERNAL_LIBRARY_VER] == null)
                     {
                         currentValue = UNKNOWN_PARAMETER_VALUE;
                     }
                     else
                     {
-                        int updateCounterFw = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.EXTERNAL_LIBRARY);
-                        string versionFw = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.EXTERNAL_LIBRARY);
+                        int updateCounterFw = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.EXTERNALLIBRARY);
+                        string versionFw = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.EXTERNALLIBRARY);
                         if (versionFw == "")
                         {
                             currentValue = EMPTY_PARAMETER_VALUE;
@@ -360,7 +360,7 @@ namespace UpdateTool.Forms.EasyForms
                     }
                     else
                     {
-                        string versionFwNew = cDataStore.Instance.SelectedPackages[packageType][0].Identificators.GetVersion(ePackageType.EXTERNAL_LIBRARY);
+                        string versionFwNew = cDataStore.Instance.SelectedPackages[packageType][0].Identificators.GetVersion(ePackageType.EXTERNALLIBRARY);
                         if (versionFwNew == "")
                         {
                             newValue = UNKNOWN_PARAMETER_VALUE;
@@ -379,7 +379,7 @@ namespace UpdateTool.Forms.EasyForms
 
                 #region AUDIO_MENU
 
-                case ePackageType.AUDIO_MENU:
+                case ePackageType.VOICEMENU:
                     System.Collections.ArrayList currentISO = new System.Collections.ArrayList();
                     // A null menu list shows a single unknown entry. Entries with ISO "XXX" are
                     // left out of the current list.
@@ -404,7 +404,7 @@ namespace UpdateTool.Forms.EasyForms
                     System.Collections.ArrayList newISO = new System.Collections.ArrayList();
                     // Each selected audio menu package is expected to carry AUDIO_MENU_LANGUAGE,
                     // because its value is read here without a null check.
-                    foreach(cPackageFile pck in cDataStore.Instance.SelectedPackages[ePackageType.AUDIO_MENU])
+                    foreach(cPackageFile pck in cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU])
                     {
                         cIdent identificator = pck.Identificators[eIdentId.AUDIO_MENU_LANGUAGE];
                         newISO.Add(identificator.Value2Show);
@@ -429,7 +429,7 @@ namespace UpdateTool.Forms.EasyForms
                                     // version check used for packages can judge it. ISO "DE" with
                                     // version "12" gives the value "3.DE,12,0,0".
                                     audioMenuPck.Identificators.Add(new cIdentNew(eIdentId.APPLICATION_HEX_FW, String.Format("3.{0},{1},0,0", audioMenu.ISO, audioMenu.Version), "", "", eIdentStatus.PACKAGE));
-                                    if (cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(audioMenuPck.Identificators, ePackageType.AUDIO_MENU))
+                                    if (cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(audioMenuPck.Identificators, ePackageType.VOICEMENU))
                                     {
                                         newISO.Add(audioMenu.ISO);
                                     }
@@ -445,15 +445,15 @@ namespace UpdateTool.Forms.EasyForms
 
                 #endregion
                 #region CHANGEWORLD_LIBRARY
-                case ePackageType.CHANGEWORLD_LIBRARY:
+                case ePackageType.LANGUAGEPACK:
                     // With no language list, the current value falls back to the stored version.
                     // The JT_UT_LANGVer template is used only when the update counter is positive
                     // and the version is non-empty; otherwise the empty-value text is shown.
                     if ((cDataStore.Instance.Languages == null)
                            || (cDataStore.Instance.Languages.Count == 0))
                     {
-                        int updateCounterFw = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.CHANGEWORLD_LIBRARY);
-                        string versionFw = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.CHANGEWORLD_LIBRARY);
+                        int updateCounterFw = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.LANGUAGEPACK);
+                        string versionFw = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.LANGUAGEPACK);
                         if ((updateCounterFw <= 0) || (versionFw == ""))
                         {
                             isoCodes = EMPTY_PARAMETER_VALUE;
@@ -482,13 +482,13 @@ namespace UpdateTool.Forms.EasyForms
                     // With no package, new equals current. A package with LANGUAGE keeps the FLASH
                     // languages ahead of its own, so FLASH "EN,DE" plus package "FR" gives
                     // "EN,DE,FR". A package without LANGUAGE shows unknown.
-                    if (cDataStore.Instance.SelectedPackages[ePackageType.CHANGEWORLD_LIBRARY].Count == 0)
+                    if (cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGEPACK].Count == 0)
                     {
                         newValue = isoCodes;
                     }
-                    else if (cDataStore.Instance.SelectedPackages[ePackageType.CHANGEWORLD_LIBRARY][0].Identificators[eIdentId.LANGUAGE] != null)
+                    else if (cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGEPACK][0].Identificators[eIdentId.LANGUAGE] != null)
                     {
-                        cIdent identificator = cDataStore.Instance.SelectedPackages[ePackageType.CHANGEWORLD_LIBRARY][0].Identificators[eIdentId.LANGUAGE];
+                        cIdent identificator = cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGEPACK][0].Identificators[eIdentId.LANGUAGE];
                         newValue = (isoCodesFlash.Length == 0 ? "" : isoCodesFlash + ",") + identificator.Value2Show;
                     }
                     else

@@ -381,13 +381,13 @@ namespace UpdateTool.Forms.EasyForms
 		private static bool loadBootloader()
 		{
 			// Bootloader load				
-			if (cDataStore.Instance.SelectedPackages[ePackageType.Bootloader].Count > 0)
+			if (cDataStore.Instance.SelectedPackages[ePackageType.BOOTLOADER].Count > 0)
 			{
 				bool result = false;
 				updateProcessStarted(cResourceReader.Instance.GetText("JT_UT_UpdatingBootloader"), 1);
 				try
 				{
-					cPackageFile	packageFile = cDataStore.Instance.SelectedPackages[ePackageType.Bootloader][0];
+					cPackageFile	packageFile = cDataStore.Instance.SelectedPackages[ePackageType.BOOTLOADER][0];
 
 					// bootloader nacitame az po roztrideni
 					cSerialPort.Instance.OperationState = eProcessingStatus.InProgress;
@@ -661,34 +661,34 @@ namespace UpdateTool.Forms.EasyForms
 			uint memStart = _memPos;
 		// ak neni fw tak v identifikatore TII je 0x0E00 tak nacitask identu poda toho co je nastaveno v tabulke IdentificatorsLevel2 na fw
             // fw je module type 1
-			if ((memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.SOFTWARE)) < 0) {
+			if ((memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.FIRMWARE)) < 0) {
                 return true;
             }
 				
-			if (cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE].Count == 0 || !_useSDCard2Load)
+			if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count == 0 || !_useSDCard2Load)
 			{
-				if (!writeSDCardPackageHeader(ePackageType.SOFTWARE, true, ref _memPos))
+				if (!writeSDCardPackageHeader(ePackageType.FIRMWARE, true, ref _memPos))
 					return false;
 				_memPos = memStart + (uint)memSize;
 				return true;
 			}
-			cPackageFile packageFile = cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE][0];
+			cPackageFile packageFile = cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0];
 			return loadFWOrBoot2SDCard(memSize, ref _memPos, packageFile);
 		}//--------------------------------------------
 		private static bool loadGSMModuleFirmware2SDCard(ref uint _memPos)
 		{
 			int memSize;
 			uint memStart = _memPos;
-			if ((memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.GSMModuleFirmware)) < 0)
+			if ((memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.GSMMODULEFW)) < 0)
 				return true;
-			if (cDataStore.Instance.SelectedPackages[ePackageType.GSMModuleFirmware].Count == 0)
+			if (cDataStore.Instance.SelectedPackages[ePackageType.GSMMODULEFW].Count == 0)
 			{
-				if (!writeSDCardPackageHeader(ePackageType.GSMModuleFirmware, true, ref _memPos))
+				if (!writeSDCardPackageHeader(ePackageType.GSMMODULEFW, true, ref _memPos))
 					return false;
 				_memPos = memStart + (uint)memSize;
 				return true;
 			}
-			bool result = loadSDCardPackage(ePackageType.GSMModuleFirmware, true, _memPos);
+			bool result = loadSDCardPackage(ePackageType.GSMMODULEFW, true, _memPos);
 			_memPos = memStart + (uint)memSize;
 			return result;
 		}//------------------------------------------
@@ -696,16 +696,16 @@ namespace UpdateTool.Forms.EasyForms
 		{
 			int memSize;
 			uint memStart = _memPos;
-			if ((memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.Bootloader)) < 0)
+			if ((memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.BOOTLOADER)) < 0)
 				return true;
-			if (cDataStore.Instance.SelectedPackages[ePackageType.Bootloader].Count == 0 || !_useSDCard2Load)
+			if (cDataStore.Instance.SelectedPackages[ePackageType.BOOTLOADER].Count == 0 || !_useSDCard2Load)
 				{
-					if (!writeSDCardPackageHeader(ePackageType.Bootloader, true, ref _memPos))
+					if (!writeSDCardPackageHeader(ePackageType.BOOTLOADER, true, ref _memPos))
 						return false;
 					_memPos = memStart + (uint)memSize;
 					return true;
 				}
-				cPackageFile packageFile = cDataStore.Instance.SelectedPackages[ePackageType.Bootloader][0];
+				cPackageFile packageFile = cDataStore.Instance.SelectedPackages[ePackageType.BOOTLOADER][0];
 				return loadFWOrBoot2SDCard(memSize, ref _memPos, packageFile);
 			}//------------------------------------------
 		private static bool loadSDCardPackage(cPackageFile _pf, ref uint _memPos)
@@ -808,7 +808,7 @@ namespace UpdateTool.Forms.EasyForms
 		private static bool loadVoiceMenuPackages(ref uint _sdMemoryPosition)
 		{
 			uint memStart = _sdMemoryPosition;
-			int minLength = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.AudioMenu);
+			int minLength = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.VOICEMENU);
 			if (cDataStore.Instance.AudioMenuList != null)
 			{
 				foreach (cAudioMenu am in cDataStore.Instance.AudioMenuList)
@@ -819,7 +819,7 @@ namespace UpdateTool.Forms.EasyForms
 					pf.Identificators.Add(new cIdentNew(eIdentId.vPremierAudioMenuIdenficators, String.Format("3.{0},{1},0,0", am.ISO, am.Version),"","",eIdentStatus.Updated)); 
 					// A menu whose major version the device identifiers reject gets the ISO "XXX"
 					// here. Later passes use that as the mark for a free slot.
-					if (!cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(pf.Identificators, ePackageType.AudioMenu))
+					if (!cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(pf.Identificators, ePackageType.VOICEMENU))
 					{
 						am.ISO = "XXX";
 						if (!sdCardDeleteVoiceMenu(ref memStart, am.MemSize))
@@ -884,9 +884,9 @@ namespace UpdateTool.Forms.EasyForms
 					// The selected list is walked from the end, so RemoveAt(i) does not shift
 					// entries that have not been visited yet. Loaded packages are removed so that
 					// later passes do not write them again.
-					for (int i = cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].Count - 1; i >= 0; i--)
+					for (int i = cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].Count - 1; i >= 0; i--)
 					{
-						cPackageFile pf = cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu][i];
+						cPackageFile pf = cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU][i];
 						String strISO = (pf.Identificators[eIdentId.vIsoCode] == null) ? "" : ((cIdent)pf.Identificators[eIdentId.vIsoCode]).Value;
 						int size = pf.Identificators.GetMemorySize(pf.Type);
 						if (am.ISO == strISO)
@@ -895,7 +895,7 @@ namespace UpdateTool.Forms.EasyForms
 							// that case MemSize is not added again.
 							if (!loadSDCardPackage(pf, ref memStart))
 								return false;
-							cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].RemoveAt(i);
+							cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].RemoveAt(i);
 							append = true;
 							break;
 						}
@@ -909,29 +909,29 @@ namespace UpdateTool.Forms.EasyForms
 				{
 					if (am.ISO == "XXX")
 					{
-						if (cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].Count == 0)
+						if (cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].Count == 0)
 						{
 							memStart += am.MemSize;
 							continue;
 						}
-						int size = cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu][0].Identificators.GetMemorySize(ePackageType.AudioMenu);
+						int size = cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU][0].Identificators.GetMemorySize(ePackageType.VOICEMENU);
 						// A deleted slot is reused only when the next new package needs exactly
 						// its size. At the first mismatch this pass stops completely, and the
 						// remaining packages are appended at the end.
 						if (size != am.MemSize)
 							break;
-						if (!loadSDCardPackage(cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu][0], ref memStart))
+						if (!loadSDCardPackage(cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU][0], ref memStart))
 							return false;
-						cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].RemoveAt(0);
+						cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].RemoveAt(0);
 					}
 					else
 						memStart += am.MemSize;
 				}
-				foreach (cPackageFile pf  in cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu])
+				foreach (cPackageFile pf  in cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU])
 				{
 					// An append is refused when it would pass the reserved area. The comparison
 					// mixes the absolute memStart with minLength.
-					if ((uint)minLength < memStart + pf.Identificators.GetMemorySize(ePackageType.AudioMenu))
+					if ((uint)minLength < memStart + pf.Identificators.GetMemorySize(ePackageType.VOICEMENU))
 						return false;
 					if (!loadSDCardPackage(pf, ref memStart))
 						return false;
@@ -939,9 +939,9 @@ namespace UpdateTool.Forms.EasyForms
 			}
 			else
 			{ // pouze zmenit identifikatory
-				foreach (cPackageFile pf in cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu])
+				foreach (cPackageFile pf in cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU])
 				{
-					if ((uint)minLength < memStart + pf.Identificators.GetMemorySize(ePackageType.AudioMenu))
+					if ((uint)minLength < memStart + pf.Identificators.GetMemorySize(ePackageType.VOICEMENU))
 						return false;
 					if (!loadSDCardPackage(pf, ref memStart))
 						return false;
@@ -968,12 +968,12 @@ namespace UpdateTool.Forms.EasyForms
 		#region firmware methods
 		private static bool loadFirmware()
 		{
-			if (cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE].Count > 0)
+			if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count > 0)
 			{
 				updateProcessStarted(String.Format(cResourceReader.Instance.GetText("JT_UT_UpdatingFirmware"), ""), 1);
 				try
 				{
-					cPackageFile packageFile = cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE][0];
+					cPackageFile packageFile = cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0];
 
 					cDataStore.Instance.Package2Load = packageFile;
 					cDataStore.Instance.Package2LoadIndetificators = cDataStore.Instance.IdentificatorsLevel1;
@@ -1053,7 +1053,7 @@ namespace UpdateTool.Forms.EasyForms
 			int languageMaxSize;
 			if (cDataStore.Instance.BootloaderProtocol < eBootloaderProtocol.VER_JBUT_1_0)
 				return true;
-			cDataStore.Instance.IdentificatorsLevel2.GetExternalMemoryAddressAndSize(ePackageType.Language, out languageBaseAddress, out languageMaxSize);
+			cDataStore.Instance.IdentificatorsLevel2.GetExternalMemoryAddressAndSize(ePackageType.LANGUAGE, out languageBaseAddress, out languageMaxSize);
 			if (languageMaxSize == 0)
 				return true;
 			cComPacket cP = cComPacket.CreateOffsetPacket(languageBaseAddress, cDataStore.Instance.BootloaderProtocol);
@@ -1063,7 +1063,7 @@ namespace UpdateTool.Forms.EasyForms
 				cDataStore.Instance.ErrorMessage = String.Format(cResourceReader.Instance.GetText("UT0716"), eErrorCodes.ERR_LANG_001);
 				return false;
 			}
-			foreach (cPackageFile pf in cDataStore.Instance.SelectedPackages[ePackageType.Language])
+			foreach (cPackageFile pf in cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE])
 			{
 				try
 				{
@@ -1129,7 +1129,7 @@ namespace UpdateTool.Forms.EasyForms
 				return false;
 			}
 			// update identificatorsLevel1 - language ident
-			if (cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE].Count == 0)
+			if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count == 0)
 			{
 				if (!cSerialPort.Instance.SendFinPacket(true))
 				{
@@ -1277,7 +1277,7 @@ namespace UpdateTool.Forms.EasyForms
 		// pouze kdyz se modifikuji identifikatory
 		private static bool voiceMenuSelectedAreIdnetical()
 		{
-			return cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].Count == 0;
+			return cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].Count == 0;
 		}//------------------------------------------
 		/// <summary>
 		/// True when the external languages on the device match the selection by ISO code. Devices
@@ -1297,13 +1297,13 @@ namespace UpdateTool.Forms.EasyForms
 				return true;
 			if (cDataStore.Instance.Languages == null)
 				return false;
-			if (cDataStore.Instance.Languages.ExternalCount == 0 && cDataStore.Instance.SelectedPackages[ePackageType.Language].Count == 0)
+			if (cDataStore.Instance.Languages.ExternalCount == 0 && cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE].Count == 0)
 				return true;
 			if (advancedMode)
 				return false;
 			// The counts are compared first, so the one-way ISO check below also means the sets
 			// are equal, provided no ISO code repeats.
-			if (cDataStore.Instance.SelectedPackages[ePackageType.Language].Count != cDataStore.Instance.Languages.ExternalCount)
+			if (cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE].Count != cDataStore.Instance.Languages.ExternalCount)
 				return false;
 			bool equals = true;
 			foreach (cVLang vLang in cDataStore.Instance.Languages)
@@ -1312,7 +1312,7 @@ namespace UpdateTool.Forms.EasyForms
                 // Internal languages are not part of the selection and are skipped.
                 if (vLang.Location != eLangMemoryLocation.Internal)
                 {
-                    foreach (cPackageFile pf in cDataStore.Instance.SelectedPackages[ePackageType.Language])
+                    foreach (cPackageFile pf in cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE])
                     {
                         String strISO = (pf.Identificators[eIdentId.vLanguageISOCode] == null) ? "" : ((cIdent)pf.Identificators[eIdentId.vLanguageISOCode]).Value.ToString();
                         if (vLang.ISO == strISO)
@@ -1482,7 +1482,7 @@ namespace UpdateTool.Forms.EasyForms
 			}
 			if (CurrentIdentificators[eIdentId.vPremierAudioMenuIdenficators] != null)
 			{
-				int updCounter = CurrentIdentificators.GetUpdateCounter(ePackageType.AudioMenu);
+				int updCounter = CurrentIdentificators.GetUpdateCounter(ePackageType.VOICEMENU);
 				if (updCounter == 0)
 				{
 					cDataStore.Instance.ErrorMessage = String.Format(cResourceReader.Instance.GetText("JT_UT_UPDATE_CHECK_FAILURE"), eUpdateCheckErrorCodes.UC_006);
@@ -1506,9 +1506,9 @@ namespace UpdateTool.Forms.EasyForms
                 cIdentificators identificatorsLevelX;
                 // With firmware selected, the SD card layout comes from the new firmware's
                 // identifiers, otherwise from the current ones.
-                if (cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE].Count > 0)
+                if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count > 0)
                 {
-                    identificatorsLevelX = cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE][0].Identificators;
+                    identificatorsLevelX = cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0].Identificators;
                 }
                 else
                 {
@@ -1716,11 +1716,11 @@ namespace UpdateTool.Forms.EasyForms
 		/// </summary>
 		public static bool DeviceUpdateConfigurationChanged(bool _expressMode)
 		{
-			if (cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE].Count == 0 &&
+			if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count == 0 &&
 				languagesSelectedAreIdentical(!_expressMode) &&
 				cDataStore.Instance.SelectedPackages[ePackageType.BrandPack].Count == 0 &&
 				cDataStore.Instance.SelectedPackages[ePackageType.GSMModemFlashManager].Count == 0 &&
-				cDataStore.Instance.SelectedPackages[ePackageType.GSMModuleFirmware].Count == 0 &&
+				cDataStore.Instance.SelectedPackages[ePackageType.GSMMODULEFW].Count == 0 &&
 				cDataStore.Instance.SelectedPackages[ePackageType.CustomerNetType].Count == 0 &&
 				voiceMenuSelectedAreIdnetical())
 				return false;

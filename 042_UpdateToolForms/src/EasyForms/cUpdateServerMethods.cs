@@ -180,12 +180,12 @@ namespace UpdateTool.Forms.EasyForms
             int mem = 0;
             foreach (cPackageFile package in _packages)
             {
-                mem += package.Identificators.GetMemorySize(ePackageType.AUDIO_MENU);
+                mem += package.Identificators.GetMemorySize(ePackageType.VOICEMENU);
             }
 
-            int freeMem = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.AUDIO_MENU);
+            int freeMem = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.VOICEMENU);
 
-            return mem + _newPackage.Identificators.GetMemorySize(ePackageType.AUDIO_MENU) < freeMem;
+            return mem + _newPackage.Identificators.GetMemorySize(ePackageType.VOICEMENU) < freeMem;
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace UpdateTool.Forms.EasyForms
 
                             message4Error = ((TextEngineSimple)cResourceReader.Instance.TextEngine).GetText("UT0409");
                         }
-                        else if (language.Type == ePackageType.AUDIO_MENU)
+                        else if (language.Type == ePackageType.VOICEMENU)
                         {
                             if (language.Identificators[eIdentId.VOICE_MENU_LANGUAGE] != null)
                             {
@@ -316,10 +316,10 @@ namespace UpdateTool.Forms.EasyForms
                 // Suitable packages are sorted before this runs, and the inner loop breaks on the
                 // first package whose language matches. Only that first match is considered per
                 // language.
-                foreach (cPackageFile audioMenu in cDataStore.Instance.SuitablePackages[ePackageType.AUDIO_MENU])
+                foreach (cPackageFile audioMenu in cDataStore.Instance.SuitablePackages[ePackageType.VOICEMENU])
                 {
                     string afterImplLangIsoName = audioMenu.Identificators[eIdentId.VOICE_MENU_LANGUAGE] == null ? "" : audioMenu.Identificators[eIdentId.VOICE_MENU_LANGUAGE].Value2Show;
-                    int afterImplUpdateCounter = audioMenu.Identificators.GetUpdateCounter(ePackageType.AUDIO_MENU);
+                    int afterImplUpdateCounter = audioMenu.Identificators.GetUpdateCounter(ePackageType.VOICEMENU);
 
                     // If the device reports no audio menus, the first matching package is taken
                     // without comparing versions.
@@ -339,7 +339,7 @@ namespace UpdateTool.Forms.EasyForms
                                 // Builds a temporary package from the device's audio menu. This
                                 // lets its major version be compared with the same check that is
                                 // used for packages.
-                                bool differsMarjorVersion = cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(afterCalcPackage.Identificators, ePackageType.AUDIO_MENU);
+                                bool differsMarjorVersion = cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(afterCalcPackage.Identificators, ePackageType.VOICEMENU);
 
                                 if (language.ToUpper() == afterCalcAudioMenu.ISO.ToUpper())
                                 {
@@ -350,7 +350,7 @@ namespace UpdateTool.Forms.EasyForms
                                     // device.
                                     if (!differsMarjorVersion || afterImplUpdateCounter > afterCalcAudioMenu.UpdateCounter) // Compare doesn't have to work, becausa update counter of input whould be more than calculated
                                     {
-                                        if (newPackage == null || newPackage.Identificators.GetUpdateCounter(ePackageType.AUDIO_MENU) < afterImplUpdateCounter)
+                                        if (newPackage == null || newPackage.Identificators.GetUpdateCounter(ePackageType.VOICEMENU) < afterImplUpdateCounter)
                                         {
                                             newPackage = audioMenu;
                                         }
@@ -361,7 +361,7 @@ namespace UpdateTool.Forms.EasyForms
                             // If the device already has this language, keep whatever the
                             // comparison chose, which can be nothing. Only a language missing on
                             // the device takes the matching package directly.
-                            if (found || newPackage != null && newPackage.Identificators.GetUpdateCounter(ePackageType.AUDIO_MENU) >= afterImplUpdateCounter)
+                            if (found || newPackage != null && newPackage.Identificators.GetUpdateCounter(ePackageType.VOICEMENU) >= afterImplUpdateCounter)
                             {
                                 break;
                             }
@@ -385,7 +385,7 @@ namespace UpdateTool.Forms.EasyForms
                 }
             }
 
-            cDataStore.Instance.SelectedPackages[ePackageType.AUDIO_MENU] = newList;
+            cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU] = newList;
         }
 
         /// <summary>
@@ -536,7 +536,7 @@ namespace UpdateTool.Forms.EasyForms
             // GetAvailablePackages matters.
             switch (_type)
             {
-                case ePackageType.SOFTWARE:
+                case ePackageType.FIRMWARE:
                     idents = cDataStore.Instance.HwIdentificators;
                     break;
                 case ePackageType.STACK3G:
@@ -604,9 +604,9 @@ namespace UpdateTool.Forms.EasyForms
                 checkLanguages();
                 return result;
             }
-            else if (_type == ePackageType.AUDIO_MENU)
+            else if (_type == ePackageType.VOICEMENU)
             {
-                checkAudioMenu(ePackageType.AUDIO_MENU != _packageType2ExcludeFromAutomatic);
+                checkAudioMenu(ePackageType.VOICEMENU != _packageType2ExcludeFromAutomatic);
                 return result;
             }
             else
@@ -649,7 +649,7 @@ namespace UpdateTool.Forms.EasyForms
                         case ePackageType.CONFIG_STUB:
                         case ePackageType.GPS:
                         case ePackageType.STACK3G:
-                        case ePackageType.SOFTWARE:
+                        case ePackageType.FIRMWARE:
                             if (cDataStore.Instance.SuitablePackages[_type].Count > 0)
                             {
                                 cPackageFile lastPackage = cDataStore.Instance.SuitablePackages[_type][0];
@@ -734,14 +734,14 @@ namespace UpdateTool.Forms.EasyForms
                                 // Relies on the declared order of ePackageType. Types after
                                 // SOFTWARE check the other candidates, while SOFTWARE itself
                                 // always counts as already present.
-                                if ((int)_type > (int)ePackageType.SOFTWARE)
+                                if ((int)_type > (int)ePackageType.FIRMWARE)
                                 {
                                     foreach (cPackageFile suitablePackage in cDataStore.Instance.SuitablePackages[_type])
                                     {
                                         // Without a selected software package, a 3G stack counts
                                         // as already present. Types after STACK3G count as present
                                         // when no 3G stack is selected.
-                                        if (_type == ePackageType.STACK3G && cDataStore.Instance.SelectedPackages[ePackageType.SOFTWARE].Count == 0)
+                                        if (_type == ePackageType.STACK3G && cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count == 0)
                                         {
                                             lastPackageWithSameUpdateCounterExists = true;
                                         }
@@ -813,7 +813,7 @@ namespace UpdateTool.Forms.EasyForms
             // including STACK3G, feed level 2, which the later types read.
             switch (_type)
             {
-                case ePackageType.SOFTWARE:
+                case ePackageType.FIRMWARE:
                     cDataStore.Instance.IdentificatorsLevel1 = idents;
                     break;
                 default:
@@ -835,7 +835,7 @@ namespace UpdateTool.Forms.EasyForms
             eGetAvalablePackagesResult result = eGetAvalablePackagesResult.SUCCESS;
 
             // Software         
-            if (loadPackages(ePackageType.SOFTWARE, _automaticallySelectBestPackages, _packageType2ExcludeFromAutomatic) == eGetAvalablePackagesResult.CONNECTION_TO_UPDATE_SERVER_FAILED)
+            if (loadPackages(ePackageType.FIRMWARE, _automaticallySelectBestPackages, _packageType2ExcludeFromAutomatic) == eGetAvalablePackagesResult.CONNECTION_TO_UPDATE_SERVER_FAILED)
             {
                 result = eGetAvalablePackagesResult.CONNECTION_TO_UPDATE_SERVER_FAILED;
             }
@@ -868,7 +868,7 @@ namespace UpdateTool.Forms.EasyForms
             }
 
             // Audio_Menu      
-            if (loadPackages(ePackageType.AUDIO_MENU, _automaticallySelectBestPackages, _packageType2ExcludeFromAutomatic) == eGetAvalablePackagesResult.CONNECTION_TO_UPDATE_SERVER_FAILED)
+            if (loadPackages(ePackageType.VOICEMENU, _automaticallySelectBestPackages, _packageType2ExcludeFromAutomatic) == eGetAvalablePackagesResult.CONNECTION_TO_UPDATE_SERVER_FAILED)
             {
                 result = eGetAvalablePackagesResult.CONNECTION_TO_UPDATE_SERVER_FAILED;
             }
