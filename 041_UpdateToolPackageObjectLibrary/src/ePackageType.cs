@@ -44,13 +44,10 @@ namespace UpdateTool.PackageObjectLibrary
         HARDWARE = 44,
         HS = 45,
         HWIdentification = 46,
-        HW_FILE = 47,
         IMAGE = 48,
         IVMapCfg = 49,
         InputForm = 50,
         IsFwConfig = 51,
-        LANGUAGES_PACK = 52,
-        LANGUAGE_SINGLE = 53,
         LanguageXXXIndividual = 56,
         Languages = 57,
         Monitor = 58,
@@ -69,9 +66,5 @@ namespace UpdateTool.PackageObjectLibrary
         StatusText = 72,
         TextPackage = 73,
         UI = 74,
-        VOICE_FILE = 76,
-        VOICE_MENU = 77,
-        VOICE_MENU_LANGUAGE = 78,
-        WEB_CONTENT = 79,
 	}
 }

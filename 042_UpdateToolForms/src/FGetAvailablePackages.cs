@@ -189,7 +189,7 @@ namespace UpdateTool.Forms
                     else if (notFoundLanguage is cPackageFile)
                     {
                         cPackageFile packageFile = notFoundLanguage as cPackageFile;
-                        if (packageFile.Type == ePackageType.LANGUAGE_SINGLE)
+                        if (packageFile.Type == ePackageType.LANGUAGE)
                         {
                             if (packageFile.Identificators[eIdentId.ISO] != null)
                                 iso = ((cIdent)packageFile.Identificators[eIdentId.ISO]).Value2Show;
@@ -197,7 +197,7 @@ namespace UpdateTool.Forms
                                 iso = "unknown";
                             errorText = ((LangSupport.TextEngineSimple)cResourceReader.Instance.TextEngine).GetText("UT0409");
                         }
-                        else if (packageFile.Type == ePackageType.VOICE_MENU_LANGUAGE)
+                        else if (packageFile.Type == ePackageType.VOICEMENU)
                         {
                             if (packageFile.Identificators[eIdentId.LANG_ISO] != null)
                                 iso = ((cIdent)packageFile.Identificators[eIdentId.LANG_ISO]).Value2Show;
@@ -234,9 +234,9 @@ namespace UpdateTool.Forms
         {
             int numBytesInUse = 0;
             foreach (cPackageFile package in _packages)
-                numBytesInUse += package.Identificators.GetMemorySize(ePackageType.VOICE_MENU_LANGUAGE);
-            int maxMemSizeInBytes = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.VOICE_MENU_LANGUAGE);
-            int newPackageSize = _newPackage.Identificators.GetMemorySize(ePackageType.VOICE_MENU_LANGUAGE);
+                numBytesInUse += package.Identificators.GetMemorySize(ePackageType.VOICEMENU);
+            int maxMemSizeInBytes = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.VOICEMENU);
+            int newPackageSize = _newPackage.Identificators.GetMemorySize(ePackageType.VOICEMENU);
             // The sum is plain int addition. The comparison is strict, so a package that would
             // fill memory exactly is rejected.
             return (numBytesInUse + newPackageSize < maxMemSizeInBytes);
@@ -249,7 +249,7 @@ namespace UpdateTool.Forms
         private void checkAudioMenu(bool _forceRebuild)
         {
             // Rebuilding runs on the first audio menu pass or when forced. loadPackages forces it
-            // unless VOICE_MENU_LANGUAGE is the type excluded from automatic selection.
+            // unless VOICEMENU is the type excluded from automatic selection.
             if (!cDataStore.Instance.AudioMenuFirstMake && !_forceRebuild)
                 return;
 
@@ -257,11 +257,11 @@ namespace UpdateTool.Forms
 
             string textLanguages = "";
             //get Audio menu ISO codes from voice files, if user doesn't assign any voice files, takes all languages on device.
-            if (cDataStore.Instance.SelectedPackages[ePackageType.VOICE_FILE] != null &&
-                cDataStore.Instance.SelectedPackages[ePackageType.VOICE_FILE].Count > 0 &&
-                cDataStore.Instance.SelectedPackages[ePackageType.VOICE_FILE][0].Identificators != null &&
-                cDataStore.Instance.SelectedPackages[ePackageType.VOICE_FILE][0].Identificators[eIdentId.ISO] != null)
-                textLanguages = cDataStore.Instance.SelectedPackages[ePackageType.VOICE_FILE][0].Identificators[eIdentId.ISO].Value2Show;
+            if (cDataStore.Instance.SelectedPackages[ePackageType.OFFLINE] != null &&
+                cDataStore.Instance.SelectedPackages[ePackageType.OFFLINE].Count > 0 &&
+                cDataStore.Instance.SelectedPackages[ePackageType.OFFLINE][0].Identificators != null &&
+                cDataStore.Instance.SelectedPackages[ePackageType.OFFLINE][0].Identificators[eIdentId.ISO] != null)
+                textLanguages = cDataStore.Instance.SelectedPackages[ePackageType.OFFLINE][0].Identificators[eIdentId.ISO].Value2Show;
             else if (cDataStore.Instance.Languages != null)
                 foreach (cVLang lang in cDataStore.Instance.Languages)
                 {
@@ -277,13 +277,13 @@ namespace UpdateTool.Forms
             foreach (string language in langs)
             {
                 cPackageFile selectedPackage = null;
-                foreach (cPackageFile voiceMenuLanguagePackage in cDataStore.Instance.SuitablePackages[ePackageType.VOICE_MENU_LANGUAGE])
+                foreach (cPackageFile voiceMenuLanguagePackage in cDataStore.Instance.SuitablePackages[ePackageType.VOICEMENU])
                 {
                     string currLang = voiceMenuLanguagePackage.Identificators[eIdentId.LANG_ISO] == null ? "" : 
                                         voiceMenuLanguagePackage.Identificators[eIdentId.LANG_ISO].Value2Show;
-                    string version = voiceMenuLanguagePackage.Identificators.GetVersion(ePackageType.VOICE_MENU_LANGUAGE);
-                    int size = voiceMenuLanguagePackage.Identificators.GetMemorySize(ePackageType.VOICE_MENU_LANGUAGE);
-                    int updateCounter = voiceMenuLanguagePackage.Identificators.GetUpdateCounter(ePackageType.VOICE_MENU_LANGUAGE);
+                    string version = voiceMenuLanguagePackage.Identificators.GetVersion(ePackageType.VOICEMENU);
+                    int size = voiceMenuLanguagePackage.Identificators.GetMemorySize(ePackageType.VOICEMENU);
+                    int updateCounter = voiceMenuLanguagePackage.Identificators.GetUpdateCounter(ePackageType.VOICEMENU);
                     // Both sides are uppercased, so "eng" and "ENG" match. A package without a
                     // LANG_ISO identificator gets "" and only matches an empty entry from the
                     // split.
@@ -301,7 +301,7 @@ namespace UpdateTool.Forms
                             tmpAudioMenu.Identificators.Add(new cIdentNew(eIdentId.LANG_ISO, deviceAudioMenu.ISO, "", "", eIdentStatus.EQUAL));
                             tmpAudioMenu.Identificators.Add(new cIdentNew(eIdentId.AUDIO_MENU_VERSION_BETA, string.Format("3.{0},{1},0,0", deviceAudioMenu.ISO, deviceAudioMenu.Version), "", "", eIdentStatus.EQUAL));
                             bool differentVersions = cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(
-                                tmpAudioMenu.Identificators, ePackageType.VOICE_MENU_LANGUAGE);
+                                tmpAudioMenu.Identificators, ePackageType.VOICEMENU);
                             if (language.ToUpper() == deviceAudioMenu.ISO.ToUpper())
                             {
                                 languageIsOnDevice = true;
@@ -309,7 +309,7 @@ namespace UpdateTool.Forms
                                 //po te co mam v db hlasove menu co nejnovejsi verzi jdu dal..
                                 if (!differentVersions || updateCounter > deviceAudioMenu.UpdateCounter)
                                 {
-                                    if (selectedPackage == null || selectedPackage.Identificators.GetUpdateCounter(ePackageType.VOICE_MENU_LANGUAGE) < updateCounter)
+                                    if (selectedPackage == null || selectedPackage.Identificators.GetUpdateCounter(ePackageType.VOICEMENU) < updateCounter)
                                         selectedPackage = voiceMenuLanguagePackage;
                                 }
                             }
@@ -317,7 +317,7 @@ namespace UpdateTool.Forms
                         // The inner loop stops at the first package whose ISO matches. If the
                         // language is on the device, the pick from the device comparison stands,
                         // possibly still null. Otherwise this package is taken as is.
-                        if (languageIsOnDevice || (selectedPackage != null && selectedPackage.Identificators.GetUpdateCounter(ePackageType.VOICE_MENU_LANGUAGE) >= updateCounter))
+                        if (languageIsOnDevice || (selectedPackage != null && selectedPackage.Identificators.GetUpdateCounter(ePackageType.VOICEMENU) >= updateCounter))
                             break;
                         else
                         {
@@ -332,7 +332,7 @@ namespace UpdateTool.Forms
                 if (selectedPackage != null && isSpaceAvailableInMemory(newVMPackages, selectedPackage))
                     newVMPackages.Add(selectedPackage);
             }
-            cDataStore.Instance.SelectedPackages[ePackageType.VOICE_MENU_LANGUAGE] = newVMPackages;
+            cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU] = newVMPackages;
         }
 
         /// <summary>
@@ -344,11 +344,11 @@ namespace UpdateTool.Forms
             if (cDataStore.Instance.IdentificatorsLevel2 == null || cDataStore.Instance.IdentificatorsLevel2[eIdentId.LANG_ISOS] == null)
                 return;
 
-            if (cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE_SINGLE].Count == 0)
+            if (cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE].Count == 0)
             {
                 if (cDataStore.Instance.Languages == null)
                 {
-                    cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE_SINGLE].Clear();
+                    cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE].Clear();
                     return;
                 }
 
@@ -356,7 +356,7 @@ namespace UpdateTool.Forms
                 string[] languagesAvailableInMemory = new string[0];
 
                 // List of ISO codes.
-                if (cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE_SINGLE].Count > 0)
+                if (cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE].Count > 0)
                 {
                     if (cDataStore.Instance.IdentificatorsLevel2[eIdentId.ISO] != null)
                         languagesAvailableInMemory = (cDataStore.Instance.IdentificatorsLevel2[eIdentId.ISO].Value as string).Split(',');
@@ -392,10 +392,10 @@ namespace UpdateTool.Forms
                         }
                     }
                     // A language not found in internal memory is looked up by ISO, ignoring case,
-                    // among suitable LANGUAGE_SINGLE packages. The first match is taken.
+                    // among suitable LANGUAGE packages. The first match is taken.
                     if (!languageIsOnDevice)    // if the current language is not on device, find it in packages in DB
                     {
-                        foreach (cPackageFile languagePack in cDataStore.Instance.SuitablePackages[ePackageType.LANGUAGE_SINGLE])
+                        foreach (cPackageFile languagePack in cDataStore.Instance.SuitablePackages[ePackageType.LANGUAGE])
                         {
                             string currLang = languagePack.Identificators[eIdentId.ISO] == null ? "" : 
                                                 languagePack.Identificators[eIdentId.ISO].Value as string;
@@ -411,7 +411,7 @@ namespace UpdateTool.Forms
                         notFoundLanguages.Add(memoryLang);
                 }
 
-                cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE_SINGLE] = packageFileList;
+                cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE] = packageFileList;
                 showNotFoundLanguagesMessage(notFoundLanguages);
             }
             else
@@ -420,13 +420,13 @@ namespace UpdateTool.Forms
 
                 // Gets list of packages, which contain all languages from SELECTED (=preselected languages).
                 cPackageFileList packageFileList = new cPackageFileList();
-                foreach (cPackageFile SELpackageFile in cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE_SINGLE])
+                foreach (cPackageFile SELpackageFile in cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE])
                 {
                     // Here found means "still missing". It is cleared as soon as a suitable
                     // package with the same uppercased ISO is found, and that suitable package
                     // replaces the preselected one.
                     bool found = true;
-                    foreach (cPackageFile Phyp in cDataStore.Instance.SuitablePackages[ePackageType.LANGUAGE_SINGLE])
+                    foreach (cPackageFile Phyp in cDataStore.Instance.SuitablePackages[ePackageType.LANGUAGE])
                     {
                         string iso_Phyp = Phyp.Identificators[eIdentId.ISO] == null ? "" : Phyp.Identificators[eIdentId.ISO].Value.ToString().ToUpper();
                         string iso_SEL = SELpackageFile.Identificators[eIdentId.ISO] == null ? "" : SELpackageFile.Identificators[eIdentId.ISO].Value.ToString().ToUpper();
@@ -447,7 +447,7 @@ namespace UpdateTool.Forms
 
                 
                 
-                cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE_SINGLE] = packageFileList;
+                cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE] = packageFileList;
                 showNotFoundLanguagesMessage(notFoundLanguages);
             }
         }
@@ -461,10 +461,10 @@ namespace UpdateTool.Forms
             cIdentificators baseIdentificators;
             switch (_type)
             {
-                case ePackageType.HW_FILE:
+                case ePackageType.FIRMWARE:
                     baseIdentificators = cDataStore.Instance.HwIdentificators;
                     break;
-                case ePackageType.FIRMWARE:
+                case ePackageType.STACK3G:
                     baseIdentificators = cDataStore.Instance.IdentificatorsLevel1;
                     break;
                 default:
@@ -511,14 +511,14 @@ namespace UpdateTool.Forms
             cDataStore.Instance.SortSuitablePackages(_type);
 
             bool differentVersions = false;
-            if (_type == ePackageType.LANGUAGE_SINGLE)
+            if (_type == ePackageType.LANGUAGE)
             {
                 checkLanguages();
                 return;
             }
-            if (_type == ePackageType.VOICE_MENU_LANGUAGE)
+            if (_type == ePackageType.VOICEMENU)
             {
-                checkAudioMenu(ePackageType.VOICE_MENU_LANGUAGE != packageType2ExcludeFromAutomatic);
+                checkAudioMenu(ePackageType.VOICEMENU != packageType2ExcludeFromAutomatic);
                 return;
             }
 
@@ -548,18 +548,18 @@ namespace UpdateTool.Forms
                     cDataStore.Instance.SuitablePackages[_type].Sort();
                     switch (_type)
                     {
-                        case ePackageType.HW_FILE:
                         case ePackageType.FIRMWARE:
-                        case ePackageType.VOICE_MENU:
-                        case ePackageType.VOICE_FILE:
-                        case ePackageType.LANGUAGES_PACK:
-                        case ePackageType.WEB_CONTENT:
+                        case ePackageType.STACK3G:
+                        case ePackageType.SERVICE_MODE:
+                        case ePackageType.OFFLINE:
+                        case ePackageType.GPS:
+                        case ePackageType.CONFIG_STUB:
                             if (cDataStore.Instance.SuitablePackages[_type].Count > 0)
                             {
                                 cPackageFile suitablePackage = cDataStore.Instance.SuitablePackages[_type][0];
                                 // When the hardware reports no major firmware version, the top
                                 // firmware package is selected without comparing counters.
-                                if (_type == ePackageType.FIRMWARE && cDataStore.Instance.HwIdentificators[eIdentId.FIRMWWARE_VERSION_MAJOR] == null)
+                                if (_type == ePackageType.STACK3G && cDataStore.Instance.HwIdentificators[eIdentId.FIRMWWARE_VERSION_MAJOR] == null)
                                 {
                                     cDataStore.Instance.SelectedPackages[_type].Clear();
                                     cDataStore.Instance.SelectedPackages[_type].Add(suitablePackage);
@@ -587,7 +587,7 @@ namespace UpdateTool.Forms
                                         if (counter > hwCounter && automaticallySelectBestPackages)
                                         {
                                             //TH_005, k web content verify, pokud jsou rozdilne nautit web content
-                                            if (_type == ePackageType.WEB_CONTENT)
+                                            if (_type == ePackageType.CONFIG_STUB)
                                             {
                                                 string webContentVer = baseIdentificators.GetVersion(_type);
                                                 string deviceWebContentVer = cDataStore.Instance.HwIdentificators.GetVersion(_type);
@@ -631,18 +631,18 @@ namespace UpdateTool.Forms
                                         else
                                         {
                                             bool addToSelected = false;
-                                            // This relies on the enum order HW_FILE < FIRMWARE <
+                                            // This relies on the enum order FIRMWARE < STACK3G <
                                             // others. A type that depends on an empty HW or
                                             // firmware selection, or a suitable package matching
                                             // the device counter, marks the device as already
                                             // current.
-                                            if ((int)_type > (int)ePackageType.HW_FILE)
+                                            if ((int)_type > (int)ePackageType.FIRMWARE)
                                             {
                                                 foreach (cPackageFile package in cDataStore.Instance.SuitablePackages[_type])
                                                 {
-                                                    if (_type == ePackageType.FIRMWARE && cDataStore.Instance.SelectedPackages[ePackageType.HW_FILE].Count == 0)
+                                                    if (_type == ePackageType.STACK3G && cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count == 0)
                                                         addToSelected = true;
-                                                    else if ((int)_type > (int)ePackageType.FIRMWARE && cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count == 0)
+                                                    else if ((int)_type > (int)ePackageType.STACK3G && cDataStore.Instance.SelectedPackages[ePackageType.STACK3G].Count == 0)
                                                         addToSelected = true;
                                                     else if (package.Identificators.GetUpdateCounter(_type) == hwCounter)
                                                     {
@@ -657,9 +657,9 @@ namespace UpdateTool.Forms
                                             bool markorVersion = true;
                                             switch (_type)
                                             {
-                                                case ePackageType.VOICE_FILE:   // checkni verze
-                                                case ePackageType.VOICE_MENU:
-                                                case ePackageType.WEB_CONTENT:
+                                                case ePackageType.OFFLINE:   // checkni verze
+                                                case ePackageType.SERVICE_MODE:
+                                                case ePackageType.CONFIG_STUB:
                                                     markorVersion = cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(baseIdentificators, _type);
                                                     break;
                                             }
@@ -695,11 +695,11 @@ namespace UpdateTool.Forms
             if (cDataStore.Instance.SelectedPackages[_type].Count > 0)
                 baseIdentificators = cIdentificators.JoinIdentificators(baseIdentificators, cDataStore.Instance.SelectedPackages[_type][0].Identificators, cDataStore.Instance.SelectedPackages[_type][0].Type);
 
-            // HW_FILE results feed IdentificatorsLevel1, which FIRMWARE then uses as its base. All
+            // FIRMWARE results feed IdentificatorsLevel1, which STACK3G then uses as its base. All
             // other types write Level2.
             switch (_type)
             {
-                case ePackageType.HW_FILE:
+                case ePackageType.FIRMWARE:
                     cDataStore.Instance.IdentificatorsLevel1 = baseIdentificators;
                     break;
                 default:
@@ -715,19 +715,19 @@ namespace UpdateTool.Forms
         /// <param name="e">The <see cref="System.ComponentModel.DoWorkEventArgs"/> instance containing the event data.</param>
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            // The order matters. HW must precede FIRMWARE, which precedes the rest, because each
+            // The order matters. FIRMWARE must precede STACK3G, which precedes the rest, because each
             // step reads identificators and selections written by the previous ones.
-            // LANGUAGE_SINGLE checks Level2 from LANGUAGES_PACK, and VOICE_MENU_LANGUAGE reads the
-            // VOICE_FILE selection.
-            loadPackages(ePackageType.HW_FILE);
+            // LANGUAGE checks Level2 from GPS, and VOICEMENU reads the
+            // OFFLINE selection.
             loadPackages(ePackageType.FIRMWARE);
-            loadPackages(ePackageType.LANGUAGES_PACK);
+            loadPackages(ePackageType.STACK3G);
+            loadPackages(ePackageType.GPS);
 
-            loadPackages(ePackageType.LANGUAGE_SINGLE);
-            loadPackages(ePackageType.VOICE_FILE);
-            loadPackages(ePackageType.VOICE_MENU);
-            loadPackages(ePackageType.VOICE_MENU_LANGUAGE);
-            loadPackages(ePackageType.WEB_CONTENT);
+            loadPackages(ePackageType.LANGUAGE);
+            loadPackages(ePackageType.OFFLINE);
+            loadPackages(ePackageType.SERVICE_MODE);
+            loadPackages(ePackageType.VOICEMENU);
+            loadPackages(ePackageType.CONFIG_STUB);
         }
 
         /// <summary>

@@ -531,7 +531,7 @@ namespace UpdateTool.Forms.EasyForms
             eGetAvalablePackagesResult result = eGetAvalablePackagesResult.SUCCESS;
 
             cIdentificators idents;
-            // SOFTWARE is matched against the hardware identificators and STACK3G against level 1.
+            // FIRMWARE is matched against the hardware identificators and STACK3G against level 1.
             // Every other type is matched against level 2, so the load order in
             // GetAvailablePackages matters.
             switch (_type)
@@ -732,7 +732,7 @@ namespace UpdateTool.Forms.EasyForms
                                 bool lastPackageWithSameUpdateCounterExists = false;
 
                                 // Relies on the declared order of ePackageType. Types after
-                                // SOFTWARE check the other candidates, while SOFTWARE itself
+                                // FIRMWARE check the other candidates, while FIRMWARE itself
                                 // always counts as already present.
                                 if ((int)_type > (int)ePackageType.FIRMWARE)
                                 {
@@ -809,7 +809,7 @@ namespace UpdateTool.Forms.EasyForms
             }
 
 
-            // SOFTWARE results feed level 1, which the STACK3G load reads. All other results,
+            // FIRMWARE results feed level 1, which the STACK3G load reads. All other results,
             // including STACK3G, feed level 2, which the later types read.
             switch (_type)
             {
@@ -825,8 +825,8 @@ namespace UpdateTool.Forms.EasyForms
         }
 
         /// <summary>
-        /// Loads every package type in a fixed order. SOFTWARE must precede STACK3G, because
-        /// STACK3G reads level 1 and the selected software. OFFLINE must precede AUDIO_MENU,
+        /// Loads every package type in a fixed order. FIRMWARE must precede STACK3G, because
+        /// STACK3G reads level 1 and the selected software. OFFLINE must precede VOICEMENU,
         /// because the audio-menu choice reads the selected offline package. A server failure on
         /// one type does not stop the others, but the overall result reports it.
         /// </summary>
