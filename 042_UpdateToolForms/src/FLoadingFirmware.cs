@@ -991,20 +991,20 @@ namespace UpdateTool.Forms
             uint origMemoryPosition = _memPos;
 
             // A negative size means the device has no FW slot, and nothing is written.
-            if ((_memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.FW)) < 0)
+            if ((_memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.FIRMWARE)) < 0)
                 return true; // no FW for this device
             
             // Without a package, or when SD loading is off, only a cleared header is written and
             // the position skips the whole slot.
-            if (cDataStore.Instance.SelectedPackages[ePackageType.FW].Count == 0 || !_useSDCard2Load) {
-                if (!this.writeSDCardPackageHeader(ePackageType.FW, true, ref _memPos))
+            if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count == 0 || !_useSDCard2Load) {
+                if (!this.writeSDCardPackageHeader(ePackageType.FIRMWARE, true, ref _memPos))
                     return false;
                 _memPos = origMemoryPosition + (uint)_memSize;
                 return true;
             }
 
-            cPackageFile package = cDataStore.Instance.SelectedPackages[ePackageType.FW][0];
-            this.changeActionLabel("FALSE\n" + cResourceReader.Instance.GetText("JT_UT_LOADINGSDPackage") + "\n" + ePackageType.FW);
+            cPackageFile package = cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0];
+            this.changeActionLabel("FALSE\n" + cResourceReader.Instance.GetText("JT_UT_LOADINGSDPackage") + "\n" + ePackageType.FIRMWARE);
             this.changeFileLabel(package.Text);
             return this.loadFWOrBoot2SDCard(_memSize, ref _memPos, package);
         }
@@ -1013,11 +1013,11 @@ namespace UpdateTool.Forms
             int _memSize;
             uint origMemoryPosition = _memPos;
 
-            if ((_memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.GsmModuleFW)) < 0)
+            if ((_memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.GSMMODULEFW)) < 0)
                 return true; // no gsm FW for this device
 
-            if (cDataStore.Instance.SelectedPackages[ePackageType.GsmModuleFW].Count == 0) {
-                if (!this.writeSDCardPackageHeader(ePackageType.GsmModuleFW, true, ref _memPos))
+            if (cDataStore.Instance.SelectedPackages[ePackageType.GSMMODULEFW].Count == 0) {
+                if (!this.writeSDCardPackageHeader(ePackageType.GSMMODULEFW, true, ref _memPos))
                     return false;
                 _memPos = origMemoryPosition + (uint)_memSize;
                 return true;
@@ -1025,7 +1025,7 @@ namespace UpdateTool.Forms
 
             // The caller's position is moved to the end of the GSM slot whether or not the load
             // succeeded.
-            bool result = this.loadSDCardPackage(ePackageType.GsmModuleFW, true, _memPos);
+            bool result = this.loadSDCardPackage(ePackageType.GSMMODULEFW, true, _memPos);
             origMemoryPosition += (uint)_memSize;
             _memPos = origMemoryPosition;
             return result;
@@ -1383,8 +1383,8 @@ namespace UpdateTool.Forms
         
         private bool loadFirmware() {
 
-            if (cDataStore.Instance.SelectedPackages[ePackageType.FW].Count > 0) {
-                PO.cPackageFile package16k = cDataStore.Instance.SelectedPackages[ePackageType.FW][0];
+            if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count > 0) {
+                PO.cPackageFile package16k = cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0];
                 this.changeActionLabel("FALSE\n" + cResourceReader.Instance.GetText("UT0713"));
                 this.changeFileLabel(package16k.Text);
                 cDataStore.Instance.Package2Load = package16k;
@@ -1448,7 +1448,7 @@ namespace UpdateTool.Forms
             // so skip the language loading in such cases  
             if (cDataStore.Instance.BootloaderProtocol < eBootloaderProtocol.Protocol6)  return true;
 
-            cDataStore.Instance.IdentificatorsLevel2.GetExternalMemoryAddressAndSize(ePackageType.Languages, out start, out len);
+            cDataStore.Instance.IdentificatorsLevel2.GetExternalMemoryAddressAndSize(ePackageType.LANGUAGE, out start, out len);
             if (len == 0) {
                 //No languages in the summary block - no programming for languages, this is possible
                 return true;
@@ -1466,7 +1466,7 @@ namespace UpdateTool.Forms
                 return false;
             }
 
-            foreach (cPackageFile lanPkg in cDataStore.Instance.SelectedPackages[ePackageType.Languages]) {
+            foreach (cPackageFile lanPkg in cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE]) {
                 this.changeFileLabel(lanPkg.Text);
 
                 pkLanUpsTitle = cComPacket.CreateOffsetPacket(start, cDataStore.Instance.BootloaderProtocol);
@@ -1530,7 +1530,7 @@ namespace UpdateTool.Forms
 
             // With no firmware selected, this step sends the fin packet itself. Otherwise
             // loadFirmware finishes the bootloader.
-            if (cDataStore.Instance.SelectedPackages[ePackageType.FW].Count == 0) {
+            if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count == 0) {
                 if (!cSerialPort.Instance.SendFinPacket(true)) {
                     cSerialPort.Instance.OperationState = eProcessingStatus.Error;
                     cDataStore.Instance.ErrorMessage = String.Format(cResourceReader.Instance.GetText("UT0716"), eErrorCodes.ERR_LANG_007);
@@ -1605,8 +1605,8 @@ namespace UpdateTool.Forms
             this.finnished = false;
             try {
                 PO.cIdentificators pi;
-                if (cDataStore.Instance.SelectedPackages[ePackageType.FW].Count > 0) {
-                    pi = cDataStore.Instance.SelectedPackages[ePackageType.FW][0].Identificators;
+                if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count > 0) {
+                    pi = cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0].Identificators;
                 } else {
                     pi = cDataStore.Instance.IdentificatorsLevel2;
                 }

@@ -386,7 +386,7 @@ namespace UpdateTool.Forms
             System.Threading.Thread.Sleep(500);
             // The first load picks the best packages automatically and reports an unreachable
             // server, unlike later reloads.
-            loadConfiguration(true, true, ePackageType.None);       //get best packages
+            loadConfiguration(true, true, ePackageType.NONE);       //get best packages
             Application.DoEvents();
         }
 

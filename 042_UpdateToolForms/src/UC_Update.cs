@@ -64,26 +64,26 @@ namespace UpdateTool.Forms
             // set name in accordance to package type
             switch (packageType)
             {
-                case ePackageType.OBFFile:
-                case ePackageType.OBFLangFile:
+                case ePackageType.LANGUAGEPACK:
+                case ePackageType.LANGUAGE:
                     L_Name.Text = cResourceReader.Instance.GetText("UT0418");
                     break;
-                case ePackageType.SWIdentification:
+                case ePackageType.FIRMWARE:
                     L_Name.Text = cResourceReader.Instance.GetText("UT0417");
                     break;
-                case ePackageType.HWIdentification:
+                case ePackageType.HARDWARE:
                     L_Name.Text = cResourceReader.Instance.GetText("UT0416");
                     break;
-                case ePackageType.GSMConfigurationFile:
+                case ePackageType.GSMNETWORKCFG:
                     L_Name.Text = cResourceReader.Instance.GetText("JT_UT_GSMCFG");
                     break;
-                case ePackageType.AudioMenuFile:
+                case ePackageType.VOICEMENU:
                     L_Name.Text = cResourceReader.Instance.GetText("JT_UT_AudioMenu");
                     break;
-                case ePackageType.GSMFirmwareFile:
+                case ePackageType.GSMMODULEFW:
                     L_Name.Text = cResourceReader.Instance.GetText("JT_GSM_MODULE_FIRMWARE");
                     break;
-                case ePackageType.ExternalLibraryFile:
+                case ePackageType.EXTERNALLIBRARY:
                     L_Name.Text = cResourceReader.Instance.GetText("JT_EXTERNAL_LIBRARY");
                     break;
             }
@@ -131,7 +131,7 @@ namespace UpdateTool.Forms
         {
             switch (packageType)
             {
-                case (ePackageType.HWIdentification):
+                case (ePackageType.HARDWARE):
                     {
                         string currentCDDevice;
                         string newCDDeviceText;
@@ -150,7 +150,7 @@ namespace UpdateTool.Forms
                             PB_StateIcon.Image = global::UpdateTool.Forms.Properties.Resources.warning;
                         break;
                     }
-                case (ePackageType.SWIdentification):
+                case (ePackageType.FIRMWARE):
                     {
                         string currentFirmware;
                         string newFirmwareText;
@@ -178,7 +178,7 @@ namespace UpdateTool.Forms
                             PB_StateIcon.Image = global::UpdateTool.Forms.Properties.Resources.warning;
                         break;
                     }
-                case (ePackageType.OBFLangFile):
+                case (ePackageType.LANGUAGE):
                     {
                         string currentLang;
                         string currentLangInMemory;
@@ -203,14 +203,14 @@ namespace UpdateTool.Forms
                         // The new language list starts from the language of the selected software
                         // package; with no software selected it starts from the languages held in
                         // memory, and the selected language files are appended after it.
-                        if (cDataStore.Instance.SelectedPackages[ePackageType.SWIdentification].Count == 0)
+                        if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count == 0)
                             selectedLang = currentLangInMemory;
                         else
                         {
-                            if (cDataStore.Instance.SelectedPackages[ePackageType.SWIdentification][0].Identificators[eIdentId.Language] != null)
-                                selectedLang += cDataStore.Instance.SelectedPackages[ePackageType.SWIdentification][0].Identificators[eIdentId.Language].Value2Show;
+                            if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0].Identificators[eIdentId.Language] != null)
+                                selectedLang += cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0].Identificators[eIdentId.Language].Value2Show;
                         }
-                        foreach (cPackageFile pf in cDataStore.Instance.SelectedPackages[ePackageType.OBFLangFile])
+                        foreach (cPackageFile pf in cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE])
                         {
                             if (pf.Identificators[eIdentId.Language] != null)
                                 selectedLang += (selectedLang.Length == 0 ? "" : ",") + string.Format("{0}", ((cIdent)pf.Identificators[eIdentId.Language]).Value);
@@ -231,7 +231,7 @@ namespace UpdateTool.Forms
                             PB_StateIcon.Image = global::UpdateTool.Forms.Properties.Resources.warning;
                         break;
                     }
-                case (ePackageType.GSMConfigurationFile):
+                case (ePackageType.GSMNETWORKCFG):
                     {
                         string currentGSMCfgVersion;
                         string newGSMCfgVersion;
@@ -242,7 +242,7 @@ namespace UpdateTool.Forms
                         }
                         else
                         {
-                            string version = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.GSMConfigurationFile);
+                            string version = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.GSMNETWORKCFG);
                             if (version == "")
                                 currentGSMCfgVersion = UNKNOWN_PARAMETER_VALUE;
                             else
@@ -258,7 +258,7 @@ namespace UpdateTool.Forms
                         }
                         else
                         {
-                            string version = cDataStore.Instance.SelectedPackages[packageType][0].Identificators.GetVersion(ePackageType.GSMConfigurationFile);
+                            string version = cDataStore.Instance.SelectedPackages[packageType][0].Identificators.GetVersion(ePackageType.GSMNETWORKCFG);
                             if (version == "")
                                 newGSMCfgVersion = UNKNOWN_PARAMETER_VALUE;
                             else
@@ -273,7 +273,7 @@ namespace UpdateTool.Forms
                             PB_StateIcon.Image = global::UpdateTool.Forms.Properties.Resources.warning;
                         break;
                     }
-                case (ePackageType.GSMFirmwareFile):
+                case (ePackageType.GSMMODULEFW):
                     {
                         string currentExeVersion;
                         string newExeVersion;
@@ -285,8 +285,8 @@ namespace UpdateTool.Forms
                         else
                         {
                             // The update counter is read but not used in this branch.
-                            int updateCounter = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.GSMFirmwareFile);
-                            string version = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.GSMFirmwareFile);
+                            int updateCounter = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.GSMMODULEFW);
+                            string version = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.GSMMODULEFW);
                             if (version == "")
                                 currentExeVersion = EMPTY_PARAMETER_VALUE;
                             else
@@ -300,7 +300,7 @@ namespace UpdateTool.Forms
                         }
                         else
                         {
-                            string version = cDataStore.Instance.SelectedPackages[packageType][0].Identificators.GetVersion(ePackageType.GSMFirmwareFile);
+                            string version = cDataStore.Instance.SelectedPackages[packageType][0].Identificators.GetVersion(ePackageType.GSMMODULEFW);
                             if (version == "")
                                 newExeVersion = UNKNOWN_PARAMETER_VALUE;
                             else
@@ -315,7 +315,7 @@ namespace UpdateTool.Forms
                             PB_StateIcon.Image = global::UpdateTool.Forms.Properties.Resources.warning;
                         break;
                     }
-                case (ePackageType.ExternalLibraryFile):
+                case (ePackageType.EXTERNALLIBRARY):
                     {
                         string currentExeVersion;
                         string newExeVersion;
@@ -326,8 +326,8 @@ namespace UpdateTool.Forms
                         }
                         else
                         {
-                            int updateCounter = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.ExternalLibraryFile);
-                            string version = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.ExternalLibraryFile);
+                            int updateCounter = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.EXTERNALLIBRARY);
+                            string version = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.EXTERNALLIBRARY);
                             if (version == "")
                                 currentExeVersion = EMPTY_PARAMETER_VALUE;
                             else
@@ -342,7 +342,7 @@ namespace UpdateTool.Forms
                         }
                         else
                         {
-                            string version = cDataStore.Instance.SelectedPackages[packageType][0].Identificators.GetVersion(ePackageType.ExternalLibraryFile);
+                            string version = cDataStore.Instance.SelectedPackages[packageType][0].Identificators.GetVersion(ePackageType.EXTERNALLIBRARY);
                             if (version == "")
                                 newExeVersion = UNKNOWN_PARAMETER_VALUE;
                             else
@@ -357,7 +357,7 @@ namespace UpdateTool.Forms
                             PB_StateIcon.Image = global::UpdateTool.Forms.Properties.Resources.warning;
                         break;
                     }
-                case (ePackageType.AudioMenuFile):
+                case (ePackageType.VOICEMENU):
                     {
                         System.Collections.ArrayList cur = new System.Collections.ArrayList();
                         if (cDataStore.Instance.AudioMenuList == null)
@@ -399,7 +399,7 @@ namespace UpdateTool.Forms
                                     // code and version so the major version check can judge a menu
                                     // already on the device as if it were a package.
                                     pkg.Identificators.Add(new cIdentNew(eIdentId.UISoftwareVersion, string.Format("3.{0},{1},0,0", l.ISO, l.Version), "", "", eIdentStatus.NoSource));
-                                    if (cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(pkg.Identificators, ePackageType.AudioMenuFile) == true)
+                                    if (cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(pkg.Identificators, ePackageType.VOICEMENU) == true)
                                         sel.Add(l.ISO);
                                 }
                             }
@@ -410,13 +410,13 @@ namespace UpdateTool.Forms
                         BT_NewValue.Text = printAudioMenuList(sel);
                         // The icon here depends only on whether any audio menu package is
                         // selected, not on whether the two printed lists match.
-                        if (cDataStore.Instance.SelectedPackages[ePackageType.AudioMenuFile].Count == 0)
+                        if (cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].Count == 0)
                             PB_StateIcon.Image = global::UpdateTool.Forms.Properties.Resources.accept;
                         else
                             PB_StateIcon.Image = global::UpdateTool.Forms.Properties.Resources.warning;
                         break;
                     }
-                case (ePackageType.OBFFile):
+                case (ePackageType.LANGUAGEPACK):
                     {
                         string currentVersion;
                         string currentVersionInMemory;
@@ -428,8 +428,8 @@ namespace UpdateTool.Forms
                         if (cDataStore.Instance.Languages == null || cDataStore.Instance.Languages.Count == 0)
                         {
                             // Don't use command_to_get_UITextVersion, because it does not reflects real situation, if language is not OBF language.
-                            int updateCounter = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.OBFFile);
-                            string txtVer = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.OBFFile);
+                            int updateCounter = cDataStore.Instance.HwIdentificators.GetUpdateCounter(ePackageType.LANGUAGEPACK);
+                            string txtVer = cDataStore.Instance.HwIdentificators.GetVersion(ePackageType.LANGUAGEPACK);
                             if (updateCounter <= 0 || txtVer == "")
                                 currentVersion = EMPTY_PARAMETER_VALUE;
                             else
