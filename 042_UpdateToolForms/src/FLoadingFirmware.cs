@@ -777,9 +777,9 @@ namespace UpdateTool.Forms
         {
 
             // Only the first selected bootloader package is loaded.
-            if (cDataStore.Instance.SelectedPackages[ePackageType.Bootloader].Count > 0)
+            if (cDataStore.Instance.SelectedPackages[ePackageType.BOOTLOADER].Count > 0)
             {
-                cPackageFile package2Load = cDataStore.Instance.SelectedPackages[ePackageType.Bootloader][0];
+                cPackageFile package2Load = cDataStore.Instance.SelectedPackages[ePackageType.BOOTLOADER][0];
 
 
                 cSerialPort.Instance.OperationState = eProcessingStatus.NA;
@@ -991,20 +991,20 @@ namespace UpdateTool.Forms
             uint origMemoryPosition = _memPos;
 
             // A negative size means the device has no FW slot, and nothing is written.
-            if ((_memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.FW)) < 0)
+            if ((_memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.FIRMWARE)) < 0)
                 return true; // no FW for this device
             
             // Without a package, or when SD loading is off, only a cleared header is written and
             // the position skips the whole slot.
-            if (cDataStore.Instance.SelectedPackages[ePackageType.FW].Count == 0 || !_useSDCard2Load) {
-                if (!this.writeSDCardPackageHeader(ePackageType.FW, true, ref _memPos))
+            if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count == 0 || !_useSDCard2Load) {
+                if (!this.writeSDCardPackageHeader(ePackageType.FIRMWARE, true, ref _memPos))
                     return false;
                 _memPos = origMemoryPosition + (uint)_memSize;
                 return true;
             }
 
-            cPackageFile package = cDataStore.Instance.SelectedPackages[ePackageType.FW][0];
-            this.changeActionLabel("FALSE\n" + cResourceReader.Instance.GetText("JT_UT_LOADINGSDPackage") + "\n" + ePackageType.FW);
+            cPackageFile package = cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0];
+            this.changeActionLabel("FALSE\n" + cResourceReader.Instance.GetText("JT_UT_LOADINGSDPackage") + "\n" + ePackageType.FIRMWARE);
             this.changeFileLabel(package.Text);
             return this.loadFWOrBoot2SDCard(_memSize, ref _memPos, package);
         }
@@ -1013,11 +1013,11 @@ namespace UpdateTool.Forms
             int _memSize;
             uint origMemoryPosition = _memPos;
 
-            if ((_memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.GsmModuleFW)) < 0)
+            if ((_memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.GSMMODULEFW)) < 0)
                 return true; // no gsm FW for this device
 
-            if (cDataStore.Instance.SelectedPackages[ePackageType.GsmModuleFW].Count == 0) {
-                if (!this.writeSDCardPackageHeader(ePackageType.GsmModuleFW, true, ref _memPos))
+            if (cDataStore.Instance.SelectedPackages[ePackageType.GSMMODULEFW].Count == 0) {
+                if (!this.writeSDCardPackageHeader(ePackageType.GSMMODULEFW, true, ref _memPos))
                     return false;
                 _memPos = origMemoryPosition + (uint)_memSize;
                 return true;
@@ -1025,7 +1025,7 @@ namespace UpdateTool.Forms
 
             // The caller's position is moved to the end of the GSM slot whether or not the load
             // succeeded.
-            bool result = this.loadSDCardPackage(ePackageType.GsmModuleFW, true, _memPos);
+            bool result = this.loadSDCardPackage(ePackageType.GSMMODULEFW, true, _memPos);
             origMemoryPosition += (uint)_memSize;
             _memPos = origMemoryPosition;
             return result;
@@ -1035,18 +1035,18 @@ namespace UpdateTool.Forms
             int _memSize;
             uint origMemoryPosition = _memPos;
 
-            if ((_memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.Bootloader)) < 0)
+            if ((_memSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.BOOTLOADER)) < 0)
                 return true; // no BOOT for this device
 
-            if (cDataStore.Instance.SelectedPackages[ePackageType.Bootloader].Count == 0 || !_useSDCard2Load) {
-                if (!this.writeSDCardPackageHeader(ePackageType.Bootloader, true, ref _memPos))
+            if (cDataStore.Instance.SelectedPackages[ePackageType.BOOTLOADER].Count == 0 || !_useSDCard2Load) {
+                if (!this.writeSDCardPackageHeader(ePackageType.BOOTLOADER, true, ref _memPos))
                     return false;
 
                 _memPos = origMemoryPosition + (uint)_memSize;
                 return true;
             }
-            cPackageFile package = cDataStore.Instance.SelectedPackages[ePackageType.Bootloader][0];
-            this.changeActionLabel("FALSE\n" + cResourceReader.Instance.GetText("JT_UT_LOADINGSDPackage") + "\n" + ePackageType.Bootloader);
+            cPackageFile package = cDataStore.Instance.SelectedPackages[ePackageType.BOOTLOADER][0];
+            this.changeActionLabel("FALSE\n" + cResourceReader.Instance.GetText("JT_UT_LOADINGSDPackage") + "\n" + ePackageType.BOOTLOADER);
             this.changeFileLabel(package.Text);
             return this.loadFWOrBoot2SDCard(_memSize, ref _memPos, package);
         }
@@ -1065,7 +1065,7 @@ namespace UpdateTool.Forms
                 case ePackageType.IsFwConfig:
                     title = cResourceReader.Instance.GetText("JT_UT_GSMCFG");
                     break;
-                case ePackageType.AudioMenu:
+                case ePackageType.VOICEMENU:
                     title = cResourceReader.Instance.GetText("JT_UT_AudioMenu");
                     break;
             }
@@ -1172,17 +1172,17 @@ namespace UpdateTool.Forms
             // origMemoryPosition walks through the voice-menu entries. It is reset to the area
             // start before each pass below.
             uint origMemoryPosition = _sdMemoryPosition;
-            int externalMemSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.AudioMenu);
+            int externalMemSize = cDataStore.Instance.IdentificatorsLevel2.GetMemorySize(ePackageType.VOICEMENU);
 
             if (cDataStore.PRODUCTION_VERSION) {
-                if (cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].Count > 0) {
+                if (cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].Count > 0) {
                     // firmware is programmed, load them and update total memory size, we are not interested in finding the right place in audio archive
                     // it is not possible in a prduction environment
 
-                    foreach (PO.cPackageFile package in cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu]) {
+                    foreach (PO.cPackageFile package in cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU]) {
                         // The sum is built as long, so a large uint position cannot wrap before it
                         // is compared with the area size.
-                        if (externalMemSize < (long)origMemoryPosition + (package.Identificators.GetMemorySize(ePackageType.AudioMenu))) {
+                        if (externalMemSize < (long)origMemoryPosition + (package.Identificators.GetMemorySize(ePackageType.VOICEMENU))) {
                             // too much audio data (really extremely unlikely)
                             return false;
                         }
@@ -1213,7 +1213,7 @@ namespace UpdateTool.Forms
                     
                         // A language whose major version does not fit the level-2 identificators
                         // is renamed "XXX" and its slot is overwritten with a delete marker.
-                        if (!cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(pf.Identificators, ePackageType.AudioMenu)) {
+                        if (!cDataStore.Instance.IdentificatorsLevel2.CheckMarjorVersion(pf.Identificators, ePackageType.VOICEMENU)) {
                             //Change the existing language to change the version to install. All larger versions will be deleted
                             lan.ISO = "XXX";
                             if (!sdCardDeleteVoiceMenu(ref origMemoryPosition, lan.MemSize)) {
@@ -1286,8 +1286,8 @@ namespace UpdateTool.Forms
                         // The scan runs backwards, so the last-queued package for a language wins.
                         // RemoveAt is followed straight away by break, so the loop never reads a
                         // shifted index.
-                        for (int i = cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].Count - 1; i >= 0; i--) {
-                            PO.cPackageFile pp = cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu][i];
+                        for (int i = cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].Count - 1; i >= 0; i--) {
+                            PO.cPackageFile pp = cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU][i];
 
                             string ppiso = (pp.Identificators[eIdentId.LanguageId] != null) ? ((cIdent)pp.Identificators[eIdentId.LanguageId]).Value : "";
                             int ppMemSize = pp.Identificators.GetMemorySize(pp.Type);
@@ -1299,7 +1299,7 @@ namespace UpdateTool.Forms
                                 if (!this.loadSDCardPackage(pp, ref origMemoryPosition))
                                     return false;
 
-                                cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].RemoveAt(i);
+                                cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].RemoveAt(i);
 
                                 found = true;
                                 break;
@@ -1322,13 +1322,13 @@ namespace UpdateTool.Forms
                         if (lan.ISO == "XXX") {
                         
                             //If there is nor enough languages to force - sorry folks no languagess 2 install :-/
-                            if (cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].Count == 0) {
+                            if (cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].Count == 0) {
                                 origMemoryPosition += lan.MemSize;
                                 continue;
                             }
 
                             //Only languages with same size can be replaced, if not - sorry folks no languages here
-                            int len = cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu][0].Identificators.GetMemorySize(ePackageType.AudioMenu);
+                            int len = cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU][0].Identificators.GetMemorySize(ePackageType.VOICEMENU);
                         
                             // Only a package with exactly the slot's size may take its place. The
                             // first mismatch ends the whole pass, and later deleted slots stay
@@ -1337,10 +1337,10 @@ namespace UpdateTool.Forms
                                 break;
                             }
 
-                            if (!this.loadSDCardPackage(cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu][0], ref origMemoryPosition))
+                            if (!this.loadSDCardPackage(cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU][0], ref origMemoryPosition))
                                 return false;
 
-                            cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu].RemoveAt(0);
+                            cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU].RemoveAt(0);
 
                         } else {
                             origMemoryPosition += lan.MemSize;
@@ -1350,8 +1350,8 @@ namespace UpdateTool.Forms
 
                 // Still is not all pris loaded, load all REMAINING new languages
                 //When replacing LansToDelete and there is enough new files to fill the gap
-                foreach (cPackageFile package in cDataStore.Instance.SelectedPackages[ePackageType.AudioMenu]) {
-                    if (externalMemSize < (long)origMemoryPosition + (package.Identificators.GetMemorySize(ePackageType.AudioMenu))) {
+                foreach (cPackageFile package in cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU]) {
+                    if (externalMemSize < (long)origMemoryPosition + (package.Identificators.GetMemorySize(ePackageType.VOICEMENU))) {
                         // too much audio data (really extremely unlikely)
                         return false;
                     }
@@ -1383,8 +1383,8 @@ namespace UpdateTool.Forms
         
         private bool loadFirmware() {
 
-            if (cDataStore.Instance.SelectedPackages[ePackageType.FW].Count > 0) {
-                PO.cPackageFile package16k = cDataStore.Instance.SelectedPackages[ePackageType.FW][0];
+            if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count > 0) {
+                PO.cPackageFile package16k = cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0];
                 this.changeActionLabel("FALSE\n" + cResourceReader.Instance.GetText("UT0713"));
                 this.changeFileLabel(package16k.Text);
                 cDataStore.Instance.Package2Load = package16k;
@@ -1448,7 +1448,7 @@ namespace UpdateTool.Forms
             // so skip the language loading in such cases  
             if (cDataStore.Instance.BootloaderProtocol < eBootloaderProtocol.Protocol6)  return true;
 
-            cDataStore.Instance.IdentificatorsLevel2.GetExternalMemoryAddressAndSize(ePackageType.Languages, out start, out len);
+            cDataStore.Instance.IdentificatorsLevel2.GetExternalMemoryAddressAndSize(ePackageType.LANGUAGE, out start, out len);
             if (len == 0) {
                 //No languages in the summary block - no programming for languages, this is possible
                 return true;
@@ -1466,7 +1466,7 @@ namespace UpdateTool.Forms
                 return false;
             }
 
-            foreach (cPackageFile lanPkg in cDataStore.Instance.SelectedPackages[ePackageType.Languages]) {
+            foreach (cPackageFile lanPkg in cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE]) {
                 this.changeFileLabel(lanPkg.Text);
 
                 pkLanUpsTitle = cComPacket.CreateOffsetPacket(start, cDataStore.Instance.BootloaderProtocol);
@@ -1530,7 +1530,7 @@ namespace UpdateTool.Forms
 
             // With no firmware selected, this step sends the fin packet itself. Otherwise
             // loadFirmware finishes the bootloader.
-            if (cDataStore.Instance.SelectedPackages[ePackageType.FW].Count == 0) {
+            if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count == 0) {
                 if (!cSerialPort.Instance.SendFinPacket(true)) {
                     cSerialPort.Instance.OperationState = eProcessingStatus.Error;
                     cDataStore.Instance.ErrorMessage = String.Format(cResourceReader.Instance.GetText("UT0716"), eErrorCodes.ERR_LANG_007);
@@ -1605,8 +1605,8 @@ namespace UpdateTool.Forms
             this.finnished = false;
             try {
                 PO.cIdentificators pi;
-                if (cDataStore.Instance.SelectedPackages[ePackageType.FW].Count > 0) {
-                    pi = cDataStore.Instance.SelectedPackages[ePackageType.FW][0].Identificators;
+                if (cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE].Count > 0) {
+                    pi = cDataStore.Instance.SelectedPackages[ePackageType.FIRMWARE][0].Identificators;
                 } else {
                     pi = cDataStore.Instance.IdentificatorsLevel2;
                 }
