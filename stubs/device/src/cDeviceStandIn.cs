@@ -326,6 +326,8 @@ namespace DeviceStandIn
 				mergeConfiguration(factory.ReadToEnd());
 			}
 			mergeConfiguration(COUNTERS);
+			// named as the device, not as the demo whose configuration it starts from
+			mergeConfiguration("[INFO]\nCAMDESCR=EYE-02\n[SYSTEM]\nCAMNAME=EYE-02\n");
 		}
 
 		/// <summary>
