@@ -32,8 +32,7 @@ namespace CybeRa.Tests
                 Assert.False(new cConfig_v2(driver.GetDeviceConfiguration()).General.PRM_GREEN_LED_BLINKS);
 
                 program.MainForm.Show();
-                program.MainForm.showMenuItem(manager.GetUIBlocks().OfType<iWindowInterface>().SelectMany(b => b.MenuItemList.Cast<cMenuItem>())
-                    .First(m => m.TextShortCut == "JT_CFE_EYE02Configuration"));
+                program.MainForm.showMenuItem(program.Item(manager, "JT_CFE_EYE02Configuration"));
                 UCDeviceSettings settings = (UCDeviceSettings)program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("UCDeviceSettings", true).Single();
                 DevExpress.XtraGrid.GridControl events = (DevExpress.XtraGrid.GridControl)settings.Controls.Find("GC_Events", true).Single();
                 // filled: the report-level grid gets the list built from the configuration

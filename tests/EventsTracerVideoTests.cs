@@ -120,8 +120,7 @@ namespace CybeRa.Tests
                 cUIBlockManagerDevice manager = standIn();
                 ((cDevice)manager.Device).Connect();
                 program.MainForm.Show();
-                cProgram.Pump(() => manager.GetUIBlocks().Any(b => b.Name == "Video"), "the video block");
-                program.MainForm.showMenuItem(((iWindowInterface)manager.GetUIBlocks().Single(b => b.Name == "Video")).MenuItemList[0]);
+                program.MainForm.showMenuItem(program.Item(manager, "JT_V_Video"));
                 PictureBox picture = (PictureBox)program.MainForm.Controls.Find("PB_JPEG", true).Single();
                 cProgram.Pump(() => picture.Image != null, "a frame");
                 Assert.Equal(new Size(640, 480), picture.Size);

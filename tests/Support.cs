@@ -190,6 +190,27 @@ namespace CybeRa.Tests
             return find();
         }
 
+        /// <summary>The item of a device's node in the main window's tree, once the tree lists it (its blocks started).</summary>
+        public cMenuItem Item(cUIBlockManagerDevice _device, string _textShortCut)
+        {
+            TreeList tree = (TreeList)Frame.MainForm.Controls.Find("TL_Menu", true).Single();
+            Func<cMenuItem> find = delegate
+            {
+                Stack<TreeListNode> nodes = new Stack<TreeListNode>(tree.Nodes.Cast<TreeListNode>().Where(n => n.Tag is cDeviceTreeTag && ((cDeviceTreeTag)n.Tag).UIManager == _device));
+                while (nodes.Count > 0)
+                {
+                    TreeListNode node = nodes.Pop();
+                    if (node.Tag is cMenuItem && ((cMenuItem)node.Tag).TextShortCut == _textShortCut)
+                        return (cMenuItem)node.Tag;
+                    foreach (TreeListNode child in node.Nodes)
+                        nodes.Push(child);
+                }
+                return null;
+            };
+            Pump(() => find() != null, _textShortCut);
+            return find();
+        }
+
         public static void Pump(Func<bool> _done, string _what)
         {
             Stopwatch watch = Stopwatch.StartNew();
