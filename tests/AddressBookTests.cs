@@ -299,8 +299,8 @@ namespace CybeRa.Tests
             Func<string, cVCard> inOutlook = n => outlook.GetPhoneBook().Cast<cVCard>().SingleOrDefault(c => c.FirstName == n);
             Func<string, string> mobile = n => inOutlook(n).PhoneNumbers.Cast<cPhoneNumber>().Single(p => p.PhoneNumberType == ePhoneNumberType.CELL).PhoneNumber;
 
-            ((iAddressBookSyncFormInterface)sync).Synchronize((cCybeRaUserControl)block.GetABForm());
-            cProgram.Pump(() => !(bool)settings["FIRSTSYNC"], "the first synchronisation");
+            synchronize(sync);
+            Assert.False((bool)settings["FIRSTSYNC"]);
             Assert.Equal("+420111222", mobile("Anna"));
             Assert.Contains(phoneBook.GetWholePhoneBook(eFormatedNameOrder.FirstName_LastName).Cast<cVCard>(), c => c.LastName == "Smith");
 
@@ -333,12 +333,7 @@ namespace CybeRa.Tests
             Dictionary<string, object> settings;
             cUIBlockDevice sync = startSync(outlook, out settings);
             Func<cVCard> anna = () => outlook.GetPhoneBook().Cast<cVCard>().Single(c => c.FirstName == "Anna");
-            bool synchronized = false;
-            block.Synchronized += delegate { synchronized = true; };
-            ((iAddressBookSyncFormInterface)sync).Synchronize((cCybeRaUserControl)block.GetABForm());
-            cProgram.Pump(() => synchronized, "the first synchronisation");
-            DateTime ended = DateTime.Now.AddSeconds(1); // its thread then leaves the synchronisation
-            cProgram.Pump(() => DateTime.Now > ended, "the first synchronisation's end");
+            synchronize(sync);
 
             view.FocusedRowHandle = 0;
             answer<ContactForm>(f => f.PMobileEdit.Text = "+420111000");
@@ -375,6 +370,17 @@ namespace CybeRa.Tests
             sync.Stop();
         }
 
+        // the address book's synchronisation through 016, until its thread has left it (the book is then read again)
+        void synchronize(cUIBlockDevice _sync)
+        {
+            bool synchronized = false;
+            block.Synchronized += delegate { synchronized = true; };
+            ((iAddressBookSyncFormInterface)_sync).Synchronize((cCybeRaUserControl)block.GetABForm());
+            cProgram.Pump(() => synchronized, "the synchronisation");
+            DateTime ended = DateTime.Now.AddSeconds(1);
+            cProgram.Pump(() => DateTime.Now > ended, "the synchronisation's end");
+        }
+
         // Job 52: a contact deleted in the address book is recorded as deleted, and the next synchronisation deletes
         // it from the PC address book; the contact left is not marked changed.
         [Fact]
@@ -388,8 +394,7 @@ namespace CybeRa.Tests
             Dictionary<string, object> settings;
             cUIBlockDevice sync = startSync(outlook, out settings);
             Func<string, cVCard> inOutlook = n => outlook.GetPhoneBook().Cast<cVCard>().SingleOrDefault(c => c.FirstName == n);
-            ((iAddressBookSyncFormInterface)sync).Synchronize((cCybeRaUserControl)block.GetABForm());
-            cProgram.Pump(() => inOutlook("Bob") != null, "Bob in Outlook");
+            synchronize(sync);
             Assert.NotNull(inOutlook("Bob"));
 
             cProgram.Pump(() => view.RowCount == 2, "two contacts");
