@@ -4,6 +4,10 @@
 // members of the proxies' own methods, as SoapHttpClientProtocol does on the other side.
 // Its data are the files of a folder: package files written by 041's cPackageSerializer (any name), and the PC
 // software's installer, named CybeRa_<major>_<minor>_<build>.exe (the newest is offered).
+// It also stands for the EYE-02 configuration server (020 ConfigurationConnectorService, the setting
+// CONFIGURATION_CONNECTOR_ADDRESS of CybeRa.config): each UploadConfiguration_EYE02 is kept in the folder's
+// configurations/ as <serial number>_<N>.cfg (the configuration) and <serial number>_<N>.ident (the identificators),
+// N going on after the highest there, and printed.
 // Run: mono UpdateServerStandIn.exe FOLDER [PORT [ADDRESS]]; it prints "READY http://<address>:<port>/" (by default
 // 127.0.0.1 and a free port) and each call it answers, and ends when its standard input ends or a line is typed.
 using System;
@@ -80,7 +84,7 @@ namespace UpdateServerStandIn
 		{
 			folder = _folder;
 			baseUrl = _baseUrl;
-			foreach (Type proxy in new[] { typeof(Web.UpdateCentreService), typeof(UpdateTool.Forms.localhost.UpdateLibrary) })
+			foreach (Type proxy in new[] { typeof(Web.UpdateCentreService), typeof(UpdateTool.Forms.localhost.UpdateLibrary), typeof(CybeRa.UIBlocks.Configuration.EYE02.CybeRaServer.ConfigurationConnector.ConfigurationConnectorService) })
 			{
 				foreach (MethodInfo m in proxy.GetMethods())
 				{
@@ -254,11 +258,44 @@ namespace UpdateServerStandIn
 				case "LogPackageDownload":
 					print(string.Format("SOAP {0} {1}, device {2}", _method, ((Web.cPackage)_arguments[0]).FileName, _arguments[1]));
 					return new object[0];
+				case "UploadConfiguration_EYE02":
+					{
+						// the identificators as 041's cIdentificators.Serialize wrote them, in a buffer padded with zeros
+						string idents = Encoding.UTF8.GetString(Convert.FromBase64String((string)_arguments[2])).TrimEnd('\0');
+						string name = upload((string)_arguments[0], (string)_arguments[1], idents);
+						print(string.Format("SOAP {0} serial number {1}, identificators {2}, kept as {3}:\n{4}", _method, _arguments[0],
+							cIdentificators.Deserialize(new MemoryStream(Encoding.UTF8.GetBytes(idents))), name, _arguments[1]));
+						return new object[0];
+					}
 				case "GetFullPackageTree":
 					print("SOAP " + _method);
 					return new object[] { new UpdateTool.Forms.localhost.update { softwarePackageList = new UpdateTool.Forms.localhost.package[0] } };
 			}
 			throw new NotSupportedException(_method);
+		}
+
+		/// <summary>
+		/// Keeps an uploaded configuration and its identificators under configurations/, numbered after the highest there.
+		/// </summary>
+		string upload(string _serialNumber, string _configuration, string _idents)
+		{
+			lock (this)
+			{
+				string dir = Directory.CreateDirectory(Path.Combine(folder, "configurations")).FullName;
+				int n = 0;
+				foreach (string path in Directory.GetFiles(dir, _serialNumber + "_*.cfg"))
+				{
+					int i;
+					if (int.TryParse(Path.GetFileNameWithoutExtension(path).Substring(_serialNumber.Length + 1), out i))
+					{
+						n = Math.Max(n, i);
+					}
+				}
+				string name = _serialNumber + "_" + (n + 1);
+				File.WriteAllText(Path.Combine(dir, name + ".cfg"), _configuration);
+				File.WriteAllText(Path.Combine(dir, name + ".ident"), _idents);
+				return name + ".cfg";
+			}
 		}
 
 		/// <summary>

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using CybeRa.UIBlocks.Configuration;
+using CybeRa.UIBlocks.Configuration.EYE02;
+using CybeRa.UIBlocks.Configuration.EYE02.Forms;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.Configuration;
+using CybeRa.UIBlocks.UIBlockManager;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using Xunit;
+
+namespace CybeRa.Tests
+{
+    public class ServerStandInJobsTests
+    {
+        // CybeRa.config's CONFIGURATION_CONNECTOR_ADDRESS in the program's data folder; gives the one it replaces
+        static string connectorAddress(string _address)
+        {
+            cConfigurationUIBlock configuration = new cConfigurationUIBlock();
+            configuration.ApplicationDataDirectory = Directory.CreateDirectory(cProgram.DataFolder).FullName + Path.DirectorySeparatorChar;
+            configuration.Start();
+            configuration.RegisterInvisibleParameter("CONFIGURATION_CONNECTOR", "CONFIGURATION_CONNECTOR_ADDRESS", 1, eParameterType.String, "");
+            string before = configuration.GetParameter("CONFIGURATION_CONNECTOR", "CONFIGURATION_CONNECTOR_ADDRESS").ToString();
+            configuration.SetParameter("CONFIGURATION_CONNECTOR", "CONFIGURATION_CONNECTOR_ADDRESS", _address);
+            configuration.Stop();
+            return before;
+        }
+
+        // 020: an EYE-02 configuration written on the settings page is uploaded to the configuration server of the setting.
+        [Fact]
+        public void EYE02Settings_AnAppliedConfigurationReachesTheConfigurationServer()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ServerStandInJobsTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateServerStandIn.exe") + "\" \"" + folder + "\"");
+            start.UseShellExecute = false;
+            start.RedirectStandardInput = start.RedirectStandardOutput = true;
+            Process server = Process.Start(start);
+            string ready = server.StandardOutput.ReadLine();
+            Assert.StartsWith("READY ", ready);
+            List<string> output = new List<string>();
+            new Thread(delegate() { string line; while ((line = server.StandardOutput.ReadLine()) != null) lock (output) output.Add(line); }) { IsBackground = true }.Start();
+            string before = connectorAddress(ready.Substring(6) + "ConfigurationConnectorService.asmx");
+            try
+            {
+                using (cProgram program = new cProgram("/TRAY"))
+                {
+                    program.Folder.PlugIn("EYE-02");
+                    // the stand-in, not an EYE-02 demo an earlier test made in the program's data folder
+                    TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
+                    Func<cUIBlockManagerDevice> standIn = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
+                        .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == "EYE-02" && !((cDevice)m.Device).IsDemoDevice);
+                    cProgram.Pump(() => standIn() != null, "the stand-in");
+                    cUIBlockManagerDevice manager = standIn();
+                    ((cDevice)manager.Device).Connect();
+                    program.MainForm.Show();
+                    program.MainForm.showMenuItem(program.Item(manager, "JT_CFE_EYE02Configuration"));
+                    UCDeviceSettings settings = (UCDeviceSettings)program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("UCDeviceSettings", true).Single();
+                    BarItem apply = ((RibbonControl)settings.Controls.Find("ribbonToolbar", true).Single()).Items.Cast<BarItem>().Single(i => i.Name == "BT_Apply");
+                    CheckBox box = (CheckBox)settings.Controls.Find("CB_GreenLEDBlinks", true).Single();
+                    DevExpress.XtraGrid.GridControl events = (DevExpress.XtraGrid.GridControl)settings.Controls.Find("GC_Events", true).Single();
+                    cProgram.Pump(() => events.DataSource is cReportLevelList, "the configuration");
+
+                    box.Checked = !box.Checked;
+                    apply.PerformClick();
+                    string written = "GRNBLINK=" + (box.Checked ? "1" : "0");
+                    // kept by the server as it got it (serial number_N.cfg), and printed
+                    cProgram.Pump(() => Directory.Exists(Path.Combine(folder, "configurations"))
+                        && Directory.GetFiles(Path.Combine(folder, "configurations"), "EYE02-*.cfg").Any(f => File.ReadAllLines(f).Contains(written)), "the upload");
+                    cProgram.Pump(() => { lock (output) return output.Contains(written); }, "the printed upload");
+                }
+            }
+            finally
+            {
+                connectorAddress(before);
+                server.StandardInput.Close();
+                server.WaitForExit(10000);
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
