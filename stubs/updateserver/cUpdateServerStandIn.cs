@@ -2,7 +2,9 @@
 // service (042 localhost/UpdateLibrary) and the download of package files and of the PC-software installer, on an
 // HttpListener on this machine. The SOAP 1.1 messages (document/literal, wrapped) are read and written with the
 // members of the proxies' own methods, as SoapHttpClientProtocol does on the other side.
-// Its data are the files of a folder: package files written by 041's cPackageSerializer (any name), and the PC
+// Its data are the files of a folder: package files written by 041's cPackageSerializer (any name; the words of the
+// name stand for the flags the server's database holds: "beta" offers it to beta testers and SOLRITOR only,
+// "solritor" to SOLRITOR only, "critical" marks the firmware it writes as one with a critical error), and the PC
 // software's installer, named CybeRa_<major>_<minor>_<build>.exe (the newest is offered).
 // It also stands for the EYE-02 configuration server (020 ConfigurationConnectorService, the setting
 // CONFIGURATION_CONNECTOR_ADDRESS of CybeRa.config): each UploadConfiguration_EYE02 is kept in the folder's
@@ -16,6 +18,7 @@ using System.IO;
 using System.Net;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Web.Services.Protocols;
 using System.Xml;
 using System.Xml.Serialization;
@@ -221,20 +224,32 @@ namespace UpdateServerStandIn
 				case "CheckUpdates_BetaPackages":
 				case "AvialablePackages_Beta":
 					{
-						// CheckUpdates_BetaPackages: every type; AvialablePackages_Beta: the type asked for
-						Web.ePackageType type = _method == "AvialablePackages_Beta" ? (Web.ePackageType)_arguments[2] : Web.ePackageType.NONE;
-						List<Web.cPackageNew> found = new List<Web.cPackageNew>();
-						string device = identValue((Web.cIdentNew[])_arguments[0], eIdentId.Device);
-						foreach (KeyValuePair<int, cPackageFile> p in packages())
+						// CheckUpdates_BetaPackages (identificators, versions, serial number, right): every type, only packages
+						// newer than the device's update counter, and whether the device's firmware has a critical error;
+						// AvialablePackages_Beta (identificators, versions, type, right): the type asked for
+						bool check = _method == "CheckUpdates_BetaPackages";
+						cIdentificators device = new cIdentificators(cWebServiceConversion.IdentNewArray_Web2Base((Web.cIdentNew[])_arguments[0]));
+						if (check && device[eIdentId.PRODUCT_SERIAL_NR] == null)
 						{
-							if ((type == Web.ePackageType.NONE || p.Value.Type.ToString() == type.ToString())
-								&& (device == null || packageIdent(p.Value, eIdentId.Device) == null || packageIdent(p.Value, eIdentId.Device) == device))
+							device.Add(new cIdentNew(eIdentId.PRODUCT_SERIAL_NR, (string)_arguments[2], "", "serial number"));
+						}
+						List<Web.cPackageNew> found = new List<Web.cPackageNew>();
+						foreach (KeyValuePair<int, cPackageFile> p in offered(device, (string)_arguments[1], _arguments[3].ToString(), check ? "NONE" : _arguments[2].ToString()))
+						{
+							if (!check || p.Value.Identificators.GetUpdateCounter(p.Value.Type) > device.GetUpdateCounter(p.Value.Type))
 							{
 								found.Add(webPackage(p.Key, p.Value));
 							}
 						}
-						print(string.Format("SOAP {0} device {1}, type {2}: {3} package(s)", _method, device, type, found.Count));
-						return _method == "AvialablePackages_Beta" ? new object[] { found.ToArray() } : new object[] { found.ToArray(), false };
+						bool critical = false;
+						foreach (cPackageFile p in packages().Values)
+						{
+							critical |= check && words(p).Contains("critical") && identValue(device, eIdentId.Firmware_Main) != null && packageIdent(p, eIdentId.Firmware_Main) == identValue(device, eIdentId.Firmware_Main)
+								&& packageIdent(p, eIdentId.Firmware_Build) == identValue(device, eIdentId.Firmware_Build);
+						}
+						print(string.Format("SOAP {0} device {1}, versions {2}, {3} {4}, right {5}: {6} package(s){7}", _method, identValue(device, eIdentId.Device),
+							_arguments[1], check ? "serial number" : "type", _arguments[2], _arguments[3], found.Count, critical ? ", critical" : ""));
+						return check ? new object[] { found.ToArray(), critical } : new object[] { found.ToArray() };
 					}
 				case "GetIdentificators_message":
 					{
@@ -268,8 +283,41 @@ namespace UpdateServerStandIn
 						return new object[0];
 					}
 				case "GetFullPackageTree":
-					print("SOAP " + _method);
-					return new object[] { new UpdateTool.Forms.localhost.update { softwarePackageList = new UpdateTool.Forms.localhost.package[0] } };
+					{
+						// (identificators, versions, right): the packages offered, by type; the highest update counter of a
+						// type is the latest. Types the update library does not name are left out.
+						cIdentificators device = new cIdentificators();
+						foreach (UpdateTool.Forms.localhost.cIdentNew i in (UpdateTool.Forms.localhost.cIdentNew[])_arguments[0] ?? new UpdateTool.Forms.localhost.cIdentNew[0])
+						{
+							device.Add(new cIdentNew((eIdentId)i.Id, i.Value, i.Filter, i.Name));
+						}
+						List<KeyValuePair<int, cPackageFile>> all = offered(device, (string)_arguments[1], _arguments[2].ToString(), "NONE");
+						List<UpdateTool.Forms.localhost.package> tree = new List<UpdateTool.Forms.localhost.package>();
+						foreach (KeyValuePair<int, cPackageFile> p in all)
+						{
+							if (Enum.IsDefined(typeof(UpdateTool.Forms.localhost.ePackageType), p.Value.Type.ToString()))
+							{
+								int counter = p.Value.Identificators.GetUpdateCounter(p.Value.Type);
+								tree.Add(new UpdateTool.Forms.localhost.package
+								{
+									uniqueId = p.Key.ToString(),
+									name = p.Value.Text,
+									type = (UpdateTool.Forms.localhost.ePackageType)Enum.Parse(typeof(UpdateTool.Forms.localhost.ePackageType), p.Value.Type.ToString()),
+									ItemElementName = UpdateTool.Forms.localhost.ItemChoiceType1.version,
+									Item = p.Value.Identificators.GetVersion(p.Value.Type),
+									isLatest = all.TrueForAll(o => o.Value.Type != p.Value.Type || o.Value.Identificators.GetUpdateCounter(o.Value.Type) <= counter),
+									url = baseUrl + Path.GetFileName(p.Value.FileNameAndPath),
+									size = new FileInfo(p.Value.FileNameAndPath).Length,
+									sizeSpecified = true,
+									description = p.Value.Description,
+									accessRight = (UpdateTool.Forms.localhost.eSoftwareDownloadAccessRight)Enum.Parse(typeof(UpdateTool.Forms.localhost.eSoftwareDownloadAccessRight), right(p.Value)),
+								});
+								print(string.Format("  {0} {1} {2} {3}{4}", p.Key, tree[tree.Count - 1].type, p.Value.Text, tree[tree.Count - 1].Item, tree[tree.Count - 1].isLatest ? " (latest)" : ""));
+							}
+						}
+						print(string.Format("SOAP {0} device {1}, versions {2}, right {3}: {4} package(s)", _method, identValue(device, eIdentId.Device), _arguments[1], _arguments[2], tree.Count));
+						return new object[] { new UpdateTool.Forms.localhost.update { softwarePackageList = tree.ToArray() } };
+					}
 			}
 			throw new NotSupportedException(_method);
 		}
@@ -363,21 +411,54 @@ namespace UpdateServerStandIn
 			return all;
 		}
 
-		static string identValue(Web.cIdentNew[] _idents, eIdentId _id)
+		/// <summary>
+		/// The packages of the folder offered to a device (040 cDatabaser.GetSuitablePackages' choice): of the type asked for
+		/// (NONE: every type), whose package version the supported versions' pattern matches, visible to the access right,
+		/// whose identificators' filters accept the device's (041's CheckIdentificators).
+		/// </summary>
+		List<KeyValuePair<int, cPackageFile>> offered(cIdentificators _device, string _versions, string _right, string _type)
 		{
-			foreach (Web.cIdentNew i in _idents ?? new Web.cIdentNew[0])
+			List<KeyValuePair<int, cPackageFile>> found = new List<KeyValuePair<int, cPackageFile>>();
+			foreach (KeyValuePair<int, cPackageFile> p in packages())
 			{
-				if (i.Id == (int)_id)
+				if ((_type == "NONE" || p.Value.Type.ToString() == _type) && Regex.IsMatch(p.Value.Version.ToString(), _versions)
+					&& Array.IndexOf(RIGHTS, right(p.Value)) <= Array.IndexOf(RIGHTS, _right) && p.Value.Identificators.CheckIdentificators(_device))
 				{
-					return i.Value;
+					found.Add(p);
 				}
 			}
-			return null;
+			return found;
+		}
+
+		// the access rights, each seeing the packages of those before it too (040: USER visible 1, BETA_TESTER 1 and 2,
+		// SOLRITOR all)
+		static readonly string[] RIGHTS = { "USER", "BETA_TESTER", "SOLRITOR" };
+
+		/// <summary>
+		/// The words of a package file's name (split at _ . -): the flags the database holds for a package on the server.
+		/// </summary>
+		static List<string> words(cPackageFile _package)
+		{
+			return new List<string>(Path.GetFileName(_package.FileNameAndPath).ToLowerInvariant().Split('_', '.', '-'));
+		}
+
+		/// <summary>
+		/// The access right a package is offered to: a file named with the word "solritor" to SOLRITOR only, with "beta" to
+		/// beta testers too, any other to every user.
+		/// </summary>
+		static string right(cPackageFile _package)
+		{
+			return words(_package).Contains("solritor") ? "SOLRITOR" : words(_package).Contains("beta") ? "BETA_TESTER" : "USER";
+		}
+
+		static string identValue(cIdentificators _idents, eIdentId _id)
+		{
+			return _idents[_id] == null ? null : _idents[_id].Value2Show;
 		}
 
 		static string packageIdent(cPackageFile _package, eIdentId _id)
 		{
-			return _package.Identificators == null || _package.Identificators[_id] == null ? null : _package.Identificators[_id].Value2Show;
+			return _package.Identificators == null ? null : identValue(_package.Identificators, _id);
 		}
 
 		/// <summary>
