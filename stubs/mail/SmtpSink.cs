@@ -10,7 +10,7 @@ namespace SmtpSink
 {
 	/// <summary>
 	/// Takes mail on ADDRESS:PORT (default 127.0.0.1:25; any 127.x.y.z is this machine too), accepts any sender, recipients and login, and keeps each message as
-	/// N.eml in FOLDER (default the current folder); From, To, Subject and the attachments' names are printed per
+	/// N.eml in FOLDER (default the current folder), numbered on after the highest N.eml there; From, To, Subject and the attachments' names are printed per
 	/// message. Runs until Enter, or end of input.
 	/// Usage: SmtpSink.exe [PORT] [FOLDER] [ADDRESS]
 	/// </summary>
@@ -24,6 +24,8 @@ namespace SmtpSink
 			int port = _args.Length > 0 ? int.Parse(_args[0]) : 25;
 			folder = Path.GetFullPath(_args.Length > 1 ? _args[1] : ".");
 			Directory.CreateDirectory(folder);
+			foreach (string file in Directory.GetFiles(folder, "*.eml"))
+				if (int.TryParse(Path.GetFileNameWithoutExtension(file), out int n) && n > count) count = n;
 			TcpListener listener = new TcpListener(_args.Length > 2 ? IPAddress.Parse(_args[2]) : IPAddress.Loopback, port);
 			listener.Start();
 			Console.WriteLine("READY " + listener.LocalEndpoint + " " + folder);
