@@ -11,8 +11,8 @@ namespace CybeRa.TroubleShooter
 	/// <summary>
 	/// Usage: CybeRa.TroubleShooter.exe "address" "subject" "message" ["report file"]
 	/// Composes the e-mail (the message as its text, the report file attached) and sends it with the mail settings
-	/// of CybeRa.exe.config beside it: the server of appSettings "ReportSmtpServer" (CybeRa's crash reports'
-	/// server when not set), port, sender and delivery (pickup folder) of its system.net/mailSettings/smtp.
+	/// of CybeRa.exe.config beside it: the server of appSettings "ReportSmtpServer" (the host of its
+	/// system.net/mailSettings/smtp when not set), port, sender and delivery (pickup folder) of that section.
 	/// Prints what it sent; a failure is shown in a message box.
 	/// </summary>
 	static class Program
@@ -43,7 +43,7 @@ namespace CybeRa.TroubleShooter
 					if (_args.Length > 3 && _args[3].Length > 0)
 						mail.Attachments.Add(new Attachment(_args[3]));
 
-					SmtpClient client = new SmtpClient(server != null ? server.Value : "mail.devicemaker.example", smtp.Network.Port);
+					SmtpClient client = new SmtpClient(server != null ? server.Value : smtp.Network.Host, smtp.Network.Port);
 					client.DeliveryMethod = smtp.DeliveryMethod;
 					if (smtp.SpecifiedPickupDirectory != null && !String.IsNullOrEmpty(smtp.SpecifiedPickupDirectory.PickupDirectoryLocation))
 						client.PickupDirectoryLocation = smtp.SpecifiedPickupDirectory.PickupDirectoryLocation;
