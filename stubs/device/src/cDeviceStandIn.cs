@@ -484,6 +484,7 @@ namespace DeviceStandIn
 				sPollFd fd = new sPollFd { fd = master, events = 1 /* POLLIN */ };
 				if (poll(ref fd, 1, 200) <= 0)
 				{
+					traceTick();
 					continue;
 				}
 				int n = (int)read(master, buffer, (IntPtr)buffer.Length);
@@ -629,7 +630,7 @@ namespace DeviceStandIn
 			string result = "OK", notice = null;
 			lock (objects)
 			{
-				if (simAnswer(c, a, lines, ref result)) { }
+				if (traceAnswer(c, a, ref result) || simAnswer(c, a, lines, ref result)) { }
 				else if (c == "ATI") { lines.Add(GSM_MANUFACTURER); lines.Add(MODELS[model][2]); lines.Add(GSM_REVISION); }
 				else if (c == "AT+CGMI") lines.Add(GSM_MANUFACTURER);
 				else if (c == "AT+CGMM") lines.Add(MODELS[model][2]);

@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CybeRa.UIBlocks.Configuration;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.Configuration;
+using CybeRa.UIBlocks.Tracer.Forms;
+using CybeRa.UIBlocks.UIBlockManager;
+using Xunit;
+
+namespace CybeRa.Tests
+{
+    // 034 on a GDP-04i stand-in: the tracer started with two of the device's trace sources lists their records.
+    public class TracerLearnTests
+    {
+        [Fact]
+        public void Tracer_ListsTheRecordsOfTwoSourcesOfTheDevice()
+        {
+            // the stand-in's trace definitions, chosen with the tracer's "Find file" in an earlier run
+            cConfigurationUIBlock configuration = new cConfigurationUIBlock();
+            configuration.ApplicationDataDirectory = Directory.CreateDirectory(cProgram.DataFolder).FullName + Path.DirectorySeparatorChar;
+            configuration.Start();
+            configuration.RegisterInvisibleParameter("TRACER", "FILE", 1, eParameterType.String, "");
+            configuration.SetParameter("TRACER", "FILE", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.Trace_ID.h"));
+            configuration.Stop();
+            using (cProgram program = new cProgram("/TRAY", "/TRACER"))
+            {
+                program.Folder.PlugIn("GDP-04 XC41855");
+                DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
+                Func<cUIBlockManagerDevice> standIn = () => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag)
+                    .OfType<CybeRa.cDeviceTreeTag>().Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == "GDP-04" && !((cDevice)m.Device).IsDemoDevice);
+                cProgram.Pump(() => standIn() != null, "the stand-in");
+                cUIBlockManagerDevice manager = standIn();
+                ((cDevice)manager.Device).Connect();
+                program.MainForm.showMenuItem(program.Item(manager, "Tracer"));
+                FTracer tracer = null;
+                cProgram.Pump(() => (tracer = Application.OpenForms.OfType<FTracer>().FirstOrDefault()) != null, "the tracer");
+
+                CheckedListBox sources = (CheckedListBox)tracer.Controls.Find("cLB_Source", true).Single();
+                sources.SetItemChecked(1, true);
+                sources.SetItemChecked(2, true);
+                sources.SelectedIndex = 2;
+                ((Button)tracer.Controls.Find("BT_Start", true).Single()).PerformClick();
+                ListBox lines = (ListBox)tracer.Controls.Find("listBox1", true).Single();
+                Func<string, bool> listed = source => lines.Items.Cast<cZaznamUpr>().Any(l => l.sourceU.nazev == source);
+                cProgram.Pump(() => listed("DBG_GRP_GSM") && listed("DBG_GRP_POWER"), "lines of both sources");
+                Assert.Contains(lines.Items.Cast<cZaznamUpr>(), l => l.Radek().Contains("DBG_EV_POWER_VOLTAGE") && l.Radek().Contains("04-10"));
+                Assert.False(listed("DBG_GRP_ATLINE"));
+
+                ((Button)tracer.Controls.Find("BT_Stop", true).Single()).PerformClick();
+                Assert.Contains("sources 0x00000000", program.Folder.Output);
+                tracer.Close();
+            }
+        }
+    }
+}
