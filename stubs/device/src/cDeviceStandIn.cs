@@ -265,6 +265,7 @@ namespace DeviceStandIn
 			{
 				Buffer.BlockCopy(version, 0, memoryArea(0), 0, 4);
 			}
+			radioPart(_protocol);
 			if (model == "EYE-02")
 			{
 				factoryConfiguration();
@@ -326,6 +327,7 @@ namespace DeviceStandIn
 				mergeConfiguration(factory.ReadToEnd());
 			}
 			mergeConfiguration(COUNTERS);
+			mergeConfiguration(externalDeviceSlots());
 			// named as the device, not as the demo whose configuration it starts from
 			mergeConfiguration("[INFO]\nCAMDESCR=EYE-02\n[SYSTEM]\nCAMNAME=EYE-02\n");
 		}
@@ -485,6 +487,7 @@ namespace DeviceStandIn
 				if (poll(ref fd, 1, 200) <= 0)
 				{
 					traceTick();
+					learnTick();
 					continue;
 				}
 				int n = (int)read(master, buffer, (IntPtr)buffer.Length);
@@ -630,7 +633,7 @@ namespace DeviceStandIn
 			string result = "OK", notice = null;
 			lock (objects)
 			{
-				if (traceAnswer(c, a, ref result) || simAnswer(c, a, lines, ref result)) { }
+				if (traceAnswer(c, a, ref result) || learnAnswer(c) || simAnswer(c, a, lines, ref result)) { }
 				else if (c == "ATI") { lines.Add(GSM_MANUFACTURER); lines.Add(MODELS[model][2]); lines.Add(GSM_REVISION); }
 				else if (c == "AT+CGMI") lines.Add(GSM_MANUFACTURER);
 				else if (c == "AT+CGMM") lines.Add(MODELS[model][2]);
@@ -1295,6 +1298,7 @@ namespace DeviceStandIn
 				{
 					objects["telecom/state_cp.txt"] = Encoding.ASCII.GetBytes("BEGIN:VCPSTATE\r\nSTATE:" + body[0] + "\r\nEND:VCPSTATE\r\n");
 					print("  control panel state " + body[0]);
+					controlPanelStateSet(body[0]);
 					notices.Add("^JSTATECP");
 				}
 				else if (putName == "telecom/vstream.cmd" && body != null && body.Length > 1 && body[0] == 2)
