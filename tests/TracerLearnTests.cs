@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.Configuration;
+using CybeRa.UIBlocks.Configuration.EYE02;
+using CybeRa.UIBlocks.Configuration.EYE02.Forms;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.Tracer.Forms;
@@ -12,6 +14,7 @@ using Xunit;
 namespace CybeRa.Tests
 {
     // 034 on a GDP-04i stand-in: the tracer started with two of the device's trace sources lists their records.
+    // 020 on an EYE-02 stand-in: "Add a device" waits in the learn state until the camera has learned a remote control.
     public class TracerLearnTests
     {
         [Fact]
@@ -51,6 +54,39 @@ namespace CybeRa.Tests
                 ((Button)tracer.Controls.Find("BT_Stop", true).Single()).PerformClick();
                 Assert.Contains("sources 0x00000000", program.Folder.Output);
                 tracer.Close();
+            }
+        }
+    
+        [Fact]
+        public void EYE02AddADevice_ListsTheRemoteControlTheCameraLearned()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
+            {
+                program.Folder.PlugIn("EYE-02");
+                DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
+                Func<cUIBlockManagerDevice> standIn = () => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag)
+                    .OfType<CybeRa.cDeviceTreeTag>().Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == "EYE-02" && !((cDevice)m.Device).IsDemoDevice);
+                cProgram.Pump(() => standIn() != null, "the stand-in");
+                cUIBlockManagerDevice manager = standIn();
+                ((cDevice)manager.Device).Connect();
+                program.MainForm.showMenuItem(program.Item(manager, "JT_CFE_EYE02Configuration"));
+                UCDeviceSettings settings = (UCDeviceSettings)program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("UCDeviceSettings", true).Single();
+                DevExpress.XtraGrid.GridControl events = (DevExpress.XtraGrid.GridControl)settings.Controls.Find("GC_Events", true).Single();
+                cProgram.Pump(() => events.DataSource is cReportLevelList, "the configuration");
+
+                ((DevExpress.XtraTab.XtraTabControl)settings.Controls.Find("TC_EYE02", true).Single()).SelectedTabPage =
+                    (DevExpress.XtraTab.XtraTabPage)settings.Controls.Find("TP_ExternalDevices", true).Single();
+                program.MainForm.Show();
+                // the learning window closes itself once the camera reports the device; it is closed after 60 s if not
+                using (Timer giveUp = new Timer { Interval = 60000 })
+                {
+                    giveUp.Tick += delegate { foreach (FNewExternalDevice f in Application.OpenForms.OfType<FNewExternalDevice>().ToList()) f.Close(); };
+                    giveUp.Start();
+                    ((Button)settings.Controls.Find("SB_Add", true).Single()).PerformClick();
+                }
+                Control list = settings.Controls.Find("SC_ExternalDevicesList", true).Single();
+                cProgram.Pump(() => list.Controls.OfType<UC_RFEditNew>().Any(d => d.ExternalDevice != null && d.ExternalDevice.IsControler()), "the learned remote control");
+                Assert.Contains("external device learned into RF1", program.Folder.Output);
             }
         }
     }
