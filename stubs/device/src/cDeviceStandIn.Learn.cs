@@ -4,7 +4,8 @@
 // - GDP-04i (protocols XC4185x, 001 cGDP04iDriver_XC41854): AT^JLEARN1 starts learning, AT^JLEARN0 cancels it,
 //   AT^JLEARN2 sends the learn sequence; a remote control learned is told by "^JLEARN:<address, hex>". Its radio
 //   memory (area 1) starts with the radio configuration version 0x0333 (001 GDP04ICR radio_memory_map_basic.xml), by
-//   which the driver knows the PGX/PGY outputs.
+//   which the driver knows the PGX/PGY outputs, followed by its ten remote-control slots (address, name: 4 + 16 bytes),
+//   all free (address top byte 0xFF), the panic numbers and the flags, empty (001 GDP04ICR radio_memory_map0333.xml).
 // - EYE-02 (013 cConfig_v2 groups RF1..RF16, cGroupExternalDevice_v2: ID, NAME, STATE, SETUP; an empty slot has ID -1):
 //   in the control-panel learn state (telecom/setstate.cmd, 004 eCPState.FS_LEARN) the next accessory (a remote
 //   control, a detector, a siren, a four-button remote control) goes into the first empty slot of its configuration,
@@ -19,6 +20,7 @@ namespace DeviceStandIn
 	partial class cDeviceStandIn
 	{
 		const ushort RADIO_AREA = 1, RADIO_CONFIG_VERSION = 0x0333;
+		const int REMOTE_CONTROL_SLOTS = 10, REMOTE_CONTROL_SLOT = 20;
 		const int LEARN_DELAY_MS = 2000, EXTERNAL_DEVICE_SLOTS = 16;
 		const byte FS_LEARN = 5;
 		// EYE-02 accessories (013 cGroupExternalDevice_v2: IsControler, IsDetector, IsSiren, Is4ButtonControler)
@@ -36,6 +38,10 @@ namespace DeviceStandIn
 			if (_protocol.ToUpper().StartsWith("XC4185"))
 			{
 				BitConverter.GetBytes(RADIO_CONFIG_VERSION).CopyTo(memoryArea(RADIO_AREA), 0);
+				for (int i = 0; i < REMOTE_CONTROL_SLOTS; i++)
+				{
+					memoryArea(RADIO_AREA)[2 + i * REMOTE_CONTROL_SLOT + 3] = 0xFF;
+				}
 			}
 		}
 
