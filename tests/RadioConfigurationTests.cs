@@ -1,0 +1,66 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CybeRa.UIBlocks.Configuration.GDP04;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.UIBlockManager;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using Xunit;
+
+namespace CybeRa.Tests
+{
+    // 021 on a GDP-04i stand-in (GDP-04 XC41855): "Add a device" learns a remote control into the radio part's memory
+    // map (001 GDP04ICR cGDP04iRadioMemoryMap0333), written to the device and read back by Reload.
+    public class RadioConfigurationTests
+    {
+        [Fact]
+        public void GDP04iAddADevice_WritesTheLearnedRemoteControlToTheRadioMemory()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
+            {
+                program.Folder.PlugIn("GDP-04 XC41855");
+                DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
+                Func<cUIBlockManagerDevice> standIn = () => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag)
+                    .OfType<CybeRa.cDeviceTreeTag>().Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == "GDP-04" && !((cDevice)m.Device).IsDemoDevice);
+                cProgram.Pump(() => standIn() != null, "the stand-in");
+                cUIBlockManagerDevice manager = standIn();
+                ((cDevice)manager.Device).Connect();
+                program.MainForm.showMenuItem(program.Item(manager, "CF0703"));
+                Control page = program.MainForm.MainTabControl.SelectedTabPage;
+                Control tabs = page.Controls.Find("TC_Configuration", true).Single();
+                Control list = page.Controls.Find("SC_ExternalDevicesList", true).Single();
+                // the radio flags set the output modes once the radio memory is read
+                cProgram.Pump(() => tabs.Enabled && ((ComboBoxEdit)page.Controls.Find("PgXCBox", true).Single()).SelectedIndex == 0, "the radio configuration");
+
+                ((DevExpress.XtraTab.XtraTabControl)tabs).SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)page.Controls.Find("TP_ExternalDevices", true).Single();
+                // the learning window closes itself once the device reports the remote control; it is closed after 60 s if not
+                using (Timer user = new Timer { Interval = 100 })
+                {
+                    DateTime giveUp = DateTime.Now.AddSeconds(60);
+                    user.Tick += delegate
+                    {
+                        foreach (RCNameEditor editor in Application.OpenForms.OfType<RCNameEditor>().Where(f => f.Visible).ToList())
+                        {
+                            editor.NameTE.Text = "Garage";
+                            ((SimpleButton)editor.Controls.Find("OkBut", true).Single()).PerformClick();
+                        }
+                        if (DateTime.Now > giveUp)
+                            foreach (MsgForm f in Application.OpenForms.OfType<MsgForm>().ToList()) f.Close();
+                    };
+                    user.Start();
+                    ((SimpleButton)page.Controls.Find("AddRFDevBut", true).Single()).PerformClick();
+                    cProgram.Pump(() => tabs.Enabled && program.Folder.Output.Contains("memory written: area 1"), "the remote control written");
+                }
+                Assert.Contains("memory written: area 1, address 0x0002, 200 bytes", program.Folder.Output);
+
+                foreach (UC_RFControl row in list.Controls.OfType<UC_RFControl>().ToList())
+                    list.Controls.Remove(row);
+                ((RibbonControl)page.Controls.Find("ribbonToolbar", true).Single()).Items.Cast<BarItem>().Single(i => i.Name == "BT_Refresh1").PerformClick();
+                cProgram.Pump(() => tabs.Enabled && list.Controls.OfType<UC_RFControl>().Any(), "the remote controls read back");
+                Assert.Equal(new[] { "Garage" }, list.Controls.OfType<UC_RFControl>().Select(c => c.NameTE.Text));
+            }
+        }
+    }
+}
