@@ -83,14 +83,14 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
 
     private void OkBut_Click(object sender, EventArgs e)
     {
-      // Only the OK button arms the uniqueness check; Cancel, Escape and the close box close the
-      // dialog without it.
+      // Only the OK button arms the uniqueness check (its dialog result: under Mono this Click comes
+      // after the closing); Cancel, Escape and the close box close the dialog without it.
       this.Check = true;
     }
 
     private void RCNameEditor_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
-      if (this.Check)
+      if (this.Check || this.DialogResult == System.Windows.Forms.DialogResult.OK)
       {
         if (this.IsNameUnique != null)
         {
