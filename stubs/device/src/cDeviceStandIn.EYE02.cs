@@ -15,6 +15,8 @@ namespace DeviceStandIn
 		// a camera gives its stream at its frame rate, ten frames a second, not as fast as it is asked
 		const int FRAME_INTERVAL_MS = 100;
 		DateTime lastFrame = DateTime.MinValue;
+		// the GSM module locked for the PC (telecom/gsm_lock.cmd) until telecom/gsm_unlock.cmd
+		bool gsmLocked;
 
 		/// <summary>
 		/// The next JPEG stream frame in the picture size last set (013 ePictureSize: VGA, QVGA, CIF), given no sooner

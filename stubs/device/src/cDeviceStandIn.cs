@@ -3,7 +3,8 @@
 // SetupAPI stand-in native/setupapi.c), and answers what the CybeRa drivers send, from its own in-memory state:
 // - AT commands, on the line and inside OBEX (PUT of "telecom/atcmdsend.dat"): the queries the drivers, blocks and
 //   terminal parse (atAnswer: identity, IMSI, signal, SIM state, PIN/PUK, SMS centre, SIM and fixed-dialling phone
-//   books, PG outputs, dialling) get their data lines, AT+CMGS its "> " prompt and a PDU; anything else OK;
+//   books, PG outputs, dialling) get their data lines, AT+CMGS its "> " prompt and a PDU, the settings of the line
+//   and the module (SETTINGS) OK; a command it does not know ERROR;
 // - the switch into OBEX (AT^J+OBEX), then OBEX connect, get, put, abort and disconnect of its objects (OBJECTS,
 //   per model), of its memory image (setting/memory.mem), and of the IrMC phone book (contacts with LUIDs, change
 //   flags and a delete log), call lists (ich/och/mch, delete by id) and messages (in/out, send, delete by id);
@@ -14,14 +15,17 @@
 // Written from the drivers and the communication library (004 cBasicDriver, cATClient, cATClientSiemens, cObexClient,
 // cVCard, cVPDU, cPhoneBookInfo; 001/005/013 drivers and AT clients).
 // Run: mono DeviceStandIn.exe MODEL [PROTOCOL [SERIAL]]; it prints "READY <port>", and ends (closing the port, as an
-// unplug, then unlisting it) when its standard input ends, a line is typed or Ctrl+C is pressed.
+// unplug, then unlisting it) when its standard input ends, a line is typed, Ctrl+C is pressed or it is killed (SIGTERM).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Microsoft.Win32;
+using Mono.Unix;
+using Mono.Unix.Native;
 
 namespace DeviceStandIn
 {
@@ -56,7 +60,8 @@ namespace DeviceStandIn
 			new[] { "GDP-04 BTP-06 EYE-02", "telecom/ach.cal", "" },
 			new[] { "GDP-04 BTP-06", "telecom/state.txt", "BEGIN:VDEVICESTATE\r\nMUTE:0\r\nRING:0\r\nEND:VDEVICESTATE\r\n" },
 			new[] { "GDP-04 BTP-06 EYE-02", "telecom/state_bat.txt", "BEGIN:VBATERYSTATE\r\nCAPACITY:10\r\nVOLTAGE:4100\r\nADAPTER:1\r\nCHARGER:0\r\nEND:VBATERYSTATE\r\n" },
-			new[] { "GDP-04 BTP-06 EYE-02", "telecom/state_gsm.txt", "BEGIN:VGSMSTATE\r\nSIGNAL:20\r\nGSM_CONNECTED:1\r\nSIM_STATE:1\r\nNETWORK_NAME:STAND-IN\r\nEND:VGSMSTATE\r\n" },
+			new[] { "GDP-04 BTP-06 EYE-02", "telecom/state_gsm.txt", "BEGIN:VGSMSTATE\r\nSIGNAL:20\r\nGSM_CONNECTED:1\r\nGPRS_CONNECTED:1\r\nSIM_STATE:1\r\nNETWORK_NAME:STAND-IN\r\nGSM_IMEI:" + IMEI +
+				"\r\nGSM_VERSION:" + GSM_VERSION + "\r\nEND:VGSMSTATE\r\n" }, // GPRS_CONNECTED 1: GPRS (004 eInternetConnection)
 			new[] { "GDP-04 BTP-06", "telecom/display.bmp", new string('\0', 128 * 9) }, // blank screen, 9 bytes a column
 			new[] { "GDP-04 BTP-06 EYE-02", "settings/lang.lng", "BEGIN:VLANG\r\nID:1\r\nISO:EN\r\nNAME:English\r\nSELECTED:1\r\nEND:VLANG\r\n" },
 			new[] { "BTP-06L", "telecom/state_line.txt", "BEGIN:VCALLLINEINFO\r\nEXISTLMASK:3\r\nENABLEDLMASK:3\r\nLINESELECTMODE:0\r\nEND:VCALLLINEINFO\r\n" },
@@ -105,12 +110,13 @@ namespace DeviceStandIn
 			new[] { "Events", "Motion detected", "Armed", "Disarmed", "Test report" },
 			new[] { "Events", "TID_EYE_EV_MOTION", "TID_EYE_EV_ARM", "TID_EYE_EV_DISARM", "TID_EYE_EV_TEST" },
 		};
-		// EYE-02 event log, newest first (004 cEvent: counter, class, time yy-MM-dd HH:mm:ss, code, source, media
-		// counter); an event with media has a picture and a clip on the SD card (sdcard/EVENTS/Ennnn.JPG, .AVI)
+		// EYE-02 event log, newest first (004 cEvent: counter, class - eEventClass: 0 alarm, 1 status change -, time
+		// yy-MM-dd HH:mm:ss, code, source, media counter); an event with media has a picture and a clip on the SD card
+		// (sdcard/EVENTS/Ennnn.JPG, .AVI)
 		static readonly string[][] EVENTS =
 		{
-			new[] { "2", "1", "24-05-07 14:30:00", "1", "0", "2" },
-			new[] { "1", "2", "24-05-06 09:15:00", "2", "0", "0" },
+			new[] { "2", "0", "24-05-07 14:30:00", "1", "0", "2" }, // motion detected: an alarm
+			new[] { "1", "1", "24-05-06 09:15:00", "2", "0", "0" }, // armed: a status change
 		};
 		const string MEMORY = "setting/memory.mem";
 		const string ACTIVE_CALLS = "telecom/ach.cal";
@@ -119,9 +125,14 @@ namespace DeviceStandIn
 		const byte PASSWORD_LEVEL = 2; // the configuration password
 		const int MAX_PACKET = 0x2000;
 		// the GSM module and its SIM card
-		const string GSM_MANUFACTURER = "SolriTor", GSM_REVISION = "REVISION 02.000", IMEI = "356938035643809";
+		const string GSM_MANUFACTURER = "SolriTor", GSM_VERSION = "02.000", GSM_REVISION = "REVISION " + GSM_VERSION, IMEI = "356938035643809";
 		const string IMSI = "001010123456789"; // test network 001-01, the preset of 021's InternetParameters.xml
 		const int SIM_RECORDS = 50;
+		// commands that set the line or the module up, switch modes or ask what the stand-in has none of (004 cATClient,
+		// cATClientSiemens, cBasicDriver; 001, 013 drivers): answered OK. AT^JTRACE, AT^JLEARN, AT^JDETECT, AT^JWC8: the
+		// tracer and the wireless devices
+		static readonly Regex SETTINGS = new Regex(@"\AAT(E[01]|V[01]|Q[01]|X\d|\+FCLASS=\d|\+CMGF=0|\+CLIP=[01]|\^SM20=0,0|\^SCKS=[01]|" +
+			@"\^J|\^J\+OBEX|\^JBOOT|\^JSIGNAL[01]|\^JCALL\d+|\^JTESTRES|\^JTRACEM?=.*|\^JLEARN\d|\^JDETECT[01]|\^JWC8[01])?\z");
 
 		[DllImport("libc", SetLastError = true)] static extern int openpty(out int master, out int slave, IntPtr name, IntPtr termp, IntPtr winp);
 		[DllImport("libc")] static extern IntPtr ttyname(int fd);
@@ -152,7 +163,7 @@ namespace DeviceStandIn
 			{ "SM", new SortedDictionary<int, string[]>() }, { "FD", new SortedDictionary<int, string[]>() }
 		};
 		string simBook = "SM", pin = "1234", puk = "12345678", smsc = "+100200300"; // PIN2, fixed dialling: .SIM.cs
-		bool pgx, pgy;
+		bool pinLock = true, pgx, pgy;
 		// EYE-02: configuration (group -> parameter -> value), JPEG stream picture size (013 ePictureSize: VGA, QVGA, CIF)
 		readonly Dictionary<string, Dictionary<string, string>> config = new Dictionary<string, Dictionary<string, string>>();
 		int pictureSize = 1;
@@ -169,7 +180,7 @@ namespace DeviceStandIn
 		readonly MemoryStream obexIn = new MemoryStream();
 		bool obexMode;
 		volatile bool unplugged;
-		readonly object unplugLock = new object(); // Ctrl+C and the end of Main both unplug
+		readonly object unplugLock = new object(); // a signal and the end of Main both unplug
 		int clientMaxPacket = 255;
 		byte[] getData;
 		int getPosition;
@@ -207,7 +218,13 @@ namespace DeviceStandIn
 			device.bootloader = boot;
 			device.plugIn(port);
 			Thread reader = new Thread(device.serve);
-			Console.CancelKeyPress += delegate { device.unplug(reader); };
+			// a signal to end (kill, Ctrl+C) unplugs it as the end of its input does
+			new Thread(delegate ()
+			{
+				UnixSignal.WaitAny(new[] { new UnixSignal(Signum.SIGTERM), new UnixSignal(Signum.SIGINT) });
+				device.unplug(reader);
+				Environment.Exit(0);
+			}) { IsBackground = true }.Start();
 			try
 			{
 				reader.IsBackground = true;
@@ -618,7 +635,7 @@ namespace DeviceStandIn
 		/// <summary>
 		/// The answer lines of an AT command of the GSM module or the phone, in the form the drivers' parsers read
 		/// (004 cATClientSiemens, cATClientWavecom; 001, 005, 013 drivers and AT clients): data lines, then OK, ERROR
-		/// or +CME ERROR, then any notice that follows. Commands it does not know are answered OK.
+		/// or +CME ERROR, then any notice that follows. Commands it does not know are answered ERROR.
 		/// </summary>
 		List<string> atAnswer(string _command)
 		{
@@ -652,10 +669,11 @@ namespace DeviceStandIn
 					else if (a.Count == 2 && a[0] == puk) pin = a[1];
 					else result = "+CME ERROR: 16"; // incorrect password
 				}
-				else if (c.StartsWith("AT+CLCK=") && a.Count >= 2)
+				else if (c.StartsWith("AT+CLCK=") && a.Count >= 2 && a[0].ToUpper() == "SC") // the SIM's PIN lock; "FD": .SIM.cs
 				{
-					if (a[1] == "2") lines.Add("+CLCK: 1");
+					if (a[1] == "2") lines.Add("+CLCK: " + (pinLock ? 1 : 0));
 					else if (a.Count < 3 || a[2] != pin) result = "+CME ERROR: 16";
+					else { pinLock = a[1] == "1"; print("  SIM PIN lock " + (pinLock ? "on" : "off")); }
 				}
 				else if (c == "AT+CPBS=?") lines.Add("+CPBS: (\"SM\",\"FD\")");
 				else if (c == "AT+CPBS?") lines.Add("+CPBS: \"" + simBook + "\"," + simBooks[simBook].Count + "," + SIM_RECORDS);
@@ -705,6 +723,7 @@ namespace DeviceStandIn
 				else if (c.StartsWith("AT^JTESTEML=")) notice = "^JEMLDONE:1";
 				else if (c.StartsWith("AT^JTESTMMS=")) notice = "^JMMSDONE:1";
 				else if (c.StartsWith("AT^JCON=")) notice = "^JJTWDONE:1";
+				else if (!SETTINGS.IsMatch(c)) result = "ERROR";
 			}
 			lines.Add(result);
 			if (notice != null)
@@ -838,8 +857,11 @@ namespace DeviceStandIn
 					}
 					break;
 				case "telecom/pb/info.log":
+					// a BTP-06 tells its active phone books (X-JBC-ACT-PB, 015 MultipleAddressBookEng: bit 0 its own, bit n
+					// the n-th paired phone's); the stand-in's book holds its own contacts only
 					text.Append("TOTAL-RECORDS:" + contacts.Count + "\r\nTOTAL-CHANGED-RECORDS:" + contacts.FindAll(delegate(cContact _c) { return _c.Changed; }).Count +
-						"\r\nMAXIMUM-RECORDS:500\r\nIEL:2\r\nHD:YES\r\nSAT:CC\r\nICL:YES\r\nOCL:YES\r\nMCL:YES\r\nX-JBC-DELLEN:100\r\n");
+						"\r\nMAXIMUM-RECORDS:500\r\nIEL:2\r\nHD:YES\r\nSAT:CC\r\nICL:YES\r\nOCL:YES\r\nMCL:YES\r\nX-JBC-DELLEN:100\r\n" +
+						(MODELS[model][2] == "BTP-06" ? "X-JBC-ACT-PB:1\r\n" : ""));
 					break;
 				case "telecom/pb/luid/del.log":
 					foreach (string luid in deleteLog)
@@ -1295,6 +1317,15 @@ namespace DeviceStandIn
 					objects["telecom/state_cp.txt"] = Encoding.ASCII.GetBytes("BEGIN:VCPSTATE\r\nSTATE:" + body[0] + "\r\nEND:VCPSTATE\r\n");
 					print("  control panel state " + body[0]);
 					notices.Add("^JSTATECP");
+				}
+				else if (putName == "telecom/gsm_lock.cmd" || putName == "telecom/gsm_unlock.cmd")
+				{
+					gsmLocked = putName == "telecom/gsm_lock.cmd";
+					print("  GSM module " + (gsmLocked ? "locked" : "unlocked"));
+					if (gsmLocked)
+					{
+						notices.Add("^JGSMLOCKED"); // 013 cEYE02Driver_JR425_1_1.LockGSMModule waits for it
+					}
 				}
 				else if (putName == "telecom/vstream.cmd" && body != null && body.Length > 1 && body[0] == 2)
 				{
