@@ -1,0 +1,42 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.UIBlockManager;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using Xunit;
+
+namespace CybeRa.Tests
+{
+    public class StandInDeviceJobsTests
+    {
+        // 023 in the program: a GDP-04's Device state ▸ Show details shows the Internet connection, IMEI and GSM module
+        // version of the device's GSM state.
+        [Fact]
+        public void DeviceStateDetails_ShowTheGDP04sInternetConnectionImeiAndGSMModuleVersion()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
+            {
+                program.Folder.PlugIn("GDP-04");
+                // the stand-in, not a GDP-04 demo an earlier test made in the program's data folder
+                TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
+                Func<cUIBlockManagerDevice> standIn = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<CybeRa.cDeviceTreeTag>()
+                    .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == "GDP-04" && !((cDevice)m.Device).IsDemoDevice);
+                cProgram.Pump(() => standIn() != null, "the stand-in");
+                cUIBlockManagerDevice manager = standIn();
+                ((cDevice)manager.Device).Connect();
+                program.MainForm.Show();
+                program.MainForm.showMenuItem(program.Item(manager, "JT_DS_DeviceState"));
+                Control info = program.MainForm.Controls.Find("UC_GDPInfo", true).Single();
+                ((CheckButton)info.Controls.Find("detailsBut", true).Single()).Checked = true;
+                cProgram.Pump(() => info.Controls.Find("DetailsPanelControl", true).Single().Visible, "the details");
+
+                Assert.Equal("GPRS connected", info.Controls.Find("LC_GPRSV", true).Single().Text);
+                Assert.Equal("356938035643809", info.Controls.Find("LC_ImeiV", true).Single().Text);
+                Assert.Equal("02.000", info.Controls.Find("LC_GSMVersionV", true).Single().Text);
+            }
+        }
+    }
+}
