@@ -281,8 +281,8 @@ namespace SOLRITOR.Devices.EYE02
 
         private object unlockGSM(object[] _params, ref object _result1)
         {
-            // Sets locked to false only when the device confirms the unlock.
-            return locked = !(obexClient as cObexClient_EYE02).UnlockGSM();
+            // Sets locked to false only when the device confirms the unlock, and tells whether it did.
+            return !(locked = !(obexClient as cObexClient_EYE02).UnlockGSM());
         }
 
         public bool UnlockGSMModule()

@@ -129,7 +129,7 @@ namespace DeviceStandIn
 		const string IMSI = "001010123456789"; // test network 001-01, the preset of 021's InternetParameters.xml
 		const int SIM_RECORDS = 50;
 		// commands that set the line or the module up, switch modes or ask what the stand-in has none of (004 cATClient,
-		// cATClientSiemens, cBasicDriver; 001, 013 drivers): answered OK. AT^JTRACE, AT^JLEARN, AT^JDETECT, AT^JWC8: the
+		// cATClientSiemens, cBasicDriver; 001, 013 drivers): answered OK. AT^JLEARN (a model that learns nothing), AT^JDETECT, AT^JWC8: the
 		// tracer and the wireless devices
 		static readonly Regex SETTINGS = new Regex(@"\AAT(E[01]|V[01]|Q[01]|X\d|\+FCLASS=\d|\+CMGF=0|\+CLIP=[01]|\^SM20=0,0|\^SCKS=[01]|" +
 			@"\^J|\^J\+OBEX|\^JBOOT|\^JCALL\d+|\^JTESTRES|\^JLEARN\d|\^JDETECT[01]|\^JWC8[01])?\z");
