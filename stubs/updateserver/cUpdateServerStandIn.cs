@@ -344,8 +344,7 @@ namespace UpdateServerStandIn
 		}
 
 		/// <summary>
-		/// A package's identificators as the web service sends them; a status the web service does not name (the
-		/// package files' Enabled, Disabled, ...) goes as write.
+		/// A package's identificators as the web service sends them; a status the web service does not name goes as write.
 		/// </summary>
 		static Web.cIdentNew[] webIdentificators(cIdentificators _idents)
 		{

@@ -69,7 +69,7 @@ namespace UpdateTool.Library.UpdateCentre {
     public class ExistSoftwareForDownloadBetaCompletedEventArgs : cCompletedEventArgs<bool> { internal ExistSoftwareForDownloadBetaCompletedEventArgs(object[] r, Exception e, bool c, object u) : base(r, e, c, u) { } }
     public class GetPackageData_NoLogCompletedEventArgs : cCompletedEventArgs<cData> { internal GetPackageData_NoLogCompletedEventArgs(object[] r, Exception e, bool c, object u) : base(r, e, c, u) { } }
 
-    public enum eIdentStatus { write, delete, keepTheSame, writeUpdateToolOnly, writeAndUpdateMemory }
+    public enum eIdentStatus { write, delete, keepTheSame, writeUpdateToolOnly, writeAndUpdateMemory, Enabled, Disabled, DevRevert, ERROR, NONE, VALID, Allowed, EMPTY, EQUAL, NoSource, Ok, PACKAGE, STATUS_NEW, Updated }
 
     public enum ePackageType { NONE, BOOTLOADER, FIRMWARE, LANGUAGE, LANGUAGEPACK, VOICEMENU, GSMNETWORKCFG, GSMMODULEFW, EXTERNALLIBRARY, SOFTWARE, STACK3G, GPS, OFFLINE, SERVICE_MODE, AUDIO_MENU, CONFIG_STUB }
 

@@ -582,7 +582,7 @@ namespace UpdateTool.Forms.localhost {
         /// <remarks/>
         keepTheSame,
 
-        writeUpdateToolOnly,
+        writeUpdateToolOnly, writeAndUpdateMemory, Enabled, Disabled, DevRevert, ERROR, NONE, VALID, Allowed, EMPTY, EQUAL, NoSource, Ok, PACKAGE, STATUS_NEW, Updated,
     }
     
     /// <remarks/>
