@@ -60,6 +60,7 @@ namespace CybeRa
             this.deviceManager.DeviceDisconnected += new dDeviceDisconnected(device_EventHandler);
             this.deviceManager.DeviceLineStateChanged += new dDeviceLineStateChanged(device_EventHandler);
             this.textManager.OnChanged += new EventHandler(changed_EventHandler);
+            this.applicationFrame.ParamsChanged += new EventHandler(changed_EventHandler);
             this.configuration.RegisterParameterChangedHandler("GENERAL", "SHOWHIDEOFFLINE", new dParameterChanged(showOffline_Changed));
         }
 
