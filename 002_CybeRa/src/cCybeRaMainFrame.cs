@@ -3250,7 +3250,7 @@ namespace CybeRa
         {
             if (this.showMainFormAtStartup)
             {
-               this.splashScreen.Close(); 
+               closeSplashScreen_Safe(this.splashScreen);
             }
         }
 
