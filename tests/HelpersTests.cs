@@ -2,20 +2,22 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using CybeRa.Components;
+using CybeRa.Components.Dialogs.UnhandledExceptionDlg;
 using CybeRa.Forms;
-using CybeRa.UIBlocks.Interfaces;
-using CybeRa.UIBlocks.Interfaces.Log;
-using CybeRa.UIBlocks.TextManager;
+using SOLRITOR.Utils.SingleInstanceApplication;
 using Xunit;
 
 namespace CybeRa.Tests
 {
-    // The helper programs and the crash report's mail.
+    // The program's single instance and crash report, and the helper programs beside it (008, 009, 037).
     public class HelpersTests : IDisposable
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "HelpersTests_" + Guid.NewGuid().ToString("N"));
+        // short: the single-instance channel is a socket in TMPDIR, whose path has at most 107 characters
+        readonly string dir = Path.Combine(Path.GetTempPath(), "H" + Guid.NewGuid().ToString("N").Substring(0, 8));
         readonly string bin = AppDomain.CurrentDomain.BaseDirectory;
         Process program, sink;
 
@@ -54,22 +56,26 @@ namespace CybeRa.Tests
                 return reader.ReadToEnd();
         }
 
+        // the program of bin/ (CybeRa.exe or a copy) started with /TRAY, once it has scanned for devices
+        void startProgram(string _name)
+        {
+            program = Process.Start(mono(_name + ".exe", "/TRAY"));
+            string log = Path.Combine(dir, "data", "SolriTor", "CybeRa", "CybeRa.log");
+            cProgram.Pump(() => readShared(log).Contains("online device count"), "the program's start");
+            Assert.False(program.HasExited);
+        }
+
         // 008: SOLRITOR.CloseApplication.exe NAME closes the running CybeRa found by its name.
         [Fact]
         public void CloseApplication_EndsTheRunningProgramFoundByName()
         {
+            // 008 ends programs of the name on the whole machine: a copy of CybeRa under a name of the test's own
             string name = "CybeRa" + Guid.NewGuid().ToString("N").Substring(0, 8);
             File.Copy(Path.Combine(bin, "CybeRa.exe"), Path.Combine(bin, name + ".exe"));
             File.Copy(Path.Combine(bin, "CybeRa.exe.config"), Path.Combine(bin, name + ".exe.config"));
             try
             {
-                program = Process.Start(mono(name + ".exe", ""));
-                string log = Path.Combine(dir, "data", "SolriTor", "CybeRa", "CybeRa.log");
-                for (DateTime end = DateTime.Now.AddSeconds(120); !readShared(log).Contains("online device count") && DateTime.Now < end; )
-                    Thread.Sleep(200);
-                Thread.Sleep(2000);
-                Assert.False(program.HasExited);
-
+                startProgram(name);
                 Process close = Process.Start(mono("SOLRITOR.CloseApplication.exe", name.ToLower()));
                 Assert.True(close.WaitForExit(60000), "close still running");
                 Assert.True(program.WaitForExit(10000), "program still running");
@@ -81,10 +87,77 @@ namespace CybeRa.Tests
             }
         }
 
-        // 002/014: the crash dialog's "send report" mails the report to the server of the setting ReportSmtpServer
-        // (an address of this machine), here the SMTP sink of stubs/mail.
+        // 037: the watchdog runs beside CybeRa, testing its UI thread through the single-instance channel, and ends with it.
         [Fact]
-        public void CrashReport_SendsTheReportToTheMailServerOfTheSettings()
+        public void WatchDog_RunsBesideTheProgramAndEndsWithIt()
+        {
+            startProgram("CybeRa");
+            Process watchDog = Process.Start(mono("CybeRa.WatchDog.exe", ""));
+            try
+            {
+                // a watchdog finding no CybeRa (by name and channel) ends at its first test, after a second
+                Assert.False(watchDog.WaitForExit(5000), "the watchdog ended beside the running program");
+                program.Kill();
+                Assert.True(watchDog.WaitForExit(20000), "the watchdog still running without the program");
+            }
+            finally
+            {
+                if (!watchDog.HasExited)
+                    watchDog.Kill();
+            }
+        }
+
+        // 009: the driver installer installs an INF (the copy lands as oem<N>.inf) and logs a missing one with its error code.
+        [Fact]
+        public void DriverInstaller_InstallsTheInfAndLogsAMissingOne()
+        {
+            string inf = Path.Combine(dir, "solritor.inf");
+            File.WriteAllText(inf, "[Version]\r\nSignature=\"$Windows NT$\"\r\nClass=Ports\r\n");
+            foreach (string file in new[] { inf, Path.Combine(dir, "missing.inf") })
+            {
+                Process installer = Process.Start(mono("SOLRITOR.DriverInstaller.exe", "\"" + file + "\""));
+                Assert.True(installer.WaitForExit(60000), "installer still running");
+            }
+            Assert.Equal(File.ReadAllText(inf), File.ReadAllText(Path.Combine(dir, "registry", "Inf", "oem0.inf")));
+            string log = File.ReadAllText(Path.Combine(dir, "data", "SOLRITOR.DriverInstaller", "SOLRITOR.DriverInstaller", "SOLRITOR.DriverInstaller.log"));
+            Assert.Contains("Success\tdriver installed.", log);
+            Assert.Contains("Installing missing.inf driver...", log);
+            Assert.Contains("failed to copy inf file, error code: 2", log);
+        }
+
+        // 007/038: a second start of CybeRa with /TRAY hands its arguments to the running one over the single-instance
+        // channel and ends; the running one shows its main window.
+        [Fact]
+        public void SecondStart_ShowsTheRunningProgramsMainWindow()
+        {
+            // the channel as Program.Main opens it, in the test's TMPDIR
+            using (SingleInstanceTracker tracker = new SingleInstanceTracker("Local\\CYBERA{8F87C02D-5CAB-445b-8454-2331DA03CDB9}", () => new cCybeRaSingleInstanceEnforcer(), true))
+            {
+                Assert.True(tracker.IsFirstInstance);
+                cProgram.Enforcer = (cCybeRaSingleInstanceEnforcer)tracker.Enforcer;
+                try
+                {
+                    using (cProgram first = new cProgram("/TRAY"))
+                    {
+                        Assert.False(first.MainForm.Visible);
+                        ProcessStartInfo start = mono("CybeRa.exe", "/TRAY");
+                        start.EnvironmentVariables["TMPDIR"] = Environment.GetEnvironmentVariable("TMPDIR") ?? "/tmp";
+                        Process second = Process.Start(start);
+                        cProgram.Pump(() => second.HasExited, "the second start's end");
+                        cProgram.Pump(() => first.MainForm.Visible, "the main window");
+                    }
+                }
+                finally
+                {
+                    cProgram.Enforcer = null;
+                }
+            }
+        }
+
+        // 002/038: an exception inside the program opens its crash dialog; "send report" mails the report to the server
+        // of the setting ReportSmtpServer (an address of this machine), here the SMTP sink of stubs/mail.
+        [Fact]
+        public void CrashReport_AnExceptionInTheProgramIsMailedFromItsDialog()
         {
             // the sink on the mail port of the address tests/run gives the runner's setting ReportSmtpServer, an
             // address of this machine of the run's own (Mono reads a program's appSettings once)
@@ -92,20 +165,59 @@ namespace CybeRa.Tests
             sink = Process.Start(mono("SmtpSink.exe", "25 \"" + Path.Combine(dir, "mail") + "\" " + address));
             Assert.StartsWith("READY " + address + ":25 ", sink.StandardOutput.ReadLine());
 
-            string failure = "";
-            iTextManager texts = cBlocksDouble<iTextManager>.Make(c => c.MethodName == "GetText" ? c.GetArg(0) : null);
-            iApplicationFrameInterface frame = cBlocksDouble<iApplicationFrameInterface>.Make(c => null);
-            iLogInterface log = cBlocksDouble<iLogInterface>.Make(c => { if (c.MethodName == "Write") failure += c.GetArg(0); return null; });
-            using (FUnhandledExceptionError form = new FUnhandledExceptionError(new InvalidOperationException("helpers test failure"), texts, log, frame, null))
+            // the crash dialog as Program.Main registers it (its handlers stay for the process: off once done)
+            cProgram.ExceptionDialog = new cCybeRaUnhandledExceptionDialog();
+            cProgram.ExceptionDialog.RegisterUnhadledExceptionWindow();
+            bool? done = null;
+            bool sent = false;
+            try
             {
-                form.Show();
-                ((Button)form.Controls.Find("BT_ShowDetails", true)[0]).PerformClick();
-                Button send = (Button)form.Controls.Find("BT_SendReport", true)[0];
-                send.PerformClick();
-                // the dialog shows the end of the sending: its button back, disabled once the report went
-                for (DateTime end = DateTime.Now.AddSeconds(60); !(send.Visible && ((Button)form.Controls.Find("BT_OK", true)[0]).Enabled) && DateTime.Now < end; Thread.Sleep(20))
-                    Application.DoEvents();
-                Assert.False(send.Enabled, failure);
+                using (cProgram program = new cProgram("/TRAY"))
+                using (System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    // the user shows the details, sends the report, waits for the sending's end and continues
+                    user.Tick += delegate
+                    {
+                        FUnhandledExceptionError form = Application.OpenForms.OfType<FUnhandledExceptionError>().FirstOrDefault(f => f.Visible);
+                        if (form == null)
+                            return;
+                        Button send = (Button)form.Controls.Find("BT_SendReport", true)[0], ok = (Button)form.Controls.Find("BT_OK", true)[0];
+                        if (done == null)
+                        {
+                            ((Button)form.Controls.Find("BT_ShowDetails", true)[0]).PerformClick();
+                            done = false;
+                            send.PerformClick();
+                        }
+                        // the dialog shows the end of the sending: its button back, disabled once the report went
+                        else if (done == false && send.Visible && ok.Enabled)
+                        {
+                            done = true;
+                            sent = !send.Enabled;
+                            ((RadioButton)form.Controls.Find("RB_Continue", true)[0]).Checked = true;
+                            ok.PerformClick();
+                        }
+                    };
+                    user.Start();
+                    // a fault while the main window paints (the program's window procedure hands it on as Program.Main's dialog expects)
+                    bool thrown = false;
+                    program.MainForm.Paint += delegate
+                    {
+                        if (thrown)
+                            return;
+                        thrown = true;
+                        throw new InvalidOperationException("helpers test failure");
+                    };
+                    program.MainForm.Show();
+                    program.MainForm.Invalidate();
+                    cProgram.Pump(() => done == true && !Application.OpenForms.OfType<FUnhandledExceptionError>().Any(), "the crash dialog answered");
+                    Assert.True(sent, File.ReadAllText(Path.Combine(cProgram.DataFolder, "CybeRa.log")));
+                    Assert.False(program.MainForm.IsDisposed);
+                }
+            }
+            finally
+            {
+                cProgram.ExceptionDialog.Enabled = false;
+                cProgram.ExceptionDialog = null;
             }
             // the sink prints each message once it is kept
             Assert.StartsWith("MAIL ", sink.StandardOutput.ReadLine());

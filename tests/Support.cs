@@ -141,6 +141,10 @@ namespace CybeRa.Tests
         public readonly cCybeRaMainFrame Frame;
         public string Password = "0000";
         readonly System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 };
+        /// <summary>The crash dialog a program is started with, as Program.Main gives it (unset: none).</summary>
+        public static CybeRa.Components.Dialogs.UnhandledExceptionDlg.cCybeRaUnhandledExceptionDialog ExceptionDialog;
+        /// <summary>The single-instance channel's enforcer a program is started with, as Program.Main gives it (unset: none).</summary>
+        public static CybeRa.Components.cCybeRaSingleInstanceEnforcer Enforcer;
 
         static cProgram() { AppDomain.CurrentDomain.ProcessExit += delegate { if (Directory.Exists(data)) Directory.Delete(data, true); }; }
 
@@ -166,7 +170,7 @@ namespace CybeRa.Tests
             configuration.RegisterInvisibleParameter("NOTIFY", "CYBERA_UPDATE_AVAILABLE", 1, eParameterType.Bool, false);
             configuration.SetParameter("NOTIFY", "CYBERA_UPDATE_AVAILABLE", false);
             configuration.Stop();
-            Frame = new cCybeRaMainFrame(null, null, _arguments);
+            Frame = new cCybeRaMainFrame(ExceptionDialog, Enforcer, _arguments);
         }
 
         /// <summary>The program's data folder (CybeRa.log, CybeRa.config, CybeRa.sqlite), as its blocks get it.</summary>
