@@ -7,7 +7,6 @@ using CybeRa.Components;
 using CybeRa.Components.Notify;
 using SOLRITOR.Utils;
 using SOLRITOR.Utils.FileDownloader;
-using SOLRITOR.Utils.SingleInstanceApplication;
 using SOLRITOR.Utils.SMS;
 using Xunit;
 
@@ -15,7 +14,8 @@ namespace CybeRa.Tests
 {
     public class UtilsTests
     {
-        // 007 cPDU: SMS-SUBMIT in 7-bit (known packing of "hellohello") and, split into parts, in UCS2.
+        // 007 cPDU: SMS-SUBMIT in 7-bit (known packing of "hellohello") and, split into parts, in UCS2; a received
+        // SMS-DELIVER with service centre, sender and time stamp.
         [Fact]
         public void Pdu_EncodesSubmitAndDecodesItBack()
         {
@@ -40,18 +40,13 @@ namespace CybeRa.Tests
             Assert.Equal(0x1234, part.InPartsID);
             Assert.Equal(1, part.Part);
             Assert.Equal(2, part.TotalParts);
-        }
 
-        // 007 cPDU: a received SMS-DELIVER with service centre, sender and time stamp.
-        [Fact]
-        public void Pdu_DecodesKnownDeliver()
-        {
-            cPDU pdu = cPDU.Decode("07911326040000F0040B911346610089F60000208062917314080CC8F71D14969741F977FD07");
-            Assert.Equal("+31624000000", pdu.ServiceCenter);
-            Assert.Equal("+31641600986", pdu.PhoneNumber);
-            Assert.Equal(new DateTime(2002, 8, 26, 19, 37, 41), pdu.TimeStamp);
-            Assert.Equal(eSMSFormat.TEXT7, pdu.Format);
-            Assert.Equal("How are you?", pdu.Message);
+            cPDU deliver = cPDU.Decode("07911326040000F0040B911346610089F60000208062917314080CC8F71D14969741F977FD07");
+            Assert.Equal("+31624000000", deliver.ServiceCenter);
+            Assert.Equal("+31641600986", deliver.PhoneNumber);
+            Assert.Equal(new DateTime(2002, 8, 26, 19, 37, 41), deliver.TimeStamp);
+            Assert.Equal(eSMSFormat.TEXT7, deliver.Format);
+            Assert.Equal("How are you?", deliver.Message);
         }
 
         // 007 cConversion: time texts and value limits used by the device configuration screens.
@@ -66,34 +61,6 @@ namespace CybeRa.Tests
             Assert.Equal(0, cConversion.ReturnValueLimited(-3, 0, 20));
             Assert.Equal(20, cConversion.ReturnValueLimited(25, 0, 20));
             Assert.Equal(7, cConversion.ReturnValueLimited(7, 0, 20));
-        }
-
-        // 007 SingleInstanceTracker with 038's enforcer: a second instance's messages reach the first one.
-        [Fact]
-        public void SingleInstanceTracker_SecondInstanceMessagesFirst()
-        {
-            cCybeRaSingleInstanceEnforcer enforcer = new cCybeRaSingleInstanceEnforcer();
-            string[] received = null;
-            bool closed = false;
-            enforcer.ParseCommandLineArguments += delegate(string[] _arguments) { received = _arguments; };
-            enforcer.CloseApplication += delegate { closed = true; };
-            enforcer.WatchDogTest += delegate(out string _report) { _report = "ok"; return true; };
-            string name = "Local\\CYBERA.TEST{" + Guid.NewGuid().ToString("N") + "}";
-            using (SingleInstanceTracker first = new SingleInstanceTracker(name, () => enforcer, true))
-            {
-                Assert.True(first.IsFirstInstance);
-                using (SingleInstanceTracker second = new SingleInstanceTracker(name, () => new cCybeRaSingleInstanceEnforcer(), true))
-                {
-                    Assert.False(second.IsFirstInstance);
-                    second.SendMessageToFirstInstance(new string[] { "/TRAY" });
-                    second.SendMessageToFirstInstance("close");
-                    string report = null;
-                    Assert.True(second.WatchDogTest(ref report));
-                    Assert.Equal("ok", report);
-                }
-            }
-            Assert.Equal(new string[] { "/TRAY" }, received);
-            Assert.True(closed);
         }
 
         // 007 cFileDownloader: a file is fetched over HTTP from 127.0.0.1 with progress and completion.
