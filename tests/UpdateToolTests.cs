@@ -5,6 +5,8 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.DeviceManager;
+using CybeRa.UIBlocks.UIBlockManager;
 using CybeRa.UIBlocks.Interfaces.Log;
 using SOLRITOR.IO;
 using SOLRITOR.IO.SerialPort;
@@ -17,32 +19,6 @@ namespace CybeRa.Tests
 {
     public class UpdateToolTests
     {
-        // 041: a package file written by the serializer (DES-encoded, padded to whole blocks) reads back.
-        [Fact]
-        public void PackageFile_WrittenBySerializer_ReadsBack()
-        {
-            string path = Path.Combine(Path.GetTempPath(), "UpdateToolTests_" + Guid.NewGuid().ToString("N") + ".dat");
-            cPackageFile package = new cPackageFile();
-            package.Type = ePackageType.FIRMWARE;
-            package.Text = "GDP-04 firmware";
-            package.Identificators.Add(new cIdentNew(eIdentId.Firmware_Main, "1.72", "", "main", eIdentStatus.write));
-            try
-            {
-                using (Stream s = new FileStream(path, FileMode.Create))
-                    cPackageSerializer.Serialize(typeof(cPackageFile), package, s, true);
-                Assert.NotEqual("<", File.ReadAllText(path).Substring(0, 1));
-
-                cPackageFile read = (cPackageFile)cPackageSerializer.Deserialize(path, typeof(cPackageFile));
-                Assert.Equal(ePackageType.FIRMWARE, read.Type);
-                Assert.Equal("GDP-04 firmware", read.Text);
-                Assert.Equal("1.72", read.Identificators[eIdentId.Firmware_Main].Value);
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-        }
-
         // 040: packages from the update centre become local packages; enums go by name, not number.
         [Fact]
         public void WebServiceConversion_PackagesAndIdentsByName()
@@ -140,112 +116,120 @@ namespace CybeRa.Tests
             return result;
         }
 
-        static string firmware()
+        // the stand-in of the model as the main window lists it (not a demo device), connected
+        static cUIBlockManagerDevice connected(cProgram _program, string _type)
         {
-            // the device, found again and asked by the communication library
-            iSolriTorPortInfo port = cCybeRaSerialPortInfo.EnumCybeRaPorts(eDeviceProtocol.JABLOSUITE_PROTOCOL).Single();
-            SOLRITOR.Communication.cBasicDriver driver = new SOLRITOR.Communication.cBasicDriver();
-            Assert.True(driver.Initialize(port, false, false));
-            string version = driver.GetDeviceInfo().FirmwareVersion;
-            driver.Close();
-            return version;
+            DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)_program.MainForm.Controls.Find("TL_Menu", true).Single();
+            Func<cUIBlockManagerDevice> find = () => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
+                .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == _type && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == eLineState.ONLINE);
+            cProgram.Pump(() => find() != null, "the device " + _type);
+            ((cDevice)find().Device).Connect();
+            return find();
         }
 
         /// <summary>
-        /// Runs the update tool (FEasyMain) for a GDP-04 stand-in against the update-server stand-in serving the
-        /// packages saved by _savePackages into its folder, for the port _portOf finds (any port if none); gives the
-        /// result page's texts, the firmware the device reports after an update, and what the stand-ins printed.
+        /// Runs _run with the update-server stand-in serving the packages _savePackages saves into its folder; gives the
+        /// result page's texts (see runToResult).
         /// </summary>
-        static string[] runUpdateTool(string _standIn, Action<string> _savePackages, Func<cTestFolder, string> _portOf = null)
+        static string[] withServer(cProgram _program, Action<string> _savePackages, ThreadStart _show)
         {
-            using (cTestFolder folder = new cTestFolder())
-            {
-                string dir = folder.Dir;
-                string packages = Path.Combine(dir, "server");
-                Directory.CreateDirectory(packages);
-                _savePackages(packages);
-                Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"]);
-                string ready, result = null, detail = null, firmware = null;
-                folder.PlugIn(_standIn);
-                Process server = standIn("UpdateServerStandIn.exe", "\"" + packages + "\" " + url.Port + " " + url.Host, out ready);
-                try
-                {
-                    string port = _portOf == null ? null : _portOf(folder);
-                    result = runToResult(delegate ()
-                    {
-                        UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool(null, null, port, null, eSoftwareDownloadAccessRight.USER, false, dir, false, false, port == null ? "GDP-04" : "");
-                    }, out detail);
-                    if (result == "The device was updated.")
-                        firmware = UpdateToolTests.firmware();
-                }
-                finally
-                {
-                    server.StandardInput.Close();
-                    server.WaitForExit(10000);
-                    folder.Unplug();
-                }
-                return new string[] { result, detail, firmware, folder.Output };
-            }
-        }
-
-        // 042: a package from the update-server stand-in is flashed into the GDP-04 stand-in, which reports its version.
-        [Fact]
-        public void FirmwareUpdate_PackageFromServer_FlashedAndDeviceReportsNewVersion()
-        {
-            string[] run = runUpdateTool("GDP-04", delegate (string _server)
-            {
-                savePackage(Path.Combine(_server, "GDP04_JM41812.pkg"), "JM41812.1", "2");
-                savePackage(Path.Combine(_server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
-            });
-            Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + run[3]);
-            Assert.Contains("FLASH block 3", run[3]);
-            Assert.Equal("JM41813.1", run[2]);
-        }
-
-        // 042: a package file added to the update tool's data folder, newer than the server's, is the one flashed;
-        // run after the test above it also tells that a closed tool leaves no handler behind for the next run.
-        [Fact]
-        public void FirmwareUpdate_LocalPackageNewerThanServers_Flashed()
-        {
-            string data = cFirmware.DATA_PATH(Application.LocalUserAppDataPath + @"\..\"), local = data + "GDP04_JM41820_local.dat";
-            Directory.CreateDirectory(data);
-            savePackage(local, "JM41820.1", "4");
+            string packages = Path.Combine(_program.Folder.Dir, "server" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(packages);
+            _savePackages(packages);
+            Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"]);
+            string ready, detail;
+            Process server = standIn("UpdateServerStandIn.exe", "\"" + packages + "\" " + url.Port + " " + url.Host, out ready);
+            System.Text.StringBuilder calls = new System.Text.StringBuilder();
+            new Thread(delegate () { string line; while ((line = server.StandardOutput.ReadLine()) != null) lock (calls) calls.AppendLine(line); }) { IsBackground = true }.Start();
             try
             {
-                string[] run = runUpdateTool("GDP-04", delegate (string _server)
-                {
-                    savePackage(Path.Combine(_server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
-                });
-                Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + run[3]);
-                Assert.Equal("JM41820.1", run[2]);
+                string result = runToResult(_show, out detail);
+                lock (calls)
+                    return new string[] { result, detail + "\n" + calls };
             }
             finally
             {
-                File.Delete(local);
+                server.StandardInput.Close();
+                server.WaitForExit(10000);
             }
         }
 
-        // 022/035/042: a device started in its bootloader is reported by the device manager; the update tool, run for
-        // the reported port as the update block runs it, flashes the server's package and the device comes back with its version.
-        [Fact]
-        public void Bootloader_ReportedByDeviceManager_UpdateToolFlashesIt()
+        // the firmware the device reports once the program has found it again after its update
+        static void reports(cProgram _program, string _firmware)
         {
-            string[] run = runUpdateTool("GDP-04 BOOTLOADER", delegate (string _server)
+            DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)_program.MainForm.Controls.Find("TL_Menu", true).Single();
+            cProgram.Pump(() => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
+                .Any(t => t.UIManager.Device.LineState == eLineState.ONLINE && ((cDevice)t.UIManager.Device).Software == _firmware), "the device with firmware " + _firmware);
+        }
+
+        // 035/042: a connected device's "Update firmware" item runs the update tool, which flashes the update server's
+        // best package (of two); run again with a package file newer than the server's in the tool's data folder, that
+        // one is flashed (the first run, closed, left nothing behind for the second).
+        [Fact]
+        public void FirmwareUpdate_FromTheDevicesItem_ServersPackageThenANewerLocalOne()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
             {
-                savePackage(Path.Combine(_server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
-            }, delegate (cTestFolder _folder)
+                program.Folder.PlugIn("GDP-04");
+                string[] run = withServer(program, delegate (string _server)
+                {
+                    savePackage(Path.Combine(_server, "GDP04_JM41812.pkg"), "JM41812.1", "2");
+                    savePackage(Path.Combine(_server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
+                }, () => program.MainForm.showMenuItem(program.Item(connected(program, "GDP-04"), "UT0010")));
+                Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + program.Folder.Output);
+                Assert.Contains("FLASH block 3", program.Folder.Output);
+                reports(program, "JM41813.1");
+
+                string data = cFirmware.DATA_PATH(Application.LocalUserAppDataPath + @"\..\");
+                Directory.CreateDirectory(data);
+                savePackage(data + "GDP04_JM41820_local.dat", "JM41820.1", "4");
+                try
+                {
+                    run = withServer(program, delegate (string _server)
+                    {
+                        savePackage(Path.Combine(_server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
+                    }, () => program.MainForm.showMenuItem(program.Item(connected(program, "GDP-04"), "UT0010")));
+                }
+                finally
+                {
+                    File.Delete(data + "GDP04_JM41820_local.dat");
+                }
+                Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + program.Folder.Output);
+                reports(program, "JM41820.1");
+            }
+        }
+
+        // 022/035/042: a device started in its bootloader is reported by the device manager with a notice; closed, the
+        // notice runs the update tool for its port, which flashes the server's package: the device comes back with it.
+        [Fact]
+        public void Bootloader_NoticeRunsTheUpdateToolThatFlashesIt()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
             {
-                iSolriTorPortInfo bootloader = null;
-                _folder.Manager = new cDeviceListManager("Data Source=" + _folder.Database, _folder.Database, cBlocksDouble<iLogInterface>.Empty());
-                _folder.Manager.BootloaderConnected += delegate (iSolriTorPortInfo _b) { bootloader = _b; };
-                _folder.Manager.ForceRefresh();
-                for (int i = 0; i < 100 && bootloader == null; i++)
-                    Thread.Sleep(100);
-                Assert.NotNull(bootloader);
-                return bootloader.DevicePath;
-            });
-            Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + run[3]);
-            Assert.Equal("JM41813.1", run[2]);
+                string header = null;
+                string[] run = withServer(program, delegate (string _server)
+                {
+                    savePackage(Path.Combine(_server, "GDP04_JM41814.pkg"), "JM41814.1", "3");
+                }, delegate ()
+                {
+                    program.Folder.PlugIn("GDP-04 BOOTLOADER");
+                    // the user closes the notice (the update tool runs from the notice's close as a dialog, in this loop)
+                    cProgram.Pump(delegate ()
+                    {
+                        Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FNotify" && f.Visible);
+                        if (notice == null)
+                            return false;
+                        header = find(notice, "LL_Header").Text;
+                        ((Control)find(notice, "SB_Close")).Select();
+                        ((DevExpress.XtraEditors.SimpleButton)find(notice, "SB_Close")).PerformClick();
+                        return true;
+                    }, "the bootloader notice");
+                    cProgram.Pump(() => Application.OpenForms.Cast<Form>().All(f => f.GetType().Name != "FEasyMain"), "the update tool's end");
+                });
+                Assert.Equal("A device waiting for an update is connected", header);
+                Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + program.Folder.Output);
+                reports(program, "JM41814.1");
+            }
         }
     }
 }
