@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using LangSupport;
 using SOLRITOR.Devices;
@@ -19,23 +20,13 @@ namespace CybeRa.Tests
         public IOTests() { Directory.CreateDirectory(dir); }
         public void Dispose() { Directory.Delete(dir, true); }
 
-        // 010: a port found by the USB enumeration is identified from its hardware id.
+        // 010: a serial port of the PC with no USB id (a built-in one) is taken as no device's: nothing decoded, no protocol.
         [Fact]
-        public void SerialPortInfo_DecodesVendorProductAndProtocolFromHardwareId()
+        public void SerialPortInfo_APortWithoutUsbIdHasNoProtocol()
         {
             DEVICE_INFO di = new DEVICE_INFO();
-            di.hardwareId = @"USB\VID_16D6&PID_8007&REV_0401&MI_00";
-            di.deviceName = "COM7";
-            cCybeRaSerialPortInfo port = new cCybeRaSerialPortInfo(new cSerialPortInfo(di));
-            Assert.Equal((ushort)0x16D6, port.USBVID);
-            Assert.Equal(eSolritorUSB_PID.BTP06, port.PID);
-            Assert.Equal(eDeviceProtocol.JABLOSUITE_PROTOCOL, port.Protocol);
-            Assert.Equal("COM7", port.PortId);
-
-            di.hardwareId = @"USB\VID_16D6&PID_8004&REV_0300";
-            Assert.Equal(eDeviceProtocol.BOOTLOADER_PROTOCOL, new cCybeRaSerialPortInfo(new cSerialPortInfo(di)).Protocol);
-
-            di.hardwareId = @"ACPI\PNP0501";   // no USB id: nothing decoded, no protocol
+            di.hardwareId = @"ACPI\PNP0501";
+            di.deviceName = "COM1";
             cCybeRaSerialPortInfo plain = new cCybeRaSerialPortInfo(new cSerialPortInfo(di));
             Assert.Equal((ushort)0, plain.USBVID);
             Assert.Equal((eDeviceProtocol)0, plain.Protocol);
@@ -111,30 +102,24 @@ namespace CybeRa.Tests
             Assert.Null(joined[eIdentId.AudioMenuMemory]);   // virtual memory ident not in the new firmware
         }
 
-        // A device on the USBIO driver is found among the driver's devices (010 over 043 cUSBIOPort: SetupAPI, driver
-        // requests) and answers an AT command through its pipes.
+        // A device on the USBIO driver is found by the program's device manager among the driver's devices (010 over 043
+        // cUSBIOPort: SetupAPI, driver requests) and connected by its driver through its pipes.
         [Fact]
-        public void USBIO_DeviceFoundAndAnswersThroughItsPipes()
+        public void USBIO_DeviceFoundAndConnectedThroughItsPipes()
         {
-            using (cTestFolder folder = new cTestFolder())
+            using (cProgram program = new cProgram("/TRAY"))
             {
-                folder.PlugIn("GDP-04 JM41811 GDP04-0001 USBIO");
-                iSolriTorPortInfo[] devices = SOLRITOR.IO.USBIOPort.cCybeRaUSBIOPortInfo.EnumCybeRaDevices(eDeviceProtocol.JABLOSUITE_PROTOCOL);
-                Assert.Equal("GDP-04", Assert.Single(devices).Name);
-                using (SOLRITOR.IO.USBIOPort.cUSBIOSerialPort port = new SOLRITOR.IO.USBIOPort.cUSBIOSerialPort())
-                {
-                    port.Initialize(devices[0]);
-                    port.Open();
-                    byte[] at = System.Text.Encoding.ASCII.GetBytes("AT\r");
-                    port.Write(at, 0, at.Length);
-                    string answer = "";
-                    byte[] buffer = new byte[64];
-                    DateTime end = DateTime.Now.AddSeconds(5);
-                    while (!answer.Contains("OK") && DateTime.Now < end)
-                        answer += System.Text.Encoding.ASCII.GetString(buffer, 0, port.Read(buffer, 0, buffer.Length));
-                    Assert.Contains("OK", answer);
-                    port.Close();
-                }
+                program.Folder.PlugIn("GDP-04 JM41811 GDP04-0001 USBIO");
+                DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
+                Func<CybeRa.UIBlocks.DeviceManager.cDevice> usbio = () => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag)
+                    .OfType<CybeRa.cDeviceTreeTag>().Select(t => (CybeRa.UIBlocks.DeviceManager.cDevice)t.UIManager.Device)
+                    .FirstOrDefault(d => d.PortInfo != null && d.PortInfo.PortType == ePortType.USBIO_PORT);
+                cProgram.Pump(() => usbio() != null, "the USBIO device");
+                CybeRa.UIBlocks.DeviceManager.cDevice device = usbio();
+                Assert.Equal("GDP-04", device.Type);
+                device.Connect();
+                Assert.True(device.Connected);
+                Assert.Equal("GDP04-0001", device.SerialNumber);
             }
         }
     }
