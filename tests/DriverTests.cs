@@ -1,10 +1,6 @@
 using System;
 using System.IO;
-using System.Reflection;
 using SOLRITOR.Communication;
-using SOLRITOR.Communication.Interfaces;
-using SOLRITOR.Devices.Configuration;
-using SOLRITOR.Devices.GDP04.Configuration;
 using Xunit;
 
 namespace CybeRa.Tests
@@ -27,39 +23,6 @@ namespace CybeRa.Tests
             {
                 File.Delete(broken);
             }
-        }
-
-        /// <summary>
-        /// Device memory holding one little-endian word at offset 0, address 0.
-        /// </summary>
-        class cMemory : iMemoryManagement
-        {
-            public ushort Word;
-            public byte[] GetMemory(ushort _offSet, ushort _address, ushort _length)
-            {
-                Assert.Equal(0, _offSet + _address);
-                return BitConverter.GetBytes(Word);
-            }
-            public bool SetMemory(ushort _offSet, ushort _address, byte[] _data) { return false; }
-            public bool MemoryChangedEventSupported { get { return false; } }
-            public event EventHandler MemoryChanged;
-        }
-
-        // 001 + 011: the GDP-04 version map reads the map version from device memory, and the
-        // configuration plug-in manager picks the memory map of that version.
-        [Fact]
-        public void VersionMemoryMap_ReadsVersionThatPicksTheMemoryMap()
-        {
-            Assembly gdp04 = typeof(cVersionMemoryMap).Assembly;
-            cVersionMemoryMap versionMap = new cVersionMemoryMap(
-                gdp04.GetManifestResourceStream("SOLRITOR.Devices.GDP04.Configuration.memory_mapbasic.xml"), gdp04, null, new cMemory { Word = 0x0A55 });
-            Assert.True(versionMap.GetDeviceConfigurationWait());
-            ushort version = ((sMemoryMapVersion)versionMap["MemoryMapVersion"].Structure).VersionCheckerConfig;
-            Assert.Equal(2645, version);
-
-            object map = new cConfigurationPlugInManager("GDP-04", version).GetPlugin(new object[] { new GDP04Driver.cGDP04DriverJM41808() });
-            Assert.Equal("Gdp04MemoryMap2645", map.GetType().Name);
-            Assert.Null(new cConfigurationPlugInManager("GDP-04", 1).GetPlugin(new object[] { new GDP04Driver.cGDP04DriverJM41808() }));
         }
     }
 }

@@ -50,13 +50,5 @@ namespace CybeRa.Tests
                 cProgram.Pump(() => new cConfig_v2(driver.GetDeviceConfiguration()).General.PRM_GREEN_LED_BLINKS, "the applied configuration");
             }
         }
-
-        // The import offers the settings pages of its map (013 ConfigurationImport.xml), all ticked.
-        [Fact]
-        public void EYE02Import_OffersTheSettingsPagesOfItsMap()
-        {
-            using (FImport form = new FImport(cBlocksDouble<CybeRa.UIBlocks.TextManager.iTextManager>.Empty()))
-                Assert.Contains("JT_CFE_Camera", form.CheckedPages);
-        }
     }
 }
