@@ -1,61 +1,75 @@
 using System;
 using System.IO;
-using CybeRa.UIBlocks.Configuration.GDP04;
-using CybeRa.UIBlocks.TextManager;
-using SOLRITOR.IO.SerialPort;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.DeviceManager;
+using CybeRa.UIBlocks.UIBlockManager;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using SOLRITOR.Utils.RAS;
 using Xunit;
 
 namespace CybeRa.Tests
 {
     // 021 cNetworkConnection + 007 RAS: a GDP-04 modem's dial-up entry, answered by the RAS stand-in (stubs/ras).
-    public class NetworkConnectionTests : IDisposable
+    public class NetworkConnectionTests
     {
-        readonly cTestFolder folder = new cTestFolder();
-        readonly string configBefore = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        readonly cNetworkConnection connection;
-
-        public NetworkConnectionTests()
-        {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(folder.Dir, "config"));
-            folder.PlugIn("GDP-04");
-            // as the modem configuration block: its texts, and the device's port, whose modem the connection finds
-            cInterfaces.Instance.TextManager = cBlocksDouble<iTextManager>.Empty();
-            connection = new cNetworkConnection(null, cCybeRaSerialPortInfo.EnumCybeRaPorts(new string[] { "Modem" })[0], folder.Dir, null, null);
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configBefore);
-            folder.Dispose();
-        }
-
-        // The GPRS settings saved for the modem make a dial-up entry that connects, reads back and hangs up.
+        // The program asks for a new modem's GPRS settings when it connects; given, they make a dial-up entry with the
+        // user's name and password, which the device's "Connect to the Internet" item dials.
         [Fact]
-        public void SavedConnection_DialsAndHangsUp()
+        public void GprsSettingsAskedForANewModem_MakeTheEntryItsItemDials()
         {
-            Assert.False(connection.ExistInternetConnection());
-            Assert.True(connection.SaveInternetConnection("internet.example", "alice", "secret", false, true, false));
-            Assert.True(connection.ExistInternetConnection());
+            string configBefore = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            using (cProgram program = new cProgram("/TRAY"))
+            using (Timer user = new Timer { Interval = 100 })
+            {
+                // the phonebook of the RAS stand-in in the test's folder
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(program.Folder.Dir, "config"));
+                try
+                {
+                    program.Folder.PlugIn("GDP-04");
+                    TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
+                    Func<cUIBlockManagerDevice> find = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => t.UIManager)
+                        .FirstOrDefault(m => m.Device.Type == "GDP-04" && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == eLineState.ONLINE);
+                    cProgram.Pump(() => find() != null, "the device GDP-04");
+                    cUIBlockManagerDevice manager = find();
 
-            Assert.True(connection.ConnectToInternet());
-            Assert.True(connection.DisconnectFromInternet());
-            Assert.False(connection.DisconnectFromInternet());
+                    // the user fills the GPRS settings in, in place of the program's test user, who closes them
+                    ((Timer)typeof(cProgram).GetField("user", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program)).Stop();
+                    bool given = false;
+                    user.Tick += delegate
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                            if (form.Name == "FNoDeviceConnected")
+                                form.Close();
+                            else if (form.Name == "FGPRSSetting" && form.Visible && !given)
+                            {
+                                given = true;
+                                form.Controls.Find("TB_APN", true).Single().Text = "internet.example";
+                                form.Controls.Find("TB_Name", true).Single().Text = "alice";
+                                form.Controls.Find("TB_Password", true).Single().Text = "secret";
+                                ((Button)form.Controls.Find("BT_OK", true).Single()).PerformClick();
+                            }
+                    };
+                    user.Start();
+                    ((cDevice)manager.Device).Connect();
+                    cProgram.Pump(() => given && !Application.OpenForms.Cast<Form>().Any(f => f.Name == "FGPRSSetting"), "the GPRS settings given");
 
-            string apn, name, password;
-            bool shortCut, silent;
-            Assert.True(connection.LoadInternetConnection(out apn, out name, out password, out shortCut, out silent));
-            Assert.Equal("internet.example", apn);
-            Assert.Equal("alice", name);
-            Assert.Equal("secret", password);
-            Assert.True(silent);
-        }
-
-        // With the modem found but no entry for it, RAS finds none and the connection does not dial.
-        [Fact]
-        public void ConnectWithoutSavedConnection_DoesNotDial()
-        {
-            Assert.False(connection.ExistInternetConnection());
-            Assert.False(connection.ConnectToInternet());
+                    Assert.Empty(RasConnectionEnumerator.GetConnections());
+                    program.MainForm.showMenuItem(program.Item(manager, "JT_CFG_GSET_ConnectInternet"));
+                    RasConnection connection = Assert.Single(RasConnectionEnumerator.GetConnections());
+                    RASDIALPARAMS dial = RasEntry.GetEntry(connection.EntryName).GetRasDialParams();
+                    Assert.Equal("alice", dial.szUserName);
+                    Assert.Equal("secret", dial.szPassword);
+                    connection.HangUp();
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configBefore);
+                }
+            }
         }
     }
 }
