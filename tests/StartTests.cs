@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -12,6 +14,8 @@ using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 namespace CybeRa.Tests
@@ -81,6 +85,53 @@ namespace CybeRa.Tests
                 settings.ActiveControl = fileSize;
                 Assert.Equal("64", dataSize.Text);
                 settings.Close();
+            }
+        }
+
+        // 002: the tray menu's items: Open shows the main window; About shows the program's version and its blocks' (the
+        // update tool's with the update tool library's); Create demo devices lists the four demo devices; Exit ends the program.
+        [Fact]
+        public void TrayMenu_OpenAboutDemoDevicesAndExit()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
+            {
+                ContextMenuStrip menu = (ContextMenuStrip)typeof(cCybeRaMainFrame).GetField("CMS_NotifyIcon", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(program.Frame);
+                Func<string, ToolStripItem> item = name => menu.Items.Cast<ToolStripItem>().Single(i => i.Name == name);
+
+                Assert.False(program.MainForm.Visible);
+                item("TSMI_Open").PerformClick();
+                Assert.True(program.MainForm.Visible);
+
+                string version = null;
+                DataTable components = null;
+                using (Timer user = new Timer { Interval = 100 })
+                {
+                    user.Tick += delegate
+                    {
+                        Form about = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FAbout" && f.Visible);
+                        if (about == null)
+                            return;
+                        version = about.Controls.Find("L_FullVersion", true).Single().Text;
+                        components = (DataTable)((DevExpress.XtraGrid.GridControl)about.Controls.Find("GC_Components", true).Single()).DataSource;
+                        about.Close();
+                    };
+                    user.Start();
+                    item("TSMI_About").PerformClick();
+                }
+                Version exe = typeof(cCybeRaMainFrame).Assembly.GetName().Version, updateTool = typeof(UpdateTool.Forms.cUpdateToolEntryPoint).Assembly.GetName().Version;
+                Assert.Equal(exe.Major + "." + exe.Minor + "." + exe.Build, version);
+                Assert.Contains(components.Rows.Cast<DataRow>(), r => ((string)r["Version"]).EndsWith(";" + updateTool.Major + "." + updateTool.Minor + "." + updateTool.Build));
+
+                item("JT_NTFI_CreateDemoDevices").PerformClick();
+                TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
+                Func<List<string>> demos = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
+                    .Where(t => ((CybeRa.UIBlocks.DeviceManager.cDevice)t.UIManager.Device).IsDemoDevice).Select(t => t.UIManager.Device.CommunicationProtocol).OrderBy(p => p).ToList();
+                cProgram.Pump(() => demos().Count == 4, "the demo devices");
+                Assert.Equal(4, demos().Distinct().Count());
+
+                item("TSMI_Exit").PerformClick();
+                Assert.True(program.Frame.IsApplicationClosing);
+                cProgram.Pump(() => program.MainForm.IsDisposed, "the program's end");
             }
         }
 
