@@ -39,37 +39,10 @@ namespace CybeRa.Tests
             Assert.Contains("SHOWHIDEOFFLINE", File.ReadAllText(Path.Combine(data, "CybeRa.config")));
         }
 
-        // 018: a parameter set and saved on Stop is read back from CybeRa.config by the next start,
-        // not replaced by the default given when it is registered again.
+        // 018/026: the settings window keeps the log sizes' spin edits within their ranges; what it holds when closed is
+        // saved in CybeRa.config and shown again by the next start.
         [Fact]
-        public void Configuration_SavesParameterAndReadsItBackFromTheFile()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "StartTests_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(dir);
-            try
-            {
-                cConfigurationUIBlock configuration = new cConfigurationUIBlock();
-                configuration.ApplicationDataDirectory = dir;
-                configuration.Start();
-                configuration.RegisterInvisibleParameter("TEST", "VALUE", 1, eParameterType.String, "default");
-                configuration.SetParameter("TEST", "VALUE", "saved");
-                configuration.Stop();
-
-                cConfigurationUIBlock again = new cConfigurationUIBlock();
-                again.ApplicationDataDirectory = dir;
-                again.Start();
-                again.RegisterInvisibleParameter("TEST", "VALUE", 1, eParameterType.String, "default");
-                Assert.Equal("saved", again.GetParameter("TEST", "VALUE"));
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
-
-        // 018/026: the settings window keeps the log sizes' spin edits within their ranges.
-        [Fact]
-        public void Settings_KeepTheLogSizesWithinTheirRanges()
+        public void Settings_KeepTheLogSizesWithinTheirRangesAndTheNextStartReadsThemBack()
         {
             using (cProgram program = new cProgram("/TRAY"))
             {
@@ -84,6 +57,16 @@ namespace CybeRa.Tests
                 type(dataSize, "99");
                 settings.ActiveControl = fileSize;
                 Assert.Equal("64", dataSize.Text);
+                type(fileSize, "13");
+                settings.ActiveControl = dataSize;
+                settings.Close();
+            }
+            using (cProgram program = new cProgram("/TRAY"))
+            {
+                program.MainForm.showMenuItem(program.MenuItems.Single(i => i.Text == "Settings"));
+                Form settings = Application.OpenForms["FConfig"];
+                Assert.Equal("13", spinEditOf(settings, "MAXFILESIZE").Text);
+                Assert.Equal("64", spinEditOf(settings, "MAXDATA").Text);
                 settings.Close();
             }
         }
