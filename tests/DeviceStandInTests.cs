@@ -149,23 +149,65 @@ namespace CybeRa.Tests
             return controls(_parent).OfType<RibbonControl>().SelectMany(r => r.Items.Cast<BarItem>()).First(i => i.Name == _name);
         }
 
-        // Issue 15 (job 104): a fixed-dialling entry written in 027's view of the SIM's fixed-dialling numbers (as the
-        // phone-book views' "FDN contacts" button shows it) asks for PIN2; the SIM refuses a wrong one (the prompt comes
-        // again with a try fewer) and takes the entry under the right one; the view, loaded again, lists it.
-        [Fact]
-        public void GDP04_FixedDiallingEntryWrittenUnderPIN2IsReadBack()
+        // the view of a SIM phone book a block of the connected GDP-04 shows (as the phone-book views' buttons do), once read
+        Control simView<T>(string _view)
         {
             cDevice device = plugIn("GDP-04", "GDP-04");
             device.Connect();
             TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
             cUIBlockManagerDevice manager = tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => t.UIManager).First(m => m.Device == device);
             program.MainForm.Show();
-            manager.GetUIBlocks().OfType<CybeRa.UIBlocks.iFDNFormInterface>().Single().DisplayForm();
-            Func<Control> view = () => controls(program.MainForm.MainTabControl.SelectedTabPage).FirstOrDefault(c => c.GetType().Name == "FPhoneBookFD");
-            cProgram.Pump(() => view() != null, "the FDN view");
-            DevExpress.XtraGrid.GridControl grid = (DevExpress.XtraGrid.GridControl)controls(view()).Single(c => c.Name == "gridControl");
-            cProgram.Pump(() => grid.DataSource != null, "the FDN entries");
+            ((CybeRa.UIBlocks.Interfaces.SIM.SubFormInterface)manager.GetUIBlocks().OfType<T>().Single()).DisplayForm();
+            Func<Control> view = () => controls(program.MainForm.MainTabControl.SelectedTabPage).FirstOrDefault(c => c.GetType().Name == _view);
+            cProgram.Pump(() => view() != null && entries(view()) != null, "the view " + _view);
+            return view();
+        }
 
+        // the entries a SIM phone-book view lists (null while it reads)
+        static List<DataRowView> entries(Control _view)
+        {
+            object source = ((DevExpress.XtraGrid.GridControl)controls(_view).Single(c => c.Name == "gridControl")).DataSource;
+            return source == null ? null : ((System.Collections.IEnumerable)source).Cast<DataRowView>().ToList();
+        }
+
+        // the user writes an entry with the view's "New contact" form
+        static void write(Control _view, string _position, string _number, string _name)
+        {
+            barItem(_view, "bt_New").PerformClick();
+            Form contact = Application.OpenForms.Cast<Form>().Single(f => f.Name == "FContact");
+            contact.Controls.Find("tx_Position", true)[0].Text = _position;
+            contact.Controls.Find("tx_PhoneNumber", true)[0].Text = _number;
+            contact.Controls.Find("tx_Name", true)[0].Text = _name;
+            ((Button)contact.Controls.Find("bt_OK", true)[0]).PerformClick();
+            cProgram.Pump(() => contact.IsDisposed, "the entry written");
+        }
+
+        // the view read again: its entries' names and numbers
+        static List<string> reload(Control _view, int _count)
+        {
+            barItem(_view, "bt_Load").PerformClick();
+            cProgram.Pump(() => entries(_view) != null && entries(_view).Count == _count, "the entries read again");
+            return entries(_view).Select(e => e["formattedName"] + " " + e["phoneNumber"]).OrderBy(e => e).ToList();
+        }
+
+        // Issue 11 (the SIM phone book as the GSM module keeps it): 028's view lists the SIM's entry; an entry written
+        // there is listed when the view reads the SIM again.
+        [Fact]
+        public void GDP04_SIMEntryWrittenIsReadBack()
+        {
+            Control view = simView<CybeRa.UIBlocks.iSIMFormInterface>("FPhoneBookSM");
+            Assert.Equal("Jan Novak", Assert.Single(entries(view))["formattedName"]);
+            write(view, "2", "+420602222222", "Eva");
+            Assert.Equal(new[] { "Eva +420602222222", "Jan Novak +420601111111" }, reload(view, 2));
+        }
+
+        // Issue 15 (job 104): a fixed-dialling entry written in 027's view of the SIM's fixed-dialling numbers asks for
+        // PIN2; the SIM refuses a wrong one (the prompt comes again with a try fewer) and takes the entry under the right
+        // one; the view, loaded again, lists it.
+        [Fact]
+        public void GDP04_FixedDiallingEntryWrittenUnderPIN2IsReadBack()
+        {
+            Control view = simView<CybeRa.UIBlocks.iFDNFormInterface>("FPhoneBookFD");
             List<string> triesShown = new List<string>();
             Queue<string> pins = new Queue<string>(new[] { "1111", "5678" });
             using (System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 })
@@ -180,21 +222,10 @@ namespace CybeRa.Tests
                     ((Button)prompt.Controls.Find("BT_OK", true)[0]).PerformClick();
                 };
                 user.Start();
-                barItem(view(), "bt_New").PerformClick();
-                Form contact = Application.OpenForms.Cast<Form>().Single(f => f.Name == "FContact");
-                contact.Controls.Find("tx_Position", true)[0].Text = "1";
-                contact.Controls.Find("tx_PhoneNumber", true)[0].Text = "+420611111111";
-                contact.Controls.Find("tx_Name", true)[0].Text = "Anna";
-                ((Button)contact.Controls.Find("bt_OK", true)[0]).PerformClick();
-                cProgram.Pump(() => contact.IsDisposed, "the entry written");
+                write(view, "1", "+420611111111", "Anna");
             }
             Assert.Equal(new[] { "3", "2" }, triesShown);
-
-            barItem(view(), "bt_Load").PerformClick();
-            cProgram.Pump(() => grid.DataSource != null && ((System.Collections.IEnumerable)grid.DataSource).Cast<DataRowView>().Any(), "the entries read again");
-            DataRowView entry = Assert.Single(((System.Collections.IEnumerable)grid.DataSource).Cast<DataRowView>());
-            Assert.Equal("Anna", entry["formattedName"]);
-            Assert.Equal("+420611111111", entry["phoneNumber"]);
+            Assert.Equal(new[] { "Anna +420611111111" }, reload(view, 1));
         }
     }
 }
