@@ -56,7 +56,9 @@ namespace CybeRa.Tests
 
         public void Dispose()
         {
-            // the test's stand-ins unplugged: the program takes them offline before the next test plugs its own
+            // the test's devices disconnected and unplugged: the program takes them offline before the next test plugs its own
+            foreach (cDevice device in devices().Where(d => d.Connected && !d.IsDemoDevice))
+                device.Disconnect();
             program.Folder.Unplug();
             cProgram.Pump(() => !devices().Any(d => d.LineState == eLineState.ONLINE && !d.IsDemoDevice), "the stand-ins offline");
         }
@@ -72,7 +74,14 @@ namespace CybeRa.Tests
         cDevice plugIn(string _model, string _type)
         {
             program.Folder.PlugIn(_model);
-            cProgram.Pump(() => devices().Any(d => d.Type == _type && d.LineState == eLineState.ONLINE && !d.IsDemoDevice), "the device " + _type);
+            try
+            {
+                cProgram.Pump(() => devices().Any(d => d.Type == _type && d.LineState == eLineState.ONLINE && !d.IsDemoDevice), "the device " + _type);
+            }
+            catch (Exception e)
+            {
+                throw new Exception(e.Message + " among " + string.Join(", ", devices().Select(d => d.Type + " " + d.SerialNumber + " " + d.LineState + " " + d.Connected)) + "\n" + program.Folder.Output, e);
+            }
             return devices().First(d => d.Type == _type && d.LineState == eLineState.ONLINE && !d.IsDemoDevice);
         }
 
