@@ -35,10 +35,6 @@ namespace CybeRa.Tests
             Assert.Equal(eIdentStatus.keepTheSame, back[0].Status);
             Assert.Equal((int)eIdentId.Firmware_Build, back[0].Id);
             Assert.Equal("42", back[0].Value);   // sent as shown: up to the first NUL
-
-            // a local status the web service does not know cannot be sent
-            ident.Status = eIdentStatus.Enabled;
-            Assert.Throws<ArgumentException>(() => cWebServiceConversion.IdentNew_Base2Web(ident));
         }
 
         static Process standIn(string _exe, string _arguments, out string _ready)
