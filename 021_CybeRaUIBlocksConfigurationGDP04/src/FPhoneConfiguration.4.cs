@@ -670,7 +670,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 		}
 
 
-			/// <summary>
+		/// <summary>
 		/// Fills the controls from the memory maps: texts always; with a map, the information
 		/// page, the language list, the clock and the switches; with a radio map, its outputs,
 		/// panic numbers and remote controls. fillingForm keeps saveForm from writing half-filled

@@ -525,6 +525,12 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 			}
 		}
 
+		protected cATResponse sendATCommand(string _command, eATResponse _responseMask, int _timeOut,
+			bool _addEndOfLine, eATClientAccessLevel _accessLevel)
+		{
+			return sendATCommand(_command, _responseMask, _timeOut, _addEndOfLine, _accessLevel, null);
+		}
+
 		/// <summary>
 		/// Method sends given command to a commuication port, waitig for some desired response.
 		/// <param name="_command">AT Command string</param>
@@ -534,12 +540,6 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		/// <param name="_accessLeven">AccessLevel needed for response</param> 
 		/// <param name="_dataFilter">FilterBeginOfData</param>
 		/// </summary>
-		protected cATResponse sendATCommand(string _command, eATResponse _responseMask, int _timeOut,
-			bool _addEndOfLine, eATClientAccessLevel _accessLevel)
-		{
-			return sendATCommand(_command, _responseMask, _timeOut, _addEndOfLine, _accessLevel, null);
-		}
-
 		protected cATResponse sendATCommand(string _command, eATResponse _responseMask, int _timeOut,
 			bool _addEndOfLine, eATClientAccessLevel _accessLevel, string _dataFilter)
 		{
