@@ -285,7 +285,7 @@ namespace CybeRa.UIBlocks.SmsManager {
                 if (dr != DialogResult.Yes) return;
             }
             msgRep.DeleteFolder(folder, false);
-            treeList.Nodes.Remove(node);
+            node.ParentNode.Nodes.Remove(node);
         }
 
         private void EmptyFocusedFolder() {
