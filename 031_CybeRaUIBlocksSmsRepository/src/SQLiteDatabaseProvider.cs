@@ -122,14 +122,16 @@ namespace CybeRa.UIBlocks.SmsRepository
                 {
                     new SQLiteCommand(SmsDbInfo.SQL_CREATE_FOLDER_TABLE, conn).ExecuteNonQuery();
                     eFolderAttribs system = eFolderAttribs.SystemFolder | eFolderAttribs.VISIBLE;
+                    // the folders the user keeps messages in take them from folders of other types and of their own (IsMovementLegal)
+                    eFolderAttribs keeps = eFolderAttribs.LIMIT_RECEIVED_SMS | eFolderAttribs.CUSTOM_ORDER;
                     long root = InsertFolder(conn, "Root", -1, eFolderType.Root, system, null);
                     InsertFolder(conn, "Inbox", root, eFolderType.Inbox, system | eFolderAttribs.InPhone | eFolderAttribs.CanMkdir, "JT_SMS_INBOX");
                     long sent = InsertFolder(conn, "Sent", root, eFolderType.Sent, system, "JT_SMS_SENT");
                     InsertFolder(conn, "From Phone", sent, eFolderType.Sent, system | eFolderAttribs.InPhone, "JT_SMS_SENTPHONE");
-                    InsertFolder(conn, "From PC", sent, eFolderType.Sent, system | eFolderAttribs.CanMkdir, "JT_SMS_SENTPC");
+                    InsertFolder(conn, "From PC", sent, eFolderType.Sent, system | eFolderAttribs.CanMkdir | keeps, "JT_SMS_SENTPC");
                     InsertFolder(conn, "Outbox", root, eFolderType.Outbox, system, "JT_SMS_OUTBOX");
                     InsertFolder(conn, "Deleted", root, eFolderType.Deleted, system, "JT_SMS_DELETED");
-                    InsertFolder(conn, "Drafts", root, eFolderType.Drafts, system | eFolderAttribs.CanMkdir, "JT_SMS_DRAFTS");
+                    InsertFolder(conn, "Drafts", root, eFolderType.Drafts, system | eFolderAttribs.CanMkdir | keeps, "JT_SMS_DRAFTS");
                 }
                 if (!TableExists(conn, SmsDbInfo.MessageTableName))
                     new SQLiteCommand(SmsDbInfo.SQL_CREATE_MESSAGE_TABLE, conn).ExecuteNonQuery();
