@@ -639,6 +639,19 @@ namespace DevExpress.XtraTreeList
             Invalidate();
         }
 
+        /// <summary>
+        /// DragOver with the keys held (KeyState 4 Shift, 8 Ctrl, 32 Alt), as Windows gives them: Mono's X11 drag and
+        /// drop passes none, so a Ctrl drag could not ask for a copy.
+        /// </summary>
+        protected override void OnDragOver(DragEventArgs e)
+        {
+            Keys held = ModifierKeys;
+            DragEventArgs keyed = new DragEventArgs(e.Data, e.KeyState | ((held & Keys.Shift) != 0 ? 4 : 0) | ((held & Keys.Control) != 0 ? 8 : 0)
+                | ((held & Keys.Alt) != 0 ? 32 : 0), e.X, e.Y, e.AllowedEffect, e.Effect);
+            base.OnDragOver(keyed);
+            e.Effect = keyed.Effect;
+        }
+
         protected override void OnDoubleClick(EventArgs e)
         {
             base.OnDoubleClick(e);
