@@ -124,7 +124,7 @@ namespace CybeRa.Tests
             Assert.Equal(42, contrast.Value);
         }
 
-        // BTP-06L (map version 0x1855, land-line map 0x2EAA): an edited switch and a new line-selection rule (mobile line
+        // BTP-06L (map version 0x1955, land-line map 0x2EAA): an edited switch and a new line-selection rule (mobile line
         // for 603...) are applied; changed back on the page, Refresh shows them again from the device.
         [Fact]
         public void BTP06Configuration_AppliedSwitchAndLineRuleAreReadBackFromTheDevice()

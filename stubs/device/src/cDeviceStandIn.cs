@@ -41,13 +41,13 @@ namespace DeviceStandIn
 			{ "BTP-06L", new[] { "8007", "XE407.1.4", "BTP-06" } },
 		};
 		// model -> memory-map versions, the first two words of memory area 0: configuration (picks the driver's
-		// memory map: 001 GDP-04 Gdp04MemoryMap3413, 005 cBTP06MemoryMap1855) and data (picks 005's paired-unit and
-		// land-line maps: cBTP06MemoryMap_lines_2EAA)
+		// memory map: 001 GDP-04 Gdp04MemoryMap3413, 005 cBTP06MemoryMap1855, BTP-06L cBTP06MemoryMap1955 with the
+		// land-line country) and data (picks 005's paired-unit and land-line maps: cBTP06MemoryMap_lines_2EAA)
 		static readonly Dictionary<string, ushort[]> MEMORY_MAP_VERSION = new Dictionary<string, ushort[]>
 		{
 			{ "GDP-04", new ushort[] { 3413, 0 } },
 			{ "BTP-06", new ushort[] { 0x1855, 0 } },
-			{ "BTP-06L", new ushort[] { 0x1855, 0x2EAA } },
+			{ "BTP-06L", new ushort[] { 0x1955, 0x2EAA } },
 		};
 		// memory area of the BTP-06L land-line configuration (005 BTP06L/memory_map_lines_2EAA.xml)
 		const ushort LINES_AREA = 4;
