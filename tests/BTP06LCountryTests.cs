@@ -1,0 +1,46 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.UIBlockManager;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using Xunit;
+
+namespace CybeRa.Tests
+{
+    // 019 on a BTP-06L stand-in: the Country of the call settings is kept in the BTP-06L's switches (005
+    // cBTP06MemoryMap1955), written by Apply and read back by Reload.
+    public class BTP06LCountryTests
+    {
+        [Fact]
+        public void BTP06LCountry_AppliedCountryIsReadBackFromTheDevice()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
+            {
+                program.Folder.PlugIn("BTP-06L");
+                DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
+                Func<cUIBlockManagerDevice> standIn = () => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag)
+                    .OfType<CybeRa.cDeviceTreeTag>().Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type.StartsWith("BTP-06") && !((cDevice)m.Device).IsDemoDevice);
+                cProgram.Pump(() => standIn() != null, "the stand-in");
+                cUIBlockManagerDevice manager = standIn();
+                ((cDevice)manager.Device).Connect();
+                program.MainForm.showMenuItem(program.Item(manager, "CF0703"));
+                Control page = program.MainForm.MainTabControl.SelectedTabPage;
+                Control tabs = page.Controls.Find("TC_Configuration", true).Single();
+                ComboBoxEdit country = (ComboBoxEdit)page.Controls.Find("CBE_CountrySetting", true).Single();
+                RibbonControl ribbon = (RibbonControl)page.Controls.Find("ribbonToolbar", true).Single();
+                cProgram.Pump(() => tabs.Enabled && country.SelectedIndex == 0, "the configuration");
+
+                country.SelectedIndex = country.Properties.Items.Cast<object>().Select(c => c.ToString()).ToList().IndexOf("Belgium");
+                ribbon.Items.Cast<BarItem>().Single(i => i.Name == "BT_Apply").PerformClick();
+                cProgram.Pump(() => tabs.Enabled && program.Folder.Output.Contains("memory written: area 0, address 0x0017, 10 bytes"), "the switches written");
+                country.SelectedIndex = 0;
+                ribbon.Items.Cast<BarItem>().Single(i => i.Name == "BT_Refresh").PerformClick();
+                cProgram.Pump(() => tabs.Enabled && country.SelectedIndex != 0, "the country read back");
+                Assert.Equal("Belgium", country.SelectedItem.ToString());
+            }
+        }
+    }
+}
