@@ -407,6 +407,7 @@ namespace DevExpress.XtraTreeList
             n.SetData(nodeData);
             n.Tag = tag;
             RefreshRows();
+            if (focused == null) SetFocusedNode(nodes[0]);  // as DevExpress: a non-empty list has a focused node
             return n;
         }
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) { return AppendNode(nodeData, parentNode, null); }
