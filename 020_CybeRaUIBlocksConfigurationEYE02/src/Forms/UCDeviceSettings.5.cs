@@ -370,6 +370,10 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 
         protected override void onCreate()
         {
+            // The handle is made here, on the UI thread, so that the finish handlers of a driver
+            // answering at once (the demo) are marshalled by InvokeRequired and never make the
+            // controls' handles on the driver's thread.
+            CreateControl();
             runLoadDataSafe(false);
         }
 
