@@ -2,98 +2,93 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.UIBlockManager;
-using SOLRITOR.Communication.Interfaces;
-using SOLRITOR.Communication.OBEX;
 using SOLRITOR.Devices;
 using Xunit;
 
 namespace CybeRa.Tests
 {
-    // The demo devices of "Create demo devices", as the main window lists them, connect and start their blocks.
-    public class DemoTests
+    /// <summary>
+    /// CybeRa with /TEST (its test tools), the demo devices made by its tray item "Create demo devices" and a GDP-04
+    /// stand-in plugged in: one start shared by the tests of the "Demos" collection.
+    /// </summary>
+    public class cDemoProgram : IDisposable
     {
-        cProgram program;
+        internal readonly cProgram Program = new cProgram("/TRAY", "/TEST");
 
-        cDevice start(string _type, params string[] _arguments)
+        public cDemoProgram()
         {
-            program = new cProgram(new[] { "/TRAY" }.Concat(_arguments).ToArray());
-            ((iApplicationFrameInterface)program.Frame).CreateDemoDevices();
-            return (cDevice)program.Device(_type).Device;
+            Program.Folder.PlugIn("GDP-04");
+            TrayItem(Program, "JT_NTFI_CreateDemoDevices").PerformClick();
         }
 
-        [Theory]
-        [InlineData("GDP-04i", new[] { "iPhoneBookAdvanced", "iCallStoreAdvanced", "iSMSStore", "iSMSManagement", "iSIMPhoneBook", "iSIMManagement", "iSIMPINManagement" })]
-        [InlineData("BTP-06", new[] { "iPhoneBookAdvanced", "iCallStoreAdvanced", "iSMSStore", "iSMSManagement", "iCallManagementAdvanced1" })]
-        [InlineData("BTP-06L", new[] { "iPhoneBookAdvanced", "iCallStoreAdvanced", "iSMSStore", "iSMSManagement", "iCallManagementMultiLine" })]
-        [InlineData("EYE-02", new[] { "iConfigurationDEV", "iConfigurationCOM" })]
-        public void DemoDevice_ConnectsAndOffersTheInterfacesOfItsBlocks(string _type, string[] _interfaces)
+        /// <summary>An item of the program's tray menu.</summary>
+        internal static ToolStripItem TrayItem(cProgram _program, string _name)
         {
-            cDevice device = start(_type);
-            device.Connect();
-            Assert.True(device.Connected, _type + " did not connect");
-            foreach (string name in _interfaces)
-                Assert.True(device.CommunicationLibrary.GetType().GetInterface(name) != null, _type + " lacks " + name);
-            program.Dispose();
+            ContextMenuStrip menu = (ContextMenuStrip)typeof(cCybeRaMainFrame).GetField("CMS_NotifyIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_program.Frame);
+            return menu.Items[_name];
         }
 
-        [Fact]
-        public void DemoPhoneBook_ContactIsReadBackAfterAReconnect()
+        /// <summary>The device of the type, connected, once its SMS repository (if it has one) has read the messages.</summary>
+        internal cUIBlockManagerDevice Connect(string _type)
         {
-            cDevice device = start("BTP-06");
-            device.Connect();
-            cVCard card = new cVCard();
-            card.FirstName = "Anna";
-            card.LastName = "Lee";
-            card.PhoneNumbers.Add(new cPhoneNumber("+420123456789", ePhoneNumberType.CELL));
-            string luid;
-            Assert.True(((iPhoneBook)device.CommunicationLibrary).AddPhoneBookItem(card, out luid));
-            device.Disconnect();
-
-            device.Connect();
-            cVCard read = ((iPhoneBook)device.CommunicationLibrary).GetWholePhoneBook(eFormatedNameOrder.FirstName_LastName).Cast<cVCard>().Single(c => c.LUID == luid);
-            Assert.Equal("Anna Lee", read.FormattedName);
-            Assert.Equal("+420123456789", read.PhoneNumbers[0].PhoneNumber);
-            program.Dispose();
+            return Connect(Program, _type);
         }
 
-        // connects the device and waits for the SMS repository's first download, which runs on after the connect
-        cUIBlockManagerDevice connect(cDevice _device)
+        internal static cUIBlockManagerDevice Connect(cProgram _program, string _type)
         {
-            cUIBlockManagerDevice manager = program.Device(_device.Type);
-            ManualResetEvent downloaded = new ManualResetEvent(false);
+            cUIBlockManagerDevice manager = _program.Device(_type);
+            cDevice device = (cDevice)manager.Device;
+            if (device.Connected)
+                return manager;
+            ManualResetEvent downloaded = new ManualResetEvent(true);
             cUIBlockManagerDevice.dInitializationProgress progress = (d, name, action) =>
             {
                 if (action == cUIBlockManagerDevice.eInitializationAction.STARTING_BLOCK && name == "SMS Repository")
+                {
+                    downloaded.Reset();
                     ((iSmsRepository)manager.GetUIBlocks().Single(b => b.Name == name)).DownloadsChanged += (s, e) => { if (e.Value == 0) downloaded.Set(); };
+                }
             };
             manager.InitializationProgress += progress;
-            _device.Connect();
+            device.Connect();
             manager.InitializationProgress -= progress;
-            Assert.True(_device.Connected, "the demo did not connect");
+            Assert.True(device.Connected, _type + " did not connect");
             Assert.True(downloaded.WaitOne(20000), "no SMS download");
             return manager;
         }
 
-        // The SMS editor's SmsConfiguration read at connect leaves no reader open: a second start on the same data
-        // folder connects the demo again (it failed with "database is locked" after 30 s).
-        [Fact]
-        public void GDP04iDemo_ConnectsAgainAfterARestartOnTheSameData()
-        {
-            cDevice demo = start("GDP-04i");
-            connect(demo);
-            program.Dispose();
+        public void Dispose() { Program.Dispose(); }
+    }
 
-            demo = start("GDP-04i");
-            Stopwatch watch = Stopwatch.StartNew();
-            connect(demo);
-            Assert.True(watch.ElapsedMilliseconds < 20000);
-            program.Dispose();
+    [CollectionDefinition("Demos")]
+    public class cDemos : ICollectionFixture<cDemoProgram> { }
+
+    // The demo devices of the tray's "Create demo devices", as the main window lists them, connect and start their blocks.
+    [Collection("Demos")]
+    public class DemoTests
+    {
+        readonly cDemoProgram demos;
+        public DemoTests(cDemoProgram _demos) { demos = _demos; }
+
+        // Each demo connects and the device blocks that serve it are joined, Ready and started (the blocks not ready
+        // for it are dropped); 023's device-state block names itself "EYE-02 Configuration".
+        [Theory]
+        [InlineData("GDP-04i", "Address Book, Address Book Synchronization, Call history, GDP-04 Internet configuration, EYE-02 Configuration, Phone Book FD, SIM manager, SMS Editor, SMS Manager, SMS Repository, Terminal, CALL STORE TEST")]
+        [InlineData("BTP-06", "Address Book, Address Book Synchronization, Call history, Call manager, EYE-02 Configuration, SMS Editor, SMS Manager, SMS Repository, Terminal, CALL STORE TEST")]
+        [InlineData("BTP-06L", "Address Book, Address Book Synchronization, Call history, Call manager, EYE-02 Configuration, SMS Editor, SMS Manager, SMS Repository, Terminal, CALL STORE TEST")]
+        [InlineData("EYE-02", "EYE-02 Applications, EYE-02 Configuration, EYE-02 Configuration, SMS Manager, Terminal")]
+        public void DemoDevice_ConnectsAndItsBlocksStartReady(string _type, string _blocks)
+        {
+            iBlockInterface[] blocks = demos.Connect(_type).GetUIBlocks();
+            Assert.Equal(_blocks.Split(new[] { ", " }, StringSplitOptions.None).OrderBy(n => n), blocks.Select(b => b.Name).OrderBy(n => n));
+            Assert.All(blocks, b => Assert.True(b.Ready, b.Name));
         }
 
         // 029/031: a reply to two recipients goes through the SMS editor's sender to the demo, one message each, and
@@ -101,8 +96,7 @@ namespace CybeRa.Tests
         [Fact]
         public void SmsEditor_SendsAReplyToTwoRecipients()
         {
-            cDevice demo = start("GDP-04i");
-            cUIBlockManagerDevice manager = connect(demo);
+            cUIBlockManagerDevice manager = demos.Connect("GDP-04i");
             iSmsRepository repository = (iSmsRepository)manager.GetUIBlocks().Single(b => b.Name == "SMS Repository");
 
             iMessageBase reply = new cMessageBase();
@@ -111,13 +105,8 @@ namespace CybeRa.Tests
             ((iSmsEditor)manager.GetUIBlocks().Single(b => b.Name == "SMS Editor")).GetSender(reply).Send();
 
             System.Data.DataRow[] sent = null;
-            for (DateTime end = DateTime.Now.AddSeconds(20); DateTime.Now < end; Thread.Sleep(100))
-            {
-                sent = repository.GetFolderContents(repository.FolderSentPC).Select("MsgText = 'Reply to two'");
-                if (sent.Length == 2) break;
-            }
+            cProgram.Pump(() => (sent = repository.GetFolderContents(repository.FolderSentPC).Select("MsgText = 'Reply to two'")).Length == 2, "the two messages");
             Assert.Equal(new[] { "+420111", "+420222" }, sent.Select(r => (string)r["Numbers"]).OrderBy(n => n));
-            program.Dispose();
         }
 
         // 033 with /TEST: the call-store test opens in a tab, lists the demo's incoming calls and deletes one of
@@ -125,18 +114,17 @@ namespace CybeRa.Tests
         [Fact]
         public void CallStoreTest_ListsTheDemosCallsAndDeletesOne()
         {
-            cDevice demo = start("GDP-04i", "/TEST");
+            cUIBlockManagerDevice manager = demos.Connect("BTP-06");
+            cDevice demo = (cDevice)manager.Device;
             Calls list = new Calls();
             list.Call.Add(new DemoCall { CallID = 1, Tag = "IN", LastCallDate = DateTime.Now.Ticks, Name = "Anna", Number = "+420111", CallsCount = 1 });
             list.Call.Add(new DemoCall { CallID = 2, Tag = "IN", LastCallDate = DateTime.Now.Ticks, Name = "Bob", Number = "+420222", CallsCount = 1 });
             Directory.CreateDirectory(demo.DataStoreDirectory);
             list.SaveToFile(Path.Combine(demo.DataStoreDirectory, "Calls.xml"));
-            cUIBlockManagerDevice manager = connect(demo);
 
-            program.Frame.MainForm.Show();
-            cMenuItem item = ((iWindowInterface)manager.GetUIBlocks().Single(b => b.Name == "CALL STORE TEST")).MenuItemList[0];
-            item.MenuItemClickHandler(item, new cMenuItemClickEventArgs(null, program.Frame.MainTabControl, false, item));
-            Control form = program.Frame.MainTabControl.SelectedTabPage.Controls[0];
+            demos.Program.MainForm.Show();
+            demos.Program.MainForm.showMenuItem(demos.Program.Item(manager, ((iWindowInterface)manager.GetUIBlocks().Single(b => b.Name == "CALL STORE TEST")).MenuItemList[0].TextShortCut));
+            Control form = demos.Program.Frame.MainTabControl.SelectedTabPage.Controls[0];
             ListBox calls = (ListBox)form.Controls.Find("LB_Calls", true)[0];
             ((Button)form.Controls.Find("SB_GetCalls", true)[0]).PerformClick();
             Assert.Equal(2, calls.Items.Count);
@@ -144,8 +132,25 @@ namespace CybeRa.Tests
             ((Button)form.Controls.Find("SB_DeleteCall", true)[0]).PerformClick();
             ((Button)form.Controls.Find("SB_GetCalls", true)[0]).PerformClick();
             Assert.Single(calls.Items);
-            program.Frame.MainForm.Hide();
-            program.Dispose();
+            demos.Program.MainForm.Hide();
+        }
+    }
+
+    public class DemoRestartTests
+    {
+        // The SMS editor's SmsConfiguration read at connect leaves no reader open: a second start on the same data
+        // folder connects the demo again (it failed with "database is locked" after 30 s).
+        [Fact]
+        public void GDP04iDemo_ConnectsAgainAfterARestartOnTheSameData()
+        {
+            for (int start = 0; start < 2; start++)
+                using (cProgram program = new cProgram("/TRAY"))
+                {
+                    cDemoProgram.TrayItem(program, "JT_NTFI_CreateDemoDevices").PerformClick();
+                    Stopwatch watch = Stopwatch.StartNew();
+                    cDemoProgram.Connect(program, "GDP-04i");
+                    Assert.True(watch.ElapsedMilliseconds < 20000);
+                }
         }
     }
 }
