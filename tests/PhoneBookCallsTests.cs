@@ -2,110 +2,98 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Threading;
-using CybeRa.UIBlocks.CallHistory;
+using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
-using CybeRa.UIBlocks.Interfaces.DeviceManager;
-using CybeRa.UIBlocks.Interfaces.Log;
-using CybeRa.UIBlocks.PhoneBookSM;
-using CybeRa.UIBlocks.TextManager;
-using SOLRITOR.Communication.Interfaces;
-using SOLRITOR.Communication.OBEX;
+using CybeRa.UIBlocks.Interfaces;
+using CybeRa.UIBlocks.UIBlockManager;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using SOLRITOR.Devices;
-using GDP04Driver;
 using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 017 call history and 028 SIM phone book, all on the GDP-04i demo
-    // driver keeping its data in a fresh folder.
-    public class PhoneBookCallsTests : IDisposable
+    // 017 call history and 028 SIM phone book of the program's GDP-04i demo and GDP-04 stand-in.
+    [Collection("Demos")]
+    public class PhoneBookCallsTests
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "PhoneBookCallsTests_" + Guid.NewGuid().ToString("N"));
-        readonly cGDP04iDemoDriver_XC41854 driver;
-        readonly iLogInterface log = cBlocksDouble<iLogInterface>.Empty();
+        readonly cDemoProgram demos;
+        public PhoneBookCallsTests(cDemoProgram _demos) { demos = _demos; }
 
-        public PhoneBookCallsTests()
+        // the calls the device's call-history block holds (the device's merged into the database), of these numbers
+        DataRow[] calls(string _type, params string[] _numbers)
         {
-            Directory.CreateDirectory(dir);
-            driver = new cGDP04iDemoDriver_XC41854 { DataStoreDirectory = dir };
+            cUIBlockManagerDevice manager = demos.Connect(_type);
+            return ((ICallHistoryInterface)manager.GetUIBlocks().Single(b => b.Name == "Call history"))
+                .GetCalls().Where(r => _numbers.Contains((string)r["number"])).ToArray();
         }
 
-        public void Dispose()
-        {
-            Directory.Delete(dir, true);
-        }
-
-        DataRow[] calls(cDevice _device, object _callStore = null)
-        {
-            cCallHistoryUIBlock block = new cCallHistoryUIBlock();
-            block.SetDevice(_device);
-            block.ApplicationDatabaseConnectionString = "Data Source=" + Path.Combine(dir, "CybeRa.sqlite") + ";Version=3;";
-            block.SetRequestedInterface(_callStore ?? driver);
-            block.SetRequestedInterface(log);
-            block.SetRequestedInterface(cBlocksDouble<iTextManager>.Make(c => null));
-            Assert.True(block.Ready);
-            return block.GetCalls();
-        }
-
-        // Job 55/59: the driver's call lists are merged into SQLite; a second block reads them back from the
-        // database without adding the device's calls a second time.
+        // Job 55/59: the device's call lists are merged into SQLite with the list each call is in (the demo's from its
+        // Calls.xml, a real driver's as its OBEX client tags the stand-in's ich/och/mch); after a reconnect the new
+        // block reads them back from the database without adding the device's calls a second time.
         [Fact]
-        public void CallHistory_DeviceCallsAreStoredOnceAndReadBack()
+        public void CallHistory_DemoAndDeviceCallsAreStoredOnceAndReadBack()
         {
+            string[] demo = { "+420555101", "+420555102" }, standIn = { "+420601111111", "+420777333333", "+420602222222", "+420222111111", "+420608444444" };
+            cDevice gdp04i = (cDevice)demos.Program.Device("GDP-04i").Device;
+            gdp04i.Disconnect();
             DateTime when = new DateTime(2024, 5, 6, 7, 8, 9);
             Calls list = new Calls();
-            list.Call.Add(new DemoCall { CallID = 1, Tag = "IN", LastCallDate = when.Ticks, Name = "Anna", Number = "+420111", Duration = 65, CallsCount = 1 });
-            list.Call.Add(new DemoCall { CallID = 2, Tag = "MISSED", LastCallDate = when.AddHours(1).Ticks, Name = "Bob", Number = "+420222", CallsCount = 2 });
-            list.SaveToFile(Path.Combine(dir, "Calls.xml"));
-            cDevice device = new cDevice(new cDeviceBasicParams { Name = "GDP-04i", SerialNumber = "1" }, log, dir);
+            list.Call.Add(new DemoCall { CallID = 1, Tag = "IN", LastCallDate = when.Ticks, Name = "Anna", Number = demo[0], Duration = 65, CallsCount = 1 });
+            list.Call.Add(new DemoCall { CallID = 2, Tag = "MISSED", LastCallDate = when.AddHours(1).Ticks, Name = "Bob", Number = demo[1], CallsCount = 2 });
+            Directory.CreateDirectory(gdp04i.DataStoreDirectory);
+            list.SaveToFile(Path.Combine(gdp04i.DataStoreDirectory, "Calls.xml"));
 
-            Assert.Equal(2, calls(device).Length);
+            Assert.Equal(2, calls("GDP-04i", demo).Length);
+            Assert.Equal(5, calls("GDP-04", standIn).Length);
+            gdp04i.Disconnect();
+            ((cDevice)demos.Program.Device("GDP-04").Device).Disconnect();
 
-            DataRow[] again = calls(device);
+            DataRow[] again = calls("GDP-04i", demo);
             Assert.Equal(2, again.Length);
             DataRow anna = again.Single(r => (string)r["name"] == "Anna");
             Assert.Equal("IN", anna["tag"]);
             Assert.Equal(when, anna["lastCallDate"]);
-            Assert.Equal("+420111", anna["number"]);
             Assert.Equal(65, anna["duration"]);
-            Assert.Equal(device.Id, anna["idDevice"]);
+            Assert.Equal(gdp04i.Id, anna["idDevice"]);
+            DataRow[] real = calls("GDP-04", standIn);
+            Assert.Equal(new[] { "IN", "IN", "OUT", "OUT", "MISSED" }, standIn.Select(n => real.Single(r => (string)r["number"] == n)["tag"]));
         }
 
-        // Job 55: the call lists of a real driver carry no tag, which is stored as NULL; a second block does not
-        // take the device's calls for new ones and store them again.
+        // Job 106: the address book's SIM button opens the SIM phone book; an entry made with New is written to the SIM
+        // and read back with Load.
         [Fact]
-        public void CallHistory_UntaggedCallsAreNotStoredTwice()
+        public void SimPhoneBook_NewEntryIsWrittenAndReadBack()
         {
-            const string IN = "BEGIN:VCARD\r\nVERSION:2.1\r\nFN:Anna\r\nTEL;CELL:+420111\r\nX-JBC-DATE:20240506070809\r\nX-JBC-COUNT:1\r\nX-JBC-DURATI0N:65\r\nX-JBC-ID:1\r\nEND:VCARD\r\n"
-                + "BEGIN:VCARD\r\nVERSION:2.1\r\nFN:Bob\r\nTEL;CELL:+420222\r\nX-JBC-DATE:20240507080910\r\nX-JBC-COUNT:2\r\nX-JBC-DURATI0N:5\r\nX-JBC-ID:2\r\nEND:VCARD\r\n";
-            iCallStore store = cBlocksDouble<iCallStore>.Make(c => c.MethodName == "get_CallStoreSyncSupported" ? (object)true
-                : new cVCardArray(new MemoryStream(System.Text.Encoding.ASCII.GetBytes((eCallListType)c.GetArg(0) == eCallListType.IN ? IN : ""))));
-            cDevice device = new cDevice(new cDeviceBasicParams { Name = "GDP-04", SerialNumber = "1" }, log, dir);
+            cUIBlockManagerDevice manager = demos.Connect("GDP-04i");
+            demos.Program.MainForm.Show();
+            demos.Program.MainForm.showMenuItem(demos.Program.Item(manager, ((iWindowInterface)manager.GetUIBlocks().Single(b => b.Name == "Address Book")).MenuItemList[0].TextShortCut));
+            BarItem sim = ((RibbonControl)demos.Program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("rbC_menu", true).Single()).Items["SIMButItem"];
+            cProgram.Pump(() => sim.Enabled, "the SIM button");
+            sim.PerformClick();
+            Control page = demos.Program.MainForm.MainTabControl.SelectedTabPage.Controls[0];
+            Assert.Equal("FPhoneBookSM", page.Name);
+            RibbonControl ribbon = (RibbonControl)page.Controls.Find("rbC_menu", true).Single();
+            GridControl grid = (GridControl)page.Controls.Find("gridControl", true).Single();
+            cProgram.Pump(() => grid.DataSource != null && ribbon.Items["bt_New"].Enabled, "the SIM phone book");
 
-            Assert.Equal(2, calls(device, store).Length);
-            DataRow[] again = calls(device, store);
-            Assert.Equal(2, again.Length);
-            Assert.All(again, r => Assert.Equal(DBNull.Value, r["tag"]));
-        }
+            ribbon.Items["bt_New"].PerformClick();
+            Form contact = Application.OpenForms["FContact"];
+            string position = contact.Controls.Find("tx_Position", true).Single().Text;
+            contact.Controls.Find("tx_PhoneNumber", true).Single().Text = "+420333";
+            contact.Controls.Find("tx_Name", true).Single().Text = "Carl";
+            ((Button)contact.Controls.Find("bt_OK", true).Single()).PerformClick();
+            Assert.True(contact.IsDisposed || !contact.Visible);
 
-        // Job 106: an entry written to the SIM through the block's model is read back by a new one.
-        [Fact]
-        public void SimPhoneBook_EntryWrittenIsReadBack()
-        {
-            Assert.True(new cPhoneBookSM(driver, driver, driver).AddEditSim("3", "+420333", "Carl"));
-
-            cPhoneBookSM phoneBook = new cPhoneBookSM(driver, driver, driver);
-            ManualResetEvent loaded = new ManualResetEvent(false);
-            phoneBook.EventDataCorrect += delegate { loaded.Set(); };
-            phoneBook.StartFillData();
-            Assert.True(loaded.WaitOne(20000));
-
-            Assert.True(phoneBook.DataCorrect);
-            DataRowView entry = Assert.Single(phoneBook.PhoneBookSM.Cast<DataRowView>());
-            Assert.Equal(3, entry["luid"]);
-            Assert.Equal("Carl", entry["formattedName"]);
+            ribbon.Items["bt_Load"].PerformClick();
+            GridView view = (GridView)grid.MainView;
+            cProgram.Pump(() => grid.DataSource != null && view.RowCount > 0 && ribbon.Items["bt_New"].Enabled, "the SIM read again");
+            DataRow entry = Enumerable.Range(0, view.RowCount).Select(r => view.GetDataRow(r)).Single(r => (string)r["formattedName"] == "Carl");
+            Assert.Equal(position, entry["luid"].ToString());
             Assert.Equal("+420333", entry["phoneNumber"]);
+            demos.Program.MainForm.Hide();
         }
     }
 }
