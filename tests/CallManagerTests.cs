@@ -24,37 +24,40 @@ namespace CybeRa.Tests
         [Fact]
         public void Dial_AddsTheCallsOnTheirLines_HangUpEndsThem()
         {
-            cUIBlockManagerDevice blocks = demos.Connect("BTP-06L");
-            iCallManager callManager = (iCallManager)blocks.FindInterfaceBlock("iCallManager");
-            List<eCallChange> changes = new List<eCallChange>();
-            EventHandler<CallChangeEventArgs> changed = (s, e) => changes.Add(e.CallChange);
-            callManager.ActiveCallsChanged += changed;
-            iCallManagement driver = (iCallManagement)blocks.Device.CommunicationLibrary;
-            try
+            demos.Run(() =>
             {
-                callManager.Dial("+420111", eCallLine.FIXED_LINE);
-                callManager.Dial("+420222");
-                Assert.Equal("Added Added", string.Join(" ", changes));
-                Assert.Equal(new[] { "+420111:FIXED_LINE", "+420222:GSM" }, driver.GetActiveCalls().Select(c => c.PhoneNumber + ":" + c.Line));
+                cUIBlockManagerDevice blocks = demos.Connect("BTP-06L");
+                iCallManager callManager = (iCallManager)blocks.FindInterfaceBlock("iCallManager");
+                List<eCallChange> changes = new List<eCallChange>();
+                EventHandler<CallChangeEventArgs> changed = (s, e) => changes.Add(e.CallChange);
+                callManager.ActiveCallsChanged += changed;
+                iCallManagement driver = (iCallManagement)blocks.Device.CommunicationLibrary;
+                try
+                {
+                    callManager.Dial("+420111", eCallLine.FIXED_LINE);
+                    callManager.Dial("+420222");
+                    Assert.Equal("Added Added", string.Join(" ", changes));
+                    Assert.Equal(new[] { "+420111:FIXED_LINE", "+420222:GSM" }, driver.GetActiveCalls().Select(c => c.PhoneNumber + ":" + c.Line));
 
-                callManager.Open();
-                Form form = Application.OpenForms["FCallManager"];
-                GridView grid = (GridView)((GridControl)form.Controls.Find("gridControl", true)[0]).MainView;
-                Assert.Equal(2, grid.RowCount);
-                Assert.Equal("FIXED_LINE", grid.GetRowCellDisplayText(0, grid.Columns["Line"]));
+                    callManager.Open();
+                    Form form = Application.OpenForms["FCallManager"];
+                    GridView grid = (GridView)((GridControl)form.Controls.Find("gridControl", true)[0]).MainView;
+                    Assert.Equal(2, grid.RowCount);
+                    Assert.Equal("FIXED_LINE", grid.GetRowCellDisplayText(0, grid.Columns["Line"]));
 
-                ((Button)form.Controls.Find("bt_HangUp", true)[0]).PerformClick();
-                Assert.Empty(driver.GetActiveCalls());
-                Assert.Equal(0, grid.RowCount);
-                Assert.Equal("Added Added Stopped", string.Join(" ", changes));
-                // a device gone offline stops its blocks: the call manager's window closes
-                ((CybeRa.UIBlocks.DeviceManager.cDevice)blocks.Device).Disconnect();
-                Assert.True(form.IsDisposed);
-            }
-            finally
-            {
-                callManager.ActiveCallsChanged -= changed;
-            }
+                    ((Button)form.Controls.Find("bt_HangUp", true)[0]).PerformClick();
+                    Assert.Empty(driver.GetActiveCalls());
+                    Assert.Equal(0, grid.RowCount);
+                    Assert.Equal("Added Added Stopped", string.Join(" ", changes));
+                    // a device gone offline stops its blocks: the call manager's window closes
+                    ((CybeRa.UIBlocks.DeviceManager.cDevice)blocks.Device).Disconnect();
+                    Assert.True(form.IsDisposed);
+                }
+                finally
+                {
+                    callManager.ActiveCallsChanged -= changed;
+                }
+            });
         }
     }
 }

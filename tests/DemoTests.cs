@@ -9,24 +9,64 @@ using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.UIBlockManager;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using SOLRITOR.Devices;
 using Xunit;
 
 namespace CybeRa.Tests
 {
     /// <summary>
+    /// A program start shared by the tests of a collection. The programs run on one thread of their own, as Program.Main's
+    /// (xunit may end a collection on another thread than the one that began it, and the program's windows answer only
+    /// on theirs): the tests run on it through Run.
+    /// </summary>
+    public class cProgramFixture : IDisposable
+    {
+        static Form thread;
+        internal cProgram Program;
+
+        private protected cProgramFixture(string[] _arguments, Action<cProgram> _start)
+        {
+            lock (typeof(cProgramFixture))
+                if (thread == null)
+                {
+                    ManualResetEvent ready = new ManualResetEvent(false);
+                    Thread ui = new Thread(() => { thread = new Form(); thread.Handle.ToString(); ready.Set(); Application.Run(); });
+                    ui.SetApartmentState(ApartmentState.STA);
+                    ui.IsBackground = true;
+                    ui.Start();
+                    ready.WaitOne();
+                }
+            Run(() => { Program = new cProgram(_arguments); _start(Program); });
+        }
+
+        /// <summary>Runs a test on the program's thread.</summary>
+        internal void Run(Action _test)
+        {
+            Exception failed = null;
+            thread.Invoke((MethodInvoker)delegate { try { _test(); } catch (Exception e) { failed = e; } });
+            if (failed != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
+        }
+
+        public void Dispose()
+        {
+            Run(() => Program.Dispose());
+        }
+    }
+
+    /// <summary>
     /// CybeRa with /TEST (its test tools), the demo devices made by its tray item "Create demo devices" and a GDP-04
     /// stand-in plugged in: one start shared by the tests of the "Demos" collection.
     /// </summary>
-    public class cDemoProgram : IDisposable
+    public class cDemoProgram : cProgramFixture
     {
-        internal readonly cProgram Program = new cProgram("/TRAY", "/TEST");
-
-        public cDemoProgram()
+        public cDemoProgram() : base(new[] { "/TRAY", "/TEST" }, p =>
         {
-            Program.Folder.PlugIn("GDP-04");
-            TrayItem(Program, "JT_NTFI_CreateDemoDevices").PerformClick();
-        }
+            p.Folder.PlugIn("GDP-04");
+            TrayItem(p, "JT_NTFI_CreateDemoDevices").PerformClick();
+        }) { }
 
         /// <summary>An item of the program's tray menu.</summary>
         internal static ToolStripItem TrayItem(cProgram _program, string _name)
@@ -35,15 +75,27 @@ namespace CybeRa.Tests
             return menu.Items[_name];
         }
 
-        /// <summary>The device of the type, connected, once its SMS repository (if it has one) has read the messages.</summary>
+        /// <summary>The demo of the type (or the stand-in, GDP-04), connected, once its SMS repository has read the messages.</summary>
         internal cUIBlockManagerDevice Connect(string _type)
         {
-            return Connect(Program, _type);
+            return Connect(Device(Program, _type, _type != "GDP-04"));
         }
 
-        internal static cUIBlockManagerDevice Connect(cProgram _program, string _type)
+        /// <summary>
+        /// The device of the type as the main window lists it, a demo or not (the program's data keeps the devices of
+        /// earlier starts: a demo, or a stand-in of the same type, offline).
+        /// </summary>
+        internal static cUIBlockManagerDevice Device(cProgram _program, string _type, bool _demo)
         {
-            cUIBlockManagerDevice manager = _program.Device(_type);
+            TreeList tree = (TreeList)_program.MainForm.Controls.Find("TL_Menu", true).Single();
+            Func<cUIBlockManagerDevice> find = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
+                .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == _type && ((cDevice)m.Device).IsDemoDevice == _demo);
+            cProgram.Pump(() => find() != null, "the device " + _type);
+            return find();
+        }
+
+        internal static cUIBlockManagerDevice Connect(cUIBlockManagerDevice manager)
+        {
             cDevice device = (cDevice)manager.Device;
             if (device.Connected)
                 return manager;
@@ -59,12 +111,15 @@ namespace CybeRa.Tests
             manager.InitializationProgress += progress;
             device.Connect();
             manager.InitializationProgress -= progress;
-            Assert.True(device.Connected, _type + " did not connect");
+            Assert.True(device.Connected, device.Type + " did not connect");
             Assert.True(downloaded.WaitOne(20000), "no SMS download");
+            // and once the call history has read the device's calls: its thread would otherwise hand a page opened
+            // later the change after the program has closed, and wait for it there
+            ICallHistoryInterface calls = manager.GetUIBlocks().OfType<ICallHistoryInterface>().SingleOrDefault();
+            if (calls != null)
+                calls.GetCalls();
             return manager;
         }
-
-        public void Dispose() { Program.Dispose(); }
     }
 
     [CollectionDefinition("Demos")]
@@ -86,9 +141,12 @@ namespace CybeRa.Tests
         [InlineData("EYE-02", "EYE-02 Applications, EYE-02 Configuration, EYE-02 Configuration, SMS Manager, Terminal")]
         public void DemoDevice_ConnectsAndItsBlocksStartReady(string _type, string _blocks)
         {
-            iBlockInterface[] blocks = demos.Connect(_type).GetUIBlocks();
-            Assert.Equal(_blocks.Split(new[] { ", " }, StringSplitOptions.None).OrderBy(n => n), blocks.Select(b => b.Name).OrderBy(n => n));
-            Assert.All(blocks, b => Assert.True(b.Ready, b.Name));
+            demos.Run(() =>
+            {
+                iBlockInterface[] blocks = demos.Connect(_type).GetUIBlocks();
+                Assert.Equal(_blocks.Split(new[] { ", " }, StringSplitOptions.None).OrderBy(n => n), blocks.Select(b => b.Name).OrderBy(n => n));
+                Assert.All(blocks, b => Assert.True(b.Ready, b.Name));
+            });
         }
 
         // 029/031: a reply to two recipients goes through the SMS editor's sender to the demo, one message each, and
@@ -96,17 +154,20 @@ namespace CybeRa.Tests
         [Fact]
         public void SmsEditor_SendsAReplyToTwoRecipients()
         {
-            cUIBlockManagerDevice manager = demos.Connect("GDP-04i");
-            iSmsRepository repository = (iSmsRepository)manager.GetUIBlocks().Single(b => b.Name == "SMS Repository");
+            demos.Run(() =>
+            {
+                cUIBlockManagerDevice manager = demos.Connect("GDP-04i");
+                iSmsRepository repository = (iSmsRepository)manager.GetUIBlocks().Single(b => b.Name == "SMS Repository");
 
-            iMessageBase reply = new cMessageBase();
-            reply.MessageText = "Reply to two";
-            reply.NumberString = "+420111;+420222";
-            ((iSmsEditor)manager.GetUIBlocks().Single(b => b.Name == "SMS Editor")).GetSender(reply).Send();
+                iMessageBase reply = new cMessageBase();
+                reply.MessageText = "Reply to two";
+                reply.NumberString = "+420111;+420222";
+                ((iSmsEditor)manager.GetUIBlocks().Single(b => b.Name == "SMS Editor")).GetSender(reply).Send();
 
-            System.Data.DataRow[] sent = null;
-            cProgram.Pump(() => (sent = repository.GetFolderContents(repository.FolderSentPC).Select("MsgText = 'Reply to two'")).Length == 2, "the two messages");
-            Assert.Equal(new[] { "+420111", "+420222" }, sent.Select(r => (string)r["Numbers"]).OrderBy(n => n));
+                System.Data.DataRow[] sent = null;
+                cProgram.Pump(() => (sent = repository.GetFolderContents(repository.FolderSentPC).Select("MsgText = 'Reply to two'")).Length == 2, "the two messages");
+                Assert.Equal(new[] { "+420111", "+420222" }, sent.Select(r => (string)r["Numbers"]).OrderBy(n => n));
+            });
         }
 
         // 033 with /TEST: the call-store test opens in a tab, lists the demo's incoming calls and deletes one of
@@ -114,25 +175,28 @@ namespace CybeRa.Tests
         [Fact]
         public void CallStoreTest_ListsTheDemosCallsAndDeletesOne()
         {
-            cUIBlockManagerDevice manager = demos.Connect("BTP-06");
-            cDevice demo = (cDevice)manager.Device;
-            Calls list = new Calls();
-            list.Call.Add(new DemoCall { CallID = 1, Tag = "IN", LastCallDate = DateTime.Now.Ticks, Name = "Anna", Number = "+420111", CallsCount = 1 });
-            list.Call.Add(new DemoCall { CallID = 2, Tag = "IN", LastCallDate = DateTime.Now.Ticks, Name = "Bob", Number = "+420222", CallsCount = 1 });
-            Directory.CreateDirectory(demo.DataStoreDirectory);
-            list.SaveToFile(Path.Combine(demo.DataStoreDirectory, "Calls.xml"));
+            demos.Run(() =>
+            {
+                cUIBlockManagerDevice manager = demos.Connect("BTP-06");
+                cDevice demo = (cDevice)manager.Device;
+                Calls list = new Calls();
+                list.Call.Add(new DemoCall { CallID = 1, Tag = "IN", LastCallDate = DateTime.Now.Ticks, Name = "Anna", Number = "+420111", CallsCount = 1 });
+                list.Call.Add(new DemoCall { CallID = 2, Tag = "IN", LastCallDate = DateTime.Now.Ticks, Name = "Bob", Number = "+420222", CallsCount = 1 });
+                Directory.CreateDirectory(demo.DataStoreDirectory);
+                list.SaveToFile(Path.Combine(demo.DataStoreDirectory, "Calls.xml"));
 
-            demos.Program.MainForm.Show();
-            demos.Program.MainForm.showMenuItem(demos.Program.Item(manager, ((iWindowInterface)manager.GetUIBlocks().Single(b => b.Name == "CALL STORE TEST")).MenuItemList[0].TextShortCut));
-            Control form = demos.Program.Frame.MainTabControl.SelectedTabPage.Controls[0];
-            ListBox calls = (ListBox)form.Controls.Find("LB_Calls", true)[0];
-            ((Button)form.Controls.Find("SB_GetCalls", true)[0]).PerformClick();
-            Assert.Equal(2, calls.Items.Count);
-            calls.SelectedIndex = 0;
-            ((Button)form.Controls.Find("SB_DeleteCall", true)[0]).PerformClick();
-            ((Button)form.Controls.Find("SB_GetCalls", true)[0]).PerformClick();
-            Assert.Single(calls.Items);
-            demos.Program.MainForm.Hide();
+                demos.Program.MainForm.Show();
+                demos.Program.MainForm.showMenuItem(demos.Program.Item(manager, ((iWindowInterface)manager.GetUIBlocks().Single(b => b.Name == "CALL STORE TEST")).MenuItemList[0].TextShortCut));
+                Control form = demos.Program.Frame.MainTabControl.SelectedTabPage.Controls[0];
+                ListBox calls = (ListBox)form.Controls.Find("LB_Calls", true)[0];
+                ((Button)form.Controls.Find("SB_GetCalls", true)[0]).PerformClick();
+                Assert.Equal(2, calls.Items.Count);
+                calls.SelectedIndex = 0;
+                ((Button)form.Controls.Find("SB_DeleteCall", true)[0]).PerformClick();
+                ((Button)form.Controls.Find("SB_GetCalls", true)[0]).PerformClick();
+                Assert.Single(calls.Items);
+                demos.Program.MainForm.Hide();
+            });
         }
     }
 
@@ -148,7 +212,7 @@ namespace CybeRa.Tests
                 {
                     cDemoProgram.TrayItem(program, "JT_NTFI_CreateDemoDevices").PerformClick();
                     Stopwatch watch = Stopwatch.StartNew();
-                    cDemoProgram.Connect(program, "GDP-04i");
+                    cDemoProgram.Connect(cDemoProgram.Device(program, "GDP-04i", true));
                     Assert.True(watch.ElapsedMilliseconds < 20000);
                 }
         }

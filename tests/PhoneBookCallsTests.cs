@@ -36,30 +36,33 @@ namespace CybeRa.Tests
         [Fact]
         public void CallHistory_DemoAndDeviceCallsAreStoredOnceAndReadBack()
         {
-            string[] demo = { "+420555101", "+420555102" }, standIn = { "+420601111111", "+420777333333", "+420602222222", "+420222111111", "+420608444444" };
-            cDevice gdp04i = (cDevice)demos.Program.Device("GDP-04i").Device;
-            gdp04i.Disconnect();
-            DateTime when = new DateTime(2024, 5, 6, 7, 8, 9);
-            Calls list = new Calls();
-            list.Call.Add(new DemoCall { CallID = 1, Tag = "IN", LastCallDate = when.Ticks, Name = "Anna", Number = demo[0], Duration = 65, CallsCount = 1 });
-            list.Call.Add(new DemoCall { CallID = 2, Tag = "MISSED", LastCallDate = when.AddHours(1).Ticks, Name = "Bob", Number = demo[1], CallsCount = 2 });
-            Directory.CreateDirectory(gdp04i.DataStoreDirectory);
-            list.SaveToFile(Path.Combine(gdp04i.DataStoreDirectory, "Calls.xml"));
+            demos.Run(() =>
+            {
+                string[] demo = { "+420555101", "+420555102" }, standIn = { "+420601111111", "+420777333333", "+420602222222", "+420222111111", "+420608444444" };
+                cDevice gdp04i = (cDevice)cDemoProgram.Device(demos.Program, "GDP-04i", true).Device;
+                gdp04i.Disconnect();
+                DateTime when = new DateTime(2024, 5, 6, 7, 8, 9);
+                Calls list = new Calls();
+                list.Call.Add(new DemoCall { CallID = 1, Tag = "IN", LastCallDate = when.Ticks, Name = "Anna", Number = demo[0], Duration = 65, CallsCount = 1 });
+                list.Call.Add(new DemoCall { CallID = 2, Tag = "MISSED", LastCallDate = when.AddHours(1).Ticks, Name = "Bob", Number = demo[1], CallsCount = 2 });
+                Directory.CreateDirectory(gdp04i.DataStoreDirectory);
+                list.SaveToFile(Path.Combine(gdp04i.DataStoreDirectory, "Calls.xml"));
 
-            Assert.Equal(2, calls("GDP-04i", demo).Length);
-            Assert.Equal(5, calls("GDP-04", standIn).Length);
-            gdp04i.Disconnect();
-            ((cDevice)demos.Program.Device("GDP-04").Device).Disconnect();
+                Assert.Equal(2, calls("GDP-04i", demo).Length);
+                Assert.Equal(5, calls("GDP-04", standIn).Length);
+                gdp04i.Disconnect();
+                ((cDevice)cDemoProgram.Device(demos.Program, "GDP-04", false).Device).Disconnect();
 
-            DataRow[] again = calls("GDP-04i", demo);
-            Assert.Equal(2, again.Length);
-            DataRow anna = again.Single(r => (string)r["name"] == "Anna");
-            Assert.Equal("IN", anna["tag"]);
-            Assert.Equal(when, anna["lastCallDate"]);
-            Assert.Equal(65, anna["duration"]);
-            Assert.Equal(gdp04i.Id, anna["idDevice"]);
-            DataRow[] real = calls("GDP-04", standIn);
-            Assert.Equal(new[] { "IN", "IN", "OUT", "OUT", "MISSED" }, standIn.Select(n => real.Single(r => (string)r["number"] == n)["tag"]));
+                DataRow[] again = calls("GDP-04i", demo);
+                Assert.Equal(2, again.Length);
+                DataRow anna = again.Single(r => (string)r["name"] == "Anna");
+                Assert.Equal("IN", anna["tag"]);
+                Assert.Equal(when, anna["lastCallDate"]);
+                Assert.Equal(65, anna["duration"]);
+                Assert.Equal(gdp04i.Id, anna["idDevice"]);
+                DataRow[] real = calls("GDP-04", standIn);
+                Assert.Equal(new[] { "IN", "IN", "OUT", "OUT", "MISSED" }, standIn.Select(n => real.Single(r => (string)r["number"] == n)["tag"]));
+            });
         }
 
         // Job 106: the address book's SIM button opens the SIM phone book; an entry made with New is written to the SIM
@@ -67,33 +70,36 @@ namespace CybeRa.Tests
         [Fact]
         public void SimPhoneBook_NewEntryIsWrittenAndReadBack()
         {
-            cUIBlockManagerDevice manager = demos.Connect("GDP-04i");
-            demos.Program.MainForm.Show();
-            demos.Program.MainForm.showMenuItem(demos.Program.Item(manager, ((iWindowInterface)manager.GetUIBlocks().Single(b => b.Name == "Address Book")).MenuItemList[0].TextShortCut));
-            BarItem sim = ((RibbonControl)demos.Program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("rbC_menu", true).Single()).Items["SIMButItem"];
-            cProgram.Pump(() => sim.Enabled, "the SIM button");
-            sim.PerformClick();
-            Control page = demos.Program.MainForm.MainTabControl.SelectedTabPage.Controls[0];
-            Assert.Equal("FPhoneBookSM", page.Name);
-            RibbonControl ribbon = (RibbonControl)page.Controls.Find("rbC_menu", true).Single();
-            GridControl grid = (GridControl)page.Controls.Find("gridControl", true).Single();
-            cProgram.Pump(() => grid.DataSource != null && ribbon.Items["bt_New"].Enabled, "the SIM phone book");
+            demos.Run(() =>
+            {
+                cUIBlockManagerDevice manager = demos.Connect("GDP-04i");
+                demos.Program.MainForm.Show();
+                demos.Program.MainForm.showMenuItem(demos.Program.Item(manager, ((iWindowInterface)manager.GetUIBlocks().Single(b => b.Name == "Address Book")).MenuItemList[0].TextShortCut));
+                BarItem sim = ((RibbonControl)demos.Program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("rbC_menu", true).Single()).Items["SIMButItem"];
+                cProgram.Pump(() => sim.Enabled, "the SIM button");
+                sim.PerformClick();
+                Control page = demos.Program.MainForm.MainTabControl.SelectedTabPage.Controls[0];
+                Assert.Equal("FPhoneBookSM", page.Name);
+                RibbonControl ribbon = (RibbonControl)page.Controls.Find("rbC_menu", true).Single();
+                GridControl grid = (GridControl)page.Controls.Find("gridControl", true).Single();
+                cProgram.Pump(() => grid.DataSource != null && ribbon.Items["bt_New"].Enabled, "the SIM phone book");
 
-            ribbon.Items["bt_New"].PerformClick();
-            Form contact = Application.OpenForms["FContact"];
-            string position = contact.Controls.Find("tx_Position", true).Single().Text;
-            contact.Controls.Find("tx_PhoneNumber", true).Single().Text = "+420333";
-            contact.Controls.Find("tx_Name", true).Single().Text = "Carl";
-            ((Button)contact.Controls.Find("bt_OK", true).Single()).PerformClick();
-            Assert.True(contact.IsDisposed || !contact.Visible);
+                ribbon.Items["bt_New"].PerformClick();
+                Form contact = Application.OpenForms["FContact"];
+                string position = contact.Controls.Find("tx_Position", true).Single().Text;
+                contact.Controls.Find("tx_PhoneNumber", true).Single().Text = "+420333";
+                contact.Controls.Find("tx_Name", true).Single().Text = "Carl";
+                ((Button)contact.Controls.Find("bt_OK", true).Single()).PerformClick();
+                Assert.True(contact.IsDisposed || !contact.Visible);
 
-            ribbon.Items["bt_Load"].PerformClick();
-            GridView view = (GridView)grid.MainView;
-            cProgram.Pump(() => grid.DataSource != null && view.RowCount > 0 && ribbon.Items["bt_New"].Enabled, "the SIM read again");
-            DataRow entry = Enumerable.Range(0, view.RowCount).Select(r => view.GetDataRow(r)).Single(r => (string)r["formattedName"] == "Carl");
-            Assert.Equal(position, entry["luid"].ToString());
-            Assert.Equal("+420333", entry["phoneNumber"]);
-            demos.Program.MainForm.Hide();
+                ribbon.Items["bt_Load"].PerformClick();
+                GridView view = (GridView)grid.MainView;
+                cProgram.Pump(() => grid.DataSource != null && view.RowCount > 0 && ribbon.Items["bt_New"].Enabled, "the SIM read again");
+                DataRow entry = Enumerable.Range(0, view.RowCount).Select(r => view.GetDataRow(r)).Single(r => (string)r["formattedName"] == "Carl");
+                Assert.Equal(position, entry["luid"].ToString());
+                Assert.Equal("+420333", entry["phoneNumber"]);
+                demos.Program.MainForm.Hide();
+            });
         }
     }
 }
