@@ -21,17 +21,16 @@ namespace CybeRa.Tests
 {
     public class ServerStandInJobsTests
     {
-        // CybeRa.config's CONFIGURATION_CONNECTOR_ADDRESS in the program's data folder; gives the one it replaces
-        static string connectorAddress(string _address)
+        // CybeRa.config's CONFIGURATION_CONNECTOR_ADDRESS in the program's data folder: it stays on this machine for the
+        // later tests (restored to an unset one, the parameter was left empty and the EYE-02 pages failed on its address)
+        static void connectorAddress(string _address)
         {
             cConfigurationUIBlock configuration = new cConfigurationUIBlock();
             configuration.ApplicationDataDirectory = Directory.CreateDirectory(cProgram.DataFolder).FullName + Path.DirectorySeparatorChar;
             configuration.Start();
             configuration.RegisterInvisibleParameter("CONFIGURATION_CONNECTOR", "CONFIGURATION_CONNECTOR_ADDRESS", 1, eParameterType.String, "");
-            string before = configuration.GetParameter("CONFIGURATION_CONNECTOR", "CONFIGURATION_CONNECTOR_ADDRESS").ToString();
             configuration.SetParameter("CONFIGURATION_CONNECTOR", "CONFIGURATION_CONNECTOR_ADDRESS", _address);
             configuration.Stop();
-            return before;
         }
 
         // 020: an EYE-02 configuration written on the settings page is uploaded to the configuration server of the setting.
@@ -48,7 +47,7 @@ namespace CybeRa.Tests
             Assert.StartsWith("READY ", ready);
             List<string> output = new List<string>();
             new Thread(delegate() { string line; while ((line = server.StandardOutput.ReadLine()) != null) lock (output) output.Add(line); }) { IsBackground = true }.Start();
-            string before = connectorAddress(ready.Substring(6) + "ConfigurationConnectorService.asmx");
+            connectorAddress(ready.Substring(6) + "ConfigurationConnectorService.asmx");
             try
             {
                 using (cProgram program = new cProgram("/TRAY"))
@@ -80,7 +79,6 @@ namespace CybeRa.Tests
             }
             finally
             {
-                connectorAddress(before);
                 server.StandardInput.Close();
                 server.WaitForExit(10000);
                 Directory.Delete(folder, true);
