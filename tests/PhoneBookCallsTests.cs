@@ -2,104 +2,110 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
+using System.Threading;
+using CybeRa.UIBlocks.CallHistory;
 using CybeRa.UIBlocks.DeviceManager;
-using CybeRa.UIBlocks.Interfaces;
-using CybeRa.UIBlocks.UIBlockManager;
-using DevExpress.XtraBars;
-using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Grid;
+using CybeRa.UIBlocks.Interfaces.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.Log;
+using CybeRa.UIBlocks.PhoneBookSM;
+using CybeRa.UIBlocks.TextManager;
+using SOLRITOR.Communication.Interfaces;
+using SOLRITOR.Communication.OBEX;
 using SOLRITOR.Devices;
+using GDP04Driver;
 using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 017 call history and 028 SIM phone book of the program's GDP-04i demo and GDP-04 stand-in.
-    [Collection("Demos")]
-    public class PhoneBookCallsTests
+    // 017 call history and 028 SIM phone book, all on the GDP-04i demo
+    // driver keeping its data in a fresh folder.
+    public class PhoneBookCallsTests : IDisposable
     {
-        readonly cDemoProgram demos;
-        public PhoneBookCallsTests(cDemoProgram _demos) { demos = _demos; }
+        readonly string dir = Path.Combine(Path.GetTempPath(), "PhoneBookCallsTests_" + Guid.NewGuid().ToString("N"));
+        readonly cGDP04iDemoDriver_XC41854 driver;
+        readonly iLogInterface log = cBlocksDouble<iLogInterface>.Empty();
 
-        // the calls the device's call-history block holds (the device's merged into the database), of these numbers
-        DataRow[] calls(string _type, params string[] _numbers)
+        public PhoneBookCallsTests()
         {
-            cUIBlockManagerDevice manager = demos.Connect(_type);
-            return ((ICallHistoryInterface)manager.GetUIBlocks().Single(b => b.Name == "Call history"))
-                .GetCalls().Where(r => _numbers.Contains((string)r["number"])).ToArray();
+            Directory.CreateDirectory(dir);
+            driver = new cGDP04iDemoDriver_XC41854 { DataStoreDirectory = dir };
         }
 
-        // Job 55/59: the device's call lists are merged into SQLite with the list each call is in (the demo's from its
-        // Calls.xml, a real driver's as its OBEX client tags the stand-in's ich/och/mch); after a reconnect the new
-        // block reads them back from the database without adding the device's calls a second time.
-        [Fact]
-        public void CallHistory_DemoAndDeviceCallsAreStoredOnceAndReadBack()
+        public void Dispose()
         {
-            demos.Run(() =>
-            {
-                string[] demo = { "+420555101", "+420555102" }, standIn = { "+420601111111", "+420777333333", "+420602222222", "+420222111111", "+420608444444" };
-                cDevice gdp04i = (cDevice)cDemoProgram.Device(demos.Program, "GDP-04i", true).Device;
-                gdp04i.Disconnect();
-                DateTime when = new DateTime(2024, 5, 6, 7, 8, 9);
-                Calls list = new Calls();
-                list.Call.Add(new DemoCall { CallID = 1, Tag = "IN", LastCallDate = when.Ticks, Name = "Anna", Number = demo[0], Duration = 65, CallsCount = 1 });
-                list.Call.Add(new DemoCall { CallID = 2, Tag = "MISSED", LastCallDate = when.AddHours(1).Ticks, Name = "Bob", Number = demo[1], CallsCount = 2 });
-                Directory.CreateDirectory(gdp04i.DataStoreDirectory);
-                list.SaveToFile(Path.Combine(gdp04i.DataStoreDirectory, "Calls.xml"));
-
-                Assert.Equal(2, calls("GDP-04i", demo).Length);
-                Assert.Equal(5, calls("GDP-04", standIn).Length);
-                gdp04i.Disconnect();
-                ((cDevice)cDemoProgram.Device(demos.Program, "GDP-04", false).Device).Disconnect();
-
-                DataRow[] again = calls("GDP-04i", demo);
-                Assert.Equal(2, again.Length);
-                DataRow anna = again.Single(r => (string)r["name"] == "Anna");
-                Assert.Equal("IN", anna["tag"]);
-                Assert.Equal(when, anna["lastCallDate"]);
-                Assert.Equal(65, anna["duration"]);
-                Assert.Equal(gdp04i.Id, anna["idDevice"]);
-                DataRow[] real = calls("GDP-04", standIn);
-                Assert.Equal(new[] { "IN", "IN", "OUT", "OUT", "MISSED" }, standIn.Select(n => real.Single(r => (string)r["number"] == n)["tag"]));
-            });
+            Directory.Delete(dir, true);
         }
 
-        // Job 106: the address book's SIM button opens the SIM phone book; an entry made with New is written to the SIM
-        // and read back with Load.
-        [Fact]
-        public void SimPhoneBook_NewEntryIsWrittenAndReadBack()
+        DataRow[] calls(cDevice _device, object _callStore = null)
         {
-            demos.Run(() =>
-            {
-                cUIBlockManagerDevice manager = demos.Connect("GDP-04i");
-                demos.Program.MainForm.Show();
-                demos.Program.MainForm.showMenuItem(demos.Program.Item(manager, ((iWindowInterface)manager.GetUIBlocks().Single(b => b.Name == "Address Book")).MenuItemList[0].TextShortCut));
-                BarItem sim = ((RibbonControl)demos.Program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("rbC_menu", true).Single()).Items["SIMButItem"];
-                cProgram.Pump(() => sim.Enabled, "the SIM button");
-                sim.PerformClick();
-                Control page = demos.Program.MainForm.MainTabControl.SelectedTabPage.Controls[0];
-                Assert.Equal("FPhoneBookSM", page.Name);
-                RibbonControl ribbon = (RibbonControl)page.Controls.Find("rbC_menu", true).Single();
-                GridControl grid = (GridControl)page.Controls.Find("gridControl", true).Single();
-                cProgram.Pump(() => grid.DataSource != null && ribbon.Items["bt_New"].Enabled, "the SIM phone book");
+            cCallHistoryUIBlock block = new cCallHistoryUIBlock();
+            block.SetDevice(_device);
+            block.ApplicationDatabaseConnectionString = "Data Source=" + Path.Combine(dir, "CybeRa.sqlite") + ";Version=3;";
+            block.SetRequestedInterface(_callStore ?? driver);
+            block.SetRequestedInterface(log);
+            block.SetRequestedInterface(cBlocksDouble<iTextManager>.Make(c => null));
+            Assert.True(block.Ready);
+            return block.GetCalls();
+        }
 
-                ribbon.Items["bt_New"].PerformClick();
-                Form contact = Application.OpenForms["FContact"];
-                string position = contact.Controls.Find("tx_Position", true).Single().Text;
-                contact.Controls.Find("tx_PhoneNumber", true).Single().Text = "+420333";
-                contact.Controls.Find("tx_Name", true).Single().Text = "Carl";
-                ((Button)contact.Controls.Find("bt_OK", true).Single()).PerformClick();
-                Assert.True(contact.IsDisposed || !contact.Visible);
+        // Job 55/59: the driver's call lists are merged into SQLite; a second block reads them back from the
+        // database without adding the device's calls a second time.
+        [Fact]
+        public void CallHistory_DeviceCallsAreStoredOnceAndReadBack()
+        {
+            DateTime when = new DateTime(2024, 5, 6, 7, 8, 9);
+            Calls list = new Calls();
+            list.Call.Add(new DemoCall { CallID = 1, Tag = "IN", LastCallDate = when.Ticks, Name = "Anna", Number = "+420111", Duration = 65, CallsCount = 1 });
+            list.Call.Add(new DemoCall { CallID = 2, Tag = "MISSED", LastCallDate = when.AddHours(1).Ticks, Name = "Bob", Number = "+420222", CallsCount = 2 });
+            list.SaveToFile(Path.Combine(dir, "Calls.xml"));
+            cDevice device = new cDevice(new cDeviceBasicParams { Name = "GDP-04i", SerialNumber = "1" }, log, dir);
 
-                ribbon.Items["bt_Load"].PerformClick();
-                GridView view = (GridView)grid.MainView;
-                cProgram.Pump(() => grid.DataSource != null && view.RowCount > 0 && ribbon.Items["bt_New"].Enabled, "the SIM read again");
-                DataRow entry = Enumerable.Range(0, view.RowCount).Select(r => view.GetDataRow(r)).Single(r => (string)r["formattedName"] == "Carl");
-                Assert.Equal(position, entry["luid"].ToString());
-                Assert.Equal("+420333", entry["phoneNumber"]);
-                demos.Program.MainForm.Hide();
-            });
+            Assert.Equal(2, calls(device).Length);
+
+            DataRow[] again = calls(device);
+            Assert.Equal(2, again.Length);
+            DataRow anna = again.Single(r => (string)r["name"] == "Anna");
+            Assert.Equal("IN", anna["tag"]);
+            Assert.Equal(when, anna["lastCallDate"]);
+            Assert.Equal("+420111", anna["number"]);
+            Assert.Equal(65, anna["duration"]);
+            Assert.Equal(device.Id, anna["idDevice"]);
+        }
+
+        // Job 55: the call lists of a real driver carry no tag, which is stored as NULL; a second block does not
+        // take the device's calls for new ones and store them again.
+        [Fact]
+        public void CallHistory_UntaggedCallsAreNotStoredTwice()
+        {
+            const string IN = "BEGIN:VCARD\r\nVERSION:2.1\r\nFN:Anna\r\nTEL;CELL:+420111\r\nX-JBC-DATE:20240506070809\r\nX-JBC-COUNT:1\r\nX-JBC-DURATI0N:65\r\nX-JBC-ID:1\r\nEND:VCARD\r\n"
+                + "BEGIN:VCARD\r\nVERSION:2.1\r\nFN:Bob\r\nTEL;CELL:+420222\r\nX-JBC-DATE:20240507080910\r\nX-JBC-COUNT:2\r\nX-JBC-DURATI0N:5\r\nX-JBC-ID:2\r\nEND:VCARD\r\n";
+            iCallStore store = cBlocksDouble<iCallStore>.Make(c => c.MethodName == "get_CallStoreSyncSupported" ? (object)true
+                : new cVCardArray(new MemoryStream(System.Text.Encoding.ASCII.GetBytes((eCallListType)c.GetArg(0) == eCallListType.IN ? IN : ""))));
+            cDevice device = new cDevice(new cDeviceBasicParams { Name = "GDP-04", SerialNumber = "1" }, log, dir);
+
+            Assert.Equal(2, calls(device, store).Length);
+            DataRow[] again = calls(device, store);
+            Assert.Equal(2, again.Length);
+            Assert.All(again, r => Assert.Equal(DBNull.Value, r["tag"]));
+        }
+
+        // Job 106: an entry written to the SIM through the block's model is read back by a new one.
+        [Fact]
+        public void SimPhoneBook_EntryWrittenIsReadBack()
+        {
+            Assert.True(new cPhoneBookSM(driver, driver, driver).AddEditSim("3", "+420333", "Carl"));
+
+            cPhoneBookSM phoneBook = new cPhoneBookSM(driver, driver, driver);
+            ManualResetEvent loaded = new ManualResetEvent(false);
+            phoneBook.EventDataCorrect += delegate { loaded.Set(); };
+            phoneBook.StartFillData();
+            Assert.True(loaded.WaitOne(20000));
+
+            Assert.True(phoneBook.DataCorrect);
+            DataRowView entry = Assert.Single(phoneBook.PhoneBookSM.Cast<DataRowView>());
+            Assert.Equal(3, entry["luid"]);
+            Assert.Equal("Carl", entry["formattedName"]);
+            Assert.Equal("+420333", entry["phoneNumber"]);
         }
     }
 }

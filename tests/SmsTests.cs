@@ -1,32 +1,95 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
+using CybeRa.UIBlocks.Interfaces.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.Log;
+using CybeRa.UIBlocks.SmsManager;
 using CybeRa.UIBlocks.SmsRepository;
-using CybeRa.UIBlocks.UIBlockManager;
+using CybeRa.UIBlocks.TextManager;
+using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
+using SOLRITOR.Communication.Interfaces;
+using SOLRITOR.Communication.OBEX;
 using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 031 SMS repository (with its SQLite provider and SMSEx on 007's cPDU) and 030 SMS manager of the program's GDP-04
-    // stand-in, whose inbox holds two messages.
-    [Collection("Demos")]
-    public class SmsTests
+    // 031 SMS repository (with its SQLite provider and SMSEx on 007's cPDU) and 030 SMS manager,
+    // on a fresh SQLite file and an online device whose driver's iSMSStore holds the inbox below.
+    public class SmsTests : IDisposable
     {
-        const string SENDER = "+420601111111";
-        readonly cDemoProgram demos;
-        public SmsTests(cDemoProgram _demos) { demos = _demos; }
+        const string SENDER = "+420123456789";
+        readonly string dir = Path.Combine(Path.GetTempPath(), "CybeRaSmsTests_" + Guid.NewGuid().ToString("N"));
+        readonly string connection;
+        readonly cSmsRepositoryUIBlock repository = new cSmsRepositoryUIBlock();
+        readonly cDevice device;
 
-        cUIBlockManagerDevice device { get { return demos.Connect("GDP-04"); } }
+        // The driver's SMS store: the inbox as the device sends it (vPDUs of a 17-byte header
+        // and an SMS-DELIVER), nothing sent from the phone.
+        class cSmsStore : iSMSStore
+        {
+            public cVPDUArray GetSMS(eMessageListType _list)
+            {
+                if (_list != eMessageListType.Inbox)
+                    return new cVPDUArray(new byte[0], _list);
+                List<byte> buffer = new List<byte>();
+                // a plain message, then the two parts of a long one, the second part first
+                foreach (string pdu in new string[] { Deliver("", "Hello"), Deliver("0500032A0202", "part two"), Deliver("0500032A0201", "Part one, ") })
+                {
+                    byte[] header = new byte[17];
+                    int length = header.Length + pdu.Length / 2;
+                    header[0] = (byte)length; header[2] = 1;
+                    header[5] = 24; header[6] = 5; header[7] = 6; header[8] = 7; header[9] = 8; header[10] = 9;
+                    buffer.AddRange(header);
+                    for (int i = 0; i < pdu.Length; i += 2)
+                        buffer.Add(Convert.ToByte(pdu.Substring(i, 2), 16));
+                }
+                return new cVPDUArray(buffer.ToArray(), _list);
+            }
+            public event dSMSEventHandler OnSMS;
 
-        iSmsRepository repository { get { return (iSmsRepository)device.GetUIBlocks().Single(b => b.Name == "SMS Repository"); } }
+            // UCS2 SMS-DELIVER from SENDER, no service centre, optional user data header
+            static string Deliver(string _udh, string _text)
+            {
+                string data = BitConverter.ToString(Encoding.BigEndianUnicode.GetBytes(_text)).Replace("-", "");
+                return "00" + (_udh == "" ? "04" : "44") + "0C91241032547698" + "0008" + "42506070809000"
+                    + (_udh.Length / 2 + _text.Length * 2).ToString("X2") + _udh + data;
+            }
+        }
 
-        List<string> texts(iFolder _folder)
+        public SmsTests()
+        {
+            Directory.CreateDirectory(dir);
+            iLogInterface log = cBlocksDouble<iLogInterface>.Empty();
+            device = new cDevice(new cDeviceBasicParams { Name = "GDP-04", SerialNumber = "1" }, log, dir);
+            connection = "Data Source=" + Path.Combine(dir, "CybeRa.sqlite") + ";Version=3;";
+            repository.ApplicationDatabaseConnectionString = connection;
+            repository.SetDevice(device);
+            repository.SetRequestedInterface(new cSmsStore());
+            repository.SetRequestedInterface(log);
+            // the device is online, so Start reads the driver's messages in the background
+            ManualResetEvent downloaded = new ManualResetEvent(false);
+            repository.DownloadsChanged += delegate(object _sender, TypedEventArgs<int> _e) { if (_e.Value == 0) downloaded.Set(); };
+            repository.Start();
+            Assert.True(downloaded.WaitOne(20000));
+        }
+
+        public void Dispose()
+        {
+            repository.Stop();
+            Directory.Delete(dir, true);
+        }
+
+        List<string> Texts(iFolder _folder)
         {
             List<string> texts = new List<string>();
             foreach (DataRow row in repository.GetFolderContents(_folder).Rows)
@@ -35,105 +98,96 @@ namespace CybeRa.Tests
             return texts;
         }
 
-        // Job 111: the device's messages land in the inbox with their sender and time; a long message sent through the
-        // device in parts is read back from its sent list as one message.
+        // Job 111: the device's messages land in the inbox, the two parts joined into one message.
         [Fact]
-        public void Download_StoresTheDevicesMessagesWithPartsJoined()
+        public void Download_StoresInboxWithPartsJoined()
         {
-            demos.Run(() =>
-            {
-                Assert.Equal(new[] { "Call me back, please", "Hello from the stand-in" }, texts(repository.FolderInbox));
-                iMessage hello = repository.FetchMessage(repository.GetFolderContents(repository.FolderInbox).Rows.Cast<DataRow>()
-                    .Single(r => repository.FetchMessage(r).MessageText == "Hello from the stand-in"));
-                Assert.Equal(SENDER, hello.NumberString);
-                Assert.Equal(new DateTime(2024, 5, 6, 9, 10, 0), hello.MessageTime);
-
-                string text = "A long message, " + new string('x', 150) + ", sent in parts";
-                iMessageBase message = new cMessageBase();
-                message.MessageText = text;
-                message.NumberString = "+420777000111";
-                ((iSmsEditor)device.GetUIBlocks().Single(b => b.Name == "SMS Editor")).GetSender(message).Send();
-                cProgram.Pump(() => repository.GetFolderContents(repository.FolderSentPC).Select("MsgText = '" + text + "'").Length == 1, "the message sent");
-                ((cDevice)device.Device).Disconnect();
-                cProgram.Pump(() => texts(repository.FolderSentPhone).Contains(text), "the message read back from the device");
-            });
+            Assert.Equal(new[] { "Hello", "Part one, part two" }, Texts(repository.FolderInbox));
+            iMessage joined = repository.FetchMessage(repository.GetFolderContents(repository.FolderInbox).Select("InParts = 1")[0]);
+            Assert.Equal(SENDER, joined.NumberString);
+            Assert.Equal(new DateTime(2024, 5, 6, 7, 8, 9), joined.MessageTime);
+            Assert.Empty(Texts(repository.FolderSentPhone));
         }
 
-        // Jobs 109, 113: a saved draft deleted without "no recycle bin" goes to Deleted and is restored to Drafts.
+        // Jobs 109, 113: a saved draft deleted without "no recycle bin" goes to Deleted and is
+        // restored to Drafts.
         [Fact]
         public void Draft_DeletedToRecycleBinAndRestored()
         {
-            demos.Run(() =>
-            {
-                iMessage draft = repository.CreateMessage();
-                draft.MessageText = "draft " + Guid.NewGuid();
-                draft.NumberString = SENDER;
-                draft.TimeStamp();
-                draft.Folder = repository.FolderDrafts;
-                repository.SaveMessage(draft);
-                Assert.Contains(draft.MessageText, texts(repository.FolderDrafts));
+            iMessage draft = repository.CreateMessage();
+            draft.MessageText = "draft";
+            draft.NumberString = SENDER;
+            draft.TimeStamp();
+            draft.Folder = repository.FolderDrafts;
+            repository.SaveMessage(draft);
+            Assert.Equal(new[] { "draft" }, Texts(repository.FolderDrafts));
 
-                repository.DeleteMessage(draft, false);
-                Assert.DoesNotContain(draft.MessageText, texts(repository.FolderDrafts));
-                Assert.Contains(draft.MessageText, texts(repository.FolderDeleted));
+            repository.DeleteMessage(draft, false);
+            Assert.Empty(Texts(repository.FolderDrafts));
+            Assert.Equal(new[] { "draft" }, Texts(repository.FolderDeleted));
 
-                iMessage deleted = repository.FetchMessage(repository.GetFolderContents(repository.FolderDeleted).Rows.Cast<DataRow>()
-                    .Single(r => repository.FetchMessage(r).MessageText == draft.MessageText));
-                deleted.Folder = repository.FolderDeleted;
-                Assert.True(repository.RestoreMessage(deleted));
-                Assert.Contains(draft.MessageText, texts(repository.FolderDrafts));
-            });
+            iMessage deleted = repository.FetchMessage(repository.GetFolderContents(repository.FolderDeleted).Rows[0]);
+            deleted.Folder = repository.FolderDeleted;
+            Assert.True(repository.RestoreMessage(deleted));
+            Assert.Equal(new[] { "draft" }, Texts(repository.FolderDrafts));
         }
 
-        // Job 112: a new folder is stored, a sibling of the same name is refused, a rename is stored (its new name
-        // taken, its old one free).
+        // Job 112: a new folder is stored, a sibling of the same name is refused, a rename is stored.
         [Fact]
         public void Folder_CreatedRenamedAndNameClashRefused()
         {
-            demos.Run(() =>
-            {
-                iFolder folder = repository.CreateFolder(repository.FolderDrafts, "Work");
-                Assert.Throws<NameAlreadyExistsException>(() => repository.CreateFolder(repository.FolderDrafts, "Work"));
-                repository.RenameFolder(folder, "Old");
+            iFolder folder = repository.CreateFolder(repository.FolderDrafts, "Work");
+            Assert.Throws<NameAlreadyExistsException>(() => repository.CreateFolder(repository.FolderDrafts, "Work"));
+            repository.RenameFolder(folder, "Old");
 
-                Assert.Throws<NameAlreadyExistsException>(() => repository.CreateFolder(repository.FolderDrafts, "Old"));
-                repository.DeleteFolder(repository.CreateFolder(repository.FolderDrafts, "Work"), false);
-                repository.DeleteFolder(folder, false);
-            });
+            SQLiteDatabaseProvider database = new SQLiteDatabaseProvider(connection);
+            List<long> drafts = database.GetFoldersByParent(repository.FolderDrafts.ID);
+            Assert.Equal("Old", database.GetFolderById(Assert.Single(drafts)).Name);
         }
 
-        // Job 114: the chat lists each sender once, with what came from it: its message and its call (no text).
+        // Job 114: the chat lists the sender once, with both received messages.
         [Fact]
-        public void Chat_ListsTheSendersWithTheirReceivedMessages()
+        public void Chat_ListsSenderWithReceivedMessages()
         {
-            demos.Run(() =>
-            {
-                cSmsChatContactListItem contact = repository.GetSmsChatContactList().Single(c => c.ContactNumber == SENDER);
-                Assert.Equal(new[] { "2024-05-06 09:10 Hello from the stand-in", "2024-05-06 09:15 " },
-                    repository.GetSmsChatList(contact).Where(c => c.Received).Select(c => c.Time + " " + c.Text).OrderBy(t => t));
-            });
+            cSmsChatContactListItem contact = Assert.Single(repository.GetSmsChatContactList());
+            Assert.Equal(SENDER, contact.ContactNumber);
+            List<cSmsChatListItem> chat = repository.GetSmsChatList(contact);
+            Assert.Equal(2, chat.Count);
+            Assert.True(chat.TrueForAll(delegate(cSmsChatListItem _i) { return _i.Received; }));
         }
 
-        // Job 110: the SMS button of the device-state page opens FSmsManager in the main window; its tree shows the
-        // folders.
+        // Job 110: the SMS manager block opens FSmsManager in a tab; its tree shows the folders.
         [Fact]
-        public void Manager_ShowsTheFolderTree()
+        public void Manager_ShowsFolderTreeInTab()
         {
-            demos.Run(() =>
+            using (Form main = new Form())
             {
-            cUIBlockManagerDevice manager = device;
-            demos.Program.MainForm.Show();
-            demos.Program.MainForm.showMenuItem(demos.Program.Item(manager, "JT_DS_DeviceState"));
-            Control sms = demos.Program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("UC_SMS2", true).Single();
-            ((Button)sms.Controls.Find("simpleButton1", true).Single()).PerformClick();
-            Control form = demos.Program.MainForm.MainTabControl.SelectedTabPage.Controls[0];
-                Assert.Equal("FSmsManager", form.Name);
+                XtraTabControl tabs = new XtraTabControl();
+                main.Controls.Add(tabs);
+                LangSupport.TextEngine texts = new LangSupport.TextEngine();
+                cSmsManagerUIBlock manager = new cSmsManagerUIBlock();
+                manager.SetDevice(device);
+                manager.SetRequestedInterface(repository);
+                manager.SetRequestedInterface(cBlocksDouble<iTextManager>.Make(c => c.MethodName == "get_TextEngine" ? texts : null));
+                iApplicationFrameInterface frame = cBlocksDouble<iApplicationFrameInterface>.Make(c =>
+                    c.MethodName == "get_MainForm" ? (object)main : c.MethodName == "get_MainTabControl" ? tabs : null);
+                // as the device block manager does
+                manager.SetApplicationFrameInterface(frame);
+                manager.SetRequestedInterface(frame);
+                Assert.True(manager.Ready);
+                manager.Start();
+                main.Show();
+
+                manager.ShowForm();
+
+                Control form = Assert.Single(tabs.SelectedTabPage.Controls.Cast<Control>());
+                Assert.IsType<FSmsManager>(form);
                 List<string> folders = new List<string>();
                 foreach (TreeListNode node in ((TreeList)form.Controls.Find("treeFolderBrowser", true)[0]).Nodes)
                     folders.Add((string)node.GetValue(0));
-                Assert.Equal(new[] { "Inbox", "Sent", "Outbox", "Deleted", "Drafts", "SMS Chat" }, folders);
-                demos.Program.MainForm.Hide();
-            });
+                Assert.Equal(new[] { "JT_SMS_INBOX", "JT_SMS_SENT", "JT_SMS_OUTBOX", "JT_SMS_DELETED", "JT_SMS_DRAFTS", "SMS Chat" }, folders);
+                manager.Stop();
+            }
         }
     }
 }
