@@ -422,7 +422,9 @@ namespace SOLRITOR.Communication.OBEX
 					eResponseCode code = eResponseCode._UNKNOWN;
 					while (true)
 					{
-						sendPacket(request);
+						// an abort asked for before this request: no request goes out, whose answer would come after the ABORT's
+						if (!aborted)
+							sendPacket(request);
 						byte[] data = receivePacketData(_timeOut);
 						if (data == null)
 						{
@@ -558,7 +560,9 @@ namespace SOLRITOR.Communication.OBEX
 							request.AddObexHeader(new cObexHeader(final ? eHeaderCode.EndOfBody : eHeaderCode.Body, chunk, sent));
 						}
 						request.FinalBit = final;
-						sendPacket(request);
+						// an abort asked for before this request: no request goes out, whose answer would come after the ABORT's
+						if (!aborted)
+							sendPacket(request);
 						byte[] data = receivePacketData(_timeOut);
 						if (data == null)
 						{
