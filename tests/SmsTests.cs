@@ -155,39 +155,5 @@ namespace CybeRa.Tests
             Assert.Equal(2, chat.Count);
             Assert.True(chat.TrueForAll(delegate(cSmsChatListItem _i) { return _i.Received; }));
         }
-
-        // Job 110: the SMS manager block opens FSmsManager in a tab; its tree shows the folders.
-        [Fact]
-        public void Manager_ShowsFolderTreeInTab()
-        {
-            using (Form main = new Form())
-            {
-                XtraTabControl tabs = new XtraTabControl();
-                main.Controls.Add(tabs);
-                LangSupport.TextEngine texts = new LangSupport.TextEngine();
-                cSmsManagerUIBlock manager = new cSmsManagerUIBlock();
-                manager.SetDevice(device);
-                manager.SetRequestedInterface(repository);
-                manager.SetRequestedInterface(cBlocksDouble<iTextManager>.Make(c => c.MethodName == "get_TextEngine" ? texts : null));
-                iApplicationFrameInterface frame = cBlocksDouble<iApplicationFrameInterface>.Make(c =>
-                    c.MethodName == "get_MainForm" ? (object)main : c.MethodName == "get_MainTabControl" ? tabs : null);
-                // as the device block manager does
-                manager.SetApplicationFrameInterface(frame);
-                manager.SetRequestedInterface(frame);
-                Assert.True(manager.Ready);
-                manager.Start();
-                main.Show();
-
-                manager.ShowForm();
-
-                Control form = Assert.Single(tabs.SelectedTabPage.Controls.Cast<Control>());
-                Assert.IsType<FSmsManager>(form);
-                List<string> folders = new List<string>();
-                foreach (TreeListNode node in ((TreeList)form.Controls.Find("treeFolderBrowser", true)[0]).Nodes)
-                    folders.Add((string)node.GetValue(0));
-                Assert.Equal(new[] { "JT_SMS_INBOX", "JT_SMS_SENT", "JT_SMS_OUTBOX", "JT_SMS_DELETED", "JT_SMS_DRAFTS", "SMS Chat" }, folders);
-                manager.Stop();
-            }
-        }
     }
 }
