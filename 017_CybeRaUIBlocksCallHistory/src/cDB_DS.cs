@@ -235,6 +235,8 @@ namespace CybeRa.UIBlocks.CallHistory
          
             ThreadStart starter = new ThreadStart(this.SyncAndFillGrid);
             this.threadAct = new Thread(starter);
+            // it does not keep the program running once its windows are gone (under Mono its Invoke on a closed page waits forever)
+            this.threadAct.IsBackground = true;
             this.threadAct.Start();
 
         }
