@@ -56,7 +56,7 @@ namespace CybeRa.Tests
                     // the stand-in, not an EYE-02 demo an earlier test made in the program's data folder
                     TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
                     Func<cUIBlockManagerDevice> standIn = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
-                        .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == "EYE-02" && !((cDevice)m.Device).IsDemoDevice);
+                        .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == "EYE-02" && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE);
                     cProgram.Pump(() => standIn() != null, "the stand-in");
                     cUIBlockManagerDevice manager = standIn();
                     ((cDevice)manager.Device).Connect();

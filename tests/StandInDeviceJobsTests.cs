@@ -23,7 +23,7 @@ namespace CybeRa.Tests
                 // the stand-in, not a GDP-04 demo an earlier test made in the program's data folder
                 TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
                 Func<cUIBlockManagerDevice> standIn = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<CybeRa.cDeviceTreeTag>()
-                    .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == "GDP-04" && !((cDevice)m.Device).IsDemoDevice);
+                    .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == "GDP-04" && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE);
                 cProgram.Pump(() => standIn() != null, "the stand-in");
                 cUIBlockManagerDevice manager = standIn();
                 ((cDevice)manager.Device).Connect();
