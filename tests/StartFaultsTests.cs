@@ -11,26 +11,6 @@ namespace CybeRa.Tests
 {
     public class StartFaultsTests
     {
-        static void savePackage(string _path, string _firmware, string _updateCounter)
-        {
-            cPackageFile package = new cPackageFile();
-            package.Type = ePackageType.FIRMWARE;
-            package.Text = "GDP-04 firmware " + _firmware;
-            package.Identificators = new cIdentificators(new cIdentNew[] {
-                new cIdentNew(eIdentId.Device, "GDP-04", "^GDP-04$", "device"),
-                new cIdentNew(eIdentId.Firmware_Main, _firmware, "", "firmware", eIdentStatus.Enabled),
-                new cIdentNew(eIdentId.UpdateCounter, _updateCounter, "", "update counter", eIdentStatus.Enabled) });
-            cMemory memory = new cMemory();
-            cDataBlock block = new cDataBlock();
-            block._Data = new byte[] { 0, 1, 2, 3, 4, 5, 6, 7 };
-            block.EData = block.GetEncryptedData(eEncryption.NONE, null);
-            memory.DataBlocks.Add(block);
-            package.MemoryArray.Add(memory);
-            package.FileNameAndPath = _path;
-            string error;
-            Assert.True(package.Save(false, out error), error);
-        }
-
         // 022/035/042: a GDP-04 stand-in started in its bootloader beside CybeRa is announced; the update tool that
         // opens, Next pressed, flashes the package kept in the tool's updatedata/ (newer than the server's).
         [Fact]
@@ -41,8 +21,8 @@ namespace CybeRa.Tests
                 string server = Path.Combine(program.Folder.Dir, "server"), local = cFirmware.DATA_PATH(Application.LocalUserAppDataPath + @"\..\") + "GDP04_JM41850_local.dat";
                 Directory.CreateDirectory(server);
                 Directory.CreateDirectory(Path.GetDirectoryName(local));
-                savePackage(Path.Combine(server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
-                savePackage(local, "JM41850.1", "4");
+                UpdateToolTests.savePackage(Path.Combine(server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
+                UpdateToolTests.savePackage(local, "JM41850.1", "4");
                 Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"]);
                 ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateServerStandIn.exe") + "\" \"" + server + "\" " + url.Port + " " + url.Host);
                 start.UseShellExecute = false;

@@ -48,7 +48,7 @@ namespace CybeRa.Tests
             return p;
         }
 
-        static void savePackage(string _path, string _firmware, string _updateCounter)
+        internal static void savePackage(string _path, string _firmware, string _updateCounter)
         {
             cPackageFile package = new cPackageFile();
             package.Type = ePackageType.FIRMWARE;
