@@ -15,33 +15,6 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    /// <summary>One program for the tests of a class, started on the tests' thread (the one that pumps its windows).</summary>
-    public class cSharedProgram : IDisposable
-    {
-        cProgram program;
-        int thread;
-
-        internal cProgram Program
-        {
-            get
-            {
-                if (program == null)
-                {
-                    program = new cProgram("/TRAY");
-                    thread = Thread.CurrentThread.ManagedThreadId;
-                }
-                Assert.True(thread == Thread.CurrentThread.ManagedThreadId, "the program's windows belong to another thread");
-                return program;
-            }
-        }
-
-        public void Dispose()
-        {
-            if (program != null)
-                program.Dispose();
-        }
-    }
-
     // 022 + 010 + 004 as the program joins them: a stand-in device is found by the program's device manager,
     // identified and connected by its driver.
     public class DeviceStandInTests : IClassFixture<cSharedProgram>, IDisposable

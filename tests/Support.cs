@@ -11,18 +11,56 @@ using System.Windows.Forms;
 using CybeRa.UIBlocks.Configuration;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.Configuration;
+using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.Log;
 using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
 
 // The stand-in devices, the registry path, the data folder and the WinForms tests share process-wide state: run the classes one by one.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("CybeRa.Tests.cTestOrder", "CybeRa.Tests")]
+[assembly: TestCaseOrderer("CybeRa.Tests.cTestOrder", "CybeRa.Tests")]
 
 namespace CybeRa.Tests
 {
+    /// <summary>
+    /// The order the classes and their tests run in: xunit's own, or shuffled by the number in CYBERA_TEST_ORDER
+    /// (tests must not lean on one another's leftovers).
+    /// </summary>
+    public class cTestOrder : ITestCollectionOrderer, ITestCaseOrderer
+    {
+        readonly string seed = Environment.GetEnvironmentVariable("CYBERA_TEST_ORDER");
+        readonly DefaultTestCollectionOrderer collections;
+        readonly DefaultTestCaseOrderer cases;
+
+        public cTestOrder(Xunit.Abstractions.IMessageSink _sink)
+        {
+            collections = new DefaultTestCollectionOrderer();
+            cases = new DefaultTestCaseOrderer(_sink);
+        }
+
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> _collections)
+        {
+            return seed == null ? collections.OrderTestCollections(_collections) : shuffle(_collections, c => c.DisplayName);
+        }
+
+        public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> _cases) where T : ITestCase
+        {
+            return seed == null ? cases.OrderTestCases(_cases) : shuffle(_cases, c => c.UniqueID);
+        }
+
+        IEnumerable<T> shuffle<T>(IEnumerable<T> _items, Func<T, string> _key)
+        {
+            Random random = new Random(int.Parse(seed));
+            return _items.OrderBy(_key, StringComparer.Ordinal).Select(i => Tuple.Create(random.Next(), i)).ToList().OrderBy(t => t.Item1).Select(t => t.Item2).ToList();
+        }
+    }
+
     /// <summary>
     /// Test double of an interface: each call is answered by the given function; Empty answers each call with its
     /// type's empty value (a text with its key).
@@ -126,6 +164,33 @@ namespace CybeRa.Tests
         }
     }
 
+    /// <summary>One program for the tests of a class, started on the tests' thread (the one that pumps its windows).</summary>
+    public class cSharedProgram : IDisposable
+    {
+        cProgram program;
+        int thread;
+
+        internal cProgram Program
+        {
+            get
+            {
+                if (program == null)
+                {
+                    program = new cProgram("/TRAY");
+                    thread = Thread.CurrentThread.ManagedThreadId;
+                }
+                Assert.True(thread == Thread.CurrentThread.ManagedThreadId, "the program's windows belong to another thread");
+                return program;
+            }
+        }
+
+        public void Dispose()
+        {
+            if (program != null)
+                program.Dispose();
+        }
+    }
+
     /// <summary>
     /// CybeRa as Program.Main starts it (its frame, cCybeRaMainFrame, with the program's arguments) over a data folder
     /// of the tests: XDG_DATA_HOME (Mono's local application data) while it runs, its automatic check for updates off.
@@ -191,6 +256,18 @@ namespace CybeRa.Tests
             Func<cUIBlockManagerDevice> find = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
                 .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == _type);
             Pump(() => find() != null, "the device " + _type);
+            return find();
+        }
+
+        /// <summary>Plugs in a stand-in of the model and gives it as the main window lists it online (of its type: the
+        /// model's unless given), with its device block manager.</summary>
+        public cUIBlockManagerDevice PlugIn(string _model, string _type = null)
+        {
+            Folder.PlugIn(_model);
+            TreeList tree = (TreeList)Frame.MainForm.Controls.Find("TL_Menu", true).Single();
+            Func<cUIBlockManagerDevice> find = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => t.UIManager)
+                .FirstOrDefault(m => m.Device.Type == (_type ?? _model) && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == eLineState.ONLINE);
+            Pump(() => find() != null, "the stand-in " + _model);
             return find();
         }
 
