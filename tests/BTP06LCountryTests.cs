@@ -19,12 +19,7 @@ namespace CybeRa.Tests
         {
             using (cProgram program = new cProgram("/TRAY"))
             {
-                program.Folder.PlugIn("BTP-06L");
-                DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
-                Func<cUIBlockManagerDevice> standIn = () => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag)
-                    .OfType<CybeRa.cDeviceTreeTag>().Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type.StartsWith("BTP-06") && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE);
-                cProgram.Pump(() => standIn() != null, "the stand-in");
-                cUIBlockManagerDevice manager = standIn();
+                cUIBlockManagerDevice manager = program.PlugIn("BTP-06L", "BTP-06");
                 ((cDevice)manager.Device).Connect();
                 program.MainForm.showMenuItem(program.Item(manager, "CF0703"));
                 Control page = program.MainForm.MainTabControl.SelectedTabPage;

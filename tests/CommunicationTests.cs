@@ -2,9 +2,6 @@ using System;
 using System.Linq;
 using System.Threading;
 using CybeRa.UIBlocks.DeviceManager;
-using CybeRa.UIBlocks.Interfaces.DeviceManager;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using SOLRITOR.Communication;
 using SOLRITOR.Communication.ATCOMMANDS;
 using SOLRITOR.Communication.OBEX;
@@ -26,12 +23,7 @@ namespace CybeRa.Tests
             {
                 if (port == null)
                 {
-                    Program.Folder.PlugIn("GDP-04");
-                    TreeList tree = (TreeList)Program.MainForm.Controls.Find("TL_Menu", true).Single();
-                    Func<cDevice> device = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => (cDevice)t.UIManager.Device)
-                        .FirstOrDefault(d => d.Type == "GDP-04" && !d.IsDemoDevice && d.LineState == eLineState.ONLINE);
-                    cProgram.Pump(() => device() != null, "the device GDP-04");
-                    port = device().PortInfo;
+                    port = ((cDevice)Program.PlugIn("GDP-04").Device).PortInfo;
                 }
                 return port;
             }

@@ -111,13 +111,7 @@ namespace CybeRa.Tests
         {
             using (cProgram program = new cProgram("/TRAY"))
             {
-                program.Folder.PlugIn("EYE-02");
-                // the stand-in, not an EYE-02 demo an earlier test made in the program's data folder
-                DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
-                Func<cUIBlockManagerDevice> standIn = () => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag)
-                    .OfType<CybeRa.cDeviceTreeTag>().Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == "EYE-02" && !((cDevice)m.Device).IsDemoDevice);
-                cProgram.Pump(() => standIn() != null, "the stand-in");
-                cUIBlockManagerDevice manager = standIn();
+                cUIBlockManagerDevice manager = program.PlugIn("EYE-02");
                 ((cDevice)manager.Device).Connect();
                 program.MainForm.Show();
                 program.MainForm.showMenuItem(program.Item(manager, "JT_V_Video"));

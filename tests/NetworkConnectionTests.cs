@@ -4,10 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
-using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.UIBlockManager;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using SOLRITOR.Utils.RAS;
 using Xunit;
 
@@ -29,12 +26,7 @@ namespace CybeRa.Tests
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(program.Folder.Dir, "config"));
                 try
                 {
-                    program.Folder.PlugIn("GDP-04");
-                    TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
-                    Func<cUIBlockManagerDevice> find = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => t.UIManager)
-                        .FirstOrDefault(m => m.Device.Type == "GDP-04" && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == eLineState.ONLINE);
-                    cProgram.Pump(() => find() != null, "the device GDP-04");
-                    cUIBlockManagerDevice manager = find();
+                    cUIBlockManagerDevice manager = program.PlugIn("GDP-04");
 
                     // the user fills the GPRS settings in, in place of the program's test user, who closes them
                     ((Timer)typeof(cProgram).GetField("user", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program)).Stop();

@@ -13,8 +13,6 @@ using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 namespace CybeRa.Tests
@@ -52,13 +50,7 @@ namespace CybeRa.Tests
             {
                 using (cProgram program = new cProgram("/TRAY"))
                 {
-                    program.Folder.PlugIn("EYE-02");
-                    // the stand-in, not an EYE-02 demo an earlier test made in the program's data folder
-                    TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
-                    Func<cUIBlockManagerDevice> standIn = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
-                        .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == "EYE-02" && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE);
-                    cProgram.Pump(() => standIn() != null, "the stand-in");
-                    cUIBlockManagerDevice manager = standIn();
+                    cUIBlockManagerDevice manager = program.PlugIn("EYE-02");
                     ((cDevice)manager.Device).Connect();
                     program.MainForm.Show();
                     program.MainForm.showMenuItem(program.Item(manager, "JT_CFE_EYE02Configuration"));

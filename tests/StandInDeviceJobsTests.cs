@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.XtraEditors;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 namespace CybeRa.Tests
@@ -19,13 +17,7 @@ namespace CybeRa.Tests
         {
             using (cProgram program = new cProgram("/TRAY"))
             {
-                program.Folder.PlugIn("GDP-04");
-                // the stand-in, not a GDP-04 demo an earlier test made in the program's data folder
-                TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
-                Func<cUIBlockManagerDevice> standIn = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<CybeRa.cDeviceTreeTag>()
-                    .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == "GDP-04" && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE);
-                cProgram.Pump(() => standIn() != null, "the stand-in");
-                cUIBlockManagerDevice manager = standIn();
+                cUIBlockManagerDevice manager = program.PlugIn("GDP-04");
                 ((cDevice)manager.Device).Connect();
                 program.MainForm.Show();
                 program.MainForm.showMenuItem(program.Item(manager, "JT_DS_DeviceState"));

@@ -29,12 +29,7 @@ namespace CybeRa.Tests
             configuration.Stop();
             using (cProgram program = new cProgram("/TRAY", "/TRACER"))
             {
-                program.Folder.PlugIn("GDP-04 XC41855");
-                DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
-                Func<cUIBlockManagerDevice> standIn = () => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag)
-                    .OfType<CybeRa.cDeviceTreeTag>().Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == "GDP-04" && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE);
-                cProgram.Pump(() => standIn() != null, "the stand-in");
-                cUIBlockManagerDevice manager = standIn();
+                cUIBlockManagerDevice manager = program.PlugIn("GDP-04 XC41855", "GDP-04");
                 ((cDevice)manager.Device).Connect();
                 program.MainForm.showMenuItem(program.Item(manager, "Tracer"));
                 FTracer tracer = null;
@@ -62,12 +57,7 @@ namespace CybeRa.Tests
         {
             using (cProgram program = new cProgram("/TRAY"))
             {
-                program.Folder.PlugIn("EYE-02");
-                DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
-                Func<cUIBlockManagerDevice> standIn = () => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag)
-                    .OfType<CybeRa.cDeviceTreeTag>().Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == "EYE-02" && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == CybeRa.UIBlocks.Interfaces.DeviceManager.eLineState.ONLINE);
-                cProgram.Pump(() => standIn() != null, "the stand-in");
-                cUIBlockManagerDevice manager = standIn();
+                cUIBlockManagerDevice manager = program.PlugIn("EYE-02");
                 ((cDevice)manager.Device).Connect();
                 program.MainForm.showMenuItem(program.Item(manager, "JT_CFE_EYE02Configuration"));
                 UCDeviceSettings settings = (UCDeviceSettings)program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("UCDeviceSettings", true).Single();
