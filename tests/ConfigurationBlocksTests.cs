@@ -1,76 +1,57 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using CybeRa.Components.TrackBar;
-using CybeRa.UIBlocks;
 using CybeRa.UIBlocks.Configuration.EYE02.Forms;
-using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
-using CybeRa.UIBlocks.Interfaces.Log;
-using CybeRa.UIBlocks.TextManager;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 021 (GDP-04) and 019 (BTP-06) configuration pages on a stand-in device read and write its memory map.
-    public class ConfigurationBlocksTests : IDisposable
+    // 021 (GDP-04) and 019 (BTP-06) configuration pages, opened from the stand-in device's item in the main window,
+    // read and write its memory map.
+    public class ConfigurationBlocksTests : IClassFixture<cSharedProgram>, IDisposable
     {
-        readonly cTestFolder folder = new cTestFolder();
-        readonly Form frame = new Form();
-        readonly XtraTabControl tabs = new XtraTabControl();
-        string lastText;
+        readonly cProgram program;
+
+        public ConfigurationBlocksTests(cSharedProgram _shared) { program = _shared.Program; }
+
+        public void Dispose()
+        {
+            // the test's stand-in disconnected and unplugged: the program takes it offline before the next test plugs its own
+            TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
+            Func<cDevice[]> devices = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => (cDevice)t.UIManager.Device).Where(d => !d.IsDemoDevice).ToArray();
+            foreach (cDevice device in devices().Where(d => d.Connected))
+                device.Disconnect();
+            program.Folder.Unplug();
+            cProgram.Pump(() => !devices().Any(d => d.LineState == eLineState.ONLINE), "the stand-in offline");
+        }
 
         static T find<T>(Control _page, string _name) where T : Control
         {
             return (T)_page.Controls.Find(_name, true).Single();
         }
 
-        public ConfigurationBlocksTests()
+        // plugs in the stand-in, opens its configuration item (CF0703) in the main window, headed with the item's text,
+        // and waits until the page has read the device
+        Control openConfiguration(string _model, string _type)
         {
-            frame.Controls.Add(tabs);
-            frame.Show();
-        }
-
-        public void Dispose()
-        {
-            // as the program ends: devices go offline while the pages still stand
-            if (folder.Manager != null)
-                folder.Manager.DisconnectAllDevices();
-            frame.Dispose();
-            folder.Dispose();
-        }
-
-        // plugs in the stand-in, opens the block's configuration page and waits until it has read the device
-        Control openConfiguration(string _model, string _block)
-        {
-            cDevice device = folder.Connect(_model);
-
-            cUIBlockReflection block = new cUIBlockReflection(cUIBlockManagerBase.GET_AVAILABLE_DEVICE_BLOCKS(AppDomain.CurrentDomain.BaseDirectory).Single(t => t.Type.FullName == _block));
-            block.CreateInstance();
-            iApplicationFrameInterface frameInterface = cBlocksDouble<iApplicationFrameInterface>.Empty();
-            ((iDeviceBlockInterface)block.Instance).SetDevice(device);
-            ((iWindowInterface)block.Instance).SetApplicationFrameInterface(frameInterface);
-            block.Instance.SetRequestedInterface(cBlocksDouble<iTextManager>.Make(c => c.MethodName == "GetText" ? lastText = (string)c.GetArg(0) : null));
-            if (block.Instance.RequiredInterfaceNames.Contains("iApplicationFrameInterface"))
-                block.Instance.SetRequestedInterface(frameInterface);
-            block.Instance.SetRequestedInterface(device.CommunicationLibrary);
-            Assert.True(block.Instance.Ready);
-            block.Instance.Start();
-
-            cMenuItem item = ((iWindowInterface)block.Instance).MenuItemList.Cast<cMenuItem>().Single(m => m.TextShortCut == "CF0703");
-            item.MenuItemClickHandler(item, new cMenuItemClickEventArgs(null, tabs, false, item));
-            cCybeRaUserControl page = (cCybeRaUserControl)tabs.SelectedTabPage.Controls[0];
-            // as the main window shows a selected page
-            page.Show();
+            cUIBlockManagerDevice device = program.PlugIn(_model, _type);
+            ((cDevice)device.Device).Connect();
+            cMenuItem item = program.Item(device, "CF0703");
+            program.MainForm.showMenuItem(item);
+            XtraTabPage page = program.MainForm.MainTabControl.SelectedTabPage;
+            Assert.Equal(item.Text, page.Text);
             cProgram.Pump(() => find<Control>(page, "TC_Configuration").Enabled, "the configuration");
             return page;
         }
@@ -107,7 +88,7 @@ namespace CybeRa.Tests
         [Fact]
         public void GDP04Configuration_AppliedValuesAreReadBackFromTheDevice()
         {
-            Control page = openConfiguration("GDP-04", "CybeRa.UIBlocks.Configuration.GDP04.cConfigurationUIBlock");
+            Control page = openConfiguration("GDP-04", "GDP-04");
             CheckBox autoPowerOn = find<CheckBox>(page, "CB_AutopowerON");
             MACTrackBar contrast = find<MACTrackBar>(page, "TB_ContrastMAC");
             Assert.False(autoPowerOn.Checked);
@@ -124,14 +105,51 @@ namespace CybeRa.Tests
             Assert.Equal(42, contrast.Value);
         }
 
-        // BTP-06L (map version 0x1955, land-line map 0x2EAA): an edited switch and a new line-selection rule (mobile line
-        // for 603...) are applied; changed back on the page, Refresh shows them again from the device.
+        // BTP-06L (map version 0x1855, land-line map 0x2EAA), the device's name read from it: a clock set three days back
+        // is in the device after Apply, and the clock button sets it to the PC's time; Apply with a rule pattern holding a
+        // letter shows the format error and writes nothing (the device read back has no rule, the switch unchanged); an
+        // edited switch and a new line-selection rule (mobile line for 603...) are applied, and read back by Refresh once
+        // changed on the page.
         [Fact]
-        public void BTP06Configuration_AppliedSwitchAndLineRuleAreReadBackFromTheDevice()
+        public void BTP06Configuration_AppliedClockSwitchAndRuleAreReadBackFromTheDevice()
         {
-            Control page = openConfiguration("BTP-06L", "CybeRa.UIBlocks.Configuration.BTP06.cBTP06ConfigUIBlock");
+            Control page = openConfiguration("BTP-06L", "BTP-06");
+            Assert.Equal("BTP-06L BTP06L-0001", find<Control>(page, "TB_DeviceName").Text);
+            DateTimePicker clock = find<DateTimePicker>(page, "DT_RealTimeClock");
+            clock.Value = DateTime.Now.AddDays(-3);
+            click(page, "BT_Apply");
+            click(page, "BT_Refresh");
+            Assert.InRange(clock.Value, DateTime.Now.AddDays(-3).AddMinutes(-2), DateTime.Now.AddDays(-3));
+            find<SimpleButton>(page, "BT_CurrentTimeDE").PerformClick();
+            cProgram.Pump(() => find<Control>(page, "TC_Configuration").Enabled, "the clock");
+            click(page, "BT_Refresh");
+            Assert.InRange(clock.Value, DateTime.Now.AddMinutes(-2), DateTime.Now);
+
             CheckEdit autoPowerOn = find<CheckEdit>(page, "CB_AutopowerON");
             Assert.False(autoPowerOn.Checked);
+            autoPowerOn.Checked = true;
+            addRule(page, "60a3");
+            string written = program.Folder.Output, message = null;
+            // the user closes the message box
+            using (Timer user = new Timer { Interval = 200 })
+            {
+                user.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                    {
+                        message = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                        f.DialogResult = DialogResult.OK;
+                    }
+                };
+                user.Start();
+                find<RibbonControl>(page, "ribbonToolbar").Items.Cast<BarItem>().Single(i => i.Name == "BT_Apply").PerformClick();
+            }
+            Assert.Equal("A value has a wrong format. Correct the marked value.", message);
+            Assert.Equal("TP_CallSettings", find<XtraTabControl>(page, "TC_Configuration").SelectedTabPage.Name);
+            click(page, "BT_Refresh");
+            Assert.DoesNotContain("memory written", program.Folder.Output.Substring(written.Length));
+            Assert.False(autoPowerOn.Checked);
+            Assert.False(rule(page, 1).Visible);
 
             autoPowerOn.Checked = true;
             addRule(page, "603");
@@ -143,42 +161,6 @@ namespace CybeRa.Tests
             Assert.True(autoPowerOn.Checked);
             Assert.Equal("603", find<TextEdit>(rule(page, 1), "TE_Mask").Text);
             Assert.Equal(1, find<ComboBoxEdit>(rule(page, 1), "CBE_Line").SelectedIndex);
-        }
-
-        // BTP-06: a clock set three days back is in the device after Apply; the clock button sets it to the PC's time.
-        [Fact]
-        public void BTP06Configuration_ClockButtonSetsTheDeviceClock()
-        {
-            Control page = openConfiguration("BTP-06", "CybeRa.UIBlocks.Configuration.BTP06.cBTP06ConfigUIBlock");
-            DateTimePicker clock = find<DateTimePicker>(page, "DT_RealTimeClock");
-            clock.Value = DateTime.Now.AddDays(-3);
-            click(page, "BT_Apply");
-            click(page, "BT_Refresh");
-            Assert.InRange(clock.Value, DateTime.Now.AddDays(-3).AddMinutes(-2), DateTime.Now.AddDays(-3));
-
-            find<SimpleButton>(page, "BT_CurrentTimeDE").PerformClick();
-            cProgram.Pump(() => find<Control>(page, "TC_Configuration").Enabled, "the clock");
-            click(page, "BT_Refresh");
-            Assert.InRange(clock.Value, DateTime.Now.AddMinutes(-2), DateTime.Now);
-        }
-
-        // BTP-06L: Apply with a rule pattern holding a letter shows the format error and writes nothing.
-        [Fact]
-        public void BTP06Configuration_InvalidRulePatternIsRefusedWithTheFormatMessage()
-        {
-            Control page = openConfiguration("BTP-06L", "CybeRa.UIBlocks.Configuration.BTP06.cBTP06ConfigUIBlock");
-            addRule(page, "60a3");
-            // the user closes the message box, whose text is the last one the page asked for
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
-            answer.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.DialogResult = DialogResult.OK; };
-            answer.Start();
-            BarItem apply = find<RibbonControl>(page, "ribbonToolbar").Items.Cast<BarItem>().Single(i => i.Name == "BT_Apply");
-            apply.PerformClick();
-            answer.Stop();
-
-            Assert.Equal("JT_CFE_FORMAT_ERROR", lastText);
-            Assert.Equal("TP_CallSettings", find<XtraTabControl>(page, "TC_Configuration").SelectedTabPage.Name);
-            Assert.True(apply.Enabled);
         }
     }
 }
