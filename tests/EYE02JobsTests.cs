@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.DeviceManager;
+using CybeRa.UIBlocks.UIBlockManager;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using Xunit;
+
+namespace CybeRa.Tests
+{
+    // An EYE-02 stand-in connected with its password, its pages opened from its items in the main window.
+    public class EYE02JobsTests : IClassFixture<cSharedProgram>, IDisposable
+    {
+        readonly cProgram program;
+
+        public EYE02JobsTests(cSharedProgram _shared)
+        {
+            program = _shared.Program;
+        }
+
+        public void Dispose()
+        {
+            // the stand-in disconnected and unplugged: the program takes it offline before the next test plugs its own
+            foreach (cDevice device in devices().Where(d => d.Connected && !d.IsDemoDevice))
+                device.Disconnect();
+            program.Folder.Unplug();
+            cProgram.Pump(() => !devices().Any(d => d.LineState == eLineState.ONLINE && !d.IsDemoDevice), "the stand-ins offline");
+        }
+
+        // the devices the main window lists
+        List<cDevice> devices()
+        {
+            TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
+            return tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => (cDevice)t.UIManager.Device).ToList();
+        }
+
+        /// <summary>The page of the item of an EYE-02 stand-in plugged in and connected (the program answers its password).</summary>
+        internal static Control Open(cProgram _program, string _textShortCut)
+        {
+            cUIBlockManagerDevice manager = _program.PlugIn("EYE-02");
+            ((cDevice)manager.Device).Connect();
+            Assert.True(manager.Device.Connected);
+            _program.MainForm.Show();
+            _program.MainForm.showMenuItem(_program.Item(manager, _textShortCut));
+            return _program.MainForm.MainTabControl.SelectedTabPage;
+        }
+
+        // Job 90: the control panel on the device-state page arms the device and disarms it again; the page shows the
+        // state the device reports.
+        [Fact]
+        public void ControlPanel_ArmsAndDisarmsTheDevice()
+        {
+            Control page = Open(program, "JT_DS_DeviceState");
+            Control state = page.Controls.Find("LC_StateV", true).Single();
+            Func<string> last = () => program.Folder.Output.Split('\n').LastOrDefault(l => l.Contains("control panel state"));
+            cProgram.Pump(() => state.Text == "Disarmed", "the device's state on the page");
+            foreach (string[] step in new[] { new[] { "SB_Arm", "2", "Armed" }, new[] { "SB_Disarm", "1", "Disarmed" } })
+            {
+                Control button = page.Controls.Find(step[0], true).Single();
+                cProgram.Pump(() => button.Enabled, step[0]);
+                ((Button)button).PerformClick();
+                cProgram.Pump(() => last() != null && last().EndsWith("control panel state " + step[1]), "the device's state " + step[1]);
+                cProgram.Pump(() => state.Text == step[2], step[2] + " on the page");
+            }
+        }
+
+        // 025: the events page lists the device's event log, newest first, each event named by the device's texts.
+        [Fact]
+        public void EventsPage_ListsTheDevicesEventsNamedByItsTexts()
+        {
+            Control page = Open(program, "JT_EV_Events");
+            GridView events = (GridView)((DevExpress.XtraGrid.GridControl)page.Controls.Find("GC_Events", true).Single()).MainView;
+            cProgram.Pump(() => events.RowCount == 2, "the device's events");
+            Assert.Equal(new[] { "Motion detected", "Armed" }, Enumerable.Range(0, 2).Select(r => events.GetRowCellValue(r, "EventText")).ToArray());
+        }
+    }
+
+    // 020's contacts page on a start of its own: after its Apply the device tells of its changed configuration for a
+    // while.
+    public class EYE02ContactsTests
+    {
+        // Job 65: a number and a name given to the first contact are written into the device's configuration by Apply;
+        // the device tells of the change, and the page, having loaded the configuration from the device, says so and
+        // shows them.
+        [Fact]
+        public void Contacts_AppliedContactIsReadBackFromTheDevice()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
+            using (Timer user = new Timer { Interval = 100, Tag = 0 })
+            {
+                user.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                    if (box == null)
+                        return;
+                    user.Tag = (int)user.Tag + 1;
+                    box.DialogResult = DialogResult.OK;
+                };
+                user.Start();
+                Control page = EYE02JobsTests.Open(program, "JT_CFE_CONTACTS");
+                cProgram.Pump(() => page.Controls.Find("SC_Contacts", true).Single().Enabled, "the contacts");
+                Control first = page.Controls.Find("UC_Phone1", true).Single();
+                Control number = first.Controls.Find("TB_PhoneNumber", true).Single(), name = first.Controls.Find("TB_Description", true).Single();
+                Assert.Equal("", number.Text);
+                number.Text = "+420777123456";
+                name.Text = "Guard";
+                BarItem apply = ((RibbonControl)page.Controls.Find("ribbonToolbar", true).Single()).Items.Cast<BarItem>().Single(i => i.Name == "BT_Apply");
+                Assert.True(apply.Enabled);
+                apply.PerformClick();
+
+                cProgram.Pump(() => program.Folder.Output.Contains("configuration set: [CON1] NAME=Guard NUMBER=+420777123456"), "the contact in the device");
+                cProgram.Pump(() => (int)user.Tag > 0, "the notice of the changed configuration");
+                cProgram.Pump(() => number.Text == "+420777123456" && name.Text == "Guard", "the contact read back");
+                Assert.False(apply.Enabled);
+            }
+        }
+    }
+}
