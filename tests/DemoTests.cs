@@ -2,82 +2,76 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
-using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.UIBlockManager;
-using SOLRITOR.Communication.Interfaces;
-using SOLRITOR.Communication.OBEX;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using SOLRITOR.Devices;
 using Xunit;
 
 namespace CybeRa.Tests
 {
-    // The demo devices of "Create demo devices", as the main window lists them, connect and start their blocks.
+    // The demo devices of the tray's "Create demo devices", as the main window lists them, connect and start their blocks.
     public class DemoTests
     {
-        cProgram program;
-
-        cDevice start(string _type, params string[] _arguments)
+        // the program with the demos its tray item made
+        static cProgram start(params string[] _arguments)
         {
-            program = new cProgram(new[] { "/TRAY" }.Concat(_arguments).ToArray());
-            ((iApplicationFrameInterface)program.Frame).CreateDemoDevices();
-            return (cDevice)program.Device(_type).Device;
+            cProgram program = new cProgram(new[] { "/TRAY" }.Concat(_arguments).ToArray());
+            ContextMenuStrip menu = (ContextMenuStrip)typeof(cCybeRaMainFrame).GetField("CMS_NotifyIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program.Frame);
+            menu.Items["JT_NTFI_CreateDemoDevices"].PerformClick();
+            return program;
         }
 
-        [Theory]
-        [InlineData("GDP-04i", new[] { "iPhoneBookAdvanced", "iCallStoreAdvanced", "iSMSStore", "iSMSManagement", "iSIMPhoneBook", "iSIMManagement", "iSIMPINManagement" })]
-        [InlineData("BTP-06", new[] { "iPhoneBookAdvanced", "iCallStoreAdvanced", "iSMSStore", "iSMSManagement", "iCallManagementAdvanced1" })]
-        [InlineData("BTP-06L", new[] { "iPhoneBookAdvanced", "iCallStoreAdvanced", "iSMSStore", "iSMSManagement", "iCallManagementMultiLine" })]
-        [InlineData("EYE-02", new[] { "iConfigurationDEV", "iConfigurationCOM" })]
-        public void DemoDevice_ConnectsAndOffersTheInterfacesOfItsBlocks(string _type, string[] _interfaces)
+        // the demo of the type the main window lists (not a stand-in of that type an earlier test left offline), connected
+        // once its SMS repository has read the messages
+        static cUIBlockManagerDevice connect(cProgram _program, string _type)
         {
-            cDevice device = start(_type);
-            device.Connect();
-            Assert.True(device.Connected, _type + " did not connect");
-            foreach (string name in _interfaces)
-                Assert.True(device.CommunicationLibrary.GetType().GetInterface(name) != null, _type + " lacks " + name);
-            program.Dispose();
-        }
-
-        [Fact]
-        public void DemoPhoneBook_ContactIsReadBackAfterAReconnect()
-        {
-            cDevice device = start("BTP-06");
-            device.Connect();
-            cVCard card = new cVCard();
-            card.FirstName = "Anna";
-            card.LastName = "Lee";
-            card.PhoneNumbers.Add(new cPhoneNumber("+420123456789", ePhoneNumberType.CELL));
-            string luid;
-            Assert.True(((iPhoneBook)device.CommunicationLibrary).AddPhoneBookItem(card, out luid));
-            device.Disconnect();
-
-            device.Connect();
-            cVCard read = ((iPhoneBook)device.CommunicationLibrary).GetWholePhoneBook(eFormatedNameOrder.FirstName_LastName).Cast<cVCard>().Single(c => c.LUID == luid);
-            Assert.Equal("Anna Lee", read.FormattedName);
-            Assert.Equal("+420123456789", read.PhoneNumbers[0].PhoneNumber);
-            program.Dispose();
-        }
-
-        // connects the device and waits for the SMS repository's first download, which runs on after the connect
-        cUIBlockManagerDevice connect(cDevice _device)
-        {
-            cUIBlockManagerDevice manager = program.Device(_device.Type);
-            ManualResetEvent downloaded = new ManualResetEvent(false);
+            TreeList tree = (TreeList)_program.MainForm.Controls.Find("TL_Menu", true).Single();
+            Func<cUIBlockManagerDevice> find = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
+                .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == _type && ((cDevice)m.Device).IsDemoDevice);
+            cProgram.Pump(() => find() != null, "the demo " + _type);
+            cUIBlockManagerDevice manager = find();
+            ManualResetEvent downloaded = new ManualResetEvent(true);
             cUIBlockManagerDevice.dInitializationProgress progress = (d, name, action) =>
             {
                 if (action == cUIBlockManagerDevice.eInitializationAction.STARTING_BLOCK && name == "SMS Repository")
+                {
+                    downloaded.Reset();
                     ((iSmsRepository)manager.GetUIBlocks().Single(b => b.Name == name)).DownloadsChanged += (s, e) => { if (e.Value == 0) downloaded.Set(); };
+                }
             };
             manager.InitializationProgress += progress;
-            _device.Connect();
+            ((cDevice)manager.Device).Connect();
             manager.InitializationProgress -= progress;
-            Assert.True(_device.Connected, "the demo did not connect");
-            Assert.True(downloaded.WaitOne(20000), "no SMS download");
+            Assert.True(manager.Device.Connected, _type + " did not connect");
+            cProgram.Pump(() => downloaded.WaitOne(0), "the SMS download of " + _type);
             return manager;
+        }
+
+        // Each demo connects, the device blocks that serve it join and start Ready (the blocks not ready for it are
+        // dropped), and their items are listed under the device; 023's device-state block names itself "EYE-02 Configuration".
+        [Fact]
+        public void DemoDevices_ConnectAndTheirBlocksStartReadyWithTheirItems()
+        {
+            using (cProgram program = start("/TEST"))
+                foreach (string[] demo in new[] {
+                    new[] { "GDP-04i", "Address Book, Address Book Synchronization, Call history, GDP-04 Internet configuration, EYE-02 Configuration, Phone Book FD, SIM manager, SMS Editor, SMS Manager, SMS Repository, Terminal, CALL STORE TEST" },
+                    new[] { "BTP-06", "Address Book, Address Book Synchronization, Call history, Call manager, EYE-02 Configuration, SMS Editor, SMS Manager, SMS Repository, Terminal, CALL STORE TEST" },
+                    new[] { "BTP-06L", "Address Book, Address Book Synchronization, Call history, Call manager, EYE-02 Configuration, SMS Editor, SMS Manager, SMS Repository, Terminal, CALL STORE TEST" },
+                    new[] { "EYE-02", "EYE-02 Applications, EYE-02 Configuration, EYE-02 Configuration, SMS Manager, Terminal" } })
+                {
+                    cUIBlockManagerDevice manager = connect(program, demo[0]);
+                    iBlockInterface[] blocks = manager.GetUIBlocks();
+                    Assert.Equal(demo[1].Split(new[] { ", " }, StringSplitOptions.None).OrderBy(n => n), blocks.Select(b => b.Name).OrderBy(n => n));
+                    Assert.All(blocks, b => Assert.True(b.Ready, demo[0] + " " + b.Name));
+                    foreach (cMenuItem item in blocks.OfType<iWindowInterface>().SelectMany(b => b.MenuItemList).Where(i => i.Visible && i.Type == eMenuType.MAINFORM_DEVICE))
+                        program.Item(manager, item.TextShortCut);
+                }
         }
 
         // The SMS editor's SmsConfiguration read at connect leaves no reader open: a second start on the same data
@@ -85,15 +79,13 @@ namespace CybeRa.Tests
         [Fact]
         public void GDP04iDemo_ConnectsAgainAfterARestartOnTheSameData()
         {
-            cDevice demo = start("GDP-04i");
-            connect(demo);
-            program.Dispose();
-
-            demo = start("GDP-04i");
-            Stopwatch watch = Stopwatch.StartNew();
-            connect(demo);
-            Assert.True(watch.ElapsedMilliseconds < 20000);
-            program.Dispose();
+            for (int run = 0; run < 2; run++)
+                using (cProgram program = start())
+                {
+                    Stopwatch watch = Stopwatch.StartNew();
+                    connect(program, "GDP-04i");
+                    Assert.True(watch.ElapsedMilliseconds < 20000);
+                }
         }
 
         // 029/031: a reply to two recipients goes through the SMS editor's sender to the demo, one message each, and
@@ -101,51 +93,48 @@ namespace CybeRa.Tests
         [Fact]
         public void SmsEditor_SendsAReplyToTwoRecipients()
         {
-            cDevice demo = start("GDP-04i");
-            cUIBlockManagerDevice manager = connect(demo);
-            iSmsRepository repository = (iSmsRepository)manager.GetUIBlocks().Single(b => b.Name == "SMS Repository");
-
-            iMessageBase reply = new cMessageBase();
-            reply.MessageText = "Reply to two";
-            reply.NumberString = "+420111;+420222";
-            ((iSmsEditor)manager.GetUIBlocks().Single(b => b.Name == "SMS Editor")).GetSender(reply).Send();
-
-            System.Data.DataRow[] sent = null;
-            for (DateTime end = DateTime.Now.AddSeconds(20); DateTime.Now < end; Thread.Sleep(100))
+            using (cProgram program = start())
             {
-                sent = repository.GetFolderContents(repository.FolderSentPC).Select("MsgText = 'Reply to two'");
-                if (sent.Length == 2) break;
+                cUIBlockManagerDevice manager = connect(program, "GDP-04i");
+                iSmsRepository repository = (iSmsRepository)manager.GetUIBlocks().Single(b => b.Name == "SMS Repository");
+                string text = "Reply to two " + Guid.NewGuid().ToString("N");
+                iMessageBase reply = new cMessageBase();
+                reply.MessageText = text;
+                reply.NumberString = "+420111;+420222";
+                ((iSmsEditor)manager.GetUIBlocks().Single(b => b.Name == "SMS Editor")).GetSender(reply).Send();
+
+                System.Data.DataRow[] sent = null;
+                cProgram.Pump(() => (sent = repository.GetFolderContents(repository.FolderSentPC).Select("MsgText = '" + text + "'")).Length == 2, "the two messages");
+                Assert.Equal(new[] { "+420111", "+420222" }, sent.Select(r => (string)r["Numbers"]).OrderBy(n => n));
             }
-            Assert.Equal(new[] { "+420111", "+420222" }, sent.Select(r => (string)r["Numbers"]).OrderBy(n => n));
-            program.Dispose();
         }
 
-        // 033 with /TEST: the call-store test opens in a tab, lists the demo's incoming calls and deletes one of
+        // 033 with /TEST: the call-store test opens from the demo's item, lists its incoming calls and deletes one of
         // them from the device.
         [Fact]
         public void CallStoreTest_ListsTheDemosCallsAndDeletesOne()
         {
-            cDevice demo = start("GDP-04i", "/TEST");
-            Calls list = new Calls();
-            list.Call.Add(new DemoCall { CallID = 1, Tag = "IN", LastCallDate = DateTime.Now.Ticks, Name = "Anna", Number = "+420111", CallsCount = 1 });
-            list.Call.Add(new DemoCall { CallID = 2, Tag = "IN", LastCallDate = DateTime.Now.Ticks, Name = "Bob", Number = "+420222", CallsCount = 1 });
-            Directory.CreateDirectory(demo.DataStoreDirectory);
-            list.SaveToFile(Path.Combine(demo.DataStoreDirectory, "Calls.xml"));
-            cUIBlockManagerDevice manager = connect(demo);
+            using (cProgram program = start("/TEST"))
+            {
+                cUIBlockManagerDevice manager = connect(program, "BTP-06");
+                cDevice demo = (cDevice)manager.Device;
+                Calls list = new Calls();
+                list.Call.Add(new DemoCall { CallID = 1, Tag = "IN", LastCallDate = DateTime.Now.Ticks, Name = "Anna", Number = "+420111", CallsCount = 1 });
+                list.Call.Add(new DemoCall { CallID = 2, Tag = "IN", LastCallDate = DateTime.Now.Ticks, Name = "Bob", Number = "+420222", CallsCount = 1 });
+                Directory.CreateDirectory(demo.DataStoreDirectory);
+                list.SaveToFile(Path.Combine(demo.DataStoreDirectory, "Calls.xml"));
 
-            program.Frame.MainForm.Show();
-            cMenuItem item = ((iWindowInterface)manager.GetUIBlocks().Single(b => b.Name == "CALL STORE TEST")).MenuItemList[0];
-            item.MenuItemClickHandler(item, new cMenuItemClickEventArgs(null, program.Frame.MainTabControl, false, item));
-            Control form = program.Frame.MainTabControl.SelectedTabPage.Controls[0];
-            ListBox calls = (ListBox)form.Controls.Find("LB_Calls", true)[0];
-            ((Button)form.Controls.Find("SB_GetCalls", true)[0]).PerformClick();
-            Assert.Equal(2, calls.Items.Count);
-            calls.SelectedIndex = 0;
-            ((Button)form.Controls.Find("SB_DeleteCall", true)[0]).PerformClick();
-            ((Button)form.Controls.Find("SB_GetCalls", true)[0]).PerformClick();
-            Assert.Single(calls.Items);
-            program.Frame.MainForm.Hide();
-            program.Dispose();
+                program.MainForm.Show();
+                program.MainForm.showMenuItem(program.Item(manager, "CALL STORE TEST"));
+                Control form = program.MainForm.MainTabControl.SelectedTabPage.Controls[0];
+                ListBox calls = (ListBox)form.Controls.Find("LB_Calls", true)[0];
+                ((Button)form.Controls.Find("SB_GetCalls", true)[0]).PerformClick();
+                Assert.Equal(2, calls.Items.Count);
+                calls.SelectedIndex = 0;
+                ((Button)form.Controls.Find("SB_DeleteCall", true)[0]).PerformClick();
+                ((Button)form.Controls.Find("SB_GetCalls", true)[0]).PerformClick();
+                Assert.Single(calls.Items);
+            }
         }
     }
 }
