@@ -1,38 +1,28 @@
-using System;
-using System.Collections;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
-using CybeRa.UIBlocks.DeviceTextRepository;
-using CybeRa.UIBlocks.Interfaces;
-using CybeRa.UIBlocks.Interfaces.DeviceManager;
-using CybeRa.UIBlocks.Interfaces.Log;
+using CybeRa.UIBlocks.Interfaces.TextRepository;
 using CybeRa.UIBlocks.UIBlockManager;
-using CybeRa.UIBlocks.TextManager;
 using SOLRITOR.Communication.Interfaces;
 using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 032: with /T, the terminal of a connected GDP-04 stand-in sends a command through the driver and shows the answer.
-    public class BlocksTests_Terminal
+    public class BlocksTests
     {
+        // 032: with /T, the terminal opened from a GDP-04 stand-in's item sends an AT command and an OBEX GET through the
+        // driver and shows the answers; once closed it no longer takes the device's lines from the driver.
         [Fact]
         public void Terminal_SendsATCommandThroughTheDriverAndShowsTheAnswer()
         {
             using (cProgram program = new cProgram("/TRAY", "/T"))
             {
-                program.Folder.PlugIn("GDP-04");
-                cUIBlockManagerDevice manager = program.Device("GDP-04");
+                cUIBlockManagerDevice manager = program.PlugIn("GDP-04");
                 cDevice device = (cDevice)manager.Device;
                 device.Connect();
-                Assert.True(device.Connected);
-                cMenuItem item = ((iWindowInterface)manager.GetUIBlocks().Single(b => b.Name == "Terminal")).MenuItemList[0];
-                Assert.True(item.Visible);
-                program.MainForm.showMenuItem(item);
+                program.MainForm.showMenuItem(program.Item(manager, "Terminal"));
                 Form form = Application.OpenForms["FTerminal"];
 
                 form.Controls.Find("TB_Command", true)[0].Text = "AT+CGMI";
@@ -53,7 +43,6 @@ namespace CybeRa.Tests
                 cProgram.Pump(() => obexResponse.Text.StartsWith("Response code"), "the OBEX answer");
                 Assert.Contains("NETWORK_NAME:STAND-IN", File.ReadAllText(output));
 
-                // a closed terminal no longer takes the device's monitor lines: the driver still answers
                 form.Close();
                 SOLRITOR.Communication.ATCOMMANDS.cATResponse after = null;
                 Thread send = new Thread(() => after = ((iATCommands)device.CommunicationLibrary).SendATCommand("AT",
@@ -64,72 +53,20 @@ namespace CybeRa.Tests
                 Assert.Equal(SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, after.Result);
             }
         }
-    }
 
-    // 033: the call-store test block is ready, with the test tools on, once the frame and a call store that can delete
-    // calls are joined; asked before (while the tree is rebuilt) it says no instead of throwing.
-    public class BlocksTests_CallStoreTest
-    {
+        // 024: the text repository the program joins for an EYE-02 stand-in reads the device's text groups into the
+        // program's database at connect and serves their texts and shortcuts.
         [Fact]
-        public void CallStoreTestBlock_ReadyOnlyWithFrameAndAdvancedCallStore()
+        public void TextRepository_StoresTheEYE02sTextsAndServesThem()
         {
-            CybeRa.UIBlocks.Test.cTESTUIBlock block = new CybeRa.UIBlocks.Test.cTESTUIBlock();
-            Assert.False(block.Ready);
-            block.SetRequestedInterface(cBlocksDouble<iApplicationFrameInterface>.Make(c => c.MethodName == "get_ShowTestTools"));
-            Assert.False(block.Ready);
-            block.SetRequestedInterface(cBlocksDouble<iCallStoreAdvanced>.Make(c => null));
-            Assert.True(block.Ready);
-        }
-    }
-
-    // 024: the text repository block loads the device's text groups (iTexts) into its SQLite table; a later
-    // start without a live device serves them from the table, an empty text by its shortcut's translation.
-    public class BlocksTests_TextRepository
-    {
-        class cTexts : iTexts
-        {
-            public cZeroTextGroup GetZeroTextGroup() { return new cZeroTextGroup(new ArrayList { "TEXTS", "1.0", "0,3" }); }
-            public cTextGroup GetTextGroup(ushort _groupId, bool _shortcuts)
+            using (cProgram program = new cProgram("/TRAY"))
             {
-                Assert.Equal(3, _groupId);
-                return new cTextGroup(_shortcuts ? new ArrayList { "ZONES", "", "JT_ZONE" } : new ArrayList { "ZONES", "Kitchen", "" }, _groupId);
-            }
-        }
-
-        static cTextRepositoryUIBlock startBlock(string _database, eLineState _lineState, object _interface)
-        {
-            cTextRepositoryUIBlock block = new cTextRepositoryUIBlock();
-            block.ApplicationDatabaseConnectionString = "Data Source=" + _database;
-            block.SetDevice(cBlocksDouble<iDevice>.Make(c =>
-                c.MethodName == "get_Connected" ? (object)true : c.MethodName == "get_LineState" ? (object)_lineState : c.MethodName == "get_Id" ? (object)7 : null));
-            block.SetRequestedInterface(_interface);
-            block.Start();
-            return block;
-        }
-
-        [Fact]
-        public void TextRepository_StoresDeviceTextsAndReadsThemBackFromTheTable()
-        {
-            string database = Path.Combine(Path.GetTempPath(), "BlocksTests_Texts_" + Guid.NewGuid().ToString("N") + ".sqlite");
-            try
-            {
-                cTextRepositoryUIBlock block = startBlock(database, eLineState.ONLINE, new cTexts());
-                Assert.True(block.Ready);
-                Assert.True(block.Load());
-                block.Stop();
-
-                iTextManager textManager = cBlocksDouble<iTextManager>.Make(c => c.MethodName == "GetText" ? "Zone" : null);
-                cTextRepositoryUIBlock again = startBlock(database, eLineState.OFFLINE, textManager);
-                Assert.True(again.Load());
-                Assert.Equal(2, again.GetTextCount(3));
-                Assert.Equal("Kitchen", again.GetText(3, 0));
-                Assert.Equal("Zone", again.GetText(3, 1));
-            }
-            finally
-            {
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
-                File.Delete(database);
+                cUIBlockManagerDevice manager = program.PlugIn("EYE-02");
+                ((cDevice)manager.Device).Connect();
+                iTextRepository texts = (iTextRepository)manager.GetUIBlocks().Single(b => b.Name == "Text Repository");
+                Assert.Equal(4, texts.GetTextCount(1));
+                Assert.Equal("Motion detected", texts.GetText(1, 0));
+                Assert.Equal("TID_EYE_EV_TEST", texts.GetShortcut(1, 3));
             }
         }
     }

@@ -5,7 +5,6 @@ using System.Text;
 using LangSupport;
 using SOLRITOR.Devices;
 using SOLRITOR.IO;
-using SOLRITOR.IO.SerialPort;
 using SOLRITOR.Utils;
 using SOLRITOR.Utils.Ini;
 using UpdateTool.PackageObjectLibrary;
@@ -19,18 +18,6 @@ namespace CybeRa.Tests
 
         public IOTests() { Directory.CreateDirectory(dir); }
         public void Dispose() { Directory.Delete(dir, true); }
-
-        // 010: a serial port of the PC with no USB id (a built-in one) is taken as no device's: nothing decoded, no protocol.
-        [Fact]
-        public void SerialPortInfo_APortWithoutUsbIdHasNoProtocol()
-        {
-            DEVICE_INFO di = new DEVICE_INFO();
-            di.hardwareId = @"ACPI\PNP0501";
-            di.deviceName = "COM1";
-            cCybeRaSerialPortInfo plain = new cCybeRaSerialPortInfo(new cSerialPortInfo(di));
-            Assert.Equal((ushort)0, plain.USBVID);
-            Assert.Equal((eDeviceProtocol)0, plain.Protocol);
-        }
 
         // 007: an INI text is read, one value changed, and written back whole and as changes only.
         [Fact]

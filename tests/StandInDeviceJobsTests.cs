@@ -12,10 +12,11 @@ namespace CybeRa.Tests
 {
     public class StandInDeviceJobsTests
     {
-        // 023 in the program: a GDP-04's Device state ▸ Show details shows the Internet connection, IMEI and GSM module
-        // version of the device's GSM state.
+        // 023 in the program: a GDP-04's Device state shows the GSM network and the battery state the device reports (its
+        // capacity in tenths as a percentage, its adapter plugged in); Show details the Internet connection, IMEI and GSM
+        // module version of its GSM state.
         [Fact]
-        public void DeviceStateDetails_ShowTheGDP04sInternetConnectionImeiAndGSMModuleVersion()
+        public void DeviceState_ShowsTheGDP04sGSMAndBatteryStateAndItsDetails()
         {
             using (cProgram program = new cProgram("/TRAY"))
             {
@@ -30,6 +31,9 @@ namespace CybeRa.Tests
                 program.MainForm.Show();
                 program.MainForm.showMenuItem(program.Item(manager, "JT_DS_DeviceState"));
                 Control info = program.MainForm.Controls.Find("UC_GDPInfo", true).Single();
+                Control network = info.Controls.Find("NetworkNameLbl", true).Single(), adapter = info.Controls.Find("LC_AdapterV", true).Single(),
+                    battery = info.Controls.Find("batteryPB", true).Single();
+                cProgram.Pump(() => network.Text == "STAND-IN" && adapter.Text == "Connected" && battery.Text == "100%", "the GSM and battery state");
                 ((CheckButton)info.Controls.Find("detailsBut", true).Single()).Checked = true;
                 cProgram.Pump(() => info.Controls.Find("DetailsPanelControl", true).Single().Visible, "the details");
 
