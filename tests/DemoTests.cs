@@ -131,7 +131,8 @@ namespace CybeRa.Tests
                 list.Call.Add(new DemoCall { CallID = 1, Tag = "IN", LastCallDate = DateTime.Now.Ticks, Name = "Anna", Number = "+420111", CallsCount = 1 });
                 list.Call.Add(new DemoCall { CallID = 2, Tag = "IN", LastCallDate = DateTime.Now.Ticks, Name = "Bob", Number = "+420222", CallsCount = 1 });
                 Directory.CreateDirectory(demo.DataStoreDirectory);
-                list.SaveToFile(Path.Combine(demo.DataStoreDirectory, "Calls.xml"));
+                string file = Path.Combine(demo.DataStoreDirectory, "Calls.xml");
+                list.SaveToFile(file);
 
                 program.MainForm.Show();
                 program.MainForm.showMenuItem(program.Item(manager, "CALL STORE TEST"));
@@ -143,6 +144,8 @@ namespace CybeRa.Tests
                 ((Button)form.Controls.Find("SB_DeleteCall", true)[0]).PerformClick();
                 ((Button)form.Controls.Find("SB_GetCalls", true)[0]).PerformClick();
                 Assert.Single(calls.Items);
+                // the demo's calls as the next test finds them: none
+                File.Delete(file);
             }
         }
     }
