@@ -227,5 +227,43 @@ namespace CybeRa.Tests
                 reports(program, "JM41814.1");
             }
         }
+
+        // 002/035/007: the tray menu's "Check for updates" asks the update server, which offers the newest of its two
+        // CybeRa installers; Update downloads it into the program's installations folder, starts it and ends the program.
+        [Fact]
+        public void PCSoftwareUpdate_TrayCheckDownloadsAndStartsTheNewestInstaller()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
+            {
+                // an installer that ends at once: the device stand-in, started without a model
+                string installer = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.exe"), offer = null;
+                string downloaded = Path.Combine(Application.LocalUserAppDataPath + "\\..\\Instalations", "CybeRa_99_1_2.exe");
+                withServer(program, delegate (string _server)
+                {
+                    File.Copy(installer, Path.Combine(_server, "CybeRa_98_0_0.exe"));
+                    File.Copy(installer, Path.Combine(_server, "CybeRa_99_1_2.exe"));
+                }, delegate ()
+                {
+                    using (System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 })
+                    {
+                        user.Tick += delegate
+                        {
+                            Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Name == "FUpdateAvailable" && x.Visible);
+                            if (f != null && offer == null)
+                            {
+                                offer = find(f, "L_UpdateInfo").Text;
+                                ((DevExpress.XtraEditors.SimpleButton)find(f, "SB_Update")).PerformClick();
+                            }
+                        };
+                        user.Start();
+                        ContextMenuStrip menu = (ContextMenuStrip)typeof(cCybeRaMainFrame).GetField("CMS_NotifyIcon", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(program.Frame);
+                        menu.Items.Cast<ToolStripItem>().Single(i => i.Name == "JT_NTFI_CheckForUpdates").PerformClick();
+                        cProgram.Pump(() => program.Frame.IsApplicationClosing, "the program's end for the installer");
+                    }
+                });
+                Assert.Contains("99.1.2", offer);
+                Assert.Equal(File.ReadAllBytes(installer), File.ReadAllBytes(downloaded));
+            }
+        }
     }
 }

@@ -1452,7 +1452,7 @@ namespace CybeRa
                     // UI thread can still run calls the worker has posted or is waiting on through
                     // Invoke.
                     this.checkForCybeRaUpdatesThread.Abort();
-                    while (this.checkForCybeRaUpdatesThread.ThreadState != System.Threading.ThreadState.Stopped)
+                    while ((this.checkForCybeRaUpdatesThread.ThreadState & System.Threading.ThreadState.Stopped) == 0)
                     {
                         Application.DoEvents();
                     }
