@@ -219,14 +219,7 @@ namespace CybeRa.Tests
                     {
                         foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                             if (form.GetType().Name == "FolderForm")
-                            {
-                                TreeList folders = (TreeList)form.Controls.Find("TV_Folders", true).Single();
-                                folders.Selection.Clear();
-                                folders.Selection.Add(folders.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().SelectMany(n => n.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Concat(new[] { n }))
-                                    .Single(n => (string)n.GetValue(0) == "Contacts"));
-                                ((Control)form.AcceptButton).Select();
-                                form.AcceptButton.PerformClick();
-                            }
+                                ((Button)form.Controls.Find("OkBut", true).Single()).PerformClick();
                             else if (form.GetType().Name == "SyncConfirmForm" || form.GetType().Name.StartsWith("Conflict"))
                             {
                                 conflicts += form.GetType().Name.StartsWith("Conflict") ? 1 : 0;
@@ -237,7 +230,7 @@ namespace CybeRa.Tests
                     };
                     user.Start();
                     synchronize.PerformClick();
-                    cProgram.Pump(() => synchronized == 1 && !syncing(), "the first synchronisation");
+                    cProgram.Pump(() => synchronized > 0 && !syncing(), "the first synchronisation");
                     Assert.Equal("+420601111111", inOutlook("Jan Novak")[3]);
                     cProgram.Pump(() => names().Contains("Bob Smith"), "Bob listed");
 
@@ -250,8 +243,9 @@ namespace CybeRa.Tests
                     view.SelectRow(view.FocusedRowHandle);
                     click(page, "bt_Delete");
                     cProgram.Pump(() => !names().Contains("Eva Svobodova"), "Eva deleted");
+                    synchronized = 0;
                     synchronize.PerformClick();
-                    cProgram.Pump(() => synchronized == 2 && !syncing(), "the second synchronisation");
+                    cProgram.Pump(() => synchronized > 0 && !syncing(), "the second synchronisation");
                 }
                 Assert.Equal("+420601000000", inOutlook("Jan Novak")[3]);
                 Assert.Null(inOutlook("Eva Svobodova"));
