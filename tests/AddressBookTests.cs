@@ -1,21 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using CybeRa.UIBlocks;
 using CybeRa.UIBlocks.AddressBook;
 using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using System.Data.SQLite;
-using CybeRa.UIBlocks;
-using CybeRa.UIBlocks.Interfaces;
-using DevExpress.XtraEditors;
-using DevExpress.XtraTreeList;
 using DevExpress.XtraWizard;
 using Xunit;
 
@@ -41,7 +40,8 @@ namespace CybeRa.Tests
             program.MainForm.showMenuItem(program.Item(device, "JT_AB0101"));
             page = program.MainForm.MainTabControl.SelectedTabPage;
             view = (GridView)((GridControl)page.Controls.Find("gridControl", true).Single()).MainView;
-            cProgram.Pump(() => names().Contains("Jan Novak") && names().Contains("Eva Svobodova"), "the contacts read");
+            cProgram.Pump(() => program.Folder.Output.Contains("OBEX GET telecom/pb") && !((iAddressBookEngineInterface)block).IsAddressBookBusy()
+                && names().Contains("Jan Novak") && names().Contains("Eva Svobodova"), "the contacts read");
             return program;
         }
 
@@ -56,13 +56,13 @@ namespace CybeRa.Tests
         }
 
         // a button of the page's ribbon, clicked
-        internal static void click(Control _page, string _name)
+        static void click(Control _page, string _name)
         {
             _page.Controls.Find("rbC_menu", true).Cast<RibbonControl>().SelectMany(r => r.Items.Cast<BarItem>()).First(i => i.Name == _name).PerformClick();
         }
 
         // the user answers the next shown form of the type's name with the action
-        internal static void answer(string _form, Action<Form> _action)
+        static void answer(string _form, Action<Form> _action)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
@@ -223,7 +223,7 @@ namespace CybeRa.Tests
                             else if (form.GetType().Name == "SyncConfirmForm" || form.GetType().Name.StartsWith("Conflict"))
                             {
                                 conflicts += form.GetType().Name.StartsWith("Conflict") ? 1 : 0;
-                                form.AcceptButton.PerformClick();
+                                ((Button)form.Controls.Find(form.GetType().Name == "ConflictDataForm" ? "UseABut" : "OkBut", true).Single()).PerformClick();
                             }
                             else if (form.GetType().Name == "MessageBoxForm")
                                 form.Controls.OfType<Button>().First(b => b.Text == "Yes" || b.Text == "OK").PerformClick();
