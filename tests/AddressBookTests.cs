@@ -40,8 +40,14 @@ namespace CybeRa.Tests
             program.MainForm.showMenuItem(program.Item(device, "JT_AB0101"));
             page = program.MainForm.MainTabControl.SelectedTabPage;
             view = (GridView)((GridControl)page.Controls.Find("gridControl", true).Single()).MainView;
-            cProgram.Pump(() => program.Folder.Output.Contains("OBEX GET telecom/pb") && !((iAddressBookEngineInterface)block).IsAddressBookBusy()
-                && names().Contains("Jan Novak") && names().Contains("Eva Svobodova"), "the contacts read");
+            // read, then read whole again with Reload: the page lists the stand-in's book only (not the contacts an earlier
+            // test stored for a device of the serial number)
+            Func<bool> idle = () => !((iAddressBookEngineInterface)block).IsAddressBookBusy();
+            cProgram.Pump(() => program.Folder.Output.Contains("OBEX GET telecom/pb") && idle(), "the contacts read");
+            Func<int> reads = () => program.Folder.Output.Split('\n').Count(l => l.StartsWith("OBEX GET telecom/pb.vcf"));
+            int before = reads();
+            click(page, "bt_Reload");
+            cProgram.Pump(() => reads() > before && idle() && names().OrderBy(n => n).SequenceEqual(new[] { "Eva Svobodova", "Jan Novak" }), "the contacts read again");
             return program;
         }
 
