@@ -272,6 +272,8 @@ namespace CybeRa.UIBlocks.CallHistory {
     /// </summary>
     public void ActualizeData() {
       System.Threading.Thread aktualizaceThr = new System.Threading.Thread(new System.Threading.ThreadStart(ActualizeDataInThread));
+      // as cDB_DS's update thread: it does not keep the program running once the page is gone
+      aktualizaceThr.IsBackground = true;
       aktualizaceThr.Start();
     }
 
