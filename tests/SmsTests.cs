@@ -1,159 +1,201 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
-using CybeRa.UIBlocks.Interfaces.Log;
 using CybeRa.UIBlocks.SmsManager;
 using CybeRa.UIBlocks.SmsRepository;
-using CybeRa.UIBlocks.TextManager;
-using DevExpress.XtraTab;
+using CybeRa.UIBlocks.UIBlockManager;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using SOLRITOR.Communication.Interfaces;
-using SOLRITOR.Communication.OBEX;
 using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 031 SMS repository (with its SQLite provider and SMSEx on 007's cPDU) and 030 SMS manager,
-    // on a fresh SQLite file and an online device whose driver's iSMSStore holds the inbox below.
-    public class SmsTests : IDisposable
+    // 030 SMS manager on 031's repository of a GDP-04 stand-in, opened with the SMS button of its device-state page (the
+    // folder deleted: SmsFolderDemoTests); the stand-in's inbox holds a message of SENDER, its call list a call of SENDER.
+    public class SmsTests : IClassFixture<cSharedProgram>, IDisposable
     {
-        const string SENDER = "+420123456789";
-        readonly string dir = Path.Combine(Path.GetTempPath(), "CybeRaSmsTests_" + Guid.NewGuid().ToString("N"));
-        readonly string connection;
-        readonly cSmsRepositoryUIBlock repository = new cSmsRepositoryUIBlock();
-        readonly cDevice device;
+        const string SENDER = "+420601111111";
+        readonly cProgram program;
+        readonly cUIBlockManagerDevice device;
+        readonly iSmsRepository repository;
+        readonly FSmsManager sms;
+        readonly TreeList tree;
+        readonly GridView messages;
+        readonly RibbonControl ribbon;
+        // the user closes each message box, its text kept
+        readonly Timer user = new Timer { Interval = 100 };
+        readonly List<string> notices = new List<string>();
 
-        // The driver's SMS store: the inbox as the device sends it (vPDUs of a 17-byte header
-        // and an SMS-DELIVER), nothing sent from the phone.
-        class cSmsStore : iSMSStore
+        public SmsTests(cSharedProgram _shared)
         {
-            public cVPDUArray GetSMS(eMessageListType _list)
+            program = _shared.Program;
+            user.Tick += delegate
             {
-                if (_list != eMessageListType.Inbox)
-                    return new cVPDUArray(new byte[0], _list);
-                List<byte> buffer = new List<byte>();
-                // a plain message, then the two parts of a long one, the second part first
-                foreach (string pdu in new string[] { Deliver("", "Hello"), Deliver("0500032A0202", "part two"), Deliver("0500032A0201", "Part one, ") })
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
                 {
-                    byte[] header = new byte[17];
-                    int length = header.Length + pdu.Length / 2;
-                    header[0] = (byte)length; header[2] = 1;
-                    header[5] = 24; header[6] = 5; header[7] = 6; header[8] = 7; header[9] = 8; header[10] = 9;
-                    buffer.AddRange(header);
-                    for (int i = 0; i < pdu.Length; i += 2)
-                        buffer.Add(Convert.ToByte(pdu.Substring(i, 2), 16));
+                    notices.Add(string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)));
+                    box.Close();
                 }
-                return new cVPDUArray(buffer.ToArray(), _list);
-            }
-            public event dSMSEventHandler OnSMS;
-
-            // UCS2 SMS-DELIVER from SENDER, no service centre, optional user data header
-            static string Deliver(string _udh, string _text)
-            {
-                string data = BitConverter.ToString(Encoding.BigEndianUnicode.GetBytes(_text)).Replace("-", "");
-                return "00" + (_udh == "" ? "04" : "44") + "0C91241032547698" + "0008" + "42506070809000"
-                    + (_udh.Length / 2 + _text.Length * 2).ToString("X2") + _udh + data;
-            }
-        }
-
-        public SmsTests()
-        {
-            Directory.CreateDirectory(dir);
-            iLogInterface log = cBlocksDouble<iLogInterface>.Empty();
-            device = new cDevice(new cDeviceBasicParams { Name = "GDP-04", SerialNumber = "1" }, log, dir);
-            connection = "Data Source=" + Path.Combine(dir, "CybeRa.sqlite") + ";Version=3;";
-            repository.ApplicationDatabaseConnectionString = connection;
-            repository.SetDevice(device);
-            repository.SetRequestedInterface(new cSmsStore());
-            repository.SetRequestedInterface(log);
-            // the device is online, so Start reads the driver's messages in the background
-            ManualResetEvent downloaded = new ManualResetEvent(false);
-            repository.DownloadsChanged += delegate(object _sender, TypedEventArgs<int> _e) { if (_e.Value == 0) downloaded.Set(); };
-            repository.Start();
-            Assert.True(downloaded.WaitOne(20000));
+            };
+            user.Start();
+            device = program.PlugIn("GDP-04");
+            ((cDevice)device.Device).Connect();
+            repository = (iSmsRepository)device.GetUIBlocks().Single(b => b.Name == "SMS Repository");
+            program.MainForm.Show();
+            program.MainForm.showMenuItem(program.Item(device, "JT_DS_DeviceState"));
+            ((Button)program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("simpleButton1", true).Single()).PerformClick();
+            sms = (FSmsManager)program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("FSmsManager", true).Single();
+            tree = (TreeList)sms.Controls.Find("treeFolderBrowser", true).Single();
+            messages = (GridView)((GridControl)sms.Controls.Find("gridMsgBrowser", true).Single()).MainView;
+            ribbon = (RibbonControl)sms.Controls.Find("ribbonToolbar", true).Single();
         }
 
         public void Dispose()
         {
-            repository.Stop();
-            Directory.Delete(dir, true);
+            foreach (Form editor in Application.OpenForms.Cast<Form>().Where(f => f.Name == "FSmsEditor").ToList())
+                editor.Close();
+            ((cDevice)device.Device).Disconnect();
+            program.Folder.Unplug();
+            cProgram.Pump(() => device.Device.LineState != eLineState.ONLINE, "the stand-in offline");
+            user.Dispose();
         }
 
-        List<string> Texts(iFolder _folder)
+        // the folder's node in the manager's tree, focused: the manager lists the folder's messages
+        TreeListNode open(iFolder _folder)
         {
-            List<string> texts = new List<string>();
-            foreach (DataRow row in repository.GetFolderContents(_folder).Rows)
-                texts.Add(repository.FetchMessage(row).MessageText);
-            texts.Sort();
-            return texts;
+            Stack<TreeListNode> nodes = new Stack<TreeListNode>(tree.Nodes.Cast<TreeListNode>());
+            while (nodes.Peek().Tag != _folder)
+                foreach (TreeListNode child in nodes.Pop().Nodes)
+                    nodes.Push(child);
+            return tree.FocusedNode = nodes.Peek();
         }
 
-        // Job 111: the device's messages land in the inbox, the two parts joined into one message.
+        // the texts of the messages the manager lists
+        List<string> texts()
+        {
+            return Enumerable.Range(0, messages.RowCount).Select(r => (string)messages.GetDataRow(r)["MsgText"]).ToList();
+        }
+
+        // the listed message of the text selected, then the ribbon's button clicked
+        void click(string _button, string _text = null)
+        {
+            if (_text != null)
+                messages.FocusedRowHandle = texts().IndexOf(_text);
+            ribbon.Items[_button].PerformClick();
+        }
+
+        // a message written in the SMS editor opened with New, then its Send or Save clicked
+        void write(string _text, string _number, string _button)
+        {
+            click("btnNewMsg");
+            Form editor = Application.OpenForms.Cast<Form>().Single(f => f.Name == "FSmsEditor");
+            editor.Controls.Find("memoEdit", true).Single().Text = _text;
+            editor.Controls.Find("popupContainerEditNumber", true).Single().Text = _number;
+            DevExpress.XtraBars.BarItem button = ((RibbonControl)editor.Controls.Find("ribbonControl1", true).Single()).Items[_button];
+            cProgram.Pump(() => button.Enabled, _button);
+            button.PerformClick();
+            editor.Close();
+        }
+
+        // Job 111: the device's messages are listed in the inbox once, with their time; a long message sent from the SMS
+        // editor goes to the device in parts, and Download lists it in the phone's sent folder as one message.
         [Fact]
-        public void Download_StoresInboxWithPartsJoined()
+        public void Download_StoresTheInboxAndJoinsAMessageInParts()
         {
-            Assert.Equal(new[] { "Hello", "Part one, part two" }, Texts(repository.FolderInbox));
-            iMessage joined = repository.FetchMessage(repository.GetFolderContents(repository.FolderInbox).Select("InParts = 1")[0]);
-            Assert.Equal(SENDER, joined.NumberString);
-            Assert.Equal(new DateTime(2024, 5, 6, 7, 8, 9), joined.MessageTime);
-            Assert.Empty(Texts(repository.FolderSentPhone));
+            open(repository.FolderInbox);
+            cProgram.Pump(() => texts().Contains("Hello from the stand-in") && texts().Contains("Call me back, please"), "the inbox");
+            Assert.Single(texts(), "Hello from the stand-in");
+            Assert.Equal(new DateTime(2024, 5, 6, 9, 10, 0), messages.GetDataRow(texts().IndexOf("Hello from the stand-in"))["MsgTime"]);
+
+            string text = "A long message " + Guid.NewGuid().ToString("N") + ", " + new string('x', 150) + ", sent in parts";
+            write(text, "+420777000111", "btnSend");
+            cProgram.Pump(() => program.Folder.Output.Split('\n').Count(l => l.Contains("SMS sent") && l.Contains("+420777000111")) == 2, "the message sent in two parts");
+            click("btnDwlMsg");
+            open(repository.FolderSentPhone);
+            cProgram.Pump(() => texts().Contains(text), "the message downloaded");
+            Assert.Single(texts(), text);
         }
 
-        // Jobs 109, 113: a saved draft deleted without "no recycle bin" goes to Deleted and is
+        // Jobs 109, 113: a draft saved in the SMS editor, deleted in Drafts, goes to the recycle bin (Deleted) and is
         // restored to Drafts.
         [Fact]
         public void Draft_DeletedToRecycleBinAndRestored()
         {
-            iMessage draft = repository.CreateMessage();
-            draft.MessageText = "draft";
-            draft.NumberString = SENDER;
-            draft.TimeStamp();
-            draft.Folder = repository.FolderDrafts;
-            repository.SaveMessage(draft);
-            Assert.Equal(new[] { "draft" }, Texts(repository.FolderDrafts));
+            string draft = "draft " + Guid.NewGuid().ToString("N");
+            write(draft, SENDER, "btnSave");
+            open(repository.FolderDrafts);
+            cProgram.Pump(() => texts().Contains(draft), "the draft");
 
-            repository.DeleteMessage(draft, false);
-            Assert.Empty(Texts(repository.FolderDrafts));
-            Assert.Equal(new[] { "draft" }, Texts(repository.FolderDeleted));
+            click("btnDelMsg", draft);
+            Assert.DoesNotContain(draft, texts());
+            open(repository.FolderDeleted);
+            Assert.Contains(draft, texts());
 
-            iMessage deleted = repository.FetchMessage(repository.GetFolderContents(repository.FolderDeleted).Rows[0]);
-            deleted.Folder = repository.FolderDeleted;
-            Assert.True(repository.RestoreMessage(deleted));
-            Assert.Equal(new[] { "draft" }, Texts(repository.FolderDrafts));
+            click("btnRstMsg", draft);
+            Assert.DoesNotContain(draft, texts());
+            open(repository.FolderDrafts);
+            Assert.Contains(draft, texts());
         }
 
-        // Job 112: a new folder is stored, a sibling of the same name is refused, a rename is stored.
+        // Job 112: a folder made in Drafts is named by the user; a second one given the same name keeps its own; a rename
+        // is stored.
         [Fact]
         public void Folder_CreatedRenamedAndNameClashRefused()
         {
-            iFolder folder = repository.CreateFolder(repository.FolderDrafts, "Work");
-            Assert.Throws<NameAlreadyExistsException>(() => repository.CreateFolder(repository.FolderDrafts, "Work"));
-            repository.RenameFolder(folder, "Old");
+            string guid = Guid.NewGuid().ToString("N"), work = "Work " + guid, old = "Old " + guid;
+            Func<List<string>> stored = () =>
+            {
+                SQLiteDatabaseProvider database = new SQLiteDatabaseProvider("Data Source=" + Path.Combine(cProgram.DataFolder, "CybeRa.sqlite"));
+                return database.GetFoldersByParent(repository.FolderDrafts.ID).Select(id => database.GetFolderById(id).Name).ToList();
+            };
+            TreeListNode drafts = open(repository.FolderDrafts);
+            // the user types the name into the folder's cell the button opened (drawn), then goes back to Drafts
+            Action<string, string> type = (_button, _name) =>
+            {
+                click(_button);
+                tree.Refresh();
+                tree.ActiveEditor.Text = _name;
+                tree.FocusedNode = drafts;
+            };
+            Func<string, TreeListNode> listed = _name => drafts.Nodes.Cast<TreeListNode>().SingleOrDefault(n => n.GetDisplayText("FOLDER") == _name);
 
-            SQLiteDatabaseProvider database = new SQLiteDatabaseProvider(connection);
-            List<long> drafts = database.GetFoldersByParent(repository.FolderDrafts.ID);
-            Assert.Equal("Old", database.GetFolderById(Assert.Single(drafts)).Name);
+            type("btnMkDir", work);
+            Assert.NotNull(listed(work));
+            Assert.Contains(work, stored());
+            type("btnMkDir", work);
+            Assert.NotNull(listed(work));
+            Assert.Single(stored(), work);
+
+            tree.FocusedNode = listed(work);
+            type("btnRnDir", old);
+            Assert.Null(listed(work));
+            Assert.NotNull(listed(old));
+            Assert.Contains(old, stored());
+            Assert.DoesNotContain(work, stored());
         }
 
-        // Job 114: the chat lists the sender once, with both received messages.
+        // Job 114: the SMS chat lists the sender once; chosen, it shows what came from it: its message and its call.
         [Fact]
-        public void Chat_ListsSenderWithReceivedMessages()
+        public void Chat_ListsTheSenderWithWhatCameFromIt()
         {
-            cSmsChatContactListItem contact = Assert.Single(repository.GetSmsChatContactList());
-            Assert.Equal(SENDER, contact.ContactNumber);
-            List<cSmsChatListItem> chat = repository.GetSmsChatList(contact);
-            Assert.Equal(2, chat.Count);
-            Assert.True(chat.TrueForAll(delegate(cSmsChatListItem _i) { return _i.Received; }));
+            open(repository.FolderInbox);
+            cProgram.Pump(() => texts().Contains("Hello from the stand-in"), "the inbox");
+            tree.FocusedNode = tree.Nodes.Cast<TreeListNode>().Single(n => n.Tag == null);
+            List<cSmsChatContactListItem> contacts = (List<cSmsChatContactListItem>)messages.GridControl.DataSource;
+            messages.FocusedRowHandle = contacts.FindIndex(c => c.ContactNumber == SENDER);
+            Assert.Single(contacts, c => c.ContactNumber == SENDER);
+            GridControl chat = (GridControl)sms.Controls.Find("gridSmsChat", true).Single();
+            Assert.Equal(new[] { "2024-05-06 09:10 Hello from the stand-in", "2024-05-06 09:15 " },
+                ((List<cSmsChatListItem>)chat.DataSource).Where(c => c.Received).Select(c => c.Time + " " + c.Text).OrderBy(t => t));
         }
     }
 }
