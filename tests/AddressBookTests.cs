@@ -174,6 +174,7 @@ namespace CybeRa.Tests
                 wizard(page, 0, 2, null, (control, next) =>
                 {
                     GridView devices = (GridView)((GridControl)control("gridControl1")).MainView;
+                    cProgram.Pump(() => Enumerable.Range(0, devices.RowCount).Any(r => ((sDevice)devices.GetRow(r)).SerialNumber == other), "the other device listed");
                     devices.SelectRow(Enumerable.Range(0, devices.RowCount).Single(r => ((sDevice)devices.GetRow(r)).SerialNumber == other));
                     next();
                 });

@@ -1,6 +1,8 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using CybeRa.UIBlocks.AddressBook;
+using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.XtraEditors;
@@ -25,6 +27,9 @@ namespace CybeRa.Tests
                 program.MainForm.showMenuItem(program.Item(device, "JT_AB0101"));
                 Control page = program.MainForm.MainTabControl.SelectedTabPage;
                 GridView view = (GridView)((GridControl)page.Controls.Find("gridControl", true).Single()).MainView;
+                // the device's book read first, as a user waits for it
+                iAddressBookEngineInterface book = device.GetUIBlocks().OfType<cAddressBookUIBlock>().Single();
+                cProgram.Pump(() => program.Folder.Output.Contains("OBEX GET telecom/pb") && !book.IsAddressBookBusy(), "the contacts read");
                 string file = Path.Combine(program.Folder.Dir, "contacts.csv");
                 File.WriteAllText(file, "Mobile,Surname,Name\r\n+420777888,Kral,Dana\r\n+420777999,\"Cerny, ml.\",Petr\r\n");
 
