@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.Configuration;
@@ -13,7 +10,6 @@ using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
-using CybeRa.UIBlocks.Interfaces.Log;
 using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -62,30 +58,6 @@ namespace CybeRa.Tests
     }
 
     /// <summary>
-    /// Test double of an interface: each call is answered by the given function; Empty answers each call with its
-    /// type's empty value (a text with its key).
-    /// </summary>
-    class cBlocksDouble<T> : RealProxy
-    {
-        readonly Func<IMethodCallMessage, object> answer;
-        cBlocksDouble(Func<IMethodCallMessage, object> _answer) : base(typeof(T)) { answer = _answer; }
-        public override IMessage Invoke(IMessage _msg)
-        {
-            IMethodCallMessage call = (IMethodCallMessage)_msg;
-            return new ReturnMessage(answer(call), null, 0, call.LogicalCallContext, call);
-        }
-        public static T Make(Func<IMethodCallMessage, object> _answer) { return (T)new cBlocksDouble<T>(_answer).GetTransparentProxy(); }
-        public static T Empty() { return Make(EmptyAnswer); }
-        public static object EmptyAnswer(IMethodCallMessage _call)
-        {
-            if (_call.MethodName == "GetText") return _call.GetArg(0);
-            Type type = ((MethodInfo)_call.MethodBase).ReturnType;
-            return type == typeof(void) ? null : type.IsArray ? Array.CreateInstance(type.GetElementType(), 0)
-                : type.IsValueType || type.IsGenericType ? Activator.CreateInstance(type) : null;
-        }
-    }
-
-    /// <summary>
     /// A folder of the test's own, with Mono's registry in it (MONO_REGISTRY_PATH, set for the test process until
     /// disposed), where a stand-in device lists its port and the SetupAPI stand-in reads it. Stand-in devices
     /// (stubs/device) need bin/libptymodem.so preloaded (LD_PRELOAD): ptys have no modem lines for Mono's SerialPort.
@@ -96,7 +68,6 @@ namespace CybeRa.Tests
         readonly string registryBefore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
         readonly List<Process> standIns = new List<Process>();
         readonly List<string> output = new List<string>();
-        internal cDeviceListManager Manager;
 
         public cTestFolder()
         {
@@ -132,29 +103,8 @@ namespace CybeRa.Tests
                 }
         }
 
-        /// <summary>A stand-in of the model, found by a device list's scan and connected by its driver.</summary>
-        internal cDevice Connect(string _model)
-        {
-            PlugIn(_model);
-            Manager = new cDeviceListManager("Data Source=" + Database, Database, cBlocksDouble<iLogInterface>.Empty());
-            Manager.ForceRefresh();
-            // the list may already be filled by the manager's first scan, before the refresh asked for
-            for (int i = 0; i < 300 && Manager.DeviceList.Count == 0; i++)
-                Thread.Sleep(100);
-            cDevice device = (cDevice)Manager.DeviceList.Cast<cDevice>().Single();
-            device.Connect();
-            Assert.True(device.Connected);
-            return device;
-        }
-
         public void Dispose()
         {
-            // as the device manager block stops: no more scans (a later test's stand-in is not this one's), devices offline
-            if (Manager != null)
-            {
-                Manager.Stop();
-                Manager.DisconnectAllDevices();
-            }
             Unplug();
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
             Directory.Delete(Dir, true);
