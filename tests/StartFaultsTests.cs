@@ -30,13 +30,15 @@ namespace CybeRa.Tests
                 Process updateServer = Process.Start(start);
                 string result = null;
                 bool next = false, closed = false;
+                // not a notice an earlier test's program left showing for its time
+                Form[] earlier = Application.OpenForms.Cast<Form>().ToArray();
                 Stopwatch watch = Stopwatch.StartNew();
                 // the user: closes the notice, presses Next in the update tool and reads its result page (a dialog of its own)
                 using (System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 })
                 {
                     user.Tick += delegate
                     {
-                        Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FNotify" && f.Visible);
+                        Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FNotify" && f.Visible && !earlier.Contains(f));
                         Form tool = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FEasyMain" && f.Visible);
                         if (notice != null && !closed)
                         {

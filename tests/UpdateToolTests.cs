@@ -208,11 +208,13 @@ namespace CybeRa.Tests
                     savePackage(Path.Combine(_server, "GDP04_JM41814.pkg"), "JM41814.1", "3");
                 }, delegate ()
                 {
+                    // not a notice an earlier test's program left showing for its time
+                    Form[] earlier = Application.OpenForms.Cast<Form>().ToArray();
                     program.Folder.PlugIn("GDP-04 BOOTLOADER");
                     // the user closes the notice (the update tool runs from the notice's close as a dialog, in this loop)
                     cProgram.Pump(delegate ()
                     {
-                        Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FNotify" && f.Visible);
+                        Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FNotify" && f.Visible && !earlier.Contains(f));
                         if (notice == null)
                             return false;
                         header = find(notice, "LL_Header").Text;

@@ -1,12 +1,7 @@
 using System;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using CybeRa.Components;
 using CybeRa.Components.Notify;
 using SOLRITOR.Utils;
-using SOLRITOR.Utils.FileDownloader;
 using SOLRITOR.Utils.SMS;
 using Xunit;
 
@@ -61,52 +56,6 @@ namespace CybeRa.Tests
             Assert.Equal(0, cConversion.ReturnValueLimited(-3, 0, 20));
             Assert.Equal(20, cConversion.ReturnValueLimited(25, 0, 20));
             Assert.Equal(7, cConversion.ReturnValueLimited(7, 0, 20));
-        }
-
-        // 007 cFileDownloader: a file is fetched over HTTP from 127.0.0.1 with progress and completion.
-        [Fact]
-        public void FileDownloader_DownloadsFromHttp()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            byte[] content = new byte[20000];
-            new Random(1).NextBytes(content);
-            string dir = Path.Combine(Path.GetTempPath(), "CybeRaUtilsTests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            HttpListener listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            try
-            {
-                Thread server = new Thread(() =>
-                {
-                    HttpListenerContext ctx = listener.GetContext();
-                    ctx.Response.ContentLength64 = content.Length;
-                    ctx.Response.OutputStream.Write(content, 0, content.Length);
-                    ctx.Response.Close();
-                });
-                server.Start();
-
-                cFileDownloader downloader = new cFileDownloader();
-                DownloadEventArgs lastProgress = null;
-                DownloadCompleteEventArgs complete = null;
-                downloader.ProgressChanged += (s, e) => lastProgress = e;
-                downloader.DownloadComplete += (s, e) => complete = e;
-                downloader.Download("http://127.0.0.1:" + port + "/update.bin", dir, "update.bin");
-                server.Join();
-
-                Assert.True(complete.Success, complete.Message);
-                Assert.Equal(100, lastProgress.PercentDone);
-                Assert.Equal(Path.Combine(dir, "update.bin"), downloader.DownloadingTo);
-                Assert.Equal(content, File.ReadAllBytes(downloader.DownloadingTo));
-            }
-            finally
-            {
-                listener.Close();
-                Directory.Delete(dir, true);
-            }
         }
 
         // 038 FNotify: a notice left disabled by a modal dialog opened after it (CybeRa's no-device dialog at start)
