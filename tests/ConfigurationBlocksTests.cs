@@ -28,13 +28,7 @@ namespace CybeRa.Tests
 
         public void Dispose()
         {
-            // the test's stand-in disconnected and unplugged: the program takes it offline before the next test plugs its own
-            TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
-            Func<cDevice[]> devices = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => (cDevice)t.UIManager.Device).Where(d => !d.IsDemoDevice).ToArray();
-            foreach (cDevice device in devices().Where(d => d.Connected))
-                device.Disconnect();
-            program.Folder.Unplug();
-            cProgram.Pump(() => !devices().Any(d => d.LineState == eLineState.ONLINE), "the stand-in offline");
+            program.Unplug();
         }
 
         static T find<T>(Control _page, string _name) where T : Control

@@ -29,11 +29,7 @@ namespace CybeRa.Tests
 
         public void Dispose()
         {
-            // the test's devices disconnected and unplugged: the program takes them offline before the next test plugs its own
-            foreach (cDevice device in devices().Where(d => d.Connected && !d.IsDemoDevice))
-                device.Disconnect();
-            program.Folder.Unplug();
-            cProgram.Pump(() => !devices().Any(d => d.LineState == eLineState.ONLINE && !d.IsDemoDevice), "the stand-ins offline");
+            program.Unplug();
         }
 
         // the devices the main window lists

@@ -26,18 +26,7 @@ namespace CybeRa.Tests
 
         public void Dispose()
         {
-            // the stand-in disconnected and unplugged: the program takes it offline before the next test plugs its own
-            foreach (cDevice device in devices().Where(d => d.Connected && !d.IsDemoDevice))
-                device.Disconnect();
-            program.Folder.Unplug();
-            cProgram.Pump(() => !devices().Any(d => d.LineState == eLineState.ONLINE && !d.IsDemoDevice), "the stand-ins offline");
-        }
-
-        // the devices the main window lists
-        List<cDevice> devices()
-        {
-            TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
-            return tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => (cDevice)t.UIManager.Device).ToList();
+            program.Unplug();
         }
 
         /// <summary>The page of the item of an EYE-02 stand-in plugged in and connected (the program answers its password).</summary>

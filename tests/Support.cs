@@ -221,6 +221,18 @@ namespace CybeRa.Tests
             return find();
         }
 
+        /// <summary>The test's stand-ins disconnected and unplugged, once the main window lists them offline (before the
+        /// next test plugs its own).</summary>
+        public void Unplug()
+        {
+            TreeList tree = (TreeList)Frame.MainForm.Controls.Find("TL_Menu", true).Single();
+            Func<cDevice[]> devices = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => (cDevice)t.UIManager.Device).Where(d => !d.IsDemoDevice).ToArray();
+            foreach (cDevice device in devices().Where(d => d.Connected))
+                device.Disconnect();
+            Folder.Unplug();
+            Pump(() => !devices().Any(d => d.LineState == eLineState.ONLINE), "the stand-ins offline");
+        }
+
         /// <summary>The item of a device's node in the main window's tree, once the tree lists it (its blocks started).</summary>
         public cMenuItem Item(cUIBlockManagerDevice _device, string _textShortCut)
         {
