@@ -30,15 +30,14 @@ namespace CybeRa.Tests
                 Process updateServer = Process.Start(start);
                 string result = null;
                 bool next = false, closed = false;
-                // not a notice an earlier test's program left showing for its time
-                Form[] earlier = Application.OpenForms.Cast<Form>().ToArray();
                 Stopwatch watch = Stopwatch.StartNew();
                 // the user: closes the notice, presses Next in the update tool and reads its result page (a dialog of its own)
                 using (System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 })
                 {
                     user.Tick += delegate
                     {
-                        Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FNotify" && f.Visible && !earlier.Contains(f));
+                        // the bootloader's notice (not one an earlier test's program shows, such as a device's disconnect)
+                        Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FNotify" && f.Visible && f.Controls.Find("LL_Header", true)[0].Text == "A device waiting for an update is connected");
                         Form tool = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FEasyMain" && f.Visible);
                         if (notice != null && !closed)
                         {

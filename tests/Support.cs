@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.Configuration;
@@ -186,6 +187,26 @@ namespace CybeRa.Tests
             configuration.SetParameter("NOTIFY", "CYBERA_UPDATE_AVAILABLE", false);
             configuration.Stop();
             Frame = new cCybeRaMainFrame(ExceptionDialog, Enforcer, _arguments);
+            // the user acts once the start has read the device list
+            FieldInfo start = typeof(cCybeRaMainFrame).GetField("deviceListChanged_starup", BindingFlags.NonPublic | BindingFlags.Instance);
+            Pump(() => !(bool)start.GetValue(Frame) && !scanning, "the program's first device list");
+        }
+
+        /// <summary>
+        /// A scan of the device list runs. It makes and shows the frame's windows through the window thread while it holds
+        /// the frame's lock, which the frame's Close and a notice's close wait for on that thread: the user acts between
+        /// scans (a scan's windows come in a few milliseconds, before a user could act).
+        /// </summary>
+        bool scanning
+        {
+            get
+            {
+                const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+                object manager = typeof(cCybeRaMainFrame).GetField("deviceManager", hidden).GetValue(Frame);
+                object list = typeof(cDeviceManagerUIBlock).GetField("deviceListManager", hidden).GetValue(manager);
+                Thread scan = (Thread)typeof(cDeviceListManager).GetField("checkDeviceListThread", hidden).GetValue(list);
+                return scan != null && scan.IsAlive;
+            }
         }
 
         /// <summary>The program's data folder (CybeRa.log, CybeRa.config, CybeRa.sqlite), as its blocks get it.</summary>
@@ -267,6 +288,13 @@ namespace CybeRa.Tests
 
         public void Dispose()
         {
+            // the stand-ins offline while the program's windows still take the device list's calls (after the close
+            // nothing serves them: a scan waiting on one would keep the process from ending)
+            if (!Frame.IsApplicationClosing)
+            {
+                Unplug();
+                Pump(() => !scanning, "the device list's last scan");
+            }
             Frame.Close();
             user.Dispose();
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataBefore);

@@ -202,29 +202,25 @@ namespace CybeRa.Tests
         {
             using (cProgram program = new cProgram("/TRAY"))
             {
-                string header = null;
                 string[] run = withServer(program, delegate (string _server)
                 {
                     savePackage(Path.Combine(_server, "GDP04_JM41814.pkg"), "JM41814.1", "3");
                 }, delegate ()
                 {
-                    // not a notice an earlier test's program left showing for its time
-                    Form[] earlier = Application.OpenForms.Cast<Form>().ToArray();
                     program.Folder.PlugIn("GDP-04 BOOTLOADER");
                     // the user closes the notice (the update tool runs from the notice's close as a dialog, in this loop)
                     cProgram.Pump(delegate ()
                     {
-                        Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FNotify" && f.Visible && !earlier.Contains(f));
+                        // its own notice (not one an earlier test's program shows, such as a device's disconnect)
+                        Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FNotify" && f.Visible && find(f, "LL_Header").Text == "A device waiting for an update is connected");
                         if (notice == null)
                             return false;
-                        header = find(notice, "LL_Header").Text;
                         ((Control)find(notice, "SB_Close")).Select();
                         ((DevExpress.XtraEditors.SimpleButton)find(notice, "SB_Close")).PerformClick();
                         return true;
                     }, "the bootloader notice");
                     cProgram.Pump(() => Application.OpenForms.Cast<Form>().All(f => f.GetType().Name != "FEasyMain"), "the update tool's end");
                 });
-                Assert.Equal("A device waiting for an update is connected", header);
                 Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + program.Folder.Output);
                 reports(program, "JM41814.1");
             }
