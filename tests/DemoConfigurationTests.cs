@@ -18,7 +18,7 @@ namespace CybeRa.Tests
             using (cProgram program = new cProgram("/TRAY"))
             {
                 ((iApplicationFrameInterface)program.Frame).CreateDemoDevices();
-                cUIBlockManagerDevice manager = program.Device("EYE-02");
+                cUIBlockManagerDevice manager = program.Demo("EYE-02");
                 ((cDevice)manager.Device).Connect();
                 program.MainForm.Show();
                 program.MainForm.showMenuItem(program.Item(manager, "JT_CFE_EYE02Configuration"));

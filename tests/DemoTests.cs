@@ -28,15 +28,10 @@ namespace CybeRa.Tests
             return program;
         }
 
-        // the demo of the type the main window lists (not a stand-in of that type an earlier test left offline), connected
-        // once its SMS repository has read the messages
+        // the demo of the type the main window lists, connected once its SMS repository has read the messages
         static cUIBlockManagerDevice connect(cProgram _program, string _type)
         {
-            TreeList tree = (TreeList)_program.MainForm.Controls.Find("TL_Menu", true).Single();
-            Func<cUIBlockManagerDevice> find = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
-                .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == _type && ((cDevice)m.Device).IsDemoDevice);
-            cProgram.Pump(() => find() != null, "the demo " + _type);
-            cUIBlockManagerDevice manager = find();
+            cUIBlockManagerDevice manager = _program.Demo(_type);
             ManualResetEvent downloaded = new ManualResetEvent(true);
             cUIBlockManagerDevice.dInitializationProgress progress = (d, name, action) =>
             {

@@ -24,7 +24,7 @@ namespace CybeRa.Tests
             using (cProgram program = new cProgram("/TRAY"))
             {
                 ((iApplicationFrameInterface)program.Frame).CreateDemoDevices();
-                cUIBlockManagerDevice manager = program.Device("EYE-02");
+                cUIBlockManagerDevice manager = program.Demo("EYE-02");
                 cDevice device = (cDevice)manager.Device;
                 device.Connect();
                 Assert.Equal(2, device.AuthorizationLevel);

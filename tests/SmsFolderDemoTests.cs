@@ -21,8 +21,7 @@ namespace CybeRa.Tests
         {
             using (cProgram program = new cProgram("/TRAY"))
             {
-                program.Folder.PlugIn("GDP-04");
-                cUIBlockManagerDevice manager = program.Device("GDP-04");
+                cUIBlockManagerDevice manager = program.PlugIn("GDP-04");
                 ((cDevice)manager.Device).Connect();
                 iSmsRepository repository = (iSmsRepository)manager.GetUIBlocks().Single(b => b.Name == "SMS Repository");
                 iFolder folder = repository.CreateFolder(repository.FolderDrafts, "Trip " + System.Guid.NewGuid().ToString("N"));

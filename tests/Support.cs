@@ -220,13 +220,14 @@ namespace CybeRa.Tests
             get { return ((TreeList)Frame.MainForm.Controls.Find("TL_Menu", true).Single()).Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cMenuItem>().ToList(); }
         }
 
-        /// <summary>The device of the type as the main window lists it, with its device block manager.</summary>
-        public cUIBlockManagerDevice Device(string _type)
+        /// <summary>The demo of the type as the main window lists it (not a stand-in of that type an earlier test left
+        /// offline), with its device block manager.</summary>
+        public cUIBlockManagerDevice Demo(string _type)
         {
             TreeList tree = (TreeList)Frame.MainForm.Controls.Find("TL_Menu", true).Single();
             Func<cUIBlockManagerDevice> find = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
-                .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == _type);
-            Pump(() => find() != null, "the device " + _type);
+                .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == _type && ((cDevice)m.Device).IsDemoDevice);
+            Pump(() => find() != null, "the demo " + _type);
             return find();
         }
 
