@@ -12,8 +12,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 namespace CybeRa.Tests

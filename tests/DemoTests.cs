@@ -9,8 +9,6 @@ using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using SOLRITOR.Devices;
 using Xunit;
 

@@ -9,8 +9,6 @@ using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 namespace CybeRa.Tests
@@ -35,8 +33,7 @@ namespace CybeRa.Tests
         // the devices the main window lists
         List<cDevice> devices()
         {
-            TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
-            return tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => (cDevice)t.UIManager.Device).ToList();
+            return program.Devices.Select(m => (cDevice)m.Device).ToList();
         }
 
         // the stand-in of the model, once the program lists it online
@@ -132,8 +129,7 @@ namespace CybeRa.Tests
         {
             cDevice device = plugIn("GDP-04", "GDP-04");
             device.Connect();
-            TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
-            cUIBlockManagerDevice manager = tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => t.UIManager).First(m => m.Device == device);
+            cUIBlockManagerDevice manager = program.Devices.First(m => m.Device == device);
             program.MainForm.Show();
             ((CybeRa.UIBlocks.Interfaces.SIM.SubFormInterface)manager.GetUIBlocks().OfType<T>().Single()).DisplayForm();
             Func<Control> view = () => controls(program.MainForm.MainTabControl.SelectedTabPage).FirstOrDefault(c => c.GetType().Name == _view);

@@ -97,9 +97,7 @@ namespace CybeRa.Tests
             using (cProgram program = new cProgram("/TRAY"))
             {
                 program.Folder.PlugIn("GDP-04 JM41811 GDP04-0001 USBIO");
-                DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
-                Func<CybeRa.UIBlocks.DeviceManager.cDevice> usbio = () => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag)
-                    .OfType<CybeRa.cDeviceTreeTag>().Select(t => (CybeRa.UIBlocks.DeviceManager.cDevice)t.UIManager.Device)
+                Func<CybeRa.UIBlocks.DeviceManager.cDevice> usbio = () => program.Devices.Select(m => (CybeRa.UIBlocks.DeviceManager.cDevice)m.Device)
                     .FirstOrDefault(d => d.PortInfo != null && d.PortInfo.PortType == ePortType.USBIO_PORT);
                 cProgram.Pump(() => usbio() != null, "the USBIO device");
                 CybeRa.UIBlocks.DeviceManager.cDevice device = usbio();

@@ -36,8 +36,7 @@ namespace CybeRa.Tests
                 {
                     user.Tick += delegate
                     {
-                        // the bootloader's notice (not one an earlier test's program shows, such as a device's disconnect)
-                        Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FNotify" && f.Visible && f.Controls.Find("LL_Header", true)[0].Text == "A device waiting for an update is connected");
+                        Form notice = UpdateToolTests.bootloaderNotice();
                         Form tool = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FEasyMain" && f.Visible);
                         if (notice != null && !closed)
                         {

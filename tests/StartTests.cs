@@ -14,8 +14,6 @@ using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 namespace CybeRa.Tests
@@ -106,9 +104,7 @@ namespace CybeRa.Tests
                 Assert.Contains(components.Rows.Cast<DataRow>(), r => ((string)r["Version"]).EndsWith(";" + updateTool.Major + "." + updateTool.Minor + "." + updateTool.Build));
 
                 item("JT_NTFI_CreateDemoDevices").PerformClick();
-                TreeList tree = (TreeList)program.MainForm.Controls.Find("TL_Menu", true).Single();
-                Func<List<string>> demos = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
-                    .Where(t => ((CybeRa.UIBlocks.DeviceManager.cDevice)t.UIManager.Device).IsDemoDevice).Select(t => t.UIManager.Device.CommunicationProtocol).OrderBy(p => p).ToList();
+                Func<List<string>> demos = () => program.Devices.Where(m => ((CybeRa.UIBlocks.DeviceManager.cDevice)m.Device).IsDemoDevice).Select(m => m.Device.CommunicationProtocol).OrderBy(p => p).ToList();
                 cProgram.Pump(() => demos().Count == 4, "the demo devices");
                 Assert.Equal(4, demos().Distinct().Count());
 

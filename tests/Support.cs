@@ -220,13 +220,17 @@ namespace CybeRa.Tests
             get { return ((TreeList)Frame.MainForm.Controls.Find("TL_Menu", true).Single()).Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cMenuItem>().ToList(); }
         }
 
+        /// <summary>The devices the main window lists, with their device block managers.</summary>
+        public List<cUIBlockManagerDevice> Devices
+        {
+            get { return ((TreeList)Frame.MainForm.Controls.Find("TL_Menu", true).Single()).Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => t.UIManager).ToList(); }
+        }
+
         /// <summary>The demo of the type as the main window lists it (not a stand-in of that type an earlier test left
         /// offline), with its device block manager.</summary>
         public cUIBlockManagerDevice Demo(string _type)
         {
-            TreeList tree = (TreeList)Frame.MainForm.Controls.Find("TL_Menu", true).Single();
-            Func<cUIBlockManagerDevice> find = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
-                .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == _type && ((cDevice)m.Device).IsDemoDevice);
+            Func<cUIBlockManagerDevice> find = () => Devices.FirstOrDefault(m => m.Device.Type == _type && ((cDevice)m.Device).IsDemoDevice);
             Pump(() => find() != null, "the demo " + _type);
             return find();
         }
@@ -236,8 +240,7 @@ namespace CybeRa.Tests
         public cUIBlockManagerDevice PlugIn(string _model, string _type = null)
         {
             Folder.PlugIn(_model);
-            TreeList tree = (TreeList)Frame.MainForm.Controls.Find("TL_Menu", true).Single();
-            Func<cUIBlockManagerDevice> find = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => t.UIManager)
+            Func<cUIBlockManagerDevice> find = () => Devices
                 .FirstOrDefault(m => m.Device.Type == (_type ?? _model) && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == eLineState.ONLINE);
             Pump(() => find() != null, "the stand-in " + _model);
             return find();
@@ -247,8 +250,7 @@ namespace CybeRa.Tests
         /// next test plugs its own).</summary>
         public void Unplug()
         {
-            TreeList tree = (TreeList)Frame.MainForm.Controls.Find("TL_Menu", true).Single();
-            Func<cDevice[]> devices = () => tree.Nodes.Cast<TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>().Select(t => (cDevice)t.UIManager.Device).Where(d => !d.IsDemoDevice).ToArray();
+            Func<cDevice[]> devices = () => Devices.Select(m => (cDevice)m.Device).Where(d => !d.IsDemoDevice).ToArray();
             foreach (cDevice device in devices().Where(d => d.Connected))
                 device.Disconnect();
             Folder.Unplug();

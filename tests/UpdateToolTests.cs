@@ -112,12 +112,16 @@ namespace CybeRa.Tests
             return result;
         }
 
+        // the notice of a device in its bootloader (not one an earlier test's program shows, such as a device's disconnect)
+        internal static Form bootloaderNotice()
+        {
+            return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FNotify" && f.Visible && find(f, "LL_Header").Text == "A device waiting for an update is connected");
+        }
+
         // the stand-in of the model as the main window lists it (not a demo device), connected
         static cUIBlockManagerDevice connected(cProgram _program, string _type)
         {
-            DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)_program.MainForm.Controls.Find("TL_Menu", true).Single();
-            Func<cUIBlockManagerDevice> find = () => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
-                .Select(t => t.UIManager).FirstOrDefault(m => m.Device.Type == _type && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == eLineState.ONLINE);
+            Func<cUIBlockManagerDevice> find = () => _program.Devices.FirstOrDefault(m => m.Device.Type == _type && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == eLineState.ONLINE);
             cProgram.Pump(() => find() != null, "the device " + _type);
             ((cDevice)find().Device).Connect();
             return find();
@@ -153,9 +157,7 @@ namespace CybeRa.Tests
         // the firmware the device reports once the program has found it again after its update
         static void reports(cProgram _program, string _firmware)
         {
-            DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)_program.MainForm.Controls.Find("TL_Menu", true).Single();
-            cProgram.Pump(() => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.Tag).OfType<cDeviceTreeTag>()
-                .Any(t => t.UIManager.Device.LineState == eLineState.ONLINE && ((cDevice)t.UIManager.Device).Software == _firmware), "the device with firmware " + _firmware);
+            cProgram.Pump(() => _program.Devices.Any(m => m.Device.LineState == eLineState.ONLINE && ((cDevice)m.Device).Software == _firmware), "the device with firmware " + _firmware);
         }
 
         // 035/042: a connected device's "Update firmware" item runs the update tool, which flashes the update server's
@@ -211,8 +213,7 @@ namespace CybeRa.Tests
                     // the user closes the notice (the update tool runs from the notice's close as a dialog, in this loop)
                     cProgram.Pump(delegate ()
                     {
-                        // its own notice (not one an earlier test's program shows, such as a device's disconnect)
-                        Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FNotify" && f.Visible && find(f, "LL_Header").Text == "A device waiting for an update is connected");
+                        Form notice = bootloaderNotice();
                         if (notice == null)
                             return false;
                         ((Control)find(notice, "SB_Close")).Select();
