@@ -30,12 +30,7 @@ namespace CybeRa.Tests
         /// <summary>The page of the item of an EYE-02 stand-in plugged in and connected (the program answers its password).</summary>
         internal static Control Open(cProgram _program, string _textShortCut)
         {
-            cUIBlockManagerDevice manager = _program.PlugIn("EYE-02");
-            ((cDevice)manager.Device).Connect();
-            Assert.True(manager.Device.Connected);
-            _program.MainForm.Show();
-            _program.MainForm.showMenuItem(_program.Item(manager, _textShortCut));
-            return _program.MainForm.MainTabControl.SelectedTabPage;
+            return _program.Open(_program.PlugIn("EYE-02"), _textShortCut);
         }
 
         // Job 90: the control panel on the device-state page arms the device and disarms it again; the page shows the

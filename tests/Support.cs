@@ -257,6 +257,17 @@ namespace CybeRa.Tests
             Pump(() => !devices().Any(d => d.LineState == eLineState.ONLINE), "the stand-ins offline");
         }
 
+        /// <summary>The device connected (the program answers its password) and the page of its item shown in the main
+        /// window, as a click on the item shows it.</summary>
+        public Control Open(cUIBlockManagerDevice _device, string _textShortCut)
+        {
+            ((cDevice)_device.Device).Connect();
+            Assert.True(_device.Device.Connected);
+            MainForm.Show();
+            MainForm.showMenuItem(Item(_device, _textShortCut));
+            return MainForm.MainTabControl.SelectedTabPage;
+        }
+
         /// <summary>The item of a device's node in the main window's tree, once the tree lists it (its blocks started).</summary>
         public cMenuItem Item(cUIBlockManagerDevice _device, string _textShortCut)
         {
