@@ -581,8 +581,54 @@ namespace UpdateTool.Forms.localhost {
         
         /// <remarks/>
         keepTheSame,
-
-        writeUpdateToolOnly, writeAndUpdateMemory, Enabled, Disabled, DevRevert, ERROR, NONE, VALID, Allowed, EMPTY, EQUAL, NoSource, Ok, PACKAGE, STATUS_NEW, Updated,
+        
+        /// <remarks/>
+        writeUpdateToolOnly,
+        
+        /// <remarks/>
+        writeAndUpdateMemory,
+        
+        /// <remarks/>
+        Enabled,
+        
+        /// <remarks/>
+        Disabled,
+        
+        /// <remarks/>
+        DevRevert,
+        
+        /// <remarks/>
+        ERROR,
+        
+        /// <remarks/>
+        NONE,
+        
+        /// <remarks/>
+        VALID,
+        
+        /// <remarks/>
+        Allowed,
+        
+        /// <remarks/>
+        EMPTY,
+        
+        /// <remarks/>
+        EQUAL,
+        
+        /// <remarks/>
+        NoSource,
+        
+        /// <remarks/>
+        Ok,
+        
+        /// <remarks/>
+        PACKAGE,
+        
+        /// <remarks/>
+        STATUS_NEW,
+        
+        /// <remarks/>
+        Updated,
     }
     
     /// <remarks/>

@@ -167,7 +167,7 @@ namespace DeviceStandIn
 		// EYE-02: configuration (group -> parameter -> value), JPEG stream picture size (013 ePictureSize: VGA, QVGA, CIF)
 		readonly Dictionary<string, Dictionary<string, string>> config = new Dictionary<string, Dictionary<string, string>>();
 		int pictureSize = 1;
-		// notices of changes made over OBEX (^JSTATECP, ^JCONFIG), given after the answer to the next AT command
+		// notices of changes made over OBEX (^JSTATECP, ^JCONFIG), given after the answer to the next AT command or on an idle line
 		readonly List<string> notices = new List<string>();
 		int nextLuid = 1;
 		uint nextCallId = 1, nextSmsId = 1;

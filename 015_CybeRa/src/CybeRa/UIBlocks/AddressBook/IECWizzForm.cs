@@ -311,8 +311,8 @@ namespace CybeRa.UIBlocks.AddressBook
             //page 8
             this.csvDataPreview2.Pages[8].Text = cAddressBookUIBlock.textManager.GetText("FL0501"/*"Assign fields"*/);
             ((WizardPage)this.csvDataPreview2.Pages[8]).DescriptionText = cAddressBookUIBlock.textManager.GetText("FL0513"/*"Assign fields to the data, then click next to preview this data."*/);
-            ((LabelControl)csvDataPreview2.Pages[8].Controls["labelControl13"]).Text = cAddressBookUIBlock.textManager.GetText("FL0511"/*"Addressbook fields"*/);
-            ((LabelControl)csvDataPreview2.Pages[8].Controls["labelControl14"]).Text = cAddressBookUIBlock.textManager.GetText("FL0514"/*"Columns of the file"*/);
+            ((LabelControl)csvDataPreview2.Pages[8].Controls["labelControl13"]).Text = cAddressBookUIBlock.textManager.GetText("FL0514"/*"Addressbook fields we mapped"*/);
+            ((LabelControl)csvDataPreview2.Pages[8].Controls["labelControl14"]).Text = cAddressBookUIBlock.textManager.GetText("FL0511"/*"Addressbook fields"*/);
             ((LabelControl)csvDataPreview2.Pages[8].Controls["labelControl2"]).Text = cAddressBookUIBlock.textManager.GetText("FL0504"/*"Field DisplayName"*/);
             ((LabelControl)csvDataPreview2.Pages[8].Controls["labelControl3"]).Text = cAddressBookUIBlock.textManager.GetText("FL0505"/*"Field SureName"*/);
             ((LabelControl)csvDataPreview2.Pages[8].Controls["labelControl4"]).Text = cAddressBookUIBlock.textManager.GetText("FL0506"/*"Field Company"*/);
