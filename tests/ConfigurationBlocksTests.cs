@@ -97,11 +97,11 @@ namespace CybeRa.Tests
             Assert.Equal(42, contrast.Value);
         }
 
-        // BTP-06L (map version 0x1855, land-line map 0x2EAA), the device's name read from it: a clock set three days back
+        // BTP-06L (map version 0x1955, land-line map 0x2EAA), the device's name read from it: a clock set three days back
         // is in the device after Apply, and the clock button sets it to the PC's time; Apply with a rule pattern holding a
         // letter shows the format error and writes nothing (the device read back has no rule, the switch unchanged); an
-        // edited switch and a new line-selection rule (mobile line for 603...) are applied, and read back by Refresh once
-        // changed on the page.
+        // edited switch, the Country (kept in the BTP-06L's switches) and a new line-selection rule (mobile line for 603...)
+        // are applied, and read back by Refresh once changed on the page.
         [Fact]
         public void BTP06Configuration_AppliedClockSwitchAndRuleAreReadBackFromTheDevice()
         {
@@ -143,14 +143,19 @@ namespace CybeRa.Tests
             Assert.False(autoPowerOn.Checked);
             Assert.False(rule(page, 1).Visible);
 
+            ComboBoxEdit country = find<ComboBoxEdit>(page, "CBE_CountrySetting");
+            Assert.Equal(0, country.SelectedIndex);
             autoPowerOn.Checked = true;
+            country.SelectedIndex = country.Properties.Items.Cast<object>().Select(c => c.ToString()).ToList().IndexOf("Belgium");
             addRule(page, "603");
             click(page, "BT_Apply");
             autoPowerOn.Checked = false;
+            country.SelectedIndex = 0;
             find<TextEdit>(rule(page, 1), "TE_Mask").Text = "777";
             click(page, "BT_Refresh");
 
             Assert.True(autoPowerOn.Checked);
+            Assert.Equal("Belgium", country.SelectedItem.ToString());
             Assert.Equal("603", find<TextEdit>(rule(page, 1), "TE_Mask").Text);
             Assert.Equal(1, find<ComboBoxEdit>(rule(page, 1), "CBE_Line").SelectedIndex);
         }

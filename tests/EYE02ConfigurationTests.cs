@@ -9,13 +9,15 @@ using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraTab;
 using SOLRITOR.Communication.Interfaces;
 using SOLRITOR.Devices.EYE02.Configuration;
 using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 020: the EYE-02 settings page on the connected EYE-02 demo loads its configuration and applies an edit.
+    // 020: the EYE-02 settings page on the connected EYE-02 demo loads its configuration, its tabs (made on the UI
+    // thread, though the demo's driver answers at once) switch on a click, and it applies an edit.
     public class EYE02ConfigurationTests
     {
         [Fact]
@@ -37,6 +39,13 @@ namespace CybeRa.Tests
                 DevExpress.XtraGrid.GridControl events = (DevExpress.XtraGrid.GridControl)settings.Controls.Find("GC_Events", true).Single();
                 // filled: the report-level grid gets the list built from the configuration
                 cProgram.Pump(() => events.DataSource is cReportLevelList, "the configuration");
+                XtraTabControl tabs = (XtraTabControl)settings.Controls.Find("TC_EYE02", true).Single();
+                XtraTabPage[] shown = tabs.TabPages.Cast<XtraTabPage>().Where(t => t.PageVisible).ToArray();
+                foreach (XtraTabPage tab in new[] { shown.Last(), shown.First() })
+                {
+                    tabs.SelectedTabPage = tab;
+                    cProgram.Pump(() => tab.Visible && shown.Count(t => t.Visible) == 1, "the tab " + tab.Name);
+                }
                 using (StreamReader log = new StreamReader(new FileStream(Path.Combine(cProgram.DataFolder, "CybeRa.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                     Assert.Single(Regex.Matches(log.ReadToEnd(), "Configuration load request"));
 

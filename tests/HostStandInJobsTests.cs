@@ -14,15 +14,10 @@ namespace CybeRa.Tests
     public class HostStandInJobsTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "HostStandInJobsTests_" + Guid.NewGuid().ToString("N"));
-        readonly string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CybeRa.exe.config");
-        readonly string configBefore;
         Process sink;
-
-        public HostStandInJobsTests() { configBefore = File.ReadAllText(config); }
 
         public void Dispose()
         {
-            File.WriteAllText(config, configBefore);
             if (sink != null && !sink.HasExited)
             {
                 sink.StandardInput.Close();
@@ -32,21 +27,18 @@ namespace CybeRa.Tests
                 Directory.Delete(dir, true);
         }
 
-        // 002: the tray menu's "Troubleshooter" starts the troubleshooter (stand-in), which mails the report with the
-        // mail settings of CybeRa.exe.config beside it: here no ReportSmtpServer, the host and port of its mailSettings.
+        // 002: the tray menu's "Troubleshooter" collects the system's and devices' report and starts the troubleshooter
+        // (stand-in) with it, which mails it to the server of CybeRa.exe.config beside it (tests/run gives it ReportSmtpServer).
         [Fact]
         public void TroubleShooter_MailsTheReportToTheServerOfTheMailSettings()
         {
-            // the sink on a free port of the address of this run's own that tests/run gives as ReportSmtpServer
+            // the sink on the mail port of the address of this run's own that tests/run gives as ReportSmtpServer
             string address = ConfigurationManager.AppSettings["ReportSmtpServer"];
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmtpSink.exe") + "\" 0 \"" + dir + "\" " + address);
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmtpSink.exe") + "\" 25 \"" + dir + "\" " + address);
             start.UseShellExecute = false;
             start.RedirectStandardInput = start.RedirectStandardOutput = true;
             sink = Process.Start(start);
-            string ready = sink.StandardOutput.ReadLine();
-            Assert.StartsWith("READY " + address + ":", ready);
-            string port = ready.Split(' ')[1].Split(':')[1];
-            File.WriteAllText(config, configBefore.Replace("<configuration>", "<configuration><system.net><mailSettings><smtp><network host=\"" + address + "\" port=\"" + port + "\" /></smtp></mailSettings></system.net>"));
+            Assert.StartsWith("READY " + address + ":25", sink.StandardOutput.ReadLine());
 
             using (cProgram program = new cProgram("/TRAY"))
             {

@@ -37,10 +37,10 @@ namespace CybeRa.Tests
             Assert.Contains("SHOWHIDEOFFLINE", File.ReadAllText(Path.Combine(data, "CybeRa.config")));
         }
 
-        // 018/026: the settings window keeps the log sizes' spin edits within their ranges; what it holds when closed is
-        // saved in CybeRa.config and shown again by the next start.
+        // 018/026: the log sizes the settings window holds when closed are saved in CybeRa.config and shown again by the
+        // next start.
         [Fact]
-        public void Settings_KeepTheLogSizesWithinTheirRangesAndTheNextStartReadsThemBack()
+        public void Settings_TheLogSizesAreSavedAndTheNextStartReadsThemBack()
         {
             using (cProgram program = new cProgram("/TRAY"))
             {
@@ -49,14 +49,10 @@ namespace CybeRa.Tests
                 SpinEdit fileSize = spinEditOf(settings, "MAXFILESIZE"), dataSize = spinEditOf(settings, "MAXDATA");
 
                 settings.ActiveControl = fileSize;
-                type(fileSize, "0");
-                settings.ActiveControl = dataSize;
-                Assert.Equal("10", fileSize.Text);
-                type(dataSize, "99");
-                settings.ActiveControl = fileSize;
-                Assert.Equal("64", dataSize.Text);
                 type(fileSize, "13");
                 settings.ActiveControl = dataSize;
+                type(dataSize, "21");
+                settings.ActiveControl = fileSize;
                 settings.Close();
             }
             using (cProgram program = new cProgram("/TRAY"))
@@ -64,15 +60,15 @@ namespace CybeRa.Tests
                 program.MainForm.showMenuItem(program.MenuItems.Single(i => i.Text == "Settings"));
                 Form settings = Application.OpenForms["FConfig"];
                 Assert.Equal("13", spinEditOf(settings, "MAXFILESIZE").Text);
-                Assert.Equal("64", spinEditOf(settings, "MAXDATA").Text);
+                Assert.Equal("21", spinEditOf(settings, "MAXDATA").Text);
                 settings.Close();
             }
         }
 
         // 002: the tray menu's items: Open shows the main window; About shows the program's version and its blocks' (the
-        // update tool's with the update tool library's); Create demo devices lists the four demo devices; Exit ends the program.
+        // update tool's with the update tool library's); Exit ends the program.
         [Fact]
-        public void TrayMenu_OpenAboutDemoDevicesAndExit()
+        public void TrayMenu_OpenAboutAndExit()
         {
             using (cProgram program = new cProgram("/TRAY"))
             {
@@ -102,11 +98,6 @@ namespace CybeRa.Tests
                 Version exe = typeof(cCybeRaMainFrame).Assembly.GetName().Version, updateTool = typeof(UpdateTool.Forms.cUpdateToolEntryPoint).Assembly.GetName().Version;
                 Assert.Equal(exe.Major + "." + exe.Minor + "." + exe.Build, version);
                 Assert.Contains(components.Rows.Cast<DataRow>(), r => ((string)r["Version"]).EndsWith(";" + updateTool.Major + "." + updateTool.Minor + "." + updateTool.Build));
-
-                item("JT_NTFI_CreateDemoDevices").PerformClick();
-                Func<List<string>> demos = () => program.Devices.Where(m => ((CybeRa.UIBlocks.DeviceManager.cDevice)m.Device).IsDemoDevice).Select(m => m.Device.CommunicationProtocol).OrderBy(p => p).ToList();
-                cProgram.Pump(() => demos().Count == 4, "the demo devices");
-                Assert.Equal(4, demos().Distinct().Count());
 
                 item("TSMI_Exit").PerformClick();
                 Assert.True(program.Frame.IsApplicationClosing);

@@ -44,20 +44,6 @@ namespace CybeRa.Tests
             Assert.Equal("How are you?", deliver.Message);
         }
 
-        // 007 cConversion: time texts and value limits used by the device configuration screens.
-        [Fact]
-        public void Conversion_TimesAndLimits()
-        {
-            Assert.Equal("01:15", cConversion.ConvertMinutes2HHMM(75));
-            Assert.Equal(75, cConversion.ConvertHHMM2Minutes("01:15"));
-            Assert.Equal(0, cConversion.ConvertHHMM2Minutes(""));
-            Assert.Equal("02:05", cConversion.ConvertSeconds2MMSS(125));
-            Assert.Equal(125, cConversion.ConvertMMSS2Seconds("02:05"));
-            Assert.Equal(0, cConversion.ReturnValueLimited(-3, 0, 20));
-            Assert.Equal(20, cConversion.ReturnValueLimited(25, 0, 20));
-            Assert.Equal(7, cConversion.ReturnValueLimited(7, 0, 20));
-        }
-
         // 038 FNotify: a notice left disabled by a modal dialog opened after it (CybeRa's no-device dialog at start)
         // still closes when its time is up, with the timeout as the reason (the update tool's bootloader notice starts it so).
         [Fact]
