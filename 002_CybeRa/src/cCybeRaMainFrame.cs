@@ -118,6 +118,7 @@ namespace CybeRa
         // CybeRa forms
         private FNoDeviceConnected noDeviceForm = null;
         private FSplashScreen splashScreen = null;
+        private ManualResetEvent splashScreenShown = new ManualResetEvent(false);
         private FMainNew mainForm = null;
         private FQuickLaunch mainMenuForm = null;
         private Form voidForm = null;
@@ -295,8 +296,7 @@ namespace CybeRa
                 LOG4NET.LOGGER.Debug("Splash screen shown");
 
                 // The finally closes the splash screen even when a required interface is missing
-                // and the constructor throws. Its foreground thread would otherwise keep the
-                // process running.
+                // and the constructor throws. It would otherwise stay on the screen.
                 try
                 {                        
                     // Create UI Block manager
@@ -3239,27 +3239,34 @@ namespace CybeRa
             {
                 Thread splashScreen =
                     new Thread(new ThreadStart(splashScreenMain));
+                splashScreen.IsBackground = true;
                 splashScreen.Start();
             }
         }
 
         /// <summary>
         /// Tests the same flag as showSplashScreen, so it only closes a splash that was started.
+        /// It waits until the splash's thread has shown it: a splash not yet made, or made without
+        /// its window, would be missed or disposed beneath that thread's Application.Run.
         /// </summary>
         private void hideSplashScreen()
         {
             if (this.showMainFormAtStartup)
             {
+               this.splashScreenShown.WaitOne();
                closeSplashScreen_Safe(this.splashScreen);
             }
         }
 
         /// <summary>
-        /// Application.Run returns when the splash form closes, and the thread ends with it.
+        /// Application.Run returns when the splash form closes, and the thread ends with it. Under
+        /// Mono the loop now and then misses the quit message of its closed form (posted to the
+        /// form's window, gone when the loop takes it), so the thread is a background one.
         /// </summary>
         private void splashScreenMain()
         {
             this.splashScreen = new FSplashScreen();           
+            this.splashScreen.Shown += delegate { this.splashScreenShown.Set(); };
             Application.Run(this.splashScreen);
         }
         #endregion
