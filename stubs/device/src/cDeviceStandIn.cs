@@ -62,7 +62,7 @@ namespace DeviceStandIn
 			new[] { "GDP-04 BTP-06 EYE-02", "telecom/state_bat.txt", "BEGIN:VBATERYSTATE\r\nCAPACITY:10\r\nVOLTAGE:4100\r\nADAPTER:1\r\nCHARGER:0\r\nEND:VBATERYSTATE\r\n" },
 			new[] { "GDP-04 BTP-06 EYE-02", "telecom/state_gsm.txt", "BEGIN:VGSMSTATE\r\nSIGNAL:20\r\nGSM_CONNECTED:1\r\nGPRS_CONNECTED:1\r\nSIM_STATE:1\r\nNETWORK_NAME:STAND-IN\r\nGSM_IMEI:" + IMEI +
 				"\r\nGSM_VERSION:" + GSM_VERSION + "\r\nEND:VGSMSTATE\r\n" }, // GPRS_CONNECTED 1: GPRS (004 eInternetConnection)
-			new[] { "GDP-04 BTP-06", "telecom/display.bmp", new string('\0', 128 * 9) }, // blank screen, 9 bytes a column
+			new[] { "GDP-04 BTP-06", "telecom/display.bmp", new StringBuilder().Insert(0, "\0\x01\0\0\0\0\0\0\0", 128).ToString() }, // 9 bytes a column: a line across, row 8
 			new[] { "GDP-04 BTP-06 EYE-02", "settings/lang.lng", "BEGIN:VLANG\r\nID:1\r\nISO:EN\r\nNAME:English\r\nSELECTED:1\r\nEND:VLANG\r\n" },
 			new[] { "BTP-06L", "telecom/state_line.txt", "BEGIN:VCALLLINEINFO\r\nEXISTLMASK:3\r\nENABLEDLMASK:3\r\nLINESELECTMODE:0\r\nEND:VCALLLINEINFO\r\n" },
 			new[] { "BTP-06", "telecom/state_line.txt", "BEGIN:VCALLLINEINFO\r\nEXISTLMASK:1\r\nENABLEDLMASK:1\r\nLINESELECTMODE:0\r\nEND:VCALLLINEINFO\r\n" },
@@ -197,7 +197,10 @@ namespace DeviceStandIn
 			}
 			// BOOTLOADER (anywhere after the model): the device starts in its bootloader
 			bool boot = Array.IndexOf(_args, "BOOTLOADER") > 0;
-			_args = Array.FindAll(_args, delegate (string a) { return a != "BOOTLOADER"; });
+			// ERRINDICATORS=<bits> (anywhere after the model): the error indicators an EYE-02 reports (013
+			// eErrorIndicators_EYE02_v1_0); bit 31, a critical one, also sets its critical flag
+			string errors = Array.Find(_args, delegate (string a) { return a.StartsWith("ERRINDICATORS="); });
+			_args = Array.FindAll(_args, delegate (string a) { return a != "BOOTLOADER" && a != errors; });
 			string model = _args[0].ToUpper();
 			string protocol = _args.Length > 1 ? _args[1] : MODELS[model][1];
 			string serial = _args.Length > 2 ? _args[2] : model.Replace("-", "") + "-0001";
@@ -216,6 +219,12 @@ namespace DeviceStandIn
 
 			cDeviceStandIn device = new cDeviceStandIn(model, protocol, serial, master);
 			device.bootloader = boot;
+			if (errors != null)
+			{
+				int bits = (int)uint.Parse(errors.Substring(14));
+				device.objects["telecom/error_indicators.txt"] = Encoding.ASCII.GetBytes("BEGIN:VERRINDICATORS\r\nERRINDICATORS:" + bits +
+					"\r\nCRITICALFLAG:" + (bits < 0 ? 1 : 0) + "\r\nEND:VERRINDICATORS\r\n");
+			}
 			device.plugIn(port);
 			Thread reader = new Thread(device.serve);
 			// a signal to end (kill, Ctrl+C) unplugs it as the end of its input does
