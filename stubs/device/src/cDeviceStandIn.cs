@@ -297,8 +297,8 @@ namespace DeviceStandIn
 				factoryConfiguration();
 				for (int i = 0; i < EVENTS.Length; i++)
 				{
-					objects[string.Format("sdcard/EVENTS/E{0:D4}.JPG", number(EVENTS[i][5]))] = jpeg(640, 480);
-					objects[string.Format("sdcard/EVENTS/E{0:D4}.AVI", number(EVENTS[i][5]))] = mjpegClip(3);
+					objects[string.Format("sdcard/EVENTS/E{0:D4}.JPG", number(EVENTS[i][5]))] = jpeg(640, 480, EVENTS[i][2]);
+					objects[string.Format("sdcard/EVENTS/E{0:D4}.AVI", number(EVENTS[i][5]))] = mjpegClip(3, EVENTS[i][2]);
 				}
 			}
 			if (model == "BTP-06L")
@@ -388,16 +388,17 @@ namespace DeviceStandIn
 		}
 
 		/// <summary>
-		/// A blank JPEG picture with its size written in it.
+		/// A blank JPEG picture with its size and a time written in it: now, or the time given (an event's media carry the
+		/// event's time, the same pictures at each start, as the program keeps the media it downloaded).
 		/// </summary>
-		static byte[] jpeg(int _width, int _height)
+		static byte[] jpeg(int _width, int _height, string _time = null)
 		{
 			using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(_width, _height))
 			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(picture))
 			using (MemoryStream data = new MemoryStream())
 			{
 				g.Clear(System.Drawing.Color.DimGray);
-				g.DrawString("EYE-02 stand-in " + _width + "x" + _height + " " + DateTime.Now.ToString("HH:mm:ss"),
+				g.DrawString("EYE-02 stand-in " + _width + "x" + _height + " " + (_time ?? DateTime.Now.ToString("HH:mm:ss")),
 					System.Drawing.SystemFonts.DefaultFont, System.Drawing.Brushes.White, 4, 4);
 				picture.Save(data, System.Drawing.Imaging.ImageFormat.Jpeg);
 				return data.ToArray();
@@ -407,12 +408,12 @@ namespace DeviceStandIn
 		/// <summary>
 		/// An MJPEG AVI of QVGA frames, five a second, closed (038 cMJPEG reads avih and the movi list's frames).
 		/// </summary>
-		static byte[] mjpegClip(int _frames)
+		static byte[] mjpegClip(int _frames, string _time)
 		{
 			MemoryStream movi = new MemoryStream();
 			for (int i = 0; i < _frames; i++)
 			{
-				byte[] frame = jpeg(320, 240);
+				byte[] frame = jpeg(320, 240, _time);
 				movi.Write(concat(Encoding.ASCII.GetBytes("00dc"), BitConverter.GetBytes(frame.Length)), 0, 8);
 				movi.Write(frame, 0, frame.Length);
 				if (frame.Length % 2 == 1) movi.WriteByte(0);
