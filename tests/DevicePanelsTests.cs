@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
-using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
