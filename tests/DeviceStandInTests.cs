@@ -125,9 +125,9 @@ namespace CybeRa.Tests
         }
 
         // the view of a SIM phone book a block of the connected GDP-04 shows (as the phone-book views' buttons do), once read
-        Control simView<T>(string _view)
+        Control simView<T>(string _view, string _model = "GDP-04")
         {
-            cDevice device = plugIn("GDP-04", "GDP-04");
+            cDevice device = plugIn(_model, "GDP-04");
             device.Connect();
             cUIBlockManagerDevice manager = program.Devices.First(m => m.Device == device);
             program.MainForm.Show();
@@ -165,14 +165,19 @@ namespace CybeRa.Tests
         }
 
         // Issue 11 (the SIM phone book as the GSM module keeps it): 028's view lists the SIM's entry; an entry written
-        // there is listed when the view reads the SIM again.
+        // there is listed when the view reads the SIM again. Issue 31: on a GDP-04 (names in UCS2) and a GDP-04i (names
+        // in the GSM alphabet).
         [Fact]
         public void GDP04_SIMEntryWrittenIsReadBack()
         {
-            Control view = simView<CybeRa.UIBlocks.iSIMFormInterface>("FPhoneBookSM");
-            Assert.Equal("Jan Novak", Assert.Single(entries(view))["formattedName"]);
-            write(view, "2", "+420602222222", "Eva");
-            Assert.Equal(new[] { "Eva +420602222222", "Jan Novak +420601111111" }, reload(view, 2));
+            foreach (string model in new[] { "GDP-04", "GDP-04 XC41855" })
+            {
+                Control view = simView<CybeRa.UIBlocks.iSIMFormInterface>("FPhoneBookSM", model);
+                Assert.Equal("Jan Novak", Assert.Single(entries(view))["formattedName"]);
+                write(view, "2", "+420602222222", "Eva");
+                Assert.Equal(new[] { "Eva +420602222222", "Jan Novak +420601111111" }, reload(view, 2));
+                program.Unplug();
+            }
         }
 
         // Issue 15 (job 104): a fixed-dialling entry written in 027's view of the SIM's fixed-dialling numbers asks for

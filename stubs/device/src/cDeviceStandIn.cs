@@ -311,8 +311,11 @@ namespace DeviceStandIn
 					addMessage(false, deliverPdu(m[0], m[1], m[2]), m[2]);
 				}
 				addMessage(true, submitPdu("+420602222222", "See you at ten"), "240506095500");
-				// the SIM card's phone book holds names as the GDP-04 drivers from JM41807 on write them (UCS2 in hex)
-				simBooks["SM"][1] = new[] { "+420601111111", "145", "004A0061006E0020004E006F00760061006B" }; // Jan Novak
+				// the SIM card's phone book holds names as the protocol's driver writes them (001): a GDP-04i (XC418..) in the
+				// GSM alphabet in hex, a GDP-04 from JM41807 on in UCS2 in hex, an older one (004 cATClientSiemens) as text
+				string p = _protocol.ToUpper();
+				simBooks["SM"][1] = new[] { "+420601111111", "145", p.StartsWith("XC") ? "4A616E204E6F76616B" :
+					string.CompareOrdinal(p, "JM41807") >= 0 ? "004A0061006E0020004E006F00760061006B" : "Jan Novak" }; // Jan Novak
 			}
 		}
 
