@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
@@ -10,6 +12,7 @@ using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.SmsManager;
 using CybeRa.UIBlocks.SmsRepository;
 using CybeRa.UIBlocks.UIBlockManager;
+using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -147,7 +150,7 @@ namespace CybeRa.Tests
         }
 
         // Job 112: a folder made in Drafts is named by the user; a second one given the same name keeps its own; a rename
-        // is stored.
+        // is stored; the folder menu of a right-clicked folder not selected (Inbox) makes the folder there.
         [Fact]
         public void Folder_CreatedRenamedAndNameClashRefused()
         {
@@ -181,6 +184,17 @@ namespace CybeRa.Tests
             Assert.NotNull(listed(old));
             Assert.Contains(old, stored());
             Assert.DoesNotContain(work, stored());
+
+            // the user right-clicks Inbox's cell, Drafts selected, and picks New folder in the menu shown
+            TreeListNode inbox = tree.Nodes.Cast<TreeListNode>().Single(n => n.Tag == repository.FolderInbox);
+            Point cell = Enumerable.Range(0, tree.Height).Select(y => new Point(tree.Width / 2, y)).First(p => tree.CalcHitInfo(p).Node == inbox && tree.CalcHitInfo(p).HitInfoType == HitInfoType.Cell);
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X, cell.Y, 0) });
+            PopupMenu menu = (PopupMenu)sms.GetType().GetField("popupFolder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sms);
+            ((ContextMenuStrip)menu.GetType().GetField("menu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu)).Items.Cast<ToolStripItem>().Single(i => i.Text == ribbon.Items["btnMkDir"].Caption).PerformClick();
+            tree.Refresh();
+            tree.ActiveEditor.Text = work;
+            tree.FocusedNode = drafts;
+            Assert.Single(inbox.Nodes.Cast<TreeListNode>(), n => n.GetDisplayText("FOLDER") == work);
         }
 
         // Job 114: the SMS chat lists the sender once; chosen, it shows what came from it: its message and its call.

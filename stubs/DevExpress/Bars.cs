@@ -636,7 +636,12 @@ namespace DevExpress.XtraBars
             if (menu == null)
             {
                 menu = new ContextMenuStrip();
-                menu.Closed += delegate { if (CloseUp != null) CloseUp(this, EventArgs.Empty); };
+                // WinForms closes the menu before the clicked item's Click; DevExpress raises the item's ItemClick first
+                menu.Closed += delegate(object s, ToolStripDropDownClosedEventArgs e)
+                {
+                    if (e.CloseReason == ToolStripDropDownCloseReason.ItemClicked) menu.BeginInvoke(new MethodInvoker(raiseCloseUp));
+                    else raiseCloseUp();
+                };
             }
             if (presenter != null) presenter.Detach();
             menu.Items.Clear();
@@ -652,6 +657,7 @@ namespace DevExpress.XtraBars
             if (Popup != null) Popup(this, EventArgs.Empty);
             menu.Show(screenPoint);
         }
+        void raiseCloseUp() { if (CloseUp != null) CloseUp(this, EventArgs.Empty); }
         public void ShowPopup(BarManager manager, Point screenPoint) { if (manager != null) Manager = manager; ShowPopup(screenPoint); }
         public void HidePopup() { if (menu != null) menu.Close(); }
 
