@@ -129,7 +129,8 @@ namespace DevExpress.XtraEditors.Controls
         public ImageComboBoxItem(string description, object value) : this(description, value, -1) { }
         public ImageComboBoxItem(string description, int imageIndex) : this(description, description, imageIndex) { }
         public ImageComboBoxItem(string description, object value, int imageIndex) { this.description = description; Value = value; ImageIndex = imageIndex; }
-        public string Description { get { return description ?? (Value == null ? "" : Value.ToString()); } set { description = value; } }
+        internal ImageComboBoxItemCollection Owner;
+        public string Description { get { return description ?? (Value == null ? "" : Value.ToString()); } set { description = value; if (Owner != null) Owner.ItemChanged(); } }
         public object Value { get; set; }
         public int ImageIndex { get; set; }
         public override string ToString() { return Description; }
@@ -149,6 +150,9 @@ namespace DevExpress.XtraEditors.Controls
         {
             if (!(value is ImageComboBoxItem)) throw new ArgumentException("ImageComboBoxItem expected");
         }
+        /// <summary>An item tells its collection of a new Description, so that the editors show it.</summary>
+        protected override void OnInsertComplete(int index, object value) { ((ImageComboBoxItem)value).Owner = this; base.OnInsertComplete(index, value); }
+        internal void ItemChanged() { Changed(); }
     }
 
     /// <summary>A CheckedComboBoxEdit item.</summary>
