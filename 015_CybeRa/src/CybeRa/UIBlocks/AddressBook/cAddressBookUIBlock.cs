@@ -121,27 +121,27 @@ namespace CybeRa.UIBlocks.AddressBook
                 // refreshed. The form then works with the current interfaces when it reloads. The
                 // configuration manager is not reassigned here and keeps the value set in Start.
                 case eLineState.ONLINE:
+                    // po obnoveni spojeni a po zkontrolovani tabulek v DB nastav komponenty formulare
+                    ExternalBlocks._addressBook = addressBook;
+                    ExternalBlocks._addressBookChanged = adddressBookChanged;
+                    ExternalBlocks._deviceManager = deviceManager;
+                    ExternalBlocks._callManager = callManager;
+                    ExternalBlocks._smsEditor = smsEditor;
+                    ExternalBlocks._device = device;
+                    ExternalBlocks._loger = loger;
+                    ExternalBlocks._simForm = simForm;
+                    ExternalBlocks._fdnForm = fdnForm;
+                    ExternalBlocks._absForm = absForm;
+                	ExternalBlocks._pairedHFDevices = pairedHFDevices;
+                	ExternalBlocks._callManagementMultiline = callManagementMultiline;
+                    ABEngine.DevAddressBook = addressBook;
+                    ABEngine.Loger = loger;
+                    ABEngine.DeviceID = device.SerialNumber;
                     // GetIsDisposed guards against a form that was closed while the block still
                     // receives line state events; touching a disposed control would throw.
                     if (ABForm != null && !ABForm.GetIsDisposed())
                     {
-                        // po obnoveni spojeni a po zkontrolovani tabulek v DB nastav komponenty formulare
-                        ExternalBlocks._addressBook = addressBook;
-                        ExternalBlocks._addressBookChanged = adddressBookChanged;
-                        ExternalBlocks._deviceManager = deviceManager;
-                        ExternalBlocks._callManager = callManager;
-                        ExternalBlocks._smsEditor = smsEditor;
-                        ExternalBlocks._device = device;
-                        ExternalBlocks._loger = loger;
-                        ExternalBlocks._simForm = simForm;
-                        ExternalBlocks._fdnForm = fdnForm;
-                        ExternalBlocks._absForm = absForm;
-                    	ExternalBlocks._pairedHFDevices = pairedHFDevices;
-                    	ExternalBlocks._callManagementMultiline = callManagementMultiline;
                         ABForm.SetExternBlocks(ExternalBlocks);
-                        ABEngine.DevAddressBook = addressBook;
-                        ABEngine.Loger = loger;
-                        ABEngine.DeviceID = device.SerialNumber;
                         loger.Write("Online start", eLogLevel.Full);
                         ABForm.OnLineState = true;
                         loger.Write("Online konec", eLogLevel.Full);
