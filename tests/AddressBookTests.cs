@@ -67,8 +67,8 @@ namespace CybeRa.Tests
             _page.Controls.Find("rbC_menu", true).Cast<RibbonControl>().SelectMany(r => r.Items.Cast<BarItem>()).First(i => i.Name == _name).PerformClick();
         }
 
-        // the user answers the next shown form of the type's name with the action
-        static void answer(string _form, Action<Form> _action)
+        // the user answers the next shown form of the type's name with the action (or no longer, once the timer given is disposed)
+        static Timer answer(string _form, Action<Form> _action)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
@@ -79,6 +79,7 @@ namespace CybeRa.Tests
                 _action(form);
             };
             timer.Start();
+            return timer;
         }
 
         // the program's address-book block of the device
@@ -118,6 +119,33 @@ namespace CybeRa.Tests
             using (open("GDP-04"))
             {
                 Assert.Equal("+420602222222", view.GetRowCellValue(row("Eva Svobodova"), "MOBILE"));
+            }
+        }
+
+        // Job 44 after a replug: the device unplugged and plugged in again while only Device state was open comes back by
+        // itself; the contacts page made then reads the phone book of the new connection (it took the driver of the old).
+        [Fact]
+        public void Replug_ThenTheContactsPageReadsTheDevice()
+        {
+            using (program = new cProgram("/TRAY"))
+            {
+                device = program.PlugIn("GDP-04");
+                program.Open(device, "JT_DS_DeviceState");
+                program.Folder.Unplug();
+                cProgram.Pump(() => device.Device.LineState != eLineState.ONLINE, "the device offline");
+                Assert.Same(device, program.PlugIn("GDP-04"));
+                int before = program.Folder.Output.Length;
+                bool refused = false;
+                using (answer("MessageBoxForm", f => { refused = true; f.Close(); }))
+                {
+                    program.MainForm.showMenuItem(program.Item(device, "JT_AB0101"));
+                    page = program.MainForm.MainTabControl.SelectedTabPage;
+                    view = (GridView)((GridControl)page.Controls.Find("gridControl", true).Single()).MainView;
+                    cProgram.Pump(() => refused || program.Folder.Output.Substring(before).Contains("OBEX GET telecom/pb")
+                        && !((iAddressBookEngineInterface)block).IsAddressBookBusy() && names().Contains("Jan Novak"), "the contacts read");
+                }
+                Assert.False(refused, "the page said the address book could not be read from the device");
+                Assert.Contains("Eva Svobodova", names());
             }
         }
 

@@ -236,13 +236,14 @@ namespace CybeRa.Tests
         }
 
         /// <summary>Plugs in a stand-in of the model and gives it as the main window lists it online (of its type: the
-        /// model's unless given), with its device block manager.</summary>
+        /// model's unless given), with its device block manager, once the scan that found it is over (it still raises the
+        /// device's line-state events, through the window thread).</summary>
         public cUIBlockManagerDevice PlugIn(string _model, string _type = null)
         {
             Folder.PlugIn(_model);
             Func<cUIBlockManagerDevice> find = () => Devices
                 .FirstOrDefault(m => m.Device.Type == (_type ?? _model) && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == eLineState.ONLINE);
-            Pump(() => find() != null, "the stand-in " + _model);
+            Pump(() => find() != null && !scanning, "the stand-in " + _model);
             return find();
         }
 
