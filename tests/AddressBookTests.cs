@@ -35,10 +35,7 @@ namespace CybeRa.Tests
         {
             program = program ?? new cProgram("/TRAY");
             device = program.PlugIn(_model);
-            ((cDevice)device.Device).Connect();
-            program.MainForm.Show();
-            program.MainForm.showMenuItem(program.Item(device, "JT_AB0101"));
-            page = program.MainForm.MainTabControl.SelectedTabPage;
+            page = program.Open(device, "JT_AB0101");
             view = (GridView)((GridControl)page.Controls.Find("gridControl", true).Single()).MainView;
             // read, then read whole again with Reload: the page lists the stand-in's book only (not the contacts an earlier
             // test stored for a device of the serial number)

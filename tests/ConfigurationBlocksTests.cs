@@ -39,11 +39,8 @@ namespace CybeRa.Tests
         Control openConfiguration(string _model, string _type)
         {
             cUIBlockManagerDevice device = program.PlugIn(_model, _type);
-            ((cDevice)device.Device).Connect();
-            cMenuItem item = program.Item(device, "CF0703");
-            program.MainForm.showMenuItem(item);
-            XtraTabPage page = program.MainForm.MainTabControl.SelectedTabPage;
-            Assert.Equal(item.Text, page.Text);
+            Control page = program.Open(device, "CF0703");
+            Assert.Equal(program.Item(device, "CF0703").Text, page.Text);
             cProgram.Pump(() => find<Control>(page, "TC_Configuration").Enabled, "the configuration");
             return page;
         }

@@ -22,10 +22,7 @@ namespace CybeRa.Tests
             using (cProgram program = new cProgram("/TRAY"))
             {
                 cUIBlockManagerDevice device = program.PlugIn("GDP-04");
-                ((cDevice)device.Device).Connect();
-                program.MainForm.Show();
-                program.MainForm.showMenuItem(program.Item(device, "JT_AB0101"));
-                Control page = program.MainForm.MainTabControl.SelectedTabPage;
+                Control page = program.Open(device, "JT_AB0101");
                 GridView view = (GridView)((GridControl)page.Controls.Find("gridControl", true).Single()).MainView;
                 // the device's book read first, as a user waits for it
                 iAddressBookEngineInterface book = device.GetUIBlocks().OfType<cAddressBookUIBlock>().Single();

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.UIBlockManager;
-using DevExpress.XtraBars.Ribbon;
 using SOLRITOR.Devices;
 using Xunit;
 
@@ -80,35 +79,6 @@ namespace CybeRa.Tests
                     connect(program, "GDP-04i");
                     Assert.True(watch.ElapsedMilliseconds < 20000);
                 }
-        }
-
-        // 029/030/031: a message written in the SMS editor that New message of the SMS manager opens (from the device-state
-        // page of a GDP-04 stand-in: the demos' pages have no SMS block), to two recipients, is sent to the device one
-        // message each and lands in the repository's From PC folder.
-        [Fact]
-        public void SmsEditor_SendsAMessageToTwoRecipients()
-        {
-            using (cProgram program = new cProgram("/TRAY"))
-            {
-                cUIBlockManagerDevice manager = program.PlugIn("GDP-04");
-                ((cDevice)manager.Device).Connect();
-                iSmsRepository repository = (iSmsRepository)manager.GetUIBlocks().Single(b => b.Name == "SMS Repository");
-                program.MainForm.Show();
-                program.MainForm.showMenuItem(program.Item(manager, "JT_DS_DeviceState"));
-                ((Button)program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("simpleButton1", true).Single()).PerformClick();
-                Control sms = program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("FSmsManager", true).Single();
-                ((RibbonControl)sms.Controls.Find("ribbonToolbar", true).Single()).Items["btnNewMsg"].PerformClick();
-                Form editor = Application.OpenForms["FSmsEditor"];
-                string text = "To two " + Guid.NewGuid().ToString("N");
-                editor.Controls.Find("popupContainerEditNumber", true).Single().Text = "+420111;+420222";
-                editor.Controls.Find("memoEdit", true).Single().Text = text;
-                ((RibbonControl)editor.Controls.Find("ribbonControl1", true).Single()).Items["btnSend"].PerformClick();
-
-                System.Data.DataRow[] sent = null;
-                cProgram.Pump(() => (sent = repository.GetFolderContents(repository.FolderSentPC).Select("MsgText = '" + text + "'")).Length == 2, "the two messages");
-                Assert.Equal(new[] { "+420111", "+420222" }, sent.Select(r => (string)r["Numbers"]).OrderBy(n => n));
-                cProgram.Pump(() => program.Folder.Output.Contains("to +420111: \"" + text + "\"") && program.Folder.Output.Contains("to +420222: \"" + text + "\""), "the two messages at the device");
-            }
         }
 
         // 033 with /TEST: the call-store test opens from the demo's item, lists its incoming calls and deletes one of

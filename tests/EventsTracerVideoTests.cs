@@ -48,9 +48,7 @@ namespace CybeRa.Tests
             using (cProgram program = new cProgram("/TRAY"))
             {
                 cUIBlockManagerDevice manager = program.PlugIn("EYE-02");
-                ((cDevice)manager.Device).Connect();
-                program.MainForm.Show();
-                program.MainForm.showMenuItem(program.Item(manager, "JT_V_Video"));
+                program.Open(manager, "JT_V_Video");
                 PictureBox picture = (PictureBox)program.MainForm.Controls.Find("PB_JPEG", true).Single();
                 cProgram.Pump(() => picture.Image != null, "a frame");
                 Assert.Equal(new Size(640, 480), picture.Size);

@@ -18,9 +18,7 @@ namespace CybeRa.Tests
         // the call history page of the connected device and the calls it lists
         static GridView page(cProgram _program, cUIBlockManagerDevice _manager, out Func<List<DataRow>> _calls)
         {
-            ((cDevice)_manager.Device).Connect();
-            _program.MainForm.showMenuItem(_program.Item(_manager, "JT_CH_fmCallHistoryT"));
-            GridView grid = (GridView)((GridControl)_program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("gridControl", true).Single()).MainView;
+            GridView grid = (GridView)((GridControl)_program.Open(_manager, "JT_CH_fmCallHistoryT").Controls.Find("gridControl", true).Single()).MainView;
             _calls = () => Enumerable.Range(0, grid.RowCount).Select(r => grid.GetDataRow(r)).ToList();
             return grid;
         }

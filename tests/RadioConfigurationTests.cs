@@ -22,9 +22,7 @@ namespace CybeRa.Tests
             using (cProgram program = new cProgram("/TRAY"))
             {
                 cUIBlockManagerDevice manager = program.PlugIn("GDP-04 XC41855", "GDP-04");
-                ((cDevice)manager.Device).Connect();
-                program.MainForm.showMenuItem(program.Item(manager, "CF0703"));
-                Control page = program.MainForm.MainTabControl.SelectedTabPage;
+                Control page = program.Open(manager, "CF0703");
                 Control tabs = page.Controls.Find("TC_Configuration", true).Single();
                 Control list = page.Controls.Find("SC_ExternalDevicesList", true).Single();
                 // the radio flags set the output modes once the radio memory is read

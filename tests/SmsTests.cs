@@ -22,8 +22,8 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 030 SMS manager on 031's repository of a GDP-04 stand-in, opened with the SMS button of its device-state page (the
-    // folder deleted: SmsFolderDemoTests); the stand-in's inbox holds a message of SENDER, its call list a call of SENDER.
+    // 030 SMS manager on 031's repository of a GDP-04 stand-in, opened with the SMS button of its device-state page; the
+    // stand-in's inbox holds a message of SENDER, its call list a call of SENDER.
     public class SmsTests : IClassFixture<cSharedProgram>, IDisposable
     {
         const string SENDER = "+420601111111";
@@ -51,10 +51,8 @@ namespace CybeRa.Tests
             };
             user.Start();
             device = program.PlugIn("GDP-04");
-            ((cDevice)device.Device).Connect();
+            program.Open(device, "JT_DS_DeviceState");
             repository = (iSmsRepository)device.GetUIBlocks().Single(b => b.Name == "SMS Repository");
-            program.MainForm.Show();
-            program.MainForm.showMenuItem(program.Item(device, "JT_DS_DeviceState"));
             ((Button)program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("simpleButton1", true).Single()).PerformClick();
             sms = (FSmsManager)program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("FSmsManager", true).Single();
             tree = (TreeList)sms.Controls.Find("treeFolderBrowser", true).Single();
@@ -128,6 +126,19 @@ namespace CybeRa.Tests
             Assert.Single(texts(), text);
         }
 
+        // 029/030/031: a message written in the SMS editor that New message opens, to two recipients, is sent to the device
+        // one message each and lands in the repository's From PC folder.
+        [Fact]
+        public void Editor_SendsAMessageToTwoRecipients()
+        {
+            string text = "To two " + Guid.NewGuid().ToString("N");
+            write(text, "+420111;+420222", "btnSend");
+            DataRow[] sent = null;
+            cProgram.Pump(() => (sent = repository.GetFolderContents(repository.FolderSentPC).Select("MsgText = '" + text + "'")).Length == 2, "the two messages");
+            Assert.Equal(new[] { "+420111", "+420222" }, sent.Select(r => (string)r["Numbers"]).OrderBy(n => n));
+            cProgram.Pump(() => program.Folder.Output.Contains("to +420111: \"" + text + "\"") && program.Folder.Output.Contains("to +420222: \"" + text + "\""), "the two messages at the device");
+        }
+
         // Jobs 109, 113: a draft saved in the SMS editor, deleted in Drafts, goes to the recycle bin (Deleted) and is
         // restored to Drafts.
         [Fact]
@@ -150,7 +161,7 @@ namespace CybeRa.Tests
         }
 
         // Job 112: a folder made in Drafts is named by the user; a second one given the same name keeps its own; a rename
-        // is stored; the folder menu of a right-clicked folder not selected (Inbox) makes the folder there.
+        // is stored; Delete folder takes it out of the tree and the database; the folder menu of a right-clicked folder not selected (Inbox) makes the folder there.
         [Fact]
         public void Folder_CreatedRenamedAndNameClashRefused()
         {
@@ -184,6 +195,10 @@ namespace CybeRa.Tests
             Assert.NotNull(listed(old));
             Assert.Contains(old, stored());
             Assert.DoesNotContain(work, stored());
+            tree.FocusedNode = listed(old);
+            click("btnRmDir");
+            Assert.Null(listed(old));
+            Assert.DoesNotContain(old, stored());
 
             // the user right-clicks Inbox's cell, Drafts selected, and picks New folder in the menu shown
             TreeListNode inbox = tree.Nodes.Cast<TreeListNode>().Single(n => n.Tag == repository.FolderInbox);

@@ -19,9 +19,7 @@ namespace CybeRa.Tests
             using (cProgram program = new cProgram("/TRAY"))
             {
                 cUIBlockManagerDevice manager = program.PlugIn("GDP-04");
-                ((cDevice)manager.Device).Connect();
-                program.MainForm.Show();
-                program.MainForm.showMenuItem(program.Item(manager, "JT_DS_DeviceState"));
+                program.Open(manager, "JT_DS_DeviceState");
                 Control info = program.MainForm.Controls.Find("UC_GDPInfo", true).Single();
                 Control network = info.Controls.Find("NetworkNameLbl", true).Single(), adapter = info.Controls.Find("LC_AdapterV", true).Single(),
                     battery = info.Controls.Find("batteryPB", true).Single();
