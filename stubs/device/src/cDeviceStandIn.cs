@@ -325,6 +325,9 @@ namespace DeviceStandIn
 				string p = _protocol.ToUpper();
 				simBooks["SM"][1] = new[] { "+420601111111", "145", p.StartsWith("XC") ? "4A616E204E6F76616B" :
 					string.CompareOrdinal(p, "JM41807") >= 0 ? "004A0061006E0020004E006F00760061006B" : "Jan Novak" }; // Jan Novak
+				// so is its SMS centre (AT+CSCA, 001 GetSMSCNumber): a GDP-04 from JM41807 on in UCS2 in hex, others as text
+				if (model == "GDP-04" && !p.StartsWith("XC") && string.CompareOrdinal(p, "JM41807") >= 0)
+					smsc = "002B003100300030003200300030003300300030"; // +100200300
 			}
 		}
 
