@@ -672,9 +672,9 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 
 		/// <summary>
 		/// Fills the controls from the memory maps: texts always; with a map, the information
-		/// page, the language list, the clock and the switches; with a radio map, its outputs,
-		/// panic numbers and remote controls. fillingForm keeps saveForm from writing half-filled
-		/// controls back.
+		/// page, the language list, the clock, the SMS centre and the switches; with a radio map,
+		/// its outputs, panic numbers and remote controls. fillingForm keeps saveForm from writing
+		/// half-filled controls back.
 		/// </summary>
 		private void fillForm() {
 			fillingForm = true;
@@ -700,6 +700,8 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 				} else {
 					GB_DateTime.Visible = false;
 				}
+				if (memoryMap is cGDP04MemoryMap0655)
+					TB_SMSCentreNr.Text = (memoryMap as cGDP04MemoryMap0655).SMSCentreNumber;
 				if (memoryMap[MEM_STRU_SWITCHES] != null && memoryMap[MEM_STRU_SWITCHES].Structure is sSwitches1155_GDP04IW) {
 					sSwitches1155_GDP04IW switches = (sSwitches1155_GDP04IW)memoryMap[MEM_STRU_SWITCHES].Structure;
 					TB_BackLightACMAC.Value = switches.FullBackLightAC;
@@ -729,8 +731,9 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 		}
 
 		/// <summary>
-		/// Writes the controls back into the memory map structures that fillForm read; the clock
-		/// and the language go to the map itself. Does nothing while fillForm is running.
+		/// Writes the controls back into the memory map structures that fillForm read; the clock,
+		/// the SMS centre and the language go to the map itself. Does nothing while fillForm is
+		/// running.
 		/// </summary>
 		private void saveForm() {
 			if (fillingForm || memoryMap == null)
@@ -753,6 +756,8 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 			}
 			if (memoryMap is cGDP04MemoryMap0255)
 				(memoryMap as cGDP04MemoryMap0255).RealTimeClock = DT_RealTimeClock.Value;
+			if (memoryMap is cGDP04MemoryMap0655)
+				(memoryMap as cGDP04MemoryMap0655).SMSCentreNumber = TB_SMSCentreNr.Text;
 			if (memoryMap is Gdp04MemoryMap2645 && CB_LanguagesDX.SelectedItem is cVLang)
 				(memoryMap as Gdp04MemoryMap2645).SelectedLanguage = (CB_LanguagesDX.SelectedItem as cVLang).Id;
 		}
