@@ -14,7 +14,8 @@ using Xunit;
 namespace CybeRa.Tests
 {
     // 034 on a GDP-04i stand-in: the tracer started with two of the device's trace sources lists their records.
-    // 020 on an EYE-02 stand-in: "Add a device" waits in the learn state until the camera has learned a remote control.
+    // 020 on an EYE-02 stand-in: "Add a device" waits in the learn state until the camera has learned a remote control,
+    // then puts the camera back into its state before; twice in a row.
     public class TracerLearnTests
     {
         [Fact]
@@ -67,16 +68,22 @@ namespace CybeRa.Tests
                 ((DevExpress.XtraTab.XtraTabControl)settings.Controls.Find("TC_EYE02", true).Single()).SelectedTabPage =
                     (DevExpress.XtraTab.XtraTabPage)settings.Controls.Find("TP_ExternalDevices", true).Single();
                 program.MainForm.Show();
-                // the learning window closes itself once the camera reports the device; it is closed after 60 s if not
-                using (Timer giveUp = new Timer { Interval = 60000 })
-                {
-                    giveUp.Tick += delegate { foreach (FNewExternalDevice f in Application.OpenForms.OfType<FNewExternalDevice>().ToList()) f.Close(); };
-                    giveUp.Start();
-                    ((Button)settings.Controls.Find("SB_Add", true).Single()).PerformClick();
-                }
                 Control list = settings.Controls.Find("SC_ExternalDevicesList", true).Single();
-                cProgram.Pump(() => list.Controls.OfType<UC_RFEditNew>().Any(d => d.ExternalDevice != null && d.ExternalDevice.IsControler()), "the learned remote control");
-                Assert.Contains("external device learned into RF1", program.Folder.Output);
+                // twice: each Add puts the camera back into the state it had before (disarmed, 1)
+                for (int learned = 1; learned <= 2; learned++)
+                {
+                    // the learning window closes itself once the camera reports the device; it is closed after 60 s if not
+                    using (Timer giveUp = new Timer { Interval = 60000 })
+                    {
+                        giveUp.Tick += delegate { foreach (FNewExternalDevice f in Application.OpenForms.OfType<FNewExternalDevice>().ToList()) f.Close(); };
+                        giveUp.Start();
+                        ((Button)settings.Controls.Find("SB_Add", true).Single()).PerformClick();
+                    }
+                    cProgram.Pump(() => list.Controls.OfType<UC_RFEditNew>().Count(d => d.ExternalDevice != null) == learned, "the learned device " + learned);
+                }
+                Assert.Contains(list.Controls.OfType<UC_RFEditNew>(), d => d.ExternalDevice != null && d.ExternalDevice.IsControler());
+                Assert.Contains("external device learned into RF2", program.Folder.Output);
+                Assert.Equal(new[] { "5", "1", "5", "1" }, program.Folder.Output.Split('\n').Where(l => l.Contains("control panel state")).Select(l => l.Trim().Split(' ').Last()).ToArray());
             }
         }
     }

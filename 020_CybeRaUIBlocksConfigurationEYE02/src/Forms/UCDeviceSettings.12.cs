@@ -247,7 +247,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 
           // The old state is kept so the panel can be put back after learning a device, unless it
           // was already in Setup or the dialog was aborted.
-          SOLRITOR.Communication.Interfaces.eCPState oldSetupState = controlPanelState.CPState;
+          SOLRITOR.Communication.Interfaces.eCPState oldSetupState = controlPanelState.GetCPState();
           if(controlPanelState.SetCPState(SOLRITOR.Communication.Interfaces.eCPState.FS_LEARN) != SOLRITOR.Communication.Interfaces.eCPStateResult.OK)
             DevExpress.XtraEditors.XtraMessageBox.Show(this, textManager.GetText("JT_CFE_ADD_EXTERNAL_DEVICE_ERROR_MSG"), "CybeRa", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
           else
