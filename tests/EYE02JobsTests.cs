@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
@@ -63,13 +64,12 @@ namespace CybeRa.Tests
         }
     }
 
-    // 020's contacts page on a start of its own: after its Apply the device tells of its changed configuration for a
-    // while.
+    // 020's contacts page on a start of its own: it counts the message boxes shown while it runs.
     public class EYE02ContactsTests
     {
         // Job 65: a number and a name given to the first contact are written into the device's configuration by Apply;
-        // the device tells of the change, and the page, having loaded the configuration from the device, says so and
-        // shows them.
+        // the page reads them back, and the device does not tell of the PC's own write (no message that the device changed
+        // them).
         [Fact]
         public void Contacts_AppliedContactIsReadBackFromTheDevice()
         {
@@ -97,9 +97,10 @@ namespace CybeRa.Tests
                 apply.PerformClick();
 
                 cProgram.Pump(() => program.Folder.Output.Contains("configuration set: [CON1] NAME=Guard NUMBER=+420777123456"), "the contact in the device");
-                cProgram.Pump(() => (int)user.Tag > 0, "the notice of the changed configuration");
-                cProgram.Pump(() => number.Text == "+420777123456" && name.Text == "Guard", "the contact read back");
-                Assert.False(apply.Enabled);
+                cProgram.Pump(() => !apply.Enabled && number.Text == "+420777123456" && name.Text == "Guard", "the contact read back");
+                Stopwatch settle = Stopwatch.StartNew();
+                cProgram.Pump(() => settle.Elapsed.TotalSeconds > 3, "a notice the device might send");
+                Assert.Equal(0, (int)user.Tag);
             }
         }
     }

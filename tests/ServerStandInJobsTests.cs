@@ -11,8 +11,6 @@ using CybeRa.UIBlocks.Configuration.EYE02.Forms;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.UIBlockManager;
-using DevExpress.XtraBars;
-using DevExpress.XtraBars.Ribbon;
 using Xunit;
 
 namespace CybeRa.Tests
@@ -31,9 +29,11 @@ namespace CybeRa.Tests
             configuration.Stop();
         }
 
-        // 020: an EYE-02 configuration written on the settings page is uploaded to the configuration server of the setting.
+        // 020: an EYE-02 configuration the device tells of as changed is uploaded by the settings page to the configuration
+        // server of the setting; here the device's factory configuration after a factory reset asked for on the page (the
+        // device tells of changes of its own, not of the PC's writes).
         [Fact]
-        public void EYE02Settings_AnAppliedConfigurationReachesTheConfigurationServer()
+        public void EYE02Settings_AConfigurationTheDeviceChangedReachesTheConfigurationServer()
         {
             string folder = Path.Combine(Path.GetTempPath(), "ServerStandInJobsTests_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -55,18 +55,24 @@ namespace CybeRa.Tests
                     program.MainForm.Show();
                     program.MainForm.showMenuItem(program.Item(manager, "JT_CFE_EYE02Configuration"));
                     UCDeviceSettings settings = (UCDeviceSettings)program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("UCDeviceSettings", true).Single();
-                    BarItem apply = ((RibbonControl)settings.Controls.Find("ribbonToolbar", true).Single()).Items.Cast<BarItem>().Single(i => i.Name == "BT_Apply");
-                    CheckBox box = (CheckBox)settings.Controls.Find("CB_GreenLEDBlinks", true).Single();
                     DevExpress.XtraGrid.GridControl events = (DevExpress.XtraGrid.GridControl)settings.Controls.Find("GC_Events", true).Single();
                     cProgram.Pump(() => events.DataSource is cReportLevelList, "the configuration");
 
-                    box.Checked = !box.Checked;
-                    apply.PerformClick();
-                    string written = "GRNBLINK=" + (box.Checked ? "1" : "0");
+                    using (System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 })
+                    {
+                        user.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList()) f.DialogResult = DialogResult.Yes; };
+                        user.Start();
+                        ((Button)settings.Controls.Find("SB_FactoryReset", true).Single()).PerformClick();
+                    }
+                    string held = "CNFPASS=0000";
                     // kept by the server as it got it (serial number_N.cfg), and printed
                     cProgram.Pump(() => Directory.Exists(Path.Combine(folder, "configurations"))
-                        && Directory.GetFiles(Path.Combine(folder, "configurations"), "EYE02-*.cfg").Any(f => File.ReadAllLines(f).Contains(written)), "the upload");
-                    cProgram.Pump(() => { lock (output) return output.Contains(written); }, "the printed upload");
+                        && Directory.GetFiles(Path.Combine(folder, "configurations"), "EYE02-*.cfg").Any(f => File.ReadAllLines(f).Contains(held)), "the upload");
+                    cProgram.Pump(() => { lock (output) return output.Contains(held); }, "the printed upload");
+                    // the page's reload on the notice ends before the unplug (whose disconnect waits for the configuration
+                    // thread, while that waits for the page's window thread)
+                    Stopwatch settle = Stopwatch.StartNew();
+                    cProgram.Pump(() => settle.Elapsed.TotalSeconds > 2, "the page's reload");
                 }
             }
             finally

@@ -167,7 +167,8 @@ namespace DeviceStandIn
 		// EYE-02: configuration (group -> parameter -> value), JPEG stream picture size (013 ePictureSize: VGA, QVGA, CIF)
 		readonly Dictionary<string, Dictionary<string, string>> config = new Dictionary<string, Dictionary<string, string>>();
 		int pictureSize = 1;
-		// notices of changes made over OBEX (^JSTATECP, ^JCONFIG), given after the answer to the next AT command
+		// notices of changes (^JSTATECP of a state set over OBEX, ^JCONFIG of a configuration the device changed itself),
+		// given after the answer to the next AT command
 		readonly List<string> notices = new List<string>();
 		int nextLuid = 1;
 		uint nextCallId = 1, nextSmsId = 1;
@@ -1314,7 +1315,6 @@ namespace DeviceStandIn
 				{
 					mergeConfiguration(Encoding.UTF8.GetString(body));
 					print("  configuration set: " + Encoding.UTF8.GetString(body).Replace("\r\n", " "));
-					notices.Add("^JCONFIG");
 				}
 				else if (putName == "telecom/setstate.cmd" && body != null && body.Length > 0)
 				{
