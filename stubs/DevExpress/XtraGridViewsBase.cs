@@ -493,6 +493,9 @@ namespace DevExpress.XtraGrid.Views.Base
             if (focusedHandle == announcedFocus) return;
             int prev = announcedFocus;
             announcedFocus = focusedHandle;
+            // the focused row is the current one of a bound BindingSource, as the grid follows its currency manager
+            BindingSource current = GridControl == null ? null : GridControl.DataSource as BindingSource;
+            if (current != null && IsDataRow(focusedHandle)) current.Position = rowSource[focusedHandle];
             if (FocusedRowChanged != null) FocusedRowChanged(this, new FocusedRowChangedEventArgs(prev, focusedHandle));
         }
 
