@@ -53,7 +53,8 @@ namespace CybeRa.Tests
             }
         }
 
-        // 025: the events page lists the device's event log, newest first, each event named by the device's texts.
+        // 025: the events page lists the device's event log, newest first, each event named by the device's texts; the
+        // event selected shows its media, and one without media says it has none.
         [Fact]
         public void EventsPage_ListsTheDevicesEventsNamedByItsTexts()
         {
@@ -61,6 +62,12 @@ namespace CybeRa.Tests
             GridView events = (GridView)((DevExpress.XtraGrid.GridControl)page.Controls.Find("GC_Events", true).Single()).MainView;
             cProgram.Pump(() => events.RowCount == 2, "the device's events");
             Assert.Equal(new[] { "Motion detected", "Armed" }, Enumerable.Range(0, 2).Select(r => events.GetRowCellValue(r, "EventText")).ToArray());
+            DevExpress.XtraTab.XtraTabControl media = (DevExpress.XtraTab.XtraTabControl)page.Controls.Find("MV_MediaView", true).Single();
+            Control info = page.Controls.Find("LC_MediaInfo", true).Single();
+            cProgram.Pump(() => media.TabPages.Count == 2 && !info.Visible, "the clip and photo of the event with media");
+            events.FocusedRowHandle = 1;
+            cProgram.Pump(() => info.Visible && !media.Visible && !info.Text.StartsWith("Loading"), "the media of the event without media");
+            Assert.Equal("The media file was not found.", info.Text);
         }
     }
 

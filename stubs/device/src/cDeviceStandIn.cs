@@ -1379,7 +1379,8 @@ namespace DeviceStandIn
 			if (_name == "telecom/event.mds" && _p.Length >= 4)
 			{
 				uint media = BitConverter.ToUInt32(_p, 0);
-				return media == 0 || !objects.ContainsKey(string.Format("sdcard/EVENTS/E{0:D4}.JPG", media)) ? null : Encoding.ASCII.GetBytes(string.Format(
+				return media == 0 ? Encoding.ASCII.GetBytes("[STATE]\r\nCLOSED=1\r\n") // an event without media: no media listed
+					: !objects.ContainsKey(string.Format("sdcard/EVENTS/E{0:D4}.JPG", media)) ? null : Encoding.ASCII.GetBytes(string.Format(
 					"[STATE]\r\nCLOSED=1\r\n[PICTURE]\r\nSRC=\\EVENTS\\E{0:D4}.JPG\r\n[VIDEO]\r\nSRC=\\EVENTS\\E{0:D4}.AVI\r\n", media));
 			}
 			byte[] file;
