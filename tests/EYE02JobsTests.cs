@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
@@ -52,7 +53,8 @@ namespace CybeRa.Tests
             }
         }
 
-        // 025: the events page lists the device's event log, newest first, each event named by the device's texts.
+        // 025: the events page lists the device's event log, newest first, each event named by the device's texts; the
+        // event selected shows its media, and one without media says it has none.
         [Fact]
         public void EventsPage_ListsTheDevicesEventsNamedByItsTexts()
         {
@@ -60,16 +62,21 @@ namespace CybeRa.Tests
             GridView events = (GridView)((DevExpress.XtraGrid.GridControl)page.Controls.Find("GC_Events", true).Single()).MainView;
             cProgram.Pump(() => events.RowCount == 2, "the device's events");
             Assert.Equal(new[] { "Motion detected", "Armed" }, Enumerable.Range(0, 2).Select(r => events.GetRowCellValue(r, "EventText")).ToArray());
+            DevExpress.XtraTab.XtraTabControl media = (DevExpress.XtraTab.XtraTabControl)page.Controls.Find("MV_MediaView", true).Single();
+            Control info = page.Controls.Find("LC_MediaInfo", true).Single();
+            cProgram.Pump(() => media.TabPages.Count == 2 && !info.Visible, "the clip and photo of the event with media");
+            events.FocusedRowHandle = 1;
+            cProgram.Pump(() => info.Visible && !media.Visible && !info.Text.StartsWith("Loading"), "the media of the event without media");
+            Assert.Equal("The media file was not found.", info.Text);
         }
     }
 
-    // 020's contacts page on a start of its own: after its Apply the device tells of its changed configuration for a
-    // while.
+    // 020's contacts page on a start of its own: it counts the message boxes shown while it runs.
     public class EYE02ContactsTests
     {
         // Job 65: a number and a name given to the first contact are written into the device's configuration by Apply;
-        // the device tells of the change, and the page, having loaded the configuration from the device, says so and
-        // shows them.
+        // the page reads them back, and the device does not tell of the PC's own write (no message that the device changed
+        // them).
         [Fact]
         public void Contacts_AppliedContactIsReadBackFromTheDevice()
         {
@@ -97,9 +104,10 @@ namespace CybeRa.Tests
                 apply.PerformClick();
 
                 cProgram.Pump(() => program.Folder.Output.Contains("configuration set: [CON1] NAME=Guard NUMBER=+420777123456"), "the contact in the device");
-                cProgram.Pump(() => (int)user.Tag > 0, "the notice of the changed configuration");
-                cProgram.Pump(() => number.Text == "+420777123456" && name.Text == "Guard", "the contact read back");
-                Assert.False(apply.Enabled);
+                cProgram.Pump(() => !apply.Enabled && number.Text == "+420777123456" && name.Text == "Guard", "the contact read back");
+                Stopwatch settle = Stopwatch.StartNew();
+                cProgram.Pump(() => settle.Elapsed.TotalSeconds > 3, "a notice the device might send");
+                Assert.Equal(0, (int)user.Tag);
             }
         }
     }

@@ -167,7 +167,8 @@ namespace DeviceStandIn
 		// EYE-02: configuration (group -> parameter -> value), JPEG stream picture size (013 ePictureSize: VGA, QVGA, CIF)
 		readonly Dictionary<string, Dictionary<string, string>> config = new Dictionary<string, Dictionary<string, string>>();
 		int pictureSize = 1;
-		// notices of changes made over OBEX (^JSTATECP, ^JCONFIG), given after the answer to the next AT command or on an idle line
+		// notices of changes (^JSTATECP of a state set over OBEX, ^JCONFIG of a configuration the device changed itself),
+		// given after the answer to the next AT command or on an idle line
 		readonly List<string> notices = new List<string>();
 		int nextLuid = 1;
 		uint nextCallId = 1, nextSmsId = 1;
@@ -1330,7 +1331,6 @@ namespace DeviceStandIn
 				{
 					mergeConfiguration(Encoding.UTF8.GetString(body));
 					print("  configuration set: " + Encoding.UTF8.GetString(body).Replace("\r\n", " "));
-					notices.Add("^JCONFIG");
 				}
 				else if (putName == "telecom/setstate.cmd" && body != null && body.Length > 0)
 				{
@@ -1395,7 +1395,8 @@ namespace DeviceStandIn
 			if (_name == "telecom/event.mds" && _p.Length >= 4)
 			{
 				uint media = BitConverter.ToUInt32(_p, 0);
-				return media == 0 || !objects.ContainsKey(string.Format("sdcard/EVENTS/E{0:D4}.JPG", media)) ? null : Encoding.ASCII.GetBytes(string.Format(
+				return media == 0 ? Encoding.ASCII.GetBytes("[STATE]\r\nCLOSED=1\r\n") // an event without media: no media listed
+					: !objects.ContainsKey(string.Format("sdcard/EVENTS/E{0:D4}.JPG", media)) ? null : Encoding.ASCII.GetBytes(string.Format(
 					"[STATE]\r\nCLOSED=1\r\n[PICTURE]\r\nSRC=\\EVENTS\\E{0:D4}.JPG\r\n[VIDEO]\r\nSRC=\\EVENTS\\E{0:D4}.AVI\r\n", media));
 			}
 			byte[] file;
