@@ -51,9 +51,7 @@ namespace CybeRa.Tests
                 using (cProgram program = new cProgram("/TRAY"))
                 {
                     cUIBlockManagerDevice manager = program.PlugIn("EYE-02");
-                    ((cDevice)manager.Device).Connect();
-                    program.MainForm.Show();
-                    program.MainForm.showMenuItem(program.Item(manager, "JT_CFE_EYE02Configuration"));
+                    program.Open(manager, "JT_CFE_EYE02Configuration");
                     UCDeviceSettings settings = (UCDeviceSettings)program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("UCDeviceSettings", true).Single();
                     DevExpress.XtraGrid.GridControl events = (DevExpress.XtraGrid.GridControl)settings.Controls.Find("GC_Events", true).Single();
                     cProgram.Pump(() => events.DataSource is cReportLevelList, "the configuration");

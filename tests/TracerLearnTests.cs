@@ -31,8 +31,7 @@ namespace CybeRa.Tests
             using (cProgram program = new cProgram("/TRAY", "/TRACER"))
             {
                 cUIBlockManagerDevice manager = program.PlugIn("GDP-04 XC41855", "GDP-04");
-                ((cDevice)manager.Device).Connect();
-                program.MainForm.showMenuItem(program.Item(manager, "Tracer"));
+                program.Open(manager, "Tracer");
                 FTracer tracer = null;
                 cProgram.Pump(() => (tracer = Application.OpenForms.OfType<FTracer>().FirstOrDefault()) != null, "the tracer");
 
@@ -59,8 +58,7 @@ namespace CybeRa.Tests
             using (cProgram program = new cProgram("/TRAY"))
             {
                 cUIBlockManagerDevice manager = program.PlugIn("EYE-02");
-                ((cDevice)manager.Device).Connect();
-                program.MainForm.showMenuItem(program.Item(manager, "JT_CFE_EYE02Configuration"));
+                program.Open(manager, "JT_CFE_EYE02Configuration");
                 UCDeviceSettings settings = (UCDeviceSettings)program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("UCDeviceSettings", true).Single();
                 DevExpress.XtraGrid.GridControl events = (DevExpress.XtraGrid.GridControl)settings.Controls.Find("GC_Events", true).Single();
                 cProgram.Pump(() => events.DataSource is cReportLevelList, "the configuration");
