@@ -75,8 +75,8 @@ namespace CybeRa.Tests
             find<TextEdit>(added, "TE_Mask").Text = _pattern;
         }
 
-        // GDP-04 (map version 3413): two edited switches and the SMS centre (AT+CSCA, UCS2 in hex from JM41807 on) are
-        // applied to the device; changed back on the page, Refresh shows them again from the device.
+        // GDP-04 (map version 3413): two edited switches, the SMS validity and the SMS centre (AT+CSCA, UCS2 in hex from
+        // JM41807 on) are applied to the device; changed back on the page, Refresh shows them again from the device.
         [Fact]
         public void GDP04Configuration_AppliedValuesAreReadBackFromTheDevice()
         {
@@ -84,22 +84,27 @@ namespace CybeRa.Tests
             CheckBox autoPowerOn = find<CheckBox>(page, "CB_AutopowerON");
             MACTrackBar contrast = find<MACTrackBar>(page, "TB_ContrastMAC");
             TextBox smsCentre = find<TextBox>(page, "TB_SMSCentreNr");
+            ComboBoxEdit validity = find<ComboBoxEdit>(page, "CB_ValidityDX");
             Assert.False(autoPowerOn.Checked);
             Assert.Equal(0, contrast.Value);
             Assert.Equal("+100200300", smsCentre.Text);
+            Assert.Equal(validity.Properties.Items[0], validity.Text);
 
             autoPowerOn.Checked = true;
             contrast.Value = 42;
             smsCentre.Text = "+420603000111";
+            validity.SelectedIndex = 2;
             click(page, "BT_Apply");
             autoPowerOn.Checked = false;
             contrast.Value = 5;
             smsCentre.Text = "1";
+            validity.SelectedIndex = 4;
             click(page, "BT_Refresh1");
 
             Assert.True(autoPowerOn.Checked);
             Assert.Equal(42, contrast.Value);
             Assert.Equal("+420603000111", smsCentre.Text);
+            Assert.Equal(2, validity.SelectedIndex);
         }
 
         // BTP-06L (map version 0x1955, land-line map 0x2EAA), the device's name read from it: a clock set three days back

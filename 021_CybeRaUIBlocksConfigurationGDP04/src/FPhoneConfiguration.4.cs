@@ -711,6 +711,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 					TB_ContrastMAC.Value = switches.LCD_Contrast;
 					CB_ShowNetName.Checked = switches.ShowNetName;
 					CB_StatusReports.Checked = switches.StatusReport;
+					CB_ValidityDX.SelectedIndex = switches.ValidityPeriod;
 					CB_KeyboardAutorepeate.Checked = switches.KeyboardTiming;
 					CB_AutopowerON.Checked = switches.AutoACOn;
 					CB_LongSMSConfirmation.Checked = switches.AskIfMoreSMS;
@@ -747,6 +748,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 				switches.LCD_Contrast = (byte)TB_ContrastMAC.Value;
 				switches.ShowNetName = CB_ShowNetName.Checked;
 				switches.StatusReport = CB_StatusReports.Checked;
+				switches.ValidityPeriod = (byte)CB_ValidityDX.SelectedIndex;
 				switches.KeyboardTiming = CB_KeyboardAutorepeate.Checked;
 				switches.AutoACOn = CB_AutopowerON.Checked;
 				switches.AskIfMoreSMS = CB_LongSMSConfirmation.Checked;
