@@ -198,6 +198,9 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
                 configurationDEV.ConfigurationLoaded += configurationDEV_ConfigurationLoaded;
                 configurationDEV.ConfigurationSaved += configurationSavedHandler;
                 configurationDEV.Start();
+                // the connect has loaded the configuration already (for the device's name), before this block started
+                if (configurationDEV.Configuration != null)
+                    configurationDEV_ConfigurationLoaded(configurationDEV.Configuration);
             }
         }
 
