@@ -425,7 +425,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 		/// <remarks>Makes request for configuration</remarks>
 		private void SB_PGYOnOff_Click(object sender, EventArgs e)
 		{
-			SB_PGXOnOff.Enabled = true;
+			SB_PGYOnOff.Enabled = false;
 			// The request asks for the opposite of the current pgyState.
 			startSetPGXY(false, !pgyState);
 		}
