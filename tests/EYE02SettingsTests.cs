@@ -309,6 +309,7 @@ namespace CybeRa.Tests
             // the stand-in's counts: calls 125 s, 12 SMS, 3 MMS, 5 MB of data
             foreach (string counter in new[] { "CNTCALL=0", "CNTMMS=0", "CNTDATA=0", "PRECALL=125", "PRESMS=12", "PREMMS=3", "PREDATA=5242880" })
                 Assert.True(got(counter), counter + "\n" + output);
+            cProgram.Pump(() => find(settings, "LC_CNTCurSMS").Text == "0", "the cleared counters on the page");
 
             Control pgx = show(settings, "SB_PGXOnOff"), pgy = find(settings, "SB_PGYOnOff");
             Assert.Equal("Off", pgx.Text);

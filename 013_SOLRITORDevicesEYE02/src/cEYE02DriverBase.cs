@@ -324,6 +324,9 @@ namespace SOLRITOR.Devices.EYE02
                                 break;
                             }
                         }
+                        // The device tells no ^JCONFIG of the PC's own write: the cache is dropped,
+                        // so the next ConfigurationRead reads what the device now holds.
+                        config = null;
                         _comRequest.Result = cCommunicationRequest.eCommunicationResult.Ok;
                     }
                     catch (Exception e)
