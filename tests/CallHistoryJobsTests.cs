@@ -33,7 +33,10 @@ namespace CybeRa.Tests
         public void Dispose()
         {
             cUser.CloseWindows();
-            program.Unplug();
+            // a test that failed may leave a read running, whose failure a page tells when the device goes: the user
+            // closes it
+            using (cUser.ClosingMessages(new List<string>()))
+                program.Unplug();
         }
 
         // the lines of what the class's stand-ins printed that hold the text
@@ -116,7 +119,10 @@ namespace CybeRa.Tests
         public void Dispose()
         {
             cUser.CloseWindows();
-            program.Unplug();
+            // a test that failed may leave a read running, whose failure a page tells when the device goes: the user
+            // closes it
+            using (cUser.ClosingMessages(new List<string>()))
+                program.Unplug();
         }
 
         // the texts of the grid's column in its rows
@@ -200,6 +206,22 @@ namespace CybeRa.Tests
                 name.Text = _file;
                 controls(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
             });
+        }
+
+        /// <summary>The user closing each message box the program shows, with its text kept (until disposed).</summary>
+        public static Timer ClosingMessages(List<string> _texts)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                {
+                    _texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.Close();
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         /// <summary>The SMS editor the program shows.</summary>

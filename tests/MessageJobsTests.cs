@@ -46,7 +46,10 @@ namespace CybeRa.Tests
         public void Dispose()
         {
             cUser.CloseWindows();
-            program.Unplug();
+            // a test that failed may leave a read running, whose failure a page tells when the device goes: the user
+            // closes it
+            using (cUser.ClosingMessages(new List<string>()))
+                program.Unplug();
         }
 
         // the folder's node in the manager's tree, focused: the manager lists the folder's messages
