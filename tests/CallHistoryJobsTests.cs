@@ -80,6 +80,7 @@ namespace CybeRa.Tests
             ribbon.Items["btDial"].PerformClick();
             cProgram.Pump(() => printed("dialling " + NUMBER) > dialled, "the number dialled");
             ribbon.Items["btCallMng"].PerformClick();
+            cProgram.Pump(() => Application.OpenForms["FCallManager"] != null, "the call manager");
             Form manager = Application.OpenForms["FCallManager"];
             GridView active = (GridView)((GridControl)manager.Controls.Find("gridControl", true).Single()).MainView;
             cProgram.Pump(() => active.RowCount == 1 && active.GetRowCellDisplayText(0, active.Columns["PhoneNumber"]) == NUMBER, "the call in the call manager");
@@ -104,26 +105,6 @@ namespace CybeRa.Tests
             Assert.Equal(NUMBER, mobile);
             Assert.Contains("TEL;CELL:" + NUMBER, program.Folder.Output.Split('\n').Single(l => l.Contains(" added: ") && l.Contains("Mala;Olga")));
         }
-    }
-
-    // 023's device-state page of a GDP-04 stand-in: its recent-calls and contact-search panels.
-    public class DeviceStatePanelsTests : IClassFixture<cSharedProgram>, IDisposable
-    {
-        readonly cProgram program;
-
-        public DeviceStatePanelsTests(cSharedProgram _shared)
-        {
-            program = _shared.Program;
-        }
-
-        public void Dispose()
-        {
-            cUser.CloseWindows();
-            // a test that failed may leave a read running, whose failure a page tells when the device goes: the user
-            // closes it
-            using (cUser.ClosingMessages(new List<string>()))
-                program.Unplug();
-        }
 
         // the texts of the grid's column in its rows
         static List<string> column(GridView _grid, string _column)
@@ -132,10 +113,10 @@ namespace CybeRa.Tests
         }
 
         // Jobs 96, 98: the recent-calls panel lists the device's calls by the names of their numbers in the address book;
-        // from a call's menu Call dials the number and Send SMS opens the SMS editor to it; its button shows the call
-        // history page. The contact-search panel lists the contacts whose name holds the text typed; from a contact's
-        // menu Call dials its number (one of its numbers picked where it has several) and Send SMS opens the SMS editor
-        // to it.
+        // from a call's menu Send SMS opens the SMS editor to the number and Call dials it. The contact-search panel lists
+        // the contacts whose name holds the text typed; from a contact's menu Call dials its number (one of its numbers
+        // picked where it has several) and Send SMS opens the SMS editor to it. The recent-calls panel's button shows the
+        // call history page.
         [Fact]
         public void DeviceStatePage_RecentCallsAndContactSearch()
         {
@@ -145,25 +126,7 @@ namespace CybeRa.Tests
             cProgram.Pump(() => column(book, "FULL_NAME").Count == 2, "the device's address book");
             program.MainForm.showMenuItem(program.Item(device, "JT_DS_DeviceState"));
             Control page = program.MainForm.MainTabControl.SelectedTabPage;
-            Func<string, int> dialled = n => program.Folder.Output.Split('\n').Count(l => l.EndsWith("dialling " + n));
-
-            Control contacts = page.Controls.Find("UC_AddrBook", true).Single();
-            GridView found = (GridView)((GridControl)contacts.Controls.Find("gridControl1", true).Single()).MainView;
-            ContextMenuStrip contactMenu = ((GridControl)contacts.Controls.Find("gridControl1", true).Single()).ContextMenuStrip;
-            cProgram.Pump(() => column(found, "FullName").OrderBy(n => n).SequenceEqual(new[] { "Eva Svobodova", "Jan Novak" }), "the contacts");
-            contacts.Controls.Find("findTextEdit", true).Single().Text = "vob";
-            Assert.Equal(new[] { "Eva Svobodova" }, column(found, "FullName"));
-            cUser.Menu(found, 0, contactMenu, "CallItem");
-            cProgram.Pump(() => dialled("+420602222222") == 1, "Eva's number dialled");
-            cUser.Menu(found, 0, contactMenu, "SendSMSItem");
-            Assert.Equal("+420602222222", cUser.SmsEditor().Controls.Find("popupContainerEditNumber", true).Single().Text);
-            cUser.CloseWindows();
-            contacts.Controls.Find("findTextEdit", true).Single().Text = "Nov";
-            Assert.Equal(new[] { "Jan Novak" }, column(found, "FullName"));
-            cUser.Menu(found, 0, contactMenu, null);
-            Assert.Equal(new[] { "+420222111111", "+420601111111" }, ((ToolStripMenuItem)contactMenu.Items["CallItem"]).DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
-            ((ToolStripMenuItem)contactMenu.Items["CallItem"]).DropDownItems[0].PerformClick();
-            cProgram.Pump(() => dialled("+420222111111") == 1, "Jan's home number dialled");
+            Func<string, int> dialled = n => printed("dialling " + n);
 
             Control calls = page.Controls.Find("UC_Calls", true).Single();
             GridView recent = (GridView)((GridControl)calls.Controls.Find("gridControl1", true).Single()).MainView;
@@ -171,10 +134,34 @@ namespace CybeRa.Tests
             cProgram.Pump(() => column(recent, "caller").OrderBy(c => c, StringComparer.Ordinal).SequenceEqual(new[] { "+420608444444 [+420608444444]", "+420777333333 [+420777333333]",
                 "Eva Svobodova [+420602222222]", "Jan Novak [+420222111111]", "Jan Novak [+420601111111]" }), "the device's calls");
             int unknown = column(recent, "caller").IndexOf("+420777333333 [+420777333333]");
-            cUser.Menu(recent, unknown, callMenu, "callItem");
-            cProgram.Pump(() => dialled("+420777333333") == 1, "the caller's number dialled");
             cUser.Menu(recent, unknown, callMenu, "sendSMSItem");
             Assert.Equal("+420777333333", cUser.SmsEditor().Controls.Find("popupContainerEditNumber", true).Single().Text);
+            cUser.CloseWindows();
+            int before = dialled("+420777333333");
+            cUser.Menu(recent, unknown, callMenu, "callItem");
+            cProgram.Pump(() => dialled("+420777333333") > before, "the caller's number dialled");
+
+            Control contacts = page.Controls.Find("UC_AddrBook", true).Single();
+            GridView found = (GridView)((GridControl)contacts.Controls.Find("gridControl1", true).Single()).MainView;
+            ContextMenuStrip contactMenu = ((GridControl)contacts.Controls.Find("gridControl1", true).Single()).ContextMenuStrip;
+            cProgram.Pump(() => column(found, "FullName").OrderBy(n => n).SequenceEqual(new[] { "Eva Svobodova", "Jan Novak" }), "the contacts");
+            contacts.Controls.Find("findTextEdit", true).Single().Text = "vob";
+            Assert.Equal(new[] { "Eva Svobodova" }, column(found, "FullName"));
+            before = dialled("+420602222222");
+            cUser.Menu(found, 0, contactMenu, "CallItem");
+            cProgram.Pump(() => dialled("+420602222222") > before, "Eva's number dialled");
+            cUser.Menu(found, 0, contactMenu, "SendSMSItem");
+            Assert.Equal("+420602222222", cUser.SmsEditor().Controls.Find("popupContainerEditNumber", true).Single().Text);
+            cUser.CloseWindows();
+            contacts.Controls.Find("findTextEdit", true).Single().Text = "Nov";
+            Assert.Equal(new[] { "Jan Novak" }, column(found, "FullName"));
+            cUser.Menu(found, 0, contactMenu, null);
+            Assert.Equal(new[] { "+420222111111", "+420601111111" }, ((ToolStripMenuItem)contactMenu.Items["CallItem"]).DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+            before = dialled("+420222111111");
+            ((ToolStripMenuItem)contactMenu.Items["CallItem"]).DropDownItems[0].PerformClick();
+            contactMenu.Close();
+            cProgram.Pump(() => dialled("+420222111111") > before, "Jan's home number dialled");
+
             ((Button)calls.Controls.Find("CallHistoryBut", true).Single()).PerformClick();
             Assert.NotEmpty(program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("FCallHistory", true));
         }
@@ -183,6 +170,9 @@ namespace CybeRa.Tests
     /// <summary>What the user does in the program's windows (in the tests of the jobs' pages).</summary>
     static class cUser
     {
+        // the answers not given yet (a test that failed leaves its own: they are not to answer the next test's forms)
+        static readonly List<Timer> answers = new List<Timer>();
+
         /// <summary>The user answers the next shown form of the type's name with the action.</summary>
         public static void Answer(string _form, Action<Form> _action)
         {
@@ -191,9 +181,11 @@ namespace CybeRa.Tests
             {
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == _form && f.Visible);
                 if (form == null) return;
+                answers.Remove(timer);
                 timer.Dispose();
                 _action(form);
             };
+            answers.Add(timer);
             timer.Start();
         }
 
@@ -232,9 +224,12 @@ namespace CybeRa.Tests
             return editor();
         }
 
-        /// <summary>The SMS editors and the call manager the test opened, closed.</summary>
+        /// <summary>The SMS editors and the call manager the test opened, closed; the answers it did not give dropped.</summary>
         public static void CloseWindows()
         {
+            foreach (Timer answer in answers.ToList())
+                answer.Dispose();
+            answers.Clear();
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Name == "FSmsEditor" || f.Name == "FCallManager").ToList())
                 form.Close();
         }
