@@ -32,11 +32,7 @@ namespace CybeRa.Tests
 
         public void Dispose()
         {
-            cUser.CloseWindows();
-            // a test that failed may leave a read running, whose failure a page tells when the device goes: the user
-            // closes it
-            using (cUser.ClosingMessages(new List<string>()))
-                program.Unplug();
+            cUser.Unplug(program);
         }
 
         // the lines of what the class's stand-ins printed that hold the text
@@ -172,6 +168,15 @@ namespace CybeRa.Tests
     {
         // the answers not given yet (a test that failed leaves its own: they are not to answer the next test's forms)
         static readonly List<Timer> answers = new List<Timer>();
+
+        /// <summary>The user closes the windows the test left and unplugs its stand-ins (a test that failed may leave a
+        /// read running, whose failure a page tells when the device goes: the user closes it).</summary>
+        public static void Unplug(cProgram _program)
+        {
+            CloseWindows();
+            using (ClosingMessages(new List<string>()))
+                _program.Unplug();
+        }
 
         /// <summary>The user answers the next shown form of the type's name with the action.</summary>
         public static void Answer(string _form, Action<Form> _action)

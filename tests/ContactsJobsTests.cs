@@ -32,11 +32,7 @@ namespace CybeRa.Tests
 
         public void Dispose()
         {
-            cUser.CloseWindows();
-            // a test that failed may leave a read running, whose failure the page tells when the device goes: the user
-            // closes it
-            using (cUser.ClosingMessages(new List<string>()))
-                program.Unplug();
+            cUser.Unplug(program);
         }
 
         // the contacts page of a stand-in of the serial number, once it lists the device's two contacts

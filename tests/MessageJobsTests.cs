@@ -45,11 +45,7 @@ namespace CybeRa.Tests
 
         public void Dispose()
         {
-            cUser.CloseWindows();
-            // a test that failed may leave a read running, whose failure a page tells when the device goes: the user
-            // closes it
-            using (cUser.ClosingMessages(new List<string>()))
-                program.Unplug();
+            cUser.Unplug(program);
         }
 
         // the folder's node in the manager's tree, focused: the manager lists the folder's messages
