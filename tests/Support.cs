@@ -93,6 +93,9 @@ namespace CybeRa.Tests
 
         public string Output { get { lock (output) return string.Join("\n", output.ToArray()); } }
 
+        /// <summary>The process of the stand-in plugged in last.</summary>
+        public Process LastStandIn { get { return standIns.Last(); } }
+
         /// <summary>Ends the stand-ins as an unplug: the port closes, then it is unlisted.</summary>
         public void Unplug()
         {
@@ -118,8 +121,17 @@ namespace CybeRa.Tests
     /// <summary>One program for the tests of a class, started on the tests' thread (the one that pumps its windows).</summary>
     public class cSharedProgram : IDisposable
     {
+        readonly string[] arguments;
         cProgram program;
         int thread;
+
+        public cSharedProgram() : this("/TRAY") { }
+
+        /// <summary>The program started with these arguments.</summary>
+        protected cSharedProgram(params string[] _arguments)
+        {
+            arguments = _arguments;
+        }
 
         internal cProgram Program
         {
@@ -127,7 +139,7 @@ namespace CybeRa.Tests
             {
                 if (program == null)
                 {
-                    program = new cProgram("/TRAY");
+                    program = new cProgram(arguments);
                     thread = Thread.CurrentThread.ManagedThreadId;
                 }
                 Assert.True(thread == Thread.CurrentThread.ManagedThreadId, "the program's windows belong to another thread");
@@ -135,7 +147,7 @@ namespace CybeRa.Tests
             }
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             if (program != null)
                 program.Dispose();
@@ -272,22 +284,24 @@ namespace CybeRa.Tests
         /// <summary>The item of a device's node in the main window's tree, once the tree lists it (its blocks started).</summary>
         public cMenuItem Item(cUIBlockManagerDevice _device, string _textShortCut)
         {
+            Pump(() => Listed(_device, _textShortCut) != null, _textShortCut);
+            return Listed(_device, _textShortCut);
+        }
+
+        /// <summary>The item of a device's node in the main window's tree, if the tree lists it now.</summary>
+        public cMenuItem Listed(cUIBlockManagerDevice _device, string _textShortCut)
+        {
             TreeList tree = (TreeList)Frame.MainForm.Controls.Find("TL_Menu", true).Single();
-            Func<cMenuItem> find = delegate
+            Stack<TreeListNode> nodes = new Stack<TreeListNode>(tree.Nodes.Cast<TreeListNode>().Where(n => n.Tag is cDeviceTreeTag && ((cDeviceTreeTag)n.Tag).UIManager == _device));
+            while (nodes.Count > 0)
             {
-                Stack<TreeListNode> nodes = new Stack<TreeListNode>(tree.Nodes.Cast<TreeListNode>().Where(n => n.Tag is cDeviceTreeTag && ((cDeviceTreeTag)n.Tag).UIManager == _device));
-                while (nodes.Count > 0)
-                {
-                    TreeListNode node = nodes.Pop();
-                    if (node.Tag is cMenuItem && ((cMenuItem)node.Tag).TextShortCut == _textShortCut)
-                        return (cMenuItem)node.Tag;
-                    foreach (TreeListNode child in node.Nodes)
-                        nodes.Push(child);
-                }
-                return null;
-            };
-            Pump(() => find() != null, _textShortCut);
-            return find();
+                TreeListNode node = nodes.Pop();
+                if (node.Tag is cMenuItem && ((cMenuItem)node.Tag).TextShortCut == _textShortCut)
+                    return (cMenuItem)node.Tag;
+                foreach (TreeListNode child in node.Nodes)
+                    nodes.Push(child);
+            }
+            return null;
         }
 
         public static void Pump(Func<bool> _done, string _what)
