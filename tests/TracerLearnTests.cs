@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,7 +14,9 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 034 on a GDP-04i stand-in: the tracer started with two of the device's trace sources lists their records.
+    // 034 on a GDP-04i stand-in: the tracer started with two of the device's trace sources lists their records; its
+    // memory dump sets the device's dump of the period, address (hexadecimal) and length given, and refuses an address
+    // that is not hexadecimal.
     // 020 on an EYE-02 stand-in: "Add a device" waits in the learn state until the camera has learned a remote control,
     // then puts the camera back into its state before; twice in a row.
     public class TracerLearnTests
@@ -48,6 +51,24 @@ namespace CybeRa.Tests
 
                 ((Button)tracer.Controls.Find("BT_Stop", true).Single()).PerformClick();
                 Assert.Contains("sources 0x00000000", program.Folder.Output);
+
+                ((NumericUpDown)tracer.Controls.Find("NUD_DumpPeriod", true).Single()).Value = 500;
+                ((NumericUpDown)tracer.Controls.Find("NUD_DumpLength", true).Single()).Value = 16;
+                Control address = tracer.Controls.Find("TB_DumpAddress", true).Single();
+                Button set = (Button)tracer.Controls.Find("BT_SetDump", true).Single();
+                Func<int> dumps = () => program.Folder.Output.Split('\n').Count(l => l.Contains("trace memory dump"));
+                address.Text = "1A2B";
+                set.PerformClick();
+                cProgram.Pump(() => dumps() == 1, "the memory dump");
+                Assert.Contains("trace memory dump: 500,1a2b,16", program.Folder.Output);
+                List<string> messages = new List<string>();
+                using (cUser.ClosingMessages(messages))
+                {
+                    address.Text = "1G";
+                    set.PerformClick();
+                }
+                Assert.Equal(new[] { "Memory dump configuration failed - error in format of input data." }, messages);
+                Assert.Equal(1, dumps());
                 tracer.Close();
             }
         }
