@@ -107,6 +107,48 @@ namespace CybeRa.Tests
             }
         }
 
+        // 037: the watchdog tests the program's UI thread each second; once the thread has left 21 tests in a row unanswered
+        // (hung), it shows "CybeRa is not responding." (to close, restart or wait). The program is the test's own, on the
+        // test process's channel, beside a CybeRa the watchdog finds by name. The test ends before the dialog is answered:
+        // its close and restart end the program's process by its name (here the test runner's, xunit.console, machine-wide).
+        [Fact]
+        public void WatchDog_ShowsItsDialogWhenTheProgramsUIThreadHangs()
+        {
+            const string dialog = "CybeRa is not responding.";
+            startProgram("CybeRa");
+            Process watchDog = null;
+            using (SingleInstanceTracker tracker = new SingleInstanceTracker("Local\\CYBERA{8F87C02D-5CAB-445b-8454-2331DA03CDB9}", () => new cCybeRaSingleInstanceEnforcer(), true))
+            {
+                cProgram.Enforcer = (cCybeRaSingleInstanceEnforcer)tracker.Enforcer;
+                try
+                {
+                    using (new cProgram("/TRAY"))
+                    {
+                        ProcessStartInfo start = mono("CybeRa.WatchDog.exe", "");
+                        start.EnvironmentVariables["TMPDIR"] = Path.GetTempPath();
+                        watchDog = Process.Start(start);
+                        // the UI thread answers
+                        Stopwatch watch = Stopwatch.StartNew();
+                        cProgram.Pump(() => watch.Elapsed.TotalSeconds > 5, "the watchdog's first tests");
+                        Assert.False(watchDog.HasExited, "the watchdog ended");
+                        Assert.False(cScreen.Shows(dialog));
+                        // the UI thread hangs (the test holds it) until the watchdog shows its dialog
+                        watch.Restart();
+                        while (!cScreen.Shows(dialog) && watch.Elapsed.TotalSeconds < 60 && !watchDog.HasExited)
+                            Thread.Sleep(500);
+                        Assert.True(cScreen.Shows(dialog), "no dialog after " + watch.Elapsed.TotalSeconds + " s");
+                        Assert.InRange(watch.Elapsed.TotalSeconds, 20, 30);
+                    }
+                }
+                finally
+                {
+                    cProgram.Enforcer = null;
+                    if (watchDog != null && !watchDog.HasExited)
+                        watchDog.Kill();
+                }
+            }
+        }
+
         // 009: the driver installer installs an INF (the copy lands as oem<N>.inf) and logs a missing one with its error code.
         [Fact]
         public void DriverInstaller_InstallsTheInfAndLogsAMissingOne()
