@@ -57,7 +57,7 @@ namespace CybeRa.Tests
             RibbonControl ribbon = (RibbonControl)page.Controls.Find("rC_menu", true).Single();
 
             string file = Path.Combine(program.Folder.Dir, "calls.txt");
-            cUser.SaveAs(file);
+            cUser.ChooseFile(file);
             ribbon.Items["btExportToFile"].PerformClick();
             Assert.Equal(new[] { "+420222111111;00:00:45;OUT", "+420601111111;00:01:05;IN", "+420602222222;00:05:12;OUT", "+420608444444;00:00:00;MISSED", "+420777333333;00:00:20;IN" },
                 File.ReadAllLines(file).Select(l => string.Join(";", l.Split(';').Skip(l.Split(';').Length - 3))).OrderBy(l => l));
@@ -194,14 +194,14 @@ namespace CybeRa.Tests
             timer.Start();
         }
 
-        /// <summary>The user gives the file's name in the next file dialog and saves.</summary>
-        public static void SaveAs(string _file)
+        /// <summary>The user gives the file's name in the next file dialog and saves or opens it.</summary>
+        public static void ChooseFile(string _file)
         {
             Answer("DialogForm", dialog =>
             {
                 ComboBox name = controls(dialog).OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
                 name.Text = _file;
-                controls(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                controls(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
             });
         }
 

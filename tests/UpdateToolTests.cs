@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -77,11 +78,14 @@ namespace CybeRa.Tests
         }
 
         // Runs the update tool as _show opens it, a dialog on the program's UI thread (as 035 does): the user presses Next
-        // on its welcome page, then reads its result page (closed unread after two minutes).
-        static string runToResult(ThreadStart _show, out string _detail)
+        // on its welcome page (with Advanced update checked when _choose is given: on the list of what is written the user
+        // makes his choices, _choose asked at each tick until it tells they are made, then presses Next once the tool has
+        // taken them), then reads its result page. After two minutes the user gives up: cancels the list of what is written
+        // (closed there, the tool leaves its worker waiting for the answer for ever) or closes the tool unread.
+        static string runToResult(ThreadStart _show, out string _detail, Func<Form, bool> _choose = null)
         {
             string result = null, detail = null;
-            bool started = false;
+            bool started = false, chosen = false;
             Stopwatch watch = Stopwatch.StartNew();
             using (System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 })
             {
@@ -94,6 +98,12 @@ namespace CybeRa.Tests
                     if (page == "TP_Welcome" && !started)
                     {
                         started = true;
+                        ((DevExpress.XtraEditors.CheckEdit)find(f, "CE_ExpressUpdate")).Checked = _choose != null;
+                        ((Button)find(f, "SB_Next")).PerformClick();
+                    }
+                    else if (page == "TP_Configuration" && !chosen && _choose(f) && find(f, "SB_Next").Enabled)
+                    {
+                        chosen = true;
                         ((Button)find(f, "SB_Next")).PerformClick();
                     }
                     else if (page == "TP_Result")
@@ -103,7 +113,12 @@ namespace CybeRa.Tests
                         f.Close();
                     }
                     else if (watch.Elapsed.TotalSeconds > 120)
-                        f.Close();
+                    {
+                        if (page == "TP_Configuration")
+                            ((Button)find(f, "SB_Cancel")).PerformClick();
+                        else
+                            f.Close();
+                    }
                 };
                 user.Start();
                 _show();
@@ -131,7 +146,7 @@ namespace CybeRa.Tests
         /// Runs _run with the update-server stand-in serving the packages _savePackages saves into its folder; gives the
         /// result page's texts (see runToResult).
         /// </summary>
-        static string[] withServer(cProgram _program, Action<string> _savePackages, ThreadStart _show)
+        static string[] withServer(cProgram _program, Action<string> _savePackages, ThreadStart _show, Func<Form, bool> _choose = null)
         {
             string packages = Path.Combine(_program.Folder.Dir, "server" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(packages);
@@ -143,7 +158,7 @@ namespace CybeRa.Tests
             new Thread(delegate () { string line; while ((line = server.StandardOutput.ReadLine()) != null) lock (calls) calls.AppendLine(line); }) { IsBackground = true }.Start();
             try
             {
-                string result = runToResult(_show, out detail);
+                string result = runToResult(_show, out detail, _choose);
                 lock (calls)
                     return new string[] { result, detail + "\n" + calls };
             }
@@ -194,6 +209,64 @@ namespace CybeRa.Tests
                 }
                 Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + program.Folder.Output);
                 reports(program, "JM41820.1");
+            }
+        }
+
+        // 042 (job 133): with Advanced update the user opens the firmware's choice and browses for a package file of his own
+        // (first a file that is no package: refused); chosen there, it is the firmware flashed, not the server's best one.
+        [Fact]
+        public void FirmwareUpdate_Advanced_TheBrowsedPackageIsFlashed()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
+            {
+                program.Folder.PlugIn("GDP-04");
+                // in the temporary folder itself: Mono's file dialog opens later ones (of this run and the next) in the folder
+                // it was left in; one a test has deleted leaves them in a Desktop folder that is not there, refusing every file
+                string name = "CybeRaTests_" + Guid.NewGuid().ToString("N"), mine = Path.Combine(Path.GetTempPath(), name + "_JM41830.dat"), notPackage = Path.Combine(Path.GetTempPath(), name + "_notes.dat");
+                savePackage(mine, "JM41830.1", "2");
+                File.WriteAllText(notPackage, "not a package");
+                List<string> messages = new List<string>();
+                bool clicked = false, chosen = false;
+                string[] run;
+                try
+                {
+                    using (cUser.ClosingMessages(messages))
+                        run = withServer(program, delegate (string _server)
+                        {
+                            savePackage(Path.Combine(_server, "GDP04_JM41815.pkg"), "JM41815.1", "3");
+                        }, () => program.MainForm.showMenuItem(program.Item(connected(program, "GDP-04"), "UT0010")), delegate (Form _tool)
+                        {
+                            if (!clicked)
+                            {
+                                clicked = true;
+                                cUser.Answer("FEasySoftwareConfiguration", delegate (Form _choice)
+                                {
+                                    Button browse = (Button)find(_choice, "BT_BrowsePackages");
+                                    cUser.ChooseFile(notPackage);
+                                    browse.PerformClick();
+                                    cUser.ChooseFile(mine);
+                                    browse.PerformClick();
+                                    DevExpress.XtraEditors.ComboBoxEdit packages = (DevExpress.XtraEditors.ComboBoxEdit)find(_choice, "CB_Packages");
+                                    packages.SelectedItem = packages.Properties.Items.OfType<cPackageFile>().FirstOrDefault(p => p.Text == "GDP-04 firmware JM41830.1");
+                                    ((Button)find(_choice, "BT_OK")).PerformClick();
+                                    chosen = true;
+                                });
+                                // the firmware's new value, a link, clicked on the screen
+                                Control firmware = find(_tool, "SC_Updates").Controls.Cast<Control>().Single(r => find(r, "L_Name").Text == "Firmware");
+                                cScreen.Click(find(firmware, "LL_NewValue"));
+                            }
+                            return chosen;
+                        });
+                }
+                finally
+                {
+                    // with the copy Browse... took into the tool's data folder
+                    foreach (string file in new[] { mine, notPackage, cFirmware.DATA_PATH(Application.LocalUserAppDataPath + @"\..\") + Path.GetFileName(mine) })
+                        File.Delete(file);
+                }
+                Assert.Contains("The file could not be opened.", messages);
+                Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + program.Folder.Output);
+                reports(program, "JM41830.1");
             }
         }
 
