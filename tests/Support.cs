@@ -73,7 +73,24 @@ namespace CybeRa.Tests
         public cTestFolder()
         {
             Directory.CreateDirectory(Dir);
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Dir, "registry"));
+            useRegistry(Path.Combine(Dir, "registry"));
+        }
+
+        /// <summary>
+        /// MONO_REGISTRY_PATH set for the test process. Mono reads it once (its KeyHandler.machine_store) and keeps the keys
+        /// it has loaded: both are dropped, so that the program's own registry reads (010's cSerialPortInfo.Exist, asked
+        /// for the port of a device's connection error) look into this folder's registry, not the process's first one.
+        /// </summary>
+        static void useRegistry(string _path)
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", _path);
+            Type keys = typeof(Microsoft.Win32.RegistryKey).Assembly.GetType("Microsoft.Win32.KeyHandler");
+            lock (keys)
+            {
+                keys.GetField("machine_store", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                foreach (string loaded in new[] { "key_to_handler", "dir_to_handler" })
+                    ((System.Collections.Hashtable)keys.GetField(loaded, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+            }
         }
 
         public string Database { get { return Path.Combine(Dir, "CybeRa.sqlite"); } }
@@ -110,7 +127,7 @@ namespace CybeRa.Tests
         public void Dispose()
         {
             Unplug();
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryBefore);
+            useRegistry(registryBefore);
             Directory.Delete(Dir, true);
             // 022 stops only a running scan: one asleep in its 500 ms wait still looks at the ports once, and is to find
             // none, not the next test's stand-in
@@ -201,7 +218,7 @@ namespace CybeRa.Tests
             Frame = new cCybeRaMainFrame(ExceptionDialog, Enforcer, _arguments);
             // the user acts once the start has read the device list
             FieldInfo start = typeof(cCybeRaMainFrame).GetField("deviceListChanged_starup", BindingFlags.NonPublic | BindingFlags.Instance);
-            Pump(() => !(bool)start.GetValue(Frame) && !scanning, "the program's first device list");
+            Pump(() => !(bool)start.GetValue(Frame) && !Scanning, "the program's first device list");
         }
 
         /// <summary>
@@ -209,7 +226,7 @@ namespace CybeRa.Tests
         /// the frame's lock, which the frame's Close and a notice's close wait for on that thread: the user acts between
         /// scans (a scan's windows come in a few milliseconds, before a user could act).
         /// </summary>
-        bool scanning
+        public bool Scanning
         {
             get
             {
@@ -255,7 +272,7 @@ namespace CybeRa.Tests
             Folder.PlugIn(_model);
             Func<cUIBlockManagerDevice> find = () => Devices
                 .FirstOrDefault(m => m.Device.Type == (_type ?? _model) && !((cDevice)m.Device).IsDemoDevice && m.Device.LineState == eLineState.ONLINE);
-            Pump(() => find() != null && !scanning, "the stand-in " + _model);
+            Pump(() => find() != null && !Scanning, "the stand-in " + _model);
             return find();
         }
 
@@ -322,7 +339,7 @@ namespace CybeRa.Tests
             if (!Frame.IsApplicationClosing)
             {
                 Unplug();
-                Pump(() => !scanning, "the device list's last scan");
+                Pump(() => !Scanning, "the device list's last scan");
             }
             Frame.Close();
             user.Dispose();
