@@ -97,9 +97,9 @@ namespace CybeRa.Tests
 
         // Job 12: a device plugged in and unplugged is told by a notice naming it (its model and serial number); the
         // first, closed, shows the main window. A device that does not answer as it is connected brings up the
-        // communication-error dialog, whose choice is done to the device: after Continue and Reconnect it is connected
-        // again (the next turn's dialog comes, the device answering connects). (Disconnect leaves it as no choice would,
-        // connecting no more; CommunicationErrorInAClick tells it from the others.)
+        // communication-error dialog, whose choice is done to the device: after Continue and Reconnect it connects again
+        // once it answers. (Disconnect leaves it as no choice would, connecting no more; CommunicationErrorInAClick tells
+        // it from the others.)
         [Fact]
         public void ConnectionFeedback_NoticesAndTheConnectionErrorDialog()
         {
@@ -114,14 +114,19 @@ namespace CybeRa.Tests
             program.Unplug();
             cProgram.Pump(() => notice("Device GDP-04 disconnected", "GDP-04\r\nGDP04-0012") != null, "the notice of the device unplugged");
 
-            cDevice device = (cDevice)program.PlugIn(model, "GDP-04").Device;
-            foreach (string choice in new[] { "RB_Continue", "RB_Reconnect" })
+            // Continue for it, Reconnect for a second device plugged in beside it (on a port of its own)
+            cDevice first = (cDevice)program.PlugIn(model, "GDP-04").Device;
+            Assert.Equal("A problem occurred in the communication with the device GDP-04.", communicationError("RB_Continue", first.Connect, program.Folder.LastStandIn));
+            cDevice second = (cDevice)program.PlugIn("GDP-04 JM41811 GDP04-0014", "GDP-04").Device;
+            Assert.Equal("A problem occurred in the communication with the device GDP-04.", communicationError("RB_Reconnect", second.Connect, program.Folder.LastStandIn));
+            // the device list read again after the choice (the devices with the error looked at again)
+            cProgram.Pump(() => !program.Scanning, "the device list");
+            foreach (cDevice device in new[] { first, second })
             {
-                Assert.Equal("A problem occurred in the communication with the device GDP-04.", communicationError(choice, device.Connect, program.Folder.LastStandIn));
                 Assert.False(device.Connected);
+                device.Connect();
+                Assert.True(device.Connected, device.SerialNumber);
             }
-            device.Connect();
-            Assert.True(device.Connected);
         }
 
         // 002's crash dialog hands a fault in the communication with a device still plugged in, met in the user's click

@@ -99,11 +99,15 @@ namespace SOLRITOR.IO.SerialPort
 						{
 							if(serial_port_name.ToUpper() == ((string)this.PortId).ToUpper())
 							{
+								// the key is closed before each return: the next check reads the map again (Mono keeps
+								// the values of a key left open)
+								localKey.Close();
 								return true;
 							}
 						}
 					}
 				}
+				localKey.Close();
 				return false;
 			}
 		}
