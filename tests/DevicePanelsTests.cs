@@ -207,11 +207,11 @@ namespace CybeRa.Tests
 
             media.SelectedTabPage = tab("Video 1");
             Control player = all(tab("Video 1")).OfType<CybeRa.UIBlocks.Events.UC_MJPEGPlayer>().Single();
-            Assert.Equal("3", find<Control>(player, "L_FramesV").Text);
             CybeRa.Components.TrackBar.MACTrackBar position = find<CybeRa.Components.TrackBar.MACTrackBar>(player, "TB_Position");
             Control play = find<Control>(player, "SB_Play");
             Control stop = find<Control>(player, "SB_Stop");
             cProgram.Pump(() => play.Enabled && stop.Enabled, "the clip");
+            cProgram.Pump(() => find<Control>(player, "L_FramesV").Text == "3", "the clip's 3 frames");
             ((Button)stop).PerformClick();
             cProgram.Pump(() => position.Value == 0, "the clip stopped at its first frame");
             ((Button)play).PerformClick();
