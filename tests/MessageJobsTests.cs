@@ -48,27 +48,11 @@ namespace CybeRa.Tests
             cUser.Unplug(program);
         }
 
-        // the folder's node in the manager's tree, focused: the manager lists the folder's messages
-        TreeListNode open(iFolder _folder)
-        {
-            Stack<TreeListNode> nodes = new Stack<TreeListNode>(tree.Nodes.Cast<TreeListNode>());
-            while (nodes.Peek().Tag != _folder)
-                foreach (TreeListNode child in nodes.Pop().Nodes)
-                    nodes.Push(child);
-            return tree.FocusedNode = nodes.Peek();
-        }
-
-        // the texts of the messages the manager lists
-        List<string> texts()
-        {
-            return Enumerable.Range(0, messages.RowCount).Select(r => (string)messages.GetDataRow(r)["MsgText"]).ToList();
-        }
-
         // the listed message of the text clicked (selected alone)
         void select(string _text)
         {
             messages.ClearSelection();
-            messages.FocusedRowHandle = texts().IndexOf(_text);
+            messages.FocusedRowHandle = SmsTests.texts(messages).IndexOf(_text);
             messages.SelectRow(messages.FocusedRowHandle);
         }
 
@@ -115,8 +99,8 @@ namespace CybeRa.Tests
         [Fact]
         public void Inbox_ReplyForwardDialCopyAndMoveToDrafts()
         {
-            open(repository.FolderInbox);
-            cProgram.Pump(() => texts().Contains(HELLO) && texts().Contains(CALL_ME), "the inbox");
+            SmsTests.open(tree, repository.FolderInbox);
+            cProgram.Pump(() => SmsTests.texts(messages).Contains(HELLO) && SmsTests.texts(messages).Contains(CALL_ME), "the inbox");
 
             select(CALL_ME);
             int sent = printed("SMS sent");
@@ -131,20 +115,20 @@ namespace CybeRa.Tests
             Assert.Contains("to +420777000222: \"" + HELLO + "\"", program.Folder.Output.Split('\n').Last(l => l.Contains("SMS sent")));
 
             int dialled = printed("dialling +420601111111");
-            cUser.RightClick(messages, texts().IndexOf(HELLO), false);
+            cUser.RightClick(messages, SmsTests.texts(messages).IndexOf(HELLO), false);
             ribbon.Items.Cast<BarItem>().Single(i => i.Tag as string == "DIAL\0+420601111111").PerformClick();
             cProgram.Pump(() => printed("dialling +420601111111") > dialled, "the sender dialled");
 
             select(HELLO);
             drag(repository.FolderDrafts, true);
-            Assert.Contains(HELLO, texts());
+            Assert.Contains(HELLO, SmsTests.texts(messages));
             select(CALL_ME);
             string id = messages.GetDataRow(messages.FocusedRowHandle)["SmsID"].ToString();
             drag(repository.FolderDrafts, false);
-            Assert.DoesNotContain(CALL_ME, texts());
+            Assert.DoesNotContain(CALL_ME, SmsTests.texts(messages));
             cProgram.Pump(() => program.Folder.Output.Contains("message " + id + " deleted"), "the moved message deleted in the device");
-            open(repository.FolderDrafts);
-            Assert.Equal(new[] { CALL_ME, HELLO }, texts().Where(t => t == HELLO || t == CALL_ME).OrderBy(t => t));
+            SmsTests.open(tree, repository.FolderDrafts);
+            Assert.Equal(new[] { CALL_ME, HELLO }, SmsTests.texts(messages).Where(t => t == HELLO || t == CALL_ME).OrderBy(t => t));
         }
     }
 }

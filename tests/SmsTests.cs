@@ -71,7 +71,7 @@ namespace CybeRa.Tests
         }
 
         // the folder's node in the manager's tree, focused: the manager lists the folder's messages
-        TreeListNode open(iFolder _folder)
+        internal static TreeListNode open(TreeList tree, iFolder _folder)
         {
             Stack<TreeListNode> nodes = new Stack<TreeListNode>(tree.Nodes.Cast<TreeListNode>());
             while (nodes.Peek().Tag != _folder)
@@ -81,7 +81,7 @@ namespace CybeRa.Tests
         }
 
         // the texts of the messages the manager lists
-        List<string> texts()
+        internal static List<string> texts(GridView messages)
         {
             return Enumerable.Range(0, messages.RowCount).Select(r => (string)messages.GetDataRow(r)["MsgText"]).ToList();
         }
@@ -90,7 +90,7 @@ namespace CybeRa.Tests
         void click(string _button, string _text = null)
         {
             if (_text != null)
-                messages.FocusedRowHandle = texts().IndexOf(_text);
+                messages.FocusedRowHandle = texts(messages).IndexOf(_text);
             ribbon.Items[_button].PerformClick();
         }
 
@@ -112,18 +112,18 @@ namespace CybeRa.Tests
         [Fact]
         public void Download_StoresTheInboxAndJoinsAMessageInParts()
         {
-            open(repository.FolderInbox);
-            cProgram.Pump(() => texts().Contains("Hello from the stand-in") && texts().Contains("Call me back, please"), "the inbox");
-            Assert.Single(texts(), "Hello from the stand-in");
-            Assert.Equal(new DateTime(2024, 5, 6, 9, 10, 0), messages.GetDataRow(texts().IndexOf("Hello from the stand-in"))["MsgTime"]);
+            open(tree, repository.FolderInbox);
+            cProgram.Pump(() => texts(messages).Contains("Hello from the stand-in") && texts(messages).Contains("Call me back, please"), "the inbox");
+            Assert.Single(texts(messages), "Hello from the stand-in");
+            Assert.Equal(new DateTime(2024, 5, 6, 9, 10, 0), messages.GetDataRow(texts(messages).IndexOf("Hello from the stand-in"))["MsgTime"]);
 
             string text = "A long message " + Guid.NewGuid().ToString("N") + ", " + new string('x', 150) + ", sent in parts";
             write(text, "+420777000111", "btnSend");
             cProgram.Pump(() => program.Folder.Output.Split('\n').Count(l => l.Contains("SMS sent") && l.Contains("+420777000111")) == 2, "the message sent in two parts");
             click("btnDwlMsg");
-            open(repository.FolderSentPhone);
-            cProgram.Pump(() => texts().Contains(text), "the message downloaded");
-            Assert.Single(texts(), text);
+            open(tree, repository.FolderSentPhone);
+            cProgram.Pump(() => texts(messages).Contains(text), "the message downloaded");
+            Assert.Single(texts(messages), text);
         }
 
         // 029/030/031: a message written in the SMS editor that New message opens, to two recipients, is sent to the device
@@ -146,18 +146,18 @@ namespace CybeRa.Tests
         {
             string draft = "draft " + Guid.NewGuid().ToString("N");
             write(draft, SENDER, "btnSave");
-            open(repository.FolderDrafts);
-            cProgram.Pump(() => texts().Contains(draft), "the draft");
+            open(tree, repository.FolderDrafts);
+            cProgram.Pump(() => texts(messages).Contains(draft), "the draft");
 
             click("btnDelMsg", draft);
-            Assert.DoesNotContain(draft, texts());
-            open(repository.FolderDeleted);
-            Assert.Contains(draft, texts());
+            Assert.DoesNotContain(draft, texts(messages));
+            open(tree, repository.FolderDeleted);
+            Assert.Contains(draft, texts(messages));
 
             click("btnRstMsg", draft);
-            Assert.DoesNotContain(draft, texts());
-            open(repository.FolderDrafts);
-            Assert.Contains(draft, texts());
+            Assert.DoesNotContain(draft, texts(messages));
+            open(tree, repository.FolderDrafts);
+            Assert.Contains(draft, texts(messages));
         }
 
         // Job 112: a folder made in Drafts is named by the user; a second one given the same name keeps its own; a rename
@@ -171,7 +171,7 @@ namespace CybeRa.Tests
                 SQLiteDatabaseProvider database = new SQLiteDatabaseProvider("Data Source=" + Path.Combine(cProgram.DataFolder, "CybeRa.sqlite"));
                 return database.GetFoldersByParent(repository.FolderDrafts.ID).Select(id => database.GetFolderById(id).Name).ToList();
             };
-            TreeListNode drafts = open(repository.FolderDrafts);
+            TreeListNode drafts = open(tree, repository.FolderDrafts);
             // the user types the name into the folder's cell the button opened (drawn), then goes back to Drafts
             Action<string, string> type = (_button, _name) =>
             {
@@ -216,8 +216,8 @@ namespace CybeRa.Tests
         [Fact]
         public void Chat_ListsTheSenderWithWhatCameFromIt()
         {
-            open(repository.FolderInbox);
-            cProgram.Pump(() => texts().Contains("Hello from the stand-in"), "the inbox");
+            open(tree, repository.FolderInbox);
+            cProgram.Pump(() => texts(messages).Contains("Hello from the stand-in"), "the inbox");
             tree.FocusedNode = tree.Nodes.Cast<TreeListNode>().Single(n => n.Tag == null);
             List<cSmsChatContactListItem> contacts = (List<cSmsChatContactListItem>)messages.GridControl.DataSource;
             messages.FocusedRowHandle = contacts.FindIndex(c => c.ContactNumber == SENDER);
