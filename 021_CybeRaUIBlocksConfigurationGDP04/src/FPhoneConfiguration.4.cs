@@ -719,7 +719,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 					CB_HeadSetSwitch.Checked = switches.HSS_Active > 0;
 				}
 				if (radioMemoryMap != null) {
-					if (radioMemoryMap[RFMEM_STRU_FLAGS] != null)
+					if (radioMemoryMap[RFMEM_STRU_FLAGS] != null && device.LineState == Interfaces.DeviceManager.eLineState.ONLINE)
 						ReloadRFPgs();
 					if (radioMemoryMap[RFMEM_STRU_NUMBERS] != null)
 						ReloadRFPhoneNumbers();
