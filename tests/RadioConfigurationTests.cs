@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.Configuration.GDP04;
 using CybeRa.UIBlocks.DeviceManager;
+using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
@@ -97,6 +98,16 @@ namespace CybeRa.Tests
                 cProgram.Pump(() => tabs.Enabled && list.Controls.OfType<UC_RFControl>().Count() == 2, "the second remote control");
                 Assert.Equal("This name is already used. Choose another name.", refused);
                 Assert.Equal(new[] { "Garage", "Gate" }, list.Controls.OfType<UC_RFControl>().OrderBy(c => c.Index).Select(c => c.NameTE.Text));
+
+                // unplugged, the page is filled again from what it read, without asking the gone driver for the outputs: a
+                // listener after it is told too (the fault, on the serial port's thread, stopped the telling there and ended
+                // the program). Plugged in again once the device list has seen it go, it reads the new device, PGY off
+                bool told = false;
+                manager.Device.DeviceLineStateChanged += (s, e) => told |= e.Device.LineState != eLineState.ONLINE;
+                program.Folder.Unplug();
+                cProgram.Pump(() => told && program.Scanning, "the device offline, told past the page");
+                Assert.Same(manager, program.PlugIn("GDP-04 XC41855", "GDP-04"));
+                cProgram.Pump(() => tabs.Enabled && y.Text == "Off", "the radio configuration read again");
             }
         }
     }
