@@ -64,21 +64,6 @@ namespace CybeRa.Tests
             _page.Controls.Find("rbC_menu", true).Cast<RibbonControl>().SelectMany(r => r.Items.Cast<BarItem>()).First(i => i.Name == _name).PerformClick();
         }
 
-        // the user answers the next shown form of the type's name with the action (or no longer, once the timer given is disposed)
-        static Timer answer(string _form, Action<Form> _action)
-        {
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == _form && f.Visible);
-                if (form == null) return;
-                timer.Dispose();
-                _action(form);
-            };
-            timer.Start();
-            return timer;
-        }
-
         // the program's address-book block of the device
         cAddressBookUIBlock block { get { return device.GetUIBlocks().OfType<cAddressBookUIBlock>().Single(); } }
 
@@ -86,7 +71,7 @@ namespace CybeRa.Tests
         // and the file; _pages goes on from there (with Next) to the progress page; the wizard is closed at its end
         internal static void wizard(Control _page, int _action, int _source, string _file, Action<Func<string, Control>, Action> _pages)
         {
-            answer("IECWizzForm", form =>
+            cUser.Answer("IECWizzForm", form =>
             {
                 Func<string, Control> control = n => form.Controls.Find(n, true).Single();
                 WizardControl wizard = (WizardControl)control("csvDataPreview2");
@@ -133,7 +118,7 @@ namespace CybeRa.Tests
                 Assert.Same(device, program.PlugIn("GDP-04"));
                 int before = program.Folder.Output.Length;
                 bool refused = false;
-                using (answer("MessageBoxForm", f => { refused = true; f.Close(); }))
+                using (cUser.Answer("MessageBoxForm", f => { refused = true; f.Close(); }))
                 {
                     program.MainForm.showMenuItem(program.Item(device, "JT_AB0101"));
                     page = program.MainForm.MainTabControl.SelectedTabPage;
@@ -152,7 +137,7 @@ namespace CybeRa.Tests
         {
             using (open("GDP-04"))
             {
-                answer("ContactForm", f =>
+                cUser.Answer("ContactForm", f =>
                 {
                     ContactForm form = (ContactForm)f;
                     form.FirstNameEdit.Text = "Carl";
@@ -267,7 +252,7 @@ namespace CybeRa.Tests
                     cProgram.Pump(() => names().Contains("Bob Smith"), "Bob listed");
 
                     view.FocusedRowHandle = row("Jan Novak");
-                    answer("ContactForm", f => { ((ContactForm)f).PMobileEdit.Text = "+420601000000"; f.AcceptButton.PerformClick(); });
+                    cUser.Answer("ContactForm", f => { ((ContactForm)f).PMobileEdit.Text = "+420601000000"; f.AcceptButton.PerformClick(); });
                     click(page, "bt_Edit");
                     File.WriteAllLines(outlook, File.ReadAllLines(outlook).Select(l => l.Replace("+420601111111", "+420609999999")));
                     view.ClearSelection();
@@ -304,7 +289,7 @@ namespace CybeRa.Tests
         {
             using (open("GDP-04"))
             {
-                answer("FReducAddressBook", f =>
+                cUser.Answer("FReducAddressBook", f =>
                 {
                     GridView contacts = (GridView)((GridControl)f.Controls.Find("gridControl", true).First()).MainView;
                     contacts.FocusedRowHandle = Enumerable.Range(0, contacts.RowCount).Single(r => (string)contacts.GetRowCellValue(r, "FULL_NAME") == "Eva Svobodova");

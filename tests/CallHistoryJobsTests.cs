@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.AddressBook;
 using CybeRa.UIBlocks.DeviceManager;
@@ -14,7 +12,6 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Xunit;
 
 namespace CybeRa.Tests
@@ -33,12 +30,6 @@ namespace CybeRa.Tests
         public void Dispose()
         {
             cUser.Unplug(program);
-        }
-
-        // the lines of what the class's stand-ins printed that hold the text
-        int printed(string _text)
-        {
-            return program.Folder.Output.Split('\n').Count(l => l.Contains(_text));
         }
 
         // Jobs 57, 56, 58, 49: on the call history page of a GDP-04 with a GDP-04i protocol (its driver deletes calls in
@@ -71,10 +62,10 @@ namespace CybeRa.Tests
             cProgram.Pump(() => calls().Count == 4 && !calls().Contains("+420608444444 MISSED"), "the call no longer listed");
 
             const string NUMBER = "+420777333333";
-            int dialled = printed("dialling " + NUMBER);
+            int dialled = program.printed("dialling " + NUMBER);
             cUser.RightClick(grid, calls().IndexOf(NUMBER + " IN"), true);
             ribbon.Items["btDial"].PerformClick();
-            cProgram.Pump(() => printed("dialling " + NUMBER) > dialled, "the number dialled");
+            cProgram.Pump(() => program.printed("dialling " + NUMBER) > dialled, "the number dialled");
             ribbon.Items["btCallMng"].PerformClick();
             cProgram.Pump(() => Application.OpenForms["FCallManager"] != null, "the call manager");
             Form manager = Application.OpenForms["FCallManager"];
@@ -122,7 +113,7 @@ namespace CybeRa.Tests
             cProgram.Pump(() => column(book, "FULL_NAME").Count == 2, "the device's address book");
             program.MainForm.showMenuItem(program.Item(device, "JT_DS_DeviceState"));
             Control page = program.MainForm.MainTabControl.SelectedTabPage;
-            Func<string, int> dialled = n => printed("dialling " + n);
+            Func<string, int> dialled = n => program.printed("dialling " + n);
 
             Control calls = page.Controls.Find("UC_Calls", true).Single();
             GridView recent = (GridView)((GridControl)calls.Controls.Find("gridControl1", true).Single()).MainView;
@@ -160,137 +151,6 @@ namespace CybeRa.Tests
 
             ((Button)calls.Controls.Find("CallHistoryBut", true).Single()).PerformClick();
             Assert.NotEmpty(program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("FCallHistory", true));
-        }
-    }
-
-    /// <summary>What the user does in the program's windows (in the tests of the jobs' pages).</summary>
-    static class cUser
-    {
-        // the answers not given yet (a test that failed leaves its own: they are not to answer the next test's forms)
-        static readonly List<Timer> answers = new List<Timer>();
-
-        /// <summary>The user closes the windows the test left and unplugs its stand-ins (a test that failed may leave a
-        /// read running, whose failure a page tells when the device goes: the user closes it).</summary>
-        public static void Unplug(cProgram _program)
-        {
-            CloseWindows();
-            using (ClosingMessages(new List<string>()))
-                _program.Unplug();
-        }
-
-        /// <summary>The user answers the next shown form of the type's name with the action.</summary>
-        public static void Answer(string _form, Action<Form> _action)
-        {
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == _form && f.Visible);
-                if (form == null) return;
-                answers.Remove(timer);
-                timer.Dispose();
-                _action(form);
-            };
-            answers.Add(timer);
-            timer.Start();
-        }
-
-        /// <summary>The user gives the file's name in the next file dialog and saves or opens it.</summary>
-        public static void ChooseFile(string _file)
-        {
-            Answer("DialogForm", dialog =>
-            {
-                ComboBox name = controls(dialog).OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
-                name.Text = _file;
-                controls(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
-            });
-        }
-
-        /// <summary>The user closing each message box the program shows, with its text kept (until disposed).</summary>
-        public static Timer ClosingMessages(List<string> _texts)
-        {
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
-                {
-                    _texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    box.Close();
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
-        /// <summary>The SMS editor the program shows.</summary>
-        public static Form SmsEditor()
-        {
-            Func<Form> editor = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FSmsEditor" && f.Visible);
-            cProgram.Pump(() => editor() != null, "the SMS editor");
-            return editor();
-        }
-
-        /// <summary>The SMS editors and the call manager the test opened, closed; the answers it did not give dropped.</summary>
-        public static void CloseWindows()
-        {
-            foreach (Timer answer in answers.ToList())
-                answer.Dispose();
-            answers.Clear();
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Name == "FSmsEditor" || f.Name == "FCallManager").ToList())
-                form.Close();
-        }
-
-        /// <summary>The user clicks the grid's row, on its indicator or in it, then right-clicks it there (the row's
-        /// menu).</summary>
-        public static void RightClick(GridView _grid, int _row, bool _indicator)
-        {
-            Point point = at(_grid, _row, _indicator);
-            mouse(_grid.GridControl, "OnMouseDown", MouseButtons.Left, point);
-            mouse(_grid.GridControl, "OnMouseUp", MouseButtons.Left, point);
-            mouse(_grid.GridControl, "OnMouseDown", MouseButtons.Right, point);
-            mouse(_grid.GridControl, "OnMouseUp", MouseButtons.Right, point);
-        }
-
-        /// <summary>A point of the grid's row, on its indicator or in it.</summary>
-        static Point at(GridView _grid, int _row, bool _indicator)
-        {
-            return Enumerable.Range(0, _grid.GridControl.Height).Select(y => new Point(_indicator ? 3 : _grid.GridControl.Width / 2, y)).First(p =>
-            {
-                GridHitInfo hit = _grid.CalcHitInfo(p);
-                return hit.RowHandle == _row && (_indicator ? hit.HitTest == GridHitTest.RowIndicator : hit.HitTest == GridHitTest.Row || hit.HitTest == GridHitTest.RowCell);
-            });
-        }
-
-        /// <summary>The user clicks the grid's row and opens its menu, then the item of the name (none: the menu stays
-        /// open).</summary>
-        public static ToolStripMenuItem Menu(GridView _grid, int _row, ContextMenuStrip _menu, string _item)
-        {
-            Point point = at(_grid, _row, false);
-            mouse(_grid.GridControl, "OnMouseDown", MouseButtons.Left, point);
-            mouse(_grid.GridControl, "OnMouseUp", MouseButtons.Left, point);
-            _menu.Show(_grid.GridControl, point);
-            if (_item == null)
-                return null;
-            ToolStripMenuItem item = (ToolStripMenuItem)_menu.Items[_item];
-            Assert.True(item.Enabled, _item + " enabled");
-            item.PerformClick();
-            _menu.Close();
-            return item;
-        }
-
-        /// <summary>The control gets the mouse event at the point, as from the window system.</summary>
-        static void mouse(Control _control, string _event, MouseButtons _button, Point _point)
-        {
-            typeof(Control).GetMethod(_event, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_control, new object[] { new MouseEventArgs(_button, 1, _point.X, _point.Y, 0) });
-        }
-
-        static IEnumerable<Control> controls(Control _parent)
-        {
-            foreach (Control c in _parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in controls(c))
-                    yield return d;
-            }
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CybeRa.Components.TrackBar;
 using CybeRa.UIBlocks.Configuration.EYE02.Forms;
@@ -136,7 +135,7 @@ namespace CybeRa.Tests
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
                     {
-                        message = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                        message = cUser.MessageText(f);
                         f.DialogResult = DialogResult.OK;
                     }
                 };

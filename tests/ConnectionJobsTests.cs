@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CybeRa.Components.Dialogs.UnhandledExceptionDlg;
 using CybeRa.Components.Notify;
@@ -163,35 +162,6 @@ namespace CybeRa.Tests
             {
                 cProgram.ExceptionDialog.Enabled = false;
             }
-        }
-
-        // Job 85: the device manager's list of the devices found (no item of the program opens it: its handler
-        // showDevicesForm_EventHandler has no caller) shows a panel of each device plugged in, with its model, serial
-        // number and state; its Connect connects the device and closes the list, its Disconnect disconnects it and shows
-        // the list again.
-        [Fact]
-        public void DeviceList_ConnectsAndDisconnectsTheListedDevice()
-        {
-            cDevice device = (cDevice)program.PlugIn("GDP-04").Device;
-            cDeviceManagerUIBlock manager = (cDeviceManagerUIBlock)typeof(cCybeRaMainFrame).GetField("deviceManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program.Frame);
-            Func<cDevicePanel> panel = delegate
-            {
-                FNotifyDevices list = Application.OpenForms.OfType<FNotifyDevices>().FirstOrDefault(f => f.Visible);
-                return list == null ? null : list.Controls.Find("SC_Devices", true).Single().Controls.OfType<cDevicePanel>().SingleOrDefault(p => p.Device == device);
-            };
-            Func<string, string> text = name => panel().Controls.Find(name, true).Single().Text;
-
-            manager.showDevicesForm_EventHandler(null, null);
-            cProgram.Pump(() => panel() != null, "the device list");
-            Assert.Equal(new[] { "GDP-04", "GDP04-0001", "Plugged in, not connected", "Connect" }, new[] { text("L_Type"), text("L_SerialNr"), text("L_Message"), text("BT_Connect_Disconnect") });
-            ((SimpleButton)panel().Controls.Find("BT_Connect_Disconnect", true).Single()).PerformClick();
-            cProgram.Pump(() => device.Connected && panel() == null, "the device connected");
-
-            manager.showDevicesForm_EventHandler(null, null);
-            cProgram.Pump(() => panel() != null, "the device list");
-            Assert.Equal(new[] { "Connected", "Disconnect" }, new[] { text("L_Message"), text("BT_Connect_Disconnect") });
-            ((SimpleButton)panel().Controls.Find("BT_Connect_Disconnect", true).Single()).PerformClick();
-            cProgram.Pump(() => !device.Connected && panel() != null && text("L_Message") == "Plugged in, not connected", "the device disconnected, listed again");
         }
     }
 }

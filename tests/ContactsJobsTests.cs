@@ -56,31 +56,15 @@ namespace CybeRa.Tests
             return _page.Controls.Find("rbC_menu", true).Cast<RibbonControl>().SelectMany(r => r.Items.Cast<BarItem>()).First(i => i.Name == _name);
         }
 
-        // the lines of what the class's stand-ins printed that hold the text
-        int printed(string _text)
-        {
-            return program.Folder.Output.Split('\n').Count(l => l.Contains(_text));
-        }
-
         // the name order chosen in the settings window (Settings in the main window: the choice of the address book's
         // name orders), which is closed then
         void nameOrder(string _order)
         {
             program.MainForm.showMenuItem(program.MenuItems.Single(i => i.Text == "Settings"));
             Form settings = Application.OpenForms["FConfig"];
-            ComboBoxEdit order = controls(settings).OfType<ComboBoxEdit>().Single(c => c.Properties.Items.Cast<object>().Any(i => i.ToString() == _order));
+            ComboBoxEdit order = cUser.controls(settings).OfType<ComboBoxEdit>().Single(c => c.Properties.Items.Cast<object>().Any(i => i.ToString() == _order));
             order.SelectedItem = order.Properties.Items.Cast<object>().Single(i => i.ToString() == _order);
             settings.Close();
-        }
-
-        static IEnumerable<Control> controls(Control _parent)
-        {
-            foreach (Control c in _parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in controls(c))
-                    yield return d;
-            }
         }
 
         // Job 51: the name order chosen in the settings window orders the names the contacts page lists, surname first
@@ -105,7 +89,7 @@ namespace CybeRa.Tests
         // the view of the type the main window shows, once it lists what it read
         Control shown(string _view, Func<GridView, bool> _read)
         {
-            Func<Control> view = () => controls(program.MainForm.MainTabControl.SelectedTabPage).FirstOrDefault(c => c.GetType().Name == _view);
+            Func<Control> view = () => cUser.controls(program.MainForm.MainTabControl.SelectedTabPage).FirstOrDefault(c => c.GetType().Name == _view);
             cProgram.Pump(() => view() != null && _read((GridView)((GridControl)view().Controls.Find("gridControl", true).Single()).MainView), "the view " + _view);
             return view();
         }
@@ -128,10 +112,10 @@ namespace CybeRa.Tests
                     prompt.Controls.Find("TB_PIN", true).Single().Text = "5678";
                     ((Button)prompt.Controls.Find("BT_OK", true).Single()).PerformClick();
                 });
-                int switched = printed("fixed dialling " + step[0]);
+                int switched = program.printed("fixed dialling " + step[0]);
                 cProgram.Pump(() => button(fdn, "bt_Lock").Enabled, "Lock / unlock");
                 button(fdn, "bt_Lock").PerformClick();
-                cProgram.Pump(() => printed("fixed dialling " + step[0]) > switched && state.Caption == step[1], "fixed dialling " + step[0]);
+                cProgram.Pump(() => program.printed("fixed dialling " + step[0]) > switched && state.Caption == step[1], "fixed dialling " + step[0]);
             }
 
             button(fdn, "SIMButItem").PerformClick();
@@ -144,16 +128,16 @@ namespace CybeRa.Tests
                 form = new[] { contact.FirstNameEdit.Text, contact.LastNameEdit.Text, contact.PMobileEdit.Text };
                 contact.AcceptButton.PerformClick();
             });
-            int added = printed(" added: ");
+            int added = program.printed(" added: ");
             cUser.Menu((GridView)entries.MainView, 0, entries.ContextMenuStrip, "addStripMenuItem");
             Assert.Equal(new[] { "Jan", "Novak", "+420601111111" }, form);
-            Assert.Equal(added + 1, printed(" added: "));
+            Assert.Equal(added + 1, program.printed(" added: "));
             Assert.Contains("Novak;Jan", program.Folder.Output.Split('\n').Last(l => l.Contains(" added: ")));
             Assert.Contains("TEL;CELL:+420601111111", program.Folder.Output.Split('\n').Last(l => l.Contains(" added: ")));
             cProgram.Pump(() => names().Count(n => n == "Jan Novak") == 2, "the contact listed on the contacts page");
-            int dialled = printed("dialling +420601111111");
+            int dialled = program.printed("dialling +420601111111");
             cUser.Menu((GridView)entries.MainView, 0, entries.ContextMenuStrip, "DialStripMenuItem");
-            cProgram.Pump(() => printed("dialling +420601111111") > dialled, "the entry dialled");
+            cProgram.Pump(() => program.printed("dialling +420601111111") > dialled, "the entry dialled");
         }
 
         // the user answers the synchronisation settings: automatic synchronisation on or off, the period of the seconds

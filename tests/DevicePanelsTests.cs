@@ -41,29 +41,6 @@ namespace CybeRa.Tests
             return (T)_parent.Controls.Find(_name, true).Single();
         }
 
-        /// <summary>The user types the file name into the file dialog shown (Mono's) and presses its Save.</summary>
-        static bool answerFileDialog(string _path)
-        {
-            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
-            if (dialog == null)
-                return false;
-            object owner = dialog.GetType().GetField("owner", hidden).GetValue(dialog);
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", hidden).GetValue(owner)).Text = _path;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", hidden).GetValue(owner)).PerformClick();
-            return true;
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> all(Control _parent)
-        {
-            foreach (Control c in _parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in all(c))
-                    yield return d;
-            }
-        }
-
         /// <summary>
         /// The picture the program put on the clipboard, as Mono's X11 clipboard holds it for other programs (it gives none
         /// back to the program that put it there).
@@ -154,9 +131,8 @@ namespace CybeRa.Tests
             Image copied = null;
             bool busy = false;
             using (Timer user = new Timer { Interval = 100 })
-            using (Timer fileDialog = new Timer { Interval = 100 })
+            using (cUser.ChooseFile(saved))
             {
-                fileDialog.Tick += delegate { answerFileDialog(saved); };
                 user.Tick += delegate
                 {
                     Form display = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "PhoneDisplayForm" && f.Visible);
@@ -167,7 +143,6 @@ namespace CybeRa.Tests
                     shown = new Bitmap(picture.BackgroundImage);
                     ((Button)find<Control>(display, "copyBut")).PerformClick();
                     copied = clipboardImage();
-                    fileDialog.Start();
                     ((Button)find<Control>(display, "saveBut")).PerformClick();
                     ((Button)find<Control>(display, "OkBut")).PerformClick();
                 };
@@ -201,12 +176,12 @@ namespace CybeRa.Tests
             string[] disks = ((iMassStorageInfo)manager.Device.CommunicationLibrary).Disks;
             Assert.Single(disks);
             string card = Path.Combine(disks[0], "EVENTS");
-            PictureBox photo = all(tab("Image 1")).OfType<PictureBox>().Single();
+            PictureBox photo = cUser.controls(tab("Image 1")).OfType<PictureBox>().Single();
             using (Image file = Image.FromFile(Path.Combine(card, "E0002.JPG")))
                 Assert.Equal(pixels(file), pixels(photo.Image));
 
             media.SelectedTabPage = tab("Video 1");
-            Control player = all(tab("Video 1")).OfType<CybeRa.UIBlocks.Events.UC_MJPEGPlayer>().Single();
+            Control player = cUser.controls(tab("Video 1")).OfType<CybeRa.UIBlocks.Events.UC_MJPEGPlayer>().Single();
             CybeRa.Components.TrackBar.MACTrackBar position = find<CybeRa.Components.TrackBar.MACTrackBar>(player, "TB_Position");
             Control play = find<Control>(player, "SB_Play");
             Control stop = find<Control>(player, "SB_Stop");
@@ -218,12 +193,8 @@ namespace CybeRa.Tests
             cProgram.Pump(() => position.Value == position.Maximum && play.Enabled, "the clip played to its last frame");
 
             string saved = Path.Combine(dir, "clip.avi");
-            using (Timer user = new Timer { Interval = 100 })
-            {
-                user.Tick += delegate { answerFileDialog(saved); };
-                user.Start();
+            using (cUser.ChooseFile(saved))
                 ((Button)find<Control>(player, "SB_SaveFile")).PerformClick();
-            }
             Assert.Equal(File.ReadAllBytes(Path.Combine(card, "E0002.AVI")), File.ReadAllBytes(saved));
         }
 
@@ -246,7 +217,7 @@ namespace CybeRa.Tests
                         Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Name == "FErrorIndicators" && x.Visible);
                         if (f == null)
                             return;
-                        indicators = all(f).OfType<CybeRa.UIBlocks.DeviceManager.Forms.UC_ErrorIndicator>().OrderBy(c => c.Top).Select(c => find<Control>(c, "L_ErrorText").Text).ToArray();
+                        indicators = cUser.controls(f).OfType<CybeRa.UIBlocks.DeviceManager.Forms.UC_ErrorIndicator>().OrderBy(c => c.Top).Select(c => find<Control>(c, "L_ErrorText").Text).ToArray();
                         critical = find<Control>(f, "L_CriticalError").Visible;
                         ((Button)find<Control>(f, "SB_Close")).PerformClick();
                     };

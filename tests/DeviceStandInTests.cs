@@ -83,7 +83,7 @@ namespace CybeRa.Tests
                         return;
                     refused = true;
                     program.Password = "0000";
-                    controls(box).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick();
+                    cUser.controls(box).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick();
                 };
                 user.Start();
                 device.Connect();
@@ -108,20 +108,10 @@ namespace CybeRa.Tests
             cProgram.Pump(() => device.LineState == eLineState.OFFLINE, "the unplugged device offline");
         }
 
-        static IEnumerable<Control> controls(Control _parent)
-        {
-            foreach (Control c in _parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in controls(c))
-                    yield return d;
-            }
-        }
-
         // a button of the ribbons under the control
         static BarItem barItem(Control _parent, string _name)
         {
-            return controls(_parent).OfType<RibbonControl>().SelectMany(r => r.Items.Cast<BarItem>()).First(i => i.Name == _name);
+            return cUser.controls(_parent).OfType<RibbonControl>().SelectMany(r => r.Items.Cast<BarItem>()).First(i => i.Name == _name);
         }
 
         // the view of a SIM phone book a block of the connected GDP-04 shows (as the phone-book views' buttons do), once read
@@ -132,7 +122,7 @@ namespace CybeRa.Tests
             cUIBlockManagerDevice manager = program.Devices.First(m => m.Device == device);
             program.MainForm.Show();
             ((CybeRa.UIBlocks.Interfaces.SIM.SubFormInterface)manager.GetUIBlocks().OfType<T>().Single()).DisplayForm();
-            Func<Control> view = () => controls(program.MainForm.MainTabControl.SelectedTabPage).FirstOrDefault(c => c.GetType().Name == _view);
+            Func<Control> view = () => cUser.controls(program.MainForm.MainTabControl.SelectedTabPage).FirstOrDefault(c => c.GetType().Name == _view);
             cProgram.Pump(() => view() != null && entries(view()) != null, "the view " + _view);
             return view();
         }
@@ -140,7 +130,7 @@ namespace CybeRa.Tests
         // the entries a SIM phone-book view lists (null while it reads)
         static List<DataRowView> entries(Control _view)
         {
-            object source = ((DevExpress.XtraGrid.GridControl)controls(_view).Single(c => c.Name == "gridControl")).DataSource;
+            object source = ((DevExpress.XtraGrid.GridControl)cUser.controls(_view).Single(c => c.Name == "gridControl")).DataSource;
             return source == null ? null : ((System.Collections.IEnumerable)source).Cast<DataRowView>().ToList();
         }
 

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using CybeRa.Components;
 using CybeRa.UIBlocks.Configuration.EYE02;
@@ -126,33 +124,6 @@ namespace CybeRa.Tests
             return ((RibbonControl)find(_settings, "ribbonToolbar")).Items.Cast<BarItem>().Single(i => i.Name == _name);
         }
 
-        /// <summary>The user acts on the window once it shows (a form named so, or of a type named so), in the loop of the
-        /// dialog that shows it.</summary>
-        static void whenShown(string _name, Action<Form> _act)
-        {
-            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 };
-            user.Tick += delegate
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => (f.Name == _name || f.GetType().Name == _name) && f.Visible);
-                if (form == null)
-                    return;
-                user.Dispose();
-                _act(form);
-            };
-            user.Start();
-        }
-
-        /// <summary>The user types the path into the file dialog the page shows and presses its Open or Save (Mono's
-        /// dialog, whose name box and button its FileDialog keeps).</summary>
-        static void chooseFile(FileDialog _dialog, string _path)
-        {
-            whenShown("DialogForm", delegate
-            {
-                field<ComboBox>(_dialog, "fileNameComboBox").Text = _path;
-                field<Button>(_dialog, "openSaveButton").PerformClick();
-            });
-        }
-
         /// <summary>No window manager runs here: the window is made active (as by the user's click on it) and inactive (as
         /// by its close, which gives the activation back to the main window) as the window system would.</summary>
         static void windowSystem(Form _form, string _event)
@@ -221,7 +192,7 @@ namespace CybeRa.Tests
 
             foreach (string[] change in new[] { new[] { "BT_ChangeRemotePassword", "", "4321", "REMPASS" }, new[] { "BT_ChangeConfigPassword", "0000", "5678", "CNFPASS" } })
             {
-                whenShown("FPassword", delegate (Form _form)
+                cUser.Answer("FPassword", delegate (Form _form)
                 {
                     field<TextEdit>(_form, "TE_Old").Text = change[1];
                     field<TextEdit>(_form, "TE_New").Text = field<TextEdit>(_form, "TE_Confirm").Text = change[2];
@@ -231,7 +202,7 @@ namespace CybeRa.Tests
                 cProgram.Pump(() => got(change[3] + "=" + change[2]), "the new password in the device");
             }
 
-            whenShown("FChangeProfile", delegate (Form _form)
+            cUser.Answer("FChangeProfile", delegate (Form _form)
             {
                 ComboBoxEdit profiles = (ComboBoxEdit)find(_form, "CB_Profile");
                 profiles.SelectedItem = profiles.Properties.Items.Cast<cComboBoxItem>().Single(i => (eProfile)i.Value == eProfile.GARAGE);
@@ -241,7 +212,7 @@ namespace CybeRa.Tests
             cProgram.Pump(() => got("SETPROF=3"), "the profile in the device");
             cProgram.Pump(() => kept("config.ini").Contains("SETPROF=3"), "the saved profile in the device's folder");
 
-            whenShown("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
+            cUser.Answer("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
             click(settings, "SB_FactoryReset");
             cProgram.Pump(() => output.Contains("AT AT^JFACT"), "the factory reset");
             // the device tells of its factory configuration, which is loaded and kept; the one before was backed up
@@ -252,34 +223,10 @@ namespace CybeRa.Tests
             quiet();
 
             File.Delete(Path.Combine(device.DataStoreDirectory, "config.bak"));
-            string packages = Path.Combine(program.Folder.Dir, "server" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(packages);
-            Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"]);
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateServerStandIn.exe") + "\" \"" + packages + "\" " + url.Port + " " + url.Host);
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = start.RedirectStandardOutput = true;
-            StringBuilder calls = new StringBuilder();
-            string result = null;
-            using (Process server = Process.Start(start))
-            {
-                Assert.StartsWith("READY ", server.StandardOutput.ReadLine());
-                new Thread(delegate () { string line; while ((line = server.StandardOutput.ReadLine()) != null) lock (calls) calls.AppendLine(line); }) { IsBackground = true }.Start();
-                // the user starts the check on the tool's welcome page and reads its result
-                whenShown("FEasyMain", delegate (Form _tool)
-                {
-                    ((Button)find(_tool, "SB_Next")).PerformClick();
-                    XtraTabControl pages = (XtraTabControl)find(_tool, "TC_Main");
-                    cProgram.Pump(() => pages.SelectedTabPage.Name == "TP_Result", "the update tool's result");
-                    result = find(_tool, "LC_ResultMain").Text;
-                    _tool.Close();
-                });
-                click(settings, "SB_UpdateFirmware");
-                server.StandardInput.Close();
-                server.WaitForExit(10000);
-            }
-            Assert.Equal("The device is up to date.", result);
-            lock (calls)
-                Assert.Contains("GetFullPackageTree device EYE-02", calls.ToString());
+            // the user starts the check on the tool's welcome page and reads its result
+            string[] run = cUser.withServer(program, delegate { }, () => click(settings, "SB_UpdateFirmware"));
+            Assert.Equal("The device is up to date.", run[0]);
+            Assert.Contains("GetFullPackageTree device EYE-02", run[1]);
             Assert.Contains("SETPROF=0", kept("config.bak"));
         }
 
@@ -293,14 +240,14 @@ namespace CybeRa.Tests
             UCDeviceSettings settings = open();
             string file = Path.Combine(program.Folder.Dir, "camera.ini");
             idle(settings);
-            chooseFile(field<FileDialog>(settings, "SFD_INI"), file);
+            cUser.ChooseFile(file);
             toolbar(settings, "BT_Export").PerformClick();
             string exported = File.ReadAllText(file);
             Assert.Contains("CNTSMS=12", exported);
             Assert.Contains("CAMNAME=EYE-02\r\n", exported);
             File.WriteAllText(file, exported.Replace("CAMNAME=EYE-02\r\n", "CAMNAME=Garage\r\n"));
-            chooseFile(field<FileDialog>(settings, "OFD_INI"), file);
-            whenShown("FImport", f => ((IButtonControl)f.AcceptButton).PerformClick());
+            cUser.ChooseFile(file);
+            cUser.Answer("FImport", f => ((IButtonControl)f.AcceptButton).PerformClick());
             toolbar(settings, "BT_Import").PerformClick();
             cProgram.Pump(() => got("CAMNAME=Garage"), "the imported name in the device");
 
@@ -337,7 +284,7 @@ namespace CybeRa.Tests
             mark();
             Form advanced = null;
             string asked = null;
-            whenShown("FAdvancedImageSettings", delegate (Form _form)
+            cUser.Answer("FAdvancedImageSettings", delegate (Form _form)
             {
                 Control preview = find(advanced = _form, "PB_Image");
                 windowSystem(_form, "OnActivated");

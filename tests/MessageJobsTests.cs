@@ -56,12 +56,6 @@ namespace CybeRa.Tests
             messages.SelectRow(messages.FocusedRowHandle);
         }
 
-        // the lines of what the class's stand-ins printed that hold the text
-        int printed(string _text)
-        {
-            return program.Folder.Output.Split('\n').Count(l => l.Contains(_text));
-        }
-
         // the SMS editor the button opened for the selected message, its number and text given (null: kept as shown),
         // then sent
         void send(string _button, string _number, string _text)
@@ -103,21 +97,21 @@ namespace CybeRa.Tests
             cProgram.Pump(() => SmsTests.texts(messages).Contains(HELLO) && SmsTests.texts(messages).Contains(CALL_ME), "the inbox");
 
             select(CALL_ME);
-            int sent = printed("SMS sent");
+            int sent = program.printed("SMS sent");
             send("btnRplMsg", null, "On my way");
-            cProgram.Pump(() => printed("SMS sent") > sent, "the reply sent");
+            cProgram.Pump(() => program.printed("SMS sent") > sent, "the reply sent");
             Assert.Contains("to +420602222222: \"On my way\"", program.Folder.Output.Split('\n').Last(l => l.Contains("SMS sent")));
 
             select(HELLO);
-            sent = printed("SMS sent");
+            sent = program.printed("SMS sent");
             send("btnFwdMsg", "+420777000222", null);
-            cProgram.Pump(() => printed("SMS sent") > sent, "the message forwarded");
+            cProgram.Pump(() => program.printed("SMS sent") > sent, "the message forwarded");
             Assert.Contains("to +420777000222: \"" + HELLO + "\"", program.Folder.Output.Split('\n').Last(l => l.Contains("SMS sent")));
 
-            int dialled = printed("dialling +420601111111");
+            int dialled = program.printed("dialling +420601111111");
             cUser.RightClick(messages, SmsTests.texts(messages).IndexOf(HELLO), false);
             ribbon.Items.Cast<BarItem>().Single(i => i.Tag as string == "DIAL\0+420601111111").PerformClick();
-            cProgram.Pump(() => printed("dialling +420601111111") > dialled, "the sender dialled");
+            cProgram.Pump(() => program.printed("dialling +420601111111") > dialled, "the sender dialled");
 
             select(HELLO);
             drag(repository.FolderDrafts, true);

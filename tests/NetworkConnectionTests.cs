@@ -43,7 +43,7 @@ namespace CybeRa.Tests
                                 form.Close();
                             else if (form.GetType().Name == "MessageBoxForm")
                             {
-                                tested = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                                tested = cUser.MessageText(form);
                                 form.Close();
                             }
                             else if (form.Name == "FGPRSSetting" && step == 0)

@@ -56,7 +56,7 @@ namespace CybeRa.Tests
                     Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
                     if (box != null)
                     {
-                        refused = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                        refused = cUser.MessageText(box);
                         box.Close();
                         named = null;
                     }

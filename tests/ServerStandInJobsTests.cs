@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.Configuration;
 using CybeRa.UIBlocks.Configuration.EYE02;
@@ -37,14 +36,9 @@ namespace CybeRa.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), "ServerStandInJobsTests_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateServerStandIn.exe") + "\" \"" + folder + "\"");
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = start.RedirectStandardOutput = true;
-            Process server = Process.Start(start);
-            string ready = server.StandardOutput.ReadLine();
-            Assert.StartsWith("READY ", ready);
             List<string> output = new List<string>();
-            new Thread(delegate() { string line; while ((line = server.StandardOutput.ReadLine()) != null) lock (output) output.Add(line); }) { IsBackground = true }.Start();
+            string ready;
+            Process server = cTestFolder.standIn("UpdateServerStandIn.exe", "\"" + folder + "\"", output, out ready);
             connectorAddress(ready.Substring(6) + "ConfigurationConnectorService.asmx");
             try
             {

@@ -24,11 +24,8 @@ namespace CybeRa.Tests
                 UpdateToolTests.savePackage(Path.Combine(server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
                 UpdateToolTests.savePackage(local, "JM41850.1", "4");
                 Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"]);
-                ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateServerStandIn.exe") + "\" \"" + server + "\" " + url.Port + " " + url.Host);
-                start.UseShellExecute = false;
-                start.RedirectStandardInput = start.RedirectStandardOutput = true;
-                Process updateServer = Process.Start(start);
-                string result = null;
+                string ready, result = null;
+                Process updateServer = cTestFolder.standIn("UpdateServerStandIn.exe", "\"" + server + "\" " + url.Port + " " + url.Host, new System.Collections.Generic.List<string>(), out ready);
                 bool next = false, closed = false;
                 Stopwatch watch = Stopwatch.StartNew();
                 // the user: closes the notice, presses Next in the update tool and reads its result page (a dialog of its own)
@@ -60,7 +57,6 @@ namespace CybeRa.Tests
                     user.Start();
                     try
                     {
-                        Assert.StartsWith("READY ", updateServer.StandardOutput.ReadLine());
                         program.Folder.PlugIn("GDP-04 BOOTLOADER");
                         cProgram.Pump(() => result != null, "the update tool's result");
                     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,11 +13,14 @@ using CybeRa.UIBlocks.Interfaces.Configuration;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.UIBlockManager;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
+using Timer = System.Windows.Forms.Timer;
 
 // The stand-in devices, the registry path, the data folder and the WinForms tests share process-wide state: run the classes one by one.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -109,6 +113,20 @@ namespace CybeRa.Tests
         }
 
         public string Output { get { lock (output) return string.Join("\n", output.ToArray()); } }
+
+        /// <summary>A stand-in program of bin/ (the update server's) started with the arguments, once it tells READY (the
+        /// line given); what it prints then is kept in _output. It ends once its input is closed.</summary>
+        public static Process standIn(string _exe, string _arguments, List<string> _output, out string _ready)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, _exe) + "\" " + _arguments);
+            start.UseShellExecute = false;
+            start.RedirectStandardInput = start.RedirectStandardOutput = true;
+            Process p = Process.Start(start);
+            _ready = p.StandardOutput.ReadLine();
+            Assert.StartsWith("READY ", _ready);
+            new Thread(delegate () { string line; while ((line = p.StandardOutput.ReadLine()) != null) lock (_output) _output.Add(line); }) { IsBackground = true }.Start();
+            return p;
+        }
 
         /// <summary>The process of the stand-in plugged in last.</summary>
         public Process LastStandIn { get { return standIns.Last(); } }
@@ -241,6 +259,12 @@ namespace CybeRa.Tests
         /// <summary>The program's data folder (CybeRa.log, CybeRa.config, CybeRa.sqlite), as its blocks get it.</summary>
         public static string DataFolder { get { return Path.Combine(data, Application.CompanyName, Application.ProductName); } }
 
+        /// <summary>The lines of what the program's stand-ins printed that hold the text.</summary>
+        public int printed(string _text)
+        {
+            return Folder.Output.Split('\n').Count(l => l.Contains(_text));
+        }
+
         public FMainNew MainForm { get { return (FMainNew)Frame.MainForm; } }
 
         /// <summary>The items the main window lists.</summary>
@@ -345,6 +369,223 @@ namespace CybeRa.Tests
             user.Dispose();
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataBefore);
             Folder.Dispose();
+        }
+    }
+
+    /// <summary>What the user does in the program's windows (in the tests of the jobs' pages).</summary>
+    static class cUser
+    {
+        // the answers not given yet (a test that failed leaves its own: they are not to answer the next test's forms)
+        static readonly List<Timer> answers = new List<Timer>();
+
+        /// <summary>The user closes the windows the test left and unplugs its stand-ins (a test that failed may leave a
+        /// read running, whose failure a page tells when the device goes: the user closes it).</summary>
+        public static void Unplug(cProgram _program)
+        {
+            CloseWindows();
+            using (ClosingMessages(new List<string>()))
+                _program.Unplug();
+        }
+
+        /// <summary>The user answers the next shown form of the type's name with the action (or no longer, once the timer
+        /// given is disposed).</summary>
+        public static Timer Answer(string _form, Action<Form> _action)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == _form && f.Visible);
+                if (form == null) return;
+                answers.Remove(timer);
+                timer.Dispose();
+                _action(form);
+            };
+            answers.Add(timer);
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>The user gives the file's name in the next file dialog and saves or opens it (see Answer).</summary>
+        public static Timer ChooseFile(string _file)
+        {
+            return Answer("DialogForm", dialog =>
+            {
+                ComboBox name = controls(dialog).OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+                name.Text = _file;
+                controls(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
+            });
+        }
+
+        /// <summary>The user closing each message box the program shows, with its text kept (until disposed).</summary>
+        public static Timer ClosingMessages(List<string> _texts)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                {
+                    _texts.Add(MessageText(box));
+                    box.Close();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>The text of a message box the program shows.</summary>
+        public static string MessageText(Form _box)
+        {
+            return (string)_box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_box);
+        }
+
+        /// <summary>The SMS editor the program shows.</summary>
+        public static Form SmsEditor()
+        {
+            Func<Form> editor = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FSmsEditor" && f.Visible);
+            cProgram.Pump(() => editor() != null, "the SMS editor");
+            return editor();
+        }
+
+        /// <summary>The SMS editors and the call manager the test opened, closed; the answers it did not give dropped.</summary>
+        public static void CloseWindows()
+        {
+            foreach (Timer answer in answers.ToList())
+                answer.Dispose();
+            answers.Clear();
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Name == "FSmsEditor" || f.Name == "FCallManager").ToList())
+                form.Close();
+        }
+
+        /// <summary>The user clicks the grid's row, on its indicator or in it, then right-clicks it there (the row's
+        /// menu).</summary>
+        public static void RightClick(GridView _grid, int _row, bool _indicator)
+        {
+            Point point = at(_grid, _row, _indicator);
+            mouse(_grid.GridControl, "OnMouseDown", MouseButtons.Left, point);
+            mouse(_grid.GridControl, "OnMouseUp", MouseButtons.Left, point);
+            mouse(_grid.GridControl, "OnMouseDown", MouseButtons.Right, point);
+            mouse(_grid.GridControl, "OnMouseUp", MouseButtons.Right, point);
+        }
+
+        /// <summary>A point of the grid's row, on its indicator or in it.</summary>
+        static Point at(GridView _grid, int _row, bool _indicator)
+        {
+            return Enumerable.Range(0, _grid.GridControl.Height).Select(y => new Point(_indicator ? 3 : _grid.GridControl.Width / 2, y)).First(p =>
+            {
+                GridHitInfo hit = _grid.CalcHitInfo(p);
+                return hit.RowHandle == _row && (_indicator ? hit.HitTest == GridHitTest.RowIndicator : hit.HitTest == GridHitTest.Row || hit.HitTest == GridHitTest.RowCell);
+            });
+        }
+
+        /// <summary>The user clicks the grid's row and opens its menu, then the item of the name (none: the menu stays
+        /// open).</summary>
+        public static ToolStripMenuItem Menu(GridView _grid, int _row, ContextMenuStrip _menu, string _item)
+        {
+            Point point = at(_grid, _row, false);
+            mouse(_grid.GridControl, "OnMouseDown", MouseButtons.Left, point);
+            mouse(_grid.GridControl, "OnMouseUp", MouseButtons.Left, point);
+            _menu.Show(_grid.GridControl, point);
+            if (_item == null)
+                return null;
+            ToolStripMenuItem item = (ToolStripMenuItem)_menu.Items[_item];
+            Assert.True(item.Enabled, _item + " enabled");
+            item.PerformClick();
+            _menu.Close();
+            return item;
+        }
+
+        /// <summary>The control gets the mouse event at the point, as from the window system.</summary>
+        static void mouse(Control _control, string _event, MouseButtons _button, Point _point)
+        {
+            typeof(Control).GetMethod(_event, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_control, new object[] { new MouseEventArgs(_button, 1, _point.X, _point.Y, 0) });
+        }
+
+        /// <summary>The controls under the control, all levels down.</summary>
+        public static IEnumerable<Control> controls(Control _parent)
+        {
+            foreach (Control c in _parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in controls(c))
+                    yield return d;
+            }
+        }
+
+        /// <summary>
+        /// Runs _show with the update-server stand-in serving the packages _savePackages saves into its folder; gives the
+        /// result page's texts (see runToResult).
+        /// </summary>
+        public static string[] withServer(cProgram _program, Action<string> _savePackages, ThreadStart _show, Func<Form, bool> _choose = null)
+        {
+            string packages = Path.Combine(_program.Folder.Dir, "server" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(packages);
+            _savePackages(packages);
+            Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"]);
+            string ready, detail;
+            List<string> calls = new List<string>();
+            Process server = cTestFolder.standIn("UpdateServerStandIn.exe", "\"" + packages + "\" " + url.Port + " " + url.Host, calls, out ready);
+            try
+            {
+                string result = runToResult(_show, out detail, _choose);
+                lock (calls)
+                    return new string[] { result, detail + "\n" + string.Join("\n", calls) };
+            }
+            finally
+            {
+                server.StandardInput.Close();
+                server.WaitForExit(10000);
+            }
+        }
+
+        // Runs the update tool as _show opens it, a dialog on the program's UI thread (as 035 does): the user presses Next
+        // on its welcome page (with Advanced update checked when _choose is given: on the list of what is written the user
+        // makes his choices, _choose asked at each tick until it tells they are made, then presses Next once the tool has
+        // taken them), then reads its result page. After two minutes the user gives up: cancels the list of what is written
+        // (closed there, the tool leaves its worker waiting for the answer for ever) or closes the tool unread.
+        static string runToResult(ThreadStart _show, out string _detail, Func<Form, bool> _choose = null)
+        {
+            string result = null, detail = null;
+            bool started = false, chosen = false;
+            Stopwatch watch = Stopwatch.StartNew();
+            using (Timer user = new Timer { Interval = 100 })
+            {
+                user.Tick += delegate
+                {
+                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "FEasyMain");
+                    if (f == null || !f.Visible)
+                        return;
+                    Func<string, Control> find = n => f.Controls.Find(n, true).FirstOrDefault();
+                    string page = ((DevExpress.XtraTab.XtraTabControl)find("TC_Main")).SelectedTabPage.Name;
+                    if (page == "TP_Welcome" && !started)
+                    {
+                        started = true;
+                        ((DevExpress.XtraEditors.CheckEdit)find("CE_ExpressUpdate")).Checked = _choose != null;
+                        ((Button)find("SB_Next")).PerformClick();
+                    }
+                    else if (page == "TP_Configuration" && !chosen && _choose(f) && find("SB_Next").Enabled)
+                    {
+                        chosen = true;
+                        ((Button)find("SB_Next")).PerformClick();
+                    }
+                    else if (page == "TP_Result")
+                    {
+                        result = find("LC_ResultMain").Text;
+                        detail = find("LC_ResultSubMain").Text;
+                        f.Close();
+                    }
+                    else if (watch.Elapsed.TotalSeconds > 120)
+                    {
+                        if (page == "TP_Configuration")
+                            ((Button)find("SB_Cancel")).PerformClick();
+                        else
+                            f.Close();
+                    }
+                };
+                user.Start();
+                _show();
+            }
+            _detail = detail;
+            return result;
         }
     }
 }

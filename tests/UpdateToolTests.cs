@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces.DeviceManager;
@@ -38,17 +36,6 @@ namespace CybeRa.Tests
             Assert.Equal("42", back[0].Value);   // sent as shown: up to the first NUL
         }
 
-        static Process standIn(string _exe, string _arguments, out string _ready)
-        {
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, _exe) + "\" " + _arguments);
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = start.RedirectStandardOutput = true;
-            Process p = Process.Start(start);
-            _ready = p.StandardOutput.ReadLine();
-            Assert.StartsWith("READY ", _ready);
-            return p;
-        }
-
         internal static void savePackage(string _path, string _firmware, string _updateCounter)
         {
             cPackageFile package = new cPackageFile();
@@ -77,56 +64,6 @@ namespace CybeRa.Tests
             return _parent.Controls.Find(_name, true).FirstOrDefault();
         }
 
-        // Runs the update tool as _show opens it, a dialog on the program's UI thread (as 035 does): the user presses Next
-        // on its welcome page (with Advanced update checked when _choose is given: on the list of what is written the user
-        // makes his choices, _choose asked at each tick until it tells they are made, then presses Next once the tool has
-        // taken them), then reads its result page. After two minutes the user gives up: cancels the list of what is written
-        // (closed there, the tool leaves its worker waiting for the answer for ever) or closes the tool unread.
-        static string runToResult(ThreadStart _show, out string _detail, Func<Form, bool> _choose = null)
-        {
-            string result = null, detail = null;
-            bool started = false, chosen = false;
-            Stopwatch watch = Stopwatch.StartNew();
-            using (System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 })
-            {
-                user.Tick += delegate
-                {
-                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "FEasyMain");
-                    if (f == null || !f.Visible)
-                        return;
-                    string page = ((DevExpress.XtraTab.XtraTabControl)find(f, "TC_Main")).SelectedTabPage.Name;
-                    if (page == "TP_Welcome" && !started)
-                    {
-                        started = true;
-                        ((DevExpress.XtraEditors.CheckEdit)find(f, "CE_ExpressUpdate")).Checked = _choose != null;
-                        ((Button)find(f, "SB_Next")).PerformClick();
-                    }
-                    else if (page == "TP_Configuration" && !chosen && _choose(f) && find(f, "SB_Next").Enabled)
-                    {
-                        chosen = true;
-                        ((Button)find(f, "SB_Next")).PerformClick();
-                    }
-                    else if (page == "TP_Result")
-                    {
-                        result = find(f, "LC_ResultMain").Text;
-                        detail = find(f, "LC_ResultSubMain").Text;
-                        f.Close();
-                    }
-                    else if (watch.Elapsed.TotalSeconds > 120)
-                    {
-                        if (page == "TP_Configuration")
-                            ((Button)find(f, "SB_Cancel")).PerformClick();
-                        else
-                            f.Close();
-                    }
-                };
-                user.Start();
-                _show();
-            }
-            _detail = detail;
-            return result;
-        }
-
         // the notice of a device in its bootloader (not one an earlier test's program shows, such as a device's disconnect)
         internal static Form bootloaderNotice()
         {
@@ -140,33 +77,6 @@ namespace CybeRa.Tests
             cProgram.Pump(() => find() != null, "the device " + _type);
             ((cDevice)find().Device).Connect();
             return find();
-        }
-
-        /// <summary>
-        /// Runs _run with the update-server stand-in serving the packages _savePackages saves into its folder; gives the
-        /// result page's texts (see runToResult).
-        /// </summary>
-        static string[] withServer(cProgram _program, Action<string> _savePackages, ThreadStart _show, Func<Form, bool> _choose = null)
-        {
-            string packages = Path.Combine(_program.Folder.Dir, "server" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(packages);
-            _savePackages(packages);
-            Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCentreServiceUrl"]);
-            string ready, detail;
-            Process server = standIn("UpdateServerStandIn.exe", "\"" + packages + "\" " + url.Port + " " + url.Host, out ready);
-            System.Text.StringBuilder calls = new System.Text.StringBuilder();
-            new Thread(delegate () { string line; while ((line = server.StandardOutput.ReadLine()) != null) lock (calls) calls.AppendLine(line); }) { IsBackground = true }.Start();
-            try
-            {
-                string result = runToResult(_show, out detail, _choose);
-                lock (calls)
-                    return new string[] { result, detail + "\n" + calls };
-            }
-            finally
-            {
-                server.StandardInput.Close();
-                server.WaitForExit(10000);
-            }
         }
 
         // the firmware the device reports once the program has found it again after its update
@@ -184,7 +94,7 @@ namespace CybeRa.Tests
             using (cProgram program = new cProgram("/TRAY"))
             {
                 program.Folder.PlugIn("GDP-04");
-                string[] run = withServer(program, delegate (string _server)
+                string[] run = cUser.withServer(program, delegate (string _server)
                 {
                     savePackage(Path.Combine(_server, "GDP04_JM41812.pkg"), "JM41812.1", "2");
                     savePackage(Path.Combine(_server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
@@ -198,7 +108,7 @@ namespace CybeRa.Tests
                 savePackage(data + "GDP04_JM41820_local.dat", "JM41820.1", "4");
                 try
                 {
-                    run = withServer(program, delegate (string _server)
+                    run = cUser.withServer(program, delegate (string _server)
                     {
                         savePackage(Path.Combine(_server, "GDP04_JM41813.pkg"), "JM41813.1", "3");
                     }, () => program.MainForm.showMenuItem(program.Item(connected(program, "GDP-04"), "UT0010")));
@@ -231,7 +141,7 @@ namespace CybeRa.Tests
                 try
                 {
                     using (cUser.ClosingMessages(messages))
-                        run = withServer(program, delegate (string _server)
+                        run = cUser.withServer(program, delegate (string _server)
                         {
                             savePackage(Path.Combine(_server, "GDP04_JM41815.pkg"), "JM41815.1", "3");
                         }, () => program.MainForm.showMenuItem(program.Item(connected(program, "GDP-04"), "UT0010")), delegate (Form _tool)
@@ -277,7 +187,7 @@ namespace CybeRa.Tests
         {
             using (cProgram program = new cProgram("/TRAY"))
             {
-                string[] run = withServer(program, delegate (string _server)
+                string[] run = cUser.withServer(program, delegate (string _server)
                 {
                     savePackage(Path.Combine(_server, "GDP04_JM41814.pkg"), "JM41814.1", "3");
                 }, delegate ()
@@ -310,7 +220,7 @@ namespace CybeRa.Tests
                 // an installer that ends at once: the device stand-in, started without a model
                 string installer = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.exe"), offer = null;
                 string downloaded = Path.Combine(Application.LocalUserAppDataPath + "\\..\\Instalations", "CybeRa_99_1_2.exe");
-                withServer(program, delegate (string _server)
+                cUser.withServer(program, delegate (string _server)
                 {
                     File.Copy(installer, Path.Combine(_server, "CybeRa_98_0_0.exe"));
                     File.Copy(installer, Path.Combine(_server, "CybeRa_99_1_2.exe"));
