@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.Configuration.GDP04;
 using CybeRa.UIBlocks.DeviceManager;
