@@ -41,7 +41,7 @@ namespace CybeRa.Tests
             // test stored for a device of the serial number)
             Func<bool> idle = () => !((iAddressBookEngineInterface)block).IsAddressBookBusy();
             cProgram.Pump(() => program.Folder.Output.Contains("OBEX GET telecom/pb") && idle(), "the contacts read");
-            Func<int> reads = () => program.Folder.Output.Split('\n').Count(l => l.StartsWith("OBEX GET telecom/pb.vcf"));
+            Func<int> reads = () => program.printed("OBEX GET telecom/pb.vcf");
             int before = reads();
             click(page, "bt_Reload");
             cProgram.Pump(() => reads() > before && idle() && names().OrderBy(n => n).SequenceEqual(new[] { "Eva Svobodova", "Jan Novak" }), "the contacts read again");

@@ -39,7 +39,7 @@ namespace CybeRa.Tests
                     ((ComboBoxEdit)control("phoneMobileCB")).SelectedIndex = 0;
                     next();
                 });
-                cProgram.Pump(() => program.Folder.Output.Split('\n').Count(l => l.Contains(" added: ")) == 2, "the contacts written");
+                cProgram.Pump(() => program.printed(" added: ") == 2, "the contacts written");
                 Assert.Contains("N;CHARSET=UTF-8:Cerny, ml.;Petr", program.Folder.Output);
                 Assert.Contains("+420777888", program.Folder.Output.Split('\n').Single(l => l.Contains("Kral;Dana")));
                 cProgram.Pump(() => Enumerable.Range(0, view.RowCount).Any(r => (string)view.GetRowCellValue(r, "FULL_NAME") == "Dana Kral"), "Dana listed");

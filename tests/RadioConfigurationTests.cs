@@ -17,7 +17,8 @@ namespace CybeRa.Tests
     // showing the state it set; "Add a device" learns a remote control into the radio part's memory map (001 GDP04ICR
     // cGDP04iRadioMemoryMap0333), written to the device and read back by Reload; a new emergency number's editor shows
     // its Allow item's text; a second remote control named as the first is refused (CF0902) and taken under the next
-    // name the user gives.
+    // name the user gives. Unplugged with the page open, the device leaves the program running; plugged in again, it is
+    // read again.
     public class RadioConfigurationTests
     {
         [Fact]

@@ -103,18 +103,13 @@ namespace CybeRa.Tests
         public void PlugIn(string _model)
         {
             Assert.True(File.ReadAllText("/proc/self/maps").Contains("libptymodem.so"), "run the tests with LD_PRELOAD=<bin>/libptymodem.so");
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.exe") + "\" " + _model);
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = start.RedirectStandardOutput = true;
-            Process standIn = Process.Start(start);
-            standIns.Add(standIn);
-            Assert.StartsWith("READY ", standIn.StandardOutput.ReadLine());
-            new Thread(delegate() { string line; while ((line = standIn.StandardOutput.ReadLine()) != null) lock (output) output.Add(line); }) { IsBackground = true }.Start();
+            string ready;
+            standIns.Add(standIn("DeviceStandIn.exe", _model, output, out ready));
         }
 
         public string Output { get { lock (output) return string.Join("\n", output.ToArray()); } }
 
-        /// <summary>A stand-in program of bin/ (the update server's) started with the arguments, once it tells READY (the
+        /// <summary>A stand-in program of bin/ (a device's, the update server's) started with the arguments, once it tells READY (the
         /// line given); what it prints then is kept in _output. It ends once its input is closed.</summary>
         public static Process standIn(string _exe, string _arguments, List<string> _output, out string _ready)
         {

@@ -56,7 +56,7 @@ namespace CybeRa.Tests
                 ((NumericUpDown)tracer.Controls.Find("NUD_DumpLength", true).Single()).Value = 16;
                 Control address = tracer.Controls.Find("TB_DumpAddress", true).Single();
                 Button set = (Button)tracer.Controls.Find("BT_SetDump", true).Single();
-                Func<int> dumps = () => program.Folder.Output.Split('\n').Count(l => l.Contains("trace memory dump"));
+                Func<int> dumps = () => program.printed("trace memory dump");
                 address.Text = "1A2B";
                 set.PerformClick();
                 cProgram.Pump(() => dumps() == 1, "the memory dump");
