@@ -545,6 +545,7 @@ namespace GDP04Driver
         {
             bool toReturn = base.GDP04Inicialization(out _openFailureDetails);
             if (!toReturn) return false;
+            ((cATClientSolriTor)this.atClient).OnDeviceStateChanged -= new dDeviceStateChanged(this.onDeviceStateChangedHandler);
             ((cATClientSolriTor)this.atClient).OnDeviceStateChanged += new dDeviceStateChanged(this.onDeviceStateChangedHandler);
             return true;
         }
