@@ -413,9 +413,9 @@ namespace GDP04Driver
          System.Text.RegularExpressions.Match match = null;
          System.Text.RegularExpressions.Regex regEx = new System.Text.RegularExpressions.Regex(@"\A\+CPBR:\ (\d*),""(.*)"",(\d*),""(.*)""");
          // The loop requests the records in blocks of ten. The last block always ends at
-         // totalRecords, and setting index to totalRecords ends the loop because the condition is
-         // strict. Example: with 25 records it sends 1-10, 11-20 and then 21-25.
-         for (int index = 1; index < phoneBookInfo.totalRecords; ) 
+         // totalRecords, and setting index past totalRecords ends the loop. Example: with 25
+         // records it sends 1-10, 11-20 and then 21-25.
+         for (int index = 1; index <= phoneBookInfo.totalRecords; ) 
          {
             string atCommand;
             // When fewer than ten records remain, the final range is clamped to totalRecords.
@@ -423,7 +423,7 @@ namespace GDP04Driver
             if (index + 10 > phoneBookInfo.totalRecords)
             {
                atCommand = string.Format("AT+CPBR={0},{1}", index, phoneBookInfo.totalRecords);
-               index = phoneBookInfo.totalRecords;
+               index = phoneBookInfo.totalRecords + 1;
             }
             else
             {
@@ -909,9 +909,9 @@ namespace GDP04Driver
       /// <param name="_pin">PIN2</param>
       private bool authenticationPIN2(string _pin)
       {
-         // Only PIN2 values of 4 or 8 characters after trimming are sent. Anything else returns
+         // Only PIN2 values of 4 to 8 characters after trimming are sent. Anything else returns
          // false without contacting the module. The untrimmed value is what gets sent.
-         if (_pin == null || ((_pin.Trim().Length != 4) && (_pin.Trim().Length != 8)))
+         if (_pin == null || ((_pin.Trim().Length < 4) || (_pin.Trim().Length > 8)))
          {
             return false;
          }
