@@ -49,7 +49,7 @@ namespace SOLRITOR.Devices.GDP04.Configuration.GDP04
     /// </summary>
     protected override bool applyCustomMemoryObexChanges()
     {
-      if (!base.applyCustomMemoryATChanges()) return false;
+      if (!base.applyCustomMemoryObexChanges()) return false;
       bool result = false;
       if (realTimeClockDevice != realTimeClockValue)
       {
