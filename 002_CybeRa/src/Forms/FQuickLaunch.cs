@@ -571,6 +571,10 @@ namespace CybeRa.Forms
                     base.Opacity = 0.05;
                     this.T_Opacity.Start();
                 }
+                else
+                {
+                    base.Opacity = 1.0;
+                }
                 base.Show();
             }
         }
