@@ -315,6 +315,7 @@ namespace CybeRa.Forms
 
         private void FUpdateAvailable_FormClosing(object sender, FormClosingEventArgs e)
         {
+            fileDownloader.Cancel();
             saveCheckboxValues();
         }
 
