@@ -354,7 +354,7 @@ namespace CybeRa.UIBlocks.AddressBook
                             }
                         case (eFormatedNameOrder.LASTNAME_FIRSTNAME):
                             {
-                                LastName = FormatedName.Substring(0, index);
+                                LastName = FormatedName.Substring(0, index).TrimEnd(',');
                                 if (FormatedName.Length > index)
                                 {
                                     FirstName = FormatedName.Substring(index + 1);
@@ -642,9 +642,8 @@ namespace CybeRa.UIBlocks.AddressBook
 			bool retVal = true;
 			try
 			{
-			    // LUID.ToString() throws when LUID is null; the catch then returns false and
-			    // leaves aData partly filled.
-			    aData.LUID = LUID.ToString();
+			    // A null LUID is passed on as null.
+			    aData.LUID = LUID;
 				aData.FormattedName = FullName;
 				aData.FirstName = FirstName;	
 				aData.LastName = LastName;	
@@ -768,14 +767,13 @@ namespace CybeRa.UIBlocks.AddressBook
                 do
                 {
                     string aRecord;
-                    // The last line must end with a newline: with no newline IndexOf returns -1,
-                    // Substring throws, and the method returns false, although the fields read so
-                    // far are kept.
+                    // A last line without a newline is taken up to the end of the text.
                     int firstnewline = aStr.IndexOf('\n');
+                    if (firstnewline < 0)
+                        firstnewline = aStr.Length;
                     aRecord = aStr.Substring(0, firstnewline);
                     aRecord = aRecord.Trim();
-                    // firstnewline is always less than the length here, so the rest of the text
-                    // after the newline is kept.
+                    // When a newline was found, the rest of the text after it is kept.
                     if (aStr.Length > firstnewline)
                         aStr = aStr.Substring(firstnewline + 1);
                     else
