@@ -91,7 +91,8 @@ namespace CybeRa.UIBlocks.AddressBook
 		{
 			// Reads the unnamed default value of the mail clients key; the third argument is what
 			// Registry.GetValue returns when the value name is missing.
-			string sz = Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Clients\Mail", "", "Default value").ToString();
+			object val = Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Clients\Mail", "", "Default value");
+			string sz = (val == null) ? "Default value" : val.ToString();
 			return sz;
 		}		
 		
