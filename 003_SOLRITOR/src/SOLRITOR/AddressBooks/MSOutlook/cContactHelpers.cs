@@ -15,7 +15,7 @@ namespace SOLRITOR.AddressBooks.MSOutlook
         public static bool AddAddressBookItem(cPhoneBookFolder _folder, Communication.OBEX.cVCard _item , out string _luid)
         {
             // The folder's Tag must be an RDOFolder, otherwise the cast throws.
-            RDOContactItem contact = ((RDOFolder)_folder.Tag).Items.Add(typeof(RDOContactItem)) as RDOContactItem;
+            RDOContactItem contact = ((RDOFolder)_folder.Tag).Items.Add("IPM.Contact") as RDOContactItem;
 
             // Fills and saves the new item before its EntryID is read.
             bool ok = ChangeAddressBookItem(_item, contact);
