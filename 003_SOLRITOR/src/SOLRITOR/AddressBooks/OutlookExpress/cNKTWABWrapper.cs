@@ -244,9 +244,9 @@ namespace SOLRITOR.AddressBooks.OutlookExpress
             // root folder is typically the one with that index. 
             // but it might happen that the root folder has no contact!
             NKTWABLib.Folder most = null;
-            // The loop starts at 1 but stops before Count, so the last subfolder is never
+            // The loop starts at 1 and runs through Count, so every subfolder is
             // considered.
-            for (int i = 1; i < NKT.RootFolder.Folders.Count; i++)
+            for (int i = 1; i <= NKT.RootFolder.Folders.Count; i++)
             {
                 NKTWABLib.Folder folder = NKT.RootFolder.Folders[i] as NKTWABLib.Folder;
 
