@@ -326,9 +326,8 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 				catch (IOException)
 				{
 					// A lost port closes the client and raises OnDisconnected. This runs while
-					// dataReceivedLock is held, so Close must not wait for that lock.
-					Close();
-					disconnectEventStart();
+					// dataReceivedLock is held and Close waits for gsmLock, so both run on their own thread.
+					new Thread(new ThreadStart(this.closeAndDisconnect)).Start();
 					return false;
 				}
 				catch (InvalidOperationException ex)
@@ -345,17 +344,13 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		}
 
 		/// <summary>
-		/// Runs on the serial port's event thread. TryEnter rather than lock: if another thread
-		/// already holds dataReceivedLock (sendATCommand draining the buffer, or an earlier event),
-		/// this event returns at once. The bytes stay in the port or in atCommandsBuffer, so the
-		/// next event or the next clearBufferResponses picks them up.
+		/// Runs on the serial port's event thread. If another thread already holds
+		/// dataReceivedLock (sendATCommand draining the buffer, or an earlier event), this event
+		/// waits for it and then reads whatever is still pending in the port.
 		/// </summary>
 		protected virtual void dataReceived(object sender, SerialDataReceivedEventArgs e)
 		{
-			if (!System.Threading.Monitor.TryEnter(this.dataReceivedLock))
-			{
-				return;
-			}
+			System.Threading.Monitor.Enter(this.dataReceivedLock);
 
 			// This exit is needed because the try/finally below has not been entered yet;
 			// returning without it would leave dataReceivedLock held and block every later read.
@@ -730,6 +725,15 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 			disconnectedThread.Start();
 		}
 
+		/// <summary>
+		/// Closes the client, then raises OnDisconnected.
+		/// </summary>
+		private void closeAndDisconnect()
+		{
+			Close();
+			onDisconnectedEvent();
+		}
+
 		#endregion
 
 		#region Event invokers
@@ -1062,15 +1066,19 @@ namespace SOLRITOR.Communication.ATCOMMANDS
 		public cATResponse SendATCommand(string _command, eATClientAccessLevel _accessLevel,
 			eATResponse _responseMask, string _customResponse, int _timeOut, bool _addEndOfLine)
 		{
-			this.customResponse = _customResponse;
-			cATResponse result = SendATCommand(_command,
-				_accessLevel,
-				_responseMask,
-				_timeOut,
-				_addEndOfLine,
-				null);
-			// Cleared after the send so a later command does not match the old custom text.
-			this.customResponse = null;
+			cATResponse result;
+			lock (this.gsmLock)
+			{
+				this.customResponse = _customResponse;
+				result = SendATCommand(_command,
+					_accessLevel,
+					_responseMask,
+					_timeOut,
+					_addEndOfLine,
+					null);
+				// Cleared after the send so a later command does not match the old custom text.
+				this.customResponse = null;
+			}
 			return result;
 		}
 
