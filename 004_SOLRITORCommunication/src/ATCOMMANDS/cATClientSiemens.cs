@@ -39,7 +39,7 @@ namespace SOLRITOR.Communication.ATCOMMANDS
         /// <summary>
         /// regular expression for the SIM card state
         /// </summary>
-        private Regex Regex_SCKS = new Regex(@"\A\^SCKS\:\ (0|1)");
+        private Regex Regex_SCKS = new Regex(@"\A\^SCKS\:\ (0|1)\s*\z");
 
         /// <summary>
         /// supply with io port and logger
@@ -89,10 +89,11 @@ namespace SOLRITOR.Communication.ATCOMMANDS
                 }
 
                 // Only the first data line is examined; a ^SCKS line found later is not looked at.
-                Match perfectMatch = Regex_SCKS.Match(atResponse.Data[0]);
+                // A query reply that carries the reporting mode first has the SIM status second.
+                Match perfectMatch = new Regex(@"\A\^SCKS\:\ (?:\d,)?(0|1)").Match(atResponse.Data[0]);
                 if (perfectMatch.Success)
                 {
-                    // Regex_SCKS accepts only 0 or 1, so any value other than 1 here means no SIM.
+                    // The status pattern accepts only 0 or 1, so any value other than 1 here means no SIM.
                     if (Convert.ToInt32(perfectMatch.Groups[1].Value) == 1)
                     {
                         return eSIMState.SIM_OK;
