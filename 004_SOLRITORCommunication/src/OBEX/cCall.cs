@@ -233,8 +233,7 @@ namespace SOLRITOR.Communication.OBEX
         }
 
         /// <summary>
-        /// Compares every field; Name and PhoneNumber must not be null on the other call, or Equals
-        /// throws.
+        /// Compares every field; a null Name or PhoneNumber only equals another null.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -270,12 +269,12 @@ namespace SOLRITOR.Communication.OBEX
                 return false;
             }
 
-            if (!call.Name.Equals(this.Name))
+            if (!string.Equals(call.Name, this.Name))
             {
                 return false;
             }
 
-            if (!call.PhoneNumber.Equals(this.PhoneNumber))
+            if (!string.Equals(call.PhoneNumber, this.PhoneNumber))
             {
                 return false;
             }
