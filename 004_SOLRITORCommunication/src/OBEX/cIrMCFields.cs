@@ -47,7 +47,7 @@ namespace SOLRITOR.Communication.OBEX
 
 						if (_open != -1 && _close != -1 && _open < _close)
 						{
-							string _prop = __temp.Substring(_open, _close);
+							string _prop = __temp.Substring(_open + 1, _close - _open - 1);
 						}
 
 						int _pos  = __temp.IndexOf(":=");
@@ -90,9 +90,14 @@ namespace SOLRITOR.Communication.OBEX
 
 							if (_pos != -1)
 							{
-								// Takes everything after the first '=', so any "(…)" or "{…}"
-								// suffix makes Convert.ToInt32 throw.
-								_volume = Convert.ToInt32(_prop.Substring(_pos + 1));
+								// Takes the text after the first '=' up to any "(…)" or "{…}" suffix.
+								string _vol = _prop.Substring(_pos + 1);
+								int _end = _vol.IndexOfAny(new char[] { '(', '{' });
+								if (_end != -1)
+								{
+									_vol = _vol.Substring(0, _end);
+								}
+								_volume = Convert.ToInt32(_vol);
 							}
 
 							int _open = _prop.IndexOf("(");
