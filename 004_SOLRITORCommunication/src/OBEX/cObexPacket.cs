@@ -42,6 +42,14 @@ namespace SOLRITOR.Communication.OBEX
 			if(!BufferLengthOK(b, (ushort)b.Length))
 				throw new ArgumentException("packet length error");
 
+			ushort packetLength = GetPacketLength(b);
+			if(b.Length > packetLength)
+			{
+				byte[] t = new byte[packetLength];
+				Array.Copy(b, 0, t, 0, packetLength);
+				b = t;
+			}
+
 			data = b;
 		}
 
