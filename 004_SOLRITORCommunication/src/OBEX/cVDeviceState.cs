@@ -71,8 +71,8 @@ namespace SOLRITOR.Communication.OBEX
 	
 		protected override string NAME
 		{
-			// The END marker this parser waits for is "VLANG".
-			get { return "VLANG"; }
+			// The END marker this parser waits for is "VDEVICESTATE".
+			get { return "VDEVICESTATE"; }
 		}
 
 		public bool Mute
