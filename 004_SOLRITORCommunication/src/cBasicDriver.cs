@@ -227,12 +227,13 @@ namespace SOLRITOR.Communication
             }
             try
             {
-                // This method only reads ready and never clears it, so the driver is still
-                // reported as connected after a port disconnect until Close runs.
+                // ready is cleared here, so the driver reports not connected after a port
+                // disconnect and later notifications return at once.
                 if (this.ready == false)
                 {
                     return;
                 }
+                this.ready = false;
                 if (log != null)
                 {
                     log.Close();
@@ -474,9 +475,9 @@ namespace SOLRITOR.Communication
                         errorException = _e;
                         connectionCheckErrorCount++;
                     }
-                    // The 11th consecutive failure stops the timer and rethrows with the cached
-                    // device info attached. This throw happens on a timer thread-pool thread, not
-                    // on any caller's thread.
+                    // The 11th consecutive failure stops the timer and logs the error. Nothing is
+                    // thrown, because this runs on a timer thread-pool thread, not on any caller's
+                    // thread.
                     if (connectionCheckErrorCount > 10)
                     {
                         ConnectionCheckPeriod = -1;
@@ -485,7 +486,11 @@ namespace SOLRITOR.Communication
                             errorException = new ComLibraryException(ComLibraryException.eComLibraryErrorCode.AT_CLIENT_ERROR,
                                 "NO response to AT<cr> check command");
                         }
-                        throw new ComLibraryException(errorException.ErrorCode, errorException.Message, cachedDeviceInfo, errorException);
+                        ComLibraryException checkException = new ComLibraryException(errorException.ErrorCode, errorException.Message, cachedDeviceInfo, errorException);
+                        if (log != null)
+                        {
+                            log.WriteErrorLine(eSyviRexErrorLevel.HIGH, checkException.Message);
+                        }
                     }
                 }
                 finally
