@@ -31,9 +31,8 @@ namespace SOLRITOR.Communication
 			direction = _direction;
 
 
-			// Array.Copy copies _count bytes, so a non-zero _position leaves the buffer too short
-			// and the copy throws.
-			data = new byte[_count - _position];
+			// Array.Copy copies _count bytes starting at _position, so the buffer holds _count bytes.
+			data = new byte[_count];
 			Array.Copy(_data, _position, data, 0, _count);
 		}
 
