@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
+using System.IO;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.FileIO;
 
@@ -248,23 +249,30 @@ namespace SolriTor.File
 				while(!TF.EndOfData)
 				{
 
-					// On a malformed line, the first delimiter is flipped between ';' and ','
-					// before reading on; other delimiters stay as they are. The third failure in a
-					// row ends the import with false.
+					// On a malformed line, that line is parsed again with the first delimiter
+					// flipped between ';' and ','; other delimiters stay as they are. The third
+					// failure in a row ends the import with false.
 					int trys=1;
+					string errorLine=null;
+					string[] retryDelimiters=(string[])TF.Delimiters.Clone();
 					while(true)
 					{
 						try
 						{
-							fields=TF.ReadFields();
+							if(errorLine==null)
+								fields=TF.ReadFields();
+							else
+								fields=ParseLine(errorLine, retryDelimiters, TF.HasFieldsEnclosedInQuotes);
 							break;
 						}
 						catch(Microsoft.VisualBasic.FileIO.MalformedLineException)
 						{
-							if(TF.Delimiters[0]==";")
-								TF.Delimiters[0]=",";
-							else if(TF.Delimiters[0]==",")
-								TF.Delimiters[0]=";";
+							if(errorLine==null)
+								errorLine=TF.ErrorLine;
+							if(retryDelimiters[0]==";")
+								retryDelimiters[0]=",";
+							else if(retryDelimiters[0]==",")
+								retryDelimiters[0]=";";
 							if(trys++>2)
 							{
 								ret=false;
@@ -563,6 +571,16 @@ namespace SolriTor.File
 			} //while(true)//the second loop
 		}
 		
+		private static string[] ParseLine(string line, string[] delimiters, bool quoted)
+		{
+			using(TextFieldParser lineParser=new TextFieldParser(new StringReader(line)))
+			{
+				lineParser.Delimiters=delimiters;
+				lineParser.HasFieldsEnclosedInQuotes=quoted;
+				return lineParser.ReadFields();
+			}
+		}
+
 		protected bool ProcessData(string[] fields, int nline)
 		{
 			bool ret=true;
