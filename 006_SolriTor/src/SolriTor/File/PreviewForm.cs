@@ -42,7 +42,7 @@ namespace SolriTor.File
 			// PreviewForm
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.ClientSize = new System.Drawing.Size(492, 392);
+			this.ClientSize = new System.Drawing.Size(492, 500);
 			this.Name = "PreviewForm";
 			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
 			this.ResumeLayout(false);
