@@ -134,7 +134,7 @@ namespace SOLRITOR.Utils.DatabaseRepository
             lock (databaseLock)
             {
                 // The table and its version record are committed together. Any exception rolls
-                // both back and is not rethrown.
+                // both back and is rethrown.
                 SQLiteTransaction transaction = connection.BeginTransaction();
 
                 bool transactionResult = true;
@@ -147,6 +147,7 @@ namespace SOLRITOR.Utils.DatabaseRepository
                 catch (Exception)
                 {
                     transactionResult = false;
+                    throw;
                 }
                 finally
                 {
