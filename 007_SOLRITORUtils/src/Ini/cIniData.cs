@@ -77,7 +77,14 @@ namespace SOLRITOR.Utils.Ini
 
                     string name = line.Substring(1, line.Length - 2);
                     cIniGroup actual = new cIniGroup(name);
-                    groups.Add(actual.Name, actual);
+                    if (groups.ContainsKey(actual.Name))
+                    {
+                        actual = groups[actual.Name] as cIniGroup;
+                    }
+                    else
+                    {
+                        groups.Add(actual.Name, actual);
+                    }
                     if (!GroupOrder.Contains(actual.Name))
                     {
                         GroupOrder.Add(actual.Name);
