@@ -117,7 +117,7 @@ namespace SOLRITOR.Utils.Ini
         /// <returns>True if the group contains parameter with the specified name. Otherwise false.</returns>
         public bool ContainsPrm(string _prmName)
         {
-            return parameters.Contains(_prmName);
+            return parameters.Contains(_prmName.ToUpper());
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace SOLRITOR.Utils.Ini
             {
                 return false;
             }
-            parameters.Remove(_prmName);
+            parameters.Remove(_prmName.ToUpper());
             return true;
         }
 
