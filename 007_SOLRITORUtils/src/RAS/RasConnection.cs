@@ -83,7 +83,7 @@ namespace SOLRITOR.Utils.RAS {
       // The handle of an existing connection is adopted, so Dial sees it as already connected and
       // does not dial again.
       _Handle = conn.hrasconn;
-      _Params.szPhoneNumber = conn.szPhonebook;
+      _Params.szPhoneNumber = "";
       _Params.szEntryName = conn.szEntryName;
       _Params.dwSubEntry = conn.dwSubEntry;
       _Phonebook = conn.szPhonebook;
@@ -274,7 +274,12 @@ namespace SOLRITOR.Utils.RAS {
 
         //切断イベントを立てる
         RasAPI.RasConnectionNotification(_Handle, _DisconnEvent.Handle, RASNOTIFICATION.RASCN_Disconnection);
+        StartWatch();
       } catch (RasException e) {
+        if (_Handle != IntPtr.Zero) {
+          RasAPI.RasHangUp(_Handle);
+          _Handle = IntPtr.Zero;
+        }
         OnError(e.ErrorCode, e.Message);
       }
     }
@@ -331,13 +336,14 @@ namespace SOLRITOR.Utils.RAS {
         try {
           RasAPI.RasCheck(RasAPI.RasHangUp(_Handle));
 
-          // Polls the status at most 30 times with no delay, stopping early once the handle is
-          // invalid or the state is disconnected.
-          for(int i=0;i<30;i++) {
+          // Polls the status, yielding between calls, until the status query fails, which happens
+          // once the handle is invalid and the port is released.
+          while (true) {
               err = RasAPI.RasGetConnectStatus(_Handle,status);
-              if (err == ERROR_INVALID_HANDLE || status.rasconnstate == RASCONNSTATE.RASCS_Disconnected) {
+              if (err != 0) {
                   break;
               }
+              Thread.Sleep(0);
           }
         } catch (RasException e) {
           OnError(e.ErrorCode, e.Message);
@@ -413,9 +419,8 @@ namespace SOLRITOR.Utils.RAS {
     /// </summary>
     private void OnDialNotify1(IntPtr hrasconn, uint unMsg, RASCONNSTATE rascs,
       uint dwError, uint dwExtendedError) {
-      // With no DialNotify1 handler this returns early, so Connected is raised only while
-      // DialNotify1 has a subscriber.
-      if (DialNotify1 == null) return;
+      // With no DialNotify1 handler this returns early, raising only Connected when connected.
+      if (DialNotify1 == null) { if (rascs == RASCONNSTATE.RASCS_Connected) OnConnected(); return; }
 
       string stateMessage = "";
       //エラーの場合はエラーメッセージ
