@@ -150,6 +150,10 @@ namespace SOLRITOR.Utils
                 command.CommandText = SQL_CREATETABLE;
                 command.ExecuteNonQuery();
             }
+            else
+            {
+                reader.Close();
+            }
             return conn;
         }
     }
