@@ -109,7 +109,6 @@ namespace SOLRITOR.IO.USBIOPort
 			{
 				if(_e.Data.Length == 0) return;
 				if(_e.Data.Length > readBuffer.Capacity) return;
-				if(_e.Data.Length == readWriteBufferSize) return; 
 				if((readBuffer.Capacity - readBuffer.Count) < _e.Data.Length) return;
 				readBuffer.Enqueue(_e.Data,0,_e.Data.Length);
 			}
@@ -239,7 +238,7 @@ namespace SOLRITOR.IO.USBIOPort
 
 			if(portInfo.PortType != ePortType.USBIO_PORT) throw new cUSBIOSerialPortException(string.Format("cUSBIOSerialPort doesn't support {0} device class",portInfo.PortType.ToString()));
 
-			usbioPort = new cUSBIOPort();
+			cUSBIOPort usbioPort = new cUSBIOPort();
 		
 			try
 			{
@@ -272,6 +271,7 @@ namespace SOLRITOR.IO.USBIOPort
 			}
 			catch(cUSBIOSerialPortException)
 			{
+				usbioPort.Close();
 				return false;
 			}
 
