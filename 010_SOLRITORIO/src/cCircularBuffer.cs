@@ -258,9 +258,11 @@ namespace SOLRITOR.IO
 					readPosition = readPosition - buffer.Length;
 				}
 
-				// Flag cleared after any read; a zero-length read on a full buffer clears it as
-				// well.
-				this.bufferFull = false;
+				// Flag cleared after any read that removes at least one item.
+				if (_length > 0)
+				{
+					this.bufferFull = false;
+				}
 			}
 		}
 
