@@ -223,17 +223,15 @@ namespace SOLRITOR.IO
 		{
 			if (msg.Msg == WM_DEVICECHANGE)
 			{
-				// Messages with no broadcast structure return before base.WndProc, so the base
-				// class never sees them, and a DBT_DEVNODES_CHANGED carrying a zero LParam never
-				// reaches the switch.
-				if (msg.LParam == IntPtr.Zero)
-				{
-					return;
-                }
+				// Messages with no broadcast structure skip the structure read but still reach the
+				// switch and base.WndProc.
 
 				
-				// Reads the pointer as a device interface broadcast whatever its header type.
-				DEV_BROADCAST_DEVICEINTERFACE devInterface = (DEV_BROADCAST_DEVICEINTERFACE)Marshal.PtrToStructure(msg.LParam, typeof(DEV_BROADCAST_DEVICEINTERFACE));
+				if (msg.LParam != IntPtr.Zero)
+				{
+					// Reads the pointer as a device interface broadcast whatever its header type.
+					DEV_BROADCAST_DEVICEINTERFACE devInterface = (DEV_BROADCAST_DEVICEINTERFACE)Marshal.PtrToStructure(msg.LParam, typeof(DEV_BROADCAST_DEVICEINTERFACE));
+				}
 
 				// WParam values outside eDBT still cast and go to DeviceChange; the switch ignores
 				// them.
@@ -267,8 +265,7 @@ namespace SOLRITOR.IO
 				}
 			}
 
-			// Every non-zero device message and every other message still reaches the base
-			// handler.
+			// Every device message and every other message still reaches the base handler.
 			base.WndProc(ref msg);
 		}
 		#endregion
