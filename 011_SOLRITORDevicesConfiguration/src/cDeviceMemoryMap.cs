@@ -425,6 +425,7 @@ namespace SOLRITOR.Devices.Configuration
         /// <returns>Returns <b>true</b> if all was successfully written. Else returns <b>false</b>.</returns>
         public bool SetDeviceConfigurationWait()
         {
+            this.ProcessingStatus = eProcessingStatus.Running;
             setDeviceConfiguration();
             return (ProcessingStatus == eProcessingStatus.Finished);
         }
