@@ -565,7 +565,8 @@ namespace SOLRITOR.Devices
             this.FirstName = avCard.FirstName;
             this.LastName = avCard.LastName;
             this.RingTone = avCard.RingTone;
-            this.FullName = cHelperMethods.ComposeFormatedName(this.FirstName, this.LastName, SOLRITOR.Communication.OBEX.eFormatedNameOrder.PreferSurnameLast);
+            string composedName = cHelperMethods.ComposeFormatedName(this.FirstName, this.LastName, SOLRITOR.Communication.OBEX.eFormatedNameOrder.PreferSurnameLast);
+            if (composedName.Length > 0) this.FullName = composedName;
 
             int id; if (Int32.TryParse(avCard.LUID, out id)) this.LUID = id;
 
@@ -820,7 +821,8 @@ namespace SOLRITOR.Devices
             this.FirstName = avCard.FirstName;
             this.LastName = avCard.LastName;
             this.RingTone = avCard.RingTone;
-            this.FullName = cHelperMethods.ComposeFormatedName(this.FirstName, this.LastName, SOLRITOR.Communication.OBEX.eFormatedNameOrder.PreferSurnameLast);
+            string composedName = cHelperMethods.ComposeFormatedName(this.FirstName, this.LastName, SOLRITOR.Communication.OBEX.eFormatedNameOrder.PreferSurnameLast);
+            if (composedName.Length > 0) this.FullName = composedName;
 
             int id; if (Int32.TryParse(avCard.LUID, out id)) this.LUID = id;
 
@@ -1227,14 +1229,14 @@ namespace SOLRITOR.Devices
                         break;
                 }
                 res = res.Trim();
-                if (res.Length > 1)
+                if (res.Length > 0)
                 {
                     if (res[0].Equals(','))
                     {
                         res = res.Substring(1);
                         res = res.Trim();
                     }
-                    if (res[res.Length - 1].Equals(','))
+                    if (res.Length > 0 && res[res.Length - 1].Equals(','))
                     {
                         System.String vs = res;
                         try
