@@ -914,9 +914,8 @@ namespace SOLRITOR.Devices.EYE02.OBEX
 			// convert response to Int32[]
 			String responseString = System.Text.Encoding.ASCII.GetString(responseData);
 			String[] responseIntStrings = responseString.Split('\n');
-			// The array is sized by the character count, not the line count, so entries past the
-			// last line stay zero; lines that do not parse also become zero.
-			Int32[] responseInts = new Int32[responseString.Length];
+			// The array has one entry per line; lines that do not parse become zero.
+			Int32[] responseInts = new Int32[responseIntStrings.Length];
 			for (Int32 i = 0; i < responseIntStrings.Length; ++i)
 			{
 				String item = responseIntStrings[i];
