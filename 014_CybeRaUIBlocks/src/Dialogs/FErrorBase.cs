@@ -262,8 +262,8 @@ namespace CybeRa.UIBlocks.Dialogs
 
             // The order matters: the form height and panel heights must be read while the details
             // panel is still laid out at its designer size, before setDetails shrinks the form.
-            getAlwaysVisiblePanelHeight();
             getReportPanelHeight();
+            getAlwaysVisiblePanelHeight();
             getTopPanelHeight();
             
             setDetails(!detailsHiden);
@@ -596,6 +596,7 @@ namespace CybeRa.UIBlocks.Dialogs
         private void BT_CancelSendingReport_Click(object sender, EventArgs e)
         {
             stopSendingReport();
+            hideGauge();
         }
 
         /*! Method which set details visibility. */
