@@ -488,8 +488,8 @@ namespace CybeRa.UIBlocks.AddressBook
                                 Trace.WriteLine(String.Format("Table Name = {0}", tableName));
                                 tableList.Add(tableName);
                             }
-                            datRdr.Close();
                         }
+                        datRdr.Close();
 
                         Stream alter = a.GetManifestResourceStream("CybeRa.UIBlocks.AddressBook.TransformData.sql");
                         StreamReader alterreader = new StreamReader(alter);
@@ -847,7 +847,7 @@ namespace CybeRa.UIBlocks.AddressBook
                 switch (dlg.FilterIndex)
                 {
                     case 1:
-                        fileType = aFileFormat;
+                        fileType = (aFileFormat == FileFormat.Default) ? FileFormat.vCard : aFileFormat;
                         break;
                     case 2:
                         try
@@ -2672,8 +2672,7 @@ namespace CybeRa.UIBlocks.AddressBook
             System.Data.ConnectionState initState = this.AB_ContactsTableAdapter.Connection.State;
             if (initState != System.Data.ConnectionState.Open) AB_ContactsTableAdapter.Connection.Open();
             
-            // The transaction starts before the phone is cleared. A refused clear leaves it open
-            // and uncommitted.
+            // The transaction starts before the phone is cleared. A refused clear rolls it back.
             trans = this.AB_ContactsTableAdapter.Connection.BeginTransaction();
             
             // The clear is checked before any contact is added. A failed clear must not leave old
@@ -2726,6 +2725,11 @@ namespace CybeRa.UIBlocks.AddressBook
                     // Closed only if this method opened it.
                     if (initState != System.Data.ConnectionState.Open) AB_ContactsTableAdapter.Connection.Close();
                 }
+            }
+            else
+            {
+                trans.Rollback();
+                if (initState != System.Data.ConnectionState.Open) AB_ContactsTableAdapter.Connection.Close();
             }
             // Runs even when the phone could not be cleared.
             this.UpdateDataTable();
