@@ -56,12 +56,12 @@ namespace CybeRa.UIBlocks.AddressBook
             return str;
         }
         /// <summary>
-        /// Quotes are added as is; a field holding a quote or comma is not altered, and a null
-        /// field gives "".
+        /// Quotes are added around the field; an embedded quote is doubled, a comma is kept, and
+        /// a null field gives "".
         /// </summary>
         protected string Decorate(string data)
         {
-            string Ret = "\"" + data + "\"";
+            string Ret = "\"" + (data ?? string.Empty).Replace("\"", "\"\"") + "\"";
             return Ret;
         }
     }
