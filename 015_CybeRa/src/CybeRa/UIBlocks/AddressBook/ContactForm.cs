@@ -101,6 +101,8 @@ namespace CybeRa.UIBlocks.AddressBook
             InitFormTexts();
             // Connect handler for language change
             cAddressBookUIBlock.textManager.OnChanged += new EventHandler(OnLanguageChanged);
+            // The callers never dispose the closed dialog, so the handler is removed on close.
+            this.FormClosed += delegate { cAddressBookUIBlock.textManager.OnChanged -= new EventHandler(OnLanguageChanged); };
         }
 
         /// <summary>
@@ -417,6 +419,10 @@ namespace CybeRa.UIBlocks.AddressBook
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                cAddressBookUIBlock.textManager.OnChanged -= new EventHandler(OnLanguageChanged);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
