@@ -609,7 +609,7 @@ namespace CybeRa.UIBlocks.AddressBook
             this.headerRG.Name = "headerRG";
             this.headerRG.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
             new DevExpress.XtraEditors.Controls.RadioGroupItem(true, "Yes"),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(true, "No")});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(false, "No")});
             this.headerRG.Size = new System.Drawing.Size(81, 74);
             this.headerRG.TabIndex = 1;
             this.headerRG.SelectedIndexChanged += new System.EventHandler(this.headerRG_SelectedIndexChanged);
