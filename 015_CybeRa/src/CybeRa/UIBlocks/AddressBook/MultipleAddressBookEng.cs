@@ -274,16 +274,22 @@ namespace CybeRa.UIBlocks.AddressBook
         if (nDelLogCount > (PBInfo.DeleteLogMaximumLength - 1))
         {
           AB_ContactsTableAdapter.DeleteAll(DeviceID);
-          ReadAddressBookFromDevice();
-          DevAddressBook.ClearPhoneBookDeleteLog();
+          fOk = ReadAddressBookFromDevice();
+          if (fOk)
+          {
+            DevAddressBook.ClearPhoneBookDeleteLog();
+          }
         }
         else
         {
           if (nDelLogCount > 0)
           {
-            for (int i = 0; i < nDelLogCount; i++)
+            foreach (string delItem in deleteLog)
             {
-              AB_ContactsTableAdapter.DeleteByLUID(deleteLog[i].ToString(), DeviceID);
+              if (delItem != "0")
+              {
+                AB_ContactsTableAdapter.DeleteByLUID(delItem, DeviceID);
+              }
             }
             // Reached only after every listed LUID was deleted. If a delete throws, the log stays
             // on the device for the next import.
@@ -396,6 +402,7 @@ namespace CybeRa.UIBlocks.AddressBook
           }
         }
 
+        AB_ContactsTableAdapter.Update(newPBEntries);
         DevAddressBook.ClearPhoneBookDeleteLog();
         UpdateDataTable();
       }
@@ -430,7 +437,7 @@ namespace CybeRa.UIBlocks.AddressBook
             this.AB_ContactsTableAdapter.Connection.Open();
           }
           dsContacts.AB_ContactsDataTable tbl;
-          if ((_ActivePBMask % 2) > 0)
+          if ((pbMask % 2) > 0)
           {
             // trazi i interni telefonski imenik
             tbl = AB_ContactsTableAdapter.GetDataByPBID(DeviceID, _PBID);
