@@ -122,7 +122,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
             bool result = false;
             string folderName;
 
-            result = cAddressBookSyncUIBlock.getTextForValue(Device, string.Empty, out folderName);
+            result = cAddressBookSyncUIBlock.getTextForValue(Device, FolderID, out folderName);
 
             return result;
         }
