@@ -354,7 +354,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         FolderForm folderEditor = new FolderForm(pbInterface);
         // The currently configured folder id is preselected in the editor and also kept as the
         // result. If the dialog is cancelled, this id is returned unchanged.
-        _value = folderEditor.SelectFolderID = configManager.GetParameter(CONST_ADDRESBOOKSYNC_GROUP_NAME, CONST_ADDRESBOOKSYNC_PARAM_EMAILCLIENTFOLDERID) as string;
+        _value = folderEditor.SelectFolderID = configManager.GetParameter(base.device, CONST_ADDRESBOOKSYNC_GROUP_NAME, CONST_ADDRESBOOKSYNC_PARAM_EMAILCLIENTFOLDERID) as string;
 
         if (folderEditor.ShowDialog() == DialogResult.OK)
         {
@@ -594,7 +594,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
         new SyncPeriodEnum(),
         null,
         null,
-        parameterNotFound);
+        configParameterNotFound);
 
       // tlacitko labbel
       labelButtonDesc = new cLabelPlusButtonDesc(
