@@ -80,8 +80,8 @@ namespace CybeRa.UIBlocks.AddressBookSync {
     /// <param name="sender"></param>
     /// <param name="e"></param>
     private void FolderForm_Shown(object sender, EventArgs e) {
-      // Reset on every show, so Uninitialize in FormClosed runs even when this dialog did not
-      // initialize the interface.
+      // Reset on every show, so Uninitialize in FormClosed runs only when this dialog
+      // initialized the interface.
       uninitializeOnClose = false;
       
       // The interface is initialized here only if the caller has not done it. If that fails, the
@@ -219,9 +219,10 @@ namespace CybeRa.UIBlocks.AddressBookSync {
     }
 
     private void FolderForm_FormClosed(object sender, FormClosedEventArgs e) {
-      // This runs on every close, even when the interface was already initialized before the
-      // dialog opened.
-      pbInterface.Uninitialize();
+      // The interface is uninitialized only if this dialog initialized it.
+      if (uninitializeOnClose) {
+        pbInterface.Uninitialize();
+      }
       pbInterface = null;
     }
 
