@@ -82,7 +82,11 @@ namespace CybeRa.UIBlocks.AddressBookSync.GlobalSupport
             // IComparable is used when the left value has it. Otherwise equal values return 0, and
             // other values are ordered by their ToString text. For example, 10 and 9 compared as
             // text give "10" before "9".
-            if (xValue is IComparable)
+            if (xValue == null || yValue == null)
+            {
+                result = (xValue == null ? 0 : 1) - (yValue == null ? 0 : 1);
+            }
+            else if (xValue is IComparable)
             {
                 result = ((IComparable)xValue).CompareTo(yValue);
             }
