@@ -387,8 +387,8 @@ namespace CybeRa.UIBlocks.AddressBookSync
         Thread.Sleep(100);
       } while (!canInvokeSync || isAddressBookBusy);
       // This is always true here, since the loop above cannot exit otherwise. The release below
-      // runs after Synchronize returns. If Synchronize throws, the flag stays set and every later
-      // SynchronizeEx call skips starting a thread.
+      // runs after Synchronize returns or throws; an exception is logged and does not end the
+      // process.
       if (canInvokeSync)
       {
         Trace.WriteLine("Synchronizuji....");
@@ -396,7 +396,14 @@ namespace CybeRa.UIBlocks.AddressBookSync
         e.BlockGUI = true;
         e.OnLineDevice = ExternBlocks._device.LineState == eLineState.ONLINE ? true : false;
         SetGUIThreadSafe(e);
-        Synchronize();
+        try
+        {
+          Synchronize();
+        }
+        catch (Exception ex)
+        {
+          ExternBlocks._loger.Write_DeviceRelated(string.Format("SynchronizeInThread exception : {0}", ex.Message), ExternBlocks._device, eLogLevel.error);
+        }
       }
       Trace.WriteLine("Nesynchronizuji uz jsem toho nechal....");
       lock (syncLock)
