@@ -81,13 +81,16 @@ namespace CybeRa.UIBlocks.AddressBookSync
             aPhoneBook_Outlook = null;
             pbiInit = false;
             InitializeComponent();
-            // The handler is added to a shared text manager for the lifetime of that manager, and
+            // The handler is added to a shared text manager while the form is open, and
             // InitFormTexts rebuilds the lists from _dsp.
             cAddressBookSyncUIBlock.textManager.OnChanged += new EventHandler(OnLanguageChanged);
+            this.FormClosed += delegate { cAddressBookSyncUIBlock.textManager.OnChanged -= new EventHandler(OnLanguageChanged); };
         }
 
         private void SettingsForm_Load(object sender, EventArgs e)
         {
+            cAddressBookSyncUIBlock.textManager.OnChanged -= new EventHandler(OnLanguageChanged);
+            cAddressBookSyncUIBlock.textManager.OnChanged += new EventHandler(OnLanguageChanged);
             InitFormTexts();
 
             // The stored name is shown first so the field is filled even when no address book can
@@ -243,7 +246,8 @@ namespace CybeRa.UIBlocks.AddressBookSync
         private void OkBut_Click(object sender, EventArgs e)
         {
             periodData pdata = timePeriodLB.SelectedItem as periodData;
-            _dsp.PeriodLength = (int)pdata.value;
+            if (pdata != null)
+                _dsp.PeriodLength = (int)pdata.value;
 
             _dsp.AutoSync = this.useAutoSyncCh.Checked;
 
