@@ -405,6 +405,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
             resultIcon = MessageBoxIcon.Exclamation;
             string debugData = e.StackTrace;
             aShowResult = true;
+            ShowMessageBox(resultDescription, resultTitle, MessageBoxButtons.OK, resultIcon);
           }
         } //try{}
         finally
@@ -710,15 +711,21 @@ namespace CybeRa.UIBlocks.AddressBookSync
                 }
                 finally
                 {
-                  _PhoneBook_Outlook.Uninitialize();
-                  _PhoneBook_Outlook = null;
+                  if (_PhoneBook_Outlook != null)
+                  {
+                    _PhoneBook_Outlook.Uninitialize();
+                    _PhoneBook_Outlook = null;
+                  }
                 }
               }
             }
             catch (ComLibraryException cle)
             {
-              _PhoneBook_Outlook.Uninitialize();
-              _PhoneBook_Outlook = null;
+              if (_PhoneBook_Outlook != null)
+              {
+                _PhoneBook_Outlook.Uninitialize();
+                _PhoneBook_Outlook = null;
+              }
               throw cle;
             }
             catch (Exception e)
@@ -1389,8 +1396,8 @@ namespace CybeRa.UIBlocks.AddressBookSync
 
     private DialogResult ShowConflictResolver(int conflictCount)
     {
-          // OwnerWindow is dereferenced without a null check, so this needs an owner window.
-          if (OwnerWindow.InvokeRequired)
+          // Without an owner window the dialog is shown on the calling thread with no owner.
+          if (OwnerWindow != null && OwnerWindow.InvokeRequired)
           {
             return (DialogResult)(OwnerWindow.Invoke(new dShowConflictResolver(this.ShowConflictResolver), new object[] { conflictCount }));
           }
@@ -1410,7 +1417,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
 
     private DialogResult ShowConflictData(GeneralPhoneBookItem GPBData)
     {
-          if (OwnerWindow.InvokeRequired)
+          if (OwnerWindow != null && OwnerWindow.InvokeRequired)
           {
             return (DialogResult)(OwnerWindow.Invoke(new dShowConflictData(this.ShowConflictData), new object[] { GPBData }));
           }
