@@ -232,8 +232,8 @@ namespace CybeRa.UIBlocks.AddressBookSync
         }
 
         /// <summary>
-        /// The property setters already fill both lists, and the loops below add every card a
-        /// second time. Each contact therefore appears twice in PBList and ExtPBList.
+        /// The vCard arrays are stored directly, and the loops below add one item for each card
+        /// to PBList and ExtPBList.
         /// </summary>
         public SynchronizationEngineExt2SW(cVCardArray aPBookPC, cVCardArray aPBookExtern, eFormatedNameOrder aNameOrder, SyncPriority aSyncPriority)
         {                        
@@ -243,8 +243,8 @@ namespace CybeRa.UIBlocks.AddressBookSync
             ExtPBList = new List<ExtPhoneBookItem>();                      
             ExtExistLogList = new List<string>();
             
-            this.PBookPC = aPBookPC;
-            this.PBookExtern = aPBookExtern;
+            PCData = aPBookPC;
+            PhoneData = aPBookExtern;
 
             JTAddressBookItem itemPB;
             foreach (cVCard current in this.PBookPC)
@@ -435,25 +435,23 @@ namespace CybeRa.UIBlocks.AddressBookSync
                            // changed.
                            if ((jsItem.HASH != extHash) && (jsItem.Edited == false))
                            {                               
-                               // SetAction looks the item up again by Phone_LUID and changes the
-                               // first match. If another PC item shares that LUID, the action
-                               // lands on that item instead.
-                               this.SetAction(jsItem.Phone_LUID, SyncAction.UpdateFromOutlook);
+                               // The action is set on the matched item itself.
+                               jsItem.Action = SyncAction.UpdateFromOutlook;
                                WriteLog("     this.SetAction(SyncAction.UpdateFromOutlook)");                               
                            }
                            else if ((jsItem.HASH != extHash) && (jsItem.Edited == true))
                            {                               
-                               this.SetAction(jsItem.Phone_LUID, SyncAction.UpdateConflict);
+                               jsItem.Action = SyncAction.UpdateConflict;
                                WriteLog("     this.SetAction(SyncAction.UpdateConflict)");                               
                            }
                            else if ((jsItem.HASH == extHash) && (jsItem.Edited == true))
                            {                               
-                               this.SetAction(jsItem.Phone_LUID, SyncAction.UpdateFromPhone);
+                               jsItem.Action = SyncAction.UpdateFromPhone;
                                WriteLog("     this.SetAction(SyncAction.UpdateFromPhone)");
                            }
                            else
                            {                               
-                               this.SetAction(jsItem.Phone_LUID, SyncAction.NoChange);
+                               jsItem.Action = SyncAction.NoChange;
                                WriteLog("     this.SetAction(SyncAction.NoChange)");
                            }                           
                        }
