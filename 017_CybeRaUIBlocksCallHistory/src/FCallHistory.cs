@@ -349,15 +349,15 @@ namespace CybeRa.UIBlocks.CallHistory {
 
     /// <summary>
     /// The popup opens only when the user right-clicks the row indicator. The number is read from
-    /// the focused row, not from the clicked one. It is stored in actualNumber so that the Dial,
+    /// the clicked row. It is stored in actualNumber so that the Dial,
     /// SMS and Add Contact items can use it.
     /// </summary>
     private void gridView_MouseUp(object sender, MouseEventArgs e) {   
       if (e.Button == MouseButtons.Right) {
-        int rowHandle = gridView.FocusedRowHandle;
         Point position = gridControl.PointToScreen(e.Location);
         GridHitInfo info = gridView.CalcHitInfo(e.Location);
-        if (info.HitTest == GridHitTest.RowIndicator) {
+        int rowHandle = info.RowHandle;
+        if (info.HitTest == GridHitTest.RowIndicator && gridView.GetDataRow(rowHandle) != null) {
           actualNumber = gridView.GetDataRow(rowHandle)["number"].ToString();
           string rowInfoNumber = actualNumber;
           if(rowInfoNumber=="H") {
