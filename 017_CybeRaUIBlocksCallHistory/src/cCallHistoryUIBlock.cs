@@ -343,6 +343,10 @@ namespace CybeRa.UIBlocks.CallHistory
          if (!dbDS.DataOK)
          {
             eventDSReady.Reset();
+            if (dbDS.DataOK)
+            {
+               eventDSReady.Set();
+            }
          }
          eventDSReady.WaitOne();
 
@@ -388,10 +392,10 @@ namespace CybeRa.UIBlocks.CallHistory
          // DT_Temp is shared by every caller, and each call clears it. Rows returned by an earlier
          // call belong to that same table.
          dbDS.DT_Temp.Clear();
-         // Only outgoing calls, sorted by lastCallDate ascending and then by number descending.
+         // Only outgoing calls, sorted by number descending and then by lastCallDate descending.
          // The loop below keeps a row only when its number differs from the row just before it, so
          // only the first row of each run of equal numbers goes into DT_Temp.
-         DataRow[] dr_src = dbDS.DT_DB.Select("tag like 'OUT'", "lastCallDate,number DESC");
+         DataRow[] dr_src = dbDS.DT_DB.Select("tag like 'OUT'", "number DESC,lastCallDate DESC");
          foreach (DataRow dr in dr_src)
          {
             if (telCmp != dr["number"].ToString())
