@@ -843,6 +843,11 @@ namespace CybeRa.UIBlocks.CallHistory
 
                     foreach(DataRow drRow in this.dSet.CallHistoryDB)
                     {
+                        if(drRow.RowState == DataRowState.Deleted)
+                        {
+                            delRowList.Add((DS.CallHistoryDBRow)drRow);
+                            continue;
+                        }
                         Trace.WriteLine(string.Format("******** Row :  tag :{0}, number :{1}, time :{2}",
                                                       drRow["tag"].ToString(), drRow["number"].ToString(), drRow["lastCallDate"].ToString()));
                         // idDevice is compared as int with device.Id, which assumes the column
@@ -857,6 +862,7 @@ namespace CybeRa.UIBlocks.CallHistory
 
                     foreach(DS.CallHistoryDBRow drRow in delRowList)
                     {
+                        if(drRow.RowState != DataRowState.Deleted)
                         Trace.WriteLine(string.Format("******** Delete Row :  tag :{0}, number :{1}, time :{2}", drRow["tag"].ToString(),
                                                       drRow["number"].ToString(), drRow["lastCallDate"].ToString()));
                         this.dSet.CallHistoryDB.RemoveCallHistoryDBRow(drRow);
