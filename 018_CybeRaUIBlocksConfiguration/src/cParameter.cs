@@ -226,6 +226,9 @@ namespace CybeRa.UIBlocks.Configuration
       // Never drops below zero, so an extra deregistration is ignored.
       if (refrences > 0)
         refrences -= 1;
+      // With no registered caller left, no change handler is kept.
+      if (refrences == 0)
+        ParameterChanged = null;
       }
 
     public void LoadParameter(string _devId, string _groupId, string _paramId, int _paramVersion, eParameterType _paramType)
