@@ -175,7 +175,7 @@ namespace CybeRa.UIBlocks.Configuration
         if (param.ParamType == eParameterType.Int)
           writer.WriteAttributeString("value", XmlConvert.EncodeName(Convert.ToInt32(param.Value).ToString()));
         else
-          writer.WriteAttributeString("value", XmlConvert.EncodeName(param.Value.ToString()));
+          writer.WriteAttributeString("value", XmlConvert.EncodeName(Convert.ToString(param.Value)));
 
         writer.WriteEndElement();
       }
