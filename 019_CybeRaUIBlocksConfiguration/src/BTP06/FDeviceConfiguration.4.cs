@@ -147,8 +147,8 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
                                     this.CB_KeyboardSoundsDX.SelectedIndex = keySoundLevel;
                                 }
 
-                                this.GC_LandLine_Handy.Visible = true;
-                                this.GC_LandLine_HandsFree.Visible = true;
+                                this.GC_LandLine_Handy.Visible = !(this.memoryMap[MEM_STRU_GAINS].Structure is sGains1855);
+                                this.GC_LandLine_HandsFree.Visible = !(this.memoryMap[MEM_STRU_GAINS].Structure is sGains1855);
 
                                 this.GB_HANDSFREE.Text = string.Format("{0} - {1}",
                                     this.getText("TID_HLASITOSTI_HLASITY"),
