@@ -60,6 +60,7 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
         /// </summary>
         private void createMemoryMap()
         {
+            errMessageShortCut = null;
             // check if device is connected
             if (!driver.Connected)
             {
@@ -102,8 +103,8 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
             else
             {
                 // For these protocol versions only the main map is used: paired and line maps are
-                // never created. errMessageShortCut is not reset here, so it keeps any earlier
-                // value.
+                // never created. errMessageShortCut was cleared at the start of this method, so
+                // loading may go ahead.
                 if (device.CommunicationProtocol == "XE407.1.2" ||
                     device.CommunicationProtocol == "XE407.1.1" ||
                     device.CommunicationProtocol == "XE407.1.0")
@@ -211,6 +212,15 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
         /// </summary>
         private void BW_Communication_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, getText("CF0701"), APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                setBTApplyCorrectState();
+                BT_Refresh.Enabled = true;
+                TC_Configuration.Enabled = true;
+                BEI_ProgressBar.Visibility = BarItemVisibility.Never;
+                return;
+            }
             eCommunicationRequest request = (eCommunicationRequest)e.Result;
             switch (request)
             {
@@ -393,7 +403,10 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
 
         private void FPhoneConfiguration_FormClosed(object sender, FormClosedEventArgs e)
         {
-            memoryMap.StopCommunication();
+            if (memoryMap != null)
+            {
+                memoryMap.StopCommunication();
+            }
         }
 
         private void SomeValueChanged(object sender, EventArgs e)
