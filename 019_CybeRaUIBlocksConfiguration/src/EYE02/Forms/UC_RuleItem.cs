@@ -156,11 +156,22 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms {
         /// and selection is matched by value, not index.
         /// </summary>
         private void loadTexts() {
+            cComboBoxItem selectedItem = this.CBE_Line.SelectedItem as cComboBoxItem;
+            object selectedValue = selectedItem != null ? selectedItem.Value : null;
             this.loadingTexts = true;
             try {
                 this.CBE_Line.Properties.Items.Clear();
                 this.CBE_Line.Properties.Items.Add(new cComboBoxItem(eRulesForContacts.LAND_LINE, textManager.GetText("TID_T_PEVNA_LINKA")));
                 this.CBE_Line.Properties.Items.Add(new cComboBoxItem(eRulesForContacts.MOBILE_LINE, textManager.GetText("TID_T_MOBILNI_LINKA")));
+                if (selectedValue != null) {
+                    for (int i = 0; i < this.CBE_Line.Properties.Items.Count; i++) {
+                        cComboBoxItem cbi = this.CBE_Line.Properties.Items[i] as cComboBoxItem;
+                        if (cbi != null && Equals(cbi.Value, selectedValue)) {
+                            this.CBE_Line.SelectedItem = cbi;
+                            break;
+                        }
+                    }
+                }
             } finally {
                 this.loadingTexts = false;
             }
