@@ -705,6 +705,8 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
 			// Frames stop and pending device requests are dropped before the form goes away.
 			deregisterVideoInterface();
 			configurationInterface.CancelAllRequests();
+			textManager.OnChanged -= textManagerChangedHandler;
+			device.DeviceLineStateChanged -= deviceLineStateChangedHandler;
 		}
 
 		/// <summary>
