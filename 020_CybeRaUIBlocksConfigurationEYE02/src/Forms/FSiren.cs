@@ -161,7 +161,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             set
             {
                 // The 1-based table index is shifted back to a 0-based track bar position.
-                TB_AlarmDuration.Value = convertSeconds2TrackBarReactionValue(value) - 1;
+                TB_AlarmDuration.Value = Math.Max(convertSeconds2TrackBarReactionValue(value) - 1, 0);
                 // The labels are refreshed directly, so they follow the new value whether or not
                 // the track bar raised ValueChanged.
                 TB_AlarmDuration_ValueChanged(this, (decimal)TB_AlarmDuration.Value);
