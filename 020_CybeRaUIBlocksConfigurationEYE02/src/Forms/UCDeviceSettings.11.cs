@@ -597,7 +597,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
         {
             if (this.InvokeRequired)
             {
-                cCommunicationRequest.dCommunicationRequestFinished handler = new cCommunicationRequest.dCommunicationRequestFinished(this.configurationRequestQueue_Finished_ApplyChanges);
+                cCommunicationRequest.dCommunicationRequestFinished handler = new cCommunicationRequest.dCommunicationRequestFinished(this.configurationRequestQueue_Finished_ImportSettings);
 
                 this.BeginInvoke(handler, new Object[] { _comRequest });
             }
@@ -887,7 +887,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                     // the configuration text and its hash.
                     device.Identificators.Serialize(mem);
                     mem.Flush(); mem.Position = 0;
-                    base64 = Convert.ToBase64String(mem.GetBuffer());
+                    base64 = Convert.ToBase64String(mem.ToArray());
                 }
                 // The upload is asynchronous. This method does not wait for it, and the form is
                 // refreshed below right away.
