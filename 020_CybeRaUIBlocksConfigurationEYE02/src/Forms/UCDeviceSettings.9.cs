@@ -52,11 +52,11 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                     {
                         CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(0, textManager.GetText("JT_CFE_PeriodicReportOFF")));
                         CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(1, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_M_KORB"), 1)));
-                        CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(2, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_M_KORB"), 4)));
+                        CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(2, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_M_KORB"), 2)));
                         CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(5, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_M_KORB"), 5)));
                         CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(10, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_M_KORB"), 10)));
                         CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(15, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_M_KORB"), 15)));
-                        CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(30, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_M_KORB"), 20)));
+                        CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(30, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_M_KORB"), 30)));
                         CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(45, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_M_KORB"), 45)));
                         CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(60, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_H_KORB"), 1)));
                         CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(240, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_H_KORB"), 4)));
