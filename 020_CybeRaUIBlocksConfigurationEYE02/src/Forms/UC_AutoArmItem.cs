@@ -34,6 +34,11 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
         private void textManager_OnChanged(object sender, EventArgs e)
         {
             loadTexts();
+
+            if (config != null)
+            {
+                loadValues();
+            }
         }
 
         #endregion
@@ -200,16 +205,16 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                 return;
             }
 
-            // Set before any editor is touched so the change events raised while filling the
-            // controls are not saved back into the configuration or re-announced.
-            this.loadingData = true;
-
             // Rows whose id is negative or past the end of AutoArmList keep whatever the editors
             // show, and saveValues will later index AutoArmList with this same id.
             if (id < 0 || config.AutoArmList.Count <= id)
             {
                 return;
             }
+
+            // Set before any editor is touched so the change events raised while filling the
+            // controls are not saved back into the configuration or re-announced.
+            this.loadingData = true;
 
             try
             {
