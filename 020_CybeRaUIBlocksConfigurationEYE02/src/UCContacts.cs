@@ -586,6 +586,10 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
 			{
 				// On reconnect, the configuration interface is taken from the device's current
 				// communication library, and the change handler is attached to that new instance.
+				if (configurationInterface != null)
+				{
+					configurationInterface.ConfigurationChangedDEV -= configurationChangedHandler;
+				}
 				configurationInterface = _e.Device.CommunicationLibrary as iConfigurationDEV;
 				configurationInterface.ConfigurationChangedDEV += configurationChangedHandler;
 				runLoadDataSafe(false);
