@@ -281,7 +281,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
         /// <summary>
         /// Each time the device becomes authorized and connected, the communication library is
         /// fetched again and passed to an open settings screen. Any other state stops configuration
-        /// and removes the saved handler.
+        /// and removes the loaded and saved handlers.
         /// </summary>
         void device_DeviceLineStateChanged(Object _sender, Interfaces.DeviceManager.cDeviceEventArgs _e)
         {
@@ -290,14 +290,15 @@ namespace CybeRa.UIBlocks.Configuration.EYE02
                 configurationDEV = device.CommunicationLibrary as iConfigurationDEV;
                 if (cfgUserControl is CybeRa.UIBlocks.Configuration.EYE02.Forms.UCDeviceSettings)
                     (cfgUserControl as CybeRa.UIBlocks.Configuration.EYE02.Forms.UCDeviceSettings).SetConfigurationInterface(configurationDEV);
-                // Only the saved handler is attached here; ConfigurationLoaded is attached only in
-                // Start.
+                // Both the loaded and the saved handlers are attached here.
+                configurationDEV.ConfigurationLoaded += configurationDEV_ConfigurationLoaded;
                 configurationDEV.ConfigurationSaved += configurationSavedHandler;
                 configurationDEV.Start();
             }
             else
             {
                 configurationDEV.Stop();
+                configurationDEV.ConfigurationLoaded -= configurationDEV_ConfigurationLoaded;
                 configurationDEV.ConfigurationSaved -= configurationSavedHandler;
             }
         }
