@@ -77,8 +77,8 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
 
         /// <summary>
         /// Called only from the constructor. It builds the controls, applies localized captions and
-        /// sets the option checkboxes. The text boxes are filled later by the preset selection in
-        /// Load.
+        /// sets the option checkboxes. The text boxes are filled later in Load, from the saved
+        /// connection if one exists, otherwise by the preset selection.
         /// </summary>
         private void initialize(bool _alreadyExist, string _apn, string _name, string _password, bool _shortCut, bool _silent)
         {
@@ -495,6 +495,13 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
             }
             else
                 GB_ParameterSet.Visible = false;
+
+            if (GPRSSettingExists)
+            {
+                TB_APN.Text = _apn;
+                TB_Name.Text = _name;
+                TB_Password.Text = _password;
+            }
         }
 
         /// <summary>
@@ -676,7 +683,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
 
         private void BT_Cancel_Click(object sender, System.EventArgs e)
         {
-            this.DialogResult = DialogResult.OK;
+            this.DialogResult = DialogResult.Cancel;
             this.Close();
         }
     }
