@@ -611,6 +611,9 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
                     // Each parsed number gets a row 190 pixels below the previous one, starting at
                     // 31 under the add button; index counts every entry, so an entry that fails to
                     // parse still leaves a gap.
+                    for (int c = this.SC_PhoneNumbersList.Controls.Count - 1; c >= 0; c--)
+                        if (this.SC_PhoneNumbersList.Controls[c] is PhoneNumber)
+                            this.SC_PhoneNumbersList.Controls[c].Dispose();
                     long myNumber = 0;
                     int index = -1;
                     foreach (string tmpNum in m_MDLConfigInformation.EmergencyPhoneNumbers)
@@ -625,6 +628,9 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
                     
                     // With no external devices read, one empty entry is added as if the add button
                     // had been pressed.
+                    for (int c = this.xtraScrollableControl1.Controls.Count - 1; c >= 0; c--)
+                        if (this.xtraScrollableControl1.Controls[c] is ucExternalDevice)
+                            this.xtraScrollableControl1.Controls[c].Dispose();
                     if (m_CLRFDevices.Items.Count == 0)
                         AddRFDevBut_Click(null, new EventArgs());
                     else
@@ -673,6 +679,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
             }
             else
             {
+                m_ReadOperation = false;
                 // Null reference exception o_O!
                 if (e.Error is NullReferenceException)
                     MessageBox.Show(String.Format(JT_SR.GetString("IMP_DEVCOMMFAILTIMEOUT"), m_Config.Device.CommPort.Port), JT_SR.GetString("MBX_DEVCOMMERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -716,8 +723,8 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
                 // The service centre buffer must be exactly seven characters and yield a positive
                 // value, otherwise an exception is thrown and no later field in this method is
                 // set.
-                if ((buf != null) && (buf.Length == 7) && (Convert.ToInt64(buf[6] + buf[5] + buf[4] + buf[3] + buf[2] + buf[1] + buf[0]) > 0))
-                    m_Config.MDLConfigInformation.SMSCenterNumber = Convert.ToUInt64(buf[6] + buf[5] + buf[4] + buf[3] + buf[2] + buf[1] + buf[0]);
+                if ((buf != null) && (buf.Length == 7) && (Convert.ToInt64(new string(new char[] { buf[6], buf[5], buf[4], buf[3], buf[2], buf[1], buf[0] })) > 0))
+                    m_Config.MDLConfigInformation.SMSCenterNumber = Convert.ToUInt64(new string(new char[] { buf[6], buf[5], buf[4], buf[3], buf[2], buf[1], buf[0] }));
                 else
                     throw new Exception("ServiceCenter number is wrong! Exact number must be found in documentation to product.");
 
