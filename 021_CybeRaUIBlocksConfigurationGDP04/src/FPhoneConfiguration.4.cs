@@ -82,9 +82,9 @@ namespace CybeRa.UIBlocks.Configuration.GDP04 {
 		}
 
 		private void TB_SMSCentreNr_KeyPress(object sender, KeyPressEventArgs e) {
-			// Every non-digit key is swallowed, including control keys such as Backspace. Pasted
+			// Every non-digit key is swallowed, except control keys such as Backspace. Pasted
 			// text does not go through this event.
-			if (!Char.IsDigit(e.KeyChar)) {
+			if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) {
 				e.Handled = true;
 			}
 		}
