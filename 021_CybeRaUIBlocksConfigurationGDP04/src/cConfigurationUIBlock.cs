@@ -108,7 +108,7 @@ namespace CybeRa.UIBlocks.Configuration.GDP04
       {
         case Interfaces.DeviceManager.eLineState.ONLINE:
 
-          if (this.phoneConfigurationForm != null)
+          if ((this.phoneConfigurationForm != null) && (!this.phoneConfigurationForm.GetIsDisposed()))
           {
             // The blocks are handed over again before the form is enabled, so it works with the
             // interfaces current at that moment.
