@@ -38,9 +38,9 @@ namespace CybeRa.UIBlocks.DeviceManager
 
 
         /// <summary>
-        /// Hides Form.Close rather than overriding it, so the handlers below are detached only when
-        /// Close is called through an FAuthForm reference; closing by the title bar or through a
-        /// Form reference keeps both subscriptions alive.
+        /// Hides Form.Close rather than overriding it, so the handlers below are detached here only when
+        /// Close is called through an FAuthForm reference; OnFormClosed detaches them for closing by
+        /// the title bar or through a Form reference.
         /// </summary>
         public new void Close()
         {
@@ -48,6 +48,13 @@ namespace CybeRa.UIBlocks.DeviceManager
             this.device.DeviceLineStateChanged -= this.deviceLinestateChangedHandler;
             base.Close();
 
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            this.textManager.OnChanged -= this.textManagerChangedHandler;
+            this.device.DeviceLineStateChanged -= this.deviceLinestateChangedHandler;
+            base.OnFormClosed(e);
         }
 #region Actions
 
