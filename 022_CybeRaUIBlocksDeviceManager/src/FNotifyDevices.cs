@@ -113,7 +113,7 @@ namespace CybeRa.UIBlocks.DeviceManager
 
 		private void CE_DoNotShowOffLine_CheckedChanged(object sender, System.EventArgs e)
 		{
-			AddDevices(devList);
+			if (devList != null) AddDevices(devList);
 		}
 
 		/// <summary>
@@ -126,10 +126,10 @@ namespace CybeRa.UIBlocks.DeviceManager
 			devList= _args[0] as cDeviceList;
 			devList.Sort();
 
-			// Old panels are disposed before the list is rebuilt; they stay subscribed to the text
-			// manager's OnChanged.
-			foreach(Control c in SC_Devices.Controls)
-				c.Dispose();
+			// Old panels are disposed before the list is rebuilt, so none stays subscribed to the
+			// text manager's OnChanged.
+			for (int i= SC_Devices.Controls.Count - 1; i >= 0; i--)
+				SC_Devices.Controls[i].Dispose();
 
 			ArrayList ar= new ArrayList();
 
