@@ -22,6 +22,7 @@ namespace CybeRa.UIBlocks.DeviceManager.Forms
 			loadTexts();
 			loadErrorIndicators();
 			errorIndicators.ErrIndicatorsChanged += new EventHandler(errorIndicators_ErrIndicatorsChanged);
+			this.FormClosed += delegate { errorIndicators.ErrIndicatorsChanged -= new EventHandler(errorIndicators_ErrIndicatorsChanged); };
 		}
 		#endregion
 		#region Private methods
