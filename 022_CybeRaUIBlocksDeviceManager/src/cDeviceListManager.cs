@@ -139,6 +139,15 @@ namespace CybeRa.UIBlocks.DeviceManager
 					if (!deviceList.RefreshRequired(deviceInfos) && !devicesForceRefresh)
 					{
 						onDeviceListChanged(deviceList, false);
+						if (restart_CheckDeviceList)
+						{
+							lock (createCheckDeviceListThreadLock)
+							{
+								restart_CheckDeviceList = false;
+								checkDeviceListThread = new Thread(checkDeviceListMain);
+								checkDeviceListThread.Start();
+							}
+						}
 						return;
 					}
 					System.Diagnostics.Trace.WriteLine("device list changed");
@@ -200,9 +209,8 @@ namespace CybeRa.UIBlocks.DeviceManager
 		{
 			lock (createCheckDeviceListThreadLock)
 			{
-				// Only a thread in the Running state is aborted, so one asleep in the 500 ms wait
-				// is left to finish.
-				if (checkDeviceListThread != null && checkDeviceListThread.ThreadState == ThreadState.Running)
+				// Any live thread is aborted, including one asleep in the 500 ms wait.
+				if (checkDeviceListThread != null && checkDeviceListThread.IsAlive)
 				{
 					checkDeviceListThread.Abort();
 					checkDeviceListThread.Join();
