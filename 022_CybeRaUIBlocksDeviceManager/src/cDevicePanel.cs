@@ -34,6 +34,7 @@ namespace CybeRa.UIBlocks.DeviceManager
 		{
 			if (disposing)
 			{
+				textManager.OnChanged-= new EventHandler(textManager_OnChanged);
 				if (components != null) 
 				{
 					components.Dispose();
@@ -156,9 +157,12 @@ namespace CybeRa.UIBlocks.DeviceManager
 			this.BT_Connect_Disconnect.Click-= new EventHandler(this.BT_Connect_Click);
 			this.BT_Connect_Disconnect.Click-= new EventHandler(this.BT_Disconnect_Click);
 			this.BT_Connect_Disconnect.Click-= new EventHandler(this.BT_ShowDetails_Click);
+			this.BT_Connect_Disconnect.Visible= true;
+			TE_Name.Visible= true;
+			L_SerialNr.Visible= true;
 
-			// Only one state is applied per call: a panel that has hidden the button or the name
-			// field never makes them visible again, and a Connecting state leaves the button
+			// Only one state is applied per call: the button, name field and serial label are shown
+			// again before a state may hide them, and a Connecting state leaves the button
 			// without a handler. States outside the cases listed keep the designer texts.
 			switch (device.LineState)
 			{
