@@ -105,6 +105,12 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         #region Dispose region...
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (_AddrBook != null))
+            {
+                this._AddrBook.AddressBookChanged -= new EventHandler(_AddrBook_AddressBookChanged);
+                this._AddrBook.Synchronizing -= new EventHandler(_AddrBook_Synchronizing);
+                this._AddrBook.Synchronized -= new EventHandler(_AddrBook_Synchronized);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -334,6 +340,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         /// </summary>
         private void nameOrderParameterChanged(string _groupId, string _paramId, object _newValue)
         {
+            if (this.IsDisposed) return;
             GetNameOrderFromConfig();
             ReloadData();
         }
