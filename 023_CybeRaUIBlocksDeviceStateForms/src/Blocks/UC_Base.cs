@@ -36,6 +36,8 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             device.DeviceLineStateChanged += new dDeviceLineStateChanged(device_DeviceLineStateChanged);
 
             InitializeComponent();
+
+            this.Disposed += new EventHandler(UC_Base_Disposed);
         }
 
         public iApplicationFrameInterface ApplicationFrame
@@ -156,6 +158,12 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
         {
             loadTexts();
             LoadDataAsync();
+        }
+
+        private void UC_Base_Disposed(object sender, EventArgs e)
+        {
+            textManager.OnChanged -= new EventHandler(textManager_OnChanged);
+            device.DeviceLineStateChanged -= new dDeviceLineStateChanged(device_DeviceLineStateChanged);
         }
 
         private void communicationThreadMain()
