@@ -128,14 +128,16 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 			get { return this._CallManager; }
 			set 
             {
-                // The new manager is taken only when one is already set; assigning to a control
-                // whose manager is null has no effect. While the control is reloading, neither the
+                // While the control is reloading, neither the
                 // old nor the new manager has the handler attached.
                 if ( this._CallManager != null )
                 {
                    this._CallManager.ActiveCallsChanged -= _CallManager_ActiveCallsChanged;
-				   this._CallManager = value;
-				   LoadData();
+                }
+				this._CallManager = value;
+				LoadData();
+                if ( this._CallManager != null )
+                {
                    this._CallManager.ActiveCallsChanged += _CallManager_ActiveCallsChanged;
                }
             }
@@ -314,7 +316,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 				// icon only ever shows the incoming picture for data loaded here.
 				string number	= dr["number"].ToString();
 
-				string contactName	= this._PhoneBook.GetFullNameForPhoneNum( number );
+				string contactName	= ( this._PhoneBook != null ) ? this._PhoneBook.GetFullNameForPhoneNum( number ) : string.Empty;
 				// A number with no address-book entry is shown by its number instead of an empty
 				// name.
 				if ( contactName == string.Empty )
