@@ -1110,7 +1110,15 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
             // Events are enabled on the device before the handler is attached. The finally block
             // below detaches the handler on every exit path.
-            sensors.EnableSensorEvents();
+            try
+            {
+                sensors.EnableSensorEvents();
+            }
+            catch (ComLibraryException)
+            {
+                // the worker cannot run without sensor events, end it quietly
+                return;
+            }
             sensors.SensorActivated += sensorActivatedEventHandler;
 
             try
@@ -1144,6 +1152,10 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                     }
                     throw ex;
                 }
+            }
+            catch (ComLibraryException)
+            {
+                // communication errors end the worker quietly, there is no caller on this thread
             }
             finally
             {
