@@ -29,6 +29,10 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             {
                 components.Dispose();
             }
+            if (disposing && _textManager != null)
+            {
+                _textManager.OnChanged -= new EventHandler(_textManager_OnChanged);
+            }
             base.Dispose(disposing);
         }
 
@@ -93,8 +97,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             _textManager = aTextManager;
             _device = aDevice;
             _title = string.Empty;
-            // The handler stays attached for the life of the text manager, which keeps this
-            // control reachable after it is closed.
+            // The handler stays attached until this control is disposed.
             _textManager.OnChanged += new EventHandler(_textManager_OnChanged);
         }
 
