@@ -361,6 +361,11 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
         private void _textManager_OnChanged(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new EventHandler(_textManager_OnChanged), sender, e);
+                return;
+            }
             // Texts are set first so the rebuilt grid and labels use the new language.
             // reloadInterfaces also re-queries the identifiers.
             InitFormTexts();
@@ -396,6 +401,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             {
                 SetScreenBut_Enabled(false);
                 SetInternetBut_Enabled(false);
+                identificators = null;
                 if(_GSMModuleState != null)
                 {
                     _GSMModuleState.GSMStateChanged -= _GSMModuleState_GSMStateChanged;
