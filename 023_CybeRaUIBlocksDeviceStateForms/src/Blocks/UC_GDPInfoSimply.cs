@@ -99,7 +99,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
         void _device_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e)
         {
-            // Here the line state drives the internet button's visibility, not its Enabled flag.
+            // Here the line state drives the internet button's visibility and its Enabled flag.
             SetInternetBut_Enabled(_e.Device.LineState == eLineState.ONLINE);
             SetGUI();
         }
@@ -113,6 +113,7 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             }
             else
             {
+                this.internetBut.Enabled = anEnabled;
                 this.internetBut.Visible = anEnabled;
             }
         }
