@@ -63,14 +63,29 @@ namespace CybeRa.UIBlocks.DeviceState.Forms
             }
             catch (Exception)
             {
-                timer1.Stop();
-
-                MessageBox.Show(textManager.GetText("JT_DS9001"),
-                                textManager.GetText("JT_DS9000"),
-                                MessageBoxButtons.OK,
-                                MessageBoxIcon.Exclamation);
-                Close();
+                try
+                {
+                    this.Invoke(new dNoParam(ShowReadError));
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
+        }
+
+        private void ShowReadError()
+        {
+            if (this.IsDisposed || !this.IsHandleCreated)
+            {
+                return;
+            }
+            timer1.Stop();
+
+            MessageBox.Show(textManager.GetText("JT_DS9001"),
+                            textManager.GetText("JT_DS9000"),
+                            MessageBoxButtons.OK,
+                            MessageBoxIcon.Exclamation);
+            Close();
         }
 
         void RefreshDisplay()
