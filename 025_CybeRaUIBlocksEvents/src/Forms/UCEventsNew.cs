@@ -1431,8 +1431,10 @@ namespace CybeRa.UIBlocks.Events.Forms
                 }
                 else
                 {
-                    // close instances of downloaded media files:
-                    if (activeMediaList != null)
+                    cEventData newEvent = new cEventData(((DataRowView)BS_Events.Current).Row, dataStorePath, sdCard, eventStore, device, textManager);
+
+                    // close instances of downloaded media files when the media will be reloaded:
+                    if (activeMediaList != null && (_forceRefresh || lastEvent == null || lastEvent.Counter != newEvent.Counter))
                     {
                         // The old event's media are closed before activeEvent is replaced, so no
                         // file stays open.
@@ -1442,7 +1444,7 @@ namespace CybeRa.UIBlocks.Events.Forms
                         }
                     }
 
-                    activeEvent = new cEventData(((DataRowView)BS_Events.Current).Row, dataStorePath, sdCard, eventStore, device, textManager);
+                    activeEvent = newEvent;
                     showEventMediaHeader(activeEvent);
                 }
             }
