@@ -111,6 +111,10 @@ namespace CybeRa.UIBlocks.Events
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                mjpeg.Close();
+            }
             base.Dispose(disposing);
         }
 
@@ -409,7 +413,9 @@ namespace CybeRa.UIBlocks.Events
             {
                 // Once closed, the tracker maps the frame index onto the last index. For example,
                 // frame 49 of 100 frames gives 49/99*1000, which truncates to 494.
-                TB_Position.Value = (int)((double)shownImagePosition/(mjpeg.ImagesCount-1u)*TB_Position.Maximum);
+                TB_Position.Value = mjpeg.ImagesCount > 1u
+                    ? (int)((double)shownImagePosition/(mjpeg.ImagesCount-1u)*TB_Position.Maximum)
+                    : 0;
                 if (mjpeg.IsCompletelyDownloaded)
                 {
                     setFileState(eFileState.OK);
@@ -659,7 +665,7 @@ namespace CybeRa.UIBlocks.Events
             // TimeSpan ticks are 100 ns, so one microsecond is 10 ticks. For example, 40000 µs per
             // frame times 250 frames gives 10 000 000 µs, shown as 00:00:10.
             var totalLenNanoSec = new TimeSpan(10L*mjpeg.MicroSecPerFrame*mjpeg.ImagesCount);
-            L_LengthV.Text = String.Format("{0:00}:{1:00}:{2:00}", totalLenNanoSec.TotalHours, totalLenNanoSec.Minutes,
+            L_LengthV.Text = String.Format("{0:00}:{1:00}:{2:00}", (int)totalLenNanoSec.TotalHours, totalLenNanoSec.Minutes,
                 totalLenNanoSec.Seconds);
             L_FramesV.Text = mjpeg.ImagesCount.ToString();
         }
