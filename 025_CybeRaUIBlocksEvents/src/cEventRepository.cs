@@ -32,7 +32,7 @@ namespace CybeRa.UIBlocks.Events
             CheckTableConsistency();
             this.adapter = new SQLiteDataAdapter();
             // Only 10000 rows of this device are read into memory.
-            string selectCommandString = "SELECT * FROM " + tableName + " WHERE DeviceId = " + deviceId + " ORDER BY ConsistencyCounter, EventCounter DESC LIMIT 10000";
+            string selectCommandString = "SELECT * FROM " + tableName + " WHERE DeviceId = " + deviceId + " ORDER BY ConsistencyCounter DESC, EventCounter DESC LIMIT 10000";
             this.adapter.SelectCommand = new SQLiteCommand(selectCommandString, connection);
             SQLiteCommandBuilder builder = new SQLiteCommandBuilder(this.adapter);
             this.adapter.InsertCommand = builder.GetInsertCommand(true);
@@ -314,8 +314,10 @@ namespace CybeRa.UIBlocks.Events
             SQLiteTransaction trans = connection.BeginTransaction();
             try
             {
+                adapter.AcceptChangesDuringUpdate = false;
                 adapter.Update(table);
                 trans.Commit();
+                table.AcceptChanges();
             }
             catch (Exception ex)
             {
