@@ -471,9 +471,8 @@ namespace CybeRa.UIBlocks.Log
             {
                 return;
             }
-            // If the library is not an iBasicDevice, the "as" cast gives null and the Monitor
-            // access throws.
-            if (_device.CommunicationLibrary != null)
+            // Only a library that is an iBasicDevice exposes a monitor to deregister.
+            if (_device.CommunicationLibrary is iBasicDevice)
             {
                 if ((_device.CommunicationLibrary as iBasicDevice).Monitor != null)
                 {
