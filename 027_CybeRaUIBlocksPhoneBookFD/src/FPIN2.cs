@@ -149,9 +149,25 @@ namespace CybeRa.UIBlocks.PhoneBookFD
 
             phoneBookFD = _phoneBookFD;
             textManager = _textManager;
-            // The handler stays attached to the text manager after the form closes, so the form
-            // keeps getting language changes until the manager is released.
+            // The handler is detached when the dialog is closed and attached again when it is
+            // shown again, so the text manager keeps no closed dialog; disposing detaches it too.
             textManager.OnChanged += new EventHandler(textManager_OnChanged);
+            this.VisibleChanged += new EventHandler(FPIN2_VisibleChanged);
+            this.Disposed += new EventHandler(FPIN2_Disposed);
+        }
+
+        private void FPIN2_VisibleChanged(object sender, EventArgs e)
+        {
+            textManager.OnChanged -= new EventHandler(textManager_OnChanged);
+            if (this.Visible)
+            {
+                textManager.OnChanged += new EventHandler(textManager_OnChanged);
+            }
+        }
+
+        private void FPIN2_Disposed(object sender, EventArgs e)
+        {
+            textManager.OnChanged -= new EventHandler(textManager_OnChanged);
         }
 
         private void ComponentTexts()
