@@ -182,6 +182,10 @@ namespace CybeRa.UIBlocks.PhoneBookFD {
     /// Jestli je zjisten stav se udela neco, kdyz neni nic vse se vymaze.
     /// </summary>
     private void LockState() {
+      if (this.InvokeRequired) {
+        this.Invoke(new dNoParam(this.LockState));
+        return;
+      }
       bool lock_state;
       // When the state cannot be read, only the caption is cleared. _lockFDNStatus keeps its
       // previous value.
