@@ -730,10 +730,10 @@ namespace CybeRa.UIBlocks.PhoneBookFD
             catch (ComLibraryException ex)
             {
                 // The flags are set to false before the event in finally, so handlers see the
-                // failed state. The exception is thrown again on the worker thread.
+                // failed state. The exception is traced and not thrown again on the worker thread.
                 this.dataCorrect = false;
                 this.dataLoaded = false;
-                throw ex;
+                Trace.WriteLine(ex.ToString());
             }
             finally
             {
