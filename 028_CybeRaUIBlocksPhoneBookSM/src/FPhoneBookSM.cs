@@ -143,6 +143,10 @@ namespace CybeRa.UIBlocks.PhoneBookSM {
 
         // Read from SIM do its run.
         private void LoadingSIM() {
+            if (InvokeRequired) {
+                this.Invoke(new dNoParam(LoadingSIM));
+                return;
+            }
             // Loading starts only when FormSimStatus reports ONLINE. In every other state the
             // buttons are simply left disabled.
             if (phoneBookSM.FormSimStatus(activeForm) == eFormSimStatus.ONLINE) {
