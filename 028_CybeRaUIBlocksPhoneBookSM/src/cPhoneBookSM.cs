@@ -350,13 +350,13 @@ namespace CybeRa.UIBlocks.PhoneBookSM
 						}
 						else
 						{
-							// A null or empty list leaves old rows in place but still marks the
+							// A null or empty list leaves the table empty but still marks the
 							// data correct and loaded.
+							dSet.phoneBookSM.Clear();
 							if (arr != null)
 							{
 								if (arr.Count != 0)
 								{
-									dSet.phoneBookSM.Clear();
 									foreach (cVCard vCardItem in arr)
 									{
 										DataRow dRow;
@@ -364,9 +364,9 @@ namespace CybeRa.UIBlocks.PhoneBookSM
 										dRow = dSet.phoneBookSM.NewRow();
 										dRow["luid"] = vCardItem.LUID;
 										dRow["formattedName"] = vCardItem.FormattedName;
-										// Takes the first number only; an entry with none throws
-										// here.
-										dRow["phoneNumber"] = vCardItem.PhoneNumbers[0].PhoneNumber;
+										// Takes the first number only; an entry with none gets an
+										// empty number.
+										dRow["phoneNumber"] = vCardItem.PhoneNumbers.Count > 0 ? vCardItem.PhoneNumbers[0].PhoneNumber : String.Empty;
 										dSet.phoneBookSM.Rows.Add(dRow);
 									}
 								}
@@ -380,9 +380,10 @@ namespace CybeRa.UIBlocks.PhoneBookSM
 					{
 						this.dataCorrect = false;
 						this.dataLoaded = false;
-						// Rethrows on the worker thread, where nothing above catches it; the
-						// finally still raises EventDataCorrect.
-						throw ex;							
+						// Reported through EventInfoError on the worker thread; the finally still
+						// raises EventDataCorrect.
+						if (this.EventInfoError != null)
+							this.EventInfoError(this, new EventArgsInfoError("JT_SPB_Error01", ex.Message));
 					}
 				}
 				finally
