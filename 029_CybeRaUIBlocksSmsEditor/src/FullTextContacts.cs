@@ -99,9 +99,9 @@ namespace CybeRa.UIBlocks.SmsEditor
                 gridView.FocusedColumn = bcolWork;
                 return;
             }
-            // When a contact has all three numbers empty, each step triggers the next and the
-            // chain never settles.
-            if (col == bcolWork && cont.PhoneBusiness == "")
+            // When a contact has all three numbers empty, focus stays on the Work column so the
+            // chain settles.
+            if (col == bcolWork && cont.PhoneBusiness == "" && (cont.PhoneMobile != "" || cont.PhoneHome != ""))
             {
                 gridView.FocusedColumn = bcolCell;
                 return;
@@ -127,9 +127,9 @@ namespace CybeRa.UIBlocks.SmsEditor
             // Binds before the result is checked, so an empty or failed lookup still clears any
             // earlier rows.
             gridControl.DataSource = contactList;
-            // The count is read before addrOK, so a lookup that fails and leaves contactList null
-            // throws here.
-            if (contactList.Count == 0 || !addrOK)
+            // addrOK is checked before the count, so a lookup that fails and leaves contactList null
+            // does not reach the count.
+            if (!addrOK || contactList.Count == 0)
             {
                 popupContainerEdit.CancelPopup();
                 return;
@@ -168,10 +168,10 @@ namespace CybeRa.UIBlocks.SmsEditor
         {
             if (e.CloseMode == PopupCloseMode.Cancel)
             {
-                // On cancel the text saved on Down arrow is accepted instead of the grid value. If
-                // Down was never pressed, Tag may be null or hold text from an earlier search.
+                // On cancel the text currently typed in the editor is accepted instead of the grid
+                // value.
                 e.AcceptValue = true;
-                e.Value = popupContainerEdit.Tag as string;
+                e.Value = popupContainerEdit.Text;
             }
         }
 
