@@ -134,7 +134,7 @@ namespace CybeRa.UIBlocks.SmsEditor
 			if (Done != null)
 			{
 				// Queued only means stored in the outbox; only the first number is reported.
-				Done(this, new SenderDoneEventArgs(msg.NumberList[0], SendResult.Queued, 0));
+				Done(this, new SenderDoneEventArgs(msg.NumberList.Count > 0 ? msg.NumberList[0] : string.Empty, SendResult.Queued, 0));
 			}
 		}
 		#endregion
@@ -180,10 +180,9 @@ namespace CybeRa.UIBlocks.SmsEditor
 			}
 			catch (ComLibraryException ex)
 			{
+				// The exception is kept in CLException before Done is raised with ComLibraryError.
+				clException = ex;
 				RaiseDoneEvent(message.NumberList[0], SendResult.ComLibraryError);
-				// Done is raised with ComLibraryError before the exception is rethrown on the
-				// sending thread.
-				throw ex;
 			}
            
 			catch (ArgumentException)
@@ -233,7 +232,10 @@ namespace CybeRa.UIBlocks.SmsEditor
 					// raised by the child is missed.
 					sender.Done += new EventHandler<SenderDoneEventArgs>(sender_Done);
 					senders.Add(sender);
-					sender.Send();
+				}
+				foreach (iMessageSender child in senders.ToArray())
+				{
+					child.Send();
 				}
 			}
 			else
@@ -328,30 +330,37 @@ namespace CybeRa.UIBlocks.SmsEditor
 		private void sender_Done(object sender, SenderDoneEventArgs e)
 		{
 			iMessageSender tmpSender = (iMessageSender)sender;
-			senders.Remove(tmpSender);
-			// When the last recipient is done, a stored outbox original sent through the
-			// repository is deleted, since each recipient now has its own queued copy.
-			if (senders.Count == 0)
+			lock (senders)
 			{
-				if (message is iMessage)
+				senders.Remove(tmpSender);
+				if (e.Result == SendResult.Queued)
 				{
-					/// The message is an iMessage
-					if (usedSendType == SendType.Repository)
+					usedSendType = SendType.Repository;
+				}
+				// When the last recipient is done, a stored outbox original sent through the
+				// repository is deleted, since each recipient now has its own queued copy.
+				if (senders.Count == 0)
+				{
+					if (message is iMessage)
 					{
-						/// The message is sent throug the Outbox
-						msg = (iMessage)message;
-						if (msg.Folder != null && msg.Folder.Type == eFolderType.Outbox && msg.ID != -1)
+						/// The message is an iMessage
+						if (usedSendType == SendType.Repository)
 						{
-							msgRep.DeleteMessage(msg, true);
+							/// The message is sent throug the Outbox
+							msg = (iMessage)message;
+							if (msg.Folder != null && msg.Folder.Type == eFolderType.Outbox && msg.ID != -1)
+							{
+								msgRep.DeleteMessage(msg, true);
+							}
 						}
 					}
 				}
-			}
-			if (Done != null)
-			{
-				// The third argument is the number of recipients still pending, so a handler can
-				// tell when the whole message is finished (0).
-				Done(this, new SenderDoneEventArgs(e.Number, e.Result, senders.Count));
+				if (Done != null)
+				{
+					// The third argument is the number of recipients still pending, so a handler can
+					// tell when the whole message is finished (0).
+					Done(this, new SenderDoneEventArgs(e.Number, e.Result, senders.Count));
+				}
 			}
 		} 
 		#endregion
