@@ -137,6 +137,8 @@ namespace CybeRa.UIBlocks.SmsEditor
                 message = smsRepository.CreateMessage();
                 message.MessageText = e.Value.MessageText;
                 message.NumberString = e.Value.NumberString;
+                FSmsEditor editor = sender as FSmsEditor;
+                if (editor != null && editor.Message == e.Value) editor.Message = message;
             }
             message.TimeStamp();
             // Messages that already have a folder keep it, for example a sent message saved again;
@@ -172,7 +174,7 @@ namespace CybeRa.UIBlocks.SmsEditor
             deviceInfo.DeviceOnline = (_e.Device.LineState == eLineState.ONLINE);
             foreach (FSmsEditor form in formList)
             {
-                form.SendingEnabled = deviceInfo.DeviceOnline;
+                form.SendingEnabled = deviceInfo.DeviceOnline && smsManagement != null;
             }
         }
 
