@@ -373,6 +373,8 @@ namespace CybeRa.UIBlocks.SmsManager
 
         void messageViewer_NumberClick(object sender, TypedEventArgs<string> e)
         {
+            if (smsEditor == null)
+                return;
             iMessage m = smsRepository.CreateMessage();
             // A new draft addressed to the clicked number with no text, opened in the editor
             // rather than sent.
