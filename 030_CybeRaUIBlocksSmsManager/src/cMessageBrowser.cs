@@ -744,9 +744,8 @@ namespace CybeRa.UIBlocks.SmsManager
             cSmsChatContactListItem itemSelectedBeforeRefresh;
             try
             {
-                // A missing or out-of-range focus gives no previous item. Only
-                // ArgumentOutOfRangeException is caught, so a null list would still throw.
-                itemSelectedBeforeRefresh = smsChatContactList[gridView.FocusedRowHandle];
+                // A missing list or an out-of-range focus gives no previous item.
+                itemSelectedBeforeRefresh = smsChatContactList != null ? smsChatContactList[gridView.FocusedRowHandle] : null;
             }
             catch (ArgumentOutOfRangeException)
             {
@@ -1045,9 +1044,8 @@ namespace CybeRa.UIBlocks.SmsManager
                     {
                         iMessage msg = msgRep.FetchMessage(dr);
                         msgRep.UnmarkNew(msg);
-                        // This indexes dataTable by row handle. That only holds while the grid
-                        // order matches table order, and grouping and sorting can break that.
-                        dataTable.Rows[e.FocusedRowHandle]["New"] = 0;
+                        // The flag is cleared on the data row behind the focused grid row.
+                        dr["New"] = 0;
 						gridView.InvalidateRow(e.FocusedRowHandle);
 					
 						if (MessageRead != null)
