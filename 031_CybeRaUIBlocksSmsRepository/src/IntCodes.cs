@@ -154,19 +154,22 @@ namespace CybeRa.UIBlocks.SmsRepository
         }
 
         /// <summary>
-        /// Dictionary value order is not guaranteed, so with overlapping prefixes such as "+1" and
-        /// "+1268" it is not defined which one is stripped.
+        /// With overlapping prefixes such as "+1" and "+1268", the longest matching one is
+        /// stripped.
         /// </summary>
         public static string RemoveCode(string number)
         {
             // Throws NullReferenceException when number is null. A number without a leading '+' is
             // returned unchanged.
+            string longest = null;
             foreach (string code in codes.Values)
             {
-                if (number.StartsWith(code))
-                    return number.Replace(code, "");
+                if (number.StartsWith(code) && (longest == null || code.Length > longest.Length))
+                    longest = code;
             }
 
+            if (longest != null)
+                return number.Replace(longest, "");
             return number;
         }
 
