@@ -1578,6 +1578,7 @@ namespace CybeRa.UIBlocks.SmsRepository
             {
                 if (smsStore != null)
                 {
+                    smsStore.OnSMS -= smsEH;
                     smsStore.OnSMS += smsEH;
 
                     // A download needs both phone-backed folders, which exist only after the
