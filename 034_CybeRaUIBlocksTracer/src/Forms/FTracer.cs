@@ -1000,6 +1000,7 @@ namespace CybeRa.UIBlocks.Tracer.Forms
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
+            device.DeviceLineStateChanged -= device_DeviceLineStateChanged;
             close();
             if (htmlSoubor != null)
             {
@@ -1037,9 +1038,8 @@ namespace CybeRa.UIBlocks.Tracer.Forms
             {
                 if (traceInterface != null)
                 {
-                    // Only OnTrace is removed here. OnTraceError stays subscribed, and Stop is not
-                    // called on this path.
-                    traceInterface.OnTrace -= traceEventHandler;
+                    // The tracer is stopped and both OnTrace and OnTraceError are removed here.
+                    disconnectTraceInterface();
                     traceInterface = null;
                 }
             }
@@ -1179,8 +1179,7 @@ namespace CybeRa.UIBlocks.Tracer.Forms
             {
                 traceSoubor = openFileDialog1.FileName;
                 configuration.SetParameter("TRACER", "FILE", traceSoubor);
-                loadTraceSoubor(false);
-                BT_Start.Enabled = true;
+                BT_Start.Enabled = loadTraceSoubor(false);
             }
         }
 
@@ -1300,9 +1299,12 @@ namespace CybeRa.UIBlocks.Tracer.Forms
         private void btSave_Click(object sender, EventArgs e)
         {
             saveFileDialog1.InitialDirectory = dirForHtml.FullName;
-            // htmlSoubor is null until tracing has been started once, so saving before that
-            // throws.
-            saveFileDialog1.FileName = "Graf" + htmlSoubor.GrafNameFile;
+            // htmlSoubor is null until tracing has been started once, so a plain name is used
+            // before that.
+            if (htmlSoubor != null)
+                saveFileDialog1.FileName = "Graf" + htmlSoubor.GrafNameFile;
+            else
+                saveFileDialog1.FileName = "Graf";
             saveFileDialog1.DefaultExt = "png";
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
@@ -1372,11 +1374,13 @@ namespace CybeRa.UIBlocks.Tracer.Forms
                 textBox1.Text = cOstatni.ZobrazZahlavi();
 
                 // Handlers are attached before the tracer is configured and started, so no record
-                // is missed. If configuration fails, they stay attached.
+                // is missed. If configuration fails, they are detached again.
                 connectTraceInterface();
 
                 if (!configureTracer_FormData())
                 {
+                    traceInterface.OnTrace -= traceEventHandler;
+                    traceInterface.OnTraceError -= traceErrorEventHandler;
                     BT_Start.Enabled = true;
                     return;
                 }
