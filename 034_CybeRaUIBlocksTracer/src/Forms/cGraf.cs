@@ -25,6 +25,7 @@ namespace CybeRa.UIBlocks.Tracer.Forms
         {
             sEvent eventGraf = new sEvent();
             aEventGraf.Clear();
+            LB.Items.Clear();
 
             // Lists events in source-major order; a list index maps to aEventGraf at the same
             // position.
