@@ -69,9 +69,8 @@ namespace CybeRa.UIBlocks.Tracer.Forms
                 //jmeno html souboru
                 souborHtml = "SoubHtml" + dt.ToString("yyMMdd");
 
-                // The count of files with today's prefix sets the next number, so deleting a file
-                // in the middle can create a name that already exists, and FileMode.Create then
-                // overwrites it.
+                // The count of files with today's prefix sets the next number; numbers that are
+                // already taken are skipped, so FileMode.Create does not overwrite an existing log.
                 FileInfo[] findSoub = dirinfo.GetFiles();
 
                 int cnt = 0;
@@ -81,6 +80,12 @@ namespace CybeRa.UIBlocks.Tracer.Forms
                     {
                         cnt = cnt + 1;
                     }
+                }
+
+                while (File.Exists(Path.Combine(dirinfo.FullName, souborHtml + "_" + Convert.ToString(cnt + 1) + ".html"))
+                    || File.Exists(Path.Combine(dirinfo.FullName, souborHtml + "_" + Convert.ToString(cnt + 1) + "o.html")))
+                {
+                    cnt = cnt + 1;
                 }
 
                 if (newHtmlFile)
