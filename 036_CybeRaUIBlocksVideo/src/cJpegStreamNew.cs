@@ -87,9 +87,9 @@ namespace CybeRa.UIBlocks.Video
             bool willCopy = dataEndIndex > 5;
             if (willCopy)
             {
-               // The message is built from the data cast to char[], not from the byte array
-               // checked above; any exception here is swallowed by the empty catch.
-               string message = new string(_data as char[]);
+               // The message is built from the content bytes of the byte array checked above;
+               // any exception here is swallowed by the empty catch.
+               string message = System.Text.Encoding.ASCII.GetString(data, 0, dataEndIndex + 1);
                // Copies the image only when the text starts with "COPY: " and the copy option is
                // enabled.
                willCopy = message.Substring(0, 6) == "COPY: " && Interfaces.IsEnabled(LinephoneStrings.JT_VIDEO_JPEG_COPY_CTRLC_TO_CLIPBOARD);
