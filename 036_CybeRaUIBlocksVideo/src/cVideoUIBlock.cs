@@ -153,14 +153,13 @@ namespace CybeRa.UIBlocks.Video
                 catch(ComLibraryException error)
                 {
                     // Timeouts are ignored and fall through to the error image; a not-ready device
-                    // ends the loop, and other errors are rethrown unless cancellation is pending.
+                    // ends the loop, and other errors end it as well.
                     if (error.ErrorCode != ComLibraryException.eComLibraryErrorCode.COM_TIMEOUT_ERROR)
                     {
                         if (error.ErrorCode == ComLibraryException.eComLibraryErrorCode.COM_IO_ERROR)
                             break;
 
-                        if(!mre_cancelStreaming.WaitOne(0, false))
-                            throw error;
+                        break;
                     }
                 }
 
