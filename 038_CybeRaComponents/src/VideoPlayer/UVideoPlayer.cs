@@ -382,6 +382,9 @@ namespace CybeRa.Components.VideoPlayer
 
             // Clears earlier screen text before loading.
             P_Screen.Text = "";
+            for (int i = P_Screen.Controls.Count - 1; i >= 0; i--)
+                if (P_Screen.Controls[i] is Label)
+                    P_Screen.Controls[i].Dispose ();
 
             //Setovanje trenutnog fajla
             FileInfo videoFile = new FileInfo (currentVideoFile);
@@ -543,7 +546,7 @@ namespace CybeRa.Components.VideoPlayer
                 if (video == null)
                     return;
                 // Frame index back to seconds, e.g. frame 50 x 0.04 = 2.0 s.
-                double position = Convert.ToDouble (_positionInFrames) * video.AverageTimePerFrame;
+                double position = Convert.ToDouble (_positionInFrames) * averageTimePerFrame;
                 setPosition (position);
                 refreshVideoPosition ();
             }
