@@ -106,13 +106,23 @@ namespace LangSupport
 
                     System.Reflection.Assembly myAssembly = System.Reflection.Assembly.GetCallingAssembly();
 
-                    // Runs only when the file is missing. The resource text is read and then
-                    // discarded, so Dict is not filled from it. A null _DefTextFile or a missing
+                    // Runs only when the file is missing. The resource text is parsed the same
+                    // way as the file and fills Dict. A null _DefTextFile or a missing
                     // resource makes the reader constructor throw.
                     Stream stream = myAssembly.GetManifestResourceStream(this._DefTextFile);
                     StreamReader reader = new StreamReader(stream);
 
-                    reader.ReadToEnd();
+                    using (TextFieldParser parser = new TextFieldParser(reader)) {
+                        parser.Delimiters = new string[] {"="};
+                        while (!parser.EndOfData) {
+                            string[] flds = parser.ReadFields();
+                            try {
+                                Dict.Add(flds[0], flds[1]);
+                            }
+                            catch (Exception) {
+                            }
+                        }
+                    }
                 }
                 catch (Exception) {
                     throw;
