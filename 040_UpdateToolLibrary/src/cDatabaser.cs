@@ -1735,10 +1735,10 @@ namespace UpdateTool.Library
                 {
                     if (dr.Read())
                     {
-                        // The first link is built from software_id, while the second is built from
+                        // The first link is built from the version row id, while the second is built from
                         // the version id that was passed in.
                         result = new cSoftwareBeta(Convert.ToInt32(dr["software_id"]), (dr["name"] is DBNull) ? "" : dr["name"].ToString(), 
-                            string.Format(_fileRepositoryDownloadFileLink, Convert.ToInt32(dr["software_id"])),
+                            string.Format(_fileRepositoryDownloadFileLink, Convert.ToInt32(dr["id"])),
                             (dr["description"] is DBNull) ? "" : dr["description"].ToString(),
                             (dr["date"] is DBNull) ? DateTime.MinValue : Convert.ToDateTime(dr["date"]),
                             (dr["name"] is DBNull) ? "" : dr["file"].ToString(),
