@@ -164,7 +164,7 @@ namespace UpdateTool.Library
         {
             if (v_shortText.Length == 0)
             {
-                cIdentNew i = v_ident[eIdentId.IID001_PACKAGEID] as cIdentNew;
+                cIdentNew i = v_ident != null ? v_ident[eIdentId.IID001_PACKAGEID] as cIdentNew : null;
                 if (i != null)
                     return i.Value;
                 else
