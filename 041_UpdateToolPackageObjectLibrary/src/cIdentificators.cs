@@ -729,7 +729,7 @@ namespace UpdateTool.PackageObjectLibrary
         {
             string version = _packageIdents.GetVersion(_packageType);
             string myVersion = this.GetVersion(_packageType);
-            string pattern = @"\A(\d{1,4})\.(\d{1,4})\Z";
+            string pattern = @"\A(\d{1,4})\.(\d{1,4})(?:\.\d{1,4})*\Z";
             Regex regexObj = new Regex(pattern);
             Match matchedResults = regexObj.Match(version);
             int major = matchedResults.Success ? Convert.ToInt32(matchedResults.Groups[1].Value) : 0;
