@@ -27,7 +27,7 @@ namespace UpdateTool.PackageObjectLibrary
             MemoryStream memoryStream = new MemoryStream();
 
             System.Xml.Serialization.XmlSerializer serializer;
-            serializer = new XmlSerializer(typeof(cPackageFile));
+            serializer = new XmlSerializer(_type);
             serializer.Serialize(memoryStream, _object);
 
             if (_encode == true)
