@@ -122,8 +122,7 @@ namespace UpdateTool.Forms.DeviceConfiguration
 
     /// <summary>
     /// Returns false if the device is offline, the version read fails, no plugin loads, or the
-    /// configuration read fails. In each of those cases nothing is written to the store, except
-    /// through a map left over from an earlier call.
+    /// configuration read fails. In each of those cases nothing is written to the store.
     /// </summary>
     public bool LoadConfiguration(string _deviceName)
     {
@@ -131,19 +130,22 @@ namespace UpdateTool.Forms.DeviceConfiguration
       // an exception from this method.
       try
       {
-        // The bool result is not checked here. Success is judged only by whether memoryMap ended
-        // up non-null, so every failure path in createMemoryMap must leave memoryMap null for this
-        // check to stop the load.
-        createMemoryMap(_deviceName);
+        // The bool result is checked here, and memoryMap must also be non-null, so a map left over
+        // from an earlier call is never used after a failed createMemoryMap.
         // if memory could not be crated stop the loader. we should not read out the configuration
-        if (memoryMap == null)
+        if (!createMemoryMap(_deviceName) || memoryMap == null)
         {
           // Stops before any device read through memoryMap takes place.
           return false;
         }
 
         // read the current configuration into the memory map structure
-        if (!memoryMap.GetDeviceConfigurationWait())
+        bool _configRead;
+        lock (basicDevice.CommunicationLock)
+        {
+          _configRead = memoryMap.GetDeviceConfigurationWait();
+        }
+        if (!_configRead)
         {
           // A failed read of the full configuration stops the load before any store key is
           // touched.
