@@ -133,6 +133,7 @@ namespace UpdateTool.Forms.EasyForms
             // Any path that never assigns a result ends on the error page with
             // cDataStore.Instance.ErrorMessage as the detail.
             eUpdateResult updateResult = eUpdateResult.ERROR;
+            bool backToWelcome = false;
             try
             {
                 #region 0. Initializitation
@@ -294,12 +295,13 @@ namespace UpdateTool.Forms.EasyForms
                                     case cInitializationMethods.eAuthorizeResult.Canceled:
                                         if (lastUserButtonPressed == eButton.Back)
                                         {
-                                            page_welcome_show();
-                                            // Returning here skips step 8 and the result page. The
-                                            // finally blocks still stop the keep-alive thread and
-                                            // clear Running, so Next on the welcome page can start
-                                            // a new run.
-                                            return; //ignore result when back                                 
+                                            // The result is ignored. Step 8 still closes the port,
+                                            // without the closing packet, and the welcome page is
+                                            // shown instead of the result page, so Next on it can
+                                            // start a new run.
+                                            backToWelcome = true;
+                                            proceed = false;
+                                            break; //ignore result when back
                                         }
 
                                         page_pb_updateLastStepStatus(eLastStepStatus.CANCELED, 100);
@@ -424,8 +426,9 @@ namespace UpdateTool.Forms.EasyForms
                                         switch (AskForConfiguration())
                                         {
                                             case eButton.Back:
-                                                page_welcome_show();
-                                                return;
+                                                backToWelcome = true;
+                                                proceed = false;
+                                                break;
                                             case eButton.Next:
                                                 page_pb_show(0, getText("JT_UT_UpdateConfigurationAction")); //Transfer configuration
                                                 page_pb_updateLastStepStatus(eLastStepStatus.SUCCESS, 100);
@@ -520,7 +523,8 @@ namespace UpdateTool.Forms.EasyForms
                     cDataStore.Instance.ProcessingStatusDownload = eProcessingStatus.Canceled;
 
                     //send REBOOT to the camera unless it has just been updated
-                    if (updateResult != eUpdateResult.UPDATED)
+                    // or the user went back to start again
+                    if (updateResult != eUpdateResult.UPDATED && !backToWelcome)
                     {
                         cSerialPort.Instance.SendFinPacket(false);
                     }
@@ -533,7 +537,10 @@ namespace UpdateTool.Forms.EasyForms
                     #endregion
                 }
 
-                page_result_show(updateResult);
+                if (backToWelcome)
+                    page_welcome_show();
+                else
+                    page_result_show(updateResult);
             }            
             finally
             {  
@@ -1584,6 +1591,8 @@ namespace UpdateTool.Forms.EasyForms
         private void FEasyMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             e.Cancel = !closeApplicationEnabled;
+            if (!e.Cancel && (TC_Main.SelectedTabPage == TP_Password || TC_Main.SelectedTabPage == TP_Configuration))
+                SB_Cancel_Click(this, EventArgs.Empty);
         }
 
         /// <summary>
