@@ -1253,8 +1253,9 @@ namespace UpdateTool.Forms.EasyForms
             int size = 0;
             int sizeOut = 0;
 
-            // The check runs after the click has already changed the checkbox. The selection is
-            // rebuilt with -1 so it reflects the new state.
+            // The pending checkbox edit is committed first. The selection is then rebuilt with -1
+            // so it reflects the new state.
+            DGV_Languages.CommitEdit(DataGridViewDataErrorContexts.Commit);
             cDataStore.Instance.IdentificatorsLevel2.GetExternalMemoryAddressAndSize(typeToShow, out size, out address);
 
             cPackageFileList secondPackages = this.generateSelectedPackagesList(-1);
