@@ -976,6 +976,11 @@ namespace UpdateTool.Forms.EasyForms
                 audioMenuList = obexDevice.ObexClient.GetAudioMenuList();
                 obexDevice.StopObex();
               }
+              else
+              {
+                cDataStore.Instance.AudioMenuList = null;
+                return false;
+              }
             }
           }
           catch (Exception)
