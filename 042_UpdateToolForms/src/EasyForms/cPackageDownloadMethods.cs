@@ -189,12 +189,6 @@ namespace UpdateTool.Forms.EasyForms
                         PercentDone(fileDownloader, new PercentDoneEventArgs(System.Math.Round(totalPercentage)));
                     }
 
-                    // log install progres
-                    service.LogPackageDownload(
-                        cWebServiceConversion.Package_Base2Web(package),
-                        cDataStore.Instance.DevInfo[eDevParamId.DeviceID],
-                        cWebServiceConversion.DevParam_Base2WebArray(cDataStore.Instance.DevInfo.GetList()));
-
                 }
             }
             catch (Exception e)
