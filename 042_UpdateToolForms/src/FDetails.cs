@@ -49,7 +49,10 @@ namespace UpdateTool.Forms
                 // copied.
                 s += str + "\r\n";
             }
-            Clipboard.SetText(s);
+            if (s.Length > 0)
+            {
+                Clipboard.SetText(s);
+            }
         }
     }
 }
