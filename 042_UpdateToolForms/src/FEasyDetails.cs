@@ -152,8 +152,9 @@ namespace UpdateTool.Forms
         // Each line ends with CRLF, so three items give "a\r\nb\r\nc\r\n" with a trailing break.
         text += existingText + "\r\n";
       }
-      // Clipboard.SetText throws on an empty string, so copying an empty list raises an exception.
-      Clipboard.SetText(text);
+      // Clipboard.SetText throws on an empty string, so an empty list copies nothing.
+      if (text.Length > 0)
+        Clipboard.SetText(text);
     }
   }
 }
