@@ -181,7 +181,7 @@ namespace UpdateTool.Forms {
             GB_SearchingDevice.Text = cResourceReader.Instance.GetText("UT0501");
             BT_Cancel1.Text = cResourceReader.Instance.GetText("UT0502");
 
-            string str = "";
+            string str = "{0}";
 
             // Power-cycling hints start hidden.
             setPowerOnOff(false);
@@ -203,7 +203,7 @@ namespace UpdateTool.Forms {
 
             }
 
-            L_SearchingDevice.Text = string.Format(str, cSerialPort.Instance.PortInfo.ToString());
+            L_SearchingDevice.Text = string.Format(str, cSerialPort.Instance.PortInfo != null ? cSerialPort.Instance.PortInfo.ToString() : "");
         }
 
         public override void Close()
