@@ -412,8 +412,8 @@ namespace UpdateTool.Forms
             // throws.
             ArrayList arLevel1 = new ArrayList(cDataStore.Instance.HwIdentificators.Values);
             arLevel1.Sort();
-            // IdentificatorsLevel2 is dereferenced without the null check that initTable makes.
-            ArrayList arLevel2 = new ArrayList(cDataStore.Instance.IdentificatorsLevel2.Values);
+            // IdentificatorsLevel2 may be null, as initTable allows; the level 2 list is then empty.
+            ArrayList arLevel2 = cDataStore.Instance.IdentificatorsLevel2 == null ? new ArrayList() : new ArrayList(cDataStore.Instance.IdentificatorsLevel2.Values);
             arLevel2.Sort();
             ArrayList arLst = new ArrayList();
             arLst.Add(cResourceReader.Instance.GetText("UT0411"));
