@@ -708,8 +708,14 @@ namespace UpdateTool.Forms
 
         private void DGV_Languages_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex != 0)
+            if ((e.ColumnIndex != 0) || (e.RowIndex < 0))
                 return;
+
+            if (typeToShow != ePackageType.VOICEMENU)
+                return;
+
+            // The clicked checkbox is committed first so that the grid values below are current.
+            DGV_Languages.EndEdit();
 
             int currentSize;
             int versusSize;
