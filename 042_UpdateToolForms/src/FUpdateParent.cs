@@ -111,10 +111,10 @@ namespace UpdateTool.Forms {
 
         private void showDetails() {
             if (fDetails.InvokeRequired) {
-                // Re-enters this method on the thread that owns this form, so the window is shown
-                // there.
+                // Re-enters this method on the thread that owns the details window, so the window
+                // is shown there.
                 dDetailsActions dTmp = new dDetailsActions(showDetails);
-                this.Invoke(dTmp);
+                fDetails.Invoke(dTmp);
                 return;
             }
 
