@@ -98,6 +98,7 @@ namespace UpdateTool.Forms
                 // initial 3 second sleep.
                 DateTime timeout = DateTime.Now;
                 // Notice threadrunning loop
+                if (cDataStore.Instance.ProcessingStatusDownload != eProcessingStatus.Stop)
                 cDataStore.Instance.ProcessingStatusDownload = eProcessingStatus.Processing;
                 // The loop runs until a device is found, the limit passes, or
                 // stopWaitingBootProcess sets the status to Stop.
@@ -123,12 +124,12 @@ namespace UpdateTool.Forms
                                 if (!cSerialPort.Instance.ConnectDevice())
                                 {
                                     cLogWriter.Instance.WriteLog(">> AT^JFACT ERROR: failed to connect camera software");
-                                    // Returns leaving the status at Processing, so the timer
-                                    // neither closes the form nor reports a result.
+                                    // The device still counts as found, so the timer closes the form.
+                                    cDataStore.Instance.ProcessingStatusDownload = eProcessingStatus.Ok;
                                     return;
                                 }
 
-                                if (cDataStore.Instance.DeviceInterface != null || !cDataStore.Instance.DeviceInterface.Connected)
+                                if (cDataStore.Instance.DeviceInterface != null && cDataStore.Instance.DeviceInterface.Connected)
                                 {
                                     if ((cDataStore.Instance.DeviceInterface is iATCommands))
                                     {
