@@ -42,7 +42,8 @@ namespace UpdateTool.Forms.PRODUCTION
 
             // DATA STORE
             //
-            L_FirmwareName.Text = cDataStore.Instance.Package2Load.Text;
+            if (cDataStore.Instance.Package2Load != null)
+                L_FirmwareName.Text = cDataStore.Instance.Package2Load.Text;
 
             // Resets the shared progress before the thread starts, so a value left from the
             // previous device is not shown on the first tick.
@@ -115,7 +116,7 @@ namespace UpdateTool.Forms.PRODUCTION
         {
             cLogWriter.Instance.LogDetailsWindowAction(cResourceReader.Instance.GetText("Message.LoadingFirmware"));
             // Close runs inside the constructor here, and execution carries on to start the
-            // thread. The constructor also reads Package2Load.Text before this check.
+            // thread.
             if (cDataStore.Instance.Package2Load == null)
             {
                 cLogWriter.Instance.LogDetailsWindowResult(cResourceReader.Instance.GetText("Message.Canceled"));
