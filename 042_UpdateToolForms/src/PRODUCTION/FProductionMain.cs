@@ -193,9 +193,9 @@ namespace UpdateTool.Forms.PRODUCTION
                         {
                             o += String.Format("\t{0}({1}):{2}", identificator.Name, identificator.Id, identificator.Value);
                         }
-                        // s holds the serial only when it came from GetSerial above; otherwise it
-                        // is empty and the line begins with the identifiers.
-                        cLogWriter.Instance.WriteProductionLog(s + o);
+                        // The line begins with the device serial, whether it came from the scan or
+                        // from GetSerial above.
+                        cLogWriter.Instance.WriteProductionLog(cDataStore.Instance.DevInfo[eDevParamId.serial].ToString() + o);
                     }
                 }
 
