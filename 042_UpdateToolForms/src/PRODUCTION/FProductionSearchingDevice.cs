@@ -179,17 +179,16 @@ namespace UpdateTool.Forms.PRODUCTION
 			if (this.L_PowerOnOff2.InvokeRequired)
 			{
 				// Marshals the call onto the UI thread because searchDevice runs on a worker
-				// thread; Invoke blocks until the label has been updated.
+				// thread; BeginInvoke returns without waiting for the label to be updated.
 				SetCallback d = new SetCallback(showSwitchingToBootloaderMode);
-				this.Invoke(d, new object[] { _value });
+				this.BeginInvoke(d, new object[] { _value });
 			}
 			else
 			{
 				this.L_PowerOnOff2.Visible = true;
 				this.L_PowerOnOff2.Text = _value.ToString();
 				this.Refresh();
-				// DoEvents forces the new text to paint right away, before the worker goes on to
-				// close the port.
+				// DoEvents forces the new text to paint right away.
 				Application.DoEvents();
 			}
 		}
@@ -206,8 +205,8 @@ namespace UpdateTool.Forms.PRODUCTION
 			if ((findSerialPortThread != null)
 				&& (findSerialPortThread.ThreadState != System.Threading.ThreadState.Stopped))
 			{
-				// Join runs on the UI thread, so a worker blocked in Invoke on
-				// showSwitchingToBootloaderMode at this moment would deadlock with it.
+				// Join runs on the UI thread; the workers only post UI updates with BeginInvoke,
+				// so they never wait on it.
 				findSerialPortThread.Join();
 				findSerialPortThread = null;
 			}
