@@ -9,6 +9,7 @@ namespace UpdateTool.Forms
     public class cSingleInstance
     {
         private Mutex _mutex;
+        private bool _owned;
 
         public cSingleInstance(Guid guid)
         {
@@ -17,7 +18,8 @@ namespace UpdateTool.Forms
 
         public void Dispose()
         {
-            _mutex.ReleaseMutex();
+            if (_owned)
+                _mutex.ReleaseMutex();
             _mutex.Close();
         }
 
@@ -27,7 +29,8 @@ namespace UpdateTool.Forms
             {
                 // Tries to take the named mutex for 10 ms. If it cannot, another holder owns it,
                 // so IsRunning returns true.
-                return !_mutex.WaitOne(10, true);
+                _owned = _mutex.WaitOne(10, true);
+                return !_owned;
             }
         }
     }
