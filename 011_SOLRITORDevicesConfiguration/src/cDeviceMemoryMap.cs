@@ -413,8 +413,8 @@ namespace SOLRITOR.Devices.Configuration
         /// <returns>Returns <b>true</b> if all was successfully read. Else returns <b>false</b>.</returns>
         public bool GetDeviceConfigurationWait()
         {
-            // Runs on the caller's thread; a prior status of Canceled stops it at the first
-            // structure, returning false.
+            // Runs on the caller's thread.
+            this.ProcessingStatus = eProcessingStatus.Running;
             getDeviceConfiguration();
             return (ProcessingStatus == eProcessingStatus.Finished);
         }
