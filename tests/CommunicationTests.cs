@@ -115,5 +115,19 @@ namespace CybeRa.Tests
             Assert.Null(at.SendATCommand("AT", eATClientAccessLevel.FULL_CONTROL, eATResponse.OK, 300));
             Assert.Equal(eATResponse.OK, at.SendATCommand("AT", eATClientAccessLevel.FREE, eATResponse.OK, 1000).Result);
         }
+
+        // A phone book info that lists its fields: a number type with a length, a count and priorities gives each.
+        [Fact]
+        public void PhoneBookInfo_FieldsWithLengthCountAndPriorityAreRead()
+        {
+            string info = "TOTAL-RECORDS:2\r\nX-IRMC-FIELDS:\r\n<Begin>\r\nN:=20\r\nX-TEL-FIELDS:2\r\nTEL:TYPE=CELL;HOME:=20(2){1,3}\r\n<End>\r\n";
+            cPhoneBookInfo phoneBookInfo = new cPhoneBookInfo(new System.IO.StreamReader(new System.IO.MemoryStream(System.Text.Encoding.ASCII.GetBytes(info))));
+
+            cPhoneType type = phoneBookInfo.IrMCFields.PhoneNumbersTypes.Single();
+            Assert.Equal(ePhoneNumberType.CELL | ePhoneNumberType.HOME, type.Type);
+            Assert.Equal(20, type.Length);
+            Assert.Equal(2, type.Count);
+            Assert.Equal(new[] { 1, 3 }, type.Priority);
+        }
     }
 }
