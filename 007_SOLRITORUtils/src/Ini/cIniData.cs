@@ -149,7 +149,7 @@ namespace SOLRITOR.Utils.Ini
         /// <returns>True if the data contain an asked group. Otherwise false.</returns>
         public bool ExistGroup(string _groupName)
         {
-            return groups.ContainsKey(_groupName);
+            return groups.ContainsKey(_groupName.ToUpper());
         }
 
 
