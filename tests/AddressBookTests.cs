@@ -172,6 +172,20 @@ namespace CybeRa.Tests
             }
         }
 
+        // Job 47: a vCard file whose last line ends without a line break is imported too.
+        [Fact]
+        public void VCard_ImportOfAFileWithoutAFinalLineBreak()
+        {
+            using (open("GDP-04"))
+            {
+                string file = Path.Combine(program.Folder.Dir, "petr.vcf");
+                File.WriteAllText(file, "BEGIN:VCARD\nVERSION:3.0\nN:Cerny;Petr;;;\nTEL;TYPE=HOME:+420777999\nEND:VCARD");
+                wizard(page, 0, 0, file, null);
+                cProgram.Pump(() => names().Contains("Petr Cerny"), "the imported contact listed");
+                Assert.Contains("+420777999", program.Folder.Output.Split('\n').Single(l => l.Contains(" added: ")));
+            }
+        }
+
         // Job 48: the wizard copies the contacts stored for another device (a BTP-06's, read by its own contacts page)
         // into this device.
         [Fact]

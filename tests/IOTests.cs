@@ -36,6 +36,16 @@ namespace CybeRa.Tests
             Assert.Equal("127.0.0.1", reread["NET"]["HOST"].Value);
         }
 
+        // 007: a section that stands twice in an INI text is read as one section holding the values of both.
+        [Fact]
+        public void Ini_SectionStandingTwiceIsReadAsOne()
+        {
+            cIniData ini = new cIniData(Encoding.UTF8.GetBytes("[Net]\r\nHost=127.0.0.1\r\n[Log]\r\nLevel=2\r\n[Net]\r\nPort=80\r\n"));
+            Assert.Equal("127.0.0.1", ini["NET"]["HOST"].Value);
+            Assert.Equal("80", ini["NET"]["PORT"].Value);
+            Assert.Equal("2", ini["LOG"]["LEVEL"].Value);
+        }
+
         // 039: texts come from the translation file of the asked language; unknown ids show the id.
         [Fact]
         public void TextEngine_ReadsTranslationFileOfLanguage()
