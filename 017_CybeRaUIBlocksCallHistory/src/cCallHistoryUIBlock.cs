@@ -386,6 +386,10 @@ namespace CybeRa.UIBlocks.CallHistory
          if (!dbDS.DataOK)
          {
             eventDSReady.Reset();
+            if (dbDS.DataOK)
+            {
+               eventDSReady.Set();
+            }
          }
          eventDSReady.WaitOne();
 
@@ -430,6 +434,10 @@ namespace CybeRa.UIBlocks.CallHistory
          if (!dbDS.DataOK)
          {
             eventDSReady.Reset();
+            if (dbDS.DataOK)
+            {
+               eventDSReady.Set();
+            }
          }
          eventDSReady.WaitOne();
 
