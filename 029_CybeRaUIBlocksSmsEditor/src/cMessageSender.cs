@@ -198,10 +198,10 @@ namespace CybeRa.UIBlocks.SmsEditor
 		/// </summary>
 		private void Failed()
 		{
-			// Reads NumberList[0], so it expects at least one number in the message.
+			// Reports the first number, or an empty one when the message has none.
 			if (Done != null)
 			{
-				Done(this, new SenderDoneEventArgs(message.NumberList[0], SendResult.Failed, 0));
+				Done(this, new SenderDoneEventArgs(message.NumberList.Count > 0 ? message.NumberList[0] : string.Empty, SendResult.Failed, 0));
 			}
 		}
 		#endregion
