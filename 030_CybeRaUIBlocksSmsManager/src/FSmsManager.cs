@@ -131,7 +131,7 @@ namespace CybeRa.UIBlocks.SmsManager
             smsChatViewer.GetContact += smsChatViewer_GetContact;
 
             // The editor is optional here; when it is null the progress bar only reflects
-            // downloads. Other handlers still call smsEditor without a check.
+            // downloads.
             if (smsEditor != null)
                 smsEditor.MessagesBeingSentChanged += smsEditor_MessagesBeingSentChanged;
         }
@@ -476,6 +476,8 @@ namespace CybeRa.UIBlocks.SmsManager
         {
             // The chat reply is sent at once through the editor's sender, without opening an edit
             // window.
+            if (smsEditor == null)
+                return;
             iMessageSender s = smsEditor.GetSender(e.Text, e.Number);
             s.Send();
         }
