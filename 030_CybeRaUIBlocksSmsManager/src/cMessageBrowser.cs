@@ -546,6 +546,8 @@ namespace CybeRa.UIBlocks.SmsManager
 
         void Send()
         {
+            if (smsEditor == null)
+                return;
             int[] indices = gridView.GetSelectedRows();
             foreach (int i in indices)
             {
@@ -1231,6 +1233,8 @@ namespace CybeRa.UIBlocks.SmsManager
         #region Event Handling (Menu actions)
         void New_Click(object sender, ItemClickEventArgs e)
         {
+            if (smsEditor == null)
+                return;
             iMessage message = msgRep.CreateMessage();
             message.Folder = msgRep.FolderDrafts;
             // A null text gives the editor an empty draft with no recipients.
