@@ -16,6 +16,18 @@ namespace CybeRa.Tests
     // given to the contact's fields) into the device.
     public class CsvImportTests
     {
+        // 015's CSV export: a field holding a double quote is written with the quote doubled, as CSV readers take it.
+        [Fact]
+        public void CsvExport_DoublesAQuoteInAField()
+        {
+            JTAddressBookItem item = new JTAddressBookItem();
+            item.FirstName = "Jan";
+            item.LastName = "Novak";
+            item.Company = "Novak \"Tools\", s.r.o.";
+            string line = new CSV(item, SOLRITOR.Communication.OBEX.eFormatedNameOrder.FirstName_LastName).Export();
+            Assert.Contains(",\"Novak \"\"Tools\"\", s.r.o.\",", line);
+        }
+
         [Fact]
         public void CsvImport_WritesTheFilesContactsIntoTheDevice()
         {
