@@ -190,7 +190,7 @@ namespace CybeRa.UIBlocks.PhoneBookFD
         {
             // The length check uses the trimmed text, but pin2 keeps the raw text, so surrounding
             // spaces stay in the returned code; MaxLength 8 caps the raw input.
-            if (this.TB_PIN.Text.Trim().Length != 4 && this.TB_PIN.Text.Trim().Length != 8)
+            if (this.TB_PIN.Text.Trim().Length < 4 || this.TB_PIN.Text.Trim().Length > 8)
             {
                 XtraMessageBox.Show(this, textManager.GetText("JT_PIN_PUK_PINFormatError"), "CybeRa", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
