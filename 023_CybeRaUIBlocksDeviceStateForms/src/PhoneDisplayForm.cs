@@ -311,8 +311,9 @@ namespace CybeRa.UIBlocks.DeviceState.Forms
         private void PhoneDisplayForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Stopping the timer here prevents further ticks from starting reads while the form
-            // closes.
+            // closes; the closed form is never shown again, so the text manager lets it go.
             timer1.Stop();
+            textManager.OnChanged -= new EventHandler(textManager_OnChanged);
         }
     }
 }
