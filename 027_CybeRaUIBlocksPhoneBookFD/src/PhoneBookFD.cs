@@ -708,9 +708,9 @@ namespace CybeRa.UIBlocks.PhoneBookFD
 
 
                 // Naplni DataSet daty.
+                this.dSet.phoneBookFD.Clear();
                 if (array != null && array.Count != 0)
                 {
-                    this.dSet.phoneBookFD.Clear();
                     foreach (cVCard vCard in array)
                     {
                         DataRow Irow = this.dSet.phoneBookFD.NewRow();
