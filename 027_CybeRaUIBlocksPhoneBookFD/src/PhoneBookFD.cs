@@ -716,9 +716,8 @@ namespace CybeRa.UIBlocks.PhoneBookFD
                         DataRow Irow = this.dSet.phoneBookFD.NewRow();
                         Irow["luid"] = vCard.LUID;
                         Irow["formattedName"] = vCard.FormattedName;
-                        // Every card entry is expected to have at least one phone number. Index 0
-                        // is read directly.
-                        Irow["phoneNumber"] = vCard.PhoneNumbers[0].PhoneNumber;
+                        // Takes the first number only; an entry with none gets an empty number.
+                        Irow["phoneNumber"] = vCard.PhoneNumbers.Count > 0 ? vCard.PhoneNumbers[0].PhoneNumber : String.Empty;
                         this.dSet.phoneBookFD.Rows.Add(Irow);
                     }
                 }
