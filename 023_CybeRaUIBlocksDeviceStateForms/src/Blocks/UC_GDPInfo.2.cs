@@ -164,6 +164,11 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
       {
         components.Dispose();
       }
+      if (disposing)
+      {
+        _textManager.OnChanged -= new EventHandler(_textManager_OnChanged);
+        _device.DeviceLineStateChanged -= _device_DeviceLineStateChanged;
+      }
       base.Dispose(disposing);
     }
   }
