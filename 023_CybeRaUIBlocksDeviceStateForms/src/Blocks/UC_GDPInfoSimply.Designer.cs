@@ -17,6 +17,11 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                _textManager.OnChanged -= _textManager_OnChanged;
+                _device.DeviceLineStateChanged -= _device_DeviceLineStateChanged;
+            }
             base.Dispose(disposing);
         }
 
