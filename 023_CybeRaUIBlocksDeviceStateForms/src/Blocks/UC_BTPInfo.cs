@@ -161,6 +161,11 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
                 // in the Controls collection are disposed by the base call, not here.
                 components.Dispose();
             }
+            if (disposing)
+            {
+                _textManager.OnChanged -= _textManager_OnChanged;
+                _device.DeviceLineStateChanged -= _device_DeviceLineStateChanged;
+            }
             // The base call sits outside the if so that it runs on both the disposing and the
             // finalizer path. It runs after the container so that registered components are
             // released before the control's own handle and children.
