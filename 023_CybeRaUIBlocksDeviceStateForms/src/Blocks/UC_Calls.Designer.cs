@@ -10,6 +10,12 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 			{
 				components.Dispose();
 			}
+			if ( disposing )
+			{
+				if ( this._PhoneBook != null ) this._PhoneBook.AddressBookChanged -= _PhoneBook_AddressBookChanged;
+				if ( this._CallManager != null ) this._CallManager.ActiveCallsChanged -= _CallManager_ActiveCallsChanged;
+				if ( this._CallHistory != null ) this._CallHistory.CallListChanged -= _CallHistory_CallListChanged;
+			}
 			base.Dispose( disposing );
 		}
 
