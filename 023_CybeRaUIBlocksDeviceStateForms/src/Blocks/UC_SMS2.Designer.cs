@@ -17,6 +17,13 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                _PhoneBook.AddressBookChanged -= _PhoneBook_AddressBookChanged;
+                _SMSRepository.NewSms -= _SMSRepository_NewSms;
+                _SMSRepository.SmsRead -= _SMSRepository_SmsRead;
+                _SMSRepository.FolderUpdated -= _SMSRepository_FolderUpdated;
+            }
             base.Dispose(disposing);
         }
 
