@@ -103,6 +103,11 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
         void _textManager_OnChanged(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new EventHandler(_textManager_OnChanged), sender, e);
+                return;
+            }
             InitFormTexts();
         }
 
