@@ -140,6 +140,22 @@ namespace CybeRa.Tests
             cProgram.Pump(() => program.printed("dialling +420601111111") > dialled, "the entry dialled");
         }
 
+        // Job 107: the "SIM contacts" view loaded again after the SIM's phone book was emptied lists no entry.
+        [Fact]
+        public void SimView_ReloadAfterTheSimBookWasEmptiedListsNothing()
+        {
+            open("GDP04-0107");
+            button(page, "SIMButItem").PerformClick();
+            Control sim = shown("FPhoneBookSM", g => g.RowCount == 1);
+            object book = sim.GetType().GetField("phoneBookSM", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sim);
+            Assert.True((bool)book.GetType().GetMethod("DeleteSim").Invoke(book, new object[] { 1 }));
+            GridControl entries = (GridControl)sim.Controls.Find("gridControl", true).Single();
+            cProgram.Pump(() => button(sim, "bt_Load").Enabled, "Load");
+            button(sim, "bt_Load").PerformClick();
+            cProgram.Pump(() => entries.DataSource != null, "the SIM's phone book read again");
+            Assert.Equal(0, ((GridView)entries.MainView).RowCount);
+        }
+
         // the user answers the synchronisation settings: automatic synchronisation on or off, the period of the seconds
         // (a period the list does not offer is added to it)
         static void syncSettings(bool _automatic, int _seconds)
