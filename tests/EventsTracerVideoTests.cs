@@ -1,4 +1,5 @@
 using System;
+using System.Data.SQLite;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -38,6 +39,48 @@ namespace CybeRa.Tests
             finally
             {
                 Directory.Delete(dir, true);
+            }
+        }
+
+        // 025: a device with more than the 10000 events read into memory: the newest group (consistency counter) is
+        // among them, so the highest event id of the current group is known and its events are not fetched again.
+        [Fact]
+        public void EventRepository_ManyEvents_HighestIdOfTheCurrentGroup()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "events_" + Guid.NewGuid().ToString("N") + ".sqlite");
+            string connectionString = string.Format("Data Source={0};Version=3;", file);
+            try
+            {
+                new cEventRepository(connectionString, 1, 0).Dispose();
+                using (SQLiteConnection connection = new SQLiteConnection(connectionString))
+                {
+                    connection.Open();
+                    using (SQLiteTransaction transaction = connection.BeginTransaction())
+                    {
+                        SQLiteCommand insert = new SQLiteCommand("INSERT INTO Events (DeviceId, ConsistencyCounter, ResetCounter, EventCounter, EventClass, EventReference, " +
+                            "MediaCounter, MediaReference, EventCode, SourceCode, TimeStamp) VALUES (1, @group, 0, @counter, 0, 0, 0, 0, 1, 1, @time)", connection, transaction);
+                        insert.Parameters.Add(new SQLiteParameter("@group"));
+                        insert.Parameters.Add(new SQLiteParameter("@counter"));
+                        insert.Parameters.Add(new SQLiteParameter("@time", new DateTime(2020, 1, 1)));
+                        for (int i = 0; i < 10005; i++)
+                        {
+                            insert.Parameters["@group"].Value = i < 10000 ? 0 : 1;
+                            insert.Parameters["@counter"].Value = i < 10000 ? i + 1 : i - 9999;
+                            insert.ExecuteNonQuery();
+                        }
+                        transaction.Commit();
+                    }
+                }
+                using (cEventRepository events = new cEventRepository(connectionString, 1, 0))
+                {
+                    Assert.Equal(5u, events.GetHighestEventId());
+                    Assert.Equal(1u, events.ConsistencyCouter);
+                }
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                File.Delete(file);
             }
         }
 

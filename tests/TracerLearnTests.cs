@@ -73,6 +73,30 @@ namespace CybeRa.Tests
             }
         }
     
+        // 034: the tracer's HTML log of a day of which an earlier log was deleted gets a name of its own, not that of a
+        // later log, which would be overwritten.
+        [Fact]
+        public void TracerHtmlLog_NewLogKeepsTheLogsOfTheDay()
+        {
+            DirectoryInfo dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tracer_" + Guid.NewGuid().ToString("N")));
+            try
+            {
+                string day = "SoubHtml" + DateTime.Now.ToString("yyMMdd");
+                File.WriteAllText(Path.Combine(dir.FullName, day + "_1o.html"), "first log");
+                File.WriteAllText(Path.Combine(dir.FullName, day + "_3o.html"), "third log");
+                cHtmlSoubor log = new cHtmlSoubor();
+                log.VytvorJmeno(dir);
+                log.CloseHtmlSoubor();
+
+                Assert.Equal("third log", File.ReadAllText(Path.Combine(dir.FullName, day + "_3o.html")));
+                Assert.Equal(3, dir.GetFiles().Length);
+            }
+            finally
+            {
+                dir.Delete(true);
+            }
+        }
+
         [Fact]
         public void EYE02AddADevice_ListsTheRemoteControlTheCameraLearned()
         {
