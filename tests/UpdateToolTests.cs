@@ -36,6 +36,18 @@ namespace CybeRa.Tests
             Assert.Equal("42", back[0].Value);   // sent as shown: up to the first NUL
         }
 
+        // 041: the major version check of an audio menu on the device against a package's, both with three-part versions.
+        [Fact]
+        public void Identificators_MajorVersionOfThreePartVersions()
+        {
+            cIdentificators device = new cIdentificators(new cIdentNew[] { new cIdentNew(eIdentId.AudioMenuMemory, "3,1.2.3,100,1", "", "", eIdentStatus.keepTheSame) });
+            cIdentificators newer = new cIdentificators(new cIdentNew[] { new cIdentNew(eIdentId.AudioMenuMemory, "3,2.0.1,100,2", "", "", eIdentStatus.keepTheSame) });
+            cIdentificators same = new cIdentificators(new cIdentNew[] { new cIdentNew(eIdentId.AudioMenuMemory, "3,1.4.0,100,2", "", "", eIdentStatus.keepTheSame) });
+
+            Assert.False(device.CheckMarjorVersion(newer, ePackageType.VOICEMENU));
+            Assert.True(device.CheckMarjorVersion(same, ePackageType.VOICEMENU));
+        }
+
         internal static void savePackage(string _path, string _firmware, string _updateCounter)
         {
             cPackageFile package = new cPackageFile();
