@@ -1244,7 +1244,7 @@ namespace UpdateTool.Forms.EasyForms
 
         private void DGV_Languages_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex != 0)
+            if ((e.ColumnIndex != 0) || (e.RowIndex < 0))
             {
                 return;
             }
