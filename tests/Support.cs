@@ -536,7 +536,7 @@ namespace CybeRa.Tests
         // on its welcome page (with Advanced update checked when _choose is given: on the list of what is written the user
         // makes his choices, _choose asked at each tick until it tells they are made, then presses Next once the tool has
         // taken them), then reads its result page. After two minutes the user gives up: cancels the list of what is written
-        // (closed there, the tool leaves its worker waiting for the answer for ever) or closes the tool unread.
+        // or closes the tool unread.
         static string runToResult(ThreadStart _show, out string _detail, Func<Form, bool> _choose = null)
         {
             string result = null, detail = null;

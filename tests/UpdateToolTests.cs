@@ -192,6 +192,32 @@ namespace CybeRa.Tests
             }
         }
 
+        // 042: with Advanced update the user closes the tool on the list of what is written: its run ends there (the port
+        // closed, the run over), so the tool opened again updates the device and logs its one download once at the server.
+        [Fact]
+        public void FirmwareUpdate_ClosedOnTheChoice_TheNextRunUpdates()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
+            {
+                program.Folder.PlugIn("GDP-04");
+                Action<string> packages = _server => savePackage(Path.Combine(_server, "GDP04_JM41816.pkg"), "JM41816.1", "2");
+                bool closed = false;
+                cUser.withServer(program, packages, () => program.MainForm.showMenuItem(program.Item(connected(program, "GDP-04"), "UT0010")), delegate (Form _tool)
+                {
+                    if (!closed)
+                    {
+                        closed = true;
+                        _tool.Close();
+                    }
+                    return false;
+                });
+                string[] run = cUser.withServer(program, packages, () => program.MainForm.showMenuItem(program.Item(connected(program, "GDP-04"), "UT0010")));
+                Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + program.Folder.Output);
+                Assert.Equal(1, run[1].Split('\n').Count(l => l.Contains("SOAP LogPackageDownload")));
+                reports(program, "JM41816.1");
+            }
+        }
+
         // 022/035/042: a device started in its bootloader is reported by the device manager with a notice; closed, the
         // notice runs the update tool for its port, which flashes the server's package: the device comes back with it.
         [Fact]
