@@ -81,7 +81,7 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
                         CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(72, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_D"), 3)));
                         CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(120, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_D"), 5)));
                         CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(168, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_D"), 7)));
-                        CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(384, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_D"), 14)));
+                        CB_PeriodicalReportsPeriod.Properties.Items.Add(new cComboBoxItem(384, string.Format(textManager.GetText("JT_CFE_PeriodicReport_X_D"), 16)));
                     }
                     #endregion
 
