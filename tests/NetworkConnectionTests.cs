@@ -18,7 +18,7 @@ namespace CybeRa.Tests
         // The program asks for a new modem's GPRS settings when it connects; given, they make a dial-up entry with the
         // user's name and password, which the device's "Connect to the Internet" item dials, and write their APN into the
         // modem's settings (job 34: its UserInit, which Windows sends the modem before it dials). The configuration page's
-        // connection test dials with the provider's APN, then puts back the APN it read from the modem when it opened.
+        // connection test dials with the saved APN it shows, then puts back the APN it read from the modem when it opened.
         [Fact]
         public void GprsSettingsAskedForANewModem_MakeTheEntryItsItemDialsAndWriteTheModemsAPN()
         {
@@ -87,7 +87,7 @@ namespace CybeRa.Tests
                     ((DevExpress.XtraTab.XtraTabControl)tabs).SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)page.Controls.Find("TP_PhoneSettings", true).Single();
                     ((Button)page.Controls.Find("SB_ConfigureInternet", true).Single()).PerformClick();
                     cProgram.Pump(() => step == 3 && !Application.OpenForms.Cast<Form>().Any(f => f.Name == "FGPRSSetting"), "the connection test");
-                    Assert.Equal("internet", tried);
+                    Assert.Equal("internet.example", tried);
                     Assert.Equal("Test successful", tested);
                     Assert.Equal(apn, userInit(program, manager));
                 }
