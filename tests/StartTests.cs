@@ -65,6 +65,31 @@ namespace CybeRa.Tests
             }
         }
 
+        // 018: a text setting left without a value is saved with the others, which the next start reads back.
+        [Fact]
+        public void Settings_ATextSettingWithoutAValueIsSavedWithTheOthers()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "StartTests_" + Guid.NewGuid().ToString("N"))).FullName + Path.DirectorySeparatorChar;
+            try
+            {
+                cConfigurationUIBlock configuration = new cConfigurationUIBlock();
+                configuration.ApplicationDataDirectory = folder;
+                configuration.Start();
+                configuration.RegisterInvisibleParameter("TEST", "KEPT", 1, eParameterType.String, "kept");
+                configuration.RegisterInvisibleParameter("TEST", "UNSET", 1, eParameterType.String, null);
+                configuration.Stop();
+
+                configuration = new cConfigurationUIBlock();
+                configuration.ApplicationDataDirectory = folder;
+                configuration.Start();
+                Assert.Equal("kept", configuration.GetParameter("TEST", "KEPT"));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
         // 002: the tray menu's items: Open shows the main window; About shows the program's version and its blocks' (the
         // update tool's with the update tool library's); Exit ends the program.
         [Fact]
