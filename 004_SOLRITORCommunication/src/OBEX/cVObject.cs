@@ -18,14 +18,15 @@ namespace SOLRITOR.Communication.OBEX
 
             try
             {
-                // Character 8 is skipped, so the hour starts at offset 9 and the seconds end at 15
-                // (e.g. "20070510T141500").
+                // A 'T' at character 8 is skipped, so the hour starts at offset 9 (e.g. "20070510T141500");
+                // without it (as CreateVDateTimeString writes) the hour starts at offset 8.
+                int separator = (_source[8] == 'T') ? 1 : 0;
                 return new DateTime(Convert.ToInt32(_source.Substring(0, 4)),
                                     Convert.ToInt32(_source.Substring(4, 2)),
                                     Convert.ToInt32(_source.Substring(6, 2)),
-                                    Convert.ToInt32(_source.Substring(8, 2)),
-                                    Convert.ToInt32(_source.Substring(10, 2)),
-                                    Convert.ToInt32(_source.Substring(12, 2)));
+                                    Convert.ToInt32(_source.Substring(8 + separator, 2)),
+                                    Convert.ToInt32(_source.Substring(10 + separator, 2)),
+                                    Convert.ToInt32(_source.Substring(12 + separator, 2)));
             }
             catch
             {
@@ -35,8 +36,7 @@ namespace SOLRITOR.Communication.OBEX
 
         public static string CreateVDateTimeString(DateTime _source)
         {
-            // The output has no 'T' separator, so this string is not the layout ParseDateTime
-            // reads back.
+            // The output has no 'T' separator; ParseDateTime reads it back as well.
             return _source.ToString("yyyyMMddHHmmss");
         }
     }
