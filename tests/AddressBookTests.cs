@@ -20,7 +20,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 015 (and 016's synchronisation) in the program: the contacts page of a GDP-04 stand-in, opened from the device's
+    // CybeRa.UIBlocks.AddressBook (and CybeRa.UIBlocks.AddressBookSync's synchronisation) in the program: the contacts page of a GDP-04 stand-in, opened from the device's
     // item in the main window, with its own buttons and forms.
     public class AddressBookTests
     {
@@ -225,7 +225,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Job 52 (016): the Synchronization view synchronises two ways with Outlook's stand-in (its folder chosen at the
+        // Job 52 (CybeRa.UIBlocks.AddressBookSync): the Synchronization view synchronises two ways with Outlook's stand-in (its folder chosen at the
         // first synchronisation); then a contact changed on both sides is a conflict (the device's kept), and one deleted
         // in the address book is deleted from the PC.
         [Fact]

@@ -12,7 +12,7 @@ namespace CybeRa.Tests
 {
     public class BlocksTests
     {
-        // 032: with /T, the terminal opened from a GDP-04 stand-in's item sends an AT command and an OBEX GET through the
+        // CybeRa.UIBlocks.Terminal: with /T, the terminal opened from a GDP-04 stand-in's item sends an AT command and an OBEX GET through the
         // driver and shows the answers; once closed it no longer takes the device's lines from the driver.
         [Fact]
         public void Terminal_SendsATCommandThroughTheDriverAndShowsTheAnswer()
@@ -54,7 +54,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 024: the text repository the program joins for an EYE-02 stand-in reads the device's text groups into the
+        // CybeRa.UIBlocks.DeviceTextRepository: the text repository the program joins for an EYE-02 stand-in reads the device's text groups into the
         // program's database at connect and serves their texts and shortcuts.
         [Fact]
         public void TextRepository_StoresTheEYE02sTextsAndServesThem()

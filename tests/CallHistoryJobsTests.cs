@@ -16,7 +16,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 017's call history page and 023's device-state panels of a GDP-04 stand-in, each test with a stand-in of its own
+    // CybeRa.UIBlocks.CallHistory's call history page and CybeRa.UIBlocks.DeviceState's device-state panels of a GDP-04 stand-in, each test with a stand-in of its own
     // serial number (the program keeps calls and contacts per device).
     public class CallHistoryJobsTests : IClassFixture<cSharedProgram>, IDisposable
     {

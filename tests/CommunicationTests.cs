@@ -30,7 +30,7 @@ namespace CybeRa.Tests
         }
     }
 
-    // 004's AT and OBEX clients over 010's serial port, on the port of a stand-in GDP-04 the program's device list found.
+    // SOLRITOR.Communication's AT and OBEX clients over SOLRITOR.IO's serial port, on the port of a stand-in GDP-04 the program's device list found.
     public class CommunicationTests : IClassFixture<cProgramWithGDP04>, IDisposable
     {
         readonly cSerialPort port = new cSerialPort();

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 021 (GDP-04) and 019 (BTP-06) configuration pages, opened from the stand-in device's item in the main window,
+    // CybeRa.UIBlocks.Configuration.GDP04 (GDP-04) and CybeRa.UIBlocks.Configuration.BTP06 (BTP-06) configuration pages, opened from the stand-in device's item in the main window,
     // read and write its memory map.
     public class ConfigurationBlocksTests : IClassFixture<cSharedProgram>, IDisposable
     {

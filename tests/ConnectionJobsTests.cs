@@ -35,7 +35,7 @@ namespace CybeRa.Tests
         }
     }
 
-    // 002 and 022: what the program tells of the devices it finds and connects, each test with a stand-in of its own.
+    // CybeRa and CybeRa.UIBlocks.DeviceManager: what the program tells of the devices it finds and connects, each test with a stand-in of its own.
     public class ConnectionJobsTests : IClassFixture<cSharedProgramWithCrashDialog>, IDisposable
     {
         readonly cProgram program;
@@ -128,7 +128,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 002's crash dialog hands a fault in the communication with a device still plugged in, met in the user's click
+        // CybeRa's crash dialog hands a fault in the communication with a device still plugged in, met in the user's click
         // (the configuration page's PGX output switched while the device is disconnected), to the same dialog: Continue
         // leaves the device as it is, after Reconnect it is connected again, Disconnect leaves it with the error,
         // connecting no more.

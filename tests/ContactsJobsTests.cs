@@ -16,7 +16,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 015's contacts page of a GDP-04 stand-in and the views its buttons show (016's synchronisation, 027's and 028's SIM
+    // CybeRa.UIBlocks.AddressBook's contacts page of a GDP-04 stand-in and the views its buttons show (CybeRa.UIBlocks.AddressBookSync's synchronisation, CybeRa.UIBlocks.PhoneBookFD's and CybeRa.UIBlocks.PhoneBookSM's SIM
     // phone books), each test with a stand-in of its own serial number (the program keeps contacts and their settings
     // per device).
     public class ContactsJobsTests : IClassFixture<cSharedProgram>, IDisposable

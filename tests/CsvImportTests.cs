@@ -12,11 +12,11 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 015's CSV import in the program: the contacts page's import wizard reads a CSV file (its preview, then its columns
+    // CybeRa.UIBlocks.AddressBook's CSV import in the program: the contacts page's import wizard reads a CSV file (its preview, then its columns
     // given to the contact's fields) into the device.
     public class CsvImportTests
     {
-        // 015's CSV export: a field holding a double quote is written with the quote doubled, as CSV readers take it.
+        // CybeRa.UIBlocks.AddressBook's CSV export: a field holding a double quote is written with the quote doubled, as CSV readers take it.
         [Fact]
         public void CsvExport_DoublesAQuoteInAField()
         {

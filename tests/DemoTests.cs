@@ -47,7 +47,7 @@ namespace CybeRa.Tests
         }
 
         // Each demo connects, the device blocks that serve it join and start Ready (the blocks not ready for it are
-        // dropped), and their items are listed under the device; 023's device-state block names itself "EYE-02 Configuration".
+        // dropped), and their items are listed under the device; CybeRa.UIBlocks.DeviceState's device-state block names itself "EYE-02 Configuration".
         [Fact]
         public void DemoDevices_ConnectAndTheirBlocksStartReadyWithTheirItems()
         {
@@ -81,7 +81,7 @@ namespace CybeRa.Tests
                 }
         }
 
-        // 033 with /TEST: the call-store test opens from the demo's item, lists its incoming calls and deletes one of
+        // CybeRa.UIBlocks.Test with /TEST: the call-store test opens from the demo's item, lists its incoming calls and deletes one of
         // them from the device.
         [Fact]
         public void CallStoreTest_ListsTheDemosCallsAndDeletesOne()

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 022 + 010 + 004 as the program joins them: a stand-in device is found by the program's device manager,
+    // CybeRa.UIBlocks.DeviceManager + SOLRITOR.IO + SOLRITOR.Communication as the program joins them: a stand-in device is found by the program's device manager,
     // identified and connected by its driver.
     public class DeviceStandInTests : IClassFixture<cSharedProgram>, IDisposable
     {
@@ -154,7 +154,7 @@ namespace CybeRa.Tests
             return entries(_view).Select(e => e["formattedName"] + " " + e["phoneNumber"]).OrderBy(e => e).ToList();
         }
 
-        // Issue 11 (the SIM phone book as the GSM module keeps it): 028's view lists the SIM's entry; an entry written
+        // Issue 11 (the SIM phone book as the GSM module keeps it): CybeRa.UIBlocks.PhoneBookSM's view lists the SIM's entry; an entry written
         // there is listed when the view reads the SIM again. Issue 31: on a GDP-04 (names in UCS2) and a GDP-04i (names
         // in the GSM alphabet).
         [Fact]
@@ -170,7 +170,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Issue 15 (job 104): a fixed-dialling entry written in 027's view of the SIM's fixed-dialling numbers asks for
+        // Issue 15 (job 104): a fixed-dialling entry written in CybeRa.UIBlocks.PhoneBookFD's view of the SIM's fixed-dialling numbers asks for
         // PIN2; the SIM refuses a wrong one (the prompt comes again with a try fewer) and takes the entry under the right
         // one; the view, loaded again, lists it.
         [Fact]

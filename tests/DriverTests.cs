@@ -7,7 +7,7 @@ namespace CybeRa.Tests
 {
     public class DriverTests
     {
-        // 004 + 007: the driver plug-in manager scans bin/SOLRITOR.Devices.*.dll, passing over a file that is no
+        // SOLRITOR.Communication + SOLRITOR.Utils: the driver plug-in manager scans bin/SOLRITOR.Devices.*.dll, passing over a file that is no
         // assembly, for the driver that declares the device's model and protocol; an unknown protocol gets none.
         [Fact]
         public void DriverPlugInManager_SkipsABrokenFileAndFindsNoDriverForAnUnknownProtocol()

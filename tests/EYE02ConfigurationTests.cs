@@ -16,7 +16,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 020: the EYE-02 settings page on the connected EYE-02 demo loads its configuration, its tabs (made on the UI
+    // CybeRa.UIBlocks.Configuration.EYE02: the EYE-02 settings page on the connected EYE-02 demo loads its configuration, its tabs (made on the UI
     // thread, though the demo's driver answers at once) switch on a click, and it applies an edit.
     public class EYE02ConfigurationTests
     {

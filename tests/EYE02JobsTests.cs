@@ -53,7 +53,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 025: the events page lists the device's event log, newest first, each event named by the device's texts; the
+        // CybeRa.UIBlocks.Events: the events page lists the device's event log, newest first, each event named by the device's texts; the
         // event selected shows its media, and one without media says it has none.
         [Fact]
         public void EventsPage_ListsTheDevicesEventsNamedByItsTexts()
@@ -71,7 +71,7 @@ namespace CybeRa.Tests
         }
     }
 
-    // 020's contacts page on a start of its own: it counts the message boxes shown while it runs.
+    // CybeRa.UIBlocks.Configuration.EYE02's contacts page on a start of its own: it counts the message boxes shown while it runs.
     public class EYE02ContactsTests
     {
         // Job 65: a number and a name given to the first contact are written into the device's configuration by Apply;

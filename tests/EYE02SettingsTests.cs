@@ -19,7 +19,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 020's EYE-02 settings page of a stand-in plugged in and connected with its password, opened from its item in the
+    // CybeRa.UIBlocks.Configuration.EYE02's EYE-02 settings page of a stand-in plugged in and connected with its password, opened from its item in the
     // main window, its jobs in turn; what the device got is read from the stand-in's output.
     public class EYE02SettingsTests : IClassFixture<cSharedProgram>, IDisposable
     {
@@ -298,7 +298,7 @@ namespace CybeRa.Tests
             click(settings, "SB_AdvancedImageSettings");
             windowSystem(advanced, "OnDeactivate");
             cProgram.Pump(() => got("EXP=0"), "the exposure from before in the device");
-            // 013 ePictureSize 1
+            // SOLRITOR.Devices.EYE02 ePictureSize 1
             Assert.Contains("stream picture size 1", asked);
 
             cImageMask mask = (cImageMask)find(settings, "IM_MoveMask");

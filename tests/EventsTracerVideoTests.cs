@@ -17,7 +17,7 @@ namespace CybeRa.Tests
 {
     public class EventsTracerVideoTests
     {
-        // 025: an event's media descriptor (.mds) gives the media to download, with the
+        // CybeRa.UIBlocks.Events: an event's media descriptor (.mds) gives the media to download, with the
         // consistency counter in each local file name, and tells whether the device closed it.
         [Fact]
         public void MediaList_ReadsMediaDescriptor()
@@ -42,7 +42,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 025: a device with more than the 10000 events read into memory: the newest group (consistency counter) is
+        // CybeRa.UIBlocks.Events: a device with more than the 10000 events read into memory: the newest group (consistency counter) is
         // among them, so the highest event id of the current group is known and its events are not fetched again.
         [Fact]
         public void EventRepository_ManyEvents_HighestIdOfTheCurrentGroup()
@@ -84,7 +84,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 036: the live video of an EYE-02 stand-in shows its grey frames on the screen at the page's default 100 %.
+        // CybeRa.UIBlocks.Video: the live video of an EYE-02 stand-in shows its grey frames on the screen at the page's default 100 %.
         [Fact]
         public void LiveVideo_ShowsTheDevicesFramesOnTheScreenAt100Percent()
         {

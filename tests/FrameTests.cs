@@ -6,7 +6,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 002 main window + 014 window blocks: a menu item brings its block's page to the front.
+    // CybeRa main window + CybeRa.UIBlocks window blocks: a menu item brings its block's page to the front.
     public class FrameTests
     {
         // A GDP-04's second item's page comes to the front, headed with its item's text; opening the first item again

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // The program's single instance and crash report, and the helper programs beside it (008, 009, 037).
+    // The program's single instance and crash report, and the helper programs beside it (SOLRITOR.CloseApplication, SOLRITOR.DriverInstaller, CybeRa.WatchDog).
     public class HelpersTests : IDisposable
     {
         // short: the single-instance channel is a socket in TMPDIR, whose path has at most 107 characters
@@ -65,11 +65,11 @@ namespace CybeRa.Tests
             Assert.False(program.HasExited);
         }
 
-        // 008: SOLRITOR.CloseApplication.exe NAME closes the running CybeRa found by its name.
+        // SOLRITOR.CloseApplication: SOLRITOR.CloseApplication.exe NAME closes the running CybeRa found by its name.
         [Fact]
         public void CloseApplication_EndsTheRunningProgramFoundByName()
         {
-            // 008 ends programs of the name on the whole machine: a copy of CybeRa under a name of the test's own
+            // SOLRITOR.CloseApplication ends programs of the name on the whole machine: a copy of CybeRa under a name of the test's own
             string name = "CybeRa" + Guid.NewGuid().ToString("N").Substring(0, 8);
             File.Copy(Path.Combine(bin, "CybeRa.exe"), Path.Combine(bin, name + ".exe"));
             File.Copy(Path.Combine(bin, "CybeRa.exe.config"), Path.Combine(bin, name + ".exe.config"));
@@ -87,7 +87,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 037: the watchdog runs beside CybeRa, testing its UI thread through the single-instance channel, and ends with it.
+        // CybeRa.WatchDog: the watchdog runs beside CybeRa, testing its UI thread through the single-instance channel, and ends with it.
         [Fact]
         public void WatchDog_RunsBesideTheProgramAndEndsWithIt()
         {
@@ -107,7 +107,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 037: the watchdog tests the program's UI thread each second; once the thread has left 21 tests in a row unanswered
+        // CybeRa.WatchDog: the watchdog tests the program's UI thread each second; once the thread has left 21 tests in a row unanswered
         // (hung), it shows "CybeRa is not responding." (to close, restart or wait). The program is the test's own, on the
         // test process's channel, beside a CybeRa the watchdog finds by name. The test ends before the dialog is answered:
         // its close and restart end the program's process by its name (here the test runner's, xunit.console, machine-wide).
@@ -149,7 +149,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 009: the driver installer installs an INF (the copy lands as oem<N>.inf) and logs a missing one with its error code.
+        // SOLRITOR.DriverInstaller: the driver installer installs an INF (the copy lands as oem<N>.inf) and logs a missing one with its error code.
         [Fact]
         public void DriverInstaller_InstallsTheInfAndLogsAMissingOne()
         {
@@ -167,7 +167,7 @@ namespace CybeRa.Tests
             Assert.Contains("failed to copy inf file, error code: 2", log);
         }
 
-        // 007/038: a second start of CybeRa with /TRAY hands its arguments to the running one over the single-instance
+        // SOLRITOR.Utils/CybeRa.Components: a second start of CybeRa with /TRAY hands its arguments to the running one over the single-instance
         // channel and ends; the running one shows its main window.
         [Fact]
         public void SecondStart_ShowsTheRunningProgramsMainWindow()
@@ -196,7 +196,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 002/038: an exception inside the program opens its crash dialog; "send report" mails the report to the server
+        // CybeRa/CybeRa.Components: an exception inside the program opens its crash dialog; "send report" mails the report to the server
         // of the setting ReportSmtpServer (an address of this machine), here the SMTP sink of stubs/mail.
         [Fact]
         public void CrashReport_AnExceptionInTheProgramIsMailedFromItsDialog()

@@ -27,7 +27,7 @@ namespace CybeRa.Tests
                 Directory.Delete(dir, true);
         }
 
-        // 002: the tray menu's "Troubleshooter" collects the system's and devices' report and starts the troubleshooter
+        // CybeRa: the tray menu's "Troubleshooter" collects the system's and devices' report and starts the troubleshooter
         // (stand-in) with it, which mails it to the server of CybeRa.exe.config beside it (tests/run gives it ReportSmtpServer).
         [Fact]
         public void TroubleShooter_MailsTheReportToTheServerOfTheMailSettings()

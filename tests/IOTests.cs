@@ -19,7 +19,7 @@ namespace CybeRa.Tests
         public IOTests() { Directory.CreateDirectory(dir); }
         public void Dispose() { Directory.Delete(dir, true); }
 
-        // 007: an INI text is read, one value changed, and written back whole and as changes only.
+        // SOLRITOR.Utils: an INI text is read, one value changed, and written back whole and as changes only.
         [Fact]
         public void Ini_ReadChangeAndWriteBack()
         {
@@ -36,7 +36,7 @@ namespace CybeRa.Tests
             Assert.Equal("127.0.0.1", reread["NET"]["HOST"].Value);
         }
 
-        // 007: a section that stands twice in an INI text is read as one section holding the values of both.
+        // SOLRITOR.Utils: a section that stands twice in an INI text is read as one section holding the values of both.
         [Fact]
         public void Ini_SectionStandingTwiceIsReadAsOne()
         {
@@ -46,7 +46,7 @@ namespace CybeRa.Tests
             Assert.Equal("2", ini["LOG"]["LEVEL"].Value);
         }
 
-        // 039: texts come from the translation file of the asked language; unknown ids show the id.
+        // LangSupport: texts come from the translation file of the asked language; unknown ids show the id.
         [Fact]
         public void TextEngine_ReadsTranslationFileOfLanguage()
         {
@@ -60,7 +60,7 @@ namespace CybeRa.Tests
             Assert.Equal("JT_Missing", engine.GetText("JT_Missing"));
         }
 
-        // 041: identificators read from the device are checked against a package's filters.
+        // UpdateTool.PackageObjectLibrary: identificators read from the device are checked against a package's filters.
         [Fact]
         public void Identificators_FromDeviceCheckedAgainstPackageFilter()
         {
@@ -80,7 +80,7 @@ namespace CybeRa.Tests
             Assert.Contains("GDP-04", message);
         }
 
-        // 041: joining device and package identificators follows each package ident's status.
+        // UpdateTool.PackageObjectLibrary: joining device and package identificators follows each package ident's status.
         [Fact]
         public void Identificators_JoinFollowsPackageStatus()
         {
@@ -99,7 +99,7 @@ namespace CybeRa.Tests
             Assert.Null(joined[eIdentId.AudioMenuMemory]);   // virtual memory ident not in the new firmware
         }
 
-        // A device on the USBIO driver is found by the program's device manager among the driver's devices (010 over 043
+        // A device on the USBIO driver is found by the program's device manager among the driver's devices (SOLRITOR.IO over USBIOWrapper
         // cUSBIOPort: SetupAPI, driver requests) and connected by its driver through its pipes.
         [Fact]
         public void USBIO_DeviceFoundAndConnectedThroughItsPipes()

@@ -17,7 +17,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 030's message operations in the SMS manager of a GDP-04 stand-in of its own serial number (the repository keeps
+    // CybeRa.UIBlocks.SmsManager's message operations in the SMS manager of a GDP-04 stand-in of its own serial number (the repository keeps
     // messages per device), opened with the SMS button of its device-state page; its inbox holds "Hello from the
     // stand-in" of +420601111111 and "Call me back, please" of +420602222222.
     public class MessageJobsTests : IClassFixture<cSharedProgram>, IDisposable

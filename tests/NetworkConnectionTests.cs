@@ -12,7 +12,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 021 cNetworkConnection + 007 RAS: a GDP-04 modem's dial-up entry, answered by the RAS stand-in (stubs/ras).
+    // CybeRa.UIBlocks.Configuration.GDP04 cNetworkConnection + SOLRITOR.Utils RAS: a GDP-04 modem's dial-up entry, answered by the RAS stand-in (stubs/ras).
     public class NetworkConnectionTests
     {
         // The program asks for a new modem's GPRS settings when it connects; given, they make a dial-up entry with the

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 017 call history of a GDP-04 stand-in, on the device's call history page (the SIM phone book: DeviceStandInTests).
+    // CybeRa.UIBlocks.CallHistory call history of a GDP-04 stand-in, on the device's call history page (the SIM phone book: DeviceStandInTests).
     public class PhoneBookCallsTests
     {
         // the call history page of the connected device and the calls it lists

@@ -28,7 +28,7 @@ namespace CybeRa.Tests
             configuration.Stop();
         }
 
-        // 020: an EYE-02 configuration the device tells of as changed is uploaded by the settings page to the configuration
+        // CybeRa.UIBlocks.Configuration.EYE02: an EYE-02 configuration the device tells of as changed is uploaded by the settings page to the configuration
         // server of the setting; here the device's factory configuration after a factory reset asked for on the page (the
         // device tells of changes of its own, not of the PC's writes).
         [Fact]

@@ -22,7 +22,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 030 SMS manager on 031's repository of a GDP-04 stand-in, opened with the SMS button of its device-state page; the
+    // CybeRa.UIBlocks.SmsManager SMS manager on CybeRa.UIBlocks.SmsRepository's repository of a GDP-04 stand-in, opened with the SMS button of its device-state page; the
     // stand-in's inbox holds a message of SENDER, its call list a call of SENDER.
     public class SmsTests : IClassFixture<cSharedProgram>, IDisposable
     {
@@ -126,7 +126,7 @@ namespace CybeRa.Tests
             Assert.Single(texts(messages), text);
         }
 
-        // 029/030/031: a message written in the SMS editor that New message opens, to two recipients, is sent to the device
+        // CybeRa.UIBlocks.SmsEditor/CybeRa.UIBlocks.SmsManager/CybeRa.UIBlocks.SmsRepository: a message written in the SMS editor that New message opens, to two recipients, is sent to the device
         // one message each and lands in the repository's From PC folder.
         [Fact]
         public void Editor_SendsAMessageToTwoRecipients()

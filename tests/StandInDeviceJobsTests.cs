@@ -10,7 +10,7 @@ namespace CybeRa.Tests
 {
     public class StandInDeviceJobsTests
     {
-        // 023 in the program: a GDP-04's Device state shows the GSM network and the battery state the device reports (its
+        // CybeRa.UIBlocks.DeviceState in the program: a GDP-04's Device state shows the GSM network and the battery state the device reports (its
         // capacity in tenths as a percentage, its adapter plugged in); Show details the Internet connection, IMEI and GSM
         // module version of its GSM state.
         [Fact]

@@ -11,7 +11,7 @@ namespace CybeRa.Tests
 {
     public class StartFaultsTests
     {
-        // 022/035/042: a GDP-04 stand-in started in its bootloader beside CybeRa is announced; the update tool that
+        // CybeRa.UIBlocks.DeviceManager/CybeRa.UIBlocks.UpdateTool/UpdateTool.Forms: a GDP-04 stand-in started in its bootloader beside CybeRa is announced; the update tool that
         // opens, Next pressed, flashes the package kept in the tool's updatedata/ (newer than the server's).
         [Fact]
         public void Bootloader_LocalPackageInUpdateData_Flashed()

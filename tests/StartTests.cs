@@ -20,7 +20,7 @@ namespace CybeRa.Tests
 {
     public class StartTests
     {
-        // 002/014: CybeRa started as Program.Main starts it starts the mandatory blocks, the log and the configuration.
+        // CybeRa/CybeRa.UIBlocks: CybeRa started as Program.Main starts it starts the mandatory blocks, the log and the configuration.
         [Fact]
         public void Start_FindsJoinsAndStartsTheMandatoryBlocks()
         {
@@ -37,7 +37,7 @@ namespace CybeRa.Tests
             Assert.Contains("SHOWHIDEOFFLINE", File.ReadAllText(Path.Combine(data, "CybeRa.config")));
         }
 
-        // 018/026: the log sizes the settings window holds when closed are saved in CybeRa.config and shown again by the
+        // CybeRa.UIBlocks.Configuration/CybeRa.UIBlocks.Log: the log sizes the settings window holds when closed are saved in CybeRa.config and shown again by the
         // next start.
         [Fact]
         public void Settings_TheLogSizesAreSavedAndTheNextStartReadsThemBack()
@@ -65,7 +65,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 018: a text setting left without a value is saved with the others, which the next start reads back.
+        // CybeRa.UIBlocks.Configuration: a text setting left without a value is saved with the others, which the next start reads back.
         [Fact]
         public void Settings_ATextSettingWithoutAValueIsSavedWithTheOthers()
         {
@@ -90,7 +90,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 002: the tray menu's items: Open shows the main window; About shows the program's version and its blocks' (the
+        // CybeRa: the tray menu's items: Open shows the main window; About shows the program's version and its blocks' (the
         // update tool's with the update tool library's); Exit ends the program.
         [Fact]
         public void TrayMenu_OpenAboutAndExit()

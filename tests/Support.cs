@@ -82,7 +82,7 @@ namespace CybeRa.Tests
 
         /// <summary>
         /// MONO_REGISTRY_PATH set for the test process. Mono reads it once (its KeyHandler.machine_store) and keeps the keys
-        /// it has loaded: both are dropped, so that the program's own registry reads (010's cSerialPortInfo.Exist, asked
+        /// it has loaded: both are dropped, so that the program's own registry reads (SOLRITOR.IO's cSerialPortInfo.Exist, asked
         /// for the port of a device's connection error) look into this folder's registry, not the process's first one.
         /// </summary>
         static void useRegistry(string _path)
@@ -142,7 +142,7 @@ namespace CybeRa.Tests
             Unplug();
             useRegistry(registryBefore);
             Directory.Delete(Dir, true);
-            // 022 stops only a running scan: one asleep in its 500 ms wait still looks at the ports once, and is to find
+            // CybeRa.UIBlocks.DeviceManager stops only a running scan: one asleep in its 500 ms wait still looks at the ports once, and is to find
             // none, not the next test's stand-in
             Thread.Sleep(1000);
         }
@@ -532,7 +532,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Runs the update tool as _show opens it, a dialog on the program's UI thread (as 035 does): the user presses Next
+        // Runs the update tool as _show opens it, a dialog on the program's UI thread (as CybeRa.UIBlocks.UpdateTool does): the user presses Next
         // on its welcome page (with Advanced update checked when _choose is given: on the list of what is written the user
         // makes his choices, _choose asked at each tick until it tells they are made, then presses Next once the tool has
         // taken them), then reads its result page. After two minutes the user gives up: cancels the list of what is written

@@ -14,10 +14,10 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // 034 on a GDP-04i stand-in: the tracer started with two of the device's trace sources lists their records; its
+    // CybeRa.UIBlocks.Tracer on a GDP-04i stand-in: the tracer started with two of the device's trace sources lists their records; its
     // memory dump sets the device's dump of the period, address (hexadecimal) and length given, and refuses an address
     // that is not hexadecimal.
-    // 020 on an EYE-02 stand-in: "Add a device" waits in the learn state until the camera has learned a remote control,
+    // CybeRa.UIBlocks.Configuration.EYE02 on an EYE-02 stand-in: "Add a device" waits in the learn state until the camera has learned a remote control,
     // then puts the camera back into its state before; twice in a row.
     public class TracerLearnTests
     {
@@ -73,7 +73,7 @@ namespace CybeRa.Tests
             }
         }
     
-        // 034: the tracer's HTML log of a day of which an earlier log was deleted gets a name of its own, not that of a
+        // CybeRa.UIBlocks.Tracer: the tracer's HTML log of a day of which an earlier log was deleted gets a name of its own, not that of a
         // later log, which would be overwritten.
         [Fact]
         public void TracerHtmlLog_NewLogKeepsTheLogsOfTheDay()

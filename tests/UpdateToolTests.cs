@@ -18,7 +18,7 @@ namespace CybeRa.Tests
 {
     public class UpdateToolTests
     {
-        // 040: packages from the update centre become local packages; enums go by name, not number.
+        // UpdateToolLibrary: packages from the update centre become local packages; enums go by name, not number.
         [Fact]
         public void WebServiceConversion_PackagesAndIdentsByName()
         {
@@ -36,7 +36,7 @@ namespace CybeRa.Tests
             Assert.Equal("42", back[0].Value);   // sent as shown: up to the first NUL
         }
 
-        // 041: the major version check of an audio menu on the device against a package's, both with three-part versions.
+        // UpdateTool.PackageObjectLibrary: the major version check of an audio menu on the device against a package's, both with three-part versions.
         [Fact]
         public void Identificators_MajorVersionOfThreePartVersions()
         {
@@ -97,7 +97,7 @@ namespace CybeRa.Tests
             cProgram.Pump(() => _program.Devices.Any(m => m.Device.LineState == eLineState.ONLINE && ((cDevice)m.Device).Software == _firmware), "the device with firmware " + _firmware);
         }
 
-        // 035/042: a connected device's "Update firmware" item runs the update tool, which flashes the update server's
+        // CybeRa.UIBlocks.UpdateTool/UpdateTool.Forms: a connected device's "Update firmware" item runs the update tool, which flashes the update server's
         // best package (of two); run again with a package file newer than the server's in the tool's data folder, that
         // one is flashed (the first run, closed, left nothing behind for the second).
         [Fact]
@@ -134,7 +134,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 042 (job 133): with Advanced update the user opens the firmware's choice and browses for a package file of his own
+        // UpdateTool.Forms (job 133): with Advanced update the user opens the firmware's choice and browses for a package file of his own
         // (first a file that is no package: refused); chosen there, it is the firmware flashed, not the server's best one.
         [Fact]
         public void FirmwareUpdate_Advanced_TheBrowsedPackageIsFlashed()
@@ -192,7 +192,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 042: with Advanced update the user closes the tool on the list of what is written: its run ends there (the port
+        // UpdateTool.Forms: with Advanced update the user closes the tool on the list of what is written: its run ends there (the port
         // closed, the run over), so the tool opened again updates the device and logs its one download once at the server.
         [Fact]
         public void FirmwareUpdate_ClosedOnTheChoice_TheNextRunUpdates()
@@ -218,7 +218,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 022/035/042: a device started in its bootloader is reported by the device manager with a notice; closed, the
+        // CybeRa.UIBlocks.DeviceManager/CybeRa.UIBlocks.UpdateTool/UpdateTool.Forms: a device started in its bootloader is reported by the device manager with a notice; closed, the
         // notice runs the update tool for its port, which flashes the server's package: the device comes back with it.
         [Fact]
         public void Bootloader_NoticeRunsTheUpdateToolThatFlashesIt()
@@ -248,7 +248,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // 002/035/007: the tray menu's "Check for updates" asks the update server, which offers the newest of its two
+        // CybeRa/CybeRa.UIBlocks.UpdateTool/SOLRITOR.Utils: the tray menu's "Check for updates" asks the update server, which offers the newest of its two
         // CybeRa installers; Update downloads it into the program's installations folder, starts it and ends the program.
         [Fact]
         public void PCSoftwareUpdate_TrayCheckDownloadsAndStartsTheNewestInstaller()

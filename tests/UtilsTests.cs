@@ -9,7 +9,7 @@ namespace CybeRa.Tests
 {
     public class UtilsTests
     {
-        // 007 cPDU: SMS-SUBMIT in 7-bit (known packing of "hellohello") and, split into parts, in UCS2; a received
+        // SOLRITOR.Utils cPDU: SMS-SUBMIT in 7-bit (known packing of "hellohello") and, split into parts, in UCS2; a received
         // SMS-DELIVER with service centre, sender and time stamp.
         [Fact]
         public void Pdu_EncodesSubmitAndDecodesItBack()
@@ -44,7 +44,7 @@ namespace CybeRa.Tests
             Assert.Equal("How are you?", deliver.Message);
         }
 
-        // 038 FNotify: a notice left disabled by a modal dialog opened after it (CybeRa's no-device dialog at start)
+        // CybeRa.Components FNotify: a notice left disabled by a modal dialog opened after it (CybeRa's no-device dialog at start)
         // still closes when its time is up, with the timeout as the reason (the update tool's bootloader notice starts it so).
         [Fact]
         public void Notice_UnderALaterModalDialog_ClosesOnItsTimeout()

@@ -1,6 +1,6 @@
 // Stand-in for the Windows Address Book (Outlook Express / Windows Mail) reached through the NKTWAB COM library:
 // one in-memory store, shared by the process, with a root folder and one sub-folder. Only the members
-// SOLRITOR.AddressBooks (003) calls. Written from those callers.
+// SOLRITOR.AddressBooks calls. Written from those callers.
 using System;
 using System.Collections.Generic;
 

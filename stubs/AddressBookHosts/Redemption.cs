@@ -1,6 +1,6 @@
 // Stand-in for Outlook reached through the Redemption COM library (RDOSession, RDOFolder, RDOContactItem, MAPIUtils):
 // one in-memory message store, shared by all sessions of the process, with a "Contacts" folder. Only the members
-// SOLRITOR.AddressBooks (003) calls. Written from those callers. With OUTLOOK_STANDIN_CONTACTS naming a file, the
+// SOLRITOR.AddressBooks calls. Written from those callers. With OUTLOOK_STANDIN_CONTACTS naming a file, the
 // Contacts folder is read from it at each logon and written to it at each change (one contact a line, tab-separated:
 // EntryID, first name, last name, mobile, home, business, company, note; a line with no EntryID gets one), so that
 // a user can change "Outlook's" contacts between synchronisations.

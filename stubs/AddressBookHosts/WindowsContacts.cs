@@ -1,6 +1,6 @@
 // Stand-in for Windows Contacts reached through the Microsoft.Communications.Contacts wrapper (ContactManager, Contact,
 // names, positions, phone numbers): contacts are kept in memory per contacts directory (the directory itself is
-// created so that its sub-folders can be listed). Only the members SOLRITOR.AddressBooks (003) calls. Written from
+// created so that its sub-folders can be listed). Only the members SOLRITOR.AddressBooks calls. Written from
 // those callers.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
-/* Stand-in for Windows Remote Access Service: the rasapi32.dll calls and the RasDialDlg of rasdlg.dll that 007
- * SOLRITOR.Utils' RasAPI makes for RasEntry, RasConnection and RasConnectionEnumerator (021 cNetworkConnection's
+/* Stand-in for Windows Remote Access Service: the rasapi32.dll calls and the RasDialDlg of rasdlg.dll that SOLRITOR.Utils
+ * SOLRITOR.Utils' RasAPI makes for RasEntry, RasConnection and RasConnectionEnumerator (CybeRa.UIBlocks.Configuration.GDP04 cNetworkConnection's
  * dial-up entry). Built as librasapi32.so (and librasdlg.so, a link to it) beside SOLRITOR.Utils.dll, where Mono
  * looks for them; Mono calls the A functions with the ANSI structures (CharSet.Auto), laid out as on Windows.
  * Entries are kept, as on Windows, in the default phonebook file rasphone.pbk under the user's application data

@@ -1,12 +1,12 @@
-// Stand-in for the update server: the update centre web service (040 UpdateCentreService), the update library web
-// service (042 localhost/UpdateLibrary) and the download of package files and of the PC-software installer, on an
+// Stand-in for the update server: the update centre web service (UpdateToolLibrary UpdateCentreService), the update library web
+// service (UpdateTool.Forms localhost/UpdateLibrary) and the download of package files and of the PC-software installer, on an
 // HttpListener on this machine. The SOAP 1.1 messages (document/literal, wrapped) are read and written with the
 // members of the proxies' own methods, as SoapHttpClientProtocol does on the other side.
-// Its data are the files of a folder: package files written by 041's cPackageSerializer (any name; the words of the
+// Its data are the files of a folder: package files written by UpdateTool.PackageObjectLibrary's cPackageSerializer (any name; the words of the
 // name stand for the flags the server's database holds: "beta" offers it to beta testers and SOLRITOR only,
 // "solritor" to SOLRITOR only, "critical" marks the firmware it writes as one with a critical error), and the PC
 // software's installer, named CybeRa_<major>_<minor>_<build>.exe (the newest is offered).
-// It also stands for the EYE-02 configuration server (020 ConfigurationConnectorService, the setting
+// It also stands for the EYE-02 configuration server (CybeRa.UIBlocks.Configuration.EYE02 ConfigurationConnectorService, the setting
 // CONFIGURATION_CONNECTOR_ADDRESS of CybeRa.config): each UploadConfiguration_EYE02 is kept in the folder's
 // configurations/ as <serial number>_<N>.cfg (the configuration) and <serial number>_<N>.ident (the identificators),
 // N going on after the highest there, and printed.
@@ -31,7 +31,7 @@ namespace UpdateServerStandIn
 	class cUpdateServerStandIn
 	{
 		const string SOAP = "http://schemas.xmlsoap.org/soap/envelope/";
-		// the PC software id the update block asks for (035 cUpdateToolUIBlockApp.CheckForCybeRaUpdates)
+		// the PC software id the update block asks for (CybeRa.UIBlocks.UpdateTool cUpdateToolUIBlockApp.CheckForCybeRaUpdates)
 		const int PC_SOFTWARE_ID = 24;
 
 		readonly string folder, baseUrl;
@@ -275,7 +275,7 @@ namespace UpdateServerStandIn
 					return new object[0];
 				case "UploadConfiguration_EYE02":
 					{
-						// the identificators as 041's cIdentificators.Serialize wrote them, in a buffer padded with zeros
+						// the identificators as UpdateTool.PackageObjectLibrary's cIdentificators.Serialize wrote them, in a buffer padded with zeros
 						string idents = Encoding.UTF8.GetString(Convert.FromBase64String((string)_arguments[2])).TrimEnd('\0');
 						string name = upload((string)_arguments[0], (string)_arguments[1], idents);
 						print(string.Format("SOAP {0} serial number {1}, identificators {2}, kept as {3}:\n{4}", _method, _arguments[0],
@@ -412,9 +412,9 @@ namespace UpdateServerStandIn
 		}
 
 		/// <summary>
-		/// The packages of the folder offered to a device (040 cDatabaser.GetSuitablePackages' choice): of the type asked for
+		/// The packages of the folder offered to a device (UpdateToolLibrary cDatabaser.GetSuitablePackages' choice): of the type asked for
 		/// (NONE: every type), whose package version the supported versions' pattern matches, visible to the access right,
-		/// whose identificators' filters accept the device's (041's CheckIdentificators).
+		/// whose identificators' filters accept the device's (UpdateTool.PackageObjectLibrary's CheckIdentificators).
 		/// </summary>
 		List<KeyValuePair<int, cPackageFile>> offered(cIdentificators _device, string _versions, string _right, string _type)
 		{
@@ -430,7 +430,7 @@ namespace UpdateServerStandIn
 			return found;
 		}
 
-		// the access rights, each seeing the packages of those before it too (040: USER visible 1, BETA_TESTER 1 and 2,
+		// the access rights, each seeing the packages of those before it too (UpdateToolLibrary: USER visible 1, BETA_TESTER 1 and 2,
 		// SOLRITOR all)
 		static readonly string[] RIGHTS = { "USER", "BETA_TESTER", "SOLRITOR" };
 

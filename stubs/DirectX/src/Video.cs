@@ -1,4 +1,4 @@
-// Stand-in for DirectX video playback (Microsoft.DirectX.AudioVideoPlayback.Video), which 038's
+// Stand-in for DirectX video playback (Microsoft.DirectX.AudioVideoPlayback.Video), which CybeRa.Components's
 // cDirectXPlay wraps. DirectX is not available here, so this plays Motion-JPEG AVI files (the
 // format the devices record) by decoding their JPEG frames and showing them in the owner control.
 // Only the members cDirectXPlay calls are present.

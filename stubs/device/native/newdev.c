@@ -1,4 +1,4 @@
-/* Stand-in for newdev.dll's DiInstallDriver, which 009 SOLRITOR.DriverInstaller calls on Vista and later (here
+/* Stand-in for newdev.dll's DiInstallDriver, which SOLRITOR.DriverInstaller calls on Vista and later (here
  * the kernel's version counts as Windows'): the INF goes into the driver store as SetupCopyOEMInf puts it there
  * (setupapi.c); an INF already in the store installs again. No reboot is needed. Built as libnewdev.so beside
  * SOLRITOR.DriverInstaller.exe, with libNewdev.so for the caller's spelling. */

@@ -1,4 +1,4 @@
-/* Stand-in for the Windows SetupAPI (setupapi.dll) and registry (advapi32.dll) calls that 010 SOLRITOR.IO's
+/* Stand-in for the Windows SetupAPI (setupapi.dll) and registry (advapi32.dll) calls that SOLRITOR.IO's
  * cSetupDiWin32Wrapper makes (EnumDevices; getModemRegKey for Get/SetModemAPN, which read and write the modem's
  * UserInit value); built as libsetupapi.so and libadvapi32.so beside SOLRITOR.IO.dll, where Mono looks for them.
  * Only the called members exist, with the handle types the caller declares.
@@ -155,8 +155,8 @@ int SetupDiEnumDeviceInfo(uint32_t DeviceInfoSet, uint32_t MemberIndex, DEVINFO_
 	return 1;
 }
 
-/* Device interfaces: one per device of a DIGCF_DEVICEINTERFACE set, its path the key's value DevicePath (007's
- * DeviceClass: the volumes and disks a device stand-in offers). 010's GetDevicePathForSerialPortName and
+/* Device interfaces: one per device of a DIGCF_DEVICEINTERFACE set, its path the key's value DevicePath (SOLRITOR.Utils's
+ * DeviceClass: the volumes and disks a device stand-in offers). SOLRITOR.IO's GetDevicePathForSerialPortName and
  * FindDeviceParentId ask for the USB ones, which no stand-in lists, so they find no parent device path. */
 typedef struct { uint32_t cbSize; unsigned char InterfaceClassGuid[16]; uint32_t Flags; uintptr_t Reserved; } INTERFACE_DATA;
 
@@ -298,7 +298,7 @@ int RegCloseKey(uint32_t hKey)
 	return hKey >= 1 && hKey <= MAX_KEYS ? 0 : 6;
 }
 
-/* Driver packages (009 SOLRITOR.DriverInstaller): SetupAddToSourceList and SetupCopyOEMInf, and newdev's
+/* Driver packages (SOLRITOR.DriverInstaller): SetupAddToSourceList and SetupCopyOEMInf, and newdev's
  * DiInstallDriver (newdev.c) through it. Windows copies the INF into %WinDir%\Inf as oem<N>.inf; here that
  * folder is Inf/ of Mono's machine registry store (beside LocalMachine). An INF already there with the same
  * contents is not copied again (with SP_COPY_NOOVERWRITE it fails with ERROR_FILE_EXISTS). Each copy is
@@ -362,12 +362,12 @@ int SetupCopyOEMInf(const char *SourceInfFileName, const char *OEMSourceMediaLoc
 	return 1;
 }
 
-/* kernel32 calls of 007's DriveInfo (built into this library, linked as libkernel32.so): the volume and disk a device
+/* kernel32 calls of SOLRITOR.Utils's DriveInfo (built into this library, linked as libkernel32.so): the volume and disk a device
  * stand-in offers are keys under Enum with the values DevicePath, DiskNumber and, for a volume, VolumeName and
  * MountPoint (the folder the stand-in's card is in). CreateFile opens such a device by its path, DeviceIoControl
  * answers IOCTL_VOLUME_GET_VOLUME_DISK_EXTENTS and IOCTL_STORAGE_GET_DEVICE_NUMBER with its DiskNumber, and the
  * volume-name calls map a volume's path to its name and its name to its mount point. The same handles answer
- * 043 cUSBIOPort's USBIO driver requests and pipe reads and writes (usbio_request, ReadFile, WriteFile). */
+ * USBIOWrapper cUSBIOPort's USBIO driver requests and pipe reads and writes (usbio_request, ReadFile, WriteFile). */
 #define MAX_FILES 16
 static char files[MAX_FILES][512];
 /* a USBIO pipe handle: the stand-in's port it is bound to (-1: none), and whether its pending read is aborted */
@@ -423,7 +423,7 @@ int CloseHandle(intptr_t hObject)
 	return 1;
 }
 
-/* USBIO driver requests (043 cUSBIOPort) on a device a stand-in lists under the driver's interface class, with the
+/* USBIO driver requests (USBIOWrapper cUSBIOPort) on a device a stand-in lists under the driver's interface class, with the
  * values ProductId and bcdDevice (hex) and Port (the stand-in's pseudo-terminal): the device descriptor, a
  * configuration, binding a pipe (the handle then reads and writes the stand-in's port), reset, cycle and abort.
  * A failed request sets the driver's status as the Win32 error: 0xE0000000 | USBIO_ERR_xxx. */

@@ -1,4 +1,4 @@
-/* Stand-in for the two user32 calls of 010's plug-and-play notification (cPNPEventHandler), and 008's PostMessage
+/* Stand-in for the two user32 calls of SOLRITOR.IO's plug-and-play notification (cPNPEventHandler), and SOLRITOR.CloseApplication's PostMessage
  * (see its note at the end). Linux has no
  * WM_DEVICECHANGE: while a window is registered, a thread watches the devices listed in the machine registry (where a
  * device stand-in, stubs/device, lists itself while it runs; see setupapi.c) and, when the list changes, posts the
@@ -106,7 +106,7 @@ int UnregisterDeviceNotification(void *handle)
 	return 1;
 }
 
-/* 008's fallback when its close message got no answer in time: PostMessage(main window, WM_QUIT), after which it
+/* SOLRITOR.CloseApplication's fallback when its close message got no answer in time: PostMessage(main window, WM_QUIT), after which it
  * waits for the program to end and kills it. Mono lists no main window of another program (MainWindowHandle is 0), and
  * no other program's window can be reached from here; a null window posts into the caller's own queue, as on Windows. */
 int PostMessage(void *hWnd, uint32_t msg, uintptr_t wParam, intptr_t lParam)

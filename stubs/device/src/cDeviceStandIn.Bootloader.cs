@@ -1,5 +1,5 @@
-// Stand-in for the bootloader of a SolriTor device, as the update tool speaks to it (042 cSerialPort SearchDevice,
-// GetSerial, LoadFirmware, SendFinPacket; 040 cComPacket): AT^JBOOT restarts the device into its bootloader, which
+// Stand-in for the bootloader of a SolriTor device, as the update tool speaks to it (UpdateTool.Forms cSerialPort SearchDevice,
+// GetSerial, LoadFirmware, SendFinPacket; UpdateToolLibrary cComPacket): AT^JBOOT restarts the device into its bootloader, which
 // lists itself as the vendor's bootloader (USB product 0x8004, revision 0x03xx); it answers the identification
 // request (SYN) with its identificators, the serial-number request with the serial number, acknowledges each data
 // block (keeping what is written) and, on the closing packet (FIN), writes the identificators it carries (among them
@@ -17,9 +17,9 @@ namespace DeviceStandIn
 {
 	partial class cDeviceStandIn
 	{
-		// 010 eSolritorUSB_PID.BOOTLOADER; the revision's upper byte 0x03 is eSolritorUSB_RevisionUpperByte.BOOTLOADERPROTOCOL_DEVICE
+		// SOLRITOR.IO eSolritorUSB_PID.BOOTLOADER; the revision's upper byte 0x03 is eSolritorUSB_RevisionUpperByte.BOOTLOADERPROTOCOL_DEVICE
 		const string BOOTLOADER_PID = "8004";
-		// identificators (041 eIdentId); the bootloader protocol is JM42607, whose number the tool reads from its last two
+		// identificators (UpdateTool.PackageObjectLibrary eIdentId); the bootloader protocol is JM42607, whose number the tool reads from its last two
 		// digits
 		const byte IDENT_DEVICE = 0x01, IDENT_HARDWARE = 0x02, IDENT_BOOTLOADER = 0x10, IDENT_UPDATE_PROTOCOL = 0x12, IDENT_FIRMWARE = 0x20, IDENT_UPDATE_COUNTER = 0x25;
 		// the identificators the device has besides model, hardware and firmware: its bootloader's, and the update
@@ -198,7 +198,7 @@ namespace DeviceStandIn
 					total += block.Length;
 				}
 				print(string.Format("FLASH block {0}: {1} bytes (flag {2}), {3} bytes written", flashBlocks.Count, _payload.Length, _flag, total));
-				// the block's checksum as the package holds it (041 cDataBlock.CRC: the sum from byte 8, over the
+				// the block's checksum as the package holds it (UpdateTool.PackageObjectLibrary cDataBlock.CRC: the sum from byte 8, over the
 				// length less 8)
 				ushort crc = checksum(_payload, 8, _payload.Length - 8);
 				sendPacket(FLAG_DAT_ACK, new byte[] { (byte)(crc >> 8), (byte)crc, 0xFF });

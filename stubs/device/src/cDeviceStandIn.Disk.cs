@@ -1,5 +1,5 @@
 // Stand-in for an EYE-02's SD card seen by the PC as a USB mass-storage disk: the card's files (sdcard/...) are
-// written into a folder, and its volume and disk are listed in the machine registry as 007 DriveInfo finds them
+// written into a folder, and its volume and disk are listed in the machine registry as SOLRITOR.Utils DriveInfo finds them
 // through the SetupAPI and kernel32 stand-ins (native/setupapi.c): a volume device (STORAGE, volume interface)
 // mounted on that folder and a USBSTOR disk "EYE-02_MSD" (disk interface), both with the same disk number.
 using System;

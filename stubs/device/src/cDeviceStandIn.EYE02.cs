@@ -7,7 +7,7 @@ namespace DeviceStandIn
 	partial class cDeviceStandIn
 	{
 		// the transmission counters (calls in seconds, data in bytes; the live ones, the totals and those before the last
-		// reset, 013 cGroupInfo_v1) and their limits (cGroupComm), which the demo's config.ini lacks
+		// reset, SOLRITOR.Devices.EYE02 cGroupInfo_v1) and their limits (cGroupComm), which the demo's config.ini lacks
 		const string COUNTERS = "[INFO]\r\nCNTCALL=125\r\nCNTSMS=12\r\nCNTMMS=3\r\nCNTDATA=5242880\r\nTOTCALL=3600\r\n" +
 			"TOTSMS=40\r\nTOTMMS=9\r\nTOTDATA=20971520\r\nPRECALL=0\r\nPRESMS=0\r\nPREMMS=0\r\nPREDATA=0\r\n" +
 			"LASTCNTRESET=24/05/01 08:00:00\r\n[COMM]\r\nLIMITCALL=0\r\nLIMITSMS=0\r\nLIMITMMS=0\r\nLIMITDATA=0\r\n";
@@ -19,7 +19,7 @@ namespace DeviceStandIn
 		bool gsmLocked;
 
 		/// <summary>
-		/// The next JPEG stream frame in the picture size last set (013 ePictureSize: VGA, QVGA, CIF), given no sooner
+		/// The next JPEG stream frame in the picture size last set (SOLRITOR.Devices.EYE02 ePictureSize: VGA, QVGA, CIF), given no sooner
 		/// than a frame interval after the one before.
 		/// </summary>
 		byte[] streamFrame()

@@ -1,15 +1,15 @@
 // Stand-in for the radio part of a SolriTor device and the wireless accessories around it: their learning, as the
 // drivers see it. The accessories (radio addresses) are the stand-in's own: each learning takes the next one not yet
 // learned, as if its battery were put in or its buttons pressed, two seconds after learning starts.
-// - GDP-04i (protocols XC4185x, 001 cGDP04iDriver_XC41854): AT^JLEARN1 starts learning, AT^JLEARN0 cancels it,
+// - GDP-04i (protocols XC4185x, SOLRITOR.Devices.GDP04 cGDP04iDriver_XC41854): AT^JLEARN1 starts learning, AT^JLEARN0 cancels it,
 //   AT^JLEARN2 sends the learn sequence; a remote control learned is told by "^JLEARN:<address, hex>". Its radio
-//   memory (area 1) starts with the radio configuration version 0x0333 (001 GDP04ICR radio_memory_map_basic.xml), by
+//   memory (area 1) starts with the radio configuration version 0x0333 (SOLRITOR.Devices.GDP04 GDP04ICR radio_memory_map_basic.xml), by
 //   which the driver knows the PGX/PGY outputs, followed by its ten remote-control slots (address, name: 4 + 16 bytes),
-//   all free (address top byte 0xFF), the panic numbers and the flags, empty (001 GDP04ICR radio_memory_map0333.xml).
-// - EYE-02 (013 cConfig_v2 groups RF1..RF16, cGroupExternalDevice_v2: ID, NAME, STATE, SETUP; an empty slot has ID -1):
-//   in the control-panel learn state (telecom/setstate.cmd, 004 eCPState.FS_LEARN) the next accessory (a remote
+//   all free (address top byte 0xFF), the panic numbers and the flags, empty (SOLRITOR.Devices.GDP04 GDP04ICR radio_memory_map0333.xml).
+// - EYE-02 (SOLRITOR.Devices.EYE02 cConfig_v2 groups RF1..RF16, cGroupExternalDevice_v2: ID, NAME, STATE, SETUP; an empty slot has ID -1):
+//   in the control-panel learn state (telecom/setstate.cmd, SOLRITOR.Communication eCPState.FS_LEARN) the next accessory (a remote
 //   control, a detector, a siren, a four-button remote control) goes into the first empty slot of its configuration,
-//   followed by the notice ^JCONFIG (020 FNewExternalDevice sees the learned count grow).
+//   followed by the notice ^JCONFIG (CybeRa.UIBlocks.Configuration.EYE02 FNewExternalDevice sees the learned count grow).
 // Notices waiting are also sent when the AT line is idle, as a device sends its unsolicited lines.
 using System;
 using System.Collections.Generic;
@@ -23,7 +23,7 @@ namespace DeviceStandIn
 		const int REMOTE_CONTROL_SLOTS = 10, REMOTE_CONTROL_SLOT = 20;
 		const int LEARN_DELAY_MS = 2000, EXTERNAL_DEVICE_SLOTS = 16;
 		const byte FS_LEARN = 5;
-		// EYE-02 accessories (013 cGroupExternalDevice_v2: IsControler, IsDetector, IsSiren, Is4ButtonControler)
+		// EYE-02 accessories (SOLRITOR.Devices.EYE02 cGroupExternalDevice_v2: IsControler, IsDetector, IsSiren, Is4ButtonControler)
 		static readonly uint[] EYE_ACCESSORIES = { 0x00A12345, 0x00612346, 0x00512347, 0x00812348 };
 		// GDP-04i remote controls: the first's address, the next ones follow
 		const uint FIRST_REMOTE_CONTROL = 0x00A10001;

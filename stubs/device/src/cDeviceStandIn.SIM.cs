@@ -1,10 +1,10 @@
 // Stand-in for the SIM card's fixed-dialling numbers and PIN2 in the GSM module of a stand-in device (part of
 // cDeviceStandIn): the "FD" phone book (simBooks) is read freely and written (AT+CPBW) only while a PIN2 entered
-// with AT+CPIN2 holds (300 s, as the Siemens modules 004 cATClientSiemens speaks to; otherwise +CME ERROR: 17, SIM
+// with AT+CPIN2 holds (300 s, as the Siemens modules SOLRITOR.Communication cATClientSiemens speaks to; otherwise +CME ERROR: 17, SIM
 // PIN2 required); AT+CLCK="FD" switches fixed dialling on or off with the PIN2 and tells its state; a wrong PIN2 is
 // refused with +CME ERROR: 16 (incorrect password) and uses up one of three tries, after which the PUK2 is asked
-// for (+CME ERROR: 18) and AT+CPIN2=PUK2,new PIN2 sets a new one. The tries left are told by AT^SPIC (001 GDP-04
-// drivers) and AT+CPINC (GDP-04i drivers). Written from 001's cGDP04DriverJM41807 and 004's cATClientSiemens.
+// for (+CME ERROR: 18) and AT+CPIN2=PUK2,new PIN2 sets a new one. The tries left are told by AT^SPIC (SOLRITOR.Devices.GDP04 GDP-04
+// drivers) and AT+CPINC (GDP-04i drivers). Written from SOLRITOR.Devices.GDP04's cGDP04DriverJM41807 and SOLRITOR.Communication's cATClientSiemens.
 using System;
 using System.Collections.Generic;
 

@@ -1,9 +1,9 @@
-// Stand-in for the trace output of a SolriTor device's firmware, as 004 cATTracer reads it: AT^JTRACE=port,source mask
+// Stand-in for the trace output of a SolriTor device's firmware, as SOLRITOR.Communication cATTracer reads it: AT^JTRACE=port,source mask
 // (hex),level switches its trace sources on (mask 0 off), AT^JTRACEM=period,address,length its memory dump, and
 // AT^JSIGNAL0/1 its unsolicited lines. While sources are on and the line is idle, it sends once a second one line
-// "^JTRACE:<hex>" holding a trace record (004 cTraceRecord: 0xAA, time stamp in ms, task, source and level, event,
+// "^JTRACE:<hex>" holding a trace record (SOLRITOR.Communication cTraceRecord: 0xAA, time stamp in ms, task, source and level, event,
 // length, data) for each source on, whose data is the device's own state: GSM signal (telecom/state_gsm.txt), battery
-// voltage (telecom/state_bat.txt), AT commands taken so far. Its trace definitions for the tracer (034 "Find file")
+// voltage (telecom/state_bat.txt), AT commands taken so far. Its trace definitions for the tracer (CybeRa.UIBlocks.Tracer "Find file")
 // are DeviceStandIn.Trace_ID.h beside it.
 using System;
 using System.Collections.Generic;
@@ -14,7 +14,7 @@ namespace DeviceStandIn
 {
 	partial class cDeviceStandIn
 	{
-		// source, event, level (004 eTraceLevel), data length; as in DeviceStandIn.Trace_ID.h
+		// source, event, level (SOLRITOR.Communication eTraceLevel), data length; as in DeviceStandIn.Trace_ID.h
 		static readonly int[][] TRACE_SOURCES = { new[] { 1, 1, 4, 1 }, new[] { 2, 1, 4, 2 }, new[] { 3, 1, 5, 4 } };
 		const int TRACE_TASK = 1, TRACE_PERIOD_MS = 1000;
 		uint traceMask;

@@ -1,7 +1,7 @@
 // Stand-in for the device attached through the USBIO driver (run with USBIO as the fourth argument:
 // DeviceStandIn.exe MODEL PROTOCOL SERIAL USBIO): besides its modem port, it lists itself in the machine registry
 // under the driver's device interface class, with its product id, its bcdDevice (a device of the SolriTor
-// protocol) and its port, which the SetupAPI/kernel32 stand-in (native/setupapi.c) answers 043 cUSBIOPort's
+// protocol) and its port, which the SetupAPI/kernel32 stand-in (native/setupapi.c) answers USBIOWrapper cUSBIOPort's
 // driver requests from and whose pipes it reads and writes.
 using System;
 using Microsoft.Win32;

@@ -8,12 +8,12 @@
 // - the switch into OBEX (AT^J+OBEX), then OBEX connect, get, put, abort and disconnect of its objects (OBJECTS,
 //   per model), of its memory image (setting/memory.mem), and of the IrMC phone book (contacts with LUIDs, change
 //   flags and a delete log), call lists (ich/och/mch, delete by id) and messages (in/out, send, delete by id);
-// - of an EYE-02: its configuration (013's demo config.ini, setcfg.ini merged in, AT^JFACT back to it; its
+// - of an EYE-02: its configuration (SOLRITOR.Devices.EYE02's demo config.ini, setcfg.ini merged in, AT^JFACT back to it; its
 //   configuration password authorizes), control-panel state, texts, an event log whose media (a picture and an MJPEG
 //   clip) are on its SD card, and JPEG stream frames (blank pictures).
 // It prints each AT command, each object it serves or receives, a sent SMS and each written memory block.
-// Written from the drivers and the communication library (004 cBasicDriver, cATClient, cATClientSiemens, cObexClient,
-// cVCard, cVPDU, cPhoneBookInfo; 001/005/013 drivers and AT clients).
+// Written from the drivers and the communication library (SOLRITOR.Communication cBasicDriver, cATClient, cATClientSiemens, cObexClient,
+// cVCard, cVPDU, cPhoneBookInfo; SOLRITOR.Devices.GDP04/SOLRITOR.Devices.BTP06/SOLRITOR.Devices.EYE02 drivers and AT clients).
 // Run: mono DeviceStandIn.exe MODEL [PROTOCOL [SERIAL]]; it prints "READY <port>", and ends (closing the port, as an
 // unplug, then unlisting it) when its standard input ends, a line is typed, Ctrl+C is pressed or it is killed (SIGTERM).
 using System;
@@ -31,7 +31,7 @@ namespace DeviceStandIn
 {
 	partial class cDeviceStandIn
 	{
-		// model -> USB product id (010 eSolritorUSB_PID), the protocol its newest driver supports, and the model it
+		// model -> USB product id (SOLRITOR.IO eSolritorUSB_PID), the protocol its newest driver supports, and the model it
 		// reports (the drivers and memory maps know a BTP-06L as a BTP-06 with the land-line memory map)
 		static readonly Dictionary<string, string[]> MODELS = new Dictionary<string, string[]>
 		{
@@ -41,19 +41,19 @@ namespace DeviceStandIn
 			{ "BTP-06L", new[] { "8007", "XE407.1.4", "BTP-06" } },
 		};
 		// model -> memory-map versions, the first two words of memory area 0: configuration (picks the driver's
-		// memory map: 001 GDP-04 Gdp04MemoryMap3413, 005 cBTP06MemoryMap1855, BTP-06L cBTP06MemoryMap1955 with the
-		// land-line country) and data (picks 005's paired-unit and land-line maps: cBTP06MemoryMap_lines_2EAA)
+		// memory map: SOLRITOR.Devices.GDP04 GDP-04 Gdp04MemoryMap3413, SOLRITOR.Devices.BTP06 cBTP06MemoryMap1855, BTP-06L cBTP06MemoryMap1955 with the
+		// land-line country) and data (picks SOLRITOR.Devices.BTP06's paired-unit and land-line maps: cBTP06MemoryMap_lines_2EAA)
 		static readonly Dictionary<string, ushort[]> MEMORY_MAP_VERSION = new Dictionary<string, ushort[]>
 		{
 			{ "GDP-04", new ushort[] { 3413, 0 } },
 			{ "BTP-06", new ushort[] { 0x1855, 0 } },
 			{ "BTP-06L", new ushort[] { 0x1955, 0x2EAA } },
 		};
-		// memory area of the BTP-06L land-line configuration (005 BTP06L/memory_map_lines_2EAA.xml)
+		// memory area of the BTP-06L land-line configuration (SOLRITOR.Devices.BTP06 BTP06L/memory_map_lines_2EAA.xml)
 		const ushort LINES_AREA = 4;
 		// objects the device holds from the start (models - a BTP-06L has those of the BTP-06 unless it has its own -,
 		// name, content), read by the OBEX clients of the drivers
-		// (001 cObexClient_GDP04, 005 cObexClient_BTP06, 013 cObexClient_EYE02, 004 cObexClient); the phone book,
+		// (SOLRITOR.Devices.GDP04 cObexClient_GDP04, SOLRITOR.Devices.BTP06 cObexClient_BTP06, SOLRITOR.Devices.EYE02 cObexClient_EYE02, SOLRITOR.Communication cObexClient); the phone book,
 		// call lists and messages of GDP-04 and BTP-06 are made from their lists below (phoneObject)
 		static readonly string[][] OBJECTS =
 		{
@@ -61,7 +61,7 @@ namespace DeviceStandIn
 			new[] { "GDP-04 BTP-06", "telecom/state.txt", "BEGIN:VDEVICESTATE\r\nMUTE:0\r\nRING:0\r\nEND:VDEVICESTATE\r\n" },
 			new[] { "GDP-04 BTP-06 EYE-02", "telecom/state_bat.txt", "BEGIN:VBATERYSTATE\r\nCAPACITY:10\r\nVOLTAGE:4100\r\nADAPTER:1\r\nCHARGER:0\r\nEND:VBATERYSTATE\r\n" },
 			new[] { "GDP-04 BTP-06 EYE-02", "telecom/state_gsm.txt", "BEGIN:VGSMSTATE\r\nSIGNAL:20\r\nGSM_CONNECTED:1\r\nGPRS_CONNECTED:1\r\nSIM_STATE:1\r\nNETWORK_NAME:STAND-IN\r\nGSM_IMEI:" + IMEI +
-				"\r\nGSM_VERSION:" + GSM_VERSION + "\r\nEND:VGSMSTATE\r\n" }, // GPRS_CONNECTED 1: GPRS (004 eInternetConnection)
+				"\r\nGSM_VERSION:" + GSM_VERSION + "\r\nEND:VGSMSTATE\r\n" }, // GPRS_CONNECTED 1: GPRS (SOLRITOR.Communication eInternetConnection)
 			new[] { "GDP-04 BTP-06", "telecom/display.bmp", new StringBuilder().Insert(0, "\0\x01\0\0\0\0\0\0\0", 128).ToString() }, // 9 bytes a column: a line across, row 8
 			new[] { "GDP-04 BTP-06 EYE-02", "settings/lang.lng", "BEGIN:VLANG\r\nID:1\r\nISO:EN\r\nNAME:English\r\nSELECTED:1\r\nEND:VLANG\r\n" },
 			new[] { "BTP-06L", "telecom/state_line.txt", "BEGIN:VCALLLINEINFO\r\nEXISTLMASK:3\r\nENABLEDLMASK:3\r\nLINESELECTMODE:0\r\nEND:VCALLLINEINFO\r\n" },
@@ -85,7 +85,7 @@ namespace DeviceStandIn
 			new[] { "VERSION:2.1", "N;CHARSET=UTF-8:Novak;Jan", "TEL;CELL:+420601111111", "TEL;HOME:+420222111111", "X-JBC-RING:0" },
 			new[] { "VERSION:2.1", "N;CHARSET=UTF-8:Svobodova;Eva", "TEL;CELL:+420602222222", "X-JBC-RING:0" },
 		};
-		// calls from the start (list, name, number, date yyyyMMddHHmmss as 004 cVDateTime reads it, count, duration in
+		// calls from the start (list, name, number, date yyyyMMddHHmmss as SOLRITOR.Communication cVDateTime reads it, count, duration in
 		// seconds, line: 0 GSM, 1 fixed line);
 		// fixed dates, so that the program, which keeps the calls it read, finds them again after a restart
 		static readonly string[][] CALLS =
@@ -102,7 +102,7 @@ namespace DeviceStandIn
 			new[] { "+420601111111", "Hello from the stand-in", "240506091000" },
 			new[] { "+420602222222", "Call me back, please", "240507101500" },
 		};
-		// EYE-02: texts (telecom/texts.tx0, 004 cTextGroup): group 0 holds version, groups, current and available
+		// EYE-02: texts (telecom/texts.tx0, SOLRITOR.Communication cTextGroup): group 0 holds version, groups, current and available
 		// languages; group 1 event names, then their shortcuts
 		static readonly string[][] TEXTS =
 		{
@@ -110,7 +110,7 @@ namespace DeviceStandIn
 			new[] { "Events", "Motion detected", "Armed", "Disarmed", "Test report" },
 			new[] { "Events", "TID_EYE_EV_MOTION", "TID_EYE_EV_ARM", "TID_EYE_EV_DISARM", "TID_EYE_EV_TEST" },
 		};
-		// EYE-02 event log, newest first (004 cEvent: counter, class - eEventClass: 0 alarm, 1 status change -, time
+		// EYE-02 event log, newest first (SOLRITOR.Communication cEvent: counter, class - eEventClass: 0 alarm, 1 status change -, time
 		// yy-MM-dd HH:mm:ss, code, source, media counter); an event with media has a picture and a clip on the SD card
 		// (sdcard/EVENTS/Ennnn.JPG, .AVI)
 		static readonly string[][] EVENTS =
@@ -126,10 +126,10 @@ namespace DeviceStandIn
 		const int MAX_PACKET = 0x2000;
 		// the GSM module and its SIM card
 		const string GSM_MANUFACTURER = "SolriTor", GSM_VERSION = "02.000", GSM_REVISION = "REVISION " + GSM_VERSION, IMEI = "356938035643809";
-		const string IMSI = "001010123456789"; // test network 001-01, the preset of 021's InternetParameters.xml
+		const string IMSI = "001010123456789"; // test network 001-01, the preset of CybeRa.UIBlocks.Configuration.GDP04's InternetParameters.xml
 		const int SIM_RECORDS = 50;
-		// commands that set the line or the module up, switch modes or ask what the stand-in has none of (004 cATClient,
-		// cATClientSiemens, cBasicDriver; 001, 013 drivers): answered OK. AT^JLEARN (a model that learns nothing), AT^JDETECT, AT^JWC8: the
+		// commands that set the line or the module up, switch modes or ask what the stand-in has none of (SOLRITOR.Communication cATClient,
+		// cATClientSiemens, cBasicDriver; SOLRITOR.Devices.GDP04, SOLRITOR.Devices.EYE02 drivers): answered OK. AT^JLEARN (a model that learns nothing), AT^JDETECT, AT^JWC8: the
 		// tracer and the wireless devices
 		static readonly Regex SETTINGS = new Regex(@"\AAT(E[01]|V[01]|Q[01]|X\d|\+FCLASS=\d|\+CMGF=0|\+CLIP=[01]|\^SM20=0,0|\^SCKS=[01]|" +
 			@"\^J|\^J\+OBEX|\^JBOOT|\^JCALL\d+|\^JTESTRES|\^JLEARN\d|\^JDETECT[01]|\^JWC8[01])?\z");
@@ -164,7 +164,7 @@ namespace DeviceStandIn
 		};
 		string simBook = "SM", pin = "1234", puk = "12345678", smsc = "+100200300"; // PIN2, fixed dialling: .SIM.cs
 		bool pinLock = true, pgx, pgy;
-		// EYE-02: configuration (group -> parameter -> value), JPEG stream picture size (013 ePictureSize: VGA, QVGA, CIF)
+		// EYE-02: configuration (group -> parameter -> value), JPEG stream picture size (SOLRITOR.Devices.EYE02 ePictureSize: VGA, QVGA, CIF)
 		readonly Dictionary<string, Dictionary<string, string>> config = new Dictionary<string, Dictionary<string, string>>();
 		int pictureSize = 1;
 		// notices of changes (^JSTATECP of a state set over OBEX, ^JCONFIG of a configuration the device changed itself),
@@ -198,7 +198,7 @@ namespace DeviceStandIn
 			}
 			// BOOTLOADER (anywhere after the model): the device starts in its bootloader
 			bool boot = Array.IndexOf(_args, "BOOTLOADER") > 0;
-			// ERRINDICATORS=<bits> (anywhere after the model): the error indicators an EYE-02 reports (013
+			// ERRINDICATORS=<bits> (anywhere after the model): the error indicators an EYE-02 reports (SOLRITOR.Devices.EYE02
 			// eErrorIndicators_EYE02_v1_0); bit 31, a critical one, also sets its critical flag
 			string errors = Array.Find(_args, delegate (string a) { return a.StartsWith("ERRINDICATORS="); });
 			_args = Array.FindAll(_args, delegate (string a) { return a != "BOOTLOADER" && a != errors; });
@@ -262,7 +262,7 @@ namespace DeviceStandIn
 			string firmware = _protocol + ".0 stand-in", hardware = model.Replace("-", "") + "01";
 			objects["telecom/devinfo.txt"] = Encoding.ASCII.GetBytes("MANU:SOLRITOR\r\nMOD:" + reported + "\r\nSN:" + serial +
 				"\r\nFW-VERSION:" + firmware + "\r\nHW-VERSION:" + hardware + "\r\nX-JABLO-VERSION:" + _protocol + "\r\n");
-			// identificators (041 eIdentId): Device, Hardware, Firmware_Main, then the end mark
+			// identificators (UpdateTool.PackageObjectLibrary eIdentId): Device, Hardware, Firmware_Main, then the end mark
 			MemoryStream ident = new MemoryStream();
 			foreach (KeyValuePair<byte, string> id in new[] { new KeyValuePair<byte, string>(0x01, reported),
 				new KeyValuePair<byte, string>(0x02, hardware), new KeyValuePair<byte, string>(0x20, firmware) })
@@ -321,19 +321,19 @@ namespace DeviceStandIn
 					addMessage(false, deliverPdu(m[0], m[1], m[2]), m[2]);
 				}
 				addMessage(true, submitPdu("+420602222222", "See you at ten"), "240506095500");
-				// the SIM card's phone book holds names as the protocol's driver writes them (001): a GDP-04i (XC418..) in the
-				// GSM alphabet in hex, a GDP-04 from JM41807 on in UCS2 in hex, an older one (004 cATClientSiemens) as text
+				// the SIM card's phone book holds names as the protocol's driver writes them (SOLRITOR.Devices.GDP04): a GDP-04i (XC418..) in the
+				// GSM alphabet in hex, a GDP-04 from JM41807 on in UCS2 in hex, an older one (SOLRITOR.Communication cATClientSiemens) as text
 				string p = _protocol.ToUpper();
 				simBooks["SM"][1] = new[] { "+420601111111", "145", p.StartsWith("XC") ? "4A616E204E6F76616B" :
 					string.CompareOrdinal(p, "JM41807") >= 0 ? "004A0061006E0020004E006F00760061006B" : "Jan Novak" }; // Jan Novak
-				// so is its SMS centre (AT+CSCA, 001 GetSMSCNumber): a GDP-04 from JM41807 on in UCS2 in hex, others as text
+				// so is its SMS centre (AT+CSCA, SOLRITOR.Devices.GDP04 GetSMSCNumber): a GDP-04 from JM41807 on in UCS2 in hex, others as text
 				if (model == "GDP-04" && !p.StartsWith("XC") && string.CompareOrdinal(p, "JM41807") >= 0)
 					smsc = "002B003100300030003200300030003300300030"; // +100200300
 			}
 		}
 
 		/// <summary>
-		/// 005 sLandLineConfig2EAA: outside-call prefix "0", national prefix "+420", mobile numbers of contacts over
+		/// SOLRITOR.Devices.BTP06 sLandLineConfig2EAA: outside-call prefix "0", national prefix "+420", mobile numbers of contacts over
 		/// the mobile line, home and work numbers over the land line, one rule (Prague numbers over the land line)
 		/// and nine unused rules.
 		/// </summary>
@@ -350,7 +350,7 @@ namespace DeviceStandIn
 		}
 
 		/// <summary>
-		/// EYE-02 factory configuration: 013's demo config.ini (embedded).
+		/// EYE-02 factory configuration: SOLRITOR.Devices.EYE02's demo config.ini (embedded).
 		/// </summary>
 		void factoryConfiguration()
 		{
@@ -366,7 +366,7 @@ namespace DeviceStandIn
 		}
 
 		/// <summary>
-		/// Lines "[GROUP]" and "NAME=VALUE" (013 cConfig_v2, 007 cIniData) set into the configuration.
+		/// Lines "[GROUP]" and "NAME=VALUE" (SOLRITOR.Devices.EYE02 cConfig_v2, SOLRITOR.Utils cIniData) set into the configuration.
 		/// </summary>
 		void mergeConfiguration(string _ini)
 		{
@@ -413,7 +413,7 @@ namespace DeviceStandIn
 		}
 
 		/// <summary>
-		/// An MJPEG AVI of QVGA frames, five a second, closed (038 cMJPEG reads avih and the movi list's frames).
+		/// An MJPEG AVI of QVGA frames, five a second, closed (CybeRa.Components cMJPEG reads avih and the movi list's frames).
 		/// </summary>
 		static byte[] mjpegClip(int _frames, string _time)
 		{
@@ -655,7 +655,7 @@ namespace DeviceStandIn
 
 		/// <summary>
 		/// The answer lines of an AT command of the GSM module or the phone, in the form the drivers' parsers read
-		/// (004 cATClientSiemens, cATClientWavecom; 001, 005, 013 drivers and AT clients): data lines, then OK, ERROR
+		/// (SOLRITOR.Communication cATClientSiemens, cATClientWavecom; SOLRITOR.Devices.GDP04, SOLRITOR.Devices.BTP06, SOLRITOR.Devices.EYE02 drivers and AT clients): data lines, then OK, ERROR
 		/// or +CME ERROR, then any notice that follows. Commands it does not know are answered ERROR.
 		/// </summary>
 		List<string> atAnswer(string _command)
@@ -720,7 +720,7 @@ namespace DeviceStandIn
 					{
 						print("  dialling " + dialled);
 						if (phone) addCall("och", "", dialled, DateTime.Now.ToString("yyyyMMddHHmmss"), "1", "0", c.StartsWith("ATD") ? "0" : (number(a[0]) - 1).ToString());
-						// the active call (004 cVCall): outgoing, dialling, on the line asked for (1 GSM, 2 fixed line)
+						// the active call (SOLRITOR.Communication cVCall): outgoing, dialling, on the line asked for (1 GSM, 2 fixed line)
 						objects[ACTIVE_CALLS] = Encoding.ASCII.GetBytes(Encoding.ASCII.GetString(objects[ACTIVE_CALLS]) + "BEGIN:VCALL\r\nID:" + nextCallId++ +
 							"\r\nDIRECTION:0\r\nSTATUS:2\r\nMODE:0\r\nCONFERENCE:0\r\nFORMAT:" + (dialled.StartsWith("+") ? 145 : 129) +
 							"\r\nNAME:\r\nTEL:" + dialled + "\r\nLINE:" + (c.StartsWith("ATD") ? "1" : a[0]) + "\r\nEND:VCALL\r\n");
@@ -829,7 +829,7 @@ namespace DeviceStandIn
 		}
 
 		/// <summary>
-		/// A message in the device's list: a vPDU (004 cVPDU version 3) - length, version, status report, flags
+		/// A message in the device's list: a vPDU (SOLRITOR.Communication cVPDU version 3) - length, version, status report, flags
 		/// (unread), two times (received: delivery, sending; sent: sending, delivery), the message id, then the PDU.
 		/// </summary>
 		uint addMessage(bool _out, byte[] _pdu, string _time)
@@ -872,13 +872,13 @@ namespace DeviceStandIn
 						{
 							text.Append("BEGIN:VCARD\r\n" + string.Join("\r\n", contact.Lines.ToArray()) + "\r\nX-IRMC-LUID:" + contact.Luid +
 								"\r\nX-JBC-CHANGED:" + (contact.Changed ? 1 : 0) + "\r\nEND:VCARD\r\n");
-							// the changes are read once, by a whole read too (015 reads the whole book as its new base)
+							// the changes are read once, by a whole read too (CybeRa.UIBlocks.AddressBook reads the whole book as its new base)
 							contact.Changed = false;
 						}
 					}
 					break;
 				case "telecom/pb/info.log":
-					// a BTP-06 tells its active phone books (X-JBC-ACT-PB, 015 MultipleAddressBookEng: bit 0 its own, bit n
+					// a BTP-06 tells its active phone books (X-JBC-ACT-PB, CybeRa.UIBlocks.AddressBook MultipleAddressBookEng: bit 0 its own, bit n
 					// the n-th paired phone's); the stand-in's book holds its own contacts only
 					text.Append("TOTAL-RECORDS:" + contacts.Count + "\r\nTOTAL-CHANGED-RECORDS:" + contacts.FindAll(delegate(cContact _c) { return _c.Changed; }).Count +
 						"\r\nMAXIMUM-RECORDS:500\r\nIEL:2\r\nHD:YES\r\nSAT:CC\r\nICL:YES\r\nOCL:YES\r\nMCL:YES\r\nX-JBC-DELLEN:100\r\n" +
@@ -984,7 +984,7 @@ namespace DeviceStandIn
 				print("  contact " + luid + " deleted");
 				return 0xA0;
 			}
-			// the card as the driver writes it (004 cVCard.ToString_FirstName_LastName: "<BEGIN:VCARD>", lines
+			// the card as the driver writes it (SOLRITOR.Communication cVCard.ToString_FirstName_LastName: "<BEGIN:VCARD>", lines
 			// ending in \n or \r\n, empty lines), kept as its properties without the LUID
 			found.Lines = new List<string>();
 			foreach (string line in Encoding.UTF8.GetString(_body).Replace("\r", "").Split('\n'))
@@ -1315,7 +1315,7 @@ namespace DeviceStandIn
 					status = phoneStatus;
 					if (luid != null)
 					{
-						// the new LUID as application parameter: tag, length, LUID (004 cObexClient.AddPhoneBookItem)
+						// the new LUID as application parameter: tag, length, LUID (SOLRITOR.Communication cObexClient.AddPhoneBookItem)
 						response(status, byteHeader(0x4C, concat(new byte[] { 0x01, (byte)luid.Length }, Encoding.ASCII.GetBytes(luid))));
 						return;
 					}
@@ -1345,7 +1345,7 @@ namespace DeviceStandIn
 					print("  GSM module " + (gsmLocked ? "locked" : "unlocked"));
 					if (gsmLocked)
 					{
-						notices.Add("^JGSMLOCKED"); // 013 cEYE02Driver_JR425_1_1.LockGSMModule waits for it
+						notices.Add("^JGSMLOCKED"); // SOLRITOR.Devices.EYE02 cEYE02Driver_JR425_1_1.LockGSMModule waits for it
 					}
 				}
 				else if (putName == "telecom/vstream.cmd" && body != null && body.Length > 1 && body[0] == 2)
@@ -1370,7 +1370,7 @@ namespace DeviceStandIn
 		}
 
 		/// <summary>
-		/// The EYE-02 objects asked for with parameters (013 cObexClient_EYE02): a text group, the event log from an event
+		/// The EYE-02 objects asked for with parameters (SOLRITOR.Devices.EYE02 cObexClient_EYE02): a text group, the event log from an event
 		/// counter on (first counter, count), an event's media descriptor (media counter), a part of an SD-card file
 		/// (position, length), a stream frame; null for other names.
 		/// </summary>
