@@ -94,7 +94,7 @@ namespace CybeRa.Tests
             click(_page, "bt_ImportExport");
         }
 
-        // Job 44/45: the contacts page reads the device's phone book and lists it.
+        // The contacts page reads the device's phone book and lists it.
         [Fact]
         public void ReadFromDevice_TheDevicesContactsAreListed()
         {
@@ -104,7 +104,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Job 44 after a replug: the device unplugged and plugged in again while only Device state was open comes back by
+        // After a replug: the device unplugged and plugged in again while only Device state was open comes back by
         // itself; the contacts page made then reads the phone book of the new connection (it took the driver of the old).
         [Fact]
         public void Replug_ThenTheContactsPageReadsTheDevice()
@@ -131,7 +131,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Job 46/49: a contact made with New is written into the device and listed.
+        // A contact made with New is written into the device and listed.
         [Fact]
         public void NewContact_IsWrittenIntoTheDevice()
         {
@@ -151,7 +151,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Job 47: the wizard exports the selected contact as a vCard file, and imports a vCard file into the device.
+        // The wizard exports the selected contact as a vCard file, and imports a vCard file into the device.
         [Fact]
         public void VCard_ExportAndImport()
         {
@@ -172,7 +172,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Job 47: a vCard file whose last line ends without a line break is imported too.
+        // A vCard file whose last line ends without a line break is imported too.
         [Fact]
         public void VCard_ImportOfAFileWithoutAFinalLineBreak()
         {
@@ -186,7 +186,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Job 48: the wizard copies the contacts stored for another device (a BTP-06's, read by its own contacts page)
+        // The wizard copies the contacts stored for another device (a BTP-06's, read by its own contacts page)
         // into this device.
         [Fact]
         public void ImportFromAnotherDevice_CopiesItsStoredContacts()
@@ -207,7 +207,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Job 48: a backup holds the device's contacts as they are stored.
+        // A backup holds the device's contacts as they are stored.
         [Fact]
         public void Backup_HoldsTheStoredContacts()
         {
@@ -225,7 +225,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Job 52 (CybeRa.UIBlocks.AddressBookSync): the Synchronization view synchronises two ways with Outlook's stand-in (its folder chosen at the
+        // CybeRa.UIBlocks.AddressBookSync: the Synchronization view synchronises two ways with Outlook's stand-in (its folder chosen at the
         // first synchronisation); then a contact changed on both sides is a conflict (the device's kept), and one deleted
         // in the address book is deleted from the PC.
         [Fact]
@@ -285,7 +285,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Job 50: other blocks (calls, messages) name a number by the stored book, whatever its spacing; an unknown
+        // Other blocks (calls, messages) name a number by the stored book, whatever its spacing; an unknown
         // number has no name.
         [Fact]
         public void NameLookup_FindsTheContactOfANumber()
@@ -297,7 +297,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Job 50: the picker other blocks open returns the chosen contact's number and name.
+        // The picker other blocks open returns the chosen contact's number and name.
         [Fact]
         public void ChoicePhoneNum_ReturnsTheChosenContactsNumber()
         {

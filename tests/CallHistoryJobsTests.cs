@@ -32,7 +32,7 @@ namespace CybeRa.Tests
             cUser.Unplug(program);
         }
 
-        // Jobs 57, 56, 58, 49: on the call history page of a GDP-04 with a GDP-04i protocol (its driver deletes calls in
+        // On the call history page of a GDP-04 with a GDP-04i protocol (its driver deletes calls in
         // the device), Export writes the device's calls to the file the user names; a call deleted (Yes to the question)
         // is deleted in the device and no longer listed; from the menu of a call's row: Dial dials its number, the call
         // manager lists that call, SMS opens the SMS editor to the number, and "Add to address book" writes the contact
@@ -99,7 +99,7 @@ namespace CybeRa.Tests
             return Enumerable.Range(0, _grid.RowCount).Select(r => _grid.GetRowCellDisplayText(r, _grid.Columns[_column])).ToList();
         }
 
-        // Jobs 96, 98: the recent-calls panel lists the device's calls by the names of their numbers in the address book;
+        // The recent-calls panel lists the device's calls by the names of their numbers in the address book;
         // from a call's menu Send SMS opens the SMS editor to the number and Call dials it. The contact-search panel lists
         // the contacts whose name holds the text typed; from a contact's menu Call dials its number (one of its numbers
         // picked where it has several) and Send SMS opens the SMS editor to it. The recent-calls panel's button shows the

@@ -94,7 +94,7 @@ namespace CybeRa.Tests
             return header;
         }
 
-        // Job 12: a device plugged in and unplugged is told by a notice naming it (its model and serial number); the
+        // A device plugged in and unplugged is told by a notice naming it (its model and serial number); the
         // first, closed, shows the main window. A device that does not answer as it is connected brings up the
         // communication-error dialog, whose choice is done to the device: after Continue and Reconnect it connects again
         // once it answers. (Disconnect leaves it as no choice would, connecting no more; CommunicationErrorInAClick tells

@@ -67,7 +67,7 @@ namespace CybeRa.Tests
             settings.Close();
         }
 
-        // Job 51: the name order chosen in the settings window orders the names the contacts page lists, surname first
+        // The name order chosen in the settings window orders the names the contacts page lists, surname first
         // and back.
         [Fact]
         public void NameOrder_OrdersTheNamesOnTheContactsPage()
@@ -94,7 +94,7 @@ namespace CybeRa.Tests
             return view();
         }
 
-        // Jobs 105, 107: the contacts page's "FDN contacts" view switches fixed dialling on (Lock) with the PIN2 the user
+        // The contacts page's "FDN contacts" view switches fixed dialling on (Lock) with the PIN2 the user
         // gives, and off again, the view telling the state; its "SIM contacts" view copies the SIM's entry into the address
         // book (the contact form filled from it, the contact written into the device) and dials it.
         [Fact]
@@ -172,7 +172,7 @@ namespace CybeRa.Tests
             });
         }
 
-        // Job 53: automatic synchronisation switched on in the synchronisation settings (of the Synchronization view)
+        // Automatic synchronisation switched on in the synchronisation settings (of the Synchronization view)
         // synchronises once its period has passed, without a click: a contact new in the PC's address book (Outlook's
         // stand-in) is written into the device, and the device's contacts are written to the PC.
         [Fact]

@@ -64,7 +64,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Jobs 92, 93: an EYE-02's device-state page shows its memory card as the device reports it (inserted, 1 GiB, 768 MiB
+        // An EYE-02's device-state page shows its memory card as the device reports it (inserted, 1 GiB, 768 MiB
         // free) and, with Show details, its identificators and versions; the Troubleshooter button starts the troubleshooter
         // with a report of the connected device. (The panel's Update firmware button is hidden by its designer and never
         // shown: the update starts from the device's item and the EYE-02 settings page.)
@@ -110,7 +110,7 @@ namespace CybeRa.Tests
             Assert.Contains("Device serial number:\tEYE02-0001", File.ReadAllText(report.Replace('\\', '/')));
         }
 
-        // Jobs 95, 94: a BTP-06's device-state page shows its active paired phone (of two) with what it supports; the
+        // A BTP-06's device-state page shows its active paired phone (of two) with what it supports; the
         // device's display opens as a picture of its screen (its line across at row 8, drawn twice the size inside a
         // frame), copied to the clipboard and saved as an image as shown.
         [Fact]
@@ -160,7 +160,7 @@ namespace CybeRa.Tests
                 Assert.Equal(pixels(shown), pixels(file));
         }
 
-        // Jobs 101, 102, 38: the events page shows the newest event's media from the device's SD card: its photo, the
+        // The events page shows the newest event's media from the device's SD card: its photo, the
         // card's picture, and its clip; Play runs the clip to its last frame, Save file saves it: the card's clip, as the
         // card's mass-storage volume (the driver's Disks) holds it.
         [Fact]
@@ -198,7 +198,7 @@ namespace CybeRa.Tests
             Assert.Equal(File.ReadAllBytes(Path.Combine(card, "E0002.AVI")), File.ReadAllBytes(saved));
         }
 
-        // Job 87: an EYE-02 reporting a low battery, a full memory card and a missing SIM PIN shows, as it connects, the
+        // An EYE-02 reporting a low battery, a full memory card and a missing SIM PIN shows, as it connects, the
         // first two (the SIM PIN is not one to show; a text of its own for the battery, the number for the other), not as
         // critical; closed, the device is connected. One reporting a critical error is refused after the same window (its
         // serial number is its own: a refused device stays listed with its error, for the user to try again).

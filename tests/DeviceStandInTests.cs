@@ -93,7 +93,7 @@ namespace CybeRa.Tests
             Assert.Equal(2, device.AuthorizationLevel);
         }
 
-        // Issue 11: while the device manager listens for plug-and-play events, a stand-in that starts is found (a BTP-06
+        // While the device manager listens for plug-and-play events, a stand-in that starts is found (a BTP-06
         // named on connect) and one that ends (its port closed, then unlisted) goes offline, without a scan asked for
         // (user32 stand-in).
         [Fact]
@@ -154,8 +154,8 @@ namespace CybeRa.Tests
             return entries(_view).Select(e => e["formattedName"] + " " + e["phoneNumber"]).OrderBy(e => e).ToList();
         }
 
-        // Issue 11 (the SIM phone book as the GSM module keeps it): CybeRa.UIBlocks.PhoneBookSM's view lists the SIM's entry; an entry written
-        // there is listed when the view reads the SIM again. Issue 31: on a GDP-04 (names in UCS2) and a GDP-04i (names
+        // The SIM phone book as the GSM module keeps it: CybeRa.UIBlocks.PhoneBookSM's view lists the SIM's entry; an entry written
+        // there is listed when the view reads the SIM again; on a GDP-04 (names in UCS2) and a GDP-04i (names
         // in the GSM alphabet).
         [Fact]
         public void GDP04_SIMEntryWrittenIsReadBack()
@@ -170,7 +170,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // Issue 15 (job 104): a fixed-dialling entry written in CybeRa.UIBlocks.PhoneBookFD's view of the SIM's fixed-dialling numbers asks for
+        // A fixed-dialling entry written in CybeRa.UIBlocks.PhoneBookFD's view of the SIM's fixed-dialling numbers asks for
         // PIN2; the SIM refuses a wrong one (the prompt comes again with a try fewer) and takes the entry under the right
         // one; the view, loaded again, lists it.
         [Fact]

@@ -34,7 +34,7 @@ namespace CybeRa.Tests
             return _program.Open(_program.PlugIn("EYE-02"), _textShortCut);
         }
 
-        // Job 90: the control panel on the device-state page arms the device and disarms it again; the page shows the
+        // The control panel on the device-state page arms the device and disarms it again; the page shows the
         // state the device reports.
         [Fact]
         public void ControlPanel_ArmsAndDisarmsTheDevice()
@@ -74,7 +74,7 @@ namespace CybeRa.Tests
     // CybeRa.UIBlocks.Configuration.EYE02's contacts page on a start of its own: it counts the message boxes shown while it runs.
     public class EYE02ContactsTests
     {
-        // Job 65: a number and a name given to the first contact are written into the device's configuration by Apply;
+        // A number and a name given to the first contact are written into the device's configuration by Apply;
         // the page reads them back, and the device does not tell of the PC's own write (no message that the device changed
         // them).
         [Fact]

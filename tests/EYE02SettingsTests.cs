@@ -178,7 +178,7 @@ namespace CybeRa.Tests
             }, "the device's line quiet");
         }
 
-        // Jobs 67, 68, 70, 75, 76: the remote-access and the configuration password changed (the old one given), the
+        // The remote-access and the configuration password changed (the old one given), the
         // profile changed and a factory reset are written to the device; Update firmware opens the update tool for the
         // device, which asks the update server for its packages. The configuration is kept in the device's folder as
         // loaded and saved, and backed up before the reset and before the update.
@@ -230,7 +230,7 @@ namespace CybeRa.Tests
             Assert.Contains("SETPROF=0", kept("config.bak"));
         }
 
-        // Jobs 66 and 72: the configuration exported to an INI file holds the device's; the file, edited, imported with all
+        // The configuration exported to an INI file holds the device's; the file, edited, imported with all
         // its pages writes its values to the device. Clear the counters writes them zero, the device's counts kept as the
         // ones before the clearing; the PGX and PGY outputs switched on from the page are switched at the device, each
         // button waiting for the state read back.
@@ -269,7 +269,7 @@ namespace CybeRa.Tests
             cProgram.Pump(() => pgx.Text == "On" && pgy.Text == "On" && pgx.Enabled && pgy.Enabled, "the outputs' state read back");
         }
 
-        // Jobs 71, 73 and 125: the advanced image settings show the camera's preview in the size they ask of the video
+        // The advanced image settings show the camera's preview in the size they ask of the video
         // block (QVGA; its own page asks the size the camera records in, VGA here); a changed exposure is written to the
         // device at once, and Cancel writes the values from before back. The motion detector's tab shows the preview
         // under its mask; the mask cleared, marked all and inverted is written to the device with Apply, a bit a cell (20
@@ -319,9 +319,9 @@ namespace CybeRa.Tests
             idle(settings);
         }
 
-        // Job 116, with /T handed over to the running program (as a second start gives it): the EYE-02's terminal locks
-        // the camera's GSM module for the PC and unlocks it, its button offering the other each time (the unlock left it
-        // offering the unlock: a mended fault).
+        // With /T handed over to the running program (as a second start gives it): the EYE-02's terminal locks
+        // the camera's GSM module for the PC and unlocks it, its button offering the other each time (the unlock once left it
+        // offering the unlock).
         [Fact]
         public void Terminal_LocksAndUnlocksTheGSMModule()
         {

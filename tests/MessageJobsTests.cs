@@ -86,7 +86,7 @@ namespace CybeRa.Tests
             typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new DragEventArgs(over.Data, over.KeyState, point.X, point.Y, over.AllowedEffect, over.Effect) });
         }
 
-        // Job 113: in the inbox, Reply opens the SMS editor to the sender of the message, which the device sends; Forward
+        // In the inbox, Reply opens the SMS editor to the sender of the message, which the device sends; Forward
         // opens it with the message's text, sent to the number the user gives; the menu of a message dials its sender. A
         // message dragged onto Drafts with Ctrl is copied there; one dragged without is moved there, and deleted in the
         // device.

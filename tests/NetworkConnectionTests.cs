@@ -17,7 +17,7 @@ namespace CybeRa.Tests
     {
         // The program asks for a new modem's GPRS settings when it connects; given, they make a dial-up entry with the
         // user's name and password, which the device's "Connect to the Internet" item dials, and write their APN into the
-        // modem's settings (job 34: its UserInit, which Windows sends the modem before it dials). The configuration page's
+        // modem's settings (its UserInit, which Windows sends the modem before it dials). The configuration page's
         // connection test dials with the saved APN it shows, then puts back the APN it read from the modem when it opened.
         [Fact]
         public void GprsSettingsAskedForANewModem_MakeTheEntryItsItemDialsAndWriteTheModemsAPN()

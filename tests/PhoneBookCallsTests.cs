@@ -23,7 +23,7 @@ namespace CybeRa.Tests
             return grid;
         }
 
-        // Job 55/59: the device's calls are stored with the list each is in; read again (Reload), the page lists each of
+        // The device's calls are stored with the list each is in; read again (Reload), the page lists each of
         // them once.
         [Fact]
         public void CallHistory_DeviceCallsAreStoredOnceAndReadBack()

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace CybeRa.Tests
 {
-    // CybeRa.UIBlocks.Configuration.GDP04 on a GDP-04i stand-in (GDP-04 XC41855): the PGX and PGY buttons switch the device's outputs (job 80), each
+    // CybeRa.UIBlocks.Configuration.GDP04 on a GDP-04i stand-in (GDP-04 XC41855): the PGX and PGY buttons switch the device's outputs, each
     // showing the state it set; "Add a device" learns a remote control into the radio part's memory map (SOLRITOR.Devices.GDP04 GDP04ICR
     // cGDP04iRadioMemoryMap0333), written to the device and read back by Reload; a new emergency number's editor shows
     // its Allow item's text; a second remote control named as the first is refused (CF0902) and taken under the next

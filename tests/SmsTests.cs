@@ -107,7 +107,7 @@ namespace CybeRa.Tests
             editor.Close();
         }
 
-        // Job 111: the device's messages are listed in the inbox once, with their time; a long message sent from the SMS
+        // The device's messages are listed in the inbox once, with their time; a long message sent from the SMS
         // editor goes to the device in parts, and Download lists it in the phone's sent folder as one message.
         [Fact]
         public void Download_StoresTheInboxAndJoinsAMessageInParts()
@@ -139,7 +139,7 @@ namespace CybeRa.Tests
             cProgram.Pump(() => program.Folder.Output.Contains("to +420111: \"" + text + "\"") && program.Folder.Output.Contains("to +420222: \"" + text + "\""), "the two messages at the device");
         }
 
-        // Jobs 109, 113: a draft saved in the SMS editor, deleted in Drafts, goes to the recycle bin (Deleted) and is
+        // A draft saved in the SMS editor, deleted in Drafts, goes to the recycle bin (Deleted) and is
         // restored to Drafts.
         [Fact]
         public void Draft_DeletedToRecycleBinAndRestored()
@@ -160,7 +160,7 @@ namespace CybeRa.Tests
             Assert.Contains(draft, texts(messages));
         }
 
-        // Job 112: a folder made in Drafts is named by the user; a second one given the same name keeps its own; a rename
+        // A folder made in Drafts is named by the user; a second one given the same name keeps its own; a rename
         // is stored; Delete folder takes it out of the tree and the database; the folder menu of a right-clicked folder not selected (Inbox) makes the folder there.
         [Fact]
         public void Folder_CreatedRenamedAndNameClashRefused()
@@ -212,7 +212,7 @@ namespace CybeRa.Tests
             Assert.Single(inbox.Nodes.Cast<TreeListNode>(), n => n.GetDisplayText("FOLDER") == work);
         }
 
-        // Job 114: the SMS chat lists the sender once; chosen, it shows what came from it: its message and its call.
+        // The SMS chat lists the sender once; chosen, it shows what came from it: its message and its call.
         [Fact]
         public void Chat_ListsTheSenderWithWhatCameFromIt()
         {

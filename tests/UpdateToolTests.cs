@@ -134,7 +134,7 @@ namespace CybeRa.Tests
             }
         }
 
-        // UpdateTool.Forms (job 133): with Advanced update the user opens the firmware's choice and browses for a package file of his own
+        // UpdateTool.Forms: with Advanced update the user opens the firmware's choice and browses for a package file of his own
         // (first a file that is no package: refused); chosen there, it is the firmware flashed, not the server's best one.
         [Fact]
         public void FirmwareUpdate_Advanced_TheBrowsedPackageIsFlashed()
