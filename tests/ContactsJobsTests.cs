@@ -140,7 +140,7 @@ namespace CybeRa.Tests
             cProgram.Pump(() => program.printed("dialling +420601111111") > dialled, "the entry dialled");
         }
 
-        // Job 107: the "SIM contacts" view loaded again after the SIM's phone book was emptied lists no entry.
+        // The "SIM contacts" view loaded again after the SIM's phone book was emptied lists no entry.
         [Fact]
         public void SimView_ReloadAfterTheSimBookWasEmptiedListsNothing()
         {
