@@ -152,15 +152,10 @@ namespace CybeRa.UIBlocks.Video
                 }
                 catch(ComLibraryException error)
                 {
-                    // Timeouts are ignored and fall through to the error image; a not-ready device
-                    // ends the loop, and other errors end it as well.
+                    // Timeouts are ignored and fall through to the error image; any other error
+                    // (a not-ready device among them) ends the loop.
                     if (error.ErrorCode != ComLibraryException.eComLibraryErrorCode.COM_TIMEOUT_ERROR)
-                    {
-                        if (error.ErrorCode == ComLibraryException.eComLibraryErrorCode.COM_IO_ERROR)
-                            break;
-
                         break;
-                    }
                 }
 
                 if (rawSample != null)
