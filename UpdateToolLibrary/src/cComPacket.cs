@@ -426,8 +426,8 @@ namespace UpdateTool.Library {
 				_identsArray.Sort();
 				int _fixedPosition = 0;
 				ArrayList _fixedArray = new ArrayList(_deviceIdent.Values);
-				// Walking backwards while inserting at a growing index keeps fixed identifiers in
-				// their device order.
+				// Walking backwards while inserting at a growing index puts the fixed identifiers first,
+				// in the reverse of the order the table gives them.
 				for (int _i = _fixedArray.Count - 1; _i >= 0; _i--) {					
 					cIdentNew _ident = (cIdentNew)_fixedArray[_i];
 					if (_ident.Fixed) {
