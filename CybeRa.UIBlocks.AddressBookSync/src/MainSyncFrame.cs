@@ -37,37 +37,37 @@ namespace CybeRa.UIBlocks.AddressBookSync
     #endregion
 
     #region ShowMessageBox
-    private ShowMessageBoxEventHandler f;
+    private ShowMessageBoxEventHandler _showMessageBox;
 
     public event ShowMessageBoxEventHandler OnShowMessageBox
     {
       [MethodImpl(MethodImplOptions.Synchronized)]
-      add { f += value; }
+      add { _showMessageBox += value; }
       [MethodImpl(MethodImplOptions.Synchronized)]
-      remove { f -= value; }
+      remove { _showMessageBox -= value; }
     }
     #endregion
 
-    private ShowFolderConfigurationEventHandler g;
+    private ShowFolderConfigurationEventHandler _showFolderConfiguration;
     public event ShowFolderConfigurationEventHandler OnShowFolderConfigurationBox
     {
         [MethodImpl(MethodImplOptions.Synchronized)]
-        add { g += value; }
+        add { _showFolderConfiguration += value; }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        remove { g -= value; }
+        remove { _showFolderConfiguration -= value; }
     }
 
 
     /// <summary>
     /// Event progresu synchronizace
     /// </summary>
-    private ProgressEventHandler h;
+    private ProgressEventHandler _progress;
     public event ProgressEventHandler ProgressEvent
     {
       [MethodImpl(MethodImplOptions.Synchronized)]
-      add { h += value; }
+      add { _progress += value; }
       [MethodImpl(MethodImplOptions.Synchronized)]
-      remove { h -= value; }
+      remove { _progress -= value; }
     }
     #endregion
 
@@ -202,7 +202,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
       ProgressEvent += new ProgressEventHandler(MainSyncForm_ProgressEvent);
       cAddressBookSyncUIBlock.textManager.OnChanged += this.OnLanguageChanged;
       OnShowMessageBox += MainSyncForm_OnShowMessageBox;
-      g += MainSyncForm_OnShowFolderConfiguration;
+      _showFolderConfiguration += MainSyncForm_OnShowFolderConfiguration;
 
 
       InitFormTexts();
@@ -865,8 +865,8 @@ namespace CybeRa.UIBlocks.AddressBookSync
     #region ====[ handlery udalosti - eventy ]=================================
     public void RaiseShowMessageBox(MessageBoxEventArgs ea)
     {
-      if (f != null)
-        f(this, ea);
+      if (_showMessageBox != null)
+        _showMessageBox(this, ea);
     }
 
     /// <summary>
@@ -876,8 +876,8 @@ namespace CybeRa.UIBlocks.AddressBookSync
     public string RaiseSelectFolderConfigurationBox()
     {
         string folderId = string.Empty;
-        if (g != null)
-            g(this, out folderId);
+        if (_showFolderConfiguration != null)
+            _showFolderConfiguration(this, out folderId);
 
         return folderId;
     }
@@ -974,8 +974,8 @@ namespace CybeRa.UIBlocks.AddressBookSync
 
     protected void RaiseProgressEvent(ProgressEventArgs ea)
     {
-      if (h != null)
-        h(this, ea);
+      if (_progress != null)
+        _progress(this, ea);
     }
     #endregion
 
