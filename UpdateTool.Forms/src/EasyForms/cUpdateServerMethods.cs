@@ -701,12 +701,12 @@ namespace UpdateTool.Forms.EasyForms
 
                                             Match matchHWFirm = regex.Match(hwFirmVersion);
                                             int majorVersionHW = matchHWFirm.Success ? Convert.ToInt32(matchHWFirm.Groups[1].Value) : 0;
-                                            int rubbishVersionHW = matchHWFirm.Success ? Convert.ToInt32(matchHWFirm.Groups[2].Value) : 0;
+                                            int minorVersionHW = matchHWFirm.Success ? Convert.ToInt32(matchHWFirm.Groups[2].Value) : 0;
 
                                             // The config stub is selected only when the level-2
                                             // version is newer than the hardware's. Otherwise
                                             // nothing is selected.
-                                            if(majorVersion > majorVersionHW || (majorVersion == majorVersionHW && minorVersion > rubbishVersionHW))
+                                            if(majorVersion > majorVersionHW || (majorVersion == majorVersionHW && minorVersion > minorVersionHW))
                                             {
                                                 cDataStore.Instance.SelectedPackages[_type].Clear();
                                                 cDataStore.Instance.SelectedPackages[_type].Add(lastPackage);
