@@ -173,11 +173,11 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             if (CB_ImageQuality.SelectedItem != null)
             {
                 //prenastavuji minimalni mezi pro delku snimku, v dobe natahovani ImagesQuality se musi zmenit min. pro SnapYDelayu
-                int maniumMilisecondsForSingleImage = checkMaximumPosibleFrameRate();
+                int minimumMilisecondsForSingleImage = checkMaximumPosibleFrameRate();
                 // The upper limit is restored to the slider's full range before the lower limit is
                 // raised to the shortest frame time the chosen quality allows.
                 TB_SNAPDELAY.MaximumLimit = TB_SNAPDELAY.Maximum;
-                TB_SNAPDELAY.MinimumLimit = convertMiliseconds2TrackBarSnapshotRateValue(maniumMilisecondsForSingleImage);
+                TB_SNAPDELAY.MinimumLimit = convertMiliseconds2TrackBarSnapshotRateValue(minimumMilisecondsForSingleImage);
                 cfgData.Camera.PRM_IMG_QUALITY = (int)((CB_ImageQuality.SelectedItem as cComboBoxItem).Value);
             }
             // The slider holds a rate and the device wants milliseconds per frame, so the value is
