@@ -1209,9 +1209,9 @@ namespace SOLRITOR.Communication
         /// <returns>true if stopped successfully</returns>
         public static bool StopObex(cObexClient _obexClient, iATClientInterface _atClient, cSyviRexLog _log)
         {
-            // Uses 5 attempts, the same value as STOP_OBEX_ATTEMPTS_DEFAULT. It does not follow
+            // Uses STOP_OBEX_ATTEMPTS_DEFAULT attempts. It does not follow
             // this instance's StopObexATAttempts.
-            return StopObex(_obexClient, _atClient, _log, 5);
+            return StopObex(_obexClient, _atClient, _log, STOP_OBEX_ATTEMPTS_DEFAULT);
         }
 
         /// <summary>

@@ -60,7 +60,7 @@ namespace SOLRITOR.Communication.OBEX
 		/// setter keeps the other part.
 		/// </summary>
 		private eRequestCode requestCode { get { return (eRequestCode)(data[0] & (~REQUEST_HIGH_BIT_MASK)); } set { data[0] = (byte)((byte)value | (data[0] & REQUEST_HIGH_BIT_MASK)); } }
-		private bool finalBit { get { return (data[0] & 0x80) > 0; } set { data[0] = (byte)((data[0] & (~0x80)) | ((value) ? (0x80) : 0x00)); } }
+		private bool finalBit { get { return (data[0] & REQUEST_HIGH_BIT_MASK) > 0; } set { data[0] = (byte)((data[0] & (~REQUEST_HIGH_BIT_MASK)) | ((value) ? (REQUEST_HIGH_BIT_MASK) : 0x00)); } }
 
 		protected virtual ushort firstHeaderPosition()
 		{
