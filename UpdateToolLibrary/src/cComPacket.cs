@@ -48,7 +48,7 @@ namespace UpdateTool.Library {
 			if (PacketID != ePacketID.CTR || Flag != 1)
 				throw new FormatException("this packet is not CRT FIN packet, and doesn't contain error code");
 			// A length of exactly 8 (no payload) is accepted and yields error code 0.
-			if (Length < 8)//no error
+			if (Length < PACKET_HEADER_LENGTH)//no error
 				throw new FormatException("wrong FIN packet length");
 			return (eBootloaderErrorCode)errorCode;
 		}
@@ -103,7 +103,7 @@ namespace UpdateTool.Library {
 			}
 			set {
 				// The payload must exactly fill the space fixed at construction.
-				if (value.Length + 8 != v_packetData.Length) {
+				if (value.Length + PACKET_HEADER_LENGTH != v_packetData.Length) {
 					throw new System.ArgumentException("_data.Length != comPacket length");
 				}
 				Array.Copy(value, 0, v_packetData, PACKET_HEADER_LENGTH, value.Length);
@@ -195,7 +195,7 @@ namespace UpdateTool.Library {
 			get {
 				// A header-only packet has no error bytes; a little-endian code follows the header
 				// otherwise.
-				if (this.Length == 8)
+				if (this.Length == PACKET_HEADER_LENGTH)
 					return 0;
 				return (UInt16)(v_packetData[8] + (v_packetData[9] << 8));
 			}
