@@ -261,7 +261,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
             break;
           case CONST_ADDRESBOOKSYNC_PARAM_CHANGEMASK:
             // This is the default for CHANGEMASK, stored as an int.
-            result = (int)30;
+            result = 30;
             break;
           default:
             // Other parameters in this group, such as the folder ids, default to an empty string.

@@ -31,7 +31,7 @@ namespace UpdateTool.Library {
 			// Stores total length little-endian, e.g. payload 6 gives 14, so byte 4 is 0x0E and
 			// byte 5 is 0x00.
 			v_packetData[PACKET_ID_LENGTH + 1] = (byte)(packetLength);
-			v_packetData[PACKET_ID_LENGTH + 2] = (byte)((byte)(0xFF) & (packetLength >> 8));
+			v_packetData[PACKET_ID_LENGTH + 2] = (byte)(0xFF & (packetLength >> 8));
 		}
 		/// <summary>
 		/// Keeps the given array as the packet buffer, so later edits through this object change
@@ -216,7 +216,7 @@ namespace UpdateTool.Library {
 			// The loop bound is compared with _length, not _index + _length, so the range is right
 			// only when _index is 0.
 			for (i = _index + 1; i < _length; i = i + 2) {
-				crc += (uint)((int)((int)data[i - 1] << 8) + (int)data[i]);
+				crc += (uint)((data[i - 1] << 8) + data[i]);
 			}
 			if ((_length % 2) == 1) {
 				crc = crc + (uint)(data[_length - 1]);
