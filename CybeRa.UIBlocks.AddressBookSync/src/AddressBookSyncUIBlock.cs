@@ -265,8 +265,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
             break;
           default:
             // Other parameters in this group, such as the folder ids, default to an empty string.
-            string text = string.Empty;
-            result = text;
+            result = string.Empty;
             break;
         }
       }

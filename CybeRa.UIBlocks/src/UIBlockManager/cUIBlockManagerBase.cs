@@ -240,8 +240,7 @@ namespace CybeRa.UIBlocks.UIBlockManager
 
                     if (t != null)
                     {
-                        object tmp = block.Instance;
-                        return tmp;
+                        return block.Instance;
                     }
 
                 }

@@ -455,8 +455,7 @@ namespace SOLRITOR.Devices.EYE02.OBEX
 			{ // init request buffer
 				// Both request bytes are zero, meaning group 0 without shortcuts, which is read
 				// from the same path as GetTextGroup.
-				Byte[] tmp = new Byte[2];
-				request = tmp;
+				request = new Byte[2];
 			}
 
 			response = getObexObject("telecom/texts.tx0", request);
