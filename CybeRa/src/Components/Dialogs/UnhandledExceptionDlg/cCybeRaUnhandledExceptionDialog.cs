@@ -306,7 +306,7 @@ namespace CybeRa.Components.Dialogs.UnhandledExceptionDlg
                     mail.Subject = "CybeRa report";
                     mail.Body = unhandledExceptionReportText(_ex, _comment);
 
-                    NetworkCredential loginInfo = new NetworkCredential("mailer@devicemaker.example", "<SMTP_PASSWORD>");
+                    NetworkCredential loginInfo = new NetworkCredential("mailer@devicemaker.example", System.Configuration.ConfigurationManager.AppSettings["ReportSmtpPassword"]);
 
                     SmtpClient smpt = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["ReportSmtpServer"] ?? "mail.devicemaker.example");
                     smpt.UseDefaultCredentials = false;
