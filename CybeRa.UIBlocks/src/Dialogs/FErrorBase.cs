@@ -481,7 +481,7 @@ namespace CybeRa.UIBlocks.Dialogs
                         mail.Subject = getEmail_Subject();
                         mail.Body = createReport();
 
-                        NetworkCredential networkCredential = new NetworkCredential("robot@reports.example", "<SMTP_PASSWORD>");
+                        NetworkCredential networkCredential = new NetworkCredential("robot@reports.example", System.Configuration.ConfigurationManager.AppSettings["ReportSmtpPassword"]);
 
                         SmtpClient mailSender = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["ReportSmtpServer"] ?? "mail.reports.example");
                         mailSender.UseDefaultCredentials = false;
