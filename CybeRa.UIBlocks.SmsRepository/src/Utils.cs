@@ -155,12 +155,12 @@ namespace CybeRa.UIBlocks.SmsRepository {
                             msgFile.SmsIDAsString = msg.SmsIDAsString;
                             if (!advanced2)
                                 msgFile.New = markNew && type == 0;
+                            // With iSMSStoreAdvanced2 the flag of a joined message made here starts
+                            // true and is ANDed with each added part's New. The joined message stays
+                            // new only while every part is new.
+                            if (advanced2)
+                                msgFile.New = true;
                         }
-                        // With iSMSStoreAdvanced2 the flag starts true and is ANDed with each
-                        // added part's New. The joined message stays new only while every part is
-                        // new.
-                        if (advanced2)
-                            msgFile.New = true;
                         if (msgFile.SetPart(msg.Part, msg.MessageText)) {
                            if (advanced)
                                 msgFile.SmsID.Add(msg.SmsID[0]);
