@@ -17,7 +17,7 @@ namespace SOLRITOR.IO.SerialPort
 		public string deviceName;
 		public string physicalDeviceObjectName;
 
-		public UInt32 deviceRegistryKey;
+		public IntPtr deviceRegistryKey;
 		public Guid deviceClassGuid;
 	}
 

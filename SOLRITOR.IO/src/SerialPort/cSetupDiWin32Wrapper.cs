@@ -43,7 +43,7 @@ namespace SOLRITOR.IO.SerialPort
 
 
         [DllImport("setupapi.dll", SetLastError = true)]
-        private static extern bool SetupDiOpenDeviceInterfaceA(UInt32 DeviceInfoSet, string DevicePath, Int32 OpenFlags, ref SP_DEVICE_INTERFACE_DATA DeviceInterfaceData);
+        private static extern bool SetupDiOpenDeviceInterfaceA(IntPtr DeviceInfoSet, string DevicePath, Int32 OpenFlags, ref SP_DEVICE_INTERFACE_DATA DeviceInterfaceData);
 
         // Summary:
         // Returns a list of setup class GUIDs that match the specified setup class name.
@@ -77,7 +77,7 @@ namespace SOLRITOR.IO.SerialPort
         // Flags: The bit-setting option(s) for the functions to perform. 
         // <- Handle to a device information set that contains requested device information elements for a local computer. If the function fails, the return value is INVALID_HANDLE_VALUE. To get extended error information, call GetLastError.
         [DllImport("setupapi", CharSet = CharSet.Ansi, SetLastError = true)]
-        private static extern uint SetupDiGetClassDevsA(ref System.Guid ClassGuid, UInt32 Enumerator, IntPtr hwndParent, UInt32 Flags);
+        private static extern IntPtr SetupDiGetClassDevsA(ref System.Guid ClassGuid, UInt32 Enumerator, IntPtr hwndParent, UInt32 Flags);
 
         // Deletes a device information set and frees all associated memory.
         //
@@ -87,7 +87,7 @@ namespace SOLRITOR.IO.SerialPort
         // If the function succeeds, the return value is nonzero.
         // If the function fails, the return value is zero. To get extended error information, call GetLastError.
         [DllImport("setupapi", CharSet = CharSet.Ansi, SetLastError = true)]
-        private static extern int SetupDiDestroyDeviceInfoList(UInt32 DeviceInfoSet);
+        private static extern int SetupDiDestroyDeviceInfoList(IntPtr DeviceInfoSet);
 
         // Returns a SP_DEVINFO_DATA structure that specifies a device information element in a device information set.
         // This function retrieves information about a device information set one device at a time. A caller can retrieve
@@ -102,13 +102,13 @@ namespace SOLRITOR.IO.SerialPort
         // If the function is successful, the return value is nonzero.
         // If the function fails, the return value is zero, and the caller can get extended error information by calling GetLastError.
         [DllImport("setupapi", CharSet = CharSet.Ansi, SetLastError = true)]
-        private static extern int SetupDiEnumDeviceInfo(UInt32 DeviceInfoSet, UInt32 MemberIndex, ref DEVINFO_DATA DeviceInfoData);
+        private static extern int SetupDiEnumDeviceInfo(IntPtr DeviceInfoSet, UInt32 MemberIndex, ref DEVINFO_DATA DeviceInfoData);
 
         // Returns the specified device property.
         // If the function succeeds, the return value is nonzero.
         // If the function fails, the return value is zero. To get extended error information, call GetLastError.
         [DllImport("setupapi", SetLastError = true)]
-        private static extern int SetupDiGetDeviceRegistryProperty(UInt32 DeviceInfoSet, ref DEVINFO_DATA DeviceInfoData, UInt32 Property, ref UInt32 PropertyRegDataType, StringBuilder PropertyBuffer, UInt32 PropertyBufferSize, ref UInt32 RequiredSize);
+        private static extern int SetupDiGetDeviceRegistryProperty(IntPtr DeviceInfoSet, ref DEVINFO_DATA DeviceInfoData, UInt32 Property, ref UInt32 PropertyRegDataType, StringBuilder PropertyBuffer, UInt32 PropertyBufferSize, ref UInt32 RequiredSize);
 
         // Opens a registry key for device-specific configuration information.
         // Parameters:
@@ -123,7 +123,7 @@ namespace SOLRITOR.IO.SerialPort
         // 6. A value that is the same as 'C: The other common selection for this parameter is to use KEY_READ when your application is only querying the registry entries and will not be making changes.'
         // <- An opened key to the caller's choosen registry key.
         [DllImport("setupapi", SetLastError = true)]
-        private static extern UInt32 SetupDiOpenDevRegKey(UInt32 DeviceInfoSet, ref DEVINFO_DATA DeviceInfoData, UInt32 Scope, UInt32 HwProfile, UInt32 KeyType, RegSAM sanDesired);
+        private static extern IntPtr SetupDiOpenDevRegKey(IntPtr DeviceInfoSet, ref DEVINFO_DATA DeviceInfoData, UInt32 Scope, UInt32 HwProfile, UInt32 KeyType, RegSAM sanDesired);
 
         // Sets the data for the specified value name in the registry. If the value name doesn't exist, it is created.
         // Parameters:
@@ -135,28 +135,28 @@ namespace SOLRITOR.IO.SerialPort
         // 6. The size of the information pointed to by data.
         // <- If the function succeeds, the return value is ERROR_SUCCESS. If the function fails, the return value is a nonzero error code defined in Winerror.h. You can use the FormatMessage function with the FORMAT_MESSAGE_FROM_SYSTEM flag to get a generic description of the error.
         [DllImport("advapi32", CharSet = CharSet.Ansi, SetLastError = true)]
-        private static extern int RegSetValueExA(UInt32 hKey, [MarshalAs(UnmanagedType.LPStr)] string DeviceName, UInt32 Reserved, UInt32 dwType, char[] lpData, UInt32 cbData);
+        private static extern int RegSetValueExA(IntPtr hKey, [MarshalAs(UnmanagedType.LPStr)] string DeviceName, UInt32 Reserved, UInt32 dwType, char[] lpData, UInt32 cbData);
 
         // Retrieves the type and data for the specified value name associated with an open registry key. 
         [DllImport("advapi32.dll")]
-        private static extern int RegQueryValueExA(UInt32 hKey, string lpValueName, IntPtr lpReserved, ref uint lpType, StringBuilder lpData, ref uint lpcbData);
+        private static extern int RegQueryValueExA(IntPtr hKey, string lpValueName, IntPtr lpReserved, ref uint lpType, StringBuilder lpData, ref uint lpcbData);
 
         // Closes a handle to the specified registry key.
         [DllImport("advapi32", CharSet = CharSet.Ansi, SetLastError = true)]
-        private static extern int RegCloseKey(UInt32 hKey);
+        private static extern int RegCloseKey(IntPtr hKey);
 
         [DllImport("setupapi", CharSet = CharSet.Ansi, SetLastError = true)]
-        private static extern bool SetupDiOpenDeviceInfo(uint DeviceInfoSet, StringBuilder DeviceInstanceId, IntPtr hwndParent, int OpenFlags, ref DEVINFO_DATA DeviceInfoData);
+        private static extern bool SetupDiOpenDeviceInfo(IntPtr DeviceInfoSet, StringBuilder DeviceInstanceId, IntPtr hwndParent, int OpenFlags, ref DEVINFO_DATA DeviceInfoData);
 
 
         [DllImport("setupapi", CharSet = CharSet.Ansi, SetLastError = true)]
-        private static extern int SetupDiEnumDeviceInterfaces(uint DeviceInfoSet, IntPtr DeviceInfoData, ref System.Guid InterfaceClassGuid, uint MemberIndex, ref SP_DEVICE_INTERFACE_DATA DeviceInterfaceData);
+        private static extern int SetupDiEnumDeviceInterfaces(IntPtr DeviceInfoSet, IntPtr DeviceInfoData, ref System.Guid InterfaceClassGuid, uint MemberIndex, ref SP_DEVICE_INTERFACE_DATA DeviceInterfaceData);
 
         [DllImport("setupapi", SetLastError = true)]
-        private static extern int SetupDiEnumDeviceInterfaces(uint DeviceInfoSet, ref DEVINFO_DATA DeviceInfoData, ref System.Guid InterfaceClassGuid, uint MemberIndex, ref SP_DEVICE_INTERFACE_DATA DeviceInterfaceData);
+        private static extern int SetupDiEnumDeviceInterfaces(IntPtr DeviceInfoSet, ref DEVINFO_DATA DeviceInfoData, ref System.Guid InterfaceClassGuid, uint MemberIndex, ref SP_DEVICE_INTERFACE_DATA DeviceInterfaceData);
 
         [DllImport("setupapi", SetLastError = true)]
-        private static extern int SetupDiGetDeviceInterfaceDetail(uint DeviceInfoSet, ref SP_DEVICE_INTERFACE_DATA DeviceInterfaceData, ref SP_DEVICE_INTERFACE_DETAIL_DATA DeviceInterfaceDetailData, int DeviceInterfaceDetailDataSize, ref int RequiredSize, ref DEVINFO_DATA DeviceInfoData);
+        private static extern int SetupDiGetDeviceInterfaceDetail(IntPtr DeviceInfoSet, ref SP_DEVICE_INTERFACE_DATA DeviceInterfaceData, ref SP_DEVICE_INTERFACE_DETAIL_DATA DeviceInterfaceDetailData, int DeviceInterfaceDetailDataSize, ref int RequiredSize, ref DEVINFO_DATA DeviceInfoData);
 
         [DllImport("setupapi.dll")]
         private static extern uint CM_Get_Child(out uint pdnDevInst, uint dnDevInst, int ulFlags);
@@ -766,13 +766,13 @@ namespace SOLRITOR.IO.SerialPort
         #endregion
 
 
-        #region private static string SetupDiGetDeviceRegistryProperty(uint _devInfoSet, DEVINFO_DATA _deviceInfoData, uint _property)
+        #region private static string SetupDiGetDeviceRegistryProperty(IntPtr _devInfoSet, DEVINFO_DATA _deviceInfoData, uint _property)
         /// <summary>
         /// This is the usual two-call pattern. The first call only fills sizeOut, and the second
         /// reads into a buffer of that size. Any failure of the second call yields "" rather than
         /// null.
         /// </summary>
-        private static string SetupDiGetDeviceRegistryProperty(uint _devInfoSet, DEVINFO_DATA _deviceInfoData, uint _property)
+        private static string SetupDiGetDeviceRegistryProperty(IntPtr _devInfoSet, DEVINFO_DATA _deviceInfoData, uint _property)
         {
             StringBuilder sb;
             uint propertyRegDataType = 0;
@@ -816,7 +816,7 @@ namespace SOLRITOR.IO.SerialPort
         /// </returns>
         public static DEVICE_INFO[] EnumDevices(string _class)
         {
-            uint deviceInfoSet = 0;
+            IntPtr deviceInfoSet = IntPtr.Zero;
             // The GUID buffer starts with one element and grows to the size the API reports. The
             // loop stops once requiredSize no longer exceeds the current length. Only the first
             // GUID of the class name is used afterwards.
@@ -848,7 +848,7 @@ namespace SOLRITOR.IO.SerialPort
                 0,
                 System.IntPtr.Zero,
                 DIGCF_PRESENT);
-            if (deviceInfoSet == 0)
+            if (deviceInfoSet == IntPtr.Zero)
             {
                 return null;
             }
@@ -893,7 +893,7 @@ namespace SOLRITOR.IO.SerialPort
                             DIREG_DRV,
                             RegSAM.KEY_ALL_ACCESS);
 
-                        uint keyHandle = SetupDiOpenDevRegKey(deviceInfoSet,
+                        IntPtr keyHandle = SetupDiOpenDevRegKey(deviceInfoSet,
                             ref deviceInfoData,
                             DICS_FLAG_GLOBAL,
                             0,
@@ -990,7 +990,7 @@ namespace SOLRITOR.IO.SerialPort
         {
             // _devicePath stays empty whenever false is returned.
             _devicePath = String.Empty;
-            uint deviceInfoSet = 0;
+            IntPtr deviceInfoSet = IntPtr.Zero;
 
             Guid guid = new Guid("{A5DCBF10-6530-11D2-901F-00C04FB951ED}");
 
@@ -998,7 +998,7 @@ namespace SOLRITOR.IO.SerialPort
             // devices currently present. The same GUID is passed again when enumerating
             // interfaces.
             deviceInfoSet = SetupDiGetClassDevsA(ref guid, 0, System.IntPtr.Zero, DIGCF_PRESENT | DIGCF_DEVICEINTERFACE);
-            if (deviceInfoSet == 0)
+            if (deviceInfoSet == IntPtr.Zero)
             {
                 return false;
             }
@@ -1105,14 +1105,14 @@ namespace SOLRITOR.IO.SerialPort
         }
         #endregion
 
-        #region public static bool GetDeviceIDFromDevicePath(uint hDevInfoSet, string _devicePath, out string _deviceId)
+        #region public static bool GetDeviceIDFromDevicePath(IntPtr hDevInfoSet, string _devicePath, out string _deviceId)
         /// <summary>
         /// Extrahiert Geraete-ID anhand des Geraetepfads.
         /// </summary>
         /// <param name="_devicePath">
         /// Geraetename
         /// </param>
-        public static bool GetDeviceIDFromDevicePath(uint hDevInfoSet, string _devicePath, out string _deviceId)
+        public static bool GetDeviceIDFromDevicePath(IntPtr hDevInfoSet, string _devicePath, out string _deviceId)
         {
             _deviceId = "";
 
@@ -1180,12 +1180,12 @@ namespace SOLRITOR.IO.SerialPort
             // _devicePathParent stays empty unless a child interface path matches. The return
             // value is derived from that.
             _devicePathParent = string.Empty;
-            uint deviceInfoSet = 0;
+            IntPtr deviceInfoSet = IntPtr.Zero;
 
             Guid guid = new Guid("{A5DCBF10-6530-11D2-901F-00C04FB951ED}");
 
             deviceInfoSet = SetupDiGetClassDevsA(ref guid, 0, System.IntPtr.Zero, DIGCF_PRESENT | DIGCF_DEVICEINTERFACE);
-            if (deviceInfoSet == 0)
+            if (deviceInfoSet == IntPtr.Zero)
             {
                 return false;
             }
@@ -1242,9 +1242,9 @@ namespace SOLRITOR.IO.SerialPort
 
                             // A separate interface set is built for each child device and
                             // destroyed in the finally below, so no set outlives one iteration.
-                            uint deviceInfoSet2 = SetupDiGetClassDevsA(ref guid2, 0, System.IntPtr.Zero, DIGCF_PRESENT | DIGCF_DEVICEINTERFACE);
+                            IntPtr deviceInfoSet2 = SetupDiGetClassDevsA(ref guid2, 0, System.IntPtr.Zero, DIGCF_PRESENT | DIGCF_DEVICEINTERFACE);
 
-                            if (deviceInfoSet2 != 0)
+                            if (deviceInfoSet2 != IntPtr.Zero)
                             {
                                 try
                                 {
@@ -1313,8 +1313,8 @@ namespace SOLRITOR.IO.SerialPort
             return !string.IsNullOrEmpty(_devicePathParent);
         }
         #endregion
-        #region private static bool setModemAPN(uint hDeviceKey, string _apn)
-        private static bool setModemAPN(uint hDeviceKey, string _apn)
+        #region private static bool setModemAPN(IntPtr hDeviceKey, string _apn)
+        private static bool setModemAPN(IntPtr hDeviceKey, string _apn)
         {
             // The APN is stored as a modem init string in the UserInit value. For "internet" this
             // writes +CGDCONT=1,"IP","internet" into PDP context 1.
@@ -1336,8 +1336,8 @@ namespace SOLRITOR.IO.SerialPort
             return true;
         }
         #endregion
-        #region private static string getModemAPN(uint hDeviceKey)
-        private static string getModemAPN(uint hDeviceKey)
+        #region private static string getModemAPN(IntPtr hDeviceKey)
+        private static string getModemAPN(IntPtr hDeviceKey)
         {
             string template = "+CGDCONT=1,\"IP\",\"";
             uint COM_NAME_SIZE = 256;
@@ -1376,15 +1376,15 @@ namespace SOLRITOR.IO.SerialPort
         }
         #endregion
 
-        #region public static uint getModemRegKey(string _comPort, bool _writeAccess)
+        #region public static IntPtr getModemRegKey(string _comPort, bool _writeAccess)
         /// <summary>
         /// The registry key handle of the modem whose AttachedTo equals _comPort is returned open.
-        /// The caller owns it and must RegCloseKey it. 0 means no match or failure.
+        /// The caller owns it and must RegCloseKey it. IntPtr.Zero means no match or failure.
         /// </summary>
-        public static uint getModemRegKey(string _comPort, bool _writeAccess)
+        public static IntPtr getModemRegKey(string _comPort, bool _writeAccess)
         {
             string _class = "modem";
-            uint deviceInfoSet = 0;
+            IntPtr deviceInfoSet = IntPtr.Zero;
             // This is the same grow-until-it-fits loop as in EnumDevices. Only deviceClassGuid[0]
             // is passed on.
             System.Guid[] deviceClassGuid = new System.Guid[] { System.Guid.Empty };
@@ -1415,9 +1415,9 @@ namespace SOLRITOR.IO.SerialPort
                 0,
                 System.IntPtr.Zero,
                 DIGCF_PRESENT);
-            if (deviceInfoSet == 0)
+            if (deviceInfoSet == IntPtr.Zero)
             {
-                return 0;
+                return IntPtr.Zero;
             }
 
             try
@@ -1445,7 +1445,7 @@ namespace SOLRITOR.IO.SerialPort
 
                     if (_class.ToUpper() == "MODEM")
                     {
-                        uint deviceKey = 0;
+                        IntPtr deviceKey = IntPtr.Zero;
 
                         // Write access requests KEY_ALL_ACCESS, which SetModemAPN needs for
                         // RegSetValueExA. Reads request only KEY_QUERY_VALUE.
@@ -1480,7 +1480,7 @@ namespace SOLRITOR.IO.SerialPort
             {
                 SetupDiDestroyDeviceInfoList(deviceInfoSet);
             }
-            return 0;
+            return IntPtr.Zero;
         }
         #endregion
 
@@ -1489,8 +1489,8 @@ namespace SOLRITOR.IO.SerialPort
         {
             // The key is opened with write access and closed in the finally whether or not the
             // write succeeds.
-            uint deviceKey = getModemRegKey(_comPort, true);
-            if (deviceKey == 0)
+            IntPtr deviceKey = getModemRegKey(_comPort, true);
+            if (deviceKey == IntPtr.Zero)
             {
                 return false;
             }
@@ -1509,9 +1509,9 @@ namespace SOLRITOR.IO.SerialPort
         public static bool GetModemAPN(string _comPort, out string _apn)
         {
             _apn = "";
-            uint deviceKey = getModemRegKey(_comPort, false);
+            IntPtr deviceKey = getModemRegKey(_comPort, false);
 
-            if (deviceKey == 0)
+            if (deviceKey == IntPtr.Zero)
             {
                 return false;
             }

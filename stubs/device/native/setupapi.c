@@ -30,7 +30,7 @@ typedef struct { uint32_t cbSize; unsigned char ClassGuid[16]; uint32_t DevInst;
 #define MAX_SETS 16
 #define MAX_DEVICES 32
 #define MAX_KEYS 64
-#define INVALID_HANDLE 0xFFFFFFFFu
+#define INVALID_HANDLE ((intptr_t)-1)
 
 static struct { int used; int count; int interfaces; char dirs[MAX_DEVICES][512]; unsigned char guid[16]; } sets[MAX_SETS];
 static char keys[MAX_KEYS][1024];
@@ -105,7 +105,7 @@ int SetupDiClassGuidsFromNameA(const char *ClassName, unsigned char *ClassGuidLi
 	return 0;
 }
 
-uint32_t SetupDiGetClassDevsA(const unsigned char *ClassGuid, uint32_t Enumerator, void *hwndParent, uint32_t Flags)
+intptr_t SetupDiGetClassDevsA(const unsigned char *ClassGuid, uint32_t Enumerator, void *hwndParent, uint32_t Flags)
 {
 	char root[512], pattern[600], wanted[40], cls[64], pid[32];
 	int s;
@@ -131,23 +131,23 @@ uint32_t SetupDiGetClassDevsA(const unsigned char *ClassGuid, uint32_t Enumerato
 		}
 		globfree(&g);
 	}
-	return (uint32_t)s + 1;
+	return (intptr_t)s + 1;
 }
 
-int SetupDiDestroyDeviceInfoList(uint32_t DeviceInfoSet)
+int SetupDiDestroyDeviceInfoList(intptr_t DeviceInfoSet)
 {
 	if (DeviceInfoSet < 1 || DeviceInfoSet > MAX_SETS) return 0;
 	sets[DeviceInfoSet - 1].used = 0;
 	return 1;
 }
 
-static const char *device_dir(uint32_t set, const DEVINFO_DATA *d)
+static const char *device_dir(intptr_t set, const DEVINFO_DATA *d)
 {
 	if (set < 1 || set > MAX_SETS || !sets[set - 1].used || d->DevInst >= (uint32_t)sets[set - 1].count) return NULL;
 	return sets[set - 1].dirs[d->DevInst];
 }
 
-int SetupDiEnumDeviceInfo(uint32_t DeviceInfoSet, uint32_t MemberIndex, DEVINFO_DATA *DeviceInfoData)
+int SetupDiEnumDeviceInfo(intptr_t DeviceInfoSet, uint32_t MemberIndex, DEVINFO_DATA *DeviceInfoData)
 {
 	if (DeviceInfoSet < 1 || DeviceInfoSet > MAX_SETS || MemberIndex >= (uint32_t)sets[DeviceInfoSet - 1].count) return 0;
 	DeviceInfoData->DevInst = MemberIndex;
@@ -160,7 +160,7 @@ int SetupDiEnumDeviceInfo(uint32_t DeviceInfoSet, uint32_t MemberIndex, DEVINFO_
  * FindDeviceParentId ask for the USB ones, which no stand-in lists, so they find no parent device path. */
 typedef struct { uint32_t cbSize; unsigned char InterfaceClassGuid[16]; uint32_t Flags; uintptr_t Reserved; } INTERFACE_DATA;
 
-int SetupDiEnumDeviceInterfaces(uint32_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, const unsigned char *InterfaceClassGuid,
+int SetupDiEnumDeviceInterfaces(intptr_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, const unsigned char *InterfaceClassGuid,
                                 uint32_t MemberIndex, INTERFACE_DATA *DeviceInterfaceData)
 {
 	if (DeviceInfoSet < 1 || DeviceInfoSet > MAX_SETS || !sets[DeviceInfoSet - 1].used || !sets[DeviceInfoSet - 1].interfaces
@@ -174,7 +174,7 @@ int SetupDiEnumDeviceInterfaces(uint32_t DeviceInfoSet, DEVINFO_DATA *DeviceInfo
 }
 
 /* SP_DEVICE_INTERFACE_DETAIL_DATA_A: cbSize, then the path */
-int SetupDiGetDeviceInterfaceDetailA(uint32_t DeviceInfoSet, INTERFACE_DATA *DeviceInterfaceData, char *Detail,
+int SetupDiGetDeviceInterfaceDetailA(intptr_t DeviceInfoSet, INTERFACE_DATA *DeviceInterfaceData, char *Detail,
 	uint32_t DetailSize, uint32_t *RequiredSize, DEVINFO_DATA *DeviceInfoData)
 {
 	char path[512];
@@ -190,13 +190,13 @@ int SetupDiGetDeviceInterfaceDetailA(uint32_t DeviceInfoSet, INTERFACE_DATA *Dev
 	return 1;
 }
 
-int SetupDiGetDeviceInterfaceDetail(uint32_t DeviceInfoSet, INTERFACE_DATA *DeviceInterfaceData, char *Detail,
+int SetupDiGetDeviceInterfaceDetail(intptr_t DeviceInfoSet, INTERFACE_DATA *DeviceInterfaceData, char *Detail,
 	uint32_t DetailSize, uint32_t *RequiredSize, DEVINFO_DATA *DeviceInfoData)
 {
 	return SetupDiGetDeviceInterfaceDetailA(DeviceInfoSet, DeviceInterfaceData, Detail, DetailSize, RequiredSize, DeviceInfoData);
 }
 
-int SetupDiGetDeviceRegistryProperty(uint32_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, uint32_t Property,
+int SetupDiGetDeviceRegistryProperty(intptr_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, uint32_t Property,
 	uint32_t *PropertyRegDataType, char *PropertyBuffer, uint32_t PropertyBufferSize, uint32_t *RequiredSize)
 {
 	static const char *names[] = { [0x0] = "DeviceDesc", [0x1] = "HardwareID", [0xB] = "Mfg", [0xC] = "FriendlyName",
@@ -222,14 +222,14 @@ int SetupDiGetDeviceRegistryProperty(uint32_t DeviceInfoSet, DEVINFO_DATA *Devic
 	return 1;
 }
 
-int SetupDiGetDeviceRegistryPropertyA(uint32_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, uint32_t Property,
+int SetupDiGetDeviceRegistryPropertyA(intptr_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, uint32_t Property,
 	uint32_t *PropertyRegDataType, char *PropertyBuffer, uint32_t PropertyBufferSize, uint32_t *RequiredSize)
 {
 	return SetupDiGetDeviceRegistryProperty(DeviceInfoSet, DeviceInfoData, Property, PropertyRegDataType, PropertyBuffer,
 		PropertyBufferSize, RequiredSize);
 }
 
-uint32_t SetupDiOpenDevRegKey(uint32_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, uint32_t Scope, uint32_t HwProfile,
+intptr_t SetupDiOpenDevRegKey(intptr_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoData, uint32_t Scope, uint32_t HwProfile,
 	uint32_t KeyType, int samDesired)
 {
 	char root[512], driver[256];
@@ -246,7 +246,7 @@ uint32_t SetupDiOpenDevRegKey(uint32_t DeviceInfoSet, DEVINFO_DATA *DeviceInfoDa
 	return k + 1;
 }
 
-int RegQueryValueExA(uint32_t hKey, const char *lpValueName, void *lpReserved, uint32_t *lpType, char *lpData, uint32_t *lpcbData)
+int RegQueryValueExA(intptr_t hKey, const char *lpValueName, void *lpReserved, uint32_t *lpType, char *lpData, uint32_t *lpcbData)
 {
 	char value[1024];
 	if (hKey < 1 || hKey > MAX_KEYS) return 6; /* ERROR_INVALID_HANDLE */
@@ -260,7 +260,7 @@ int RegQueryValueExA(uint32_t hKey, const char *lpValueName, void *lpReserved, u
 }
 
 /* Writes a string value into the key's folder, in the form Mono's registry keeps it (values.xml). */
-int RegSetValueExA(uint32_t hKey, const char *lpValueName, uint32_t Reserved, uint32_t dwType, const unsigned char *lpData, uint32_t cbData)
+int RegSetValueExA(intptr_t hKey, const char *lpValueName, uint32_t Reserved, uint32_t dwType, const unsigned char *lpData, uint32_t cbData)
 {
 	char path[1100], text[65536], value[4096], head[300];
 	if (hKey < 1 || hKey > MAX_KEYS) return 6; /* ERROR_INVALID_HANDLE */
@@ -293,7 +293,7 @@ int RegSetValueExA(uint32_t hKey, const char *lpValueName, uint32_t Reserved, ui
 	return 0;
 }
 
-int RegCloseKey(uint32_t hKey)
+int RegCloseKey(intptr_t hKey)
 {
 	return hKey >= 1 && hKey <= MAX_KEYS ? 0 : 6;
 }
