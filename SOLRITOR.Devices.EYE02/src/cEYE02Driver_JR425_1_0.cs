@@ -2107,7 +2107,7 @@ namespace SOLRITOR.Devices.EYE02
 
         private object stopJpegStreaming(object[] _params, ref object _result1)
         {
-            return (obexClient as cObexClient_EYE02).StartJpegStreaming();
+            return (obexClient as cObexClient_EYE02).StopJpegStreaming();
         }
 
         public bool StopJpegStreaming()
