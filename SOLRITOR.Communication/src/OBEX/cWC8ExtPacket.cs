@@ -94,11 +94,11 @@ namespace SOLRITOR.Communication.OBEX
         /// <summary>
         /// Create instanse from stream, if error parsing occurs return null instead of setting bad fields
         /// </summary>
-        public static cWC8Packet GetFromStream(StreamReader _reader)
+        public static cWC8ExtPacket GetFromStream(StreamReader _reader)
         {
             try
             {
-                return new cWC8Packet(_reader, false);
+                return new cWC8ExtPacket(_reader, false);
             }
             catch (ArgumentException)
             {
