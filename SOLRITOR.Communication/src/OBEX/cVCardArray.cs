@@ -20,14 +20,14 @@ namespace SOLRITOR.Communication.OBEX
 
         public cVCardArray(Stream value, eFormatedNameOrder _formatedNameOrder, out int _position)
         {
-            createVCardArray(value, _formatedNameOrder, out _position);
+            createVCardArray(new cByteStream(value), _formatedNameOrder, out _position);
         }
 
         public static cVCardArray PARSE_VCARDS(Stream value, eFormatedNameOrder _formatedNameOrder, out int _position)
         {
             cVCardArray va = new cVCardArray();
             _position = 0;
-            StreamReader sr = new StreamReader(value);
+            StreamReader sr = new StreamReader(new cByteStream(value));
             while (true)
             {
                 cVCard vcard;
@@ -62,6 +62,26 @@ namespace SOLRITOR.Communication.OBEX
                 _position = (int)sr.BaseStream.Position;
                 this.Add(vcard);
             }
+        }
+
+        /// <summary>
+        /// Hands the reader one byte per read, so that it buffers nothing past the line it returns and
+        /// the position reported is the end of the last card read.
+        /// </summary>
+        private class cByteStream : Stream
+        {
+            Stream source;
+            public cByteStream(Stream _source) { source = _source; }
+            public override int Read(byte[] _buffer, int _offset, int _count) { return source.Read(_buffer, _offset, Math.Min(_count, 1)); }
+            public override bool CanRead { get { return true; } }
+            public override bool CanSeek { get { return false; } }
+            public override bool CanWrite { get { return false; } }
+            public override long Length { get { return source.Length; } }
+            public override long Position { get { return source.Position; } set { throw new NotSupportedException(); } }
+            public override long Seek(long _offset, SeekOrigin _origin) { throw new NotSupportedException(); }
+            public override void SetLength(long _value) { throw new NotSupportedException(); }
+            public override void Write(byte[] _buffer, int _offset, int _count) { throw new NotSupportedException(); }
+            public override void Flush() { }
         }
 #endregion
 
