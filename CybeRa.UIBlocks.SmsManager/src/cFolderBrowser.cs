@@ -230,13 +230,15 @@ namespace CybeRa.UIBlocks.SmsManager {
             } catch (Exception) {
                 return;                         // no folder under the mouse
             }
-            // Any exception from CreateFolder is taken as a name clash and the next name is tried:
-            // "New folder", then "New folder 0", "New folder 1" and so on, for as long as
-            // CreateFolder keeps throwing.
+            // A name clash tries the next name: "New folder", then "New folder 0", "New folder 1"
+            // and so on; any other failure of CreateFolder is passed on. The clash is looked up
+            // before the call, since the repository lists the new folder before writing it.
             while (newFolder == null) {
+                bool nameTaken = ContainsSubfolder(parentFolder, newName);
                 try {
                     newFolder = msgRep.CreateFolder(parentFolder, newName);    // try to create new child node and .XXX folder
                 } catch (Exception) {
+                    if (!nameTaken) throw;
                     newName = textEngine.GetText("JT_SMS_NEWFOLDER") + " " + i.ToString();  // name already exists - change new name
                     i++;
                 }
