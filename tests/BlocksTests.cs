@@ -1,3 +1,5 @@
+using System;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -67,6 +69,35 @@ namespace CybeRa.Tests
                 Assert.Equal(4, texts.GetTextCount(1));
                 Assert.Equal("Motion detected", texts.GetText(1, 0));
                 Assert.Equal("TID_EYE_EV_TEST", texts.GetShortcut(1, 3));
+            }
+        }
+
+        // CybeRa.UIBlocks.DeviceTextRepository: a save that fails on one text (its shortcut left null, which the table refuses) writes none of
+        // the texts read from the device; they are all written by the next save.
+        [Fact]
+        public void TextRepository_FailedSaveWritesNoText()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
+            {
+                cUIBlockManagerDevice manager = program.PlugIn("EYE-02 JR425.1.8 EYE02-0041", "EYE-02");
+                ((cDevice)manager.Device).Connect();
+                iTextRepository texts = (iTextRepository)manager.GetUIBlocks().Single(b => b.Name == "Text Repository");
+                Func<long> stored = () =>
+                {
+                    using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + Path.Combine(cProgram.DataFolder, "CybeRa.sqlite")))
+                    {
+                        connection.Open();
+                        SQLiteCommand count = new SQLiteCommand("SELECT COUNT(*) FROM Texts WHERE DeviceId = @device", connection);
+                        count.Parameters.AddWithValue("@device", manager.Device.Id);
+                        return (long)count.ExecuteScalar();
+                    }
+                };
+                Assert.True(texts.SetText(1, 1, "No shortcut", null));
+                Assert.ThrowsAny<Exception>(() => texts.Save());
+                Assert.Equal(0, stored());
+                texts.SetText(1, 1, "No shortcut", "");
+                texts.Save();
+                Assert.Equal(texts.GetTextCount(0) + texts.GetTextCount(1), stored());
             }
         }
     }

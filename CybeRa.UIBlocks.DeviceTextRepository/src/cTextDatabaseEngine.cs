@@ -104,15 +104,20 @@ namespace CybeRa.UIBlocks.DeviceTextRepository
                 return;
 
             openDatabase();
-            // All row changes go to the database in one transaction.
+            // All row changes go to the database in one transaction; on an error none is written
+            // and the rows stay changed in memory for the next flush.
             SQLiteTransaction transaction = connection.BeginTransaction();
             try
             {
+                adapter.AcceptChangesDuringUpdate = false;
                 adapter.Update(table);
-            }
-            finally
-            {
                 transaction.Commit();
+                table.AcceptChanges();
+            }
+            catch
+            {
+                transaction.Rollback();
+                throw;
             }
         }
         public void LoadTextsFromDatabase()
