@@ -84,6 +84,21 @@ namespace CybeRa.Tests
             }
         }
 
+        // CybeRa.UIBlocks.Events: an event's picture asked for of an EYE-02 stand-in gone offline is not ready (there is no picture to show).
+        [Fact]
+        public void Media_OfDeviceOfflineNotReady()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
+            {
+                cDevice device = (cDevice)program.PlugIn("EYE-02").Device;
+                device.Connect();
+                cMedia media = new cMedia(1, eMediaType.PICTURE, program.Folder.Dir, "/EVENTS/E0001.JPG", (iSDCardNew)device.CommunicationLibrary, 0);
+                device.Disconnect();
+                media.LoadMediaFile();
+                Assert.NotEqual(eMediaFileState.READY, media.MediaFileState);
+            }
+        }
+
         // CybeRa.UIBlocks.Video: the live video of an EYE-02 stand-in shows its grey frames on the screen at the page's default 100 %.
         [Fact]
         public void LiveVideo_ShowsTheDevicesFramesOnTheScreenAt100Percent()

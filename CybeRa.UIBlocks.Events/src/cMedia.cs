@@ -78,7 +78,10 @@ namespace CybeRa.UIBlocks.Events
             FileInfo fileInfo = new FileInfo(localFilePath);
             //File is already completely downloaded in local cache (no longer locked as hidden).
             if (fileInfo.Exists && ((fileInfo.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden))
+            {
+                mediaFileState = eMediaFileState.READY;
                 return;
+            }
 
             if (!fileInfo.Directory.Exists)
                 fileInfo.Directory.Create();
@@ -280,12 +283,10 @@ namespace CybeRa.UIBlocks.Events
         {
             try
             {
-                // LoadMediaFile sets READY whenever copyFile returns normally, including its early
-                // returns for an offline device or a missing file. The result is an empty or
-                // partial cache file.
+                // copyFile sets READY only once the whole file is in the cache; a copy cut short
+                // (device offline, header not fetched) stays LOADING and a card error IO_ERROR.
                 mediaFileState = eMediaFileState.LOADING;
                 loadMediaFile();
-                mediaFileState = eMediaFileState.READY;
             }
             catch (ComLibraryException Ex)
             {
