@@ -139,6 +139,23 @@ namespace CybeRa.Tests
             cProgram.Pump(() => program.Folder.Output.Contains("to +420111: \"" + text + "\"") && program.Folder.Output.Contains("to +420222: \"" + text + "\""), "the two messages at the device");
         }
 
+        // CybeRa.UIBlocks.SmsEditor: in the SMS editor that New message opened, Send goes off once the device is offline, and stays off
+        // when the user then edits the numbers.
+        [Fact]
+        public void Editor_SendStaysOffWhileOfflineWhenTheNumbersAreEdited()
+        {
+            click("btnNewMsg");
+            Form editor = cUser.SmsEditor();
+            Control numbers = editor.Controls.Find("popupContainerEditNumber", true).Single();
+            BarItem send = ((RibbonControl)editor.Controls.Find("ribbonControl1", true).Single()).Items["btnSend"];
+            numbers.Text = SENDER;
+            cProgram.Pump(() => send.Enabled, "Send");
+            program.Folder.Unplug();
+            cProgram.Pump(() => !send.Enabled, "Send off with the stand-in offline");
+            numbers.Text = SENDER + ";+420602222222";
+            Assert.False(send.Enabled);
+        }
+
         // A draft saved in the SMS editor, deleted in Drafts, goes to the recycle bin (Deleted) and is
         // restored to Drafts.
         [Fact]

@@ -70,10 +70,10 @@ namespace CybeRa.UIBlocks.SmsEditor
 			set { btnSave.Enabled = value; }
 		}
 		/// <summary>
-		/// Setting this can only turn the send button off, never on; SetSendButtonEnabled still
-		/// writes btnSend.Enabled directly without reading sendEnabled.
+		/// The send button is on only while this is set and SetSendButtonEnabled finds the message
+		/// sendable.
 		/// </summary>
-		public bool SendingEnabled { set { sendEnabled = value; btnSend.Enabled = (btnSend.Enabled && sendEnabled); } }
+		public bool SendingEnabled { set { sendEnabled = value; SetSendButtonEnabled(); } }
 		public TextEngine TextEngine
 		{
 			set
@@ -217,9 +217,9 @@ namespace CybeRa.UIBlocks.SmsEditor
 		}
 		void SetSendButtonEnabled()
 		{
-			// Send needs the device online or its repository available, plus at least one
-			// recipient number, all passing cPDU.CheckPhoneNumberFormat.
-			bool valid = (SmsEditorInfo.DeviceInfo[device].DeviceOnline || SmsEditorInfo.DeviceInfo[device].RepositoryAvailable) && ArePhoneNumbersValid(); ;
+			// Send needs sending enabled by the caller, the device online or its repository
+			// available, plus at least one recipient number, all passing cPDU.CheckPhoneNumberFormat.
+			bool valid = sendEnabled && (SmsEditorInfo.DeviceInfo[device].DeviceOnline || SmsEditorInfo.DeviceInfo[device].RepositoryAvailable) && ArePhoneNumbersValid(); ;
 			btnSend.Enabled = valid;
 		}
 
