@@ -199,12 +199,12 @@ namespace CybeRa.UIBlocks.PhoneBookSM
                 phoneBookSM = null;
             }
             // A form that the user already closed is disposed, so Close is called only on a live
-            // form.
+            // form; either way it is dropped, so that the next show builds a new one.
             if (fPhoneBookSM != null && !fPhoneBookSM.IsDisposed)
             {
                 fPhoneBookSM.Close();
-                fPhoneBookSM = null;
             }
+            fPhoneBookSM = null;
         }
 
         public bool DisplayForm()
