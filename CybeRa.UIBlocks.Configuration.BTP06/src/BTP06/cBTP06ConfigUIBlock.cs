@@ -106,7 +106,7 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
 
         /// <summary>
         /// If the clock cannot be read because of an access right error, the device clock is set to
-        /// the PC's local time. Any other communication error is rethrown on this thread.
+        /// the PC's local time. Any other communication error ends the check, the clock left as it is.
         /// </summary>
         private void checkDateTimeConfigurationMain()
         {
@@ -136,6 +136,10 @@ namespace CybeRa.UIBlocks.Configuration.BTP06
                 // ResetAbort lets the thread end normally after Stop aborts it, instead of the
                 // abort being raised again.
                 Thread.ResetAbort();
+            }
+            catch (ComLibraryException)
+            {
+                // Not caught, it would end the whole program on this thread.
             }
         }
 
