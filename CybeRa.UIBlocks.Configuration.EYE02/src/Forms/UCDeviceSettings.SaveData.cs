@@ -611,12 +611,11 @@ namespace CybeRa.UIBlocks.Configuration.EYE02.Forms
             }
 
             //amalarm gateway nastaveni
-            if (!cfgData.ARCGatewaySupported || !(cfgData.CMS1.PRM_STATE == eCMSState.DISABLED &&
-                cfgData.CMS1.PRM_PROTOCOL == eCMSProtocol.ARCGATEWAY) ||
+            if (!cfgData.ARCGatewaySupported || !(cfgData.CMS1.PRM_PROTOCOL == eCMSProtocol.ARCGATEWAY) ||
                 appMainFrame.EnableARCEdit)
             {
-                // This block runs unless ARC gateway is supported, centre 1 is OFF with the
-                // ARCGATEWAY protocol, and ARC editing is disabled. In that case every centre
+                // This block runs unless ARC gateway is supported, centre 1 uses the ARCGATEWAY
+                // protocol (off or on), and ARC editing is disabled. In that case every centre
                 // setting keeps its stored value.
                 if (CBE_STATE1.SelectedItem != null) cfgData.CMS1.PRM_STATE = (eCMSState)((CBE_STATE1.SelectedItem as cComboBoxItem).Value);
                 if (CBE_STATE2.SelectedItem != null) cfgData.CMS2.PRM_STATE = (eCMSState)((CBE_STATE2.SelectedItem as cComboBoxItem).Value);
