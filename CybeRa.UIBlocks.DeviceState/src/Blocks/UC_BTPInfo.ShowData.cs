@@ -711,9 +711,9 @@ namespace CybeRa.UIBlocks.DeviceState.Forms.Blocks
 
     protected void showBattData(bool Active)
       {
-      // The battery flags are read only when connected, so _battery must be set then. Offline, the
-      // adapter reads Unknown and the bar shows 0.
-      if (_device.LineState == eLineState.ONLINE)
+      // The battery flags are read only when connected and with a battery interface. Offline, or
+      // without one, the adapter reads Unknown and the bar shows 0.
+      if (_device.LineState == eLineState.ONLINE && _battery != null)
         {
         // Zobrazení AC power
         if ((_battery.BatteryStateFlags & eBatteryStateFlags.BP_BATTERYSTATE_VALIDITY_ADAPTERPLUGGED) != eBatteryStateFlags.STM32_NONE)
