@@ -10,7 +10,7 @@ namespace CybeRa.Tests
     public class FrameTests
     {
         // A GDP-04's second item's page comes to the front, headed with its item's text; opening the first item again
-        // brings its page back, with no new page.
+        // brings its page back, with no new page; once its control is closed, again in a new page.
         [Fact]
         public void MenuItems_BringTheirPagesToTheFront()
         {
@@ -32,6 +32,12 @@ namespace CybeRa.Tests
                 Assert.Same(statePage, tabs.SelectedTabPage);
                 Assert.Equal(state.Text, statePage.Text);
                 Assert.Equal(pages, tabs.TabPages.Count);
+
+                // closed (its page removed, the control kept, as a block's Stop closes it), it is shown again
+                CybeRa.UIBlocks.cCybeRaUserControl control = (CybeRa.UIBlocks.cCybeRaUserControl)statePage.Controls[0];
+                control.Close();
+                program.MainForm.showMenuItem(state);
+                Assert.Same(control, tabs.SelectedTabPage.Controls[0]);
             }
         }
     }

@@ -73,7 +73,7 @@ namespace CybeRa.UIBlocks
 
 		/// <summary>
 		/// Shows the control as a tab, creating it on first use; an existing live control is only
-		/// selected.
+		/// selected, or put in a new tab again once closed.
 		/// </summary>
 		protected void showWindowThreadSafe(dCreateUserControl createUserControlHandler, ref cCybeRaUserControl _control2Show, XtraTabControl _owner, dUserControlCreated _windowCreated)
 		{
@@ -105,14 +105,15 @@ namespace CybeRa.UIBlocks
 							}
 						}
 					}
-
-					return;
+					// A closed control (its tab removed) is created again and shown in a new tab.
 				}
+				else
+				{
+					_control2Show = createUserControlHandler();
 
-				_control2Show = createUserControlHandler();
-
-				if ( _windowCreated != null )
-					_windowCreated(_control2Show);
+					if ( _windowCreated != null )
+						_windowCreated(_control2Show);
+				}
 
 				// Create runs before the control goes into a tab page.
 				_control2Show.Create();
