@@ -260,6 +260,8 @@ namespace CybeRa.Tests
                                 form.Controls.OfType<Button>().First(b => b.Text == "Yes" || b.Text == "OK").PerformClick();
                     };
                     user.Start();
+                    // a button not yet shown (or still off) takes no click
+                    cProgram.Pump(() => synchronize.CanSelect, "the Synchronize button");
                     synchronize.PerformClick();
                     cProgram.Pump(() => synchronized > 0 && !syncing(), "the first synchronisation");
                     Assert.Equal("+420601111111", inOutlook("Jan Novak")[3]);
@@ -275,6 +277,7 @@ namespace CybeRa.Tests
                     click(page, "bt_Delete");
                     cProgram.Pump(() => !names().Contains("Eva Svobodova"), "Eva deleted");
                     synchronized = 0;
+                    cProgram.Pump(() => synchronize.CanSelect, "the Synchronize button");
                     synchronize.PerformClick();
                     cProgram.Pump(() => synchronized > 0 && !syncing(), "the second synchronisation");
                 }
