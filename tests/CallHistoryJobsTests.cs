@@ -71,7 +71,10 @@ namespace CybeRa.Tests
             Form manager = Application.OpenForms["FCallManager"];
             GridView active = (GridView)((GridControl)manager.Controls.Find("gridControl", true).Single()).MainView;
             cProgram.Pump(() => active.RowCount == 1 && active.GetRowCellDisplayText(0, active.Columns["PhoneNumber"]) == NUMBER, "the call in the call manager");
-            ((Button)manager.Controls.Find("bt_HangUp", true).Single()).PerformClick();
+            Button hangUp = (Button)manager.Controls.Find("bt_HangUp", true).Single();
+            // a button not yet shown (or still off) takes no click
+            cProgram.Pump(() => hangUp.CanSelect, "Hang up");
+            hangUp.PerformClick();
             cProgram.Pump(() => active.RowCount == 0, "the call ended");
 
             cUser.RightClick(grid, calls().IndexOf(NUMBER + " IN"), true);
