@@ -185,6 +185,13 @@ namespace CybeRa.Tests
             Microsoft.Win32.Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Clients\Mail", "", "Microsoft Outlook");
             button(page, "SyncButItem").PerformClick();
             Button settings = (Button)program.MainForm.MainTabControl.SelectedTabPage.Controls.Find("SettingBut", true).Single();
+            // a button not yet shown takes no click
+            cProgram.Pump(() => settings.CanSelect, "the Settings button");
+            // the device's period before any is chosen: five minutes, the list's first
+            object preselected = null;
+            cUser.Answer("SettingsForm", f => { preselected = ((ListBoxControl)f.Controls.Find("timePeriodLB", true).Single()).SelectedItem; f.Close(); });
+            settings.PerformClick();
+            Assert.Equal(300, preselected == null ? 0 : (int)preselected.GetType().GetField("value").GetValue(preselected));
             using (Timer user = new Timer { Interval = 100 })
             {
                 user.Tick += delegate

@@ -237,9 +237,9 @@ namespace CybeRa.UIBlocks.AddressBookSync
           case CONST_ADDRESBOOKSYNC_PARAM_PERIODLENGTH: // kazdych 5 minut
             TimeSpan timeSpan = new TimeSpan(0, 5, 0);
             long milisecLen = 0;
-            // Five minutes is 3,000,000,000 ticks, and 3,000,000,000 / 10,000 ticks per
-            // millisecond gives 300000, so the default is the string "300000".
-            milisecLen = timeSpan.Ticks / System.TimeSpan.TicksPerMillisecond;
+            // Five minutes is 3,000,000,000 ticks, and 3,000,000,000 / 10,000,000 ticks per
+            // second gives 300, so the default is the string "300" (seconds, as MainSyncFrame reads it).
+            milisecLen = timeSpan.Ticks / System.TimeSpan.TicksPerSecond;
             result = milisecLen.ToString();
             break;
 
@@ -849,9 +849,9 @@ namespace CybeRa.UIBlocks.AddressBookSync
       eItem.UseTextManager = true;
       TimeSpan timeSpan = new TimeSpan(0, 5, 0);
       long milisecLen = 0;
-      // The value is stored as a millisecond count in text form. Five minutes gives "300000", the
+      // The value is stored as a count of seconds in text form. Five minutes gives "300", the
       // same string that configParameterNotFound returns as the default period.
-      milisecLen = timeSpan.Ticks / System.TimeSpan.TicksPerMillisecond;
+      milisecLen = timeSpan.Ticks / System.TimeSpan.TicksPerSecond;
       eItem.Value = milisecLen.ToString();
       eItem.Text = "JT_ABS0303";
       _Items.Add(eItem);
@@ -861,7 +861,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
       eItem.UseTextManager = true;
       eItem.Text = "JT_ABS0304";
       timeSpan = new TimeSpan(0, 10, 0);
-      milisecLen = timeSpan.Ticks / System.TimeSpan.TicksPerMillisecond;
+      milisecLen = timeSpan.Ticks / System.TimeSpan.TicksPerSecond;
       eItem.Value = milisecLen.ToString();
       _Items.Add(eItem);
 
@@ -870,7 +870,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
       eItem.UseTextManager = true;
       eItem.Text = "JT_ABS0305";
       timeSpan = new TimeSpan(0, 15, 0);
-      milisecLen = timeSpan.Ticks / System.TimeSpan.TicksPerMillisecond;
+      milisecLen = timeSpan.Ticks / System.TimeSpan.TicksPerSecond;
       eItem.Value = milisecLen.ToString();
       _Items.Add(eItem);
 
@@ -879,7 +879,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
       eItem.UseTextManager = true;
       eItem.Text = "JT_ABS0306";
       timeSpan = new TimeSpan(0, 30, 0);
-      milisecLen = timeSpan.Ticks / System.TimeSpan.TicksPerMillisecond;
+      milisecLen = timeSpan.Ticks / System.TimeSpan.TicksPerSecond;
       eItem.Value = milisecLen.ToString();
       _Items.Add(eItem);
 
@@ -888,10 +888,10 @@ namespace CybeRa.UIBlocks.AddressBookSync
       eItem.UseTextManager = true;
       eItem.Text = "JT_ABS0307";
       // The TimeSpan(hours, minutes, seconds) constructor is used, so this item is one hour
-      // (3600000 ms) and the next is two hours (7200000 ms). The four items above are 5, 10, 15
+      // (3600 s) and the next is two hours (7200 s). The four items above are 5, 10, 15
       // and 30 minutes.
       timeSpan = new TimeSpan(1, 0, 0);
-      milisecLen = timeSpan.Ticks / System.TimeSpan.TicksPerMillisecond;
+      milisecLen = timeSpan.Ticks / System.TimeSpan.TicksPerSecond;
       eItem.Value = milisecLen.ToString();
       _Items.Add(eItem);
 
@@ -900,7 +900,7 @@ namespace CybeRa.UIBlocks.AddressBookSync
       eItem.UseTextManager = true;
       eItem.Text = "JT_ABS0308";
       timeSpan = new TimeSpan(2, 0, 0);
-      milisecLen = timeSpan.Ticks / System.TimeSpan.TicksPerMillisecond;
+      milisecLen = timeSpan.Ticks / System.TimeSpan.TicksPerSecond;
       eItem.Value = milisecLen.ToString();
       _Items.Add(eItem);
 
