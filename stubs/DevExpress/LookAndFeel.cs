@@ -43,7 +43,8 @@ namespace DevExpress.LookAndFeel
 
         public void SetSkinStyle(string skinName) { useDefault = false; style = LookAndFeelStyle.Skin; SkinName = skinName; }
 
-        /// <summary>Raises StyleChanged; a change of Default reaches every look and feel that follows it.</summary>
+        /// <summary>Raises StyleChanged; a change of Default reaches every look and feel that follows it, of a control that
+        /// has its window (Mono's Invoke can't reach one disposed or not yet shown from another thread).</summary>
         internal void OnStyleChanged()
         {
             if (StyleChanged != null) StyleChanged(this, EventArgs.Empty);
@@ -52,7 +53,12 @@ namespace DevExpress.LookAndFeel
             lock (followers)
             {
                 followers.RemoveAll(w => !w.IsAlive);
-                foreach (WeakReference w in followers) { UserLookAndFeel l = w.Target as UserLookAndFeel; if (l != null && l != this && l.useDefault) live.Add(l); }
+                foreach (WeakReference w in followers)
+                {
+                    UserLookAndFeel l = w.Target as UserLookAndFeel;
+                    System.Windows.Forms.Control owner = l == null ? null : l.Owner as System.Windows.Forms.Control;
+                    if (l != null && l != this && l.useDefault && (owner == null || owner.IsHandleCreated)) live.Add(l);
+                }
             }
             foreach (UserLookAndFeel l in live) if (l.StyleChanged != null) l.StyleChanged(l, EventArgs.Empty);
         }
