@@ -198,14 +198,7 @@ namespace CybeRa.Tests
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                         if (form.GetType().Name == "FolderForm" || form.GetType().Name == "SyncConfirmForm")
-                        {
-                            // the folder choice runs on the synchronisation's own thread: clicked on that thread
-                            Button ok = (Button)form.Controls.Find("OkBut", true).Single();
-                            if (form.InvokeRequired)
-                                form.BeginInvoke(new Action(ok.PerformClick));
-                            else
-                                ok.PerformClick();
-                        }
+                            cUser.Press(form, (Button)form.Controls.Find("OkBut", true).Single());
                 };
                 user.Start();
                 try
