@@ -249,15 +249,19 @@ namespace CybeRa.Tests
                     user.Tick += delegate
                     {
                         foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                        {
+                            // a dialog of the synchronisation's own thread (the folder choice, a message) is clicked on that thread
+                            Action<Button> press = b => { if (form.InvokeRequired) form.BeginInvoke(new Action(b.PerformClick)); else b.PerformClick(); };
                             if (form.GetType().Name == "FolderForm")
-                                cUser.Press(form, (Button)form.Controls.Find("OkBut", true).Single());
+                                press((Button)form.Controls.Find("OkBut", true).Single());
                             else if (form.GetType().Name == "SyncConfirmForm" || form.GetType().Name.StartsWith("Conflict"))
                             {
                                 conflicts += form.GetType().Name.StartsWith("Conflict") ? 1 : 0;
-                                cUser.Press(form, (Button)form.Controls.Find(form.GetType().Name == "ConflictDataForm" ? "UseABut" : "OkBut", true).Single());
+                                press((Button)form.Controls.Find(form.GetType().Name == "ConflictDataForm" ? "UseABut" : "OkBut", true).Single());
                             }
                             else if (form.GetType().Name == "MessageBoxForm")
-                                cUser.Press(form, form.Controls.OfType<Button>().First(b => b.Text == "Yes" || b.Text == "OK"));
+                                press(form.Controls.OfType<Button>().First(b => b.Text == "Yes" || b.Text == "OK"));
+                        }
                     };
                     user.Start();
                     // a button not yet shown (or still off) takes no click

@@ -198,7 +198,14 @@ namespace CybeRa.Tests
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                         if (form.GetType().Name == "FolderForm" || form.GetType().Name == "SyncConfirmForm")
-                            cUser.Press(form, (Button)form.Controls.Find("OkBut", true).Single());
+                        {
+                            // the folder choice runs on the synchronisation's own thread: clicked on that thread
+                            Button ok = (Button)form.Controls.Find("OkBut", true).Single();
+                            if (form.InvokeRequired)
+                                form.BeginInvoke(new Action(ok.PerformClick));
+                            else
+                                ok.PerformClick();
+                        }
                 };
                 user.Start();
                 try

@@ -400,15 +400,6 @@ namespace CybeRa.Tests
             return timer;
         }
 
-        /// <summary>The button clicked on its form's own thread (the synchronisation shows its dialogs on its own).</summary>
-        public static void Press(Form _form, Button _button)
-        {
-            if (_form.InvokeRequired)
-                _form.BeginInvoke(new Action(_button.PerformClick));
-            else
-                _button.PerformClick();
-        }
-
         /// <summary>The user gives the file's name in the next file dialog and saves or opens it (see Answer).</summary>
         public static Timer ChooseFile(string _file)
         {
