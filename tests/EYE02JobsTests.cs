@@ -69,6 +69,18 @@ namespace CybeRa.Tests
             cProgram.Pump(() => info.Visible && !media.Visible && !info.Text.StartsWith("Loading"), "the media of the event without media");
             Assert.Equal("The media file was not found.", info.Text);
         }
+
+        // SOLRITOR.Devices.EYE02: an SMS centre the device reports in the SIM's UCS2 form 0x82 (length, base character, then
+        // the characters) is read as its text, the header not taken for characters.
+        [Fact]
+        public void SmsCentre_ReportedInTheSIMsUCS2FormIsReadAsItsText()
+        {
+            cDevice device = (cDevice)program.PlugIn("EYE-02").Device;
+            device.Connect();
+            SOLRITOR.Devices.EYE02.cEYE02Driver_JR425_1_0 driver = (SOLRITOR.Devices.EYE02.cEYE02Driver_JR425_1_0)device.CommunicationLibrary;
+            Assert.Equal(SOLRITOR.Communication.ATCOMMANDS.eATResponse.OK, driver.SendATCommandDirectly2GSM("AT+CSCA=\"820A00002B313030323030333030\"", 1000, 1).Result);
+            Assert.Equal("+100200300", driver.GetSMSCNumber());
+        }
     }
 
     // CybeRa.UIBlocks.Configuration.EYE02's contacts page on a start of its own: it counts the message boxes shown while it runs.

@@ -904,7 +904,7 @@ namespace SOLRITOR.Devices.EYE02
 									}
 									nLen = System.Convert.ToInt32(_gsmData.Substring(2, 2), 16);
 									ushort firstUnicodeChar = System.Convert.ToUInt16(_gsmData.Substring(4, 4), 16);
-									data = cConversion.ConvertString2ByteArray(actualData);
+									data = cConversion.ConvertString2ByteArray(_gsmData.Substring(8));
 									res = "";
 									for(int i = 0; i < nLen; i++)
 									{
