@@ -934,9 +934,10 @@ namespace UpdateTool.Forms
                 
                 foreach (cMemory mem in packageFile.MemoryArray) {
                     cDataStore.Instance.Percentage = 0;
+                    dataBlockIndex = 0;
                     while (dataBlockIndex < mem.DataBlocks.Count) {
 
-                        cDataBlock dataBlock = packageFile.MemoryArray[0].DataBlocks[dataBlockIndex];
+                        cDataBlock dataBlock = mem.DataBlocks[dataBlockIndex];
                         memPacket = cComPacket.CreateDataPacket(dataBlock, eBootloaderProtocol.Protocol5);
                         dataBlockIndex++;
                         ms.Write(memPacket.Packet1, 0, memPacket.Packet1.Length);
