@@ -922,6 +922,7 @@ namespace UpdateTool.Forms
             }
             if (packageFile.MemoryArray.Count == 0) {
                 cDataStore.Instance.Percentage = 100;
+                _memPos = memPos + (uint)_memSize;
                 return true;
             }
 

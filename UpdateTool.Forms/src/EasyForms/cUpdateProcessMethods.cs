@@ -593,11 +593,12 @@ namespace UpdateTool.Forms.EasyForms
 				return false;
 			int memOffset = 0;
 			cComPacket cP;
-			// With no memory blocks, only the cleared header stays on the card and progress is
-			// reported as complete.
+			// With no memory blocks, only the cleared header stays on the card, progress is
+			// reported as complete and the position moves on to the end of the slot.
 			if (packageFile.MemoryArray.Count == 0)
 			{
 				cDataStore.Instance.Percentage = 100;
+				_memPos = memStart + (uint)_memSize;
 				return true;
 			}
 			using (MemoryStream ms = new MemoryStream())
