@@ -1184,7 +1184,7 @@ namespace UpdateTool.Forms
                     foreach (PO.cPackageFile package in cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU]) {
                         // The sum is built as long, so a large uint position cannot wrap before it
                         // is compared with the area size.
-                        if (externalMemSize < (long)origMemoryPosition + (package.Identificators.GetMemorySize(ePackageType.VOICEMENU))) {
+                        if (externalMemSize < (long)(origMemoryPosition - _sdMemoryPosition) + (package.Identificators.GetMemorySize(ePackageType.VOICEMENU))) {
                             // too much audio data (really extremely unlikely)
                             return false;
                         }
@@ -1353,7 +1353,7 @@ namespace UpdateTool.Forms
                 // Still is not all pris loaded, load all REMAINING new languages
                 //When replacing LansToDelete and there is enough new files to fill the gap
                 foreach (cPackageFile package in cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU]) {
-                    if (externalMemSize < (long)origMemoryPosition + (package.Identificators.GetMemorySize(ePackageType.VOICEMENU))) {
+                    if (externalMemSize < (long)(origMemoryPosition - _sdMemoryPosition) + (package.Identificators.GetMemorySize(ePackageType.VOICEMENU))) {
                         // too much audio data (really extremely unlikely)
                         return false;
                     }

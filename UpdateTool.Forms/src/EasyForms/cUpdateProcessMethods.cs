@@ -930,9 +930,9 @@ namespace UpdateTool.Forms.EasyForms
 				}
 				foreach (cPackageFile pf  in cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU])
 				{
-					// An append is refused when it would pass the reserved area. The comparison
-					// mixes the absolute memStart with minLength.
-					if ((uint)minLength < memStart + pf.Identificators.GetMemorySize(ePackageType.VOICEMENU))
+					// An append is refused when it would pass the reserved area, measured from
+					// the area's start.
+					if ((uint)minLength < memStart - _sdMemoryPosition + pf.Identificators.GetMemorySize(ePackageType.VOICEMENU))
 						return false;
 					if (!loadSDCardPackage(pf, ref memStart))
 						return false;
@@ -942,7 +942,7 @@ namespace UpdateTool.Forms.EasyForms
 			{ // pouze zmenit identifikatory
 				foreach (cPackageFile pf in cDataStore.Instance.SelectedPackages[ePackageType.VOICEMENU])
 				{
-					if ((uint)minLength < memStart + pf.Identificators.GetMemorySize(ePackageType.VOICEMENU))
+					if ((uint)minLength < memStart - _sdMemoryPosition + pf.Identificators.GetMemorySize(ePackageType.VOICEMENU))
 						return false;
 					if (!loadSDCardPackage(pf, ref memStart))
 						return false;
