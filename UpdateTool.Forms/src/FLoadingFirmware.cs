@@ -234,8 +234,9 @@ namespace UpdateTool.Forms
             if (this.L_FirmwareName.InvokeRequired)
             {
                 SetCallback ChangeFileLabel = this.changeFileLabel;
-                // Invoke blocks the worker until the file label has been updated.
-                this.Invoke(ChangeFileLabel, new Object[] { _value });
+                // BeginInvoke does not wait for the label update, so a UI thread joining the
+                // worker (Cancel) cannot hold it here.
+                this.BeginInvoke(ChangeFileLabel, new Object[] { _value });
                 return;
             }
             else
