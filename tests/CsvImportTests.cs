@@ -28,8 +28,11 @@ namespace CybeRa.Tests
             Assert.Contains(",\"Novak \"\"Tools\"\", s.r.o.\",", line);
         }
 
-        [Fact]
-        public void CsvImport_WritesTheFilesContactsIntoTheDevice()
+        // _byHand: the CSV's structure set on the wizard's own pages, its encloser "Doublequote (\")", not the preselection accepted
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CsvImport_WritesTheFilesContactsIntoTheDevice(bool _byHand)
         {
             using (cProgram program = new cProgram("/TRAY"))
             {
@@ -44,7 +47,15 @@ namespace CybeRa.Tests
 
                 AddressBookTests.wizard(page, 0, 1, file, (control, next) =>
                 {
-                    // the preview's settings accepted; the fields' columns
+                    // the preview's settings accepted, or delimiter (comma), encloser and header set by hand; the fields' columns
+                    if (_byHand)
+                    {
+                        ((RadioGroup)control("CSVPreviewGroup")).SelectedIndex = 1;
+                        next();
+                        next();
+                        ((RadioGroup)control("encloserRG")).SelectedIndex = 1;
+                        next();
+                    }
                     next();
                     ((ComboBoxEdit)control("firstNameCB")).SelectedIndex = 2;
                     ((ComboBoxEdit)control("lastNameCB")).SelectedIndex = 1;

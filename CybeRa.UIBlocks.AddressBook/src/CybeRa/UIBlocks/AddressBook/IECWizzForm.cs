@@ -1247,8 +1247,8 @@ namespace CybeRa.UIBlocks.AddressBook
             delimiterRG.Refresh();
         }
         /// <summary>
-        /// This maps the encloser in CSVConfig to a radio index. Double quote selects 0 and single
-        /// quote selects 1. No encloser, or one still to be determined, leaves the selection
+        /// This maps the encloser in CSVConfig to a radio index. No encloser selects 0 and double
+        /// quote selects 1. Single quote, or one still to be determined, leaves the selection
         /// unchanged.
         /// </summary>
         private void SetEncloser()
@@ -1257,16 +1257,16 @@ namespace CybeRa.UIBlocks.AddressBook
             {
                 case SolriTor.File.CSVEncloseType.CSVDoubleQuote:
                     {
-                        encloserRG.SelectedIndex = 0;
+                        encloserRG.SelectedIndex = 1;
                         break;
                     }
                 case SolriTor.File.CSVEncloseType.CSVSingleQuote:
                     {
-                        encloserRG.SelectedIndex = 1;
                         break;
                     }
                 case SolriTor.File.CSVEncloseType.CSVNoEncloser:
                     {
+                        encloserRG.SelectedIndex = 0;
                         break;
                     }
                 case SolriTor.File.CSVEncloseType.CSVToBeDetermined:
@@ -1284,7 +1284,7 @@ namespace CybeRa.UIBlocks.AddressBook
         }
 
         /// <summary>
-        /// Index 0 gives a double quote and 1 gives a single quote. Any other index, such as -1
+        /// Index 0 gives no encloser and 1 gives a double quote. Any other index, such as -1
         /// with nothing selected, leaves the encloser to be determined.
         /// </summary>
         private void SelectEncloser()
@@ -1293,12 +1293,12 @@ namespace CybeRa.UIBlocks.AddressBook
             {
                 case 0:
                     {
-                        CSVConfig.Encloser = SolriTor.File.CSVEncloseType.CSVDoubleQuote;
+                        CSVConfig.Encloser = SolriTor.File.CSVEncloseType.CSVNoEncloser;
                         break;
                     }
                 case 1:
                     {
-                        CSVConfig.Encloser = SolriTor.File.CSVEncloseType.CSVSingleQuote;
+                        CSVConfig.Encloser = SolriTor.File.CSVEncloseType.CSVDoubleQuote;
                         break;
                     }
                 default:
