@@ -69,6 +69,11 @@ namespace CybeRa.Tests
                 Assert.Equal(4, texts.GetTextCount(1));
                 Assert.Equal("Motion detected", texts.GetText(1, 0));
                 Assert.Equal("TID_EYE_EV_TEST", texts.GetShortcut(1, 3));
+                // two empty texts sharing a shortcut are told apart by their place among its texts
+                texts.SetText(1, 2, "", "TID_EYE_EV_TEST");
+                texts.SetText(1, 3, "", "TID_EYE_EV_TEST");
+                Assert.EndsWith(" 1", texts.GetText(1, 2));
+                Assert.EndsWith(" 2", texts.GetText(1, 3));
             }
         }
 

@@ -168,7 +168,7 @@ namespace CybeRa.UIBlocks.DeviceTextRepository
             DataRow[] dataRows = table.Select("GroupId = " + _groupId + " AND TextShortcut = '" + escapedShortcut +"'");
             _shortcutCount = dataRows.Length;
             for (int i = 0; i < dataRows.Length; i++ )
-                if (Convert.ToInt32(dataRows[i]["TextId"]) == (_textId - 1))
+                if (Convert.ToInt32(dataRows[i]["TextId"]) == _textId)
                 {
                     _shortCutPosition = i;
                     break;
