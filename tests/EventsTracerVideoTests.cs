@@ -84,7 +84,8 @@ namespace CybeRa.Tests
             }
         }
 
-        // CybeRa.UIBlocks.Events: an event's picture asked for of an EYE-02 stand-in gone offline is not ready (there is no picture to show).
+        // CybeRa.UIBlocks.Events: an event's picture asked for of an EYE-02 stand-in gone offline is not ready (there is no picture to show);
+        // one missing on its card does not exist.
         [Fact]
         public void Media_OfDeviceOfflineNotReady()
         {
@@ -92,6 +93,9 @@ namespace CybeRa.Tests
             {
                 cDevice device = (cDevice)program.PlugIn("EYE-02").Device;
                 device.Connect();
+                cMedia missing = new cMedia(1, eMediaType.PICTURE, program.Folder.Dir, "/EVENTS/E0009.JPG", (iSDCardNew)device.CommunicationLibrary, 1);
+                missing.LoadMediaFile();
+                Assert.Equal(eMediaFileState.NOT_EXIST, missing.MediaFileState);
                 cMedia media = new cMedia(1, eMediaType.PICTURE, program.Folder.Dir, "/EVENTS/E0001.JPG", (iSDCardNew)device.CommunicationLibrary, 0);
                 device.Disconnect();
                 media.LoadMediaFile();

@@ -115,6 +115,8 @@ namespace CybeRa.UIBlocks.Events
                             return;
                         else throw Ex;
                     }
+                    if (res == eSDCardResult.FILE_NOT_FOUND)
+                        mediaFileState = eMediaFileState.NOT_EXIST;
                     if (res != eSDCardResult.OK)
                         return;
                     // report progress
@@ -139,6 +141,7 @@ namespace CybeRa.UIBlocks.Events
                         switch (Ex.ErrorCode)
                         {
                             case ComLibraryException.eComLibraryErrorCode.OBEX_RESP_NOT_FOUND:
+                                mediaFileState = eMediaFileState.NOT_EXIST;
                                 return;
                             case ComLibraryException.eComLibraryErrorCode.DRIVER_NOT_INITIALIZED:
                                 return;
@@ -190,6 +193,9 @@ namespace CybeRa.UIBlocks.Events
                                 // unchanged and the loop still ends.
                                 mediaFileState = eMediaFileState.READY;
                             }
+                            break;
+                        case eSDCardResult.FILE_NOT_FOUND:
+                            mediaFileState = eMediaFileState.NOT_EXIST;
                             break;
                         case eSDCardResult.DISK_NOT_ACCESSABLE:
                         case eSDCardResult.DONT_CONNECTED:
@@ -284,7 +290,8 @@ namespace CybeRa.UIBlocks.Events
             try
             {
                 // copyFile sets READY only once the whole file is in the cache; a copy cut short
-                // (device offline, header not fetched) stays LOADING and a card error IO_ERROR.
+                // (device offline, header not fetched) stays LOADING, a card error IO_ERROR and a
+                // file missing on the card NOT_EXIST.
                 mediaFileState = eMediaFileState.LOADING;
                 loadMediaFile();
             }
