@@ -140,7 +140,8 @@ namespace CybeRa.Tests
         }
 
         // CybeRa.UIBlocks.SmsEditor: in the SMS editor that New message opened, Send goes off once the device is offline, and stays off
-        // when the user then edits the numbers.
+        // when the user then edits the numbers, and when the device is back online with the numbers emptied;
+        // it comes on there with a number.
         [Fact]
         public void Editor_SendStaysOffWhileOfflineWhenTheNumbersAreEdited()
         {
@@ -154,6 +155,14 @@ namespace CybeRa.Tests
             cProgram.Pump(() => !send.Enabled, "Send off with the stand-in offline");
             numbers.Text = SENDER + ";+420602222222";
             Assert.False(send.Enabled);
+            bool online = false;
+            device.Device.DeviceLineStateChanged += delegate { online = device.Device.LineState == eLineState.ONLINE; };
+            numbers.Text = "";
+            program.Folder.PlugIn("GDP-04");
+            cProgram.Pump(() => online, "the stand-in online again");
+            Assert.False(send.Enabled);
+            numbers.Text = SENDER;
+            Assert.True(send.Enabled);
         }
 
         // A draft saved in the SMS editor, deleted in Drafts, goes to the recycle bin (Deleted) and is

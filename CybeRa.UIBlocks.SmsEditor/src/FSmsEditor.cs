@@ -352,9 +352,7 @@ namespace CybeRa.UIBlocks.SmsEditor
 		}
 		private void deviceManager_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e)
 		{
-			// This handler sets the send button from the line state alone, ignoring recipient
-			// validity and the SendingEnabled setting.
-			btnSend.Enabled = _e.Device.LineState == eLineState.ONLINE;
+			SetSendButtonEnabled();
 		}
 		private void btnTo_Click(object sender, System.EventArgs e)
 		{
