@@ -525,10 +525,11 @@ namespace UpdateTool.Forms
             if (cDataStore.Instance.SuitablePackages[_type].Count > 0)
             {
                 // Selected packages are walked from the end so RemoveAt(s) does not shift the
-                // indexes still to be visited. Once differentVersions is set true by any match it
-                // is never reset, so every earlier entry in this loop is kept as well.
+                // indexes still to be visited. Each one is kept only if it matches a suitable
+                // package itself.
                 for (int s = cDataStore.Instance.SelectedPackages[_type].Count - 1; s >= 0; s--)
                 {
+                    differentVersions = false;
                     cPackageFile packageFile = cDataStore.Instance.SelectedPackages[_type][s];
                     for (int i = 0; i < cDataStore.Instance.SuitablePackages[_type].Count; i++)
                     {
