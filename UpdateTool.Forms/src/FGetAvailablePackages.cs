@@ -739,7 +739,9 @@ namespace UpdateTool.Forms
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // The window closes when all types are loaded. Result stays SUCCESS unless a server
-            // call failed.
+            // call failed or a step threw, which ended the loading.
+            if (e.Error != null)
+                result = eGetAvalablePackagesResult.CONNECTION_TO_UPDATE_SERVER_FAILED;
             Close();
         }
 
