@@ -825,7 +825,7 @@ namespace UpdateTool.Forms {
 
 			try {
 				//cancel pressed
-				if (e.Cancel) {
+				if (worker.CancellationPending) {
 					return;
 				}
 
@@ -835,7 +835,7 @@ namespace UpdateTool.Forms {
 				}
 
 				//cancel pressed
-				if (e.Cancel)
+				if (worker.CancellationPending)
 					return;
 
 				//Import output from syn packet, if no any identificator existing
@@ -845,7 +845,7 @@ namespace UpdateTool.Forms {
 				}
 
 				//cancel pressed
-				if (e.Cancel)
+				if (worker.CancellationPending)
 					return;
 
 				// The results of the IMEI, language and audio-menu steps are ignored. Missing data
@@ -853,19 +853,19 @@ namespace UpdateTool.Forms {
 				step_getIMEI(2);
 
 				//cancel pressed
-				if (e.Cancel)
+				if (worker.CancellationPending)
 					return;
 
 				step_getLanguages(3);
 
 				//cancel pressed
-				if (e.Cancel)
+				if (worker.CancellationPending)
 					return;
 
 				step_getAudioMenuList(4);
 
 				//cancel pressed
-				if (e.Cancel) {
+				if (worker.CancellationPending) {
 					return;
 				}
 
@@ -883,6 +883,8 @@ namespace UpdateTool.Forms {
 
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
 			// The form closes whatever the outcome; callers read the Result property afterwards.
+			if (worker.CancellationPending)
+				result = eInitializeResult.CANCELED;
 			Close();
 		}
 
