@@ -816,6 +816,7 @@ namespace UpdateTool.Forms {
 
 			//open port
 			if (!open_port()) {
+				result = eInitializeResult.FAILED_OPEN_PORT;
 				return;
 			}
 
