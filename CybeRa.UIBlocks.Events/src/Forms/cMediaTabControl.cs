@@ -147,6 +147,7 @@ namespace CybeRa.UIBlocks.Events.Forms
                 case eMediaFileState.READY:
                     show_MediaPage(_page, _media);
                     break;
+                case eMediaFileState.NOT_EXIST:
                 case eMediaFileState.IO_ERROR:
                     show_IOErrorPage(_page);
                     break;
