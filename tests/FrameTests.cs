@@ -1,3 +1,7 @@
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.UIBlockManager;
@@ -38,6 +42,35 @@ namespace CybeRa.Tests
                 control.Close();
                 program.MainForm.showMenuItem(state);
                 Assert.Same(control, tabs.SelectedTabPage.Controls[0]);
+            }
+        }
+
+        // A block's thread makes a window through the frame (as a new message's notice is made) while the user opens the
+        // main window from the tray: both are done.
+        [Fact]
+        public void TrayOpen_WhileABlocksThreadMakesAWindow()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
+            {
+                Form made = null;
+                Thread block = new Thread(() => made = program.Frame.CreateForm(() => new Form()));
+                block.Start();
+                // the block waits for the window thread, which takes the user's click first
+                while ((block.ThreadState & ThreadState.WaitSleepJoin) == 0)
+                    Thread.Sleep(10);
+                ContextMenuStrip menu = (ContextMenuStrip)typeof(cCybeRaMainFrame).GetField("CMS_NotifyIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program.Frame);
+                bool opened = false;
+                Thread user = Thread.CurrentThread;
+                // a click that waits for ever is let go after 20 s (the block's window is then made as the loop runs on)
+                using (new System.Threading.Timer(_ => { if (!opened) user.Interrupt(); }, null, 20000, Timeout.Infinite))
+                {
+                    try { menu.Items.Cast<ToolStripItem>().Single(i => i.Name == "TSMI_Open").PerformClick(); opened = true; }
+                    catch (ThreadInterruptedException) { }
+                }
+                cProgram.Pump(() => made != null, "the block's window");
+                made.Dispose();
+                Assert.True(opened, "the tray's Open waited for the block's thread");
+                Assert.True(program.MainForm.Visible);
             }
         }
     }

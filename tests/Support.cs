@@ -235,9 +235,8 @@ namespace CybeRa.Tests
         }
 
         /// <summary>
-        /// A scan of the device list runs. It makes and shows the frame's windows through the window thread while it holds
-        /// the frame's lock, which the frame's Close and a notice's close wait for on that thread: the user acts between
-        /// scans (a scan's windows come in a few milliseconds, before a user could act).
+        /// A scan of the device list runs. It makes and shows the frame's windows through the window thread: the user acts
+        /// between scans (a scan's windows come in a few milliseconds, before a user could act).
         /// </summary>
         public bool Scanning
         {

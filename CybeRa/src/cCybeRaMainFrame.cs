@@ -2676,9 +2676,9 @@ namespace CybeRa
             return _createHandler();
         }
         /// <summary>
-        /// The calling thread keeps closingLock while the UI thread runs the handler through
-        /// Invoke, so the handler must not wait for closingLock. Returns null once closing has
-        /// started.
+        /// Another thread leaves closingLock before its Invoke, since the UI thread may be waiting
+        /// for the lock; the invoked call takes it again and repeats the closing check on the UI
+        /// thread. Returns null once closing has started.
         /// </summary>
         private Form createForm_threadSafe(dCreateFormHandler _createHandler)
         {
@@ -2687,16 +2687,15 @@ namespace CybeRa
             {
                 if (this.isApplicationClosing)
                     return null;
-
-                if (this.voidForm.InvokeRequired)
-                {
-                    dCreateFormDelegate d = new dCreateFormDelegate(createForm);
-                    f = this.voidForm.Invoke(d, new object[] { _createHandler }) as Form;
-                }
-                else
-                {
-                    f = this.createForm(_createHandler);
-                }
+            }
+            if (this.voidForm.InvokeRequired)
+            {
+                dCreateFormDelegate d = new dCreateFormDelegate(createForm_threadSafe);
+                f = this.voidForm.Invoke(d, new object[] { _createHandler }) as Form;
+            }
+            else
+            {
+                f = this.createForm(_createHandler);
             }
             return f;
         }
@@ -2741,8 +2740,8 @@ namespace CybeRa
             return _scriptHandler(_args);
         }
         /// <summary>
-        /// Same rule as createForm_threadSafe: the script runs on the UI thread while the caller
-        /// holds closingLock. Returns null when closing.
+        /// Same rule as createForm_threadSafe: another thread leaves closingLock before the script
+        /// is invoked on the UI thread, where the check is repeated. Returns null when closing.
         /// </summary>
         private object runScript_threadSafe(dScriptHandler _scriptHandler, object[] _args)
         {
@@ -2751,16 +2750,15 @@ namespace CybeRa
             {
                 if (this.isApplicationClosing)
                     return null;
-
-                if (this.voidForm.InvokeRequired)
-                {
-                    dScriptDelegate d = new dScriptDelegate(runScript);
-                    o = this.voidForm.Invoke(d, new object[] { _scriptHandler, _args });
-                }
-                else
-                {
-                    o = this.runScript(_scriptHandler, _args);
-                }
+            }
+            if (this.voidForm.InvokeRequired)
+            {
+                dScriptDelegate d = new dScriptDelegate(runScript_threadSafe);
+                o = this.voidForm.Invoke(d, new object[] { _scriptHandler, _args });
+            }
+            else
+            {
+                o = this.runScript(_scriptHandler, _args);
             }
 
             return o;
