@@ -14,7 +14,8 @@ namespace CybeRa.Tests
     public class FrameTests
     {
         // A GDP-04's second item's page comes to the front, headed with its item's text; opening the first item again
-        // brings its page back, with no new page; once its control is closed, again in a new page.
+        // brings its page back, with no new page; once its control is closed, again in a new page. Asked for from another thread, a
+        // window is made once.
         [Fact]
         public void MenuItems_BringTheirPagesToTheFront()
         {
@@ -42,6 +43,14 @@ namespace CybeRa.Tests
                 control.Close();
                 program.MainForm.showMenuItem(state);
                 Assert.Same(control, tabs.SelectedTabPage.Controls[0]);
+
+                // a window asked for twice from a block's thread is made once, in one page, and kept by its block
+                CybeRa.UIBlocks.cUIWindowDevice sms = (CybeRa.UIBlocks.cUIWindowDevice)device.GetUIBlocks().Single(b => b.Name == "SMS Manager");
+                Thread block = new Thread(() => { ((iSmsManagerInterface)sms).ShowForm(); ((iSmsManagerInterface)sms).ShowForm(); });
+                block.Start();
+                cProgram.Pump(() => !block.IsAlive, "the block's thread");
+                Application.DoEvents();
+                Assert.Equal(new[] { sms.UIBlockUserControl(null) }, tabs.TabPages.Cast<XtraTabPage>().SelectMany(p => p.Controls.OfType<CybeRa.UIBlocks.SmsManager.FSmsManager>()));
             }
         }
 

@@ -81,9 +81,11 @@ namespace CybeRa.UIBlocks
 			{
 				dShowWindow d = showWindowThreadSafe;
 				
-				// When marshalled, the ref value is passed by copy, so a control created on the UI
-				// thread does not reach the caller's field.
-				_owner.BeginInvoke(d, createUserControlHandler, _control2Show, _owner, _windowCreated);
+				// When marshalled, the ref value travels in the argument array, so the call waits and
+				// a control created on the UI thread is copied back to the caller's field.
+				object[] args = new object[] { createUserControlHandler, _control2Show, _owner, _windowCreated };
+				_owner.Invoke(d, args);
+				_control2Show = (cCybeRaUserControl)args[1];
 			}
 			else
 			{
