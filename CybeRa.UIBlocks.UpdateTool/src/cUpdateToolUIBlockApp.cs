@@ -163,14 +163,14 @@ namespace CybeRa.UIBlocks._UpdateTool
             }
             finally
             {
-                // Only the tray menu is restored on failure. If ShowUpdateTool throws, the started
-                // flag and the connect lock stay set.
+                // The tray menu, the started flag and the connect lock are restored also when
+                // ShowUpdateTool throws.
                 applicationFrame.EnableTrayIconExitMenuItem();
+                //Unlock for device connect
+                cUpdateToolInfo.UPDATE_TOOL_STARTED = false;
+                deviceManager.EnableConnectDevices();
+                deviceManager.ReloadDevices();
             }
-            //Unlock for device connect
-            cUpdateToolInfo.UPDATE_TOOL_STARTED = false;
-            deviceManager.EnableConnectDevices();
-            deviceManager.ReloadDevices();
             return null;
         }
 
@@ -200,16 +200,22 @@ namespace CybeRa.UIBlocks._UpdateTool
             }
             else
             {
-                // Unlike the other paths, devices are not disconnected or locked here, and the
-                // flag is not reset if the call throws.
+                // Unlike the other paths, devices are not disconnected or locked here; the flag
+                // is reset also if the call throws.
                 cUpdateToolInfo.UPDATE_TOOL_STARTED = true;
-                UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool_ForBootloadersOnly(
+                try
+                {
+                    UpdateTool.Forms.cUpdateToolEntryPoint.ShowUpdateTool_ForBootloadersOnly(
                                                                                 _e.ParentForm,
                                                                                 textManager.TextEngine,
                                                                                 (UpdateTool.Library.eSoftwareDownloadAccessRight)applicationFrame.UpdateAccessRights,
                                                                                 applicationFrame.UpdateToolLogEnabled,
                                                                                 dataDirectory, false, "");
-                cUpdateToolInfo.UPDATE_TOOL_STARTED = false;
+                }
+                finally
+                {
+                    cUpdateToolInfo.UPDATE_TOOL_STARTED = false;
+                }
             }
 
         }
