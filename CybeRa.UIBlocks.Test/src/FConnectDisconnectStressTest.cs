@@ -34,6 +34,8 @@ namespace CybeRa.UIBlocks.Test
         private void start()
         {
             setControls(true);
+            // Cleared before the worker starts, so a Stop pressed at once is not undone by it.
+            cancel = false;
             BW_Connection.RunWorkerAsync();
         }
         private void stop()
@@ -68,7 +70,6 @@ namespace CybeRa.UIBlocks.Test
         /// </summary>
         private void BW_Connection_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            cancel = false;
             // Port info is read once before looping so every reconnect uses the same port.
             iSolriTorPortInfo pi= device.PortInfo;
             int i = 0;
