@@ -352,7 +352,9 @@ namespace CybeRa.UIBlocks.SmsEditor
 		}
 		private void deviceManager_DeviceLineStateChanged(object _sender, cDeviceEventArgs _e)
 		{
-			SetSendButtonEnabled();
+			// Online alone is not enough: sending must be enabled and the numbers valid. The editor's
+			// device entry is not read here, as a closed editor still hears the device after Stop.
+			btnSend.Enabled = _e.Device.LineState == eLineState.ONLINE && sendEnabled && ArePhoneNumbersValid();
 		}
 		private void btnTo_Click(object sender, System.EventArgs e)
 		{
