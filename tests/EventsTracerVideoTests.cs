@@ -3,10 +3,13 @@ using System.Data.SQLite;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
+using CybeRa.UIBlocks.Interfaces.Video;
 using CybeRa.UIBlocks.UIBlockManager;
 using CybeRa.UIBlocks.Events;
 using SOLRITOR.Communication.Interfaces;
@@ -122,6 +125,23 @@ namespace CybeRa.Tests
                         Color c = screen.GetPixel(0, 0);
                         return Math.Abs(c.R - Color.DimGray.R) < 12 && Math.Abs(c.B - Color.DimGray.B) < 12;
                     }, "the frame on the screen");
+
+                // the stream stops: the first invalid frame more than a second after the last good one crosses the picture out,
+                // the next one leaves it so
+                Control viewer = picture;
+                while (viewer.GetType().Name != "cJpegStreamNew")
+                    viewer = viewer.Parent;
+                iVideoInterface video = (iVideoInterface)viewer.GetType().GetField("videoInterface", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer);
+                dShowImage feed = (dShowImage)viewer.GetType().GetField("showImageEventHandler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer);
+                video.ShowImage -= feed;
+                Application.DoEvents();
+                Thread.Sleep(1100);
+                Image frame = picture.Image;
+                feed(video, new cShowImageEventArgs(eShowImageResult.Invalid_frame, new Bitmap(32, 32), 0));
+                feed(video, new cShowImageEventArgs(eShowImageResult.Invalid_frame, new Bitmap(32, 32), 0));
+                Assert.Same(frame, picture.Image);
+                Color cross = ((Bitmap)frame).GetPixel(320, 240);
+                Assert.True(cross.R > 200 && cross.G < 60, "the picture crossed out: " + cross);
             }
         }
     }

@@ -321,10 +321,12 @@ namespace CybeRa.UIBlocks.Video
                 {
                     lastOKResultTimeStamp = DateTime.Now;
                 }
-                else if (_result == eShowImageResult.TCP_error)
+                else if (_result == eShowImageResult.TCP_error || (_result == eShowImageResult.Invalid_frame && lastResult != eShowImageResult.Repetitive_frame))
                 {
                     // A TCP error is never drawn as a picture; at most it crosses out the last
-                    // good frame above.
+                    // good frame above. An invalid frame is drawn only before any other frame
+                    // came (the picture it brings, as there is none to cross out), never after
+                    // a bad frame.
                     return;
                 }
             }
