@@ -99,6 +99,9 @@ namespace CybeRa.Tests
                 cMedia missing = new cMedia(1, eMediaType.PICTURE, program.Folder.Dir, "/EVENTS/E0009.JPG", (iSDCardNew)device.CommunicationLibrary, 1);
                 missing.LoadMediaFile();
                 Assert.Equal(eMediaFileState.NOT_EXIST, missing.MediaFileState);
+                cMedia cached = new cMedia(2, eMediaType.PICTURE, program.Folder.Dir, "/EVENTS/E0001.JPG", (iSDCardNew)device.CommunicationLibrary, 2);
+                cached.LoadMediaFile();
+                Assert.Equal("E0001_2.JPG", cached.MediaFileName);
                 cMedia media = new cMedia(1, eMediaType.PICTURE, program.Folder.Dir, "/EVENTS/E0001.JPG", (iSDCardNew)device.CommunicationLibrary, 0);
                 device.Disconnect();
                 media.LoadMediaFile();

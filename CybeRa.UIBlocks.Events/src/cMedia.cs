@@ -330,9 +330,8 @@ namespace CybeRa.UIBlocks.Events
         {
             get
             {
-                // Checks the device-side path against the local file system, so it returns "no
-                // file" unless that path also exists locally.
-                FileInfo fileInfo = new FileInfo(this.filePath);
+                // The name of the local cached copy, or "no file" while there is none.
+                FileInfo fileInfo = new FileInfo(this.localFilePath);
                 if (fileInfo.Exists)
                     return fileInfo.Name;
                 else return "no file";
