@@ -236,6 +236,11 @@ namespace CybeRa.Tests
             tree.ActiveEditor.Text = work;
             tree.FocusedNode = drafts;
             Assert.Single(inbox.Nodes.Cast<TreeListNode>(), n => n.GetDisplayText("FOLDER") == work);
+
+            // the folder tree rebuilt (as a failed restore does) focuses the selected subfolder again
+            iFolder selected = (iFolder)(tree.FocusedNode = inbox.Nodes.Cast<TreeListNode>().Single(n => n.GetDisplayText("FOLDER") == work)).Tag;
+            ((cFolderBrowser)sms.GetType().GetField("folderBrowser", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sms)).Refresh();
+            Assert.Same(selected, tree.FocusedNode.Tag);
         }
 
         // The SMS chat lists the sender once; chosen, it shows what came from it: its message and its call.

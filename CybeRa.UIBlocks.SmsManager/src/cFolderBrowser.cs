@@ -92,8 +92,8 @@ namespace CybeRa.UIBlocks.SmsManager {
         }
 
         private void _Refresh() {
-            // Only root-level nodes are checked, so expansion of deeper nodes is not restored
-            // after the rebuild.
+            // Only the expansion of root-level nodes is recorded, so expansion of deeper nodes is
+            // not restored after the rebuild.
             List<iFolder> expanded = new List<iFolder>(treeList.Nodes.Count);
             foreach (TreeListNode node in treeList.Nodes) {
                 if (node.Expanded) expanded.Add(node.Tag as iFolder);
@@ -106,8 +106,13 @@ namespace CybeRa.UIBlocks.SmsManager {
             CreateFolderStructure();                // folder tree is recreated fully
             focusedNodeChangeEnabled = true;
 
-            // recover expanded and focused nodes
-            foreach (TreeListNode node in treeList.Nodes) {
+            // recover expanded and focused nodes; each node's children are appended to the list, so
+            // a selected subfolder is focused again too
+            List<TreeListNode> nodes = new List<TreeListNode>();
+            foreach (TreeListNode node in treeList.Nodes) nodes.Add(node);
+            for (int i = 0; i < nodes.Count; i++) {
+                TreeListNode node = nodes[i];
+                foreach (TreeListNode child in node.Nodes) nodes.Add(child);
                 iFolder folder = node.Tag as iFolder;
                 if (folder != null) {
                     // Nodes are matched to the old ones through iFolder.Equals, because every
