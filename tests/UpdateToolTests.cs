@@ -48,16 +48,21 @@ namespace CybeRa.Tests
             Assert.True(device.CheckMarjorVersion(same, ePackageType.VOICEMENU));
         }
 
-        internal static void savePackage(string _path, string _firmware, string _updateCounter)
+        internal static void savePackage(string _path, string _firmware, string _updateCounter, params cIdentNew[] _idents)
+        {
+            savePackage(_path, ePackageType.FIRMWARE, "GDP-04 firmware " + _firmware, new cIdentNew[] {
+                new cIdentNew(eIdentId.Firmware_Main, _firmware, "", "firmware", eIdentStatus.Enabled),
+                new cIdentNew(eIdentId.UpdateCounter, _updateCounter, "", "update counter", eIdentStatus.Enabled) }.Concat(_idents).ToArray());
+        }
+
+        // a package for the GDP-04 of three blocks in a memory of 24 bytes
+        static void savePackage(string _path, ePackageType _type, string _text, params cIdentNew[] _idents)
         {
             cPackageFile package = new cPackageFile();
-            package.Type = ePackageType.FIRMWARE;
-            package.Text = "GDP-04 firmware " + _firmware;
-            package.Identificators = new cIdentificators(new cIdentNew[] {
-                new cIdentNew(eIdentId.Device, "GDP-04", "^GDP-04$", "device"),
-                new cIdentNew(eIdentId.Firmware_Main, _firmware, "", "firmware", eIdentStatus.Enabled),
-                new cIdentNew(eIdentId.UpdateCounter, _updateCounter, "", "update counter", eIdentStatus.Enabled) });
-            cMemory memory = new cMemory();
+            package.Type = _type;
+            package.Text = _text;
+            package.Identificators = new cIdentificators(new cIdentNew[] { new cIdentNew(eIdentId.Device, "GDP-04", "^GDP-04$", "device") }.Concat(_idents).ToArray());
+            cMemory memory = new cMemory { Size = 24 };
             for (int i = 0; i < 3; i++)
             {
                 cDataBlock block = new cDataBlock();
@@ -131,6 +136,26 @@ namespace CybeRa.Tests
                 }
                 Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + program.Folder.Output);
                 reports(program, "JM41820.1");
+            }
+        }
+
+        // UpdateTool.Forms: the device's language in its external language area (DE) is written there anew from the server's before
+        // the firmware; as it fills the area (24 bytes of 26, the firmware tells), no end marker is written after it (at 0x10018).
+        [Fact]
+        public void FirmwareUpdate_LanguageFillingItsArea_NoEndMarkerPastIt()
+        {
+            using (cProgram program = new cProgram("/TRAY"))
+            {
+                program.Folder.PlugIn("GDP-04 EXTERNALLANGUAGE=DE");
+                string[] run = cUser.withServer(program, delegate (string _server)
+                {
+                    savePackage(Path.Combine(_server, "GDP04_JM41817.pkg"), "JM41817.1", "2", new cIdentNew(eIdentId.PRODUCT_ID, "GDP-04", "", "product"),
+                        new cIdentNew(eIdentId.ExternalLanguageMemory, "EXT,65536,26", "", "language area"));
+                    savePackage(Path.Combine(_server, "GDP04_DE.pkg"), ePackageType.LANGUAGE, "Deutsch", new cIdentNew(eIdentId.LANGUAGE_NEW, "DE", "", "language"));
+                }, () => program.MainForm.showMenuItem(program.Item(connected(program, "GDP-04"), "UT0010")));
+                Assert.True(run[0] == "The device was updated.", run[0] + " " + run[1] + "\n" + program.Folder.Output);
+                Assert.True(program.Folder.Output.Contains("FIN after 6 block(s)") && !program.Folder.Output.Contains("option 02-04-18-00-01-00-FF"), program.Folder.Output);
+                reports(program, "JM41817.1");
             }
         }
 

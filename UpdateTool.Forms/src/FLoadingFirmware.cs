@@ -1456,6 +1456,7 @@ namespace UpdateTool.Forms
                 //No languages in the summary block - no programming for languages, this is possible
                 return true;
             }
+            int end = start + len;
 
             this.changeActionLabel("FALSE\n" + cResourceReader.Instance.GetText("UT0715"));
 
@@ -1496,7 +1497,7 @@ namespace UpdateTool.Forms
             }
                         
 
-            if (start + len >= start + 4) {
+            if (end >= start + 4) {
                 pkLanUpsTitle = cComPacket.CreateOffsetPacket(start, cDataStore.Instance.BootloaderProtocol);
                 if (!cSerialPort.Instance.SendOptionPacket(pkLanUpsTitle)) {
                     cSerialPort.Instance.OperationState = eProcessingStatus.Error;

@@ -1057,6 +1057,7 @@ namespace UpdateTool.Forms.EasyForms
 			cDataStore.Instance.IdentificatorsLevel2.GetExternalMemoryAddressAndSize(ePackageType.LANGUAGE, out languageBaseAddress, out languageMaxSize);
 			if (languageMaxSize == 0)
 				return true;
+			int languageEndAddress = languageBaseAddress + languageMaxSize;
 			cComPacket cP = cComPacket.CreateOffsetPacket(languageBaseAddress, cDataStore.Instance.BootloaderProtocol);
 			if (!cSerialPort.Instance.SendOptionPacket(cP))
 			{
@@ -1097,7 +1098,7 @@ namespace UpdateTool.Forms.EasyForms
 					updateProcessFinished(cSerialPort.Instance.OperationState == eProcessingStatus.Error ? false : true);
 				}
 			}
-			if ((languageBaseAddress + languageMaxSize) >= (languageBaseAddress + 4))
+			if (languageEndAddress >= (languageBaseAddress + 4))
 			{
 				cP = cComPacket.CreateOffsetPacket(languageBaseAddress, cDataStore.Instance.BootloaderProtocol);
 				if (!cSerialPort.Instance.SendOptionPacket(cP))

@@ -1,9 +1,10 @@
 // Stand-in for the bootloader of a SolriTor device, as the update tool speaks to it (UpdateTool.Forms cSerialPort SearchDevice,
 // GetSerial, LoadFirmware, SendFinPacket; UpdateToolLibrary cComPacket): AT^JBOOT restarts the device into its bootloader, which
 // lists itself as the vendor's bootloader (USB product 0x8004, revision 0x03xx); it answers the identification
-// request (SYN) with its identificators, the serial-number request with the serial number, acknowledges each data
-// block (keeping what is written) and, on the closing packet (FIN), writes the identificators it carries (among them
-// the new firmware version), then restarts as the device with that firmware.
+// request (SYN) with its identificators, the serial-number request with the serial number, acknowledges each option
+// (the offset the next blocks go to) and each data block (keeping what is written) and, on the closing packet (FIN),
+// writes the identificators it carries (among them the new firmware version), then restarts as the device with that
+// firmware.
 // Packets: "CTR"/"DAT", flag, total length (2 bytes, little-endian), checksum (2 bytes, big-endian, a ones'-complement
 // sum of the 16-bit words with the checksum field zeroed), payload.
 using System;
@@ -223,7 +224,7 @@ namespace DeviceStandIn
 					break;
 				case FLAG_OPTION:
 					print("BOOTLOADER option " + BitConverter.ToString(_payload));
-					sendPacket(FLAG_DAT_ACK, new byte[] { 0, 0, 0xFF });
+					sendPacket(FLAG_OPTION, new byte[] { 0, 0, 0xFF });
 					break;
 				case FLAG_FIN:
 					{

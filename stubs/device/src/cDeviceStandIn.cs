@@ -201,7 +201,10 @@ namespace DeviceStandIn
 			// ERRINDICATORS=<bits> (anywhere after the model): the error indicators an EYE-02 reports (SOLRITOR.Devices.EYE02
 			// eErrorIndicators_EYE02_v1_0); bit 31, a critical one, also sets its critical flag
 			string errors = Array.Find(_args, delegate (string a) { return a.StartsWith("ERRINDICATORS="); });
-			_args = Array.FindAll(_args, delegate (string a) { return a != "BOOTLOADER" && a != errors; });
+			// EXTERNALLANGUAGE=<ISO> (anywhere after the model): one more language, kept in the device's external language
+			// memory (SOLRITOR.Communication cVLang LOCATION 0)
+			string language = Array.Find(_args, delegate (string a) { return a.StartsWith("EXTERNALLANGUAGE="); });
+			_args = Array.FindAll(_args, delegate (string a) { return a != "BOOTLOADER" && a != errors && a != language; });
 			string model = _args[0].ToUpper();
 			string protocol = _args.Length > 1 ? _args[1] : MODELS[model][1];
 			string serial = _args.Length > 2 ? _args[2] : model.Replace("-", "") + "-0001";
@@ -225,6 +228,11 @@ namespace DeviceStandIn
 				int bits = (int)uint.Parse(errors.Substring(14));
 				device.objects["telecom/error_indicators.txt"] = Encoding.ASCII.GetBytes("BEGIN:VERRINDICATORS\r\nERRINDICATORS:" + bits +
 					"\r\nCRITICALFLAG:" + (bits < 0 ? 1 : 0) + "\r\nEND:VERRINDICATORS\r\n");
+			}
+			if (language != null)
+			{
+				device.objects["settings/lang.lng"] = Encoding.ASCII.GetBytes(Encoding.ASCII.GetString(device.objects["settings/lang.lng"]) +
+					"BEGIN:VLANG\r\nID:2\r\nISO:" + language.Substring(17) + "\r\nNAME:" + language.Substring(17) + "\r\nLOCATION:0\r\nEND:VLANG\r\n");
 			}
 			device.plugIn(port);
 			Thread reader = new Thread(device.serve);
