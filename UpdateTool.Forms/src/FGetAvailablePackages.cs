@@ -356,7 +356,7 @@ namespace UpdateTool.Forms
                 string[] languagesAvailableInMemory = new string[0];
 
                 // List of ISO codes.
-                if (cDataStore.Instance.SelectedPackages[ePackageType.LANGUAGE].Count > 0)
+                if (cDataStore.Instance.SelectedPackages[ePackageType.GPS].Count > 0)
                 {
                     if (cDataStore.Instance.IdentificatorsLevel2[eIdentId.ISO] != null)
                         languagesAvailableInMemory = (cDataStore.Instance.IdentificatorsLevel2[eIdentId.ISO].Value as string).Split(',');
