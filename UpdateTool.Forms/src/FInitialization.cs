@@ -183,10 +183,11 @@ namespace UpdateTool.Forms {
 					}
 					catch (ComLibraryException ex) {
 						// Only FEATURE_NOT_SUPPORTED falls through to the GDP-04 ^JTEST check
-						// below. Any other communication error returns false without changing
-						// result, which stays OK.
-						if (ex.ErrorCode != ComLibraryException.eComLibraryErrorCode.NOT_SUPPORTED)
+						// below. Any other communication error is a communication failure.
+						if (ex.ErrorCode != ComLibraryException.eComLibraryErrorCode.NOT_SUPPORTED) {
+							result = eInitializeResult.COMMUNICATION_FAILURE;
 							return false;
+						}
 					}
 				}
 
