@@ -352,16 +352,15 @@ namespace SOLRITOR.Devices.EYE02
 
 		/// <summary>
 		/// Starts from an empty configuration so that ToStringChangesOnly emits only the PIN entry,
-		/// leaving other settings untouched. It always returns true; a failure surfaces only as an
-		/// exception from SetDeviceConfiguration.
+		/// leaving other settings untouched. It returns what SetDeviceConfiguration returns, so a
+		/// write the device rejects gives false; a communication failure throws.
 		/// </summary>
 		public bool RememberPIN(string _pin)
 		{            
             cConfig_v2 cfg = new cConfig_v2(new byte[0]);
             cfg.SIM.PRM_PIN = _pin;
             string str =  cfg.ToStringChangesOnly();
-            SetDeviceConfiguration(System.Text.Encoding.UTF8.GetBytes(str.ToCharArray()));
-            return true;
+            return SetDeviceConfiguration(System.Text.Encoding.UTF8.GetBytes(str.ToCharArray()));
 		}
 
 
