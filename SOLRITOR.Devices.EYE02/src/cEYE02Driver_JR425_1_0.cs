@@ -91,17 +91,26 @@ namespace SOLRITOR.Devices.EYE02
 		/// Holds CommunicationLock from here until UnlockPort, which blocks every driver request
 		/// meanwhile. OBEX is disconnected and the AT client disabled so the caller has the serial
 		/// port to itself. Monitor ownership is per thread, so UnlockPort must run on the thread
-		/// that called this.
+		/// that called this. If disconnecting OBEX or disabling the AT client throws, the lock is
+		/// released before the exception passes on, and the port stays unlocked.
 		/// </summary>
 		public void LockPort()
 		{
 			System.Threading.Monitor.Enter(CommunicationLock);
 
-			if (obexClient.Connected)
+			try
 			{
-				obexClient.Disconnect();
+				if (obexClient.Connected)
+				{
+					obexClient.Disconnect();
+				}
+				atClient.Enabled = eATClientState.DISABLED;
 			}
-			atClient.Enabled = eATClientState.DISABLED;
+			catch
+			{
+				System.Threading.Monitor.Exit(CommunicationLock);
+				throw;
+			}
 
 			locked = true;
 		}
