@@ -1,11 +1,15 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using CybeRa.Components.Dialogs.UnhandledExceptionDlg;
+using CybeRa.Forms;
 using CybeRa.UIBlocks.DeviceManager;
 using CybeRa.UIBlocks.Interfaces;
 using CybeRa.UIBlocks.UIBlockManager;
 using DevExpress.XtraTab;
+using SOLRITOR.Communication;
 using Xunit;
 
 namespace CybeRa.Tests
@@ -15,7 +19,8 @@ namespace CybeRa.Tests
     {
         // A GDP-04's second item's page comes to the front, headed with its item's text; opening the first item again
         // brings its page back, with no new page; once its control is closed, again in a new page. Asked for from another thread, a
-        // window is made once.
+        // window is made once. Two communication faults of the online device met one after the other on a thread of its own
+        // bring up one communication-error dialog.
         [Fact]
         public void MenuItems_BringTheirPagesToTheFront()
         {
@@ -51,6 +56,29 @@ namespace CybeRa.Tests
                 cProgram.Pump(() => !block.IsAlive, "the block's thread");
                 Application.DoEvents();
                 Assert.Equal(new[] { sms.UIBlockUserControl(null) }, tabs.TabPages.Cast<XtraTabPage>().SelectMany(p => p.Controls.OfType<CybeRa.UIBlocks.SmsManager.FSmsManager>()));
+
+                // two faults of the online device handed over on a thread of its own; the user closes each error dialog shown (Continue)
+                ComLibraryException fault = new ComLibraryException(ComLibraryException.eComLibraryErrorCode.DEVICE_COMMUNICATION, "no answer",
+                    ((cBasicDriver)((cDevice)device.Device).CommunicationLibrary).CachedDeviceInfo);
+                MethodInfo handler = typeof(cCybeRaMainFrame).GetMethod("unhandledExceptionDialog_OnUnhandledException", BindingFlags.NonPublic | BindingFlags.Instance);
+                List<Form> dialogs = new List<Form>();
+                using (System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    user.Tick += delegate
+                    {
+                        // the one on top closed (one shown over another takes the other's close)
+                        List<Form> shown = Application.OpenForms.OfType<FCommunicationError>().Where(f => f.Visible).ToList<Form>();
+                        dialogs.AddRange(shown.Except(dialogs));
+                        if (shown.Count > 0)
+                            shown.Last().Close();
+                    };
+                    user.Start();
+                    Thread driver = new Thread(() => { for (int i = 0; i < 2; i++) handler.Invoke(program.Frame, new object[] { null, new cUnhandledExceptionEventArgs(fault) }); });
+                    driver.Start();
+                    System.Diagnostics.Stopwatch settle = System.Diagnostics.Stopwatch.StartNew();
+                    cProgram.Pump(() => !driver.IsAlive && settle.Elapsed.TotalSeconds > 3, "the communication-error dialogs");
+                }
+                Assert.Single(dialogs);
             }
         }
 

@@ -498,7 +498,8 @@ namespace CybeRa
 
         /// <summary>
         /// Runs on the UI thread through beginRunScript_threadSafe. _arguments[0] must be the
-        /// FCommunicationError and _arguments[1] the failing iDevice.
+        /// FCommunicationError and _arguments[1] the failing iDevice. errorDialogShown, set when
+        /// the dialog was posted, is cleared once the dialog is closed.
         /// </summary>
         private object showComErrorDialog(object[] _arguments)
         {
@@ -506,6 +507,10 @@ namespace CybeRa
             FCommunicationError fce = (FCommunicationError)_arguments[0];
             iDevice device = (iDevice)_arguments[1];
             fce.ShowDialog(this.MainForm);
+            lock (errorDialogLock)
+            {
+                this.errorDialogShown = false;
+            }
             switch (fce.ComErrorDialogResult)
             {
                 case FCommunicationError.eComErrorDialogResult.DISCONNECT:
@@ -669,12 +674,13 @@ namespace CybeRa
                                 args[1] = currentDevice;
                                 // Queued to the UI thread with BeginInvoke, so this handler
                                 // returns without waiting for the user's choice.
-                                // showComErrorDialog applies the choice later.
+                                // showComErrorDialog applies the choice later and clears
+                                // errorDialogShown, which keeps further exceptions from
+                                // queuing more dialogs meanwhile.
                                 this.beginRunScript_threadSafe(d, args);
                             }
                             finally
                             {
-                                this.errorDialogShown = false;
                                 Monitor.Exit(errorDialogLock);
                             }
                         }
