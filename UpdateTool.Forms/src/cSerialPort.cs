@@ -1138,6 +1138,14 @@ namespace UpdateTool.Forms
 					}
 
 					packet = cComPacket.CreatePacket(packetBuffer, packetLength);
+					// a SYN answer (flag 8) is the keep-alive's, whose SYN went out before the request, not the serial
+					// number: it is dropped and the reading goes on
+					while (packet != null && packet.Flag == 8)
+					{
+						packetLength -= packet.Packet1.Length;
+						Array.Copy(packetBuffer, packet.Packet1.Length, packetBuffer, 0, packetLength);
+						packet = cComPacket.CreatePacket(packetBuffer, packetLength);
+					}
 
 					if (packet != null)
 					{
