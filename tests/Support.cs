@@ -353,10 +353,11 @@ namespace CybeRa.Tests
         public void Dispose()
         {
             // the stand-ins offline while the program's windows still take the device list's calls (after the close
-            // nothing serves them: a scan waiting on one would keep the process from ending)
+            // nothing serves them: a scan waiting on one would keep the process from ending); a read the test left
+            // running fails as they go, and the user closes the page's message of it
             if (!Frame.IsApplicationClosing)
             {
-                Unplug();
+                cUser.Unplug(this);
                 Pump(() => !Scanning, "the device list's last scan");
             }
             Frame.Close();
