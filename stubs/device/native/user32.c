@@ -14,6 +14,7 @@
 #include <stdlib.h>
 #include <string.h>
 #include <unistd.h>
+#include <sys/stat.h>
 
 #define WM_DEVICECHANGE 0x0219
 #define DBT_DEVICEARRIVAL 0x8000
@@ -24,7 +25,8 @@ static volatile int registered;
 static pthread_t watcher;
 static struct { uint32_t size, devicetype, reserved; unsigned char classguid[16]; uint16_t name[1]; } broadcast = { sizeof broadcast, 5 };
 
-/* The devices listed now: how many, and a sum over the paths of their keys (Mono's file-backed registry). */
+/* The devices listed now: how many, and a sum over the paths of their keys (Mono's file-backed registry) and the times
+ * their values were written, so that a device unplugged and plugged again between two looks still counts as a change. */
 static unsigned long listed(size_t *count)
 {
 	char pattern[600];
@@ -38,8 +40,11 @@ static unsigned long listed(size_t *count)
 	*count = 0;
 	if (glob(pattern, 0, NULL, &g) == 0) {
 		*count = g.gl_pathc;
-		for (size_t i = 0; i < g.gl_pathc; i++)
+		for (size_t i = 0; i < g.gl_pathc; i++) {
+			struct stat st;
 			for (const char *c = g.gl_pathv[i]; *c; c++) sum = sum * 31 + (unsigned char)*c + 1;
+			if (stat(g.gl_pathv[i], &st) == 0) sum = sum * 31 + (unsigned long)st.st_mtim.tv_sec * 1000000000UL + st.st_mtim.tv_nsec;
+		}
 		globfree(&g);
 	}
 	return sum;
